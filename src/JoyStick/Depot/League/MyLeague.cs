@@ -1,0 +1,103 @@
+using UnityEngine;
+
+/// <summary>
+/// MyLeague.cs
+/// 我的联赛界面
+/// </summary>
+
+namespace JoyStick.Depot.League
+{
+    /// <summary>
+    /// League overview: one layer with the shop and rank-info buttons, added on each enable.
+    /// </summary>
+    public class MyLeague : JSPanel
+    {
+        JSSlider sliderCurrent = null;
+
+        public MyLeague()
+        {
+        }
+
+        void Awake()
+        {
+            if (!JSHub.sEnableJs)
+            {
+                Destroy(this);
+                return;
+            }
+        }
+
+        void Start()
+        {
+
+        }
+        void Update()
+        {
+            
+        }
+        private JSButton AddButton(string name, JSLayer layer)
+        {
+            JSButton button = null;
+            // Paths are relative to the league screen root, so this depends on that exact
+            // hierarchy.
+            string byName = "UI Root (2D)/Camera/TeamWarPanel/RealPanel/" + name;
+            GameObject go = GameObject.Find(byName);
+            if (go != null && go.activeInHierarchy)
+            {
+                button = new JSButton(go);
+                BoxCollider bc = go.gameObject.GetComponent<BoxCollider>();
+                if (null != bc)
+                {
+                    button.InitHoverSprite("BTN_Hover1", new Vector3(bc.size.x + 20, bc.size.y + 20, 1), new Vector3(0, 0, -1));
+                }
+                layer.AddWidget(button);
+            }
+            return button;
+        }
+
+        public override void OnFocus()
+        {
+            JSLayer layer = AddLayer();
+            AddButton("ButtonObject/ShangDian", layer);
+            AddButton("MyLeague/MyLeagueInfoPanel/DengJiJieShao/InfomationBut", layer);
+            base.OnFocus();
+        }
+
+        /// <summary>
+        /// The stored slider is only written here, never read in this class.
+        /// </summary>
+        public void Focus(JSWidget widget)
+        {
+            if (widget is JSSlider)
+            {
+                sliderCurrent = widget as JSSlider;
+            }
+            else
+            {
+                sliderCurrent = null;
+            }
+        }
+
+        public override void OnButton(Button button)
+        {
+            base.OnButton(button);
+        }
+
+        public override void OnLostFocus()
+        {
+            // Widgets are not removed on lost focus, so repeated enables keep adding layers.
+            base.OnLostFocus();
+        }
+
+        public override void OnEnable()
+        {
+            // Registers with the league screen so that screen forwards input to this panel.
+            TeamWarPanel a = FindObjectOfType(typeof(TeamWarPanel)) as TeamWarPanel;
+            if (a != null)
+            {
+                a.SetActivedPanel(this);
+            }
+            OnFocus();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace JoyStick.Function {
+    using System.Runtime.CompilerServices;
+    using UnityEngine;
+
+    /// <summary>
+    /// Select dialog with Cancel and Select in one row; B runs Cancel.
+    /// </summary>
+    public class MemberSelectPanel : JSPanel {
+        private bool isInit;
+
+        public MemberSelectPanel() {}
+
+        #region INIT
+        void Awake() {
+            if (!JSHub.sEnableJs) {
+                Destroy(this);
+                return;
+            }
+        }
+        #endregion
+
+        public override void OnFocus() {
+            // isInit never becomes true, so the layer is added again on each focus.
+            if (!this.isInit) {
+                this.SetCancelButton(typeof(OnClickCancel));
+                JSLayer layer = this.AddLayer();
+                layer.AddButton(typeof(OnClickCancel)).InitHoverSprite("BTN_Hover1", new Vector3(160f, 70f, 0f), new Vector3(0f, 0f, -5f));
+                layer.AddButton(typeof(TankUnity.OnClickSelect)).InitHoverSprite("BTN_Hover1", new Vector3(160f, 70f, 0f), new Vector3(0f, 0f, -5f));
+            }
+            base.OnFocus();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using PROTO_TANK;
+using UnityEngine;
+
+namespace TankUnity
+{
+	/// <summary>
+	/// Sets the camera's auto-rotate-only flag each time this object is enabled.
+	/// </summary>
+	public class OnEnableRotateControl : MonoBehaviour
+	{
+		public bool enable;
+		private RotateAroundController m_Object;
+		void Start()
+		{
+			m_Object = Camera.main.GetComponent<RotateAroundController>();
+		}
+		void OnEnable()
+		{
+			// OnEnable runs before Start on the first activation, so that first time m_Object is
+			// still null and nothing is set.
+			if (m_Object != null)
+			{
+				m_Object.m_AutoRotateOnly = enable;
+			}
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using LumberjackCore;
+using PROTO_CUSTOMTEAM;
+using System.Xml.Serialization;
+using MyBox=Depot.MessageBox;
+
+
+namespace TankUnity
+{
+	/// <summary>
+	/// Pairs a command number with its payload.
+	/// </summary>
+	public class TeamMSG
+	{
+		public int cmd;
+		public object obj;
+	}
+}

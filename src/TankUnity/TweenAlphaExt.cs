@@ -1,0 +1,65 @@
+using UnityEngine;
+
+namespace TankUnity
+{
+    /// <summary>
+    /// Tween the object's alpha.
+    /// </summary>
+    public class TweenAlphaExt : MonoBehaviour
+    {
+        /// <summary>
+        /// All fields are static, so only one sprite fades at a time, and a new Begin restarts that
+        /// one.
+        /// </summary>
+        private static  float mLifeTime = 0f;
+
+        public static UISprite mUISprite = null;
+        public static bool mIsEnd = false;
+
+        /// <summary>
+        /// The sprite jumps to invisible after the time is up; it does not fade gradually.
+        /// </summary>
+        void Update()
+        {
+            if(mIsEnd)
+                return;
+            
+            mLifeTime -= GameManager.GetDeltaTime();
+            if(mLifeTime <=0)
+            {
+                mLifeTime = 0;
+                mIsEnd = true;
+                if(mUISprite != null)
+                {
+                    mUISprite.alpha = 0;
+                }
+            }
+        }
+
+        public static void Begin(GameObject gm, float time)
+        {
+            // The first sprite passed in is cached for good. Later calls with another object still
+            // change the alpha of the first sprite.
+            if(mUISprite == null )
+            {
+                mUISprite = gm.GetComponent<UISprite>();
+            }
+            
+            if(mUISprite == null)
+            {
+                return;
+            }
+            
+            if(gm.GetComponent<TweenAlphaExt>() == null)
+            {
+                gm.AddComponent<TweenAlphaExt>();
+            }
+            
+            mUISprite.alpha = 1;
+            mIsEnd = false;
+            mLifeTime = time;
+            
+            
+        }
+    }
+}
