@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace Example
+{
+    /// <summary>
+    /// The host's part of the game: boots the engine stand-in with the first scene's script,
+    /// InitGameManager, runs frames and carries out the user's commands, one per line
+    /// (scene content, input, the screen). Game logic never goes here.
+    /// </summary>
+    public partial class Start
+    {
+        private readonly TextWriter mOut;
+        private readonly Dictionary<string, Action<string[]>> mCommands = new Dictionary<string, Action<string[]>>();
+        private bool mQuit;
+
+        public Start(TextWriter output)
+        {
+            mOut = output;
+            mCommands["frames"] = Frames;
+            mCommands["add"] = Add;
+            mCommands["tap"] = Tap;
+            mCommands["show"] = Show;
+            mCommands["quit"] = a => mQuit = true;
+        }
+
+        /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
+        public void Boot()
+        {
+            EngineHost.Boot();
+            GameObject first = new GameObject("InitGameManager");
+            first.AddComponent<InitGameManager>();
+            mOut.WriteLine("boot: InitGameManager");
+        }
+
+        public void Run(TextReader input)
+        {
+            string line;
+            while (!mQuit && (line = input.ReadLine()) != null)
+            {
+                Execute(line);
+            }
+        }
+
+        public void Run(string script)
+        {
+            Run(new StringReader(script));
+        }
+
+        public void Execute(string line)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#"))
+            {
+                return;
+            }
+            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            Action<string[]> command;
+            if (!mCommands.TryGetValue(words[0], out command))
+            {
+                mOut.WriteLine("unknown command: " + words[0]);
+                return;
+            }
+            mOut.WriteLine("> " + line);
+            try
+            {
+                command(words);
+            }
+            catch (Exception e)
+            {
+                mOut.WriteLine("command failed: " + e.Message);
+            }
+            if (Application.quitRequested && !mQuit)
+            {
+                mOut.WriteLine("application quit");
+                mQuit = true;
+            }
+        }
+
+        /// <summary>The words after the first count ones, joined again (a text with spaces).</summary>
+        private static string Rest(string[] words, int from)
+        {
+            return from < words.Length ? string.Join(" ", words, from, words.Length - from) : "";
+        }
+
+        private GameObject Existing(string path)
+        {
+            GameObject go = EngineHost.FindPath(path);
+            if ((object)go == null)
+            {
+                throw new ArgumentException("no object at " + path);
+            }
+            return go;
+        }
+
+        private void Frames(string[] a)
+        {
+            int n = a.Length > 1 ? int.Parse(a[1], CultureInfo.InvariantCulture) : 1;
+            for (int i = 0; i < n && !Application.quitRequested; i++)
+            {
+                EngineHost.Frame();
+            }
+        }
+
+        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH.</summary>
+        private void Add(string[] a)
+        {
+            Type type = EngineHost.FindType(a[2]);
+            if (type == null)
+            {
+                throw new ArgumentException("no component type " + a[2]);
+            }
+            GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
+            go.AddComponent(type);
+            mOut.WriteLine("added " + type.Name + " to " + a[1]);
+        }
+
+        /// <summary>tap PATH: OnPress(true), OnPress(false) and OnClick on the object, as the interface sends them.</summary>
+        private void Tap(string[] a)
+        {
+            GameObject go = Existing(a[1]);
+            if (!go.activeInHierarchy)
+            {
+                throw new ArgumentException(a[1] + " is not active");
+            }
+            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+
+        /// <summary>show [PATH]: the active objects under PATH (all when none) with their texts and sprites.</summary>
+        private void Show(string[] a)
+        {
+            mOut.WriteLine("scene " + Application.loadedLevelName);
+            if (a.Length > 1)
+            {
+                ShowTree(Existing(a[1]).transform, 0);
+                return;
+            }
+            foreach (GameObject root in EngineHost.Roots())
+            {
+                ShowTree(root.transform, 0);
+            }
+        }
+
+        private void ShowTree(Transform t, int depth)
+        {
+            if (!t.gameObject.activeSelf)
+            {
+                return;
+            }
+            StringBuilder sb = new StringBuilder();
+            sb.Append(' ', depth * 2).Append(t.name);
+            List<string> names = new List<string>();
+            foreach (Component c in t.GetComponents<Component>())
+            {
+                if (c is Transform)
+                {
+                    continue;
+                }
+                names.Add(c.GetType().Name);
+                string text = Member(c, "text");
+                if (text != null)
+                {
+                    sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+                }
+                string sprite = Member(c, "spriteName");
+                if (!string.IsNullOrEmpty(sprite))
+                {
+                    sb.Append(" sprite=").Append(sprite);
+                }
+            }
+            if (names.Count > 0)
+            {
+                sb.Append(" [").Append(string.Join(", ", names)).Append(']');
+            }
+            mOut.WriteLine(sb.ToString());
+            foreach (Transform child in t)
+            {
+                ShowTree(child, depth + 1);
+            }
+        }
+
+        /// <summary>A public string member of a component (a label's text, a sprite's name), or null.</summary>
+        private static string Member(Component c, string name)
+        {
+            PropertyInfo p = c.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+            if (p != null && p.PropertyType == typeof(string) && p.GetIndexParameters().Length == 0)
+            {
+                return (string)p.GetValue(c, null);
+            }
+            FieldInfo f = c.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
+            if (f != null && f.FieldType == typeof(string))
+            {
+                return (string)f.GetValue(c);
+            }
+            return null;
+        }
+    }
+}
