@@ -5,9 +5,9 @@ namespace TankUnity
     /// </summary>
     public enum CommandId
     {
-        PlayerTank = GameMessageEvent.UI_Lable_Message,                 //提示文字（坦克过期）
-        TaskComplete = GameMessageEvent.UI_SeqLogin_Award_Close,       //连续登录：关闭奖励
-        TaskGet = GameMessageEvent.UI_SeqLogin_GetButton_Click,        //连续登录：领取
-        NewActivity = GameMessageEvent.UI_SeqLogin_Close,              //连续登录：关闭界面
+        PlayerTank = (int)GameMessageEvent.UI_Lable_Message,                 //提示文字（坦克过期）
+        TaskComplete = (int)GameMessageEvent.UI_SeqLogin_Award_Close,       //连续登录：关闭奖励
+        TaskGet = (int)GameMessageEvent.UI_SeqLogin_GetButton_Click,        //连续登录：领取
+        NewActivity = (int)GameMessageEvent.UI_SeqLogin_Close,              //连续登录：关闭界面
     }
 }

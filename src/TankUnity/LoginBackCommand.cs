@@ -5,8 +5,8 @@ namespace TankUnity
     /// </summary>
     public enum LoginBackCommand
     {
-        GAME_SERVER_LIST = GameMessageEvent.UI_Login_ServerList,            //服务器列表
-        FreshServersList = GameMessageEvent.UI_Login_ServerListRefresh,     //刷新服务器列表
-        RefreshLastServerIndex = GameMessageEvent.UI_Login_DisplayServerList, //显示上次选择的服务器
+        GAME_SERVER_LIST = (int)GameMessageEvent.UI_Login_ServerList,            //服务器列表
+        FreshServersList = (int)GameMessageEvent.UI_Login_ServerListRefresh,     //刷新服务器列表
+        RefreshLastServerIndex = (int)GameMessageEvent.UI_Login_DisplayServerList, //显示上次选择的服务器
     }
 }

@@ -8,10 +8,10 @@ namespace TankUnity
     public static class MessageConst
     {
         //------------------------ 本地消息类型 ------------------------//
-        public const int LOGIN_PANEL = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOGIN;
-        public const int GAME_DATA_UPDATE = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_GAME;
+        public const int LOGIN_PANEL = (int)GameMessageType.Game_Error_Message;
+        public const int GAME_DATA_UPDATE = (int)GameMessageType.Game_UI_Message;
 
-        //登录界面：清除登录数据
+        //出错：清除登录数据并回到登录界面
         public const int LOGIN_PANEL_CLEAR_LOGIN_DATA = (int)GameMessageEvent.Error_backto_login;
 
         //第一次登录（创建角色完成），写在 DepotMessage.BackupMessage 中

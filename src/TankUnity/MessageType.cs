@@ -7,15 +7,15 @@ namespace TankUnity
     public static class MessageType
     {
         //本地：登录界面
-        public const int RESPONSE_LOGIN = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOGIN;
+        public const int RESPONSE_LOGIN = (int)GameMessageType.Game_UI_Message;
 
         //本地：游戏数据与界面的更新
-        public const int UI_Depot = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_GAME;
-        public const int DEPOTUI = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_GAME;
-        public const int ACTIVITY = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_GAME;
-        public const int MT_RES = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_GAME;
-        public const int MT_UI_LOGIC = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_GAME;
-        public const int Message_TankPaintDetail = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_GAME;
+        public const int UI_Depot = (int)GameMessageType.Game_UI_Message;
+        public const int DEPOTUI = (int)GameMessageType.Game_UI_Message;
+        public const int ACTIVITY = (int)GameMessageType.Game_UI_Message;
+        public const int MT_RES = (int)GameMessageType.Game_UI_Message;
+        public const int MT_UI_LOGIC = (int)GameMessageType.Game_UI_Message;
+        public const int Message_TankPaintDetail = (int)GameMessageType.Game_UI_Message;
 
         //成员选择界面（GameMessageEvent）
         public const int MET_OpenUpDateSelectMembersUI = (int)GameMessageEvent.UI_Member_OpenMemberSelect;

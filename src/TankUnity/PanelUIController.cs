@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace TankUnity
+{
+    /// <summary>
+    /// 车库界面上各功能面板的开关。面板是 "UI Root (2D)/Camera" 下的物体，名字是 PanelUI 去掉
+    /// 编号后缀（StrengthenUI_1 → StrengthenUI）。打开、关闭时 bMainUI 为 true 则同时隐藏、恢复主界面。
+    /// 主界面销毁（离开车库）时 OnDestroy 丢掉记录，下次进入车库重新开始。
+    /// </summary>
+    public class PanelUIController
+    {
+        public const string PANEL_ROOT = "UI Root (2D)/Camera";
+
+        private static PanelUIController sUI = null;
+
+        //战报列表关闭期间（sCloseZhanBaoList_100 打开着），主界面显示、隐藏时不带新手引导面板
+        public bool mCloseZhanBaoListFlag = false;
+
+        private List<PanelUI> mOpenPanels = new List<PanelUI>();
+
+        public static PanelUIController GetUI()
+        {
+            if (sUI == null)
+            {
+                sUI = new PanelUIController();
+            }
+            return sUI;
+        }
+
+        public static void OnDestroy()
+        {
+            sUI = null;
+        }
+
+        public static string GetPanelName(PanelUI Panel)
+        {
+            string Name = Panel.ToString();
+            int Index = Name.LastIndexOf('_');
+            if (Index > 0)
+            {
+                Name = Name.Substring(0, Index);
+            }
+            return Name;
+        }
+
+        private static GameObject FindPanel(PanelUI Panel)
+        {
+            GameObject Root = GameObject.Find(PANEL_ROOT);
+            if (Root == null)
+            {
+                return null;
+            }
+            Transform Trans = Root.transform.FindChild(GetPanelName(Panel));
+            if (Trans == null)
+            {
+                return null;
+            }
+            return Trans.gameObject;
+        }
+
+        /// <summary>
+        /// 打开面板；找不到面板时返回 false。
+        /// </summary>
+        public bool GoToPanelUI(PanelUI Panel, bool bMainUI = true)
+        {
+            if (Panel == PanelUI.sCloseZhanBaoList_100)
+            {
+                mCloseZhanBaoListFlag = true;
+                return true;
+            }
+            GameObject Obj = FindPanel(Panel);
+            if (Obj == null)
+            {
+                GameUtil.LogWarning("GoToPanelUI : panel not found " + Panel, true);
+                return false;
+            }
+            Obj.SetActive(true);
+            if (!mOpenPanels.Contains(Panel))
+            {
+                mOpenPanels.Add(Panel);
+            }
+            if (bMainUI && MainUI.s_MainUI)
+            {
+                MainUI.s_MainUI.Hiden();
+            }
+            return true;
+        }
+
+        public void ClosePanelUI(PanelUI Panel, bool bMainUI = true)
+        {
+            if (Panel == PanelUI.sCloseZhanBaoList_100)
+            {
+                mCloseZhanBaoListFlag = false;
+                return;
+            }
+            mOpenPanels.Remove(Panel);
+            GameObject Obj = FindPanel(Panel);
+            if (Obj != null)
+            {
+                Obj.SetActive(false);
+            }
+            if (bMainUI && MainUI.s_MainUI)
+            {
+                MainUI.s_MainUI.Show();
+            }
+        }
+
+        /// <summary>
+        /// 关闭所有打开着的面板，主界面保持原样。
+        /// </summary>
+        public void CloseAllPanel()
+        {
+            PanelUI[] Panels = mOpenPanels.ToArray();
+            for (int i = 0; i < Panels.Length; i++)
+            {
+                ClosePanelUI(Panels[i], false);
+            }
+        }
+    }
+}

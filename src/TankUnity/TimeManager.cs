@@ -1,0 +1,47 @@
+using UnityEngine;
+
+namespace TankUnity
+{
+    /// <summary>
+    /// 服务器给的倒计时（秒）在客户端按秒走：油料恢复（到 0 后按周期重新开始）、VIP 剩余时间、
+    /// 免费招募的冷却。挂在 GameManager 上，整个游戏只有一个。
+    /// </summary>
+    public class TimeManager : MonoBehaviour
+    {
+        private float mElapsed = 0.0f;
+
+        void Update()
+        {
+            mElapsed += Time.deltaTime;
+            while (mElapsed >= 1.0f)
+            {
+                mElapsed -= 1.0f;
+                OnSecond();
+            }
+        }
+
+        private void OnSecond()
+        {
+            if (TankNetDataHolder.sOilRemain > 0)
+            {
+                TankNetDataHolder.sOilRemain--;
+                if (TankNetDataHolder.sOilRemain == 0 && TankNetDataHolder.sOilPeriod > 0)
+                {
+                    TankNetDataHolder.sOilRemain = TankNetDataHolder.sOilPeriod;
+                }
+            }
+            if (TankNetDataHolder.sVipLeftTime > 0)
+            {
+                TankNetDataHolder.sVipLeftTime--;
+            }
+            if (TankNetDataHolder.sZhaomuNormalTime > 0)
+            {
+                TankNetDataHolder.sZhaomuNormalTime--;
+            }
+            if (TankNetDataHolder.sZhaomuJingyingTime > 0)
+            {
+                TankNetDataHolder.sZhaomuJingyingTime--;
+            }
+        }
+    }
+}
