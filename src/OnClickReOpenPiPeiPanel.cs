@@ -1,4 +1,5 @@
 using UnityEngine;
+using TankUnity;
 
 public class OnClickReOpenPiPeiPanel : MonoBehaviour 
 {

@@ -9,6 +9,13 @@ namespace JoyStick
         LEFT = 0,
         RIGHT = 1,
         DPAD = 2,
+        //左摇杆的其他写法
+        HORIZONTAL = LEFT,
+        Left = LEFT,
+        LEFT_STICK = LEFT,
+        S1 = LEFT,
+        SLIDER = LEFT,
+        RIGHT_STICK = RIGHT,
     }
 
     public enum Button

@@ -672,6 +672,14 @@ namespace TankUnity
         }
 
         /// <summary>
+        /// 有的界面把消息当作 object 传进来。
+        /// </summary>
+        public static void SendMessage(SendType Type, object Msg)
+        {
+            SendMessage(Type, (MessageObject)Msg);
+        }
+
+        /// <summary>
         /// IMessageProcesser Function
         /// </summary>
         public void ReceiveMessage(MessageObject Msg)
@@ -727,6 +735,56 @@ namespace TankUnity
 
             isPause = true;
         }
+        /// <summary>
+        /// 界面使用的本地消息类型。
+        /// </summary>
+        public enum LogicType
+        {
+            ROOMDATA = (int)GameMessageType.Game_UI_Message,
+        }
+
+        /// <summary>
+        /// 离线邮件：MSG_SHOP 是发往车库服务器的邮件协议族（PROTO_OFFLINEMSG），MSG_OFFLINEMSG 是邮件界面的本地消息。
+        /// </summary>
+        public enum ReceiveMsgType
+        {
+            MSG_SHOP = 45,
+            MSG_OFFLINEMSG = (int)GameMessageType.Game_UI_Message,
+        }
+
+        /// <summary>
+        /// 邮件界面的本地命令（GameMessageEvent 的值）。
+        /// </summary>
+        public enum OffLineMessageNetRequest
+        {
+            Light_NetRecv_OfflineMsgList = (int)GameMessageEvent.UI_Message_Refresh_Message,
+            Light_NetRecv_SetOpen = (int)GameMessageEvent.UI_Message_Refresh_Close,
+            Light_NetRecv_ListFilterChanged = (int)GameMessageEvent.UI_Message_Refresh_ByType,
+            Light_NetRecv_ItemClicked = (int)GameMessageEvent.UI_Message_Refresh_MsgItemClick,
+            Light_NetRecv_DelItem = (int)GameMessageEvent.UI_Message_Refresh_MsgItemClose,
+            Light_NetRecv_PrevMsg = (int)GameMessageEvent.UI_Message_Refresh_Msg_LeftClick,
+            Light_NetRecv_NextMsg = (int)GameMessageEvent.UI_Message_Refresh_Msg_RightClick,
+            Light_NetRecv_RemoveItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_RemoveItem,
+            Light_NetRecv_GetItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_Daoju_Get,
+            Light_NetRecv_AllGetItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_Daoju_GetAll,
+            Light_NetRecv_NewOfflineMsg = (int)GameMessageEvent.UI_Message_Refresh_Msg_AddMessage,
+            Light_NetRecv_RefreshListEnable = (int)GameMessageEvent.UI_Message_Refresh_NotShowItemClose,
+            Light_NetRecv_Delete_Success = (int)GameMessageEvent.UI_Message_Refresh_SendAllDelete,
+            Light_NetRecv_UpdateNotice = (int)GameMessageEvent.UI_NewMessage_Refresh_Message,
+        }
+
+        /// <summary>
+        /// 邮件发往车库服务器的命令号（PROTO_OFFLINEMSG，族 45）。
+        /// </summary>
+        public enum MessageShopNetRequest
+        {
+            Light_Send_NextPage = 1,
+            Light_Send_Remove = 2,
+            Light_Send_GetItem = 3,
+            Light_Send_RemoveAll = 4,
+            Light_Send_SetOpen = 5,
+        }
+
         void OnApplicationFocus()
         {
             if (isFocus == true)

@@ -580,7 +580,7 @@ namespace TankUnity
 	    {
             // The counter is only decremented while it is above zero, and the new value is saved
             // to PlayerPrefs so it persists between sessions.
-            if (global::GlobalConfig.dabaOne > 0)
+            if (GlobalConfig.dabaOne > 0)
             {
 		        GlobalConfig.dabaOne--;
                 PlayerPrefs.SetInt(GlobalConfig.daba_time_one_num, GlobalConfig.dabaOne);
@@ -592,7 +592,7 @@ namespace TankUnity
         /// </summary>
         private void SetLottryTenTime()
         {
-            if (global::GlobalConfig.dabaTen > 0)
+            if (GlobalConfig.dabaTen > 0)
             {
                 GlobalConfig.dabaTen--;
                 PlayerPrefs.SetInt(GlobalConfig.daba_time_ten_num, GlobalConfig.dabaTen);

@@ -24,12 +24,14 @@ namespace TankUnity
         Shop,
         Use,
         Depot,
+        Task,
     }
 
     public enum GridType
     {
         In_Body,
         In_Bag,
+        Part,
     }
 
     public enum GridState
@@ -37,7 +39,8 @@ namespace TankUnity
         Open_Empty,
         No_PutOn,
         Close,
-        PutOn
+        PutOn,
+        No_Init
     }
 
 
@@ -103,6 +106,8 @@ namespace TankUnity
         /// Kept apart at 100 so that the panels above can grow to 99 without colliding with it.
         /// </summary>
         sCloseZhanBaoList_100 = 100,   //关闭未激活的要加上度战报的面板号
+
+        NULL_PANEL = -1,    //没有面板
     }
 
  
@@ -138,6 +143,7 @@ namespace TankUnity
         VT_DamageHP,
         VT_ViewHP,
         VT_PlayerHP,
+        VT_AddPlayerHp,
     }
 
   
@@ -313,13 +319,15 @@ namespace TankUnity
     public enum SailPanelType
     {
         SAIL,
-        BUY
+        BUY,
+        SailPanel = SAIL,
     }
 
     public enum SaiLButtonType
     {
         ADD = 0,
-        REMOVE
+        REMOVE,
+        LeftType = ADD,
     }
 
 

@@ -725,7 +725,7 @@ namespace TankUnity
 		}
 
         //[api]
-		protected void CreateSmoke(GameObject Parent, Vector3 OffsetA, Vector3 OffsetB, bool SimpleSmoke)
+		protected void CreateSmoke(GameObject Parent, Vector3 OffsetA, Vector3 OffsetB, bool SimpleSmoke = false)
 		{
 			string Path = string.Empty;
 			if (mIsMutation) {

@@ -941,7 +941,7 @@ namespace TankUnity
             ProcessLod(shape);
 
             //移除旧坦克的collider
-            PlayerController main = ArenaPlayerController.GetMainPlayerController();
+            ArenaPlayerController main = ArenaPlayerController.GetMainPlayerController();
             if (main != null)
             {
                 main.RemoveTrigger(body.gameObject);

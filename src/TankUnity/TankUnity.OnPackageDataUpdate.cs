@@ -18,6 +18,8 @@ namespace TankUnity
         public static bool s_UseItemNeedUpdate = false;
         public static bool s_ShopItemNeedUpdate = false;
         public static bool s_HasGetPackData = false;
+        // 战斗中可带的消耗品格子数（与自动购买的 4 个设置项对应）
+        public const int MAX_USE_ITEM_COUNT = 4;
 
         public PackageSailPanel m_SailPanel;
         public UICheckbox m_AutoBuyCheckBox;

@@ -77,6 +77,7 @@ namespace TankUnity
         /// </summary>
         DT_Destoryed = 0,
         DT_BreakDown = 1,
+        DT_Boom = 2,
     }
 
     public enum FireType

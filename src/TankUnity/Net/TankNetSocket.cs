@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using TankUnity.DebugUtil;
-using TankUnity.ProtoBuf.PROTO_GATEWAY;
+using static TankUnity.ProtoBuf.PROTO_GATEWAY;
 using UnityEngine;
 
 namespace TankUnity.Net

@@ -1,5 +1,5 @@
 using System;
-using TankUnity.ProtoBuf.PROTO_GATEWAY;
+using static TankUnity.ProtoBuf.PROTO_GATEWAY;
 
 
 namespace TankUnity.Net
