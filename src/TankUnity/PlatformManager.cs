@@ -2,6 +2,7 @@ namespace TankUnity
 {
     using UnityEngine;
     using PROTO_ROOM_LOGIN;
+    using JoyStick.Login;
     /// <summary>
     /// 用于平台版本区分
     /// </summary>
