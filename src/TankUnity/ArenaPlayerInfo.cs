@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Arpg.LocalCommon;
 using System;
 using UnityEngine;
 

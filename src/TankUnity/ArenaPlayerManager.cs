@@ -4,7 +4,6 @@ using UnityEngine;
 using PROTO_ARENA_LOAD;
 using PROTO_ARENA_LOGIC;
 using PROTO_ARENA_FIGHTPROP;
-using LY.LYIM;
 
 namespace TankUnity
 {

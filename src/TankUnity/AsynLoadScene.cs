@@ -1,4 +1,3 @@
-using Arpg.LocalCommon;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

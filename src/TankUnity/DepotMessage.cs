@@ -7,7 +7,6 @@ using PROTO_COMMONITEM;
 using PROTO_ROOM_SHOP;
 using PROTO_ORNAMENT;
 using PROTO_TANK;
-using BroadMsg;
 using PROTO_BUSINESS;
 using PROTO_GOLD;
 using PROTO_BATTLEREPORT;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PROTO_ARENA_LOGIC;
-using TANK.PROTOCOL;
 
 namespace TankUnity {
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using TankUnity;
-using Game.Common;
 
 using TankUnity.DebugUtil;
 using TankUnity.Net;

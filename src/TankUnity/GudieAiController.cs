@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using PROTO_ARENA_LOGIC;
-using TANK.PROTOCOL;
 
 namespace TankUnity {
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
-using JoyStick.Depot.Main;
 using TankUnity;
-using TankUnity.Waiting;
 
 
 namespace TankUnity

@@ -3,7 +3,6 @@ using PROTO_HALL;
 using PROTO_BUY_ITEM;
 using PROTO_ITEM_ENTITY;
 using JoyStick;
-using JoyStick.Depot.Shop;
 using PROTO_CORPS_LEAGUE;
 
 namespace TankUnity

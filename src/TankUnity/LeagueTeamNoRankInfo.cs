@@ -1,7 +1,6 @@
 using UnityEngine;
 using PROTO_CORPS_LEAGUE;
 using JoyStick;
-using JoyStick.Depot.Shop;
 
 namespace TankUnity
 {

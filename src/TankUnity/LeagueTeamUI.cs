@@ -1,5 +1,4 @@
 using JoyStick.Depot;
-using JoyStick.Depot.Base;
 using PROTO_CORPS_LEAGUE;
 using UnityEngine;
 

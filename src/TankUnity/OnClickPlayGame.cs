@@ -1,5 +1,3 @@
-using CoDice;
-using CoDice.Query;
 using PROTO_TANK;
 using UnityEngine;
 using TankUnity.Net;

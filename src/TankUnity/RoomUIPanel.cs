@@ -5,7 +5,6 @@ using PROTO_COMBAT;
 using PROTO_BASE;
 using PROTO_CORPS;
 using PROTO_FRIEND;
-using JoyStick.EventProto.Enum;
 using JoyStick;
 using PROTO_CHALLENGE_ROOM;
 using PROTO_CUSTOMTEAM;

@@ -1,4 +1,3 @@
-using MissionInfo;
 using UnityEngine;
 
 namespace TankUnity

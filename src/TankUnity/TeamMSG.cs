@@ -1,5 +1,4 @@
 using UnityEngine;
-using LumberjackCore;
 using PROTO_CUSTOMTEAM;
 using System.Xml.Serialization;
 using MyBox=Depot.MessageBox;

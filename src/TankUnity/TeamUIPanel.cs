@@ -4,7 +4,6 @@ using System.Timers;
 using System;
 using Cmd = MainMenu;
 using JoyStick;
-using Tank;
 using JoyStick.Function;
 
 

@@ -4,7 +4,6 @@ namespace TankUnity
     using System.Collections.Generic;
     using UnityEngine;
     using JoyStick;
-    using JoyStick.Game;
     /// <summary>
     /// Scoreboard shown when the player's tank dies. Server replies passed to OnReceiveMsg before
     /// Start has run are queued in mObjs and replayed once the UI exists, so nothing received early

@@ -2,8 +2,6 @@ namespace JoyStick.Function {
   using UnityEngine;
   using TankUnity;
   using System;
-  using Common;
-  using Res;
 
   /// <summary>
   /// Joystick navigation for a shop grid laid out three items per row; each row becomes one layer
