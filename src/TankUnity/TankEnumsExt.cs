@@ -43,14 +43,14 @@ namespace TankUnity
     }
 
     /// <summary>
-    /// 界面发给主界面的本地消息：类型 1005 是 ArenaManager 的游戏逻辑类型（TankEnums.GameMsg_GameCache），
+    /// 界面发给主界面的本地消息：类型是界面消息 1002（ArenaManager 的 TankEnums.GameMsg_GameCache），
     /// 命令 1 是请求匹配（TankEnums.GameLogic_Match）。
     /// </summary>
     public enum eClient2UIMainMsg
     {
         eClient2UIMainuRequestPipei = 1,                //请求匹配
         eClient2UIMainSendTankXiangQingMsg = 2,         //坦克详情
-        eClient2UIMainCanSendMsgId = (int)GameMessageType.Gane_Scene_State,
+        eClient2UIMainCanSendMsgId = (int)GameMessageType.Game_UI_Message,
     }
 
     /// <summary>
