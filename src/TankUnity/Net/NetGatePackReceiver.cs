@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using TankUnity.ProtoBuf;
-using TankUnity.ProtoBuf.PROTO_GATEWAY;
+using static TankUnity.ProtoBuf.PROTO_GATEWAY;
 
 namespace TankUnity.Net
 {

@@ -1,22 +1,14 @@
 using System;
 
-using Arena;
 using System.Net.Sockets;
-using Obtevex;
 
 #if UNITY_IPHONE
 #endif
 
 using TankUnity.Common;
-using TankUnity.DebugWind;
 using TankUnity.DebugUtil;
 using TankUnity;
 
-using APNetWork;
-using TankNet;
-using APProtocol;
-using APClientSystem;
-using APClientSystem.TankDataConfig;
 
 #region turn-on TankNetSDK
 namespace TankUnity.Net

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using TankUnity.DebugUtil;
-using TankUnity.ProtoBuf.PROTO_GATEWAY;
+using static TankUnity.ProtoBuf.PROTO_GATEWAY;
 using UnityEngine;
 
 namespace TankUnity.Net
@@ -436,7 +436,7 @@ namespace TankUnity.Net
                                     // Carries the client time as milliseconds since type init,
                                     // truncated to uint.
                                     TCM_GATE_KEEPACTIVE gate = new TCM_GATE_KEEPACTIVE{ unClientTime = (uint)lastSendKeepAliveFrame};
-                                    byte[] buf = NetPackSender.GetSendPack(0, 2, gate, TankNetPackDefine.TCM_GATE_KEEPACTIVE_Length);
+                                    byte[] buf = NetPackSender.GetSendPack(0, (byte)CM_GATE.CM_GATE_KEEPACTIVE, gate, TankNetPackDefine.TCM_GATE_KEEPACTIVE_Length);
                                     // Written straight to the raw socket, not through Stream.
                                     clientX.Send(buf);
                                 }

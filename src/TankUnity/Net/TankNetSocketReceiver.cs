@@ -1,5 +1,6 @@
 using System;
-using TankUnity.ProtoBuf.PROTO_GATEWAY;
+using static TankUnity.ProtoBuf.PROTO_GATEWAY;
+using _TPACK_HEAD = TankUnity.Net.TankNetPackDefine._TPACK_HEAD;
 
 
 namespace TankUnity.Net

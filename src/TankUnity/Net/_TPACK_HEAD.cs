@@ -1,17 +1,20 @@
 namespace TankUnity.Net
 {
-    public struct _TPACK_HEAD
+    public static partial class TankNetPackDefine
     {
-        public ushort usLen;
-        public byte btCmdType;
-        public byte btCommand;
-
-        public _TPACK_HEAD(byte _btCmdType, byte _btCommand)
+        public struct _TPACK_HEAD
         {
-            btCmdType = _btCmdType;
-            btCommand = _btCommand;
-            // usLen defaults to the header length, which describes a packet with an empty body.
-            usLen = TankNetPackDefine._TPACK_HEAD_Length;
+            public ushort usLen;
+            public byte btCmdType;
+            public byte btCommand;
+
+            public _TPACK_HEAD(byte _btCmdType, byte _btCommand)
+            {
+                btCmdType = _btCmdType;
+                btCommand = _btCommand;
+                // usLen defaults to the header length, which describes a packet with an empty body.
+                usLen = TankNetPackDefine._TPACK_HEAD_Length;
+            }
         }
     }
 }
