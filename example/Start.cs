@@ -27,12 +27,14 @@ namespace Example
             mCommands["tap"] = Tap;
             mCommands["show"] = Show;
             mCommands["quit"] = a => mQuit = true;
+            AddServerCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
         public void Boot()
         {
             EngineHost.Boot();
+            BootServer();
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");
