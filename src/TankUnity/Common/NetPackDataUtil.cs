@@ -1,7 +1,7 @@
 using UnityEngine;
 
 using TankUnity.ProtoBuf;
-using TankUnity.ProtoBuf.PROTO_ARENA_LOGIC;
+using PROTO_ARENA_LOGIC;
 
 namespace TankUnity.Common
 {

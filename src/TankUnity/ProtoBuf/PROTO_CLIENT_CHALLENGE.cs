@@ -1,0 +1,192 @@
+// Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+namespace PROTO_CLIENT_CHALLENGE
+{
+  public static class RPC_REQ_ROOM_CHALLENGE
+  {
+    public const int RPC_REQ_ROOM_CHALLENGE_TCM_QUERY_PLAYER_INFO = 7;
+  }
+
+  public static class RPC_ROOM_TYPE
+  {
+    public const int RPC_ROOM_TYPE_Challenge = 32;
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_CHALLENGE")]
+  public partial class TCM_CHALLENGE : global::ProtoBuf.IExtensible
+  {
+    public TCM_CHALLENGE() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_QUERY_PLAYER")]
+  public partial class TCM_QUERY_PLAYER : global::ProtoBuf.IExtensible
+  {
+    public TCM_QUERY_PLAYER() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_QUERY_PLAYER_INFO")]
+  public partial class TCM_QUERY_PLAYER_INFO : global::ProtoBuf.IExtensible
+  {
+    public TCM_QUERY_PLAYER_INFO() {}
+
+    private string _PlayerID = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"PlayerID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string PlayerID
+    {
+      get { return _PlayerID; }
+      set { _PlayerID = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_SELECT_TANK")]
+  public partial class TCM_SELECT_TANK : global::ProtoBuf.IExtensible
+  {
+    public TCM_SELECT_TANK() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TChallengePlayer")]
+  public partial class TChallengePlayer : global::ProtoBuf.IExtensible
+  {
+    public TChallengePlayer() {}
+
+    private uint _DevelopLevel = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"DevelopLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint DevelopLevel
+    {
+      get { return _DevelopLevel; }
+      set { _DevelopLevel = value; }
+    }
+    private uint _Index = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Index
+    {
+      get { return _Index; }
+      set { _Index = value; }
+    }
+    private string _Name = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Name
+    {
+      get { return _Name; }
+      set { _Name = value; }
+    }
+    private string _PlayerID = "";
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"PlayerID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string PlayerID
+    {
+      get { return _PlayerID; }
+      set { _PlayerID = value; }
+    }
+    private uint _VipLevel = default(uint);
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"VipLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint VipLevel
+    {
+      get { return _VipLevel; }
+      set { _VipLevel = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_CHALLENGE_COOLDOWN")]
+  public partial class TSM_CHALLENGE_COOLDOWN : global::ProtoBuf.IExtensible
+  {
+    public TSM_CHALLENGE_COOLDOWN() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_CONFIG")]
+  public partial class TSM_CONFIG : global::ProtoBuf.IExtensible
+  {
+    public TSM_CONFIG() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_PLAYER_INFO")]
+  public partial class TSM_PLAYER_INFO : global::ProtoBuf.IExtensible
+  {
+    public TSM_PLAYER_INFO() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_PLAYER_LIST")]
+  public partial class TSM_PLAYER_LIST : global::ProtoBuf.IExtensible
+  {
+    public TSM_PLAYER_LIST() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_RANKING_MSG")]
+  public partial class TSM_RANKING_MSG : global::ProtoBuf.IExtensible
+  {
+    public TSM_RANKING_MSG() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_SELECT_TANK")]
+  public partial class TSM_SELECT_TANK : global::ProtoBuf.IExtensible
+  {
+    public TSM_SELECT_TANK() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_WINNER_LIST")]
+  public partial class TSM_WINNER_LIST : global::ProtoBuf.IExtensible
+  {
+    public TSM_WINNER_LIST() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_WINNER_LIST_S")]
+  public partial class TSM_WINNER_LIST_S : global::ProtoBuf.IExtensible
+  {
+    public TSM_WINNER_LIST_S() {}
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
