@@ -1,7 +1,6 @@
 using UnityEngine; 
 using System.Collections.Generic;
 using System;
-using PROTO_TYPE;
 using PROTO_PLAYER;
 using PROTO_CORPS;
 using PROTO_DEPOTSVR;

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_ARENA_ITEM
 {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TSM_ITEM_DEL")]
@@ -24,13 +25,11 @@ namespace PROTO_ARENA_ITEM
   {
     public TSM_ITEM_LIST() {}
 
-    private uint _items = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint items
+    private readonly global::System.Collections.Generic.List<global::PROTO_ARENA_ITEM.TSM_ITEM_UPDATE> _items = new global::System.Collections.Generic.List<global::PROTO_ARENA_ITEM.TSM_ITEM_UPDATE>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ARENA_ITEM.TSM_ITEM_UPDATE> items
     {
       get { return _items; }
-      set { _items = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_ARENA_LOGIC
 {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ActSkillUnit")]
@@ -452,10 +453,10 @@ namespace PROTO_ARENA_LOGIC
       get { return _Name; }
       set { _Name = value; }
     }
-    private uint _Orientation = default(uint);
-    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"Orientation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Orientation
+    private float _Orientation = default(float);
+    [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"Orientation", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Orientation
     {
       get { return _Orientation; }
       set { _Orientation = value; }
@@ -474,13 +475,11 @@ namespace PROTO_ARENA_LOGIC
       get { return _Position; }
       set { _Position = value; }
     }
-    private uint _props = default(uint);
-    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"props", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint props
+    private readonly global::System.Collections.Generic.List<global::PROTO_ARENA_FIGHTPROP.TFightProp> _props = new global::System.Collections.Generic.List<global::PROTO_ARENA_FIGHTPROP.TFightProp>();
+    [global::ProtoBuf.ProtoMember(11, Name=@"props", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ARENA_FIGHTPROP.TFightProp> props
     {
       get { return _props; }
-      set { _props = value; }
     }
     private uint _Shape_ID = default(uint);
     [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"Shape_ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
@@ -598,10 +597,10 @@ namespace PROTO_ARENA_LOGIC
   {
     public TSM_ARENA_ATTACK() {}
 
-    private uint _Angle = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Angle", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Angle
+    private float _Angle = default(float);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Angle", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Angle
     {
       get { return _Angle; }
       set { _Angle = value; }
@@ -1002,10 +1001,10 @@ namespace PROTO_ARENA_LOGIC
       get { return _Index; }
       set { _Index = value; }
     }
-    private uint _Orientation = default(uint);
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Orientation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Orientation
+    private float _Orientation = default(float);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Orientation", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Orientation
     {
       get { return _Orientation; }
       set { _Orientation = value; }
@@ -1116,10 +1115,10 @@ namespace PROTO_ARENA_LOGIC
       get { return _Index; }
       set { _Index = value; }
     }
-    private uint _Orientation = default(uint);
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Orientation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Orientation
+    private float _Orientation = default(float);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Orientation", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Orientation
     {
       get { return _Orientation; }
       set { _Orientation = value; }
@@ -1202,10 +1201,10 @@ namespace PROTO_ARENA_LOGIC
   {
     public TSM_ARENA_TURRET() {}
 
-    private uint _Angle = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Angle", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Angle
+    private float _Angle = default(float);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Angle", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Angle
     {
       get { return _Angle; }
       set { _Angle = value; }
@@ -1312,10 +1311,10 @@ namespace PROTO_ARENA_LOGIC
       get { return _Index; }
       set { _Index = value; }
     }
-    private uint _voice = default(uint);
-    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"voice", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint voice
+    private string _voice = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"voice", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string voice
     {
       get { return _voice; }
       set { _voice = value; }

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_BLACK_MARKET
 {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"BlackMarketItemInfo")]
@@ -164,10 +165,10 @@ namespace PROTO_BLACK_MARKET
       get { return _szTime; }
       set { _szTime = value; }
     }
-    private string _szZuanshi = "";
-    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"szZuanshi", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string szZuanshi
+    private uint _szZuanshi = default(uint);
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"szZuanshi", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint szZuanshi
     {
       get { return _szZuanshi; }
       set { _szZuanshi = value; }

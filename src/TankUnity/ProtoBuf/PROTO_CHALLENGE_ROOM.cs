@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_CHALLENGE_ROOM
 {
   [global::ProtoBuf.ProtoContract(Name=@"CHALLENGE_ROOM_PLAYER_READY_STATE")]
@@ -339,10 +340,10 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TSM_CHALLENGE_CONFIRM_DEST() {}
 
-    private uint _player_id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint player_id
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
     {
       get { return _player_id; }
       set { _player_id = value; }
@@ -445,10 +446,10 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TSM_CHALLENGE_ROOM_INVITE() {}
 
-    private uint _player_id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint player_id
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
     {
       get { return _player_id; }
       set { _player_id = value; }

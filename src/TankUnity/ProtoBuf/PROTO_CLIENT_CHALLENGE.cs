@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_CLIENT_CHALLENGE
 {
   public static class RPC_REQ_ROOM_CHALLENGE

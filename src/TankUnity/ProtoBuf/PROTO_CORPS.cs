@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_CORPS
 {
   [global::ProtoBuf.ProtoContract(Name=@"CMSG_CORPS_COMMOND_MEMBER_ADD")]
@@ -797,10 +798,10 @@ namespace PROTO_CORPS
   {
     public TSM_CORPS_UPDATE_MEMBER_POINT() {}
 
-    private uint _id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint id
+    private string _id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string id
     {
       get { return _id; }
       set { _id = value; }

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_LOGIN
 {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_LOGIN_GET_SVRLIST")]

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_MODULE
 {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_MODULE_REQUEST")]

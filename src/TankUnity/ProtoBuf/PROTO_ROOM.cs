@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_ROOM.Message_mode35
 {
   [global::ProtoBuf.ProtoContract(Name=@"CMSG_ADD_FRIEND_ONLYBY_ID")]

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_SUMMONER
 {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_ROOM_CHANGEICON")]
@@ -180,10 +181,10 @@ namespace PROTO_SUMMONER
       get { return _Rank_Name; }
       set { _Rank_Name = value; }
     }
-    private uint _ResExp = default(uint);
-    [global::ProtoBuf.ProtoMember(17, IsRequired = false, Name=@"ResExp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint ResExp
+    private float _ResExp = default(float);
+    [global::ProtoBuf.ProtoMember(17, IsRequired = false, Name=@"ResExp", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float ResExp
     {
       get { return _ResExp; }
       set { _ResExp = value; }

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace PROTO_TANK
 {
   [global::ProtoBuf.ProtoContract(Name=@"PROTO_ARENA_COMMAND")]
@@ -524,10 +525,10 @@ namespace PROTO_TANK
       get { return _LevelUpRate; }
       set { _LevelUpRate = value; }
     }
-    private uint _Open = default(uint);
-    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"Open", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Open
+    private bool _Open = false;
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"Open", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(false)]
+    public bool Open
     {
       get { return _Open; }
       set { _Open = value; }
@@ -898,10 +899,10 @@ namespace PROTO_TANK
       get { return _Parts; }
       set { _Parts = value; }
     }
-    private uint _TankId = default(uint);
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"TankId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint TankId
+    private string _TankId = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"TankId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string TankId
     {
       get { return _TankId; }
       set { _TankId = value; }
@@ -946,10 +947,10 @@ namespace PROTO_TANK
   {
     public TSM_TANK_SELECT_APPEND() {}
 
-    private uint _tank1 = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"tank1", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint tank1
+    private global::PROTO_TANK.TCltTankSelInfo _tank1 = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"tank1", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_TANK.TCltTankSelInfo tank1
     {
       get { return _tank1; }
       set { _tank1 = value; }

@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 namespace Proto
 {
   [global::ProtoBuf.ProtoContract(Name=@"ServerType")]

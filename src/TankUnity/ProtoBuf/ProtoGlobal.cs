@@ -1,4 +1,5 @@
 // Generated from the protocol definitions (protobuf-net contracts): only the fields the client code uses.
+
 [global::ProtoBuf.ProtoContract(Name=@"ACTIVE_UC_GIF_STATUS")]
 public enum ACTIVE_UC_GIF_STATUS
 {
