@@ -38,6 +38,18 @@ namespace UnityEngine
             }
         }
 
+        // the engine's shortcuts to the object's other components (Unity 4)
+        public Renderer renderer { get { return m_GameObject.renderer; } }
+        public Collider collider { get { return m_GameObject.collider; } }
+        public Camera camera { get { return m_GameObject.camera; } }
+        public AudioSource audio { get { return m_GameObject.audio; } }
+        public Animation animation { get { return m_GameObject.animation; } }
+        public ParticleSystem particleSystem { get { return m_GameObject.particleSystem; } }
+        public GUITexture guiTexture { get { return m_GameObject.guiTexture; } }
+        public GUIText guiText { get { return m_GameObject.guiText; } }
+        public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
+        public Light light { get { return m_GameObject.light; } }
+
         public string tag
         {
             get { return m_GameObject.tag; }

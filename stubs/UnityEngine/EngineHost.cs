@@ -11,13 +11,14 @@ using System.Threading;
 
 namespace UnityEngine
 {
-    public static class EngineHost
+    public static partial class EngineHost
     {
         private static readonly List<GameObject> s_Objects = new List<GameObject>();
         private static readonly List<Behaviour> s_Behaviours = new List<Behaviour>();
         private static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
         private static readonly Dictionary<string, MethodInfo> s_Messages = new Dictionary<string, MethodInfo>();
         private static string s_PendingLevel;
+        private static bool s_PendingAdditive;
 
         /// <summary>Real milliseconds each frame takes, so that sockets and timers see time pass.</summary>
         public static int FrameMilliseconds = 33;
@@ -48,6 +49,11 @@ namespace UnityEngine
             BeforeFrame = null;
             Time.Reset();
             Application.Reset();
+            Input.Reset();
+            string[] message;
+            while (s_PluginMessages.TryDequeue(out message))
+            {
+            }
         }
 
         // ---- registry ----
@@ -71,12 +77,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Every live object, in the order it was made.</summary>
+        /// <summary>Every live object of the scene (not the loaded assets), in the order it was made.</summary>
         public static IEnumerable<GameObject> AllGameObjects()
         {
             foreach (GameObject go in s_Objects.ToArray())
             {
-                if (!go.m_Destroyed)
+                if (!go.m_Destroyed && !go.transform.root.gameObject.m_IsAsset)
                 {
                     yield return go;
                 }
@@ -302,6 +308,14 @@ namespace UnityEngine
         internal static void ScheduleLevel(string name)
         {
             s_PendingLevel = name;
+            s_PendingAdditive = false;
+        }
+
+        /// <summary>An additive load keeps what is in the scene.</summary>
+        internal static void ScheduleAdditiveLevel(string name)
+        {
+            s_PendingLevel = name;
+            s_PendingAdditive = true;
         }
 
         private static void ProcessDestroys()
@@ -328,7 +342,7 @@ namespace UnityEngine
             s_PendingLevel = null;
             foreach (GameObject root in Roots())
             {
-                if (!root.m_DontDestroyOnLoad)
+                if (!root.m_DontDestroyOnLoad && !s_PendingAdditive)
                 {
                     root.DestroyNow();
                 }
@@ -356,6 +370,8 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.Step(FrameSeconds);
+            Input.BeginFrame();
+            DeliverPluginMessages();
             Action before = BeforeFrame;
             if (before != null)
             {

@@ -22,6 +22,8 @@ namespace UnityEngine
         internal bool m_DontDestroyOnLoad;
         /// <summary>True for scene or prefab content that no code made: a blank object.</summary>
         internal bool m_Placeholder;
+        /// <summary>True for a loaded asset (a prefab from Resources): kept out of the scene, copied by Instantiate.</summary>
+        internal bool m_IsAsset;
 
         public int layer;
         public bool isStatic;
@@ -58,6 +60,18 @@ namespace UnityEngine
             get { return this; }
         }
 
+        // the engine's shortcuts to the object's other components (Unity 4)
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public Camera camera { get { return GetComponent<Camera>(); } }
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+        public Animation animation { get { return GetComponent<Animation>(); } }
+        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+        public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
+        public GUIText guiText { get { return GetComponent<GUIText>(); } }
+        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+        public Light light { get { return GetComponent<Light>(); } }
+
         public string tag
         {
             get { return m_Tag; }
@@ -78,7 +92,7 @@ namespace UnityEngine
         {
             get
             {
-                if (m_Destroyed || !m_ActiveSelf)
+                if (m_Destroyed || !m_ActiveSelf || m_IsAsset)
                 {
                     return false;
                 }

@@ -143,6 +143,11 @@ namespace UnityEngine
             return CloneObject(original, null, null);
         }
 
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            return (T)CloneObject(original, null, null);
+        }
+
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             return CloneObject(original, position, rotation);

@@ -160,6 +160,25 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Loads the level into the scene at the end of this frame, keeping what is there.</summary>
+        public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
+        {
+            EngineHost.ScheduleAdditiveLevel(levelName);
+            return new AsyncOperation();
+        }
+
+        /// <summary>Nothing is drawn, so there is no picture to save: the call is logged.</summary>
+        public static void CaptureScreenshot(string filename)
+        {
+            Debug.Log("CaptureScreenshot " + filename);
+        }
+
+        /// <summary>No browser on the player: the address is logged.</summary>
+        public static void OpenURL(string url)
+        {
+            Debug.Log("OpenURL " + url);
+        }
+
         internal static int SetLoadedLevel(string name)
         {
             s_LoadedLevelName = name;

@@ -245,6 +245,16 @@ namespace UnityEngine
         public Vector3 up
         {
             get { return rotation * Vector3.up; }
+            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
+        }
+
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 local = Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale);
+                return (object)m_Parent == null ? local : m_Parent.localToWorldMatrix * local;
+            }
         }
 
         public Vector3 TransformPoint(Vector3 p)

@@ -1,0 +1,502 @@
+// Stand-in for NGUI 2: UICamera, which sends the interface's events (OnPress, OnClick, OnSelect)
+// to the object a touch hit, and the controls that answer them: UIEventListener, UIInput,
+// UICheckbox, UISlider, UIImageButton and UIButtonSound. There is no touch screen or physics
+// world to raycast: the host says which object a tap hit (UICamera.Tap), and UICamera sets its
+// current touch, hit and selection as it would for that touch.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+    /// <summary>A finger (or the mouse) as UICamera tracks it.</summary>
+    public class MouseOrTouch
+    {
+        public Vector2 pos;
+        public Vector2 delta;
+        public GameObject current;
+        public GameObject pressed;
+    }
+
+    private static readonly List<UICamera> sList = new List<UICamera>();
+    private static GameObject sSelected;
+
+    /// <summary>The camera that saw the current event.</summary>
+    public static Camera currentCamera;
+    public static MouseOrTouch currentTouch;
+    public static int currentTouchID = -1;
+    /// <summary>What the last touch hit.</summary>
+    public static RaycastHit lastHit;
+    public static Vector2 lastTouchPosition = Vector2.zero;
+    public static GameObject hoveredObject;
+    /// <summary>True while a finger is pressed on the interface (so the scene does not take it too).</summary>
+    public static bool sPressUI;
+
+    void Awake()
+    {
+        sList.Add(this);
+    }
+
+    void OnDestroy()
+    {
+        sList.Remove(this);
+    }
+
+    /// <summary>The object that has the selection; a change sends OnSelect(false) to the old one and OnSelect(true) to the new one.</summary>
+    public static GameObject selectedObject
+    {
+        get { return sSelected; }
+        set
+        {
+            if (sSelected == value)
+            {
+                return;
+            }
+            if (sSelected != null)
+            {
+                Notify(sSelected, "OnSelect", false);
+            }
+            sSelected = value;
+            if (sSelected != null)
+            {
+                Notify(sSelected, "OnSelect", true);
+            }
+        }
+    }
+
+    /// <summary>The interface camera that draws this layer.</summary>
+    public static UICamera FindCameraForLayer(int layer)
+    {
+        foreach (UICamera cam in sList)
+        {
+            Camera c = cam.GetComponent<Camera>();
+            if (c != null && (c.cullingMask & (1 << layer)) != 0)
+            {
+                return cam;
+            }
+        }
+        return null;
+    }
+
+    public static void Notify(GameObject go, string funcName, object obj)
+    {
+        if (go != null)
+        {
+            go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    /// <summary>
+    /// The host's tap on an object: a finger goes down on it and lifts. It gets OnPress(true), the
+    /// selection, OnPress(false) and OnClick, with the current touch, camera and hit set as the
+    /// handlers read them; the lifted finger is in Input in the next frame.
+    /// </summary>
+    public static void Tap(GameObject go)
+    {
+        UICamera cam = FindCameraForLayer(go.layer);
+        currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
+        Vector3 screen = currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
+        currentTouchID = 0;
+        currentTouch = new MouseOrTouch();
+        currentTouch.pos = screen;
+        currentTouch.current = go;
+        currentTouch.pressed = go;
+        lastTouchPosition = currentTouch.pos;
+        hoveredObject = go;
+        lastHit = new RaycastHit();
+        lastHit.collider = go.GetComponent<Collider>();
+        lastHit.point = go.transform.position;
+
+        sPressUI = true;
+        Notify(go, "OnPress", true);
+        selectedObject = go;
+        sPressUI = false;
+        Notify(go, "OnPress", false);
+        Notify(go, "OnClick", null);
+        currentTouch = null;
+        EngineHost.ReleaseTouch(lastTouchPosition);
+    }
+}
+
+/// <summary>Turns the events an object gets into delegate calls.</summary>
+public class UIEventListener : MonoBehaviour
+{
+    public delegate void VoidDelegate(GameObject go);
+
+    public delegate void BoolDelegate(GameObject go, bool state);
+
+    public VoidDelegate onClick;
+    public BoolDelegate onPress;
+
+    void OnClick()
+    {
+        if (onClick != null)
+        {
+            onClick(gameObject);
+        }
+    }
+
+    void OnPress(bool isPressed)
+    {
+        if (onPress != null)
+        {
+            onPress(gameObject, isPressed);
+        }
+    }
+
+    public static UIEventListener Get(GameObject go)
+    {
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        if (listener == null)
+        {
+            listener = go.AddComponent<UIEventListener>();
+        }
+        return listener;
+    }
+}
+
+/// <summary>A text field: keeps its text (shown on its label) and sends OnSubmit when the text is entered.</summary>
+public class UIInput : MonoBehaviour
+{
+    public static UIInput current;
+
+    public UILabel label;
+    public int maxChars;
+    public bool useLabelTextAtStart;
+    public GameObject eventReceiver;
+    public string functionName = "OnSubmit";
+    [SerializeField]
+    private string mText = "";
+    private bool mDoInit = true;
+    private bool mSelected;
+
+    private void Init()
+    {
+        if (!mDoInit)
+        {
+            return;
+        }
+        mDoInit = false;
+        if (label == null)
+        {
+            label = GetComponentInChildren<UILabel>();
+        }
+        if (label != null && useLabelTextAtStart)
+        {
+            mText = label.text;
+        }
+    }
+
+    public string text
+    {
+        get
+        {
+            Init();
+            return mText;
+        }
+        set
+        {
+            Init();
+            mText = value ?? "";
+            if (maxChars > 0 && mText.Length > maxChars)
+            {
+                mText = mText.Substring(0, maxChars);
+            }
+            if (label != null)
+            {
+                label.text = mText;
+            }
+        }
+    }
+
+    public bool selected
+    {
+        get { return mSelected; }
+    }
+
+    void OnSelect(bool isSelected)
+    {
+        mSelected = isSelected;
+    }
+
+    /// <summary>The player entered the text: OnSubmit(text) goes to the eventReceiver (this object when none), as on the Return key.</summary>
+    public void Submit()
+    {
+        current = this;
+        GameObject receiver = eventReceiver != null ? eventReceiver : gameObject;
+        receiver.SendMessage(functionName, text, SendMessageOptions.DontRequireReceiver);
+        current = null;
+        mSelected = false;
+    }
+}
+
+/// <summary>A checkbox, or a radio button when it has a radioButtonRoot: a click toggles it, and a change tells onStateChange and the eventReceiver.</summary>
+public class UICheckbox : MonoBehaviour
+{
+    public delegate void OnStateChange(bool state);
+
+    public static UICheckbox current;
+
+    public UISprite checkSprite;
+    public GameObject eventReceiver;
+    public string functionName = "OnActivate";
+    public bool startsChecked = true;
+    public Transform radioButtonRoot;
+    public bool optionCanBeNone;
+    public OnStateChange onStateChange;
+    private bool mChecked = true;
+    private bool mStarted;
+
+    public bool isChecked
+    {
+        get { return mStarted ? mChecked : startsChecked; }
+        set
+        {
+            if (radioButtonRoot == null || value || optionCanBeNone || !mStarted)
+            {
+                Set(value);
+            }
+        }
+    }
+
+    void Start()
+    {
+        if (eventReceiver == null)
+        {
+            eventReceiver = gameObject;
+        }
+        mChecked = !startsChecked;
+        mStarted = true;
+        Set(startsChecked);
+    }
+
+    void OnClick()
+    {
+        if (enabled)
+        {
+            isChecked = !isChecked;
+        }
+    }
+
+    private void Set(bool state)
+    {
+        if (!mStarted)
+        {
+            mChecked = state;
+            startsChecked = state;
+            if (checkSprite != null)
+            {
+                checkSprite.alpha = state ? 1f : 0f;
+            }
+            return;
+        }
+        if (mChecked == state)
+        {
+            return;
+        }
+        if (radioButtonRoot != null && state)
+        {
+            foreach (UICheckbox cb in radioButtonRoot.GetComponentsInChildren<UICheckbox>(true))
+            {
+                if (cb != this && cb.radioButtonRoot == radioButtonRoot)
+                {
+                    cb.Set(false);
+                }
+            }
+        }
+        mChecked = state;
+        if (checkSprite != null)
+        {
+            checkSprite.alpha = state ? 1f : 0f;
+        }
+        current = this;
+        if (onStateChange != null)
+        {
+            onStateChange(mChecked);
+        }
+        if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+        {
+            eventReceiver.SendMessage(functionName, mChecked, SendMessageOptions.DontRequireReceiver);
+        }
+        current = null;
+    }
+}
+
+/// <summary>A slider from 0 to 1 (in numberOfSteps steps when more than one): its foreground is scaled to the value, and a change tells onValueChange and the eventReceiver.</summary>
+public class UISlider : IgnoreTimeScale
+{
+    public enum Direction
+    {
+        Horizontal,
+        Vertical
+    }
+
+    public delegate void OnValueChange(float val);
+
+    public static UISlider current;
+
+    public Transform foreground;
+    public Direction direction = Direction.Horizontal;
+    public GameObject eventReceiver;
+    public string functionName = "OnSliderChange";
+    public int numberOfSteps;
+    public OnValueChange onValueChange;
+    [SerializeField]
+    private float rawValue = 1f;
+    private Vector3 mFullSize = Vector3.zero;
+
+    public float sliderValue
+    {
+        get
+        {
+            float val = rawValue;
+            if (numberOfSteps > 1)
+            {
+                val = Mathf.Round(val * (numberOfSteps - 1)) / (numberOfSteps - 1);
+            }
+            return val;
+        }
+        set { Set(value, false); }
+    }
+
+    void Start()
+    {
+        Set(rawValue, true);
+    }
+
+    /// <summary>The arrow keys along the slider move it a step (an eighth when it has no steps).</summary>
+    void OnKey(KeyCode key)
+    {
+        float step = numberOfSteps > 1 ? 1f / (numberOfSteps - 1) : 0.125f;
+        KeyCode less = direction == Direction.Horizontal ? KeyCode.LeftArrow : KeyCode.DownArrow;
+        KeyCode more = direction == Direction.Horizontal ? KeyCode.RightArrow : KeyCode.UpArrow;
+        if (key == less)
+        {
+            Set(rawValue - step, false);
+        }
+        else if (key == more)
+        {
+            Set(rawValue + step, false);
+        }
+    }
+
+    public void ForceUpdate()
+    {
+        Set(rawValue, true);
+    }
+
+    private void Set(float input, bool force)
+    {
+        if (foreground != null && mFullSize == Vector3.zero)
+        {
+            mFullSize = foreground.localScale;
+        }
+        float before = sliderValue;
+        rawValue = Mathf.Clamp01(input);
+        float after = sliderValue;
+        if (!force && before == after)
+        {
+            return;
+        }
+        if (foreground != null)
+        {
+            Vector3 scale = mFullSize;
+            if (direction == Direction.Horizontal)
+            {
+                scale.x *= after;
+            }
+            else
+            {
+                scale.y *= after;
+            }
+            foreground.localScale = scale;
+        }
+        current = this;
+        if (eventReceiver != null && !string.IsNullOrEmpty(functionName))
+        {
+            eventReceiver.SendMessage(functionName, after, SendMessageOptions.DontRequireReceiver);
+        }
+        if (onValueChange != null)
+        {
+            onValueChange(after);
+        }
+        current = null;
+    }
+}
+
+/// <summary>A button that shows its normal, hover, pressed or disabled sprite on its target; its collider is its enabled state.</summary>
+public class UIImageButton : MonoBehaviour
+{
+    public UISprite target;
+    public string normalSprite;
+    public string hoverSprite;
+    public string pressedSprite;
+    public string disabledSprite;
+
+    public bool isEnabled
+    {
+        get
+        {
+            Collider col = GetComponent<Collider>();
+            return col != null && col.enabled;
+        }
+        set
+        {
+            Collider col = GetComponent<Collider>();
+            if (col != null && col.enabled != value)
+            {
+                col.enabled = value;
+                UpdateImage();
+            }
+        }
+    }
+
+    void Awake()
+    {
+        if (target == null)
+        {
+            target = GetComponentInChildren<UISprite>();
+        }
+    }
+
+    void OnEnable()
+    {
+        UpdateImage();
+    }
+
+    private void UpdateImage()
+    {
+        if (target != null)
+        {
+            target.spriteName = isEnabled ? normalSprite : disabledSprite;
+            target.MakePixelPerfect();
+        }
+    }
+
+    void OnHover(bool isOver)
+    {
+        if (isEnabled && target != null)
+        {
+            target.spriteName = isOver ? hoverSprite : normalSprite;
+            target.MakePixelPerfect();
+        }
+    }
+
+    void OnPress(bool pressed)
+    {
+        if (pressed && isEnabled && target != null)
+        {
+            target.spriteName = pressedSprite;
+            target.MakePixelPerfect();
+        }
+        else
+        {
+            UpdateImage();
+        }
+    }
+}
+
+/// <summary>The click sound of a button; there is no audio device, so only the game's volume for them is kept.</summary>
+public class UIButtonSound : MonoBehaviour
+{
+    public static float sVolume = 1f;
+}

@@ -1,0 +1,156 @@
+// Stand-in for the Unity 4 engine: Input, its key codes and touches. There is no keyboard or
+// touch screen: the host (the start's `key` and `tap`) hands in what the player pressed, and it
+// holds for the next frame only, as a key press or a lifted finger does on the device.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        None = 0,
+        Backspace = 8,
+        Tab = 9,
+        Return = 13,
+        Escape = 27,
+        Space = 32,
+        UpArrow = 273,
+        DownArrow = 274,
+        RightArrow = 275,
+        LeftArrow = 276,
+        Menu = 319,
+        JoystickButton0 = 330,
+        JoystickButton1 = 331,
+        JoystickButton2 = 332,
+        JoystickButton3 = 333,
+        JoystickButton4 = 334,
+        JoystickButton5 = 335,
+        JoystickButton6 = 336,
+        JoystickButton7 = 337,
+        JoystickButton8 = 338,
+        JoystickButton9 = 339
+    }
+
+    public enum TouchPhase
+    {
+        Began = 0,
+        Moved = 1,
+        Stationary = 2,
+        Ended = 3,
+        Canceled = 4
+    }
+
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position;
+        public Vector2 deltaPosition;
+        public TouchPhase phase;
+        public int tapCount;
+    }
+
+    public static class Input
+    {
+        private static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> s_NextKeys = new HashSet<KeyCode>();
+        private static readonly List<Touch> s_Touches = new List<Touch>();
+        private static readonly List<Touch> s_NextTouches = new List<Touch>();
+        private static readonly object s_Lock = new object();
+
+        /// <summary>A key the host pressed is down, pressed and released during one frame.</summary>
+        public static bool GetKey(KeyCode key)
+        {
+            return s_Keys.Contains(key);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return s_Keys.Contains(key);
+        }
+
+        public static bool GetKeyUp(KeyCode key)
+        {
+            return s_Keys.Contains(key);
+        }
+
+        /// <summary>On the device the first finger is also mouse button 0: it is up in the frame the finger lifts.</summary>
+        public static bool GetMouseButtonUp(int button)
+        {
+            return button == 0 && s_Touches.Exists(t => t.fingerId == 0 && t.phase == TouchPhase.Ended);
+        }
+
+        public static int touchCount
+        {
+            get { return s_Touches.Count; }
+        }
+
+        public static Touch[] touches
+        {
+            get { return s_Touches.ToArray(); }
+        }
+
+        public static Touch GetTouch(int index)
+        {
+            return s_Touches[index];
+        }
+
+        internal static void PressKey(KeyCode key)
+        {
+            lock (s_Lock)
+            {
+                s_NextKeys.Add(key);
+            }
+        }
+
+        internal static void AddTouch(Touch touch)
+        {
+            lock (s_Lock)
+            {
+                s_NextTouches.Add(touch);
+            }
+        }
+
+        /// <summary>What the host handed in since the last frame becomes this frame's input.</summary>
+        internal static void BeginFrame()
+        {
+            lock (s_Lock)
+            {
+                s_Keys.Clear();
+                s_Keys.UnionWith(s_NextKeys);
+                s_NextKeys.Clear();
+                s_Touches.Clear();
+                s_Touches.AddRange(s_NextTouches);
+                s_NextTouches.Clear();
+            }
+        }
+
+        internal static void Reset()
+        {
+            lock (s_Lock)
+            {
+                s_NextKeys.Clear();
+                s_NextTouches.Clear();
+            }
+            BeginFrame();
+        }
+    }
+
+    public static partial class EngineHost
+    {
+        /// <summary>The host's key press: the key (or gamepad button) is down in the next frame.</summary>
+        public static void PressKey(KeyCode key)
+        {
+            Input.PressKey(key);
+        }
+
+        /// <summary>The host's finger lifted at this screen point: the touch ends in the next frame.</summary>
+        public static void ReleaseTouch(Vector2 position)
+        {
+            Touch t = new Touch();
+            t.position = position;
+            t.phase = TouchPhase.Ended;
+            t.tapCount = 1;
+            Input.AddTouch(t);
+        }
+    }
+}
