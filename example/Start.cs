@@ -27,12 +27,15 @@ namespace Example
             mCommands["tap"] = Tap;
             mCommands["show"] = Show;
             mCommands["quit"] = a => mQuit = true;
+            AddInputCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
         public void Boot()
         {
             EngineHost.Boot();
+            // the device loads the game's platform plugin
+            com.minolor.game.tank3D.Platform.Boot();
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");
@@ -120,7 +123,7 @@ namespace Example
             mOut.WriteLine("added " + type.Name + " to " + a[1]);
         }
 
-        /// <summary>tap PATH: OnPress(true), OnPress(false) and OnClick on the object, as the interface sends them.</summary>
+        /// <summary>tap PATH: a finger on the object; NGUI's UICamera sends OnPress(true), OnPress(false) and OnClick.</summary>
         private void Tap(string[] a)
         {
             GameObject go = Existing(a[1]);
@@ -128,9 +131,7 @@ namespace Example
             {
                 throw new ArgumentException(a[1] + " is not active");
             }
-            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            UICamera.Tap(go);
         }
 
         /// <summary>show [PATH]: the active objects under PATH (all when none) with their texts and sprites.</summary>

@@ -195,6 +195,16 @@ namespace UnityEngine
         /// <summary>A type by full or short name, in any loaded assembly (AddComponent(string), the start's add).</summary>
         public static Type FindType(string name)
         {
+            foreach (string assembly in PlaceholderAssemblies)
+            {
+                try
+                {
+                    Assembly.Load(assembly);
+                }
+                catch (IOException)
+                {
+                }
+            }
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type t = a.GetType(name);
