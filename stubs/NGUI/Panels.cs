@@ -150,18 +150,14 @@ public class UIDraggablePanel : IgnoreTimeScale
 
     internal void UpdateScrollbars()
     {
-        Bounds b = bounds;
-        Vector4 cr = panel.clipRange;
         Vector2 amount = DragAmount();
         mIgnoreCallbacks = true;
-        if (horizontalScrollBar != null && b.size.x > 0f)
+        if (horizontalScrollBar != null)
         {
-            horizontalScrollBar.barSize = cr.z / b.size.x;
             horizontalScrollBar.scrollValue = amount.x;
         }
-        if (verticalScrollBar != null && b.size.y > 0f)
+        if (verticalScrollBar != null)
         {
-            verticalScrollBar.barSize = cr.w / b.size.y;
             verticalScrollBar.scrollValue = amount.y;
         }
         mIgnoreCallbacks = false;
@@ -181,8 +177,6 @@ public class UIScrollBar : MonoBehaviour
     public OnScrollBarChange onChange;
     [SerializeField]
     private float mScroll;
-    [SerializeField]
-    private float mSize = 1f;
 
     /// <summary>0 to 1; a change tells onChange (its draggable panel follows).</summary>
     public float scrollValue
@@ -200,12 +194,6 @@ public class UIScrollBar : MonoBehaviour
                 }
             }
         }
-    }
-
-    public float barSize
-    {
-        get { return mSize; }
-        set { mSize = Mathf.Clamp01(value); }
     }
 }
 

@@ -37,11 +37,6 @@ public class UIWidget : MonoBehaviour
         get { return gameObject; }
     }
 
-    public Transform cachedTransform
-    {
-        get { return transform; }
-    }
-
     /// <summary>The widget's size in its own scaled space: a sprite is the unit square that its scale stretches.</summary>
     public virtual Vector2 relativeSize
     {

@@ -16,11 +16,8 @@ namespace UnityEngine
         }
     }
 
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
-        public void Dispose()
-        {
-        }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

@@ -21,11 +21,8 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         public int priority = 128;
         public float minDistance = 1f;
-        public float maxDistance = 500f;
         public float spread;
         private bool m_Playing;
         private float m_Start;
@@ -71,7 +68,6 @@ namespace UnityEngine
 
     public class AudioListener : Behaviour
     {
-        public static float volume = 1f;
     }
 
     public enum WrapMode
@@ -83,26 +79,18 @@ namespace UnityEngine
         ClampForever = 8
     }
 
-    /// <summary>Plays nothing: keeps whether it plays and its wrap mode.</summary>
+    /// <summary>Keeps its wrap mode; there are no clips to play (no art is packaged).</summary>
     public class Animation : Behaviour
     {
         public WrapMode wrapMode;
-        private bool m_Playing;
-
-        public bool isPlaying
-        {
-            get { return m_Playing; }
-        }
 
         public bool Play()
         {
-            m_Playing = true;
-            return true;
+            return false;
         }
 
         public void Stop()
         {
-            m_Playing = false;
         }
     }
 

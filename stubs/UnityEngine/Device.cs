@@ -77,11 +77,6 @@ namespace UnityEngine
             return min + (float)s_Random.NextDouble() * (max - min);
         }
 
-        public static float value
-        {
-            get { return (float)s_Random.NextDouble(); }
-        }
-
         public static Vector3 insideUnitSphere
         {
             get

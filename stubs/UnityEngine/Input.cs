@@ -44,9 +44,7 @@ namespace UnityEngine
     {
         public int fingerId;
         public Vector2 position;
-        public Vector2 deltaPosition;
         public TouchPhase phase;
-        public int tapCount;
     }
 
     public static class Input
@@ -149,7 +147,6 @@ namespace UnityEngine
             Touch t = new Touch();
             t.position = position;
             t.phase = TouchPhase.Ended;
-            t.tapCount = 1;
             Input.AddTouch(t);
         }
     }

@@ -24,12 +24,10 @@ namespace UnityEngine
 
         public float xMin { get { return x; } }
         public float yMin { get { return y; } }
-        public float xMax { get { return x + width; } }
-        public float yMax { get { return y + height; } }
 
         public bool Contains(Vector3 point)
         {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
+            return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
         }
 
         public override string ToString()
@@ -49,25 +47,17 @@ namespace UnityEngine
             m_Extents = size * 0.5f;
         }
 
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
-        public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
+        public Vector3 center { get { return m_Center; } }
+        public Vector3 size { get { return m_Extents * 2f; } }
         public Vector3 min { get { return m_Center - m_Extents; } }
         public Vector3 max { get { return m_Center + m_Extents; } }
 
-        public void Encapsulate(Vector3 point)
+        internal void Encapsulate(Vector3 point)
         {
             Vector3 lo = Vector3.Min(min, point);
             Vector3 hi = Vector3.Max(max, point);
             m_Center = (lo + hi) * 0.5f;
             m_Extents = (hi - lo) * 0.5f;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            Vector3 lo = min;
-            Vector3 hi = max;
-            return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
         }
     }
 
@@ -84,11 +74,6 @@ namespace UnityEngine
 
         public Vector3 origin { get { return m_Origin; } }
         public Vector3 direction { get { return m_Direction; } }
-
-        public Vector3 GetPoint(float distance)
-        {
-            return m_Origin + m_Direction * distance;
-        }
     }
 
     /// <summary>A transform's matrix: rotation and scale in the upper 3x3, the position in the last column.</summary>
@@ -99,7 +84,7 @@ namespace UnityEngine
         public float m20, m21, m22, m23;
         public float m30, m31, m32, m33;
 
-        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+        internal static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {
             Vector3 x = q * new Vector3(s.x, 0f, 0f);
             Vector3 y = q * new Vector3(0f, s.y, 0f);
@@ -183,9 +168,9 @@ namespace UnityEngine
             }
         }
 
-        public float pixelWidth { get { return Screen.width * rect.width; } }
-        public float pixelHeight { get { return Screen.height * rect.height; } }
-        public float aspect { get { return pixelHeight == 0f ? 1f : pixelWidth / pixelHeight; } }
+        private float pixelWidth { get { return Screen.width * rect.width; } }
+        private float pixelHeight { get { return Screen.height * rect.height; } }
+        private float aspect { get { return pixelHeight == 0f ? 1f : pixelWidth / pixelHeight; } }
 
         /// <summary>Half the height of the view at this distance from the camera.</summary>
         private float HalfHeight(float distance)
@@ -221,19 +206,10 @@ namespace UnityEngine
             Vector3 v = WorldToViewportPoint(position);
             return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
         }
-
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            Vector3 near = ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
-            Vector3 origin = orthographic ? near : transform.position;
-            return new Ray(origin, near - origin + (orthographic ? transform.forward : Vector3.zero));
-        }
     }
 
     public class Light : Behaviour
     {
-        public Color color = Color.white;
-        public float intensity = 1f;
     }
 
     public class GUILayer : Behaviour
@@ -324,15 +300,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        public Texture2D(int width, int height)
-        {
-            m_Width = width;
-            m_Height = height;
-        }
-
-        internal Texture2D()
-        {
-        }
     }
 
     public class Cubemap : Texture
@@ -341,7 +308,7 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
-        public RenderTexture(int width, int height, int depth)
+        internal RenderTexture(int width, int height)
         {
             m_Width = width;
             m_Height = height;
@@ -349,7 +316,7 @@ namespace UnityEngine
 
         public static RenderTexture GetTemporary(int width, int height)
         {
-            return new RenderTexture(width, height, 0);
+            return new RenderTexture(width, height);
         }
 
         public static void ReleaseTemporary(RenderTexture temp)
@@ -387,27 +354,13 @@ namespace UnityEngine
             return m_Properties.TryGetValue(propertyName, out v) && v is T ? (T)v : fallback;
         }
 
-        public Color color
-        {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
-        }
-
-        public Texture mainTexture
-        {
-            get { return GetTexture("_MainTex"); }
-            set { SetTexture("_MainTex", value); }
-        }
-
         public bool HasProperty(string propertyName)
         {
             return m_Properties.ContainsKey(propertyName);
         }
 
         public void SetColor(string propertyName, Color color) { m_Properties[propertyName] = color; }
-        public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
         public void SetFloat(string propertyName, float value) { m_Properties[propertyName] = value; }
-        public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
         public void SetVector(string propertyName, Vector4 vector) { m_Properties[propertyName] = vector; }
         public void SetTexture(string propertyName, Texture texture) { m_Properties[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
@@ -590,18 +543,11 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        private static int s_Level;
-
         public static int vSyncCount { get; set; }
 
-        public static int GetQualityLevel()
-        {
-            return s_Level;
-        }
-
+        /// <summary>No renderer: the level changes nothing drawn.</summary>
         public static void SetQualityLevel(int index, bool applyExpensiveChanges)
         {
-            s_Level = index;
         }
     }
 }

@@ -67,11 +67,6 @@ namespace UnityEngine
             return Load(path, typeof(Object));
         }
 
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path, typeof(T)) as T;
-        }
-
         /// <summary>The asset at this path under Resources (without extension); loaded once, as the engine keeps it.</summary>
         public static Object Load(string path, Type systemTypeInstance)
         {
@@ -119,7 +114,7 @@ namespace UnityEngine
         private static Object MakeBlank(string path, Type type)
         {
             string name = Path.GetFileName(path);
-            if (type == typeof(Object) || type == typeof(TextAsset) || type.IsAbstract)
+            if (type == typeof(Object) || type.IsAbstract)
             {
                 return null;
             }

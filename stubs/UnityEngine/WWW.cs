@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : IDisposable, IEngineWait
+    public class WWW : IEngineWait
     {
         private static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
         private readonly Task m_Task;
@@ -15,11 +15,8 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            this.url = url;
             m_Task = Task.Run(() => Fetch(url));
         }
-
-        public string url { get; private set; }
 
         private async Task Fetch(string address)
         {
@@ -51,23 +48,14 @@ namespace UnityEngine
             get { return isDone ? m_Error : null; }
         }
 
-        public byte[] bytes
-        {
-            get { return isDone ? m_Bytes : new byte[0]; }
-        }
-
         public string text
         {
-            get { return System.Text.Encoding.UTF8.GetString(bytes); }
+            get { return isDone ? System.Text.Encoding.UTF8.GetString(m_Bytes) : ""; }
         }
 
         bool IEngineWait.KeepWaiting
         {
             get { return !isDone; }
-        }
-
-        public void Dispose()
-        {
         }
     }
 
@@ -78,7 +66,6 @@ namespace UnityEngine
 
         public Ping(string address)
         {
-            this.ip = address;
             m_Task = Task.Run(() =>
             {
                 try
@@ -95,8 +82,6 @@ namespace UnityEngine
                 }
             });
         }
-
-        public string ip { get; private set; }
 
         public bool isDone
         {
