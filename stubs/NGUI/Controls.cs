@@ -8,26 +8,14 @@ using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
-    /// <summary>A finger (or the mouse) as UICamera tracks it.</summary>
-    public class MouseOrTouch
-    {
-        public Vector2 pos;
-        public Vector2 delta;
-        public GameObject current;
-        public GameObject pressed;
-    }
-
     private static readonly List<UICamera> sList = new List<UICamera>();
     private static GameObject sSelected;
 
     /// <summary>The camera that saw the current event.</summary>
     public static Camera currentCamera;
-    public static MouseOrTouch currentTouch;
-    public static int currentTouchID = -1;
-    /// <summary>What the last touch hit.</summary>
+    /// <summary>What the last touch hit, and where on the screen.</summary>
     public static RaycastHit lastHit;
     public static Vector2 lastTouchPosition = Vector2.zero;
-    public static GameObject hoveredObject;
     /// <summary>True while a finger is pressed on the interface (so the scene does not take it too).</summary>
     public static bool sPressUI;
 
@@ -77,7 +65,7 @@ public class UICamera : MonoBehaviour
         return null;
     }
 
-    public static void Notify(GameObject go, string funcName, object obj)
+    private static void Notify(GameObject go, string funcName, object obj)
     {
         if (go != null)
         {
@@ -87,7 +75,7 @@ public class UICamera : MonoBehaviour
 
     /// <summary>
     /// The host's tap on an object: a finger goes down on it and lifts. It gets OnPress(true), the
-    /// selection, OnPress(false) and OnClick, with the current touch, camera and hit set as the
+    /// selection, OnPress(false) and OnClick, with the camera, touch position and hit set as the
     /// handlers read them; the lifted finger is in Input in the next frame.
     /// </summary>
     public static void Tap(GameObject go)
@@ -95,13 +83,7 @@ public class UICamera : MonoBehaviour
         UICamera cam = FindCameraForLayer(go.layer);
         currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
         Vector3 screen = currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
-        currentTouchID = 0;
-        currentTouch = new MouseOrTouch();
-        currentTouch.pos = screen;
-        currentTouch.current = go;
-        currentTouch.pressed = go;
-        lastTouchPosition = currentTouch.pos;
-        hoveredObject = go;
+        lastTouchPosition = screen;
         lastHit = new RaycastHit();
         lastHit.collider = go.GetComponent<Collider>();
         lastHit.point = go.transform.position;
@@ -112,7 +94,6 @@ public class UICamera : MonoBehaviour
         sPressUI = false;
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
-        currentTouch = null;
         EngineHost.ReleaseTouch(lastTouchPosition);
     }
 }
