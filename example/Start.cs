@@ -28,6 +28,7 @@ namespace Example
             mCommands["show"] = Show;
             mCommands["quit"] = a => mQuit = true;
             AddServerCommands();
+            AddInputCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
@@ -35,6 +36,8 @@ namespace Example
         {
             EngineHost.Boot();
             BootServer();
+            // the device loads the game's platform plugin
+            com.minolor.game.tank3D.Platform.Boot();
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");
@@ -122,7 +125,7 @@ namespace Example
             mOut.WriteLine("added " + type.Name + " to " + a[1]);
         }
 
-        /// <summary>tap PATH: OnPress(true), OnPress(false) and OnClick on the object, as the interface sends them.</summary>
+        /// <summary>tap PATH: a finger on the object; NGUI's UICamera sends OnPress(true), OnPress(false) and OnClick.</summary>
         private void Tap(string[] a)
         {
             GameObject go = Existing(a[1]);
@@ -130,9 +133,7 @@ namespace Example
             {
                 throw new ArgumentException(a[1] + " is not active");
             }
-            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            UICamera.Tap(go);
         }
 
         /// <summary>show [PATH]: the active objects under PATH (all when none) with their texts and sprites.</summary>
