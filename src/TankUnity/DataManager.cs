@@ -1212,7 +1212,7 @@ namespace TankUnity
 				// 属性OP2
 				tmpstr = rows[9];
 				if (tmpstr != null && tmpstr.Trim().Length > 0) {
-					ss.m_EffectID1 = int.Parse(tmpstr.Trim());
+					ss.m_EffectID2 = int.Parse(tmpstr.Trim());
 					for (int i2 = 0; i2 < 3; i2++) {
 						//有  类型
 						string tmpstr2 = rows[10+i2];
@@ -1228,7 +1228,7 @@ namespace TankUnity
 				// 属性OP3
 				tmpstr = rows[13];
 				if (tmpstr != null && tmpstr.Trim().Length > 0) {
-					ss.m_EffectID1 = int.Parse(tmpstr.Trim());
+					ss.m_EffectID3 = int.Parse(tmpstr.Trim());
 					for (int i2 = 0; i2 < 3; i2++) {
 						//有  类型
 						string tmpstr2 = rows[14+i2];

@@ -1,0 +1,9 @@
+namespace TankUnity
+{
+    /// <summary>
+    /// 背包中的道具.
+    /// </summary>
+    public class PackageItemData : ItemData
+    {
+    }
+}
