@@ -1,0 +1,28 @@
+namespace TankUnity
+{
+    /// <summary>
+    /// Commands of the team screens' local messages (eGameMessageType.PROTO_TYPE_DEFAULT).
+    /// </summary>
+    public enum GameMessageDefine
+    {
+        Win_Message = 1,
+        TCM_CORPS_SHOW,
+        TCM_CORPS_DESTROY,
+        TCM_CORPS_CREATE,
+        TCM_CORPS_SHOW_FRIEND_INFO,
+        TCM_CORPS_SHOW_TEMP_FRIEND_INFO,
+        TCM_CORPS_SHOW_MY_MEMEBER_INFO,
+        TCM_CORPS_COMMOND_SHOW_Member,
+        TCM_CORPS_COMMOND_DELETE_PANEL,
+        TCM_CORPS_COMMOND_DELETE_TEMP_LIST,
+        TCM_CORPS_COMMOND_DELETE_TEMP_PLAYER,
+        TCM_CORPS_COMMOND_INTVITE_PANEL,
+        TCM_CORPS_COMMOND_MEMBER_ADD_FRIEND_LIST,
+        TCM_CORPS_COMMOND_MEMBER_ADD_MEMBER_LIST,
+        TCM_CORPS_COMMOND_MEMBER_ADD_TEMP_FRIEND_LIST,
+        TCM_CORPS_COMMOND_MEMBER_BATCH_ADD,
+        TCM_CORPS_COMMOND_QUICK_RESPONSE,
+        TCM_CORPS_COMMOND_QUIT_PANEL,
+        TCM_CORPS_COMMOND_SURE_PANEL,
+    }
+}

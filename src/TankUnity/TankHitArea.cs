@@ -1,0 +1,9 @@
+namespace TankUnity
+{
+    public enum TankHitArea
+    {
+        Left,
+        Middle,
+        Right,
+    }
+}

@@ -1,0 +1,15 @@
+namespace TankUnity
+{
+    /// <summary>
+    /// The scenes' physics layers: the own tank is on 8, other tanks on 9 and 10 (LayerDefine).
+    /// </summary>
+    public enum UnityLayer
+    {
+        BattleCamera = 8,
+        Bullet = 11,
+        Floor = 14,
+        Ground = 17,
+        HeightMap = 18,
+        WLQ = 21,
+    }
+}
