@@ -38,6 +38,120 @@ namespace TankUnity
         public static int Three_War_Model = (int)TankWarModel.TankWarModel_Three_War;
 
         /// <summary>
+        /// Message families ArenaManager routes (mType), as TankNetProtocolDefine registers the
+        /// server's messages. Families above NetMsg_Base are the game's local ones.
+        /// </summary>
+        public const int NetMsg_Match = 25;
+        public const int NetMsg_ArenaLogin = 50;
+        public const int NetMsg_ArenaLoad = 51;
+        public const int NetMsg_ArenaLogic = 52;
+        public const int NetMsg_ArenaFight = 53;
+        public const int NetMsg_ArenaMember = 54;
+        public const int NetMsg_ArenaMsg = 55;
+        public const int NetMsg_ArenaItem = 56;
+        public const int NetMsg_ArenaSM = 57;
+        public const int Unity_3Dmsg_Base = 254;
+        public const int NetMsg_Base = 1000;
+        public const int NetMsg_UIUpdate = 1001;
+        public const int GameMsg_GameCache = 1002;
+        public const int GameMsg_EnterGame = 1003;
+
+        /// <summary>
+        /// Local commands: a match request is the main screen's pipei request; 214 is
+        /// GameMessageEvent.UI_Commander_Init_Message, read by OnClickCommander.
+        /// </summary>
+        public const int GameLogic_Match = (int)eClient2UIMainMsg.eClient2UIMainuRequestPipei;
+        public const int GameLogic_ReMatch = 901;
+        public const int GameLogic_Quit = 1;
+        public const int Arena_Action_Skill = 214;
+
+        //匹配 (25)
+        public const int SM_ROOM_MATCH_ENTER = 100;
+        public const int SM_ROOM_MATCH_LEAVE = 101;
+        public const int SM_ROOM_MATCH_START = 102;
+        //登录战场 (50)
+        public const int SM_ARENA_READY = 100;
+        public const int SM_ARENA_LOGINFAIL = 101;
+        //加载 (51)
+        public const int SM_ARENA_LOAD_WAIT = 100;
+        public const int SM_ARENA_LOAD_BEGIN = 101;
+        public const int SM_ARENA_LOAD_PROGRESS = 102;
+        public const int SM_ARENA_LOAD_MESSAGE = 103;
+        public const int SM_ARENA_LOAD_ONLINE = 104;
+        public const int SM_ARENA_LOAD_READY = 105;
+        //战斗属性 (53)
+        public const int SM_APPEAR = 1;
+        public const int SM_PROPCHANGE = 2;
+        public const int SM_ARENA_VIEW_PROPCHANGE = 3;
+        //车长 (54)
+        public const int SM_MEMBER_LIST = 1;
+        //道具 (56)
+        public const int SM_ITEM_LIST = 1;
+        public const int SM_ITEM_UPDATE = 2;
+        public const int SM_ITEM_DEL = 3;
+        public const int SM_ITEM_PUBLIC_CD = 4;
+        //战斗逻辑 (52)
+        public const int SM_ARENA_MUTATION = 0;
+        public const int SM_ARENA_BUYCOMMODITYOK = 1;
+        public const int SM_REPROT_COMMODITYINFOINIT = 2;
+        public const int SM_ARENA_ACT_SKILL_INFO = 3;
+        public const int SM_ARENA_START = 100;
+        public const int SM_ARENA_START_BATTLE = 101;
+        public const int SM_ARENA_GOROOM = 102;
+        public const int SM_ARENA_SELF_HERO = 110;
+        public const int SM_ARENA_APPEAR = 111;
+        public const int SM_ARENA_DISAPPEAR = 112;
+        public const int SM_ARENA_APPEAR_OBJ = 113;
+        public const int SM_ARENA_AIRRESUPPLY = 114;
+        public const int SM_ARENA_MOVE = 120;
+        public const int SM_ARENA_RESET_POSITION = 123;
+        public const int SM_ARENA_TURRET = 130;
+        public const int SM_ARENA_ATTACK = 131;
+        public const int SM_ARENA_ATTACKSTOP = 132;
+        public const int SM_ARENA_CURRCLIPCAPACITY = 133;
+        public const int SM_ARENA_HERO_HP = 140;
+        public const int SM_ARENA_ATTACKDAMAGE = 141;
+        public const int SM_ARENA_INCHP = 142;
+        public const int SM_ARENA_DECHP = 143;
+        public const int SM_ARENA_DIE = 144;
+        public const int SM_ARENA_RELIVE = 145;
+        public const int SM_ARENA_ATTACKEFFECT = 146;
+        public const int SM_ARENA_STATISTICSEND = 147;
+        public const int SM_ARENA_VIEW_HP = 148;
+        public const int SM_ARENA_VIEW_MENBER_SKILL = 149;
+        public const int SM_ARENA_TRIGGER = 150;
+        public const int SM_ARENA_BUILD_BROKEN = 160;
+        public const int SM_ARENA_VOICE = 170;
+        public const int SM_ARENA_VOICE_SWITCH = 171;
+        public const int SM_ARENA_VOICE_SET = 172;
+
+        /// <summary>
+        /// Attack effect ids (EAttackEffectID, BufferUINames) that have a sound.
+        /// </summary>
+        public const int Cure_Other = (int)EAttackEffectID.EAttackEffectTankBodyFire;
+        public const int SelfFinalBoss = (int)EAttackEffectID.EAttackEffectTank_Damage;
+        public const int InverseSpecial = (int)EAttackEffectID.EAttackEffectTank_Damage;
+        public const int Handcuff = (int)EAttackEffectID.EAttackEffectWHEEL_Damage;
+        public const int DefaultNormal = (int)EAttackEffectID.EAttackEffectBreakDown;
+
+        /// <summary>
+        /// Sound ids of those effects for ArenaAudioController.AddAudio.
+        /// </summary>
+        public const int EffectNameName_OneselfNormalAttackHit_Type = 101;
+        public const int EffectNameName_OneselfMemberWine_Type = 102;
+        public const int EffectNameName_OneselfFinalBoss_Type = 103;
+        public const int EffectNameName_EnemyFinalBoss_Type = 104;
+        public const int EffectNameName_EnemyHandcuff_Type = 105;
+
+        /// <summary>
+        /// Breakable scenery: a box is hidden with dust (DT_Boom), the rest falls over.
+        /// </summary>
+        public static class BrokenBoxType
+        {
+            public const DestoryType Box = DestoryType.DT_Boom;
+        }
+
+        /// <summary>
         /// Index 0..2 matches the ON_Type order light, middle, heavy; any other index yields an
         /// empty label.
         /// </summary>
