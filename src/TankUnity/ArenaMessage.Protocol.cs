@@ -82,3 +82,48 @@ namespace PROTO_ARENA_LOAD
         [ProtoMember(1)] public uint Progress { get; set; }
     }
 }
+
+namespace PROTO_ARENA_FIGHTPROP
+{
+    /// <summary>
+    /// One fight property: its EmFightProp id and value.
+    /// </summary>
+    public partial class TFightProp
+    {
+        [ProtoMember(1)] public int PropID { get; set; }
+        [ProtoMember(2)] public int Value { get; set; }
+    }
+
+    /// <summary>
+    /// One fight flag: its EmFightFlag id and whether it is set.
+    /// </summary>
+    public partial class TFightFlag
+    {
+        [ProtoMember(1)] public int FlagID { get; set; }
+        [ProtoMember(2)] public bool Value { get; set; }
+    }
+}
+
+namespace PROTO_ARENA_ITEM
+{
+    /// <summary>
+    /// One battle item the arena server hands out: instance id, standard id, stock, kind
+    /// (ArenaGood.sTool, sBoom, sZone), cooldown in milliseconds and its look.
+    /// </summary>
+    [ProtoContract(Name = @"TArenaItem")]
+    public partial class TArenaItem
+    {
+        [ProtoMember(1)] public string ItemID { get; set; }
+        [ProtoMember(2)] public uint StdID { get; set; }
+        [ProtoMember(3)] public uint Count { get; set; }
+        [ProtoMember(4)] public uint Type { get; set; }
+        [ProtoMember(5)] public uint CD { get; set; }
+        [ProtoMember(6)] public string Icon { get; set; }
+        [ProtoMember(7)] public string Name { get; set; }
+    }
+
+    public partial class TSM_ITEM_LIST
+    {
+        [ProtoMember(1)] public List<TArenaItem> items { get; } = new List<TArenaItem>();
+    }
+}
