@@ -25,12 +25,13 @@ namespace TankUnity
             return lButtons;
         }
 
-        private static OnClickFire FindButton(string ItemID)
+        private static OnClickFire FindButton(uint ItemID)
         {
+            string lID = ItemID.ToString();
             for (int i = 0; i < sFireButtons.Count; i++)
             {
                 OnClickFire lButton = sFireButtons[i];
-                if (lButton != null && lButton.good != null && lButton.good.id == ItemID)
+                if (lButton != null && lButton.good != null && lButton.good.id == lID)
                 {
                     return lButton;
                 }
@@ -39,37 +40,47 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// Without a list every item button is emptied.
+        /// The item's name from the item table (DataManager.s_ItemData, column 1).
         /// </summary>
-        public static void Init(List<TArenaItem> Items)
+        private static string ItemName(uint ItemID)
+        {
+            string[] lRow = DataManager.s_ItemData[ItemID.ToString()] as string[];
+            return lRow != null && lRow.Length > 1 ? lRow[1] : string.Empty;
+        }
+
+        /// <summary>
+        /// Items are fired by the own tank (sTool); their cooldown is the battle's shared one and
+        /// their icon is named by their id. Without a list every item button is emptied.
+        /// </summary>
+        public static void Init(List<TSM_ITEM_UPDATE> Items)
         {
             List<OnClickFire> lButtons = ItemButtons();
             for (int i = 0; i < lButtons.Count; i++)
             {
                 OnClickFire lButton = lButtons[i];
-                if (Items == null || i >= Items.Count)
+                if (Items == null || i >= Items.Count || Items[i].Count == 0)
                 {
                     lButton.DeleteIcon();
                     continue;
                 }
-                TArenaItem lItem = Items[i];
+                TSM_ITEM_UPDATE lItem = Items[i];
                 ArenaGood lGood = new ArenaGood();
-                lGood.id = lItem.ItemID;
-                lGood.resID = (int)lItem.StdID;
-                lGood.type = (int)lItem.Type;
+                lGood.id = lItem.ItemID.ToString();
+                lGood.resID = (int)lItem.ItemID;
+                lGood.type = ArenaGood.sTool;
                 lGood.count = (int)lItem.Count;
-                lGood.cooltime = lItem.CD / 1000f;
+                lGood.cooltime = OnClickFire.mCommonCoolTotalTime;
                 lButton.gameObject.SetActive(true);
                 lButton.good = lGood;
                 lButton.enable = true;
-                lButton.SetIcon(lItem.Icon, lGood.count, lItem.Name);
+                lButton.SetIcon(lGood.resID.ToString(), lGood.count, ItemName(lItem.ItemID));
             }
         }
 
         /// <summary>
         /// A new count for an item; a count of 0 or less empties its button.
         /// </summary>
-        public static void UpdateGoods(string ItemID, int Count)
+        public static void UpdateGoods(uint ItemID, int Count)
         {
             OnClickFire lButton = FindButton(ItemID);
             if (lButton == null)
@@ -85,7 +96,7 @@ namespace TankUnity
             lButton.SetCount(Count);
         }
 
-        public static void DeleteGoods(string ItemID)
+        public static void DeleteGoods(uint ItemID)
         {
             OnClickFire lButton = FindButton(ItemID);
             if (lButton != null)

@@ -1,6 +1,5 @@
-// The request fields ArenaMessage fills, and the arena records the battle screens read
-// (TargetIndexs in TSM_ARENA_ATTACK.indexs, CommodityInfo in TSM_REPORT_COMMODITYINFOINIT), as
-// protobuf-net contracts next to the generated classes of their namespaces.
+// The fields of the arena requests ArenaMessage and USpeeker fill, and of the fight property
+// records PropertyParser reads, added to the generated protobuf-net classes of their namespaces.
 using System.Collections.Generic;
 using ProtoBuf;
 
@@ -45,6 +44,12 @@ namespace PROTO_ARENA_LOGIC
         [ProtoMember(1)] public uint TrapIndex { get; set; }
     }
 
+    public partial class TCM_ARENA_VOICE
+    {
+        [ProtoMember(1)] public uint flag { get; set; }
+        [ProtoMember(2)] public string voice { get; set; }
+    }
+
     public partial class TCM_ARENA_USE_ACT_SKILL
     {
         [ProtoMember(1)] public uint MenberID { get; set; }
@@ -52,27 +57,6 @@ namespace PROTO_ARENA_LOGIC
         [ProtoMember(3)] public uint SkillLevel { get; set; }
     }
 
-    /// <summary>
-    /// One tank hit by a shot, by arena index.
-    /// </summary>
-    [ProtoContract(Name = @"TargetIndexs")]
-    public partial class TargetIndexs
-    {
-        [ProtoMember(1)] public uint index { get; set; }
-    }
-
-    /// <summary>
-    /// A tank or boost on sale in the battle's shop: currencytype 1 is silver, above 1 gold.
-    /// </summary>
-    [ProtoContract(Name = @"CommodityInfo")]
-    public partial class CommodityInfo
-    {
-        [ProtoMember(1)] public uint commodity { get; set; }
-        [ProtoMember(2)] public string name { get; set; }
-        [ProtoMember(3)] public string icon { get; set; }
-        [ProtoMember(4)] public uint currencytype { get; set; }
-        [ProtoMember(5)] public uint price { get; set; }
-    }
 }
 
 namespace PROTO_ARENA_LOAD
@@ -104,26 +88,3 @@ namespace PROTO_ARENA_FIGHTPROP
     }
 }
 
-namespace PROTO_ARENA_ITEM
-{
-    /// <summary>
-    /// One battle item the arena server hands out: instance id, standard id, stock, kind
-    /// (ArenaGood.sTool, sBoom, sZone), cooldown in milliseconds and its look.
-    /// </summary>
-    [ProtoContract(Name = @"TArenaItem")]
-    public partial class TArenaItem
-    {
-        [ProtoMember(1)] public string ItemID { get; set; }
-        [ProtoMember(2)] public uint StdID { get; set; }
-        [ProtoMember(3)] public uint Count { get; set; }
-        [ProtoMember(4)] public uint Type { get; set; }
-        [ProtoMember(5)] public uint CD { get; set; }
-        [ProtoMember(6)] public string Icon { get; set; }
-        [ProtoMember(7)] public string Name { get; set; }
-    }
-
-    public partial class TSM_ITEM_LIST
-    {
-        [ProtoMember(1)] public List<TArenaItem> items { get; } = new List<TArenaItem>();
-    }
-}
