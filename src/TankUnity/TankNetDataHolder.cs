@@ -52,7 +52,7 @@ namespace TankUnity
         //------------------------ 物品 ------------------------//
         public static List<TCltItemInfo> sItems = new List<TCltItemInfo>();
         public static List<TCltItemInfo> sUseItems = new List<TCltItemInfo>();
-        public static List<PROTO_ROOM_SHOP.TCltShopItem> sShopItems = new List<PROTO_ROOM_SHOP.TCltShopItem>();
+        public static List<PROTO_ITEM_PACK.TCltShopItem> sShopItems = new List<PROTO_ITEM_PACK.TCltShopItem>();
         public static List<PROTO_MEMBER.TCltMemberInfo> sMemberItems = null;
         public static List<PROTO_LIMIT.TCltLimit> sClientLimit = new List<PROTO_LIMIT.TCltLimit>();
 

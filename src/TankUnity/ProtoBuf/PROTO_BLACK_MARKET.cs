@@ -99,6 +99,22 @@ namespace PROTO_BLACK_MARKET
   {
     public TSM_BLACK_MARKET_APPEAR() {}
 
+    private bool _szAppear = default(bool);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"szAppear", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(default(bool))]
+    public bool szAppear
+    {
+      get { return _szAppear; }
+      set { _szAppear = value; }
+    }
+    private int _szType = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"szType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int szType
+    {
+      get { return _szType; }
+      set { _szType = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

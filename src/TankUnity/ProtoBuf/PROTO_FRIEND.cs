@@ -294,6 +294,14 @@ namespace PROTO_FRIEND
   {
     public TSM_FRIEND_CHAT() {}
 
+    private string _szID = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"szID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szID
+    {
+      get { return _szID; }
+      set { _szID = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -191,6 +191,22 @@ namespace PROTO_ITEM_PACK
   {
     public TSM_ITEM_ADD() {}
 
+    private uint _Pack = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Pack", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Pack
+    {
+      get { return _Pack; }
+      set { _Pack = value; }
+    }
+    private global::PROTO_ITEM_PACK.TCltItemInfo _Item = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_ITEM_PACK.TCltItemInfo Item
+    {
+      get { return _Item; }
+      set { _Item = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -201,6 +217,22 @@ namespace PROTO_ITEM_PACK
   {
     public TSM_ITEM_DEL() {}
 
+    private uint _Pack = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Pack", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Pack
+    {
+      get { return _Pack; }
+      set { _Pack = value; }
+    }
+    private string _ItemID = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"ItemID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string ItemID
+    {
+      get { return _ItemID; }
+      set { _ItemID = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -211,6 +243,22 @@ namespace PROTO_ITEM_PACK
   {
     public TSM_ITEM_MOVE() {}
 
+    private uint _Pack = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Pack", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Pack
+    {
+      get { return _Pack; }
+      set { _Pack = value; }
+    }
+    private global::PROTO_ITEM_PACK.TCltItemInfo _Item = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_ITEM_PACK.TCltItemInfo Item
+    {
+      get { return _Item; }
+      set { _Item = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -221,6 +269,18 @@ namespace PROTO_ITEM_PACK
   {
     public TSM_ITEM_PACK() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltItemInfo> _Items = new global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltItemInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltItemInfo> Items
+    {
+      get { return _Items; }
+    }
+    private readonly global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltItemInfo> _UseItems = new global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltItemInfo>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"UseItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltItemInfo> UseItems
+    {
+      get { return _UseItems; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -231,6 +291,22 @@ namespace PROTO_ITEM_PACK
   {
     public TSM_ITEM_UPDATE() {}
 
+    private uint _Pack = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Pack", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Pack
+    {
+      get { return _Pack; }
+      set { _Pack = value; }
+    }
+    private global::PROTO_ITEM_PACK.TCltItemInfo _Item = null;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Item", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_ITEM_PACK.TCltItemInfo Item
+    {
+      get { return _Item; }
+      set { _Item = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

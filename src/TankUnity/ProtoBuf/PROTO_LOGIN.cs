@@ -95,6 +95,12 @@ namespace PROTO_LOGIN
   {
     public TSM_LOGIN_CHANNEL_PARAM() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_LOGIN.TCltParam> _param = new global::System.Collections.Generic.List<global::PROTO_LOGIN.TCltParam>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"param", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_LOGIN.TCltParam> param
+    {
+      get { return _param; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -105,6 +111,14 @@ namespace PROTO_LOGIN
   {
     public TSM_LOGIN_LOGINFAIL() {}
 
+    private string _errmsg = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"errmsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string errmsg
+    {
+      get { return _errmsg; }
+      set { _errmsg = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -135,6 +149,14 @@ namespace PROTO_LOGIN
   {
     public TSM_LOGIN_SHAREGAME() {}
 
+    private string _reportid = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"reportid", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string reportid
+    {
+      get { return _reportid; }
+      set { _reportid = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -145,6 +167,12 @@ namespace PROTO_LOGIN
   {
     public TSM_LOGIN_SVRLIST() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_SHARE.TRoomSvrGroup> _roomsvrgroups = new global::System.Collections.Generic.List<global::PROTO_SHARE.TRoomSvrGroup>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"roomsvrgroups", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_SHARE.TRoomSvrGroup> roomsvrgroups
+    {
+      get { return _roomsvrgroups; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -155,6 +183,14 @@ namespace PROTO_LOGIN
   {
     public TSM_LOGIN_UPDATEURL() {}
 
+    private string _url = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"url", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string url
+    {
+      get { return _url; }
+      set { _url = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -165,6 +201,30 @@ namespace PROTO_LOGIN
   {
     public TSM_LOGIN_VERSION() {}
 
+    private uint _result = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint result
+    {
+      get { return _result; }
+      set { _result = value; }
+    }
+    private string _tip = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"tip", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string tip
+    {
+      get { return _tip; }
+      set { _tip = value; }
+    }
+    private string _url = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"url", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string url
+    {
+      get { return _url; }
+      set { _url = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -175,6 +235,12 @@ namespace PROTO_LOGIN
   {
     public TSM_LOGIN_WGLIST() {}
 
+    private readonly global::System.Collections.Generic.List<string> _wglist = new global::System.Collections.Generic.List<string>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"wglist", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<string> wglist
+    {
+      get { return _wglist; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

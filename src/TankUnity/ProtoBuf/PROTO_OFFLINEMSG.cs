@@ -195,6 +195,14 @@ namespace PROTO_OFFLINEMSG
   {
     public TSM_APPEND() {}
 
+    private global::PROTO_OFFLINEMSG.TOfflineMsg _msg = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"msg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_OFFLINEMSG.TOfflineMsg msg
+    {
+      get { return _msg; }
+      set { _msg = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -205,6 +213,12 @@ namespace PROTO_OFFLINEMSG
   {
     public TSM_MSGLIST() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_OFFLINEMSG.TOfflineMsg> _msgs = new global::System.Collections.Generic.List<global::PROTO_OFFLINEMSG.TOfflineMsg>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"msgs", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_OFFLINEMSG.TOfflineMsg> msgs
+    {
+      get { return _msgs; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -215,6 +229,14 @@ namespace PROTO_OFFLINEMSG
   {
     public TSM_REMOVE() {}
 
+    private uint _count = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint count
+    {
+      get { return _count; }
+      set { _count = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -67,6 +67,14 @@ namespace PROTO_ROOM_LOGIN
   {
     public TSM_ROOM_LOGIN2OK() {}
 
+    private string _loginuserkey = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"loginuserkey", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string loginuserkey
+    {
+      get { return _loginuserkey; }
+      set { _loginuserkey = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -77,6 +85,14 @@ namespace PROTO_ROOM_LOGIN
   {
     public TSM_ROOM_LOGINFAIL() {}
 
+    private string _errmsg = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"errmsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string errmsg
+    {
+      get { return _errmsg; }
+      set { _errmsg = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -97,6 +113,14 @@ namespace PROTO_ROOM_LOGIN
   {
     public TSM_ROOM_SERVERID() {}
 
+    private string _version = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"version", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string version
+    {
+      get { return _version; }
+      set { _version = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -107,6 +131,22 @@ namespace PROTO_ROOM_LOGIN
   {
     public TSM_ROOM_WAIT() {}
 
+    private uint _waitnum = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"waitnum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint waitnum
+    {
+      get { return _waitnum; }
+      set { _waitnum = value; }
+    }
+    private uint _waittime = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"waittime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint waittime
+    {
+      get { return _waittime; }
+      set { _waittime = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

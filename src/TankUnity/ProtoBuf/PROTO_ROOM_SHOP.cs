@@ -133,6 +133,12 @@ namespace PROTO_ROOM_SHOP
   {
     public TSM_ROOM_SHOP_INIT() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltShopItem> _Items = new global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltShopItem>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltShopItem> Items
+    {
+      get { return _Items; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -143,6 +149,12 @@ namespace PROTO_ROOM_SHOP
   {
     public TSM_ROOM_SHOP_UPDATE() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltShopItem> _Items = new global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltShopItem>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ITEM_PACK.TCltShopItem> Items
+    {
+      get { return _Items; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -311,6 +311,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_SUMMONER() {}
 
+    private global::PROTO_SUMMONER.TCltRoomSummoner _Summoner = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Summoner", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_SUMMONER.TCltRoomSummoner Summoner
+    {
+      get { return _Summoner; }
+      set { _Summoner = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -321,6 +329,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_ATKCOUNT() {}
 
+    private uint _AtkCount = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"AtkCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint AtkCount
+    {
+      get { return _AtkCount; }
+      set { _AtkCount = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -331,6 +347,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_ATKOKCOUNT() {}
 
+    private uint _AtkokCount = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"AtkokCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint AtkokCount
+    {
+      get { return _AtkokCount; }
+      set { _AtkokCount = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -341,6 +365,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_DAMAGE() {}
 
+    private string _SumDamage = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"SumDamage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string SumDamage
+    {
+      get { return _SumDamage; }
+      set { _SumDamage = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -351,6 +383,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_DIECOUNT() {}
 
+    private uint _DieCount = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"DieCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint DieCount
+    {
+      get { return _DieCount; }
+      set { _DieCount = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -379,6 +419,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_FUEL() {}
 
+    private uint _Fuel = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Fuel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Fuel
+    {
+      get { return _Fuel; }
+      set { _Fuel = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -389,6 +437,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_KILLCOUNT() {}
 
+    private uint _KillCount = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"KillCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint KillCount
+    {
+      get { return _KillCount; }
+      set { _KillCount = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -399,6 +455,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_LASTFIGHTTIME() {}
 
+    private string _LastFightTime = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"LastFightTime", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string LastFightTime
+    {
+      get { return _LastFightTime; }
+      set { _LastFightTime = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -443,6 +507,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_MEDAL() {}
 
+    private uint _Medal = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Medal", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Medal
+    {
+      get { return _Medal; }
+      set { _Medal = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -453,6 +525,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_MERITORIOUS() {}
 
+    private uint _Meritorious = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Meritorious", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Meritorious
+    {
+      get { return _Meritorious; }
+      set { _Meritorious = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -481,6 +561,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_RESEXP() {}
 
+    private float _ResExp = default(float);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ResExp", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float ResExp
+    {
+      get { return _ResExp; }
+      set { _ResExp = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -491,6 +579,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_SILVER() {}
 
+    private uint _Silver = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Silver", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Silver
+    {
+      get { return _Silver; }
+      set { _Silver = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -501,6 +597,14 @@ namespace PROTO_SUMMONER
   {
     public TSM_ROOM_UPDATE_SUMFIGHTCOUNT() {}
 
+    private uint _SumFightCount = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"SumFightCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint SumFightCount
+    {
+      get { return _SumFightCount; }
+      set { _SumFightCount = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -665,6 +665,14 @@ namespace PROTO_TANK
   {
     public TSM_TANK_ADD() {}
 
+    private global::PROTO_TANK.TCltTankInfo _Tank = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Tank", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_TANK.TCltTankInfo Tank
+    {
+      get { return _Tank; }
+      set { _Tank = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -675,6 +683,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_CARPORT_PRICE() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltCarportPrice> _Prices = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltCarportPrice>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Prices", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltCarportPrice> Prices
+    {
+      get { return _Prices; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -685,6 +699,14 @@ namespace PROTO_TANK
   {
     public TSM_TANK_DEL() {}
 
+    private string _Id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Id
+    {
+      get { return _Id; }
+      set { _Id = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -715,6 +737,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_GOLDTANK_LIST() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltGoldTank> _GoldTanks = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltGoldTank>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"GoldTanks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltGoldTank> GoldTanks
+    {
+      get { return _GoldTanks; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -725,6 +753,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_HOTSELL() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltHotSell> _HotSells = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltHotSell>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"HotSells", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltHotSell> HotSells
+    {
+      get { return _HotSells; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -735,6 +769,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_INTENSIFY() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltIntensifyInfo> _Intensifys = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltIntensifyInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Intensifys", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltIntensifyInfo> Intensifys
+    {
+      get { return _Intensifys; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -745,6 +785,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_INTENSIFY_COOLDOWN() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltIntensifyCoolDown> _CoolDowns = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltIntensifyCoolDown>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"CoolDowns", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltIntensifyCoolDown> CoolDowns
+    {
+      get { return _CoolDowns; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -793,6 +839,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_LIST() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltTankInfo> _Tanks = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltTankInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Tanks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltTankInfo> Tanks
+    {
+      get { return _Tanks; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -847,6 +899,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_ORNAMENT_LIST() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltOrnament> _Ornaments = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltOrnament>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Ornaments", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltOrnament> Ornaments
+    {
+      get { return _Ornaments; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -937,6 +995,12 @@ namespace PROTO_TANK
   {
     public TSM_TANK_SELECT() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TANK.TCltTankSelInfo> _SelTanks = new global::System.Collections.Generic.List<global::PROTO_TANK.TCltTankSelInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"SelTanks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TANK.TCltTankSelInfo> SelTanks
+    {
+      get { return _SelTanks; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -965,6 +1029,14 @@ namespace PROTO_TANK
   {
     public TSM_TANK_SELECT_COUNT() {}
 
+    private uint _Count = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Count
+    {
+      get { return _Count; }
+      set { _Count = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -982,6 +1054,66 @@ namespace PROTO_TANK
     {
       get { return _Id; }
       set { _Id = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCltGoldTank")]
+  public partial class TCltGoldTank : global::ProtoBuf.IExtensible
+  {
+    public TCltGoldTank() {}
+
+    private uint _stdTankID = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"stdTankID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint stdTankID
+    {
+      get { return _stdTankID; }
+      set { _stdTankID = value; }
+    }
+    private int _Price = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Price", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Price
+    {
+      get { return _Price; }
+      set { _Price = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCltCarportPrice")]
+  public partial class TCltCarportPrice : global::ProtoBuf.IExtensible
+  {
+    public TCltCarportPrice() {}
+
+    private uint _Index = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Index
+    {
+      get { return _Index; }
+      set { _Index = value; }
+    }
+    private uint _PriceS = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"PriceS", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint PriceS
+    {
+      get { return _PriceS; }
+      set { _PriceS = value; }
+    }
+    private uint _PriceG = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"PriceG", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint PriceG
+    {
+      get { return _PriceG; }
+      set { _PriceG = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
