@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 战队界面管理: each fight-team screen (FightTeamSceneType) is the prefab
+/// "ui/FightTeam/" + its name, opened once under the UI camera and reused; data updates go to
+/// the screen's IFightTeamDataInterface scripts.
+/// </summary>
+public static class FightTeamSceneManager
+{
+    public const string PREFAB_PATH = "ui/FightTeam/";
+    private static Dictionary<FightTeamSceneType, GameObject> sScenes = new Dictionary<FightTeamSceneType, GameObject>();
+
+    private static GameObject GetScene(FightTeamSceneType Type)
+    {
+        GameObject lScene;
+        if (sScenes.TryGetValue(Type, out lScene) && lScene == null)
+        {
+            sScenes.Remove(Type);
+        }
+        return lScene;
+    }
+
+    public static bool IsOpen(FightTeamSceneType Type)
+    {
+        GameObject lScene = GetScene(Type);
+        return lScene != null && lScene.activeSelf;
+    }
+
+    public static GameObject OpenScene(FightTeamSceneType Type)
+    {
+        GameObject lScene = GetScene(Type);
+        if (lScene == null)
+        {
+            GameObject lTemplate = TankUnity.ResourceManager.LoadResource<GameObject>(PREFAB_PATH + Type.ToString());
+            lScene = lTemplate != null ? (GameObject)Object.Instantiate(lTemplate) : new GameObject();
+            lScene.name = Type.ToString();
+            UICamera lCamera = TankUnity.PlayerController.GetUICamera();
+            if (lCamera != null)
+            {
+                lScene.transform.parent = lCamera.transform;
+            }
+            lScene.transform.localPosition = Vector3.zero;
+            lScene.transform.localScale = Vector3.one;
+            sScenes[Type] = lScene;
+        }
+        lScene.SetActive(true);
+        return lScene;
+    }
+
+    /// <summary>
+    /// Keep hides the screen to come back to it; otherwise it is destroyed.
+    /// </summary>
+    public static void CloseScene(FightTeamSceneType Type, bool Keep)
+    {
+        GameObject lScene = GetScene(Type);
+        if (lScene == null)
+        {
+            return;
+        }
+        if (Keep)
+        {
+            lScene.SetActive(false);
+            return;
+        }
+        sScenes.Remove(Type);
+        Object.Destroy(lScene);
+    }
+
+    public static void CloseScene(FightTeamSceneType Type)
+    {
+        CloseScene(Type, false);
+    }
+
+    /// <summary>
+    /// Only an open screen is updated.
+    /// </summary>
+    public static void UpdataScene(FightTeamSceneType Type, FightTeamUIDataType DataType, object Data)
+    {
+        GameObject lScene = GetScene(Type);
+        if (lScene == null)
+        {
+            return;
+        }
+        MonoBehaviour[] lScripts = lScene.GetComponentsInChildren<MonoBehaviour>(true);
+        for (int i = 0; i < lScripts.Length; i++)
+        {
+            IFightTeamDataInterface lData = lScripts[i] as IFightTeamDataInterface;
+            if (lData != null)
+            {
+                lData.UpdateData(DataType, Data);
+            }
+        }
+    }
+
+    public static void UpdataScene(FightTeamSceneType Type, FightTeamUIDataType DataType)
+    {
+        UpdataScene(Type, DataType, null);
+    }
+
+    /// <summary>
+    /// A player's details open the role info dialog, whose scripts take them in UpdateRoleInfo.
+    /// </summary>
+    public static void UpdataRoleInfo(PROTO_FRIEND.TSM_FRIEND_DETAIL Info)
+    {
+        GameObject lScene = OpenScene(FightTeamSceneType.RoleInfoDialog);
+        lScene.BroadcastMessage("UpdateRoleInfo", Info, SendMessageOptions.DontRequireReceiver);
+    }
+}
