@@ -4,9 +4,9 @@ using UnityEngine;
 namespace JoyStick
 {
     /// <summary>
-    /// 手柄（电视）模式的中枢：场景中的一个物体。打开着的 JSPanel 在 OnEnable/OnDisable 时入栈、出栈，
-    /// 手柄的按键与方向每帧交给栈顶的面板。有手柄连接时 sEnableJs 为 true，否则各面板自行移除，
-    /// 界面按触屏方式使用。战场中（sInArean）按键由战场自己的控制读取，不交给面板。
+    /// 手柄（电视）模式的中枢：手柄版本的场景中的一个物体，有它时 sEnableJs 为 true；没有时各面板
+    /// 自行移除，界面按触屏方式使用。打开着的 JSPanel 在 OnEnable/OnDisable 时入栈、出栈，手柄的按键与
+    /// 方向键每帧交给栈顶的面板。战场中（sInArean）按键由战场自己的控制读取，不交给面板。
     /// </summary>
     public class JSHub : MonoBehaviour
     {
@@ -31,8 +31,7 @@ namespace JoyStick
 
         void Awake()
         {
-            string[] Names = Input.GetJoystickNames();
-            sEnableJs = Names != null && Names.Length > 0;
+            sEnableJs = true;
         }
 
         public JSPanel GetCurrentPanel()
@@ -114,19 +113,12 @@ namespace JoyStick
             if (Input.GetKey(KeyCode.LeftArrow)) Horizontal = -1.0f;
             if (Input.GetKey(KeyCode.UpArrow)) Vertical = 1.0f;
             if (Input.GetKey(KeyCode.DownArrow)) Vertical = -1.0f;
-            Axis Source = Axis.DPAD;
-            if (Horizontal == 0.0f && Vertical == 0.0f)
-            {
-                Horizontal = Input.GetAxis("Horizontal");
-                Vertical = Input.GetAxis("Vertical");
-                Source = Axis.LEFT;
-            }
 
             // 方向按住不放只算一次
             bool bPressed = Mathf.Abs(Horizontal) >= AXIS_PRESS || Mathf.Abs(Vertical) >= AXIS_PRESS;
             if (bPressed && !mAxisHeld)
             {
-                Panel.OnAxis(Source, Horizontal, Vertical);
+                Panel.OnAxis(Axis.DPAD, Horizontal, Vertical);
             }
             mAxisHeld = bPressed;
         }

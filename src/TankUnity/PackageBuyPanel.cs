@@ -94,7 +94,7 @@ namespace TankUnity
             {
                 m_BuyCount++;
                 if (m_dItemData.maxCarryCount > 0 && m_BuyCount > m_dItemData.maxCarryCount)
-                    m_BuyCount = m_dItemData.maxCarryCount;
+                    m_BuyCount = (int)m_dItemData.maxCarryCount;
             }
             else
             {

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// 车库中的摄像机绕坦克（m_RotateAroundPoint）转动：手指或鼠标左右拖动时转动，
+    /// 车库中的摄像机绕坦克（m_RotateAroundPoint）转动：一个手指左右拖动时转动，
     /// 没有拖动时慢慢自动转；m_AutoRotateOnly 为 true（主界面被其他界面盖住）时只自动转。
     /// </summary>
     public class RotateAroundController : MonoBehaviour
@@ -14,7 +14,7 @@ namespace TankUnity
         public float m_DragSpeed = 0.3f;        //度/像素
 
         private bool mDragging = false;
-        private Vector3 mLastPosition;
+        private Vector2 mLastPosition;
 
         void Update()
         {
@@ -23,14 +23,15 @@ namespace TankUnity
                 return;
             }
             float Angle = m_AutoSpeed * Time.deltaTime;
-            if (!m_AutoRotateOnly && Input.GetMouseButton(0))
+            if (!m_AutoRotateOnly && Input.touchCount == 1 && Input.GetTouch(0).phase != TouchPhase.Ended)
             {
+                Vector2 Position = Input.GetTouch(0).position;
                 if (mDragging)
                 {
-                    Angle = (Input.mousePosition.x - mLastPosition.x) * m_DragSpeed;
+                    Angle = (Position.x - mLastPosition.x) * m_DragSpeed;
                 }
                 mDragging = true;
-                mLastPosition = Input.mousePosition;
+                mLastPosition = Position;
             }
             else
             {

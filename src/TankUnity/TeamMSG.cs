@@ -1,7 +1,6 @@
 using UnityEngine;
 using PROTO_CUSTOMTEAM;
 using System.Xml.Serialization;
-using MyBox=Depot.MessageBox;
 
 
 namespace TankUnity

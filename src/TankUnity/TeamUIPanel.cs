@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Timers;
 using System;
-using Cmd = MainMenu;
 using JoyStick;
 using JoyStick.Function;
 
