@@ -1,0 +1,34 @@
+using UnityEngine;
+
+namespace TankUnity
+{
+    /// <summary>
+    /// 进入游戏: the login scene's quick login through the channel SDK (PlatformManager.LogInQuick).
+    /// Like UILoginBtn it stays grey and blocked until the resource check has passed.
+    /// </summary>
+    public class OnLoginAction : MonoBehaviour
+    {
+        public UISprite m_ButtonSprite;
+        public bool m_CanClick = true;
+
+        /// <summary>
+        /// Greying only changes the colour; m_CanClick blocks the button.
+        /// </summary>
+        public void SetGray(bool bGray)
+        {
+            if (!m_ButtonSprite)
+            {
+                return;
+            }
+            m_ButtonSprite.color = bGray ? Color.gray : Color.white;
+        }
+
+        void OnClick()
+        {
+            if (m_CanClick)
+            {
+                PlatformManager.LogInQuick();
+            }
+        }
+    }
+}
