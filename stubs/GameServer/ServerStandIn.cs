@@ -92,10 +92,11 @@ namespace GameServer
         /// </summary>
         public int Send(string link, string className, string json)
         {
+            ServerLink target = Link(link);
             int type, cmd;
             Type protocol = MessageText.FindServerMessage(className, out type, out cmd);
             object body = protocol == null ? null : MessageText.FromJson(json, protocol);
-            int sent = Link(link).Send(Packs.Pack(type, cmd, body));
+            int sent = target.Send(Packs.Pack(type, cmd, body));
             if (sent == 0)
             {
                 throw new InvalidOperationException("no client on " + link);
