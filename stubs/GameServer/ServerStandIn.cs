@@ -208,27 +208,23 @@ namespace GameServer
 
         private void OnAccept(IAsyncResult result)
         {
-            TcpClient client;
+            ServerSession session;
             try
             {
-                client = mListener.EndAcceptTcpClient(result);
+                session = new ServerSession(this, mListener.EndAcceptTcpClient(result));
+                mListener.BeginAcceptTcpClient(OnAccept, null);
             }
-            catch (ObjectDisposedException)
+            catch (Exception)
             {
+                // stopped
                 return;
             }
-            catch (SocketException)
-            {
-                return;
-            }
-            ServerSession session = new ServerSession(this, client);
             lock (mSessions)
             {
                 mSessions.Add(session);
             }
             Add(-1, -1, null, "connected");
             session.Start();
-            mListener.BeginAcceptTcpClient(OnAccept, null);
         }
 
         internal void Add(int type, int cmd, object message, string text)

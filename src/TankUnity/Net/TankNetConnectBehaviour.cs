@@ -90,7 +90,18 @@ namespace TankUnity.Net
 
         private bool ReadSocket()
         {
-            if (mClientSocket.TryRead() || !mRunning)
+            bool open;
+            try
+            {
+                open = mClientSocket.TryRead();
+            }
+            catch (System.Exception e)
+            {
+                // e.g. the socket disposed by Disconnect while it was being read
+                DebugLogWindow.Log("ReadSocket: " + e.Message);
+                open = false;
+            }
+            if (open || !mRunning)
             {
                 return mRunning;
             }
