@@ -28,6 +28,7 @@ namespace Example
             mCommands["show"] = Show;
             mCommands["quit"] = a => mQuit = true;
             AddInputCommands();
+            AddServerCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
@@ -36,6 +37,7 @@ namespace Example
             EngineHost.Boot();
             // the device loads the game's platform plugin
             com.minolor.game.tank3D.Platform.Boot();
+            BootServer();
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");
