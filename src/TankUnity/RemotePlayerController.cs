@@ -1,4 +1,3 @@
-using Common;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -941,7 +940,7 @@ namespace TankUnity
             ProcessLod(shape);
 
             //移除旧坦克的collider
-            PlayerController main = ArenaPlayerController.GetMainPlayerController();
+            ArenaPlayerController main = ArenaPlayerController.GetMainPlayerController();
             if (main != null)
             {
                 main.RemoveTrigger(body.gameObject);
