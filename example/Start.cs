@@ -27,17 +27,17 @@ namespace Example
             mCommands["tap"] = Tap;
             mCommands["show"] = Show;
             mCommands["quit"] = a => mQuit = true;
-            AddServerCommands();
             AddInputCommands();
+            AddServerCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
         public void Boot()
         {
             EngineHost.Boot();
-            BootServer();
             // the device loads the game's platform plugin
             com.minolor.game.tank3D.Platform.Boot();
+            BootServer();
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");

@@ -92,10 +92,11 @@ namespace GameServer
         /// </summary>
         public int Send(string link, string className, string json)
         {
+            ServerLink target = Link(link);
             int type, cmd;
             Type protocol = MessageText.FindServerMessage(className, out type, out cmd);
             object body = protocol == null ? null : MessageText.FromJson(json, protocol);
-            int sent = Link(link).Send(Packs.Pack(type, cmd, body));
+            int sent = target.Send(Packs.Pack(type, cmd, body));
             if (sent == 0)
             {
                 throw new InvalidOperationException("no client on " + link);
@@ -207,27 +208,23 @@ namespace GameServer
 
         private void OnAccept(IAsyncResult result)
         {
-            TcpClient client;
+            ServerSession session;
             try
             {
-                client = mListener.EndAcceptTcpClient(result);
+                session = new ServerSession(this, mListener.EndAcceptTcpClient(result));
+                mListener.BeginAcceptTcpClient(OnAccept, null);
             }
-            catch (ObjectDisposedException)
+            catch (Exception)
             {
+                // stopped
                 return;
             }
-            catch (SocketException)
-            {
-                return;
-            }
-            ServerSession session = new ServerSession(this, client);
             lock (mSessions)
             {
                 mSessions.Add(session);
             }
             Add(-1, -1, null, "connected");
             session.Start();
-            mListener.BeginAcceptTcpClient(OnAccept, null);
         }
 
         internal void Add(int type, int cmd, object message, string text)
