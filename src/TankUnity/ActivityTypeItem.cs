@@ -128,7 +128,7 @@ namespace TankUnity
                 // 渠道礼包
                 PROTO_CHANNEL_GIFT.TCM_CHANNEL_GIFT_COMMOND_INFO msgInfo = new PROTO_CHANNEL_GIFT.TCM_CHANNEL_GIFT_COMMOND_INFO();
                 msgInfo.channel = TankNetDataHolder.sUCActivyChannel;
-                DepotMessage.SendRoomMessage(1, (uint)ProtocolCmd.CHANNEL_GIFT_COMMOND_INFO, msgInfo);
+                DepotMessage.SendRoomMessage(1, (int)ProtocolCmd.CHANNEL_GIFT_COMMOND_INFO, msgInfo);
             }
         }
     }

@@ -1,4 +1,3 @@
-using Arpg.LocalCommon;
 using System;
 using UnityEngine;
 

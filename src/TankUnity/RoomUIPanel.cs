@@ -868,7 +868,7 @@ namespace TankUnity
                     {
                         MemberCorpsInfo info = TeamPanelController.sData.players[i];
                         // Skips the local player so nobody can invite themselves.
-                        if ((long)info.id == TankNetDataHolder.sPlayer.SummonerID)
+                        if (info.id == TankNetDataHolder.sPlayer.SummonerID)
                         {
                             continue;
                         }

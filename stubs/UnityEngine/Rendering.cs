@@ -314,6 +314,11 @@ namespace UnityEngine
             m_Height = height;
         }
 
+        /// <summary>depth: the bits of the depth buffer (nothing is drawn here).</summary>
+        public RenderTexture(int width, int height, int depth) : this(width, height)
+        {
+        }
+
         public static RenderTexture GetTemporary(int width, int height)
         {
             return new RenderTexture(width, height);
