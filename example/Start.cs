@@ -38,6 +38,7 @@ namespace Example
             // the device loads the game's platform plugin
             com.minolor.game.tank3D.Platform.Boot();
             BootServer();
+            PointGameAtServer();
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");

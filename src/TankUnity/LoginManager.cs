@@ -49,7 +49,10 @@ namespace TankUnity
         /// </summary>
         public static void ProcessLoginFreshServersList()
         {
-            MessageObject Msg = new MessageObject(LOGIN_FAMILY, CM_LOGIN_GET_SVRLIST, new TCM_LOGIN_GET_SVRLIST());
+            //按客户端版本要服务器列表
+            TCM_LOGIN_GET_SVRLIST Data = new TCM_LOGIN_GET_SVRLIST();
+            Data.version = GameManager._VERSION;
+            MessageObject Msg = new MessageObject(LOGIN_FAMILY, CM_LOGIN_GET_SVRLIST, Data);
             GameManager.SendMessage(SendType.Send_Login, Msg);
         }
 
@@ -266,6 +269,7 @@ namespace TankUnity
             bool bFirst = GlobalNetDataHolder.sServerRooms == null;
             GlobalNetDataHolder.sServerRooms = Data.roomsvrgroups;
             List<TRoomSvrInfo> List = Helper.GetRooms(Data.roomsvrgroups);
+            GlobalNetDataHolder.sServerList = List;
             SendToLoginUI(bFirst ? (int)LoginBackCommand.GAME_SERVER_LIST : (int)LoginBackCommand.FreshServersList, List);
         }
 

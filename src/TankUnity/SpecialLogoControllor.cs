@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Kernel;
-using StgGame;
 /*****************************************************/
 namespace TankUnity
 {
