@@ -39,6 +39,8 @@ namespace Tests
             // the first scene's script has loaded the login scene
             EngineHost.Frames(2);
             GameManager.Instance();
+            // as the loading screen does before the depot scene
+            GameManager.LoadDatasFromDisk();
         }
 
         /// <summary>
@@ -185,6 +187,35 @@ namespace Tests
             Assert.Equal(5, TankNetDataHolder.sOilRemain);
             Assert.Equal(0u, TankNetDataHolder.sVipLeftTime);
             Assert.Equal(0, TankNetDataHolder.sZhaomuNormalTime);
+        }
+
+        /// <summary>The room server's items land in the pack they name; a selection shorter than the current index starts over.</summary>
+        [Fact]
+        public void RoomDataLandsInTheHolder()
+        {
+            BootGame();
+            DepotManager depot = new DepotManager();
+            PROTO_ITEM_PACK.TSM_ITEM_PACK pack = new PROTO_ITEM_PACK.TSM_ITEM_PACK();
+            pack.Items.Add(new PROTO_ITEM_PACK.TCltItemInfo { ItemID = "i1", StdItemId = 5, Count = 2 });
+            pack.Items.Add(new PROTO_ITEM_PACK.TCltItemInfo { ItemID = "i2", StdItemId = 5, Count = 3 });
+            depot.ReceiveMessage(new MessageObject(39, 0, pack));
+            Assert.Equal(5, TankNetDataHolder.HasItemNum(5));
+
+            PROTO_ITEM_PACK.TSM_ITEM_ADD add = new PROTO_ITEM_PACK.TSM_ITEM_ADD { Pack = DepotManager.PACK_USE, Item = new PROTO_ITEM_PACK.TCltItemInfo { ItemID = "u1", StdItemId = 9, Count = 1 } };
+            depot.ReceiveMessage(new MessageObject(39, 2, add));
+            depot.ReceiveMessage(new MessageObject(39, 3, new PROTO_ITEM_PACK.TSM_ITEM_DEL { Pack = DepotManager.PACK_DEPOT, ItemID = "i1" }));
+            Assert.Equal(new[] { "u1" }, TankNetDataHolder.sUseItems.ConvertAll(i => i.ItemID));
+            Assert.Equal(3, TankNetDataHolder.HasItemNum(5));
+
+            TankNetDataHolder.sCurTankIndex = 2;
+            TSM_TANK_SELECT select = new TSM_TANK_SELECT();
+            select.SelTanks.Add(new TCltTankSelInfo { Id = "a" });
+            depot.ReceiveMessage(new MessageObject(35, 3, select));
+            Assert.Equal(0, TankNetDataHolder.GetCurTankIndex());
+
+            depot.ReceiveMessage(new MessageObject(49, 1, new PROTO_FUELSHOP.TSM_FUELSHOP_COUNTDOWN { remain = 40, period = 300 }));
+            Assert.Equal(40, TankNetDataHolder.sOilRemain);
+            Assert.Equal(300, TankNetDataHolder.sOilPeriod);
         }
 
         [Fact]

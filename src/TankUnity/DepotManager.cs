@@ -62,6 +62,104 @@ namespace TankUnity
                 case FAMILY_CORPS:
                     OnCorps(Msg.mCmd, Msg.mObj);
                     break;
+                default:
+                    OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// 其他车库数据：只记进数据（界面打开时自己读取），有界面等着的再通知它。
+        /// </summary>
+        private void OnRoomData(int Type, int Cmd, object Obj)
+        {
+            if (Obj is PROTO_ROWLOGIN.TSM_ROWLOGIN_AWARD)               //(44, 0) 连续登录奖励
+            {
+                DepotMessage.sAwardData = (PROTO_ROWLOGIN.TSM_ROWLOGIN_AWARD)Obj;
+                DepotMessage.isSeqLogin = true;
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_SeqLogin_Refresh);
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_Task_INIT)               //(60, 1) 任务
+            {
+                TankNetDataHolder.sTaskType = new List<PROTO_TASK_INFO.TaskType>(((PROTO_TASK_INFO.TSM_Task_INIT)Obj).vecType);
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_ACTIVE_INIT)             //(60, 2) 活动
+            {
+                TankNetDataHolder.sActiveType = new List<PROTO_TASK_INFO.ActiveType>(((PROTO_TASK_INFO.TSM_ACTIVE_INIT)Obj).vecType);
+            }
+            else if (Obj is PROTO_LIMIT.TSM_CLIENT_LIMIT)                //(34, 1) 客户端的各项限制
+            {
+                TankNetDataHolder.sClientLimit = new List<PROTO_LIMIT.TCltLimit>(((PROTO_LIMIT.TSM_CLIENT_LIMIT)Obj).limits);
+            }
+            else if (Obj is PROTO_VIP.TSM_VIP_INFO)                      //(37, 0) VIP 等级与剩余时间
+            {
+                TankNetDataHolder.sVipLv = ((PROTO_VIP.TSM_VIP_INFO)Obj).viplv;
+                TankNetDataHolder.sVipLeftTime = ((PROTO_VIP.TSM_VIP_INFO)Obj).lefttime;
+                DepotMessage.UIDepotDataVIP();
+            }
+            else if (Obj is PROTO_NEWVIP.TSM_VIP_PRICEINFO)              //(58, 3) VIP 价格
+            {
+                TankNetDataHolder.mVipPriceMsg = (PROTO_NEWVIP.TSM_VIP_PRICEINFO)Obj;
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Vip_Price_Update);
+            }
+            else if (Obj is PROTO_FUELSHOP.TSM_FUELSHOP_INFO)            //(49, 0) 油料商店
+            {
+                TankNetDataHolder.sOilShopInfo = (PROTO_FUELSHOP.TSM_FUELSHOP_INFO)Obj;
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Oil_Refresh);
+            }
+            else if (Obj is PROTO_FUELSHOP.TSM_FUELSHOP_COUNTDOWN)       //(49, 1) 油料恢复的倒计时
+            {
+                TankNetDataHolder.sOilRemain = ((PROTO_FUELSHOP.TSM_FUELSHOP_COUNTDOWN)Obj).remain;
+                TankNetDataHolder.sOilPeriod = ((PROTO_FUELSHOP.TSM_FUELSHOP_COUNTDOWN)Obj).period;
+            }
+            else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_APPEAR)  //(72, 1) 黑市出现
+            {
+                TankNetDataHolder.sBlackShopAppear = (PROTO_BLACK_MARKET.TSM_BLACK_MARKET_APPEAR)Obj;
+            }
+            else if (Obj is PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_INFO)    //(70, 1) 渠道礼包
+            {
+                TankNetDataHolder.mUCActivyGift = (PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_INFO)Obj;
+            }
+            else if (Obj is PROTO_MATCH.TSM_ROOM_MODE_OPEN_CONFIG)       //(25, 103) 各模式的开放
+            {
+                MoShiPanelUI.sConfigData = (PROTO_MATCH.TSM_ROOM_MODE_OPEN_CONFIG)Obj;
+            }
+            else if (Obj is PROTO_RESOURCE_PLUNDER.TSM_SYNC_BASE_DATA)   //(75, 1) 资源争夺战
+            {
+                if (ResourceBattleUI.m_ResourceBattleUI)
+                {
+                    ResourceBattleUI.m_ResourceBattleUI.m_BaseData = (PROTO_RESOURCE_PLUNDER.TSM_SYNC_BASE_DATA)Obj;
+                }
+            }
+            else if (Obj is PROTO_RESOURCE_PLUNDER.TSM_SYNC_DROP_DATA)   //(75, 2)
+            {
+                if (ResourceBattleUI.m_ResourceBattleUI)
+                {
+                    ResourceBattleUI.m_ResourceBattleUI.m_DropData = (PROTO_RESOURCE_PLUNDER.TSM_SYNC_DROP_DATA)Obj;
+                }
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_LIST)                //(63, 1) 好友列表
+            {
+                TankNetDataHolder.sFriendsList = new List<PROTO_FRIEND.TCltFriendInfo>(((PROTO_FRIEND.TSM_FRIEND_LIST)Obj).friends);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_CHAT)                //(63, 11) 好友聊天：未读的留着小红点
+            {
+                TankNetDataHolder.sFriendChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
+                TankNetDataHolder.sFriendCopyChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)         //(63, 12) 好友的离线留言
+            {
+                TankNetDataHolder.sFriendOffMsgList.Add((PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)Obj);
+                TankNetDataHolder.bSocialHaveOffMsg = true;
+            }
+            else if (Obj is PROTO_CUSTOMTEAM.TSM_SEND_CHAT)              //(64, 3) 组队聊天
+            {
+                if (TankNetDataHolder.sChatDataList == null)
+                {
+                    TankNetDataHolder.sChatDataList = new Queue<PROTO_CUSTOMTEAM.TSM_SEND_CHAT>();
+                }
+                TankNetDataHolder.sChatDataList.Enqueue((PROTO_CUSTOMTEAM.TSM_SEND_CHAT)Obj);
+                TankNetDataHolder.mTeamChatCount++;
             }
         }
 
@@ -488,6 +586,24 @@ namespace TankUnity
                             {
                                 TankNetDataHolder.sTankCoolDownTotals[i] = TankNetDataHolder.sTankCoolDown[i].ExpirationTime;
                             }
+                        }
+                    }
+                    break;
+                case 15:    //TSM_TANK_CARPORT_PRICE：车库位置的价格
+                    {
+                        TSM_TANK_CARPORT_PRICE Data = Obj as TSM_TANK_CARPORT_PRICE;
+                        if (Data != null)
+                        {
+                            TankNetDataHolder.sCarPostPrice = new List<TCltCarportPrice>(Data.Prices);
+                        }
+                    }
+                    break;
+                case 17:    //TSM_TANK_GOLDTANK_LIST：金色坦克的价格
+                    {
+                        TSM_TANK_GOLDTANK_LIST Data = Obj as TSM_TANK_GOLDTANK_LIST;
+                        if (Data != null)
+                        {
+                            TankNetDataHolder.sGoldTanks = new List<TCltGoldTank>(Data.GoldTanks);
                         }
                     }
                     break;

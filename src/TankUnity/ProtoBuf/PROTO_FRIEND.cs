@@ -518,6 +518,12 @@ namespace PROTO_FRIEND
   {
     public TSM_FRIEND_LIST() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_FRIEND.TCltFriendInfo> _friends = new global::System.Collections.Generic.List<global::PROTO_FRIEND.TCltFriendInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"friends", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_FRIEND.TCltFriendInfo> friends
+    {
+      get { return _friends; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -7,6 +7,22 @@ namespace PROTO_FUELSHOP
   {
     public TSM_FUELSHOP_COUNTDOWN() {}
 
+    private int _remain = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"remain", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int remain
+    {
+      get { return _remain; }
+      set { _remain = value; }
+    }
+    private int _period = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"period", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int period
+    {
+      get { return _period; }
+      set { _period = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

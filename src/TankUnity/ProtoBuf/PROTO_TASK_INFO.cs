@@ -266,6 +266,12 @@ namespace PROTO_TASK_INFO
   {
     public TSM_ACTIVE_INIT() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TASK_INFO.ActiveType> _vecType = new global::System.Collections.Generic.List<global::PROTO_TASK_INFO.ActiveType>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"vecType", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TASK_INFO.ActiveType> vecType
+    {
+      get { return _vecType; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -392,6 +398,12 @@ namespace PROTO_TASK_INFO
   {
     public TSM_Task_INIT() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TASK_INFO.TaskType> _vecType = new global::System.Collections.Generic.List<global::PROTO_TASK_INFO.TaskType>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"vecType", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TASK_INFO.TaskType> vecType
+    {
+      get { return _vecType; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
