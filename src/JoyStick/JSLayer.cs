@@ -126,6 +126,11 @@ namespace JoyStick
             this.SetActiveWidget(this.widgets.IndexOf(widget));
         }
 
+        public void SetActiveWidget(JSWidget widget)
+        {
+            this.SetActivedWidget(widget);
+        }
+
         public void RemoveWidgetByIndex(int index)
         {
             if (index < 0 || index >= this.widgets.Count)

@@ -91,7 +91,7 @@ namespace TankUnity
         /// </summary>
         public void OnReceiveBufferMsg(ArenaPlayerManager mPlayerManager, MessageObject Msg)
         {
-            switch (Msg.mCmd)
+            switch ((uint)Msg.mCmd)
             {
                 case (uint)ArenaMsgCmd.SM_HERO_ADDBUFF:
                     OnReceiveHeroAddBuff(mPlayerManager, Msg);

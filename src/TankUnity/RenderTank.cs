@@ -29,7 +29,7 @@ namespace TankUnity
         {
             if (mTexture == null)
             {
-                mTexture = new RenderTexture(mWidth, mHeight, 16);
+                mTexture = RenderTexture.GetTemporary(mWidth, mHeight);
             }
             return mTexture;
         }
