@@ -1,13 +1,13 @@
 namespace TankUnity
 {
     /// <summary>
-    /// Message family and command of the activity screens' roulette request.
+    /// Family and command of the roulette request to the room server (TCM_ROULETTE, 66/1).
     /// </summary>
     public class MessageDefineManager
     {
         public enum ManagerName
         {
-            MANAGER_ACTIVITYUI = 1005,
+            MANAGER_ACTIVITYUI = 66,
         }
 
         public enum RouletteCommand

@@ -39,7 +39,8 @@ namespace TankUnity
 
         /// <summary>
         /// Message families ArenaManager routes (mType), as TankNetProtocolDefine registers the
-        /// server's messages. Families above NetMsg_Base are the game's local ones.
+        /// server's messages. Families above NetMsg_Base are the game's local ones
+        /// (GameMessageType): scene changes, UI messages; 1006 comes after them.
         /// </summary>
         public const int NetMsg_Match = 25;
         public const int NetMsg_ArenaLogin = 50;
@@ -51,10 +52,10 @@ namespace TankUnity
         public const int NetMsg_ArenaItem = 56;
         public const int NetMsg_ArenaSM = 57;
         public const int Unity_3Dmsg_Base = 254;
-        public const int NetMsg_Base = 1000;
-        public const int NetMsg_UIUpdate = 1001;
-        public const int GameMsg_GameCache = 1002;
-        public const int GameMsg_EnterGame = 1003;
+        public const int NetMsg_Base = (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOCAL;
+        public const int NetMsg_UIUpdate = (int)GameMessageType.Game_Change_Scene;
+        public const int GameMsg_GameCache = (int)GameMessageType.Game_UI_Message;
+        public const int GameMsg_EnterGame = 1006;
 
         /// <summary>
         /// Local commands: a match request is the main screen's pipei request; 214 is
