@@ -91,7 +91,7 @@ namespace TankUnity
         /// </summary>
         public void OnReceiveBufferMsg(ArenaPlayerManager mPlayerManager, MessageObject Msg)
         {
-            switch (Msg.mCmd)
+            switch ((uint)Msg.mCmd)
             {
                 case (int)ArenaMsgCmd.SM_HERO_ADDBUFF:
                     OnReceiveHeroAddBuff(mPlayerManager, Msg);
