@@ -78,7 +78,7 @@ namespace TankUnity
         /// <summary>
         /// 第 index 级 (1-7) 的属性; any other index gives an empty entry.
         /// </summary>
-        public StrengthMsg GetMsgByIndex(int index)
+        public StrengthMsg GetMsgByIndex(uint index)
         {
             switch (index)
             {

@@ -17,7 +17,7 @@ namespace TankUnity
         public string icon;
         public int type;
         public int level;
-        public long maxCarryCount;      //携带上限
+        public int maxCarryCount;       //携带上限
         public uint sailPrice;          //出售价格
         public int orderID;             //排序
     }

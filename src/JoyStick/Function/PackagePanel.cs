@@ -239,7 +239,7 @@ namespace JoyStick.Function
             if (pi.GetData().nCount == 0)
             {
                 backforce = activedJSLayer.getCurrentWidgetIndex();
-                DepotMessage.SendMoveMsg(data.itemID, (uint)jsTab.getCurrItemIndex(), (uint)(data.nCount >= data.maxCarryCount ? data.maxCarryCount : data.nCount));
+                DepotMessage.SendMoveMsg(data.itemID, (uint)jsTab.getCurrItemIndex(), (uint)(data.nCount >= data.maxCarryCount ? (uint)data.maxCarryCount : data.nCount));
             }
             else
             {
