@@ -93,22 +93,22 @@ namespace TankUnity
         {
             switch ((uint)Msg.mCmd)
             {
-                case (int)ArenaMsgCmd.SM_HERO_ADDBUFF:
+                case (uint)ArenaMsgCmd.SM_HERO_ADDBUFF:
                     OnReceiveHeroAddBuff(mPlayerManager, Msg);
                     break;
-                case (int)ArenaMsgCmd.SM_HERO_DELBUFF:
+                case (uint)ArenaMsgCmd.SM_HERO_DELBUFF:
                     OnReceiveHeroDelBuff(mPlayerManager, Msg);
                     break;
-                case (int)ArenaMsgCmd.SM_HERO_BUFFLIST:
+                case (uint)ArenaMsgCmd.SM_HERO_BUFFLIST:
                     OnReceiveHeroBuffList(mPlayerManager, Msg);
                     break;
-                case (int)ArenaMsgCmd.SM_VIEW_ADDBUFF:
+                case (uint)ArenaMsgCmd.SM_VIEW_ADDBUFF:
                     OnReceiveViewAddBuff(mPlayerManager, Msg);
                     break;
-                case (int)ArenaMsgCmd.SM_VIEW_BUFFLIST:
+                case (uint)ArenaMsgCmd.SM_VIEW_BUFFLIST:
                     OnReceiveViewBuffList(mPlayerManager, Msg);
                     break;
-                case (int)ArenaMsgCmd.SM_VIEW_DELBUFF:
+                case (uint)ArenaMsgCmd.SM_VIEW_DELBUFF:
                     OnReceiveViewDelBuff(mPlayerManager, Msg);
                     break;
                 default:

@@ -50,7 +50,7 @@ namespace JoyStick.Depot
             {
                 if (lastGoods != null && secondLayer != null)
                 {
-                    secondLayer.SetActivedWidget(lastGoods);
+                    secondLayer.SetActiveWidget(lastGoods);
                 }
             }                
             else
