@@ -226,7 +226,7 @@ namespace TankUnity
                         if (_partData != null)
                         {
                             // Part message entries are looked up at the part's level plus one.
-                            StrengthMsg _prop = _partData.GetMsgByIndex((int)_tank.Parts[i].Level + 1);
+                            StrengthMsg _prop = _partData.GetMsgByIndex(_tank.Parts[i].Level + 1);
 
                             UpdatePart(_prop.mAttrNameIndex_1, _prop.mType_1, _prop.mAttrInitValue_1);
                             UpdatePart(_prop.mAttrNameIndex_2, _prop.mType_2, _prop.mAttrInitValue_2);
