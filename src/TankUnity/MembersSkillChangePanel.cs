@@ -80,7 +80,7 @@ namespace TankUnity
 
             // Only confirming sends the affirm message. Closing or giving up tells the server
             // nothing.
-            DepotMessage.SendRoomMessage((int)MessageType.MT_Member, (int)MessageType.MET_MultiForgeSkillWashOK, info);
+            DepotMessage.SendRoomMessage((int)MessageType.MET_MultiForgeSkillWashOK, (int)MessageType.MT_Member, info);
             Close();
         }
 
