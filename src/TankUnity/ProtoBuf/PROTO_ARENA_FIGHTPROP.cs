@@ -7,6 +7,22 @@ namespace PROTO_ARENA_FIGHTPROP
   {
     public TFightFlag() {}
 
+    private int _FlagID;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"FlagID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int FlagID
+    {
+      get { return _FlagID; }
+      set { _FlagID = value; }
+    }
+    private bool _Value;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Value", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(false)]
+    public bool Value
+    {
+      get { return _Value; }
+      set { _Value = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -17,6 +33,22 @@ namespace PROTO_ARENA_FIGHTPROP
   {
     public TFightProp() {}
 
+    private int _PropID;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"PropID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int PropID
+    {
+      get { return _PropID; }
+      set { _PropID = value; }
+    }
+    private int _Value;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Value", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Value
+    {
+      get { return _Value; }
+      set { _Value = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

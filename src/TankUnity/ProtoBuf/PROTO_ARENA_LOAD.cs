@@ -89,6 +89,14 @@ namespace PROTO_ARENA_LOAD
   {
     public TCM_ARENA_LOAD_PROGRESS() {}
 
+    private uint _Progress;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Progress", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Progress
+    {
+      get { return _Progress; }
+      set { _Progress = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

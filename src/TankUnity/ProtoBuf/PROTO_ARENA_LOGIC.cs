@@ -115,6 +115,44 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_ATTACK() {}
 
+    private uint _attackType;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attackType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint attackType
+    {
+      get { return _attackType; }
+      set { _attackType = value; }
+    }
+    private float _Angle;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Angle", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Angle
+    {
+      get { return _Angle; }
+      set { _Angle = value; }
+    }
+    private global::PROTO_ARENA_LOGIC.TClt3DPosition _Position = null;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Position", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_ARENA_LOGIC.TClt3DPosition Position
+    {
+      get { return _Position; }
+      set { _Position = value; }
+    }
+    private int _stdItem;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"stdItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int stdItem
+    {
+      get { return _stdItem; }
+      set { _stdItem = value; }
+    }
+    private readonly global::System.Collections.Generic.List<global::PROTO_ARENA_LOGIC.TargetIndexs> _indexs = new global::System.Collections.Generic.List<global::PROTO_ARENA_LOGIC.TargetIndexs>();
+    [global::ProtoBuf.ProtoMember(5, Name=@"indexs", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ARENA_LOGIC.TargetIndexs> indexs
+    {
+      get { return _indexs; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -125,6 +163,44 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_ATTACKOK() {}
 
+    private uint _attackType;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"attackType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint attackType
+    {
+      get { return _attackType; }
+      set { _attackType = value; }
+    }
+    private int _PartIndex;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"PartIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int PartIndex
+    {
+      get { return _PartIndex; }
+      set { _PartIndex = value; }
+    }
+    private int _stdItem;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"stdItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int stdItem
+    {
+      get { return _stdItem; }
+      set { _stdItem = value; }
+    }
+    private global::PROTO_ARENA_LOGIC.TClt3DPosition _Position = null;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"Position", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_ARENA_LOGIC.TClt3DPosition Position
+    {
+      get { return _Position; }
+      set { _Position = value; }
+    }
+    private readonly global::System.Collections.Generic.List<global::PROTO_ARENA_LOGIC.TargetIndexs> _indexs = new global::System.Collections.Generic.List<global::PROTO_ARENA_LOGIC.TargetIndexs>();
+    [global::ProtoBuf.ProtoMember(5, Name=@"indexs", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_ARENA_LOGIC.TargetIndexs> indexs
+    {
+      get { return _indexs; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -181,6 +257,22 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_MOVE() {}
 
+    private global::PROTO_ARENA_LOGIC.TClt3DPosition _Destination = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Destination", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_ARENA_LOGIC.TClt3DPosition Destination
+    {
+      get { return _Destination; }
+      set { _Destination = value; }
+    }
+    private float _Orientation;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Orientation", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Orientation
+    {
+      get { return _Orientation; }
+      set { _Orientation = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -211,6 +303,14 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_TRIGGER() {}
 
+    private uint _TrapIndex;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"TrapIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint TrapIndex
+    {
+      get { return _TrapIndex; }
+      set { _TrapIndex = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -221,6 +321,14 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_TURRET() {}
 
+    private float _Angle;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Angle", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    [global::System.ComponentModel.DefaultValue(default(float))]
+    public float Angle
+    {
+      get { return _Angle; }
+      set { _Angle = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -231,6 +339,14 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_USEITEM() {}
 
+    private int _stdItem;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"stdItem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int stdItem
+    {
+      get { return _stdItem; }
+      set { _stdItem = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -241,6 +357,30 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_USE_ACT_SKILL() {}
 
+    private uint _MenberID;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"MenberID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint MenberID
+    {
+      get { return _MenberID; }
+      set { _MenberID = value; }
+    }
+    private uint _SkillID;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"SkillID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint SkillID
+    {
+      get { return _SkillID; }
+      set { _SkillID = value; }
+    }
+    private uint _SkillLevel;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"SkillLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint SkillLevel
+    {
+      get { return _SkillLevel; }
+      set { _SkillLevel = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -251,6 +391,22 @@ namespace PROTO_ARENA_LOGIC
   {
     public TCM_ARENA_VOICE() {}
 
+    private uint _flag;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"flag", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint flag
+    {
+      get { return _flag; }
+      set { _flag = value; }
+    }
+    private string _voice = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"voice", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string voice
+    {
+      get { return _voice; }
+      set { _voice = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -59,6 +59,12 @@ namespace PROTO_BATTLEREPORT
   {
     public TSM_BATTLEREPORT() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_BATTLEREPORT.TReportRow> _Rows = new global::System.Collections.Generic.List<global::PROTO_BATTLEREPORT.TReportRow>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Rows", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_BATTLEREPORT.TReportRow> Rows
+    {
+      get { return _Rows; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

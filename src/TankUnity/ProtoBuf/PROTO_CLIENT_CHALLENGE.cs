@@ -165,6 +165,20 @@ namespace PROTO_CLIENT_CHALLENGE
   {
     public TSM_SELECT_TANK() {}
 
+    private uint _MainTank;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"MainTank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint MainTank
+    {
+      get { return _MainTank; }
+      set { _MainTank = value; }
+    }
+    private readonly global::System.Collections.Generic.List<uint> _Tanks = new global::System.Collections.Generic.List<uint>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"Tanks", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public global::System.Collections.Generic.List<uint> Tanks
+    {
+      get { return _Tanks; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -344,4 +344,55 @@ namespace PROTO_GIFTPACKAGESHOP
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"INEVITABLEITEM")]
+  public partial class INEVITABLEITEM : global::ProtoBuf.IExtensible
+  {
+    public INEVITABLEITEM() {}
+
+    private uint _itemID;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"itemID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint itemID
+    {
+      get { return _itemID; }
+      set { _itemID = value; }
+    }
+    private uint _itemNum;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"itemNum", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint itemNum
+    {
+      get { return _itemNum; }
+      set { _itemNum = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GETITEMLIST")]
+  public partial class GETITEMLIST : global::ProtoBuf.IExtensible
+  {
+    public GETITEMLIST() {}
+
+    private uint _ID;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint ID
+    {
+      get { return _ID; }
+      set { _ID = value; }
+    }
+    private uint _Num;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Num
+    {
+      get { return _Num; }
+      set { _Num = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
 }
