@@ -122,8 +122,34 @@ namespace Example
                 throw new ArgumentException("no component type " + a[2]);
             }
             GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            go.AddComponent(type);
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
             mOut.WriteLine("added " + type.Name + " to " + a[1]);
+        }
+
+        /// <summary>
+        /// The references a scene would have wired in the script's inspector: each empty field
+        /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it.
+        /// </summary>
+        private static void FillSceneFields(Component c, string path)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    bool serialized = f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
+                    if (!serialized || f.IsInitOnly || !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || f.GetValue(c) != null)
+                    {
+                        continue;
+                    }
+                    if (ft != typeof(GameObject) && !EngineHost.PlaceholderAssemblies.Contains(ft.Assembly.GetName().Name))
+                    {
+                        continue;
+                    }
+                    GameObject child = EngineHost.MakePlaceholderPath(path + "/" + f.Name);
+                    f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
+                }
+            }
         }
 
         /// <summary>tap PATH: a finger on the object; NGUI's UICamera sends OnPress(true), OnPress(false) and OnClick.</summary>

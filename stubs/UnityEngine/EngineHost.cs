@@ -179,6 +179,19 @@ namespace UnityEngine
             return go.m_Placeholder;
         }
 
+        /// <summary>
+        /// Attaches a script the way a scene load does: the fields the scene would hold are
+        /// filled (by the host's callback) before the script's Awake.
+        /// </summary>
+        public static Component AddSceneComponent(GameObject go, Type type, Action<Component> deserialize)
+        {
+            Component c = (Component)Activator.CreateInstance(type, true);
+            c.m_GameObject = go;
+            deserialize(c);
+            go.AttachComponent(c);
+            return c;
+        }
+
         internal static bool IsPlaceholderType(Type type)
         {
             if (type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type))
