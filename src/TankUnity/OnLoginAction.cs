@@ -4,7 +4,8 @@ namespace TankUnity
 {
     /// <summary>
     /// 进入游戏: the login scene's quick login through the channel SDK (PlatformManager.LogInQuick).
-    /// Like UILoginBtn it stays grey and blocked until the resource check has passed.
+    /// The SDK's answer logs in to the room server on the depot link, so the chosen server's link
+    /// is opened first. Like UILoginBtn it stays grey and blocked until the resource check has passed.
     /// </summary>
     public class OnLoginAction : MonoBehaviour
     {
@@ -25,7 +26,7 @@ namespace TankUnity
 
         void OnClick()
         {
-            if (m_CanClick)
+            if (m_CanClick && LoginManager.ProcessLoginRoomServer())
             {
                 PlatformManager.LogInQuick();
             }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Text.RegularExpressions;
 using System;
-using Kernel;
-using StgGame;
 /*****************************************************/
 namespace TankUnity
 {
@@ -17,7 +15,7 @@ namespace TankUnity
         /// The collider offset; Update moves its y as the panel scrolls.
         /// </summary>
         private Vector3 mTemp = new Vector3(250, -170, -1);
-        private static string url = "http://notice.example/t3/35/386/1500000318.html";
+        public static string url = "http://notice.example/t3/35/386/1500000318.html";
         private static string iosUrl = "http://notice.example/t3/35/386/1500000319.html";
         void Start()
         {

@@ -44,15 +44,34 @@ namespace PROTO_SHARE
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
+  [global::ProtoBuf.ProtoContract(Name=@"ERoomSvrStatus")]
+  public enum ERoomSvrStatus
+  {
+    [global::ProtoBuf.ProtoEnum(Name=@"ERoomSvrStatus_Maintain")]
+    ERoomSvrStatus_Maintain = 1,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"ERoomSvrStatus_Good")]
+    ERoomSvrStatus_Good = 2,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"ERoomSvrStatus_Middle")]
+    ERoomSvrStatus_Middle = 3,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"ERoomSvrStatus_Goodex")]
+    ERoomSvrStatus_Goodex = 4,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"ERoomSvrStatus_Full")]
+    ERoomSvrStatus_Full = 5
+  }
+
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TRoomSvrInfo")]
   public partial class TRoomSvrInfo : global::ProtoBuf.IExtensible
   {
     public TRoomSvrInfo() {}
 
-    private uint _estatus = default(uint);
+    private global::PROTO_SHARE.ERoomSvrStatus _estatus = global::PROTO_SHARE.ERoomSvrStatus.ERoomSvrStatus_Maintain;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"estatus", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint estatus
+    [global::System.ComponentModel.DefaultValue(global::PROTO_SHARE.ERoomSvrStatus.ERoomSvrStatus_Maintain)]
+    public global::PROTO_SHARE.ERoomSvrStatus estatus
     {
       get { return _estatus; }
       set { _estatus = value; }
