@@ -29,6 +29,8 @@ namespace Example
             mCommands["quit"] = a => mQuit = true;
             AddInputCommands();
             AddServerCommands();
+            AddSceneCommands();
+            AddLoginCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
@@ -39,6 +41,7 @@ namespace Example
             com.minolor.game.tank3D.Platform.Boot();
             BootServer();
             PointGameAtServer();
+            PointNoticeAtThisMachine();
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");

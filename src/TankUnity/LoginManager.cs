@@ -40,6 +40,9 @@ namespace TankUnity
 
         public const string DEPOT_SCENE = "DepotScene";
 
+        //车库服务器就绪时的平台登录方式：true 账号登录（UILogin），false 快速登录（OnLoginAction）
+        public static bool sAccountLogin = false;
+
         public LoginManager()
         {
         }
@@ -278,7 +281,15 @@ namespace TankUnity
             switch (Cmd)
             {
                 case SM_ROOM_READY:
-                    GameUtil.Log("Room Server Ready", true);
+                    //车库服务器就绪：按登录界面选的方式平台登录，平台回复后 PlatformManager 发送房间登录
+                    if (sAccountLogin)
+                    {
+                        PlatformManager.LogIn(GlobalNetDataHolder.sUsername, GlobalNetDataHolder.sPassword);
+                    }
+                    else
+                    {
+                        PlatformManager.LogInQuick();
+                    }
                     break;
                 case SM_ROOM_WAIT:
                     {

@@ -4,8 +4,9 @@ namespace TankUnity
 {
     /// <summary>
     /// 进入游戏: the login scene's quick login through the channel SDK (PlatformManager.LogInQuick).
-    /// The SDK's answer logs in to the room server on the depot link, so the chosen server's link
-    /// is opened first. Like UILoginBtn it stays grey and blocked until the resource check has passed.
+    /// The SDK's answer logs in to the room server on the depot link, so the tap opens the chosen
+    /// server's link and LoginManager signs in once that server is ready. Like UILoginBtn it stays
+    /// grey and blocked until the resource check has passed.
     /// </summary>
     public class OnLoginAction : MonoBehaviour
     {
@@ -26,9 +27,10 @@ namespace TankUnity
 
         void OnClick()
         {
-            if (m_CanClick && LoginManager.ProcessLoginRoomServer())
+            if (m_CanClick)
             {
-                PlatformManager.LogInQuick();
+                LoginManager.sAccountLogin = false;
+                LoginManager.ProcessLoginRoomServer();
             }
         }
     }

@@ -4,7 +4,8 @@ namespace TankUnity.Login
 {
     /// <summary>
     /// 账号登录面板（UILoginBtn 打开）的登录按钮：账号、密码交给平台登录（PlatformManager.LogIn），
-    /// 平台回复后 PlatformManager 用平台的凭证登录车库服务器，所以先打开所选服务器的车库连接。
+    /// 平台回复后 PlatformManager 用平台的凭证登录车库服务器，所以先打开所选服务器的车库连接，
+    /// 车库服务器就绪时 LoginManager 再交给平台登录。
     /// 账号在登录成功后记下（PlatformManager），勾选保存密码时密码也记下，下次打开面板时填好。
     /// </summary>
     public class UILogin : MonoBehaviour
@@ -37,10 +38,8 @@ namespace TankUnity.Login
             bool lSave = m_SavePassword == null || m_SavePassword.isChecked;
             GlobalConfig.SetConfig(GlobalConfig.Key_Save_Password, lSave ? 1 : 0);
             GlobalConfig.SetConfig(GlobalConfig.Key_Last_Login_Password, lSave ? GlobalNetDataHolder.sPassword : string.Empty);
-            if (LoginManager.ProcessLoginRoomServer())
-            {
-                PlatformManager.LogIn(GlobalNetDataHolder.sUsername, GlobalNetDataHolder.sPassword);
-            }
+            LoginManager.sAccountLogin = true;
+            LoginManager.ProcessLoginRoomServer();
         }
     }
 }

@@ -80,13 +80,31 @@ namespace com.minolor.game.tank3D
 
         /// <summary>
         /// What the plugin answers, set by the host: `account` is the account signed in on the
-        /// platform (empty: sign-in fails); any other name is one of the device's fields (s_DeviceId ...).
+        /// platform (empty: sign-in fails); `logout`, `switch NAME` and `relogin` are what the player
+        /// does in the SDK's own screens (sign out; sign in as NAME instead; the SDK asks the game
+        /// to log in again); any other name is one of the device's fields (s_DeviceId ...).
         /// </summary>
         public static void Answer(string name, string value)
         {
             if (name == "account")
             {
                 sAccount = value;
+                return;
+            }
+            if (name == "logout")
+            {
+                LogOut("");
+                return;
+            }
+            if (name == "switch")
+            {
+                sAccount = value;
+                SignIn("55");
+                return;
+            }
+            if (name == "relogin")
+            {
+                Tell("12");
                 return;
             }
             FieldInfo f = typeof(Platform).GetField(name, BindingFlags.Public | BindingFlags.Static);
