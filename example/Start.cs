@@ -172,7 +172,7 @@ namespace Example
             mOut.WriteLine("scene " + Application.loadedLevelName);
             if (a.Length > 1)
             {
-                ShowTree(Existing(a[1]).transform, 0);
+                ShowTree(Existing(Rest(a, 1)).transform, 0);
                 return;
             }
             foreach (GameObject root in EngineHost.Roots())
