@@ -113,8 +113,14 @@ namespace Tests
 
         public bool Received(string link, string text)
         {
+            return Count(link, text) > 0;
+        }
+
+        /// <summary>How many of what the server stand-in got on LINK so far hold TEXT.</summary>
+        public int Count(string link, string text)
+        {
             mSeen.AddRange(Start.Server.TakeReceived(link).Select(r => r.ToString()));
-            return mSeen.Any(s => s.StartsWith("[" + link + "] ") && s.Contains(text));
+            return mSeen.Count(s => s.StartsWith("[" + link + "] ") && s.Contains(text));
         }
 
         public string Text(string path)
