@@ -29,6 +29,7 @@ namespace Example
             mCommands["quit"] = a => mQuit = true;
             AddInputCommands();
             AddServerCommands();
+            AddSceneCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>

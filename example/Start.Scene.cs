@@ -1,0 +1,36 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+namespace Example
+{
+    /// <summary>Scene content the game's scripts expect: the references a scene saves in a script's fields.</summary>
+    public partial class Start
+    {
+        private void AddSceneCommands()
+        {
+            mCommands["link"] = Link;
+        }
+
+        /// <summary>
+        /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
+        /// object at TARGET (or to its component of the field's type), as a scene saves it.
+        /// </summary>
+        private void Link(string[] a)
+        {
+            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            if (script == null)
+            {
+                throw new ArgumentException("no " + a[2] + " at " + a[1]);
+            }
+            FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (field == null)
+            {
+                throw new ArgumentException("no field " + a[3] + " in " + a[2]);
+            }
+            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
+            field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
+            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
+        }
+    }
+}
