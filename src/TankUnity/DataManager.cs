@@ -2231,7 +2231,7 @@ namespace TankUnity
                     }
                     else if (data.mIsOpenValue == 6)
                     {
-                        if (TankNetDataHolder.sPlayer.Meritorious < data.mCount)
+                        if (TankNetDataHolder.sPlayer.Meritorious < data.mAlloy)
                         {
                             Debug.LogWarning("进阶 合金 不足");
                             return false;
