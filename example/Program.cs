@@ -12,6 +12,7 @@ namespace Example
             Start start = new Start(Console.Out);
             start.Boot();
             start.Run(input);
+            start.Quit();
             return 0;
         }
     }

@@ -26,7 +26,10 @@ namespace Example
             mCommands["add"] = Add;
             mCommands["tap"] = Tap;
             mCommands["show"] = Show;
-            mCommands["quit"] = a => mQuit = true;
+            mCommands["quit"] = a => Quit();
+            // the device sends the app to the background and back
+            mCommands["pause"] = a => { EngineHost.SendToAll("OnApplicationFocus", false); EngineHost.SendToAll("OnApplicationPause", true); };
+            mCommands["resume"] = a => { EngineHost.SendToAll("OnApplicationPause", false); EngineHost.SendToAll("OnApplicationFocus", true); };
             AddInputCommands();
             AddServerCommands();
             AddSceneCommands();
@@ -43,6 +46,16 @@ namespace Example
             GameObject first = new GameObject("InitGameManager");
             first.AddComponent<InitGameManager>();
             mOut.WriteLine("boot: InitGameManager");
+        }
+
+        /// <summary>The app quits: every script hears it, once.</summary>
+        public void Quit()
+        {
+            if (!mQuit)
+            {
+                mQuit = true;
+                EngineHost.SendToAll("OnApplicationQuit", null);
+            }
         }
 
         public void Run(TextReader input)
@@ -85,7 +98,7 @@ namespace Example
             if (Application.quitRequested && !mQuit)
             {
                 mOut.WriteLine("application quit");
-                mQuit = true;
+                Quit();
             }
         }
 

@@ -438,6 +438,24 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A message the player sends every active script (OnApplicationPause, OnApplicationFocus, OnApplicationQuit).</summary>
+        public static void SendToAll(string message, object value)
+        {
+            foreach (Behaviour b in s_Behaviours.ToArray())
+            {
+                MonoBehaviour mb = b as MonoBehaviour;
+                if ((object)mb == null || !b.IsActiveAndEnabled)
+                {
+                    continue;
+                }
+                MethodInfo m = GetMessage(mb.GetType(), message);
+                if (m != null)
+                {
+                    mb.InvokeMessage(m, value);
+                }
+            }
+        }
+
         public static void Frames(int count)
         {
             for (int i = 0; i < count; i++)
