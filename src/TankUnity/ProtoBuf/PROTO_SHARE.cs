@@ -70,7 +70,6 @@ namespace PROTO_SHARE
 
     private global::PROTO_SHARE.ERoomSvrStatus _estatus = global::PROTO_SHARE.ERoomSvrStatus.ERoomSvrStatus_Maintain;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"estatus", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(global::PROTO_SHARE.ERoomSvrStatus.ERoomSvrStatus_Maintain)]
     public global::PROTO_SHARE.ERoomSvrStatus estatus
     {
       get { return _estatus; }
