@@ -73,7 +73,7 @@ namespace Tests
         private bool Received(string link, string text)
         {
             mSeen.AddRange(mStart.Server.TakeReceived(link).Select(r => r.ToString()));
-            return mSeen.Any(s => s.Contains(text));
+            return mSeen.Any(s => s.StartsWith("[" + link + "] ") && s.Contains(text));
         }
 
         /// <summary>The login server's list, the account accepted, the room server's login and player.</summary>
