@@ -189,11 +189,6 @@ public class UIInput : MonoBehaviour
         }
     }
 
-    public bool selected
-    {
-        get { return mSelected; }
-    }
-
     void OnSelect(bool isSelected)
     {
         mSelected = isSelected;
@@ -308,7 +303,6 @@ public class UISlider : IgnoreTimeScale
     public enum Direction
     {
         Horizontal,
-        Vertical
     }
 
     public delegate void OnValueChange(float val);

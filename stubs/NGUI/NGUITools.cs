@@ -1,5 +1,5 @@
 // Stand-in for NGUI 2: NGUITools, the helpers that build the interface tree (AddChild, AddSprite,
-// CalculateNextDepth, SetActive).
+// CalculateNextDepth).
 using UnityEngine;
 
 public static class NGUITools
@@ -57,10 +57,5 @@ public static class NGUITools
             depth = Mathf.Max(depth, w.depth);
         }
         return depth + 1;
-    }
-
-    public static void SetActive(GameObject go, bool state)
-    {
-        go.SetActive(state);
     }
 }

@@ -157,8 +157,6 @@ public class UISprite : UIWidget
     {
         Simple,
         Sliced,
-        Tiled,
-        Filled
     }
 
     [SerializeField]

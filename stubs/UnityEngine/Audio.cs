@@ -72,11 +72,7 @@ namespace UnityEngine
 
     public enum WrapMode
     {
-        Default = 0,
-        Once = 1,
         Loop = 2,
-        PingPong = 4,
-        ClampForever = 8
     }
 
     /// <summary>Keeps its wrap mode; there are no clips to play (no art is packaged).</summary>

@@ -39,16 +39,11 @@ namespace UnityEngine
         }
 
         // the engine's shortcuts to the object's other components (Unity 4)
-        public Renderer renderer { get { return m_GameObject.renderer; } }
-        public Collider collider { get { return m_GameObject.collider; } }
         public Camera camera { get { return m_GameObject.camera; } }
-        public AudioSource audio { get { return m_GameObject.audio; } }
-        public Animation animation { get { return m_GameObject.animation; } }
         public ParticleSystem particleSystem { get { return m_GameObject.particleSystem; } }
         public GUITexture guiTexture { get { return m_GameObject.guiTexture; } }
         public GUIText guiText { get { return m_GameObject.guiText; } }
         public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
-        public Light light { get { return m_GameObject.light; } }
 
         public string tag
         {
@@ -56,34 +51,14 @@ namespace UnityEngine
             set { m_GameObject.tag = value; }
         }
 
-        public bool CompareTag(string tag)
-        {
-            return m_GameObject.CompareTag(tag);
-        }
-
         public T GetComponent<T>() where T : class
         {
             return m_GameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
-
-        public Component GetComponent(string type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
-
         public T[] GetComponents<T>() where T : class
         {
             return m_GameObject.GetComponents<T>();
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            return m_GameObject.GetComponents(type);
         }
 
         public T GetComponentInChildren<T>() where T : class
@@ -109,56 +84,6 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type type)
         {
             return m_GameObject.GetComponentsInChildren(type, false);
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            return m_GameObject.GetComponentsInChildren(type, includeInactive);
-        }
-
-        public void SendMessage(string methodName)
-        {
-            m_GameObject.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            m_GameObject.SendMessage(methodName, value);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            m_GameObject.SendMessage(methodName, value, options);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            m_GameObject.SendMessage(methodName, null, options);
-        }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            m_GameObject.SendMessageUpwards(methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            m_GameObject.BroadcastMessage(methodName);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            m_GameObject.BroadcastMessage(methodName, parameter);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            m_GameObject.BroadcastMessage(methodName, parameter, options);
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            m_GameObject.BroadcastMessage(methodName, null, options);
         }
 
         internal override void DestroyNow()
@@ -265,13 +190,6 @@ namespace UnityEngine
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
         internal readonly List<EngineHost.InvokeEntry> m_Invokes = new List<EngineHost.InvokeEntry>();
 
-        public bool useGUILayout = true;
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
-
         internal override void CallMessage(string methodName)
         {
             MethodInfo m = EngineHost.GetMessage(GetType(), methodName);
@@ -322,59 +240,6 @@ namespace UnityEngine
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = EngineHost.GetMessage(GetType(), methodName);
-            if (m == null)
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return new Coroutine(this, null, methodName) { m_Finished = true };
-            }
-            IEnumerator routine = EngineHost.SafeInvoke(this, m, value) as IEnumerator;
-            if (routine == null)
-            {
-                return new Coroutine(this, null, methodName) { m_Finished = true };
-            }
-            Coroutine c = new Coroutine(this, routine, methodName);
-            m_Coroutines.Add(c);
-            c.Step();
-            return c;
-        }
-
-        public Coroutine StartCoroutine_Auto(IEnumerator routine)
-        {
-            return StartCoroutine(routine);
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray())
-            {
-                if (c.m_MethodName == methodName)
-                {
-                    c.m_Finished = true;
-                    m_Coroutines.Remove(c);
-                }
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray())
-            {
-                if (ReferenceEquals(c.m_Routine, routine))
-                {
-                    c.m_Finished = true;
-                    m_Coroutines.Remove(c);
-                }
-            }
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in m_Coroutines)
@@ -396,19 +261,9 @@ namespace UnityEngine
             m_Invokes.Add(new EngineHost.InvokeEntry(methodName, Time.time + time, repeatRate));
         }
 
-        public void CancelInvoke()
-        {
-            m_Invokes.Clear();
-        }
-
         public void CancelInvoke(string methodName)
         {
             m_Invokes.RemoveAll(e => e.methodName == methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return m_Invokes.Count > 0;
         }
 
         public bool IsInvoking(string methodName)
@@ -441,13 +296,5 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute
     {
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute
-    {
-        public AddComponentMenu(string menuName)
-        {
-        }
     }
 }

@@ -42,14 +42,6 @@ namespace UnityEngine
             EngineHost.Register(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
-        }
-
         public Transform transform
         {
             get { return m_Transform; }
@@ -61,16 +53,11 @@ namespace UnityEngine
         }
 
         // the engine's shortcuts to the object's other components (Unity 4)
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Animation animation { get { return GetComponent<Animation>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
 
         public string tag
         {
@@ -101,13 +88,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The Unity 3 name of activeSelf/SetActive, still in Unity 4.</summary>
-        public bool active
-        {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
-        }
-
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value || m_Destroyed)
@@ -115,15 +95,6 @@ namespace UnityEngine
                 return;
             }
             m_ActiveSelf = value;
-            EngineHost.DeliverActivation(this);
-        }
-
-        public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform t in m_Transform.SelfAndDescendants())
-            {
-                t.gameObject.m_ActiveSelf = state;
-            }
             EngineHost.DeliverActivation(this);
         }
 
@@ -215,19 +186,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> result = new List<Component>();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && type.IsInstanceOfType(c))
-                {
-                    result.Add(c);
-                }
-            }
-            return result.ToArray();
-        }
-
         public T GetComponentInChildren<T>() where T : class
         {
             return GetComponentInChildren(typeof(T)) as T;
@@ -308,50 +266,12 @@ namespace UnityEngine
             SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
-        }
-
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver && activeInHierarchy)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
-        }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            bool any = false;
-            for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-            {
-                any |= t.gameObject.Deliver(methodName, value);
-            }
-            if (!any && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        public void SendMessageUpwards(string methodName, SendMessageOptions options)
-        {
-            SendMessageUpwards(methodName, null, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            BroadcastMessage(methodName, null, options);
         }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
@@ -423,30 +343,6 @@ namespace UnityEngine
                 return null;
             }
             return EngineHost.MakePlaceholderPath(path);
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> result = new List<GameObject>();
-            foreach (GameObject go in EngineHost.AllGameObjects())
-            {
-                if (go.activeInHierarchy && go.m_Tag == tag)
-                {
-                    result.Add(go);
-                }
-            }
-            return result.ToArray();
         }
 
         // ---- destroy and copy ----

@@ -9,33 +9,23 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
         Escape = 27,
-        Space = 32,
         UpArrow = 273,
         DownArrow = 274,
         RightArrow = 275,
         LeftArrow = 276,
-        Menu = 319,
         JoystickButton0 = 330,
         JoystickButton1 = 331,
         JoystickButton2 = 332,
         JoystickButton3 = 333,
         JoystickButton4 = 334,
         JoystickButton5 = 335,
-        JoystickButton6 = 336,
-        JoystickButton7 = 337,
-        JoystickButton8 = 338,
-        JoystickButton9 = 339
     }
 
     public enum TouchPhase
     {
         Began = 0,
         Moved = 1,
-        Stationary = 2,
         Ended = 3,
         Canceled = 4
     }

@@ -10,10 +10,7 @@ namespace UnityEngine
     public enum HideFlags
     {
         None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
         DontSave = 4,
-        NotEditable = 8,
         HideAndDontSave = 13
     }
 
@@ -189,17 +186,6 @@ namespace UnityEngine
         {
             Object[] all = FindObjectsOfType(type);
             return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++)
-            {
-                result[i] = (T)all[i];
-            }
-            return result;
         }
 
         /// <summary>Active objects of the type in the loaded scene, in creation order.</summary>

@@ -47,7 +47,6 @@ namespace UnityEngine
 
     public class SphereCollider : Collider
     {
-        public Vector3 center = Vector3.zero;
         public float radius = 0.5f;
     }
 
@@ -80,23 +79,13 @@ namespace UnityEngine
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0,
-        FreezePositionX = 2,
         FreezePositionY = 4,
-        FreezePositionZ = 8,
-        FreezeRotationX = 16,
-        FreezeRotationY = 32,
-        FreezeRotationZ = 64,
-        FreezePosition = 14,
-        FreezeRotation = 112,
         FreezeAll = 126
     }
 
     public enum RigidbodyInterpolation
     {
         None = 0,
-        Interpolate = 1,
-        Extrapolate = 2
     }
 
     public class Rigidbody : Component
@@ -117,8 +106,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public Vector3 normal;
-        public float distance;
         public Collider collider;
 
         public Transform transform
@@ -130,7 +117,6 @@ namespace UnityEngine
     public struct ContactPoint
     {
         public Vector3 point;
-        public Vector3 normal;
     }
 
     public class Collision

@@ -71,9 +71,6 @@ namespace UnityEngine
             m_Origin = origin;
             m_Direction = direction.normalized;
         }
-
-        public Vector3 origin { get { return m_Origin; } }
-        public Vector3 direction { get { return m_Direction; } }
     }
 
     /// <summary>A transform's matrix: rotation and scale in the upper 3x3, the position in the last column.</summary>
@@ -132,9 +129,7 @@ namespace UnityEngine
     public enum CameraClearFlags
     {
         Skybox = 1,
-        SolidColor = 2,
         Depth = 3,
-        Nothing = 4
     }
 
     /// <summary>A camera keeps its settings; nothing is drawn. The point conversions use its transform and projection.</summary>
@@ -238,22 +233,12 @@ namespace UnityEngine
 
     public enum TextAlignment
     {
-        Left = 0,
         Center = 1,
-        Right = 2
     }
 
     public enum TextAnchor
     {
-        UpperLeft = 0,
-        UpperCenter = 1,
-        UpperRight = 2,
-        MiddleLeft = 3,
         MiddleCenter = 4,
-        MiddleRight = 5,
-        LowerLeft = 6,
-        LowerCenter = 7,
-        LowerRight = 8
     }
 
     public class GUIText : GUIElement
@@ -267,8 +252,6 @@ namespace UnityEngine
 
     public class TextMesh : Component
     {
-        public string text = "";
-        public Color color = Color.white;
     }
 
     public class Shader : Object
@@ -314,11 +297,6 @@ namespace UnityEngine
             m_Height = height;
         }
 
-        /// <summary>depth: the bits of the depth buffer (nothing is drawn here).</summary>
-        public RenderTexture(int width, int height, int depth) : this(width, height)
-        {
-        }
-
         public static RenderTexture GetTemporary(int width, int height)
         {
             return new RenderTexture(width, height);
@@ -346,11 +324,6 @@ namespace UnityEngine
             shader = source.shader;
             name = source.name;
             m_Properties = new Dictionary<string, object>(source.m_Properties);
-        }
-
-        public Material(string contents)
-        {
-            shader = new Shader();
         }
 
         private T Get<T>(string propertyName, T fallback)
@@ -469,11 +442,6 @@ namespace UnityEngine
         public Vector2[] uv { get; set; }
 
         public int[] triangles { get; set; }
-
-        public Vector3[] normals
-        {
-            get { return (Vector3[])m_Normals.Clone(); }
-        }
 
         public Bounds bounds
         {

@@ -19,11 +19,6 @@ namespace UnityEngine
         {
             get { return Encoding.UTF8.GetString(m_Bytes); }
         }
-
-        public byte[] bytes
-        {
-            get { return m_Bytes; }
-        }
     }
 
     /// <summary>An operation the engine finishes at the end of the frame it was asked in.</summary>

@@ -39,11 +39,6 @@ namespace UnityEngine
             get { return s_FrameCount; }
         }
 
-        public static float timeSinceLevelLoad
-        {
-            get { return s_Time - Application.s_LevelLoadTime; }
-        }
-
         internal static void Step(float seconds)
         {
             s_FrameCount++;
@@ -64,13 +59,10 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXEditor = 0,
-        OSXPlayer = 1,
         WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13
     }
 
     public static class Application
@@ -87,21 +79,6 @@ namespace UnityEngine
             get { return s_LoadedLevelName; }
         }
 
-        public static int loadedLevel
-        {
-            get { return s_Levels.IndexOf(s_LoadedLevelName); }
-        }
-
-        public static bool isPlaying
-        {
-            get { return true; }
-        }
-
-        public static bool isEditor
-        {
-            get { return false; }
-        }
-
         public static RuntimePlatform platform
         {
             get { return RuntimePlatform.Android; }
@@ -109,16 +86,9 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; }
 
-        public static bool runInBackground { get; set; }
-
         public static string dataPath
         {
             get { return AppContext.BaseDirectory.TrimEnd('/'); }
-        }
-
-        public static string streamingAssetsPath
-        {
-            get { return Path.Combine(dataPath, "StreamingAssets"); }
         }
 
         /// <summary>Where the player keeps its files: UNITY_PERSISTENT_DATA_PATH, else the engine's place for this company and product.</summary>
@@ -136,28 +106,10 @@ namespace UnityEngine
             }
         }
 
-        public static string temporaryCachePath
-        {
-            get
-            {
-                string path = Path.Combine(persistentDataPath, "cache");
-                Directory.CreateDirectory(path);
-                return path;
-            }
-        }
-
         /// <summary>Loads the level at the end of this frame; scenes are not written, so it holds only what code and the start add.</summary>
         public static void LoadLevel(string name)
         {
             EngineHost.ScheduleLevel(name);
-        }
-
-        public static void LoadLevel(int index)
-        {
-            if (index >= 0 && index < s_Levels.Count)
-            {
-                EngineHost.ScheduleLevel(s_Levels[index]);
-            }
         }
 
         /// <summary>Loads the level into the scene at the end of this frame, keeping what is there.</summary>
@@ -205,7 +157,6 @@ namespace UnityEngine
     public enum LogType
     {
         Error = 0,
-        Assert = 1,
         Warning = 2,
         Log = 3,
         Exception = 4
@@ -215,11 +166,6 @@ namespace UnityEngine
     {
         /// <summary>Every line the game logs, for the host; the console gets them too.</summary>
         public static event Action<string, LogType> LogWritten;
-
-        public static bool isDebugBuild
-        {
-            get { return true; }
-        }
 
         private static void Write(LogType type, object message)
         {
@@ -241,17 +187,7 @@ namespace UnityEngine
             Write(LogType.Log, message);
         }
 
-        public static void Log(object message, Object context)
-        {
-            Write(LogType.Log, message);
-        }
-
         public static void LogWarning(object message)
-        {
-            Write(LogType.Warning, message);
-        }
-
-        public static void LogWarning(object message, Object context)
         {
             Write(LogType.Warning, message);
         }
@@ -261,22 +197,9 @@ namespace UnityEngine
             Write(LogType.Error, message);
         }
 
-        public static void LogError(object message, Object context)
-        {
-            Write(LogType.Error, message);
-        }
-
         public static void LogException(Exception exception)
         {
             Write(LogType.Exception, exception);
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
-        }
-
-        public static void Break()
-        {
         }
     }
 
@@ -403,12 +326,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             StringBuilder sb = new StringBuilder();
@@ -448,14 +365,6 @@ namespace UnityEngine
         {
             get { return Time.time < m_Until; }
         }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
     }
 
     /// <summary>Something else a coroutine may wait on (WWW, an operation): the engine's own waits implement it.</summary>
@@ -544,10 +453,7 @@ namespace UnityEngine
 
     public enum FullScreenMovieControlMode
     {
-        Full = 0,
-        Minimal = 1,
         CancelOnInput = 2,
-        Hidden = 3
     }
 
     public static class Handheld
@@ -556,10 +462,6 @@ namespace UnityEngine
         public static void PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)
         {
             Debug.Log("PlayFullScreenMovie " + path);
-        }
-
-        public static void Vibrate()
-        {
         }
     }
 }

@@ -7,12 +7,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space
-    {
-        World = 0,
-        Self = 1
-    }
-
     public class Transform : Component, IEnumerable
     {
         internal Transform m_Parent;
@@ -83,26 +77,6 @@ namespace UnityEngine
         public IEnumerator GetEnumerator()
         {
             return m_Children.ToArray().GetEnumerator();
-        }
-
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; (object)t != null; t = t.m_Parent)
-            {
-                if (ReferenceEquals(t, parent))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in m_Children.ToArray())
-            {
-                c.parent = null;
-            }
         }
 
         /// <summary>
@@ -263,11 +237,6 @@ namespace UnityEngine
             return (object)m_Parent == null ? local : m_Parent.TransformPoint(local);
         }
 
-        public Vector3 TransformPoint(float x, float y, float z)
-        {
-            return TransformPoint(new Vector3(x, y, z));
-        }
-
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 inParent = (object)m_Parent == null ? p : m_Parent.InverseTransformPoint(p);
@@ -275,80 +244,14 @@ namespace UnityEngine
             return new Vector3(Div(v.x, m_LocalScale.x), Div(v.y, m_LocalScale.y), Div(v.z, m_LocalScale.z));
         }
 
-        public Vector3 TransformDirection(Vector3 d)
-        {
-            return rotation * d;
-        }
-
-        public Vector3 InverseTransformDirection(Vector3 d)
-        {
-            return Quaternion.Inverse(rotation) * d;
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            Translate(translation, Space.Self);
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position += relativeTo == Space.World ? translation : TransformDirection(translation);
-        }
-
-        public void Translate(float x, float y, float z)
-        {
-            Translate(new Vector3(x, y, z), Space.Self);
-        }
-
-        public void Translate(Vector3 translation, Transform relativeTo)
-        {
-            position += (object)relativeTo == null ? translation : relativeTo.TransformDirection(translation);
-        }
-
         public void Rotate(Vector3 eulerAngles)
         {
-            Rotate(eulerAngles, Space.Self);
-        }
-
-        public void Rotate(Vector3 eulerAngles, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulerAngles);
-            if (relativeTo == Space.Self)
-            {
-                m_LocalRotation = m_LocalRotation * q;
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
+            m_LocalRotation = m_LocalRotation * Quaternion.Euler(eulerAngles);
         }
 
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
-            Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
-        {
-            Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
-        }
-
-        public void Rotate(Vector3 axis, float angle)
-        {
-            Rotate(axis, angle, Space.Self);
-        }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            if (relativeTo == Space.Self)
-            {
-                m_LocalRotation = m_LocalRotation * q;
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
+            Rotate(new Vector3(xAngle, yAngle, zAngle));
         }
 
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
@@ -361,11 +264,6 @@ namespace UnityEngine
         public void LookAt(Transform target)
         {
             LookAt(target.position, Vector3.up);
-        }
-
-        public void LookAt(Transform target, Vector3 worldUp)
-        {
-            LookAt(target.position, worldUp);
         }
 
         public void LookAt(Vector3 worldPosition)
