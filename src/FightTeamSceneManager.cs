@@ -21,12 +21,6 @@ public static class FightTeamSceneManager
         return lScene;
     }
 
-    public static bool IsOpen(FightTeamSceneType Type)
-    {
-        GameObject lScene = GetScene(Type);
-        return lScene != null && lScene.activeSelf;
-    }
-
     public static GameObject OpenScene(FightTeamSceneType Type)
     {
         GameObject lScene = GetScene(Type);

@@ -13,10 +13,6 @@ namespace TankUnity
         public string EffectName = string.Empty;
         public string EffectFilePath = string.Empty;
 
-        public BufferAdditionalData()
-        {
-        }
-
         //Id    BufferSoundFilePath    EffectName    EffectFilePath
         public BufferAdditionalData(string sData)
         {

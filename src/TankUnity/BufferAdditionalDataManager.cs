@@ -39,11 +39,7 @@ namespace TankUnity
                 {
                     continue;
                 }
-                BufferAdditionalData Data = new BufferAdditionalData();
-                Data.BufferSoundFilePath = Datas[1];
-                Data.EffectName = Datas[2];
-                Data.EffectFilePath = Datas[3];
-                sDatas[Id] = Data;
+                sDatas[Id] = new BufferAdditionalData(Line);
             }
         }
 

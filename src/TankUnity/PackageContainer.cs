@@ -28,11 +28,6 @@ namespace TankUnity
             }
         }
 
-        public List<PackageItem> GetItems()
-        {
-            return mItems;
-        }
-
         /// <summary>
         /// The list becomes exactly these items.
         /// </summary>

@@ -27,11 +27,6 @@ namespace TankUnity
             return lTrail;
         }
 
-        public List<Vector3> GetPoints()
-        {
-            return mPoints;
-        }
-
         /// <summary>
         /// Reset drops the marks already left (after a jump to a new position).
         /// </summary>

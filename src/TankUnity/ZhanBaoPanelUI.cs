@@ -39,11 +39,6 @@ namespace TankUnity
             }
         }
 
-        public TSM_BATTLEREPORT GetReport()
-        {
-            return mReport;
-        }
-
         private static void Show(GameObject Panel, bool Show)
         {
             if (Panel != null)
