@@ -3,9 +3,8 @@
 // device's identity, sign-in, binding, sign-out and pay of the channel's SDK. Its static fields
 // and methods carry the Java names. Sign-in answers as the account the host names (the start's
 // `platform account NAME`), and the plugin tells the game as on the device, with
-// UnitySendMessage("_GameManager_", "ReceivePlatFormMessage", code). Pay answers unpaid; only a
-// test's own call (PayForTest) makes it answer paid. The SDK's own screens (forum, user centre,
-// share, alarms) are not shown: those calls are logged.
+// UnitySendMessage("_GameManager_", "ReceivePlatFormMessage", code). Pay answers unpaid. The
+// SDK's own screens (forum, user centre, share, alarms) are not shown: those calls are logged.
 using System;
 using System.IO;
 using System.Linq;
@@ -49,7 +48,6 @@ namespace com.minolor.game.tank3D
         public static int s_PayResult;
 
         private static string sAccount = "";
-        private static bool sPaysForTest;
 
         /// <summary>The host loads the plugin, as the device does when the game starts: this machine's identity, nobody signed in.</summary>
         public static void Boot()
@@ -61,7 +59,6 @@ namespace com.minolor.game.tank3D
             s_MacAdress = MacAddress();
             s_uuid = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : "";
             sAccount = "";
-            sPaysForTest = false;
             EngineHost.LoadJavaPlugin(typeof(Platform));
         }
 
@@ -113,12 +110,6 @@ namespace com.minolor.game.tank3D
                 throw new ArgumentException("the platform plugin has no " + name);
             }
             f.SetValue(null, value);
-        }
-
-        /// <summary>For a test only: makes Pay answer paid.</summary>
-        public static void PayForTest(bool paid)
-        {
-            sPaysForTest = paid;
         }
 
         private static void Tell(string code)
@@ -178,8 +169,8 @@ namespace com.minolor.game.tank3D
 
         public static void Pay(string unused)
         {
-            s_PayResult = sPaysForTest ? 1 : 0;
-            Debug.Log("Platform.Pay " + s_ItemID + " " + s_ItemName + " price " + s_Price + ": " + (s_PayResult == 1 ? "paid" : "unpaid"));
+            s_PayResult = 0;
+            Debug.Log("Platform.Pay " + s_ItemID + " " + s_ItemName + " price " + s_Price + ": unpaid");
         }
 
         /// <summary>Nothing else runs on this player.</summary>
