@@ -18,7 +18,6 @@ namespace TankUnity
         private float mFlyTime;
         private float mCurTime;
         private bool mFlying = false;
-        public int mCamp;
 
         public static AirPlane Instance()
         {
@@ -44,7 +43,6 @@ namespace TankUnity
             mTo = To;
             mFlyTime = FlyTime;
             mCurTime = 0.0f;
-            mCamp = Camp;
             mFlying = true;
             transform.position = From;
             if ((To - From).sqrMagnitude > 0.0f)

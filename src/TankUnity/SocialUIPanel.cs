@@ -9,7 +9,6 @@ namespace TankUnity
     public class SocialUIPanel : MonoBehaviour
     {
         public static SocialUIPanel mIns = null;
-        public string mSelectFriendId = string.Empty;
 
         void Awake()
         {
@@ -31,7 +30,6 @@ namespace TankUnity
 
         public void Show(string FriendId)
         {
-            mSelectFriendId = FriendId;
             Show();
             DepotMessage.SendGameMessage(264, FriendId);
         }

@@ -8,8 +8,6 @@ namespace TankUnity
     /// </summary>
     public class TweenDelay : UITweener
     {
-        public UIWidget mWidget;
-
         //计时由 UITweener 完成，这里没有要变化的属性
         override protected void OnUpdate(float factor, bool isFinished)
         {
@@ -23,7 +21,6 @@ namespace TankUnity
         public static TweenDelay Begin(GameObject go, float duration, UIWidget Widget)
         {
             TweenDelay Tween = UITweener.Begin<TweenDelay>(go, duration);
-            Tween.mWidget = Widget;
             if (Widget != null)
             {
                 Widget.alpha = 1.0f;

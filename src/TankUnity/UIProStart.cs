@@ -10,12 +10,10 @@ namespace TankUnity
         public const string STAR_ON = "star_on";
         public const string STAR_OFF = "star_off";
         public int mCount;
-        public int mMax;
 
         public void Init(int Count, int Max)
         {
             mCount = Mathf.Clamp(Count, 0, Max);
-            mMax = Max;
             UISprite[] lStars = GetComponentsInChildren<UISprite>(true);
             for (int i = 0; i < lStars.Length; i++)
             {

@@ -148,7 +148,6 @@ public class UIInput : MonoBehaviour
     [SerializeField]
     private string mText = "";
     private bool mDoInit = true;
-    private bool mSelected;
 
     private void Init()
     {
@@ -189,11 +188,6 @@ public class UIInput : MonoBehaviour
         }
     }
 
-    void OnSelect(bool isSelected)
-    {
-        mSelected = isSelected;
-    }
-
     /// <summary>The player entered the text: OnSubmit(text) goes to the eventReceiver (this object when none), as on the Return key.</summary>
     public void Submit()
     {
@@ -201,7 +195,6 @@ public class UIInput : MonoBehaviour
         GameObject receiver = eventReceiver != null ? eventReceiver : gameObject;
         receiver.SendMessage(functionName, text, SendMessageOptions.DontRequireReceiver);
         current = null;
-        mSelected = false;
     }
 }
 

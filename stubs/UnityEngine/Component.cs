@@ -228,7 +228,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine c = new Coroutine(this, routine, null);
+            Coroutine c = new Coroutine(this, routine);
             if ((object)m_GameObject == null || !m_GameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");

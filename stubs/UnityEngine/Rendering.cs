@@ -427,11 +427,10 @@ namespace UnityEngine
         public float maxParticleSize = 0.5f;
     }
 
-    /// <summary>A mesh keeps its vertices, uvs and triangles; bounds and normals are computed from them.</summary>
+    /// <summary>A mesh keeps its vertices, uvs and triangles; its bounds are computed from them.</summary>
     public class Mesh : Object
     {
         private Vector3[] m_Vertices = new Vector3[0];
-        private Vector3[] m_Normals = new Vector3[0];
 
         public Vector3[] vertices
         {
@@ -460,23 +459,9 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Each vertex's normal is the normalised sum of the normals of the triangles that use it.</summary>
+        /// <summary>Normals are for drawing only, and nothing is drawn here.</summary>
         public void RecalculateNormals()
         {
-            Vector3[] n = new Vector3[m_Vertices.Length];
-            int[] t = triangles ?? new int[0];
-            for (int i = 0; i + 2 < t.Length; i += 3)
-            {
-                Vector3 face = Vector3.Cross(m_Vertices[t[i + 1]] - m_Vertices[t[i]], m_Vertices[t[i + 2]] - m_Vertices[t[i]]);
-                n[t[i]] += face;
-                n[t[i + 1]] += face;
-                n[t[i + 2]] += face;
-            }
-            for (int i = 0; i < n.Length; i++)
-            {
-                n[i] = n[i].normalized;
-            }
-            m_Normals = n;
         }
     }
 

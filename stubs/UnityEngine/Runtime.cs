@@ -69,7 +69,6 @@ namespace UnityEngine
     {
         private static string s_LoadedLevelName = "";
         private static readonly List<string> s_Levels = new List<string>();
-        internal static float s_LevelLoadTime;
 
         /// <summary>Set when the game called Quit; the host stops then.</summary>
         public static bool quitRequested { get; private set; }
@@ -134,7 +133,6 @@ namespace UnityEngine
         internal static int SetLoadedLevel(string name)
         {
             s_LoadedLevelName = name;
-            s_LevelLoadTime = Time.time;
             if (!s_Levels.Contains(name))
             {
                 s_Levels.Add(name);
@@ -377,16 +375,14 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour m_Owner;
         internal readonly IEnumerator m_Routine;
-        internal readonly string m_MethodName;
         internal bool m_Finished;
         private object m_Current;
         private int m_StepFrame = -1;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_Owner = owner;
             m_Routine = routine;
-            m_MethodName = methodName;
         }
 
         /// <summary>Another coroutine waiting on this one waits until it ends.</summary>
