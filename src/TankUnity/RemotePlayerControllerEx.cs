@@ -15,7 +15,6 @@ namespace TankUnity
         private static RemotePlayerControllerEx sMainPlayerControllerEx = null;
 
         protected AudioSource mCountDownAudio = null;
-        protected AudioSource mKillAudio = null;
 
         public static RemotePlayerControllerEx GetMainPlayerControllerEx()
         {
@@ -54,22 +53,6 @@ namespace TankUnity
         public AudioSource GetCountDownAudio()
         {
             return mCountDownAudio;
-        }
-
-        public void PlaySkillAudio()
-        {
-            if (mKillAudio != null && !mKillAudio.isPlaying)
-            {
-                mKillAudio.Play();
-            }
-        }
-
-        public void StopSkillAudio()
-        {
-            if (mKillAudio != null && mKillAudio.isPlaying)
-            {
-                mKillAudio.Stop();
-            }
         }
     }
 }
