@@ -164,6 +164,20 @@ namespace Tests
             Run("server depot TSM_ROOM_LOGIN2OK {\"loginuserkey\":\"k1\"}");
             WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
         }
+
+        /// <summary>
+        /// Logged in as ACCOUNT and through the loading scene into the depot: the room server sends
+        /// the player (SUMMONER, the fields of TCltRoomSummoner as JSON) and the loader goes away.
+        /// </summary>
+        public void EnterDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\"}")
+        {
+            TankNetDataHolder.sPlayer = null;
+            LogIn(account);
+            Run("add Loading TankUnity.AsynLoadScene");
+            WaitFor(() => Application.loadedLevelName == LoginManager.DEPOT_SCENE);
+            Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + summoner + "}");
+            WaitFor(() => TankNetDataHolder.sPlayer != null && (object)EngineHost.FindPath("Loading") == null);
+        }
     }
 
     public class LoginTests : IDisposable
@@ -285,6 +299,15 @@ namespace Tests
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SET_NAME {\"Name\":\"Tom2\"}"));
             mScene.Run("server depot TSM_ROOM_UPDATE_NAME {\"Name\":\"Tom2\"}");
             mScene.WaitFor(() => !EngineHost.FindPath("UI/ChangeName").activeSelf);
+        }
+
+        [Fact]
+        public void TheLoadingSceneTakesTheLoggedInPlayerToTheDepot()
+        {
+            mScene = new LoginScene();
+            mScene.EnterDepot("erin", "{\"Name\":\"Erin\",\"Level\":5,\"SummonerID\":\"77\"}");
+            Assert.Equal("DepotScene", Application.loadedLevelName);
+            Assert.Equal("Erin", TankNetDataHolder.sPlayer.Name);
         }
 
         [Fact]
