@@ -2,12 +2,10 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using JoyStick.Player;
 using JoyStick;
 using JoyStick.Depot;
 using JoyStick.Depot.Chat;
 using TankUnity;
-using TankUnity.UI.PanelCtrl;
 
 namespace TankUnity
 {

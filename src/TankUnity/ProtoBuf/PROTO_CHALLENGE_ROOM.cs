@@ -114,6 +114,22 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TCM_CHALLENGE_ACCEPT() {}
 
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
+    {
+      get { return _player_id; }
+      set { _player_id = value; }
+    }
+    private string _tank_id = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"tank_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string tank_id
+    {
+      get { return _tank_id; }
+      set { _tank_id = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -160,6 +176,14 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TCM_CHALLENGE_CHAT() {}
 
+    private string _content = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"content", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string content
+    {
+      get { return _content; }
+      set { _content = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -170,6 +194,14 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TCM_CHALLENGE_REFUSE() {}
 
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
+    {
+      get { return _player_id; }
+      set { _player_id = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -196,6 +228,22 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TCM_CHALLENGE_ROOM_INVITE_NO() {}
 
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
+    {
+      get { return _player_id; }
+      set { _player_id = value; }
+    }
+    private uint _room_id = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"room_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint room_id
+    {
+      get { return _room_id; }
+      set { _room_id = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -206,6 +254,30 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TCM_CHALLENGE_ROOM_INVITE_YES() {}
 
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
+    {
+      get { return _player_id; }
+      set { _player_id = value; }
+    }
+    private uint _room_id = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"room_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint room_id
+    {
+      get { return _room_id; }
+      set { _room_id = value; }
+    }
+    private string _tank_id = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"tank_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string tank_id
+    {
+      get { return _tank_id; }
+      set { _tank_id = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -216,6 +288,14 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TCM_CHALLENGE_ROOM_KICK() {}
 
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
+    {
+      get { return _player_id; }
+      set { _player_id = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -251,6 +331,22 @@ namespace PROTO_CHALLENGE_ROOM
     {
       get { return _player_id; }
       set { _player_id = value; }
+    }
+    private string _tank_id = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"tank_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string tank_id
+    {
+      get { return _tank_id; }
+      set { _tank_id = value; }
+    }
+    private uint _map_id = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"map_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint map_id
+    {
+      get { return _map_id; }
+      set { _map_id = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

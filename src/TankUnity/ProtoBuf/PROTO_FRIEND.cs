@@ -47,6 +47,22 @@ namespace PROTO_FRIEND
   {
     public TCM_FRIEND_CHAT() {}
 
+    private string _szID = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"szID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szID
+    {
+      get { return _szID; }
+      set { _szID = value; }
+    }
+    private string _szText = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"szText", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szText
+    {
+      get { return _szText; }
+      set { _szText = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -167,6 +183,14 @@ namespace PROTO_FRIEND
   {
     public TCM_FRIEND_REMOVE() {}
 
+    private string _szID = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"szID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szID
+    {
+      get { return _szID; }
+      set { _szID = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -284,6 +308,14 @@ namespace PROTO_FRIEND
   {
     public TSM_FRIEND_APPEND() {}
 
+    private global::PROTO_FRIEND.TCltFriendInfo _info = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_FRIEND.TCltFriendInfo info
+    {
+      get { return _info; }
+      set { _info = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -301,6 +333,22 @@ namespace PROTO_FRIEND
     {
       get { return _szID; }
       set { _szID = value; }
+    }
+    private string _szName = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"szName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szName
+    {
+      get { return _szName; }
+      set { _szName = value; }
+    }
+    private string _szText = "";
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"szText", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szText
+    {
+      get { return _szText; }
+      set { _szText = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -498,6 +546,14 @@ namespace PROTO_FRIEND
   {
     public TSM_FRIEND_INFO() {}
 
+    private global::PROTO_FRIEND.TCltFriendInfo _info = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_FRIEND.TCltFriendInfo info
+    {
+      get { return _info; }
+      set { _info = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -534,6 +590,22 @@ namespace PROTO_FRIEND
   {
     public TSM_FRIEND_MOVE() {}
 
+    private string _szID = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"szID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szID
+    {
+      get { return _szID; }
+      set { _szID = value; }
+    }
+    private uint _eType = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"eType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint eType
+    {
+      get { return _eType; }
+      set { _eType = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -584,6 +656,14 @@ namespace PROTO_FRIEND
   {
     public TSM_FRIEND_REMOVE() {}
 
+    private string _szID = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"szID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string szID
+    {
+      get { return _szID; }
+      set { _szID = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
