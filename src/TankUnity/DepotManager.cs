@@ -21,6 +21,7 @@ namespace TankUnity
         public const int FAMILY_ITEM_PACK = 39;
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
+        public const int FAMILY_CHAT = 46;
         public const int FAMILY_CORPS = 67;
 
         //背包（TCltItemInfo 所在的包）
@@ -58,6 +59,9 @@ namespace TankUnity
                     break;
                 case FAMILY_OFFLINEMSG:
                     OnOfflineMsg(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_CHAT:
+                    OnChat(Msg.mObj);
                     break;
                 case FAMILY_CORPS:
                     OnCorps(Msg.mCmd, Msg.mObj);
@@ -141,11 +145,44 @@ namespace TankUnity
             else if (Obj is PROTO_FRIEND.TSM_FRIEND_LIST)                //(63, 1) 好友列表
             {
                 TankNetDataHolder.sFriendsList = new List<PROTO_FRIEND.TCltFriendInfo>(((PROTO_FRIEND.TSM_FRIEND_LIST)Obj).friends);
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_FriendListRefresh);
             }
             else if (Obj is PROTO_FRIEND.TSM_FRIEND_CHAT)                //(63, 11) 好友聊天：未读的留着小红点
             {
                 TankNetDataHolder.sFriendChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
                 TankNetDataHolder.sFriendCopyChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_KuaiJieChat_Append, Obj);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_INFO)                //(63, 3) 按名字找到的玩家，没有这个玩家时为空
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_SearchFriendResult, ((PROTO_FRIEND.TSM_FRIEND_INFO)Obj).info);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_APPEND)              //(63, 4) 列表中加了一个玩家
+            {
+                PROTO_FRIEND.TCltFriendInfo Info = ((PROTO_FRIEND.TSM_FRIEND_APPEND)Obj).info;
+                TankNetDataHolder.sFriendsList.RemoveAll((PROTO_FRIEND.TCltFriendInfo Friend) => Friend.szID == Info.szID);
+                TankNetDataHolder.sFriendsList.Add(Info);
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_FriendListRefresh);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_MOVE)                //(63, 5) 关系改变（加为好友、屏蔽）
+            {
+                PROTO_FRIEND.TSM_FRIEND_MOVE Data = (PROTO_FRIEND.TSM_FRIEND_MOVE)Obj;
+                PROTO_FRIEND.TCltFriendInfo Info = TankNetDataHolder.sFriendsList.Find((PROTO_FRIEND.TCltFriendInfo Friend) => Friend.szID == Data.szID);
+                if (Info != null)
+                {
+                    Info.eType = Data.eType;
+                }
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_FriendListRefresh);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_REMOVE)              //(63, 6) 删除了一个玩家
+            {
+                string Id = ((PROTO_FRIEND.TSM_FRIEND_REMOVE)Obj).szID;
+                TankNetDataHolder.sFriendsList.RemoveAll((PROTO_FRIEND.TCltFriendInfo Friend) => Friend.szID == Id);
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_FriendListRefresh);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_DETAIL)              //(63, 10) 玩家信息
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_RoleInfoDetail, Obj);
             }
             else if (Obj is PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)         //(63, 12) 好友的离线留言
             {
@@ -658,6 +695,9 @@ namespace TankUnity
             int MsgType = (int)GameManager.ReceiveMsgType.MSG_OFFLINEMSG;
             switch (Cmd)
             {
+                case 2:     //删除了正在看的那封（没有消息体）
+                    GameManager.SendMessage(SendType.Send_Game, new MessageObject(MsgType, (int)GameManager.OffLineMessageNetRequest.Light_NetRecv_RemoveItem, null));
+                    break;
                 case 3:     //TSM_MSGLIST：一页邮件
                     {
                         PROTO_OFFLINEMSG.TSM_MSGLIST Data = Obj as PROTO_OFFLINEMSG.TSM_MSGLIST;
@@ -667,6 +707,7 @@ namespace TankUnity
                         }
                         TankNetDataHolder.sOfflineMsg.AddRange(Data.msgs);
                         TankNetDataHolder.sCurOfflineMsgTotalCount = TankNetDataHolder.sOfflineMsg.Count;
+                        TankNetDataHolder.sMessageCornertipsCount += Data.msgs.FindAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => !Mail.isopen).Count;
                         GameManager.SendMessage(SendType.Send_Game, new MessageObject(MsgType, (int)GameManager.OffLineMessageNetRequest.Light_NetRecv_OfflineMsgList, Data.msgs));
                         DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_MessageButton_Flash);
                     }
@@ -693,15 +734,29 @@ namespace TankUnity
                         }
                     }
                     break;
-                case 6:     //TSM_REMOVEITEM：删除了一封
+                case 6:     //TSM_REMOVEITEM：领取了一封邮件的一个附件
                     {
                         PROTO_OFFLINEMSG.TSM_REMOVEITEM Data = Obj as PROTO_OFFLINEMSG.TSM_REMOVEITEM;
                         if (Data != null)
                         {
-                            GameManager.SendMessage(SendType.Send_Game, new MessageObject(MsgType, (int)GameManager.OffLineMessageNetRequest.Light_NetRecv_RemoveItem, Data.msgid));
+                            GameManager.SendMessage(SendType.Send_Game, new MessageObject(MsgType, (int)GameManager.OffLineMessageNetRequest.Light_NetRecv_GetItem, Data));
                         }
                     }
                     break;
+            }
+        }
+
+        //------------------------ 聊天 PROTO_CHAT (46) ------------------------//
+        private void OnChat(object Obj)
+        {
+            if (Obj is PROTO_CHAT.TSM_CHAT)                 //(46, 0) 一条聊天：记进聊天记录，显示着的聊天界面加上这一条
+            {
+                ChatMSGData.AddMsg((PROTO_CHAT.TSM_CHAT)Obj, false);
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Chat_ShowChat, Obj);
+            }
+            else if (Obj is PROTO_CHAT.TSM_SYSMESSAGE)      //(46, 1) 系统提示
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Chat_ShowSystemMsg, Obj);
             }
         }
 

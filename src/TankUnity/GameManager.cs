@@ -763,12 +763,12 @@ namespace TankUnity
             Light_NetRecv_DelItem = (int)GameMessageEvent.UI_Message_Refresh_MsgItemClose,
             Light_NetRecv_PrevMsg = (int)GameMessageEvent.UI_Message_Refresh_Msg_LeftClick,
             Light_NetRecv_NextMsg = (int)GameMessageEvent.UI_Message_Refresh_Msg_RightClick,
-            Light_NetRecv_RemoveItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_RemoveItem,
-            Light_NetRecv_GetItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_Daoju_Get,
+            Light_NetRecv_RemoveItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_Delete,
+            Light_NetRecv_GetItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_RemoveItem,
             Light_NetRecv_AllGetItem = (int)GameMessageEvent.UI_Message_Refresh_Msg_Daoju_GetAll,
             Light_NetRecv_NewOfflineMsg = (int)GameMessageEvent.UI_Message_Refresh_Msg_AddMessage,
             Light_NetRecv_RefreshListEnable = (int)GameMessageEvent.UI_Message_Refresh_NotShowItemClose,
-            Light_NetRecv_Delete_Success = (int)GameMessageEvent.UI_Message_Refresh_SendAllDelete,
+            Light_NetRecv_Delete_Success = (int)GameMessageEvent.UI_Message_Refresh_Msg_Clear,
             Light_NetRecv_UpdateNotice = (int)GameMessageEvent.UI_NewMessage_Refresh_Message,
         }
 

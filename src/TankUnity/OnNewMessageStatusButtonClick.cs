@@ -5,9 +5,9 @@ namespace TankUnity
   public class OnNewMessageStatusButtonClick : MonoBehaviour
   {
     /// <summary>
-    /// Picks which request list opens.
+    /// What the button does to the mail list (see ActionIndex).
     /// </summary>
-    public int type = 0;//0为查看离线消息，1为查看好友请求，2为查看战队请求
+    public int type = 0;//0为删除这封邮件，1为领取附件，2为删除全部邮件
     void OnClick()
     {
       if(type == 0)

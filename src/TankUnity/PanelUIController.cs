@@ -76,6 +76,15 @@ namespace TankUnity
                 return false;
             }
             Obj.SetActive(true);
+            //邮件、聊天界面打开时由自己的脚本填好内容
+            if (Panel == PanelUI.MessageUI_23 && NewMessage.sNewMessageUI)
+            {
+                NewMessage.sNewMessageUI.Show();
+            }
+            else if (Panel == PanelUI.ChatPanelUI_35 && OnChatMessageUpdate.mIns)
+            {
+                OnChatMessageUpdate.mIns.Show();
+            }
             if (!mOpenPanels.Contains(Panel))
             {
                 mOpenPanels.Add(Panel);
@@ -95,6 +104,14 @@ namespace TankUnity
                 return;
             }
             mOpenPanels.Remove(Panel);
+            if (Panel == PanelUI.MessageUI_23 && NewMessage.sNewMessageUI)
+            {
+                NewMessage.sNewMessageUI.Hiden();
+            }
+            else if (Panel == PanelUI.ChatPanelUI_35 && OnChatMessageUpdate.mIns)
+            {
+                OnChatMessageUpdate.mIns.Hiden();
+            }
             GameObject Obj = FindPanel(Panel);
             if (Obj != null)
             {

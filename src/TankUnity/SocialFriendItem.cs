@@ -4,7 +4,7 @@ namespace TankUnity
 {
     /// <summary>
     /// 好友、战队成员列表中的一行（预制 ui/Social/friendItem）：子物体 Name、Level 是文字，
-    /// Checkbox 是邀请时的勾选框，Bg 是选中时的底图。战队成员行点击时打开成员菜单。
+    /// Checkbox 是邀请时的勾选框，Bg 是选中时的底图。战队成员行点击时打开成员菜单，好友行点击时选中这个好友。
     /// </summary>
     public class SocialFriendItem : MonoBehaviour
     {
@@ -85,6 +85,10 @@ namespace TankUnity
             {
                 MessageObject Msg = new MessageObject((int)GameMessageType.Game_UI_Message, (int)GameMessageEvent.UI_Team_ListMenuOpen, this);
                 GameManager.SendMessage(SendType.Send_Game, Msg);
+            }
+            else if (mType == FriendItemType.CommonFriend)
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_ModifySelectFriend, this);
             }
         }
     }
