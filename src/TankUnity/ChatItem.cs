@@ -159,6 +159,8 @@ namespace TankUnity
 
             textName.text = data.serverData.Name;
             ChatMSGData.mTextNameSize = textName.relativeSize;
+            //行从池中取出重用，只有部分类型写 text，先清掉上一次的内容
+            text.text = string.Empty;
 
             string vipText = string.Empty;
             if (GlobalNetDataHolder.IsRoomOldVersion())
