@@ -67,7 +67,11 @@ namespace TankUnity
                     OnCorps(Msg.mCmd, Msg.mObj);
                     break;
                 default:
-                    OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    //本地消息（界面消息也可能带着服务器消息的数据）不再当作服务器数据处理
+                    if (Msg.mType < (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOCAL)
+                    {
+                        OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    }
                     break;
             }
         }

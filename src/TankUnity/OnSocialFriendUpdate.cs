@@ -27,8 +27,8 @@ namespace TankUnity
         private string mChatFriendId = string.Empty;
         private List<SocialFriendItem> mItems = new List<SocialFriendItem>();
         private List<SocialChat> mChatRows = new List<SocialChat>();
-        private static Object sItemObject = null;
-        private static Object sChatObject = null;
+        private static GameObject sItemObject = null;
+        private static GameObject sChatObject = null;
 
         void Awake()
         {
@@ -85,10 +85,10 @@ namespace TankUnity
                     }
                     break;
                 case (int)GameMessageEvent.UI_Social_FriendSendMsg:        //发送私聊
-                    SendChat(Msg.mObj.ToString());
+                    SendChat((string)Msg.mObj);
                     break;
                 case (int)GameMessageEvent.UI_social_FriendChat:           //打开与这个玩家的私聊
-                    OpenChat(Msg.mObj.ToString());
+                    OpenChat((string)Msg.mObj);
                     break;
                 case (int)GameMessageEvent.UI_Social_Chat_Refresh:         //气泡排好
                     if (mChatTable)
@@ -120,9 +120,9 @@ namespace TankUnity
                 {
                     if (sItemObject == null)
                     {
-                        sItemObject = ResourceManager.LoadResource<Object>("ui/Social/friendItem");
+                        sItemObject = ResourceManager.LoadResource<GameObject>("ui/Social/friendItem");
                     }
-                    GameObject lObj = Object.Instantiate(sItemObject) as GameObject;
+                    GameObject lObj = (GameObject)Object.Instantiate(sItemObject);
                     lObj.transform.parent = mFriendGrid.transform;
                     lObj.transform.localScale = Vector3.one;
                     mItems.Add(lObj.GetComponent<SocialFriendItem>());
@@ -322,9 +322,9 @@ namespace TankUnity
             {
                 if (sChatObject == null)
                 {
-                    sChatObject = ResourceManager.LoadResource<Object>("ui/TeamUI/SocialChat");
+                    sChatObject = ResourceManager.LoadResource<GameObject>("ui/TeamUI/SocialChat");
                 }
-                GameObject lObj = Object.Instantiate(sChatObject) as GameObject;
+                GameObject lObj = (GameObject)Object.Instantiate(sChatObject);
                 lObj.transform.parent = mChatTable.transform;
                 lObj.transform.localScale = Vector3.one;
                 SocialChat lRow = lObj.GetComponent<SocialChat>();
