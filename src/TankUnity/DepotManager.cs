@@ -188,6 +188,10 @@ namespace TankUnity
             {
                 DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_RoleInfoDetail, Obj);
             }
+            else if (Obj is PROTO_CORPS_LEAGUE.TSM_CORPS_RANKING_MEMBER_TOP20)  //(68, 15) 联赛精英榜
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_League_Ranking_Member_TOP20, Obj);
+            }
             else if (Obj is PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)         //(63, 12) 好友的离线留言
             {
                 TankNetDataHolder.sFriendOffMsgList.Add((PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)Obj);
