@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A logged-in player in the depot with the social screens the run adds (README's social
+    /// section): the mailbox, the chat, the social screen (friends, quick chat, team chat) and the
+    /// league's top players. The tips the screens send (1002/211) are kept in Tips.
+    /// </summary>
+    internal class SocialScene : IDisposable
+    {
+        public const string Cam = "UI Root (2D)/Camera/";
+        public readonly LoginScene Login;
+        public readonly List<string> Tips = new List<string>();
+
+        private class TipSpy : IUIUpdate
+        {
+            private readonly List<string> mTips;
+
+            public TipSpy(List<string> Tips)
+            {
+                mTips = Tips;
+            }
+
+            public void UpdateUI(MessageObject Msg)
+            {
+                if (Msg.mType == 1002 && Msg.mCmd == 211)
+                {
+                    mTips.Add(Msg.mObj.ToString());
+                }
+            }
+        }
+
+        public SocialScene()
+        {
+            TankNetDataHolder.sOfflineMsg.Clear();
+            TankNetDataHolder.sCurOfflineMsgTotalCount = 0;
+            TankNetDataHolder.sMessageCornertipsCount = 0;
+            TankNetDataHolder.sFriendsList.Clear();
+            TankNetDataHolder.sFriendChatMsgList.Clear();
+            TankNetDataHolder.sFriendCopyChatMsgList.Clear();
+            TankNetDataHolder.sFriendKuaiJieList.Clear();
+            ChatMSGData.SafeFree();
+            TeamPanelController.Clear();
+            TrieFilter.bAdministrator = false;
+            GlobalNetDataHolder.sRoomCodeVersion = string.Empty;
+            PanelUIController.OnDestroy();
+            Login = new LoginScene();
+            Login.EnterDepot("alice");
+            GameManager.RegisterUIUpdateObserver(new TipSpy(Tips));
+        }
+
+        public void Dispose()
+        {
+            Login.Dispose();
+        }
+
+        public void Run(params string[] lines)
+        {
+            Login.Run(lines);
+        }
+
+        /// <summary>The server stand-in sends a message on the room link; frames run until COND holds.</summary>
+        public void Server(string message, Func<bool> cond)
+        {
+            Run("server depot " + message);
+            Login.WaitFor(cond);
+        }
+
+        public bool Received(string text)
+        {
+            return Login.Received("depot", text);
+        }
+
+        public string Text(string path)
+        {
+            return Login.Text(Cam + path);
+        }
+
+        public bool Shown(string path)
+        {
+            GameObject go = EngineHost.FindPath(Cam + path);
+            return (object)go != null && go.activeInHierarchy;
+        }
+
+        /// <summary>The mailbox (MessageUI_23) and the main screen's mail button.</summary>
+        public static readonly string[] Mailbox =
+        {
+            "hide \"" + Cam + "MessageUI\"",
+            "add \"" + Cam + "MessageUI/CenterAnchor/DetailPanel\" TankUnity.ActivityAwardDetail",
+            "add \"" + Cam + "MessageUI\" TankUnity.NewMessage",
+            "add \"" + Cam + "MessageUI/mAllDelete\" TankUnity.OnNewMessageStatusButtonClick",
+            "set \"" + Cam + "MessageUI/mAllDelete\" TankUnity.OnNewMessageStatusButtonClick type 2",
+            "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
+            "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
+            "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
+            "add \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel",
+            "set \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
+        };
+
+        /// <summary>The chat panel (ChatPanelUI_35): send button, channels, pages, rows, the popup over a name.</summary>
+        public static readonly string[] Chat =
+        {
+            "hide \"" + Cam + "ChatPanelUI\"",
+            "add \"" + Cam + "ChatPanelUI\" TankUnity.OnChatMessageUpdate",
+            "link \"" + Cam + "ChatPanelUI\" TankUnity.OnChatMessageUpdate m_InputLabel \"" + Cam + "ChatPanelUI/m_InputObject/Label\"",
+            "add \"" + Cam + "ChatPanelUI/mCenter/SendButton\" TankUnity.OnClickSendMsg",
+            "link \"" + Cam + "ChatPanelUI/mCenter/SendButton\" TankUnity.OnClickSendMsg chatInputLabel \"" + Cam + "ChatPanelUI/m_InputObject/Label\"",
+            "add \"" + Cam + "ChatPanelUI/m_ChannleButton\" TankUnity.OnClickChannle",
+            "add \"" + Cam + "ChatPanelUI/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem",
+            "set \"" + Cam + "ChatPanelUI/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem itemIndex 1",
+            "add \"" + Cam + "ChatPanelUI/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian",
+            "set \"" + Cam + "ChatPanelUI/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian yemianIndex 1",
+            "object \"" + Cam + "ChatPanelUI/baseObject\"",
+            "prefab ui/Chat_ui/Content TankUnity.ChatItem",
+            "prefab ui/Chat_ui/Content TankUnity.OnClickChatName TextCollider",
+            "add \"" + Cam + "MainUI/ChatButton\" TankUnity.OnClickOpenChatUI",
+            "add \"" + Cam + "ChatPanelUI/m_UpPanle/2SiliaoButton\" TankUnity.OnClickChatSelSiliao",
+            "add \"" + Cam + "ChatPanelUI/m_UpPanle/0YaoqingButton\" TankUnity.OnClickChatSelYaoqing",
+            "add \"" + Cam + "ChatPanelUI/m_UpPanle/1JiaYouButton\" TankUnity.OnClickChatPopItem",
+            "add \"" + Cam + "ChatPanelUI/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanelUI/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem type 3",
+            "add \"" + Cam + "ChatPanelUI/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanelUI/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem type 2",
+            "add \"" + Cam + "ChatPanelUI/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanelUI/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem type 6",
+            "add \"" + Cam + "ChatPanelUI/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanelUI/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem type 4",
+            "hide \"" + Cam + "ChatPanelUI/m_UpPanle\"",
+            "hide \"" + Cam + "ChatPanelUI/m_ChannleObject\"",
+        };
+
+        private const string All = "SocialPanel/CenterAnchor/All/";
+
+        /// <summary>The social screen (SocialPanel_26): friend page, search, card, menu, quick chat, friend chat.</summary>
+        public static readonly string[] Social =
+        {
+            "hide \"" + Cam + "SocialPanel\"",
+            "add \"" + Cam + "SocialUI\" TankUnity.SocialUIPanel",
+            "add \"" + Cam + "MainUI/SocialButton\" TankUnity.OnClickSocial",
+            "add \"" + Cam + All + "SearchPanel/friendItem\" TankUnity.SocialFriendItem",
+            "add \"" + Cam + All + "SearchPanel\" TankUnity.OnSocialSearchFriendDetail",
+            "add \"" + Cam + All + "SearchPanel/SearchButton\" TankUnity.OnClickSocialSearch",
+            "add \"" + Cam + All + "SearchPanel/AddButton\" TankUnity.OnClickSocialAddFriend",
+            "set \"" + Cam + All + "SearchPanel/AddButton\" TankUnity.OnClickSocialAddFriend type 1",
+            "hide \"" + Cam + All + "SearchPanel\"",
+            "add \"" + Cam + All + "SearchButton\" TankUnity.OnClickSocialAddFriend",
+            "add \"" + Cam + All + "RoleInfoPanel\" TankUnity.OnSocialRoleInfoDetail",
+            "hide \"" + Cam + All + "RoleInfoPanel\"",
+            "add \"" + Cam + All + "MenuButton\" TankUnity.OnClickSocialMenu",
+            "link \"" + Cam + All + "MenuButton\" TankUnity.OnClickSocialMenu mSocialMenuPanel0 \"" + Cam + All + "0MenuPanle\"",
+            "add \"" + Cam + All + "0MenuPanle/menu0\" TankUnity.OnClickSocialMenuItem",
+            "add \"" + Cam + All + "0MenuPanle/menu1\" TankUnity.OnClickSocialMenuItem",
+            "add \"" + Cam + All + "0MenuPanle/menu2\" TankUnity.OnClickSocialMenuItem",
+            "add \"" + Cam + All + "0MenuPanle/menu3\" TankUnity.OnClickSocialMenuItem",
+            "hide \"" + Cam + All + "0MenuPanle\"",
+            "add \"" + Cam + All + "FriendTab\" TankUnity.OnClickSocialFriend",
+            "set \"" + Cam + All + "FriendTab\" TankUnity.OnClickSocialFriend mType 2",
+            "add \"" + Cam + All + "BlackTab\" TankUnity.OnClickSocialFriend",
+            "set \"" + Cam + All + "BlackTab\" TankUnity.OnClickSocialFriend mType 3",
+            "add \"" + Cam + All + "KuaiJie/0\" TankUnity.SocialKuaiJieChatItem",
+            "add \"" + Cam + All + "KuaiJie/1\" TankUnity.SocialKuaiJieChatItem",
+            "add \"" + Cam + All + "KuaiJie/2\" TankUnity.SocialKuaiJieChatItem",
+            "add \"" + Cam + All + "KuaiJie\" TankUnity.OnSocialKuaiJieChatUpdate",
+            "add \"" + Cam + "SocialPanel/mChatPanel/SendButton\" TankUnity.OnClickSocialSendMsg",
+            "link \"" + Cam + "SocialPanel/mChatPanel/SendButton\" TankUnity.OnClickSocialSendMsg mInput \"" + Cam + "SocialPanel/mChatPanel/Input\"",
+            "add \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate",
+            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mSearchPanel \"" + Cam + All + "SearchPanel\"",
+            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mRoleInfoPanel \"" + Cam + All + "RoleInfoPanel\"",
+            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mMenuButton \"" + Cam + All + "MenuButton\"",
+            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mChatTable \"" + Cam + "SocialPanel/mChatPanel/Table\"",
+            "hide \"" + Cam + "SocialPanel/mChatPanel\"",
+            "prefab ui/Social/friendItem TankUnity.SocialFriendItem",
+            "prefab ui/TeamUI/SocialChat TankUnity.SocialChat",
+            "prefab ui/TeamUI/SocialChat UILabel Self",
+            "prefab ui/TeamUI/SocialChat UILabel Info",
+            "prefab ui/TeamUI/SocialChat UISprite ChatSprite",
+            "prefab ui/TeamUI/SocialChat UILabel Other",
+            "prefab ui/TeamUI/SocialChat UILabel Info1",
+            "prefab ui/TeamUI/SocialChat UISprite ChatSprite1",
+            "prefab ui/TeamUI/SocialChat UISprite HiddenSprite",
+        };
+
+        private const string Tpl = "SocialPanel/TeamPanel/ChatPanel/mTemplate";
+
+        /// <summary>The team page of the social screen: chat rows (the template row hidden) and its send button.</summary>
+        public static readonly string[] Team =
+        {
+            "hide \"" + Cam + "SocialPanel\"",
+            "add \"" + Cam + "SocialUI\" TankUnity.SocialUIPanel",
+            "add \"" + Cam + "MainUI/SocialButton\" TankUnity.OnClickSocial",
+            "add \"" + Cam + Tpl + "\" TankUnity.SocialChat",
+            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mSelf \"" + Cam + Tpl + "/Self\"",
+            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mInfo \"" + Cam + Tpl + "/Info\"",
+            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mChatSprite \"" + Cam + Tpl + "/ChatSprite\"",
+            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mOther \"" + Cam + Tpl + "/Other\"",
+            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mInfo1 \"" + Cam + Tpl + "/Info1\"",
+            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mChatSprite1 \"" + Cam + Tpl + "/ChatSprite1\"",
+            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mHiddenSprite \"" + Cam + Tpl + "/HiddenSprite\"",
+            "hide \"" + Cam + Tpl + "\"",
+            "add \"" + Cam + "SocialPanel/TeamPanel/ChatPanel\" TankUnity.SocialChatController",
+            "add \"" + Cam + "SocialPanel/TeamPanel\" TankUnity.TeamPanelController",
+            "link \"" + Cam + "SocialPanel/TeamPanel\" TankUnity.TeamPanelController mChatPanelController \"" + Cam + "SocialPanel/TeamPanel/ChatPanel\"",
+            "add \"" + Cam + "SocialPanel/TeamPanel/SendButton\" TankUnity.OnClickChatButton",
+            "link \"" + Cam + "SocialPanel/TeamPanel/SendButton\" TankUnity.OnClickChatButton mMessage \"" + Cam + "SocialPanel/TeamPanel/Input/Info\"",
+        };
+    }
+
+    /// <summary>The social jobs from the start: mail, chat, players in chat, team chat, friends, player cards.</summary>
+    public class SocialTests : IDisposable
+    {
+        private readonly SocialScene mScene = new SocialScene();
+
+        public void Dispose()
+        {
+            mScene.Dispose();
+        }
+
+        [Fact]
+        public void MailboxListsReadsClaimsAndDeletes()
+        {
+            mScene.Run(SocialScene.Mailbox);
+            mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","title":"Welcome","content":"Gifts","items":[{"id":1001,"count":2,"position":0},{"id":2001,"count":1,"position":1}]},{"id":"m2","title":"Notice","isopen":true}]}""",
+                () => TankNetDataHolder.sOfflineMsg.Count == 2);
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/MailButton\"");
+            Assert.Equal("[284D5A]标题:[-][3F4F5A]Notice[-]", mScene.Text("MessageUI/baseObject/MsgItem1/MsgTitleLabel"));
+
+            // read the first mail and claim both attachments with its button
+            mScene.Run("tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0\"", "tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0/Tween/StatusButton\"");
+            Assert.Equal("2", mScene.Text("MessageUI/baseObject/MsgItem0/Tween/DaojuItemBasePanle/DaojuItem0/Count"));
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_GETITEM {"msgid":"m1","position":1}"""));
+            Assert.True(mScene.Received("""TCM_SETOPEN {"msgid":"m1"}"""));
+            mScene.Server("""TSM_REMOVEITEM {"msgid":"m1"}""", () => true);
+            mScene.Server("""TSM_REMOVEITEM {"msgid":"m1"}""", () => mScene.Received("""TCM_REMOVE {"msgid":"m1"}"""));
+            mScene.Server("45:2", () => TankNetDataHolder.sOfflineMsg.Count == 1);
+            Assert.Equal("[284D5A]标题:[-][3F4F5A]Notice[-]", mScene.Text("MessageUI/baseObject/MsgItem0/MsgTitleLabel"));
+            Assert.Contains("消息已删除", mScene.Tips);
+
+            // the mail without attachments: its button deletes it
+            mScene.Run("tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0\"", "tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0/Tween/StatusButton\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_REMOVE {"msgid":"m2"}"""));
+        }
+
+        [Fact]
+        public void ChatSendsMaskedWordsPrivateLinesAndShowsThePages()
+        {
+            mScene.Run(SocialScene.Chat);
+            mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"hello all","Type":0,"Vip":3}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/ChatButton\"");
+            Assert.Equal("[A8FF00]Bob　　　:[-][AED95C]hello all[-]", mScene.Text("ChatPanelUI/baseObject/Content0/MsgInfo"));
+
+            mScene.Run("type \"" + SocialScene.Cam + "ChatPanelUI/m_InputObject\" fuck this", "tap \"" + SocialScene.Cam + "ChatPanelUI/mCenter/SendButton\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_CHAT_PUBLIC {"Text":"**** this"}"""));
+
+            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanelUI/m_ChannleButton\"", "tap \"" + SocialScene.Cam + "ChatPanelUI/m_ChannleObject/Siliao\"",
+                "type \"" + SocialScene.Cam + "ChatPanelUI/m_InputObject\" Bob:see you", "tap \"" + SocialScene.Cam + "ChatPanelUI/mCenter/SendButton\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_CHAT_PRIVATE_NAME {"Name":"Bob","Text":"see you"}"""));
+            mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"bye","Type":1,"Vip":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
+
+            // the private page holds the private line only
+            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanelUI/m_LeftBase/SiliaoTab\"");
+            Assert.Equal("[60CDFF][私聊][B8BAB7]Bob[-]对你说:bye[-]", mScene.Text("ChatPanelUI/baseObject/Content0/MsgInfo"));
+            Assert.Equal("", mScene.Text("ChatPanelUI/baseObject/Content0/Msg"));
+            Assert.Null(EngineHost.FindPath(SocialScene.Cam + "ChatPanelUI/baseObject/Content1"));
+        }
+
+        [Fact]
+        public void PlayerClickedInChatIsAddedChallengedInvitedAndMuted()
+        {
+            TrieFilter.bAdministrator = true;
+            mScene.Run(SocialScene.Chat);
+            mScene.Server("""TSM_TANK_LIST {"Tanks":[{"Id":"t1"}]}""", () => TankNetDataHolder.sTanks.Count == 1);
+            mScene.Server("""TSM_TANK_SELECT {"SelTanks":[{"Id":"t1"}]}""", () => TankNetDataHolder.GetCurTankInfo() != null);
+            mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"hello","Type":0,"Vip":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/ChatButton\"");
+            string name = "tap \"" + SocialScene.Cam + "ChatPanelUI/baseObject/Content0/TextCollider10000\"";
+            string pop = "tap \"" + SocialScene.Cam + "ChatPanelUI/m_UpPanle/";
+            mScene.Run(name, pop + "1JiaYouButton\"", name, pop + "3TiaoZhanButton\"", name, pop + "4ZDYaoqingButton\"", name, pop + "GM/JinYan\"");
+            Assert.Equal("@禁言 Bob", EngineHost.FindPath(SocialScene.Cam + "ChatPanelUI/m_InputObject").GetComponent<UIInput>().text);
+            mScene.Run(name, pop + "0YaoqingButton\"");
+
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_CHALLENGE_START {"player_id":"7","tank_id":"t1","map_id":0}"""));
+            Assert.True(mScene.Received("""TCM_FRIEND_APPEND {"eType":2,"szID":"7"}"""));
+            Assert.True(mScene.Received("""TCM_CHALLENGE_START {"player_id":"7","tank_id":"","map_id":0}"""));
+            Assert.True(mScene.Received("""TCM_CORPS_COMMOND_MEMBER_ADD {"id":"7"}"""));
+            Assert.False(mScene.Shown("ChatPanelUI"));
+        }
+
+        [Fact]
+        public void TeamChatSendsAndShowsTheLines()
+        {
+            mScene.Run(SocialScene.Team);
+            mScene.Server("""TSM_CORPS_CHAT {"id":"7","name":"Bob","chatText":"gather at 8"}""", () => TeamPanelController.sChatDataList != null && TeamPanelController.sChatDataList.Count == 1);
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/SocialButton\"",
+                "type \"" + SocialScene.Cam + "SocialPanel/TeamPanel/Input\" on my way " + Guid.NewGuid().ToString("N").Substring(0, 4),
+                "tap \"" + SocialScene.Cam + "SocialPanel/TeamPanel/SendButton\"");
+            mScene.Login.WaitFor(() => mScene.Received("TCM_CORPS_CHAT {\"chatText\":\"on my way"));
+            mScene.Server("""TSM_CORPS_CHAT {"id":"42","name":"Tom","chatText":"on my way"}""", () => mScene.Shown("SocialPanel/TeamPanel/ChatPanel/mTable/1001"));
+            Assert.Equal("gather at 8", mScene.Text("SocialPanel/TeamPanel/ChatPanel/mTable/1000/Info1"));
+            Assert.Equal("on my way", mScene.Text("SocialPanel/TeamPanel/ChatPanel/mTable/1001/Info"));
+        }
+
+        [Fact]
+        public void FriendsListMenuSearchAndChat()
+        {
+            string all = "tap \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/";
+            mScene.Run(SocialScene.Social);
+            mScene.Server("""TSM_FRIEND_LIST {"friends":[{"szID":"7","szName":"Bob","eType":2},{"szID":"9","szName":"Cat","eType":2}]}""", () => TankNetDataHolder.sFriendsList.Count == 2);
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/SocialButton\"");
+            Assert.Equal("Cat", mScene.Text("SocialPanel/mFriendGrid/friendItem1/Name"));
+
+            // delete Cat from the menu
+            mScene.Run("tap \"" + SocialScene.Cam + "SocialPanel/mFriendGrid/friendItem1\"", all + "MenuButton\"", all + "0MenuPanle/menu1\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_REMOVE {"szID":"9"}"""));
+            mScene.Server("""TSM_FRIEND_REMOVE {"szID":"9"}""", () => !mScene.Shown("SocialPanel/mFriendGrid/friendItem1"));
+
+            // find Eve and add her
+            mScene.Run(all + "SearchButton\"", "type \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/SearchPanel/Input\" Eve", all + "SearchPanel/SearchButton\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_FIND {"szName":"Eve"}"""));
+            mScene.Server("""TSM_FRIEND_INFO {"info":{"szID":"13","szName":"Eve","eType":1,"bOnline":true,"uLevel":4}}""", () => mScene.Shown("SocialPanel/CenterAnchor/All/SearchPanel/friendItem"));
+            mScene.Run(all + "SearchPanel/AddButton\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_APPEND {"eType":2,"szID":"13"}"""));
+            mScene.Server("""TSM_FRIEND_APPEND {"info":{"szID":"13","szName":"Eve","eType":2}}""", () => mScene.Shown("SocialPanel/mFriendGrid/friendItem1"));
+            Assert.Equal("Eve", mScene.Text("SocialPanel/mFriendGrid/friendItem1/Name"));
+
+            // Bob writes: his quick-chat tab opens the chat and the answer goes to him
+            mScene.Server("""TSM_FRIEND_CHAT {"szID":"7","szName":"Bob","szText":"fight tonight?"}""", () => mScene.Shown("SocialPanel/CenterAnchor/All/KuaiJie/0/Label") && mScene.Text("SocialPanel/CenterAnchor/All/KuaiJie/0/Label") == "Bob");
+            mScene.Run(all + "KuaiJie/0\"", "type \"" + SocialScene.Cam + "SocialPanel/mChatPanel/Input\" sure", "tap \"" + SocialScene.Cam + "SocialPanel/mChatPanel/SendButton\"");
+            Assert.Equal("fight tonight?", mScene.Text("SocialPanel/mChatPanel/Table/1000/Info1"));
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_CHAT {"szID":"7","szText":"sure"}"""));
+            mScene.Server("""TSM_FRIEND_CHAT {"szID":"7","szName":"Tom","szText":"sure"}""", () => mScene.Shown("SocialPanel/mChatPanel/Table/1001"));
+            Assert.Equal("sure", mScene.Text("SocialPanel/mChatPanel/Table/1001/Info"));
+        }
+
+        [Fact]
+        public void PlayerCardFromTheFriendMenuAndTheLeague()
+        {
+            mScene.Run(SocialScene.Social);
+            mScene.Run("add \"" + SocialScene.Cam + "LeagueUI/RealPanel/SeniorPlayersPanel/RoleInfoPanel\" TankUnity.OnSocialRoleInfoDetail",
+                "add \"" + SocialScene.Cam + "LeagueUI\" TankUnity.LeagueRefresh");
+            mScene.Server("""TSM_FRIEND_LIST {"friends":[{"szID":"7","szName":"Bob","eType":2}]}""", () => TankNetDataHolder.sFriendsList.Count == 1);
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/SocialButton\"", "tap \"" + SocialScene.Cam + "SocialPanel/mFriendGrid/friendItem0\"",
+                "tap \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/MenuButton\"", "tap \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/0MenuPanle/menu0\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_DETAIL {"szID":"7"}"""));
+            mScene.Server("""TSM_FRIEND_DETAIL {"szID":"7","szName":"Bob","CorpsName":"Wolves","unLevel":3,"unFightCount":80,"unWinningCount":37}""", () => mScene.Shown("SocialPanel/CenterAnchor/All/RoleInfoPanel"));
+            Assert.Equal("Wolves", mScene.Text("SocialPanel/CenterAnchor/All/RoleInfoPanel/MingChengObject/ZhanDuiLable"));
+            Assert.Equal("46.2%", mScene.Text("SocialPanel/CenterAnchor/All/RoleInfoPanel/Contents/ShengLvObject/ShengLvLable"));
+
+            // the league's second player
+            mScene.Run("hide \"" + SocialScene.Cam + "SocialPanel\"");
+            mScene.Server("""TSM_CORPS_RANKING_MEMBER_TOP20 {"member":[{"id":"7","name":"Bob","rank":1},{"id":"9","name":"Cat","rank":2}]}""", () => mScene.Shown("LeagueUI/m_Gril/JiangBeiPanelItem_1"));
+            mScene.Run("tap \"" + SocialScene.Cam + "LeagueUI/m_Gril/JiangBeiPanelItem_1\"");
+            mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_DETAIL {"szID":"9"}"""));
+            mScene.Server("""TSM_FRIEND_DETAIL {"szID":"9","szName":"Cat","unLevel":5}""", () => mScene.Shown("LeagueUI/RealPanel/SeniorPlayersPanel/RoleInfoPanel"));
+            Assert.Equal("Cat", mScene.Text("LeagueUI/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable"));
+        }
+    }
+}
