@@ -27,8 +27,6 @@ namespace TankUnity
         private string mChatFriendId = string.Empty;
         private List<SocialFriendItem> mItems = new List<SocialFriendItem>();
         private List<SocialChat> mChatRows = new List<SocialChat>();
-        private static GameObject sItemObject = null;
-        private static GameObject sChatObject = null;
 
         void Awake()
         {
@@ -118,14 +116,7 @@ namespace TankUnity
                 }
                 if (lCount >= mItems.Count)
                 {
-                    if (sItemObject == null)
-                    {
-                        sItemObject = ResourceManager.LoadResource<GameObject>("ui/Social/friendItem");
-                    }
-                    GameObject lObj = (GameObject)Object.Instantiate(sItemObject);
-                    lObj.transform.parent = mFriendGrid.transform;
-                    lObj.transform.localScale = Vector3.one;
-                    mItems.Add(lObj.GetComponent<SocialFriendItem>());
+                    mItems.Add(NewRow("ui/Social/friendItem", mFriendGrid.transform).GetComponent<SocialFriendItem>());
                 }
                 SocialFriendItem lItem = mItems[lCount];
                 lItem.gameObject.SetActive(true);
@@ -155,6 +146,17 @@ namespace TankUnity
                 mMenuButton.mId = Item != null ? Item.mID : string.Empty;
                 mMenuButton.mType = (uint)mListType;
             }
+        }
+
+        /// <summary>
+        /// 一行：预制 Path 的一个拷贝，放在 Parent 下。
+        /// </summary>
+        private static GameObject NewRow(string Path, Transform Parent)
+        {
+            GameObject lObj = (GameObject)Object.Instantiate(ResourceManager.LoadResource<GameObject>(Path));
+            lObj.transform.parent = Parent;
+            lObj.transform.localScale = Vector3.one;
+            return lObj;
         }
 
         private string GetRoleName(string Id)
@@ -320,13 +322,7 @@ namespace TankUnity
             }
             if (Index >= mChatRows.Count)
             {
-                if (sChatObject == null)
-                {
-                    sChatObject = ResourceManager.LoadResource<GameObject>("ui/TeamUI/SocialChat");
-                }
-                GameObject lObj = (GameObject)Object.Instantiate(sChatObject);
-                lObj.transform.parent = mChatTable.transform;
-                lObj.transform.localScale = Vector3.one;
+                GameObject lObj = NewRow("ui/TeamUI/SocialChat", mChatTable.transform);
                 SocialChat lRow = lObj.GetComponent<SocialChat>();
                 if (lRow == null)
                 {
