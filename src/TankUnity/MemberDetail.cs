@@ -1,5 +1,4 @@
 using UnityEngine;
-using TankLib;
 
 namespace TankUnity
 {

@@ -198,7 +198,7 @@ namespace TankUnity
             Show(sFree.UsedCount, sFree.MaxCount, sFree.TimeOut);
         }
 
-        static string GetTimeStr(int mCoolTime)
+        public static string GetTimeStr(int mCoolTime)
         {
             // The value is in seconds. It is split into days, hours, minutes and seconds by
             // subtracting each larger unit in turn.

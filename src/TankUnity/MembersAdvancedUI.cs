@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using Tank_Protocol;
 using PROTO_MEMBER;
-using VarTank;
 using System.Collections.Generic;
 
 namespace TankUnity
