@@ -5,8 +5,9 @@ namespace PROTO_MEMBER
   [global::ProtoBuf.ProtoContract(Name=@"ERROR_MESSAGE_TYPE")]
   public enum ERROR_MESSAGE_TYPE
   {
+    // the screens' messages (GameMessageType.Game_UI_Message) that carry GLOBAL_COMMAND
     [global::ProtoBuf.ProtoEnum(Name=@"NORMAL_COMMAND")]
-    NORMAL_COMMAND = 0
+    NORMAL_COMMAND = 1002
   }
 
   [global::ProtoBuf.ProtoContract(Name=@"GLOBAL_COMMAND")]
@@ -213,10 +214,10 @@ namespace PROTO_MEMBER
   {
     public TCM_MEMBER_SKILL_WASH_AFFIRM() {}
 
-    private uint _Id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Id
+    private string _Id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Id
     {
       get { return _Id; }
       set { _Id = value; }
@@ -387,9 +388,9 @@ namespace PROTO_MEMBER
   {
     public TSM_MEMBER_DEL() {}
 
-    private readonly global::System.Collections.Generic.List<uint> _Id = new global::System.Collections.Generic.List<uint>();
-    [global::ProtoBuf.ProtoMember(1, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::System.Collections.Generic.List<uint> Id
+    private readonly global::System.Collections.Generic.List<string> _Id = new global::System.Collections.Generic.List<string>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<string> Id
     {
       get { return _Id; }
     }
@@ -619,10 +620,10 @@ namespace PROTO_MEMBER
   {
     public TSM_MEMBER_SELECT_UPDATE() {}
 
-    private uint _Id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Id
+    private string _Id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Id
     {
       get { return _Id; }
       set { _Id = value; }
@@ -691,10 +692,10 @@ namespace PROTO_MEMBER
   {
     public TSM_MEMBER_SKILL_WASH() {}
 
-    private uint _Id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint Id
+    private string _Id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Id
     {
       get { return _Id; }
       set { _Id = value; }
@@ -739,6 +740,14 @@ namespace PROTO_MEMBER
   {
     public TSM_MEMBER_UPDATE() {}
 
+    private global::PROTO_MEMBER.TCltMemberInfo _Member = null;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Member", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public global::PROTO_MEMBER.TCltMemberInfo Member
+    {
+      get { return _Member; }
+      set { _Member = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
