@@ -31,7 +31,7 @@ namespace TankUnity
             PROTO_MEMBER.TCM_MEMBER_SKILL_WASH mInfo = new PROTO_MEMBER.TCM_MEMBER_SKILL_WASH();
             mInfo.Id = memberid;
             mInfo.SkillId = skillid;
-            DepotMessage.SendRoomMessage((short)CGPacketType.EN_MEMBER, (short)MemberMessageID.CM_MEMBER_SKILL_WASH, mInfo);
+            DepotMessage.SendRoomMessage((short)MemberMessageID.CM_MEMBER_SKILL_WASH, (short)CGPacketType.EN_MEMBER, mInfo);
             this.gameObject.SetActive(false);
         }
 

@@ -277,10 +277,8 @@ namespace TankUnity
                     if (this.m_MemberDetail.gameObject.activeInHierarchy && ((this.m_MemberDetail.m_Data != null) && (this.m_MemberDetail.m_Data.m_ItemID == item)))
                     {
                         this.m_MemberDetail.gameObject.SetActive(false);
-                        this.m_MemberDetail.Refresh(null);
-                        // Sends the whole id list as the payload, but UpdateUI's 0xa5 branch casts
-                        // it to a single string.
-                        MessageObject Msg = new MessageObject(0x3ea, 0xa5, id);
+                        this.m_MemberDetail.m_Data = null;
+                        MessageObject Msg = new MessageObject(0x3ea, 0xa5, item);
                         GameManager.SendMessage(SendType.Send_Game, Msg);
                     }
                 }
