@@ -11,7 +11,7 @@ namespace TankUnity
     /// FightTeamManager 与 TeamPanelController 的战队处理、加载界面。界面自己也会收到原始的服务器消息
     /// （UIManager 转发全部消息）。匹配与战场的消息由 ArenaManager 处理。
     /// </summary>
-    public class DepotManager : IMessageProcesser
+    public partial class DepotManager : IMessageProcesser
     {
         //协议族（TankNetProtocolDefine）
         public const int FAMILY_SUMMONER = 21;
@@ -19,6 +19,7 @@ namespace TankUnity
         public const int FAMILY_ROOM_SHOP = 36;
         public const int FAMILY_GOLD = 38;
         public const int FAMILY_ITEM_PACK = 39;
+        public const int FAMILY_MEMBER = 40;
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
         public const int FAMILY_CORPS = 67;
@@ -49,6 +50,9 @@ namespace TankUnity
                     break;
                 case FAMILY_ROOM_SHOP:
                     OnRoomShop(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_MEMBER:
+                    OnMember(Msg.mCmd, Msg.mObj);
                     break;
                 case FAMILY_BATTLEREPORT:
                     if (Msg.mObj is PROTO_BATTLEREPORT.TSM_BATTLEREPORT)

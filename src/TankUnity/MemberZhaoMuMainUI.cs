@@ -48,12 +48,8 @@ public class MemberZhaoMuMainUI : MonoBehaviour {
 			}
 		}
 		
-		// Each opening sends type 40, command 3 to the depot with no payload.
-		MessageObject obj = new MessageObject();
-		obj.mCmd = 3;
-		obj.mType = 40;
-		obj.mObj = null;
-		GameManager.SendMessage(SendType.Send_Depot,obj);
+		// Each opening asks the depot for the prices and free counts (type 40, command 3, no payload).
+		DepotMessage.SendZhaoMuMsg();
 		
 		
 	}
