@@ -129,17 +129,19 @@ namespace Example
             }
         }
 
-        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH.</summary>
+        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH (it may hold spaces).</summary>
         private void Add(string[] a)
         {
-            Type type = EngineHost.FindType(a[2]);
+            string name = a[a.Length - 1];
+            string path = string.Join(" ", a, 1, a.Length - 2);
+            Type type = EngineHost.FindType(name);
             if (type == null)
             {
-                throw new ArgumentException("no component type " + a[2]);
+                throw new ArgumentException("no component type " + name);
             }
-            GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
-            mOut.WriteLine("added " + type.Name + " to " + a[1]);
+            GameObject go = EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, path));
+            mOut.WriteLine("added " + type.Name + " to " + path);
         }
 
         /// <summary>
