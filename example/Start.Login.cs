@@ -49,7 +49,7 @@ namespace Example
             mOut.WriteLine("object " + path);
         }
 
-        /// <summary>prefab PATH TYPE: the game's script TYPE on the prefab that Resources.Load gives for PATH (what the prefab would hold).</summary>
+        /// <summary>prefab PATH TYPE: the game's script TYPE on the prefab that Resources.Load gives for PATH (what the prefab would hold, its empty engine and NGUI fields wired to blank children of the prefab).</summary>
         private void Prefab(string[] a)
         {
             Type type = EngineHost.FindType(a[2]);
@@ -60,7 +60,7 @@ namespace Example
             GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
             if (prefab.GetComponent(type) == null)
             {
-                prefab.AddComponent(type);
+                EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, name => prefab.transform.Find(name).gameObject));
             }
             mOut.WriteLine("prefab " + a[1] + " holds " + type.Name);
         }

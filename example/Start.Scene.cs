@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -12,6 +13,38 @@ namespace Example
         private void AddSceneCommands()
         {
             mCommands["link"] = Link;
+            mCommands["set"] = Set;
+        }
+
+        /// <summary>
+        /// set PATH TYPE MEMBER VALUE: a value the scene saved in the component TYPE at PATH (a field or
+        /// property: a number, true or false, or a text), e.g. an orthographic interface camera.
+        /// </summary>
+        private void Set(string[] a)
+        {
+            Component c = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            if (c == null)
+            {
+                throw new ArgumentException("no " + a[2] + " at " + a[1]);
+            }
+            string text = string.Join(" ", a, 4, a.Length - 4);
+            FieldInfo field = c.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo property = field == null ? c.GetType().GetProperty(a[3], BindingFlags.Instance | BindingFlags.Public) : null;
+            Type type = field != null ? field.FieldType : property != null ? property.PropertyType : null;
+            if (type == null)
+            {
+                throw new ArgumentException("no member " + a[3] + " in " + a[2]);
+            }
+            object value = type == typeof(string) ? text : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            if (field != null)
+            {
+                field.SetValue(c, value);
+            }
+            else
+            {
+                property.SetValue(c, value, null);
+            }
+            mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
         }
 
         /// <summary>

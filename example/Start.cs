@@ -150,6 +150,12 @@ namespace Example
         /// </summary>
         private static void FillSceneFields(Component c, string path)
         {
+            FillSceneFields(c, name => EngineHost.MakePlaceholderPath(path + "/" + name));
+        }
+
+        /// <summary>The same for a script on a prefab: the blank children are the prefab's own (child NAME).</summary>
+        private static void FillSceneFields(Component c, Func<string, GameObject> child)
+        {
             for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -164,8 +170,8 @@ namespace Example
                     {
                         continue;
                     }
-                    GameObject child = EngineHost.MakePlaceholderPath(path + "/" + f.Name);
-                    f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
+                    GameObject go = child(f.Name);
+                    f.SetValue(c, ft == typeof(GameObject) ? (object)go : go.GetComponent(ft));
                 }
             }
         }
