@@ -115,7 +115,7 @@ namespace PROTO_MEMBER
       set { _Free = value; }
     }
     private uint _RecruitType = default(uint);
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"RecruitType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"RecruitType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint RecruitType
     {
