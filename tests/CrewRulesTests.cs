@@ -1,0 +1,270 @@
+using System.Collections.Generic;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The rules the crew jobs rest on: the shared roster and what the room server's replies change
+    /// in it, the chooser's order, the daily counts and free recruits, the top level, the level-up
+    /// totals, the spare picker's count, the wash's limits, and the older screen's drags.
+    /// </summary>
+    public class CrewRulesTests : System.IDisposable
+    {
+        private class Screen : IUIUpdate
+        {
+            public readonly List<object> Labels = new List<object>();
+
+            public void UpdateUI(MessageObject Msg)
+            {
+                if (Msg.mType == MessageConst.GAME_DATA_UPDATE && Msg.mCmd == (int)UIPanelType.General_Panel_2)
+                {
+                    Labels.Add(Msg.mObj);
+                }
+            }
+        }
+
+        private LoginScene mScene;
+
+        public void Dispose()
+        {
+            mScene.Dispose();
+        }
+
+        private string Text(string path)
+        {
+            return mScene.Text(path);
+        }
+
+        private void Expect(string path, string text)
+        {
+            mScene.WaitFor(() => EngineHost.FindPath(path) != null && Text(path) == text);
+        }
+
+        private T Script<T>(string path) where T : Component
+        {
+            return EngineHost.FindPath(path).GetComponent<T>();
+        }
+
+        [Fact]
+        public void RosterRepliesChangeTheOneSharedList()
+        {
+            mScene = CrewScene.Enter();
+            mScene.Run("add MainUI/Crew/Slot0 TankUnity.UnitGridUI", "add MainUI/Crew/Slot1 TankUnity.UnitGridUI",
+                "add MainUI/Crew/Slot2 TankUnity.UnitGridUI", "add MainUI/Crew/Slot3 TankUnity.UnitGridUI",
+                "add MainUI/Crew TankUnity.DepotMemberMainUI",
+                "link MainUI/Crew TankUnity.DepotMemberMainUI mGridUIs MainUI/Crew/Slot0 MainUI/Crew/Slot1 MainUI/Crew/Slot2 MainUI/Crew/Slot3");
+            mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true, 2), CrewScene.M("m2", 102), CrewScene.M("m3", 103)));
+            mScene.WaitFor(() => TankNetDataHolder.sMemberItems != null);
+            Assert.Same(MembersDataPool.Pool().sMemberItems, TankNetDataHolder.sMemberItems);
+            Assert.Equal("1_2", DataManager.CurUseMember[0]);
+
+            // an unknown id changes nothing; a known one joins the team and the depot's crew bar
+            mScene.Run("server depot TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m9\",\"Select\":true}",
+                "server depot TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":true}");
+            mScene.WaitFor(() => DataManager.CurUseMember[1] == "2_1");
+            Assert.Equal("Member102", Script<UnitGridUI>("MainUI/Crew/Slot2").mIcon.spriteName);
+
+            // the ids the server removes are strings like the roster's
+            mScene.Run("server depot TSM_MEMBER_DEL {\"Id\":[\"m3\",\"m1\"]}");
+            mScene.WaitFor(() => TankNetDataHolder.sMemberItems.Count == 1);
+            Assert.Equal("m2", TankNetDataHolder.sMemberItems[0].Id);
+            mScene.WaitFor(() => DataManager.CurUseMember[0] == null);
+            Assert.Equal("icon_member_0", Script<UnitGridUI>("MainUI/Crew/Slot1").mIcon.spriteName);
+        }
+
+        [Fact]
+        public void ChooserPutsTheSeatedMemberFirstThenQualityThenNew()
+        {
+            mScene = CrewScene.Enter();
+            mScene.Run(CrewScene.MainUI());
+            mScene.Run(CrewScene.Chooser());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m5", 101), CrewScene.M("m3", 103));
+            mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 101) + "]}");
+            mScene.WaitFor(() => MembersDataPool.Pool().sMemberItems.Count == 4);
+
+            // seat 1 holds the type-0 members only: the seated one, the new one, the other
+            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mExchangeBtn");
+            Assert.Equal("m1", Script<MemberItemUI>("Choose/mCenter/List/Item1").mId);
+            Assert.Equal("n1", Script<MemberItemUI>("Choose/mCenter/List/Item2").mId);
+            Assert.True(Script<MemberItemUI>("Choose/mCenter/List/Item2").mNew.gameObject.activeSelf);
+            Assert.Equal("m5", Script<MemberItemUI>("Choose/mCenter/List/Item1(Clone)").mId);
+            Assert.True(EngineHost.FindPath("Choose/mCenter/List/mChooseMark").activeSelf);
+
+            // the seated card asks nothing; another card takes the seat
+            mScene.Run("tap Choose/mCenter/List/Item1", "frames 3");
+            Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
+            mScene.Run("tap Crew/mCenter/Right/mExchangeBtn", "tap Choose/mCenter/List/Item1(Clone)");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SELECT {\"Id\":\"m5\",\"Select\":true}"));
+        }
+
+        [Fact]
+        public void RecruitFreeCountsAndDailyLimits()
+        {
+            mScene = CrewScene.Enter();
+            mScene.Run(CrewScene.MainUI());
+            mScene.Run(CrewScene.Recruit());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
+            mScene.Run("tap Crew/mCenter/Add",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":5,\"MaxCount\":5,\"TimeOut\":3725}",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":0,\"MaxCount\":1}");
+            // no free normal recruit left: the cool-down shows and the recruit is paid
+            Expect("Recruit/mCenter/ZhaoMu1/mCoolTimeGroup/Label", "01:02:05后免费招募");
+            Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
+            Assert.False(EngineHost.FindPath("Recruit/mCenter/ZhaoMu1/mFreeCountGroup").activeSelf);
+            mScene.Run("tap Recruit/mCenter/ZhaoMu1/Buy", "tap Recruit/mCenter/ZhaoMu2/Buy");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":1}"));
+            Assert.True(mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":0}"));
+
+            // a normal recruit does not count; the last elite one of the day does, and is kept
+            GlobalConfig.bujiOne = 1;
+            mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "," + CrewScene.M("n2", 102) + "]}",
+                "server depot TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":0,\"Id\":[\"n1\"]}",
+                "server depot TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":1,\"Id\":[\"n2\"]}");
+            mScene.WaitFor(() => GlobalConfig.bujiOne == 0);
+            Assert.Equal(0, PlayerPrefs.GetInt(GlobalConfig.buji_time_one_num));
+            mScene.Run("tap Result/mCenterNoBestOne/Back", "tap Recruit/mCenter/ZhaoMu2/Buy", "frames 3");
+            Assert.Equal(1, mScene.Count("depot", "RecruitType\":1"));
+            Assert.Equal("每日最多10次", Text("UICam/ErrorPanel"));
+
+            GlobalConfig.bujiTen = 0;
+            mScene.Run("tap Recruit/mCenter/ZhaoMu3/Buy", "frames 3");
+            Assert.Equal(0, mScene.Count("depot", "RecruitType\":2"));
+            Assert.Equal("每日最多2次", Text("UICam/ErrorPanel"));
+        }
+
+        [Fact]
+        public void TheTopLevelIsNotLevelledAgain()
+        {
+            mScene = CrewScene.Enter();
+            Screen screen = new Screen();
+            GameManager.RegisterUIUpdateObserver(screen);
+            mScene.Run(CrewScene.MainUI());
+            mScene.Run(CrewScene.LevelUp());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m2", 102, true, 2));
+            mScene.Run("tap Crew/mCenter/Seat1/Bg");
+            Assert.Equal("1_GradeUp_Grey", Script<UIImageButton>("Crew/mCenter/Right/mPressGradeUp").normalSprite);
+            mScene.Run("tap Crew/mCenter/Right/mPressGradeUp", "frames 3");
+            Assert.Equal(new object[] { "该成员已满级，不用再升级了" }, screen.Labels);
+            Assert.False(EngineHost.FindPath("Level/mCenter").activeSelf);
+            Assert.Equal(0, mScene.Count("depot", "DEVOUR"));
+
+            // one level below the top opens the screen
+            mScene.Run("tap Crew/mCenter/Seat2/Bg", "tap Crew/mCenter/Right/mPressGradeUp");
+            Assert.Equal("0_btn_level_up", Script<UIImageButton>("Crew/mCenter/Right/mPressGradeUp").normalSprite);
+            Assert.True(EngineHost.FindPath("Level/mCenter").activeSelf);
+            GameManager.UnRegisterUIUpdateObserver(screen);
+        }
+
+        [Fact]
+        public void LevelUpTotalsFollowWhatIsFed()
+        {
+            mScene = CrewScene.Enter();
+            mScene.Run(CrewScene.MainUI());
+            mScene.Run(CrewScene.LevelUp());
+            // the roster is sorted by quality for the grids: m1 (seated), m2, m3, m6 (drivers, blue), m4 (commander, blue)
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m3", 103), CrewScene.M("m4", 104),
+                CrewScene.M("m6", 103, false, 2), CrewScene.M("m2", 102));
+            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressGradeUp",
+                "server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\",\"Expense\":500}");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\"}"));
+
+            // the blue button takes both drivers but not the commander; each is counted when its price comes
+            mScene.Run("tap Level/mCenter/Color2");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\"}"));
+            Assert.True(mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\"}"));
+            Assert.False(mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m4\"}"));
+            mScene.Run("server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\",\"Expense\":500,\"Exp\":50}",
+                "server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\",\"Expense\":500,\"Exp\":100}");
+            Expect("Level/mSlider", "150/200");
+            Assert.Equal("[c1c1c1]1000", Text("Level/mRmbLabel"));
+
+            // unticking one takes its copper and experience off
+            int m3 = MembersDataPool.Pool().sMemberItems.FindIndex(m => m.Id == "m3");
+            mScene.Run("tap Level/mCenter/Grids/" + m3);
+            Assert.Equal("100/200", Text("Level/mSlider"));
+            Assert.Equal("[c1c1c1]500", Text("Level/mRmbLabel"));
+            mScene.Run("tap Level/mCenter/GradeUp");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m6\"]}"));
+        }
+
+        [Fact]
+        public void TheSparePickerKeepsToTheNeededCount()
+        {
+            mScene = CrewScene.Enter();
+            mScene.Run(CrewScene.MainUI());
+            mScene.Run(CrewScene.Advance());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m5", 101), CrewScene.M("m8", 101, false, 3), CrewScene.M("m3", 103));
+            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressJinJie", "tap Adv/mAdvancedObj/SelectExpendBtn");
+            // the spares are the member's own kind, not himself; the first is picked
+            Assert.Equal(2, EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect").transform.childCount);
+            Assert.True(EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect/MemberItem1000m5/Select").activeSelf);
+
+            // one is needed: a second pick is refused until the first is let go
+            mScene.Run("tap Adv/mMembersSelectObj/MembersSelect/MemberItem1000m8");
+            Assert.False(EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect/MemberItem1000m8/Select").activeSelf);
+            mScene.Run("tap Adv/mMembersSelectObj/MembersSelect/MemberItem1000m5", "tap Adv/mMembersSelectObj/MembersSelect/MemberItem1000m8");
+            Assert.Equal(new[] { "m8" }, MembersAdvancedUI.mSelectMembersID);
+
+            mScene.Run("tap Adv/mMembersSelectObj/MembersSelectDetermineBtn", "tap Adv/mAdvancedObj/AdvancedBtn");
+            Assert.Equal("3级", Text("Adv/mMemberExpendObj/Member1/Level"));
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_JOINUP {\"Id0\":\"m1\",\"Id1\":[\"m8\"]}"));
+        }
+
+        [Fact]
+        public void WashSparesPassiveSkillsAndKeepsTheDailyCount()
+        {
+            mScene = CrewScene.Enter();
+            mScene.Run(CrewScene.MainUI());
+            mScene.Run(CrewScene.Wash());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 1, CrewScene.Passive + "," + CrewScene.Active));
+            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressXiLian", "frames 1");
+            Assert.False(EngineHost.FindPath("Wash/mTopBase/SillItem0/XilianButton").activeSelf);
+            Assert.True(EngineHost.FindPath("Wash/mTopBase/SillItem1/XilianButton").activeSelf);
+            // the candidates leave out a skill the member has
+            Assert.Equal(2, EngineHost.FindPath("Wash/mBottomBase").transform.childCount);
+
+            // cancelling the confirm sends nothing
+            mScene.Run("tap Wash/mTopBase/SillItem1/XilianButton", "frames 1", "tap Wash/Second/mCancle", "frames 3");
+            Assert.Equal(0, mScene.Count("depot", "WASH"));
+
+            // giving the new skill up asks nothing but uses a wash of the day
+            mScene.Run("tap Wash/mTopBase/SillItem1/XilianButton", "frames 1", "tap Wash/Second/mConfirm",
+                "server depot TSM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102,\"SkillId3\":[101,102],\"SkillLV\":1}");
+            mScene.WaitFor(() => EngineHost.FindPath("Wash/Change").activeSelf);
+            mScene.Run("frames 1", "tap Wash/Change/mGiveUpButton", "frames 3");
+            Assert.Equal(9, GlobalConfig.skillOne);
+            Assert.Equal(1, mScene.Count("depot", "WASH"));
+
+            // none left today: refused before the confirm
+            GlobalConfig.skillOne = 0;
+            mScene.Run("tap Wash/mTopBase/SillItem1/XilianButton", "frames 1");
+            Assert.Equal("每日最多10次", Text("UICam/ErrorPanel"));
+            Assert.False(EngineHost.FindPath("Wash/Second").activeSelf);
+        }
+
+        [Fact]
+        public void OlderScreenShortDragsAndRemovedMembers()
+        {
+            mScene = CrewScene.Enter();
+            mScene.Run(CrewScene.Older());
+            mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)), "frames 3", "tap MainUI/OldBtn", "frames 2");
+
+            // a team member dragged less than 20 up stays
+            mScene.Run("drag Old/Cur/Slot0 0 10", "frames 3");
+            Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
+            // a card dropped on its own list is no move
+            mScene.Run("drag Old/List/200970001 Old/List", "frames 3");
+            Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
+
+            // the member in the detail is consumed: the detail closes, the card goes; a recruit's card comes
+            mScene.Run("tap Old/List/200970001", "server depot TSM_MEMBER_DEL {\"Id\":[\"m2\"]}");
+            mScene.WaitFor(() => !EngineHost.FindPath("Old/Detail").activeSelf);
+            Assert.Null(Script<MemberDetail>("Old/Detail").m_Data);
+            mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "]}");
+            mScene.WaitFor(() => EngineHost.FindPath("Old/List").GetComponent<MemberContainer>().GetData("n1") != null);
+            Assert.Null(EngineHost.FindPath("Old/List").GetComponent<MemberContainer>().GetData("m2"));
+        }
+    }
+}
