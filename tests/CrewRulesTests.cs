@@ -37,11 +37,6 @@ namespace Tests
             return mScene.Text(path);
         }
 
-        private void Expect(string path, string text)
-        {
-            mScene.WaitFor(() => EngineHost.FindPath(path) != null && Text(path) == text);
-        }
-
         private T Script<T>(string path) where T : Component
         {
             return EngineHost.FindPath(path).GetComponent<T>();
@@ -77,9 +72,7 @@ namespace Tests
         [Fact]
         public void ChooserPutsTheSeatedMemberFirstThenQualityThenNew()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Chooser());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Chooser());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m5", 101), CrewScene.M("m3", 103));
             mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 101) + "]}");
             mScene.WaitFor(() => MembersDataPool.Pool().sMemberItems.Count == 4);
@@ -96,25 +89,23 @@ namespace Tests
             mScene.Run("tap Choose/mCenter/List/Item1", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
             mScene.Run("tap Crew/mCenter/Right/mExchangeBtn", "tap Choose/mCenter/List/Item1(Clone)");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SELECT {\"Id\":\"m5\",\"Select\":true}"));
+            mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m5\",\"Select\":true}");
         }
 
         [Fact]
         public void RecruitFreeCountsAndDailyLimits()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Recruit());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Recruit());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
             mScene.Run("tap Crew/mCenter/Add",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":5,\"MaxCount\":5,\"TimeOut\":3725}",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":0,\"MaxCount\":1}");
             // no free normal recruit left: the cool-down shows and the recruit is paid
-            Expect("Recruit/mCenter/ZhaoMu1/mCoolTimeGroup/Label", "01:02:05后免费招募");
-            Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
+            mScene.Expect("Recruit/mCenter/ZhaoMu1/mCoolTimeGroup/Label", "01:02:05后免费招募");
+            mScene.Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
             Assert.False(EngineHost.FindPath("Recruit/mCenter/ZhaoMu1/mFreeCountGroup").activeSelf);
             mScene.Run("tap Recruit/mCenter/ZhaoMu1/Buy", "tap Recruit/mCenter/ZhaoMu2/Buy");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":1}"));
+            mScene.Sent("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":1}");
             Assert.True(mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":0}"));
 
             // a normal recruit does not count; the last elite one of the day does, and is kept
@@ -137,11 +128,9 @@ namespace Tests
         [Fact]
         public void TheTopLevelIsNotLevelledAgain()
         {
-            mScene = CrewScene.Enter();
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.LevelUp());
             Screen screen = new Screen();
             GameManager.RegisterUIUpdateObserver(screen);
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.LevelUp());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m2", 102, true, 2));
             mScene.Run("tap Crew/mCenter/Seat1/Bg");
             Assert.Equal("1_GradeUp_Grey", Script<UIImageButton>("Crew/mCenter/Right/mPressGradeUp").normalSprite);
@@ -160,24 +149,22 @@ namespace Tests
         [Fact]
         public void LevelUpTotalsFollowWhatIsFed()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.LevelUp());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.LevelUp());
             // the roster is sorted by quality for the grids: m1 (seated), m2, m3, m6 (drivers, blue), m4 (commander, blue)
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m3", 103), CrewScene.M("m4", 104),
                 CrewScene.M("m6", 103, false, 2), CrewScene.M("m2", 102));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressGradeUp",
                 "server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\",\"Expense\":500}");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\"}"));
+            mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\"}");
 
             // the blue button takes both drivers but not the commander; each is counted when its price comes
             mScene.Run("tap Level/mCenter/Color2");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\"}"));
+            mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\"}");
             Assert.True(mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\"}"));
             Assert.False(mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m4\"}"));
             mScene.Run("server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\",\"Expense\":500,\"Exp\":50}",
                 "server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\",\"Expense\":500,\"Exp\":100}");
-            Expect("Level/mSlider", "150/200");
+            mScene.Expect("Level/mSlider", "150/200");
             Assert.Equal("[c1c1c1]1000", Text("Level/mRmbLabel"));
 
             // unticking one takes its copper and experience off
@@ -186,15 +173,13 @@ namespace Tests
             Assert.Equal("100/200", Text("Level/mSlider"));
             Assert.Equal("[c1c1c1]500", Text("Level/mRmbLabel"));
             mScene.Run("tap Level/mCenter/GradeUp");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m6\"]}"));
+            mScene.Sent("TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m6\"]}");
         }
 
         [Fact]
         public void TheSparePickerKeepsToTheNeededCount()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Advance());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Advance());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m5", 101), CrewScene.M("m8", 101, false, 3), CrewScene.M("m3", 103));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressJinJie", "tap Adv/mAdvancedObj/SelectExpendBtn");
             // the spares are the member's own kind, not himself; the first is picked
@@ -209,15 +194,13 @@ namespace Tests
 
             mScene.Run("tap Adv/mMembersSelectObj/MembersSelectDetermineBtn", "tap Adv/mAdvancedObj/AdvancedBtn");
             Assert.Equal("3级", Text("Adv/mMemberExpendObj/Member1/Level"));
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_JOINUP {\"Id0\":\"m1\",\"Id1\":[\"m8\"]}"));
+            mScene.Sent("TCM_MEMBER_JOINUP {\"Id0\":\"m1\",\"Id1\":[\"m8\"]}");
         }
 
         [Fact]
         public void WashSparesPassiveSkillsAndKeepsTheDailyCount()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Wash());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Wash());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 1, CrewScene.Passive + "," + CrewScene.Active));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressXiLian", "frames 1");
             Assert.False(EngineHost.FindPath("Wash/mTopBase/SillItem0/XilianButton").activeSelf);
@@ -247,8 +230,7 @@ namespace Tests
         [Fact]
         public void OlderScreenShortDragsAndRemovedMembers()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.Older());
+            mScene = CrewScene.Enter(CrewScene.Older());
             mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)), "frames 3", "tap MainUI/OldBtn", "frames 2");
 
             // a team member dragged less than 20 up stays

@@ -15,8 +15,11 @@ namespace Tests
         public const string Passive = "{\"Index\":0,\"SkillID\":100,\"SkillLevel\":1,\"SkillType\":0}";
         public const string Active = "{\"Index\":1,\"SkillID\":101,\"SkillLevel\":1,\"SkillType\":1}";
 
-        /// <summary>A logged-in player in the depot, no crew yet, the day's recruit and wash counts full, an interface camera (UICam, orthographic: a pixel a unit).</summary>
-        public static LoginScene Enter()
+        /// <summary>
+        /// A logged-in player in the depot, no crew yet, the day's recruit and wash counts full, an
+        /// interface camera (UICam, orthographic: a pixel a unit), and the SCREENS' lines run.
+        /// </summary>
+        public static LoginScene Enter(params string[][] screens)
         {
             MembersDataPool.Destroy();
             TankNetDataHolder.sMemberItems = null;
@@ -28,7 +31,23 @@ namespace Tests
             scene.Run("add UICam UICamera", "set UICam Camera orthographic true", "set UICam Camera orthographicSize 384",
                 "add MainUI/CrewBtn TankUnity.OpenMemberMainUI",
                 "server depot TSM_CLIENT_LIMIT {\"limits\":[{},{},{},{\"LimitValue\":3}]}");
+            foreach (string[] screen in screens)
+            {
+                scene.Run(screen);
+            }
             return scene;
+        }
+
+        /// <summary>Frames run until the room server has got a message holding TEXT.</summary>
+        public static void Sent(this LoginScene scene, string text)
+        {
+            scene.WaitFor(() => scene.Received("depot", text));
+        }
+
+        /// <summary>Frames run until the label at PATH reads TEXT (the server's message has come and been handled).</summary>
+        public static void Expect(this LoginScene scene, string path, string text)
+        {
+            scene.WaitFor(() => EngineHost.FindPath(path) != null && scene.Text(path) == text);
         }
 
         /// <summary>A crew member as the server sends it (TCltMemberInfo).</summary>
@@ -229,159 +248,137 @@ namespace Tests
             mScene.Dispose();
         }
 
-        private string Text(string path)
-        {
-            return mScene.Text(path);
-        }
-
         private void Server(string line)
         {
             mScene.Run("server depot " + line);
         }
 
-        /// <summary>Frames run until the label at PATH reads TEXT (the server's message has come and been handled).</summary>
-        private void Expect(string path, string text)
-        {
-            mScene.WaitFor(() => EngineHost.FindPath(path) != null && Text(path) == text);
-        }
-
         [Fact]
         public void SeatsTakeAndReleaseTheirMembers()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Chooser());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Chooser());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m4", 104));
-            Expect("Crew/mCenter/Seat1/Grid/mName", "[c06cfb]巴顿");
+            mScene.Expect("Crew/mCenter/Seat1/Grid/mName", "[c06cfb]巴顿");
 
             // the empty commander's seat opens the chooser; its card takes the seat
             mScene.Run("tap Crew/mCenter/Seat0/Bg", "tap Choose/mCenter/List/Item1");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SELECT {\"Id\":\"m4\",\"Select\":true}"));
+            mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m4\",\"Select\":true}");
             Server("TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m4\",\"Select\":true}");
-            Expect("Crew/mCenter/Seat0/Grid/mName", "[6ac9f8]安娜");
+            mScene.Expect("Crew/mCenter/Seat0/Grid/mName", "[6ac9f8]安娜");
 
             // the seat-1 member leaves the team
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mExchangeBtn", "tap Choose/mCenter/mUnUseBtn");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SELECT {\"Id\":\"m1\",\"Select\":false}"));
+            mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m1\",\"Select\":false}");
             Server("TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m1\",\"Select\":false}");
-            Expect("Crew/mCenter/Seat1/Grid/mName", "");
+            mScene.Expect("Crew/mCenter/Seat1/Grid/mName", "");
         }
 
         [Fact]
         public void RecruitFreePaidAndTenShowTheirCards()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Recruit());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Recruit());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
             mScene.Run("tap Crew/mCenter/Add");
-            mScene.WaitFor(() => mScene.Received("depot", "40:3"));
+            mScene.Sent("40:3");
             Server("TSM_MEMBER_RECRUIT_EXPENSE {\"Expense_0\":100,\"Expense_1\":280,\"Expense_2\":2520,\"Discount_2\":\"9折\"}");
             Server("TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":1,\"MaxCount\":5}");
-            Expect("Recruit/mCenter/ZhaoMu1/mFreeCountGroup/Label", "4/5");
-            Expect("Recruit/mCenter/ZhaoMu3/mHalfOffGroup/Label", "9折");
+            mScene.Expect("Recruit/mCenter/ZhaoMu1/mFreeCountGroup/Label", "4/5");
+            mScene.Expect("Recruit/mCenter/ZhaoMu3/mHalfOffGroup/Label", "9折");
 
             mScene.Run("tap Recruit/mCenter/ZhaoMu1/Buy");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":0}"));
+            mScene.Sent("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":0}");
             Server("TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "]}");
             Server("TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":0,\"Id\":[\"n1\"]}");
-            Expect("Result/mCenterNoBestOne/Grid/mName", "[6ac9f8]伊万");
+            mScene.Expect("Result/mCenterNoBestOne/Grid/mName", "[6ac9f8]伊万");
 
             mScene.Run("tap Result/mCenterNoBestOne/Back", "tap Recruit/mCenter/ZhaoMu2/Buy");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":1}"));
+            mScene.Sent("TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":1}");
 
             mScene.Run("tap Recruit/mCenter/ZhaoMu3/Buy");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":2}"));
+            mScene.Sent("TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":2}");
             string[] ids = Enumerable.Range(0, 10).Select(i => "t" + i).ToArray();
             Server("TSM_MEMBER_ADD {\"Member\":[" + string.Join(",", ids.Select((id, i) => CrewScene.M(id, 101 + i % 4))) + "]}");
             Server("TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":2,\"Id\":[\"" + string.Join("\",\"", ids) + "\"]}");
-            Expect("Result/mCenterBestTen/Grid9/mName", "[ffd93f]古德里安");
+            mScene.Expect("Result/mCenterBestTen/Grid9/mName", "[ffd93f]古德里安");
             Assert.Equal(12, MembersDataPool.Pool().sMemberItems.Count);
         }
 
         [Fact]
         public void LevelUpFeedsTheChosenMembers()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.LevelUp());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.LevelUp());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m3", 103));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressGradeUp");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\"}"));
+            mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\"}");
             Server("TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\",\"Expense\":500}");
 
             mScene.Run("tap Level/mCenter/Grids/1");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\"}"));
+            mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\"}");
             Server("TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\",\"Expense\":500,\"Exp\":50}");
-            Expect("Level/mRmbLabel", "[c1c1c1]500");
+            mScene.Expect("Level/mRmbLabel", "[c1c1c1]500");
 
             mScene.Run("tap Level/mCenter/GradeUp");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m3\"]}"));
+            mScene.Sent("TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m3\"]}");
             Server("TSM_MEMBER_DEL {\"Id\":[\"m3\"]}");
             mScene.WaitFor(() => !EngineHost.FindPath("Level/mCenter/Grids/1").activeSelf);
             Server("TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m1\",\"Level\":2,\"Exp\":50}");
-            Expect("Level/mCenter/Left/mLevel", "[c1c1c1]等级：2");
+            mScene.Expect("Level/mCenter/Left/mLevel", "[c1c1c1]等级：2");
         }
 
         [Fact]
         public void AdvanceSpendsASpareOfTheSameKind()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Advance());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Advance());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m5", 101), CrewScene.M("m3", 103));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressJinJie");
-            Expect("Adv/mNeedMoneyNum", "[19DA3D]10000");
+            mScene.Expect("Adv/mNeedMoneyNum", "[19DA3D]10000");
 
             mScene.Run("tap Adv/mAdvancedObj/AdvancedBtn");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_JOINUP {\"Id0\":\"m1\",\"Id1\":[\"m5\"]}"));
+            mScene.Sent("TCM_MEMBER_JOINUP {\"Id0\":\"m1\",\"Id1\":[\"m5\"]}");
             Server("TSM_MEMBER_DEL {\"Id\":[\"m5\"]}");
             Server("TSM_MEMBER_UPDATE {\"Member\":" + CrewScene.M("m1", 101, true, 3, 1, CrewScene.Passive + "," + CrewScene.Active) + "}");
-            Expect("Adv/mAdvancedMember_Level", "一阶");
-            Expect("Adv/mAdvancedMemberInfoObj/Skills/Skill1002/SkillName", "精准(主动)");
+            mScene.Expect("Adv/mAdvancedMember_Level", "一阶");
+            mScene.Expect("Adv/mAdvancedMemberInfoObj/Skills/Skill1002/SkillName", "精准(主动)");
         }
 
         [Fact]
         public void WashRerollsASkillAfterTheSecondConfirm()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.MainUI());
-            mScene.Run(CrewScene.Wash());
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Wash());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 1, CrewScene.Passive + "," + CrewScene.Active));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressXiLian", "frames 1", "tap Wash/mTopBase/SillItem1/XilianButton", "frames 1");
-            Expect("Wash/Second/mDetail", "洗练技能需要消耗20钻石,并且当前技能会被替换,是否确定洗练当前技能?");
+            mScene.Expect("Wash/Second/mDetail", "洗练技能需要消耗20钻石,并且当前技能会被替换,是否确定洗练当前技能?");
 
             mScene.Run("tap Wash/Second/mConfirm");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId\":101}"));
+            mScene.Sent("TCM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId\":101}");
             mScene.Run("server depot TSM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102,\"SkillId3\":[100,101,102],\"SkillLV\":1}");
             mScene.WaitFor(() => EngineHost.FindPath("Wash/Change").activeSelf);
-            Expect("Wash/Change/mRightName", "[C1C1C1]疾驰(主动)[-]");
+            mScene.Expect("Wash/Change/mRightName", "[C1C1C1]疾驰(主动)[-]");
 
             mScene.Run("frames 1", "tap Wash/Change/mChangeButton");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SKILL_WASH_AFFIRM {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102}"));
+            mScene.Sent("TCM_MEMBER_SKILL_WASH_AFFIRM {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102}");
             Server("TSM_MEMBER_SKILL_UPDATE {\"Id\":\"m1\",\"Skill\":{\"Index\":1,\"SkillID\":102,\"SkillLevel\":1,\"SkillType\":1}}");
-            Expect("Wash/mTopBase/SillItem1/Name", "[8FBE72]疾驰(主动)[-]");
+            mScene.Expect("Wash/mTopBase/SillItem1/Name", "[8FBE72]疾驰(主动)[-]");
         }
 
         [Fact]
         public void OlderScreenBrowsesDragsOntoAndOffTheTeam()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run(CrewScene.Older());
+            mScene = CrewScene.Enter(CrewScene.Older());
             mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)), "frames 3", "tap MainUI/OldBtn", "frames 2");
-            Expect("Old/Cur/Slot0/m_IName", "巴顿");
+            mScene.Expect("Old/Cur/Slot0/m_IName", "巴顿");
 
             // a card's detail, then the card dragged onto the team
             mScene.Run("tap Old/List/200970001");
-            Expect("Old/Detail/Name", "古德里安(2级)");
+            mScene.Expect("Old/Detail/Name", "古德里安(2级)");
             mScene.Run("drag Old/List/200970001 Old/Cur");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":true}"));
+            mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":true}");
             Server("TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":true}");
-            Expect("Old/Cur/Slot1/m_IName", "古德里安");
+            mScene.Expect("Old/Cur/Slot1/m_IName", "古德里安");
 
             // dragged up off the team
             mScene.Run("drag Old/Cur/Slot1 0 100");
-            mScene.WaitFor(() => mScene.Received("depot", "TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":false}"));
+            mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":false}");
             Server("TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":false}");
             mScene.WaitFor(() => EngineHost.FindPath("Old/Cur/Slot1/m_Icon").GetComponent<UISprite>().spriteName == "11111");
         }

@@ -107,31 +107,28 @@ namespace TankUnity
         //选中成员的铜钱合计
         public void RefreshMoney()
         {
-            uint money = 0;
-            TankUpdateMember[] members = m_List.GetComponentsInChildren<TankUpdateMember>();
-            for (int i = 0; i < members.Length; i++)
-            {
-                if (members[i].GetSelected())
-                {
-                    money += members[i].GetData().m_CastMoney;
-                }
-            }
-            m_Money.text = money + string.Empty;
+            m_Money.text = SumSelected(true) + string.Empty;
         }
 
         //当前经验加上选中成员可得的经验
         public void RefreshExpBar()
         {
-            uint exp = 0;
+            m_ExpBar.Init(m_Data.m_CurExp, SumSelected(false), m_Data.m_MaxExp);
+        }
+
+        //选中成员的铜钱（Money）或经验的合计
+        private uint SumSelected(bool Money)
+        {
+            uint sum = 0;
             TankUpdateMember[] members = m_List.GetComponentsInChildren<TankUpdateMember>();
             for (int i = 0; i < members.Length; i++)
             {
                 if (members[i].GetSelected())
                 {
-                    exp += members[i].GetData().m_CastExp;
+                    sum += Money ? members[i].GetData().m_CastMoney : members[i].GetData().m_CastExp;
                 }
             }
-            m_ExpBar.Init(m_Data.m_CurExp, exp, m_Data.m_MaxExp);
+            return sum;
         }
 
         /// <summary>

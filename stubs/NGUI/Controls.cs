@@ -80,17 +80,7 @@ public class UICamera : MonoBehaviour
     /// </summary>
     public static void Tap(GameObject go)
     {
-        UICamera cam = FindCameraForLayer(go.layer);
-        currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
-        Vector3 screen = currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
-        lastTouchPosition = screen;
-        lastHit = new RaycastHit();
-        lastHit.collider = go.GetComponent<Collider>();
-        lastHit.point = go.transform.position;
-
-        sPressUI = true;
-        Notify(go, "OnPress", true);
-        selectedObject = go;
+        Press(go);
         sPressUI = false;
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
