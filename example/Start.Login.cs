@@ -51,7 +51,8 @@ namespace Example
 
         /// <summary>
         /// prefab PATH TYPE [CHILD]: the game's script TYPE on the prefab that Resources.Load gives for
-        /// PATH, or on its child at CHILD (what the prefab would hold).
+        /// PATH, or on its child at CHILD (what the prefab would hold, its empty engine and NGUI fields
+        /// wired to blank children of the prefab).
         /// </summary>
         private void Prefab(string[] a)
         {
@@ -67,7 +68,7 @@ namespace Example
             }
             if (prefab.GetComponent(type) == null)
             {
-                prefab.AddComponent(type);
+                EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, name => prefab.transform.Find(name).gameObject));
             }
             mOut.WriteLine("prefab " + a[1] + (a.Length > 3 ? "/" + a[3] : "") + " holds " + type.Name);
         }
