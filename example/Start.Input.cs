@@ -9,6 +9,7 @@ namespace Example
         private void AddInputCommands()
         {
             mCommands["type"] = Type;
+            mCommands["drag"] = Drag;
             mCommands["key"] = Key;
             mCommands["platform"] = PlatformAnswer;
         }
@@ -23,6 +24,17 @@ namespace Example
             }
             input.text = Rest(a, 2);
             input.Submit();
+        }
+
+        /// <summary>drag PATH TARGET: a finger goes down on the object at PATH, moves, and lifts over the object at TARGET.</summary>
+        private void Drag(string[] a)
+        {
+            GameObject go = Existing(a[1]);
+            if (!go.activeInHierarchy)
+            {
+                throw new ArgumentException(a[1] + " is not active");
+            }
+            UICamera.Drag(go, Existing(a[2]));
         }
 
         /// <summary>key NAME: the key (a KeyCode name; Back is Android's back key, Escape) is pressed for one frame, and the frame runs.</summary>

@@ -10,6 +10,30 @@ namespace Example
         private void AddSceneCommands()
         {
             mCommands["link"] = Link;
+            mCommands["set"] = Set;
+        }
+
+        /// <summary>
+        /// set PATH TYPE FIELD VALUE: the field FIELD of the game's script TYPE at PATH holds VALUE (a
+        /// number, a word of the field's enum, true or false, a text), as a scene saves it.
+        /// </summary>
+        private void Set(string[] a)
+        {
+            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            if (script == null)
+            {
+                throw new ArgumentException("no " + a[2] + " at " + a[1]);
+            }
+            FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (field == null)
+            {
+                throw new ArgumentException("no field " + a[3] + " in " + a[2]);
+            }
+            string text = Rest(a, 4);
+            object value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text)
+                : Convert.ChangeType(text, field.FieldType, System.Globalization.CultureInfo.InvariantCulture);
+            field.SetValue(script, value);
+            mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
         }
 
         /// <summary>

@@ -82,6 +82,10 @@ namespace Example
                 return;
             }
             string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words[0] != "server")
+            {
+                words = Quoted(words);
+            }
             Action<string[]> command;
             if (!mCommands.TryGetValue(words[0], out command))
             {
@@ -102,6 +106,26 @@ namespace Example
                 mOut.WriteLine("application quit");
                 Quit();
             }
+        }
+
+        /// <summary>A path with spaces is written in double quotes ("UI Root (2D)/Camera"): its words are one again.</summary>
+        private static string[] Quoted(string[] words)
+        {
+            List<string> result = new List<string>();
+            for (int i = 0; i < words.Length; i++)
+            {
+                string word = words[i];
+                if (word.StartsWith("\""))
+                {
+                    while (!(word.Length > 1 && word.EndsWith("\"")) && i + 1 < words.Length)
+                    {
+                        word += " " + words[++i];
+                    }
+                    word = word.Trim('"');
+                }
+                result.Add(word);
+            }
+            return result.ToArray();
         }
 
         /// <summary>The words after the first count ones, joined again (a text with spaces).</summary>

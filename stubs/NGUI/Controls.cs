@@ -1,7 +1,7 @@
-// Stand-in for NGUI 2: UICamera, which sends the interface's events (OnPress, OnClick, OnSelect)
-// to the object a touch hit, and the controls that answer them: UIEventListener, UIInput,
+// Stand-in for NGUI 2: UICamera, which sends the interface's events (OnPress, OnClick, OnSelect,
+// OnDrag, OnDrop) to the object a touch hit, and the controls that answer them: UIEventListener, UIInput,
 // UICheckbox, UISlider, UIImageButton and UIButtonSound. There is no touch screen or physics
-// world to raycast: the host says which object a tap hit (UICamera.Tap), and UICamera sets its
+// world to raycast: the host says which object a tap or drag hit (UICamera.Tap, Drag), and UICamera sets its
 // current touch, hit and selection as it would for that touch.
 using System.Collections.Generic;
 using UnityEngine;
@@ -95,6 +95,42 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
         EngineHost.ReleaseTouch(lastTouchPosition);
+    }
+
+    /// <summary>
+    /// The host's drag: a finger goes down on an object, moves and lifts over TARGET. The object
+    /// gets OnPress(true), OnDrag(the move) and OnPress(false), TARGET gets OnDrop(the object); no
+    /// OnClick, as the finger moved. On release the touch position and hit are TARGET's (its
+    /// collider, the box a touchable widget has).
+    /// </summary>
+    public static void Drag(GameObject go, GameObject target)
+    {
+        UICamera cam = FindCameraForLayer(go.layer);
+        currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
+        Vector2 from = ScreenPoint(go);
+        Vector2 to = ScreenPoint(target);
+        lastTouchPosition = from;
+        lastHit = new RaycastHit();
+        lastHit.collider = go.GetComponent<Collider>();
+        lastHit.point = go.transform.position;
+
+        sPressUI = true;
+        Notify(go, "OnPress", true);
+        selectedObject = go;
+        lastTouchPosition = to;
+        lastHit = new RaycastHit();
+        lastHit.collider = target.GetComponent<Collider>() ?? target.GetComponent<BoxCollider>();
+        lastHit.point = target.transform.position;
+        Notify(go, "OnDrag", to - from);
+        Notify(target, "OnDrop", go);
+        sPressUI = false;
+        Notify(go, "OnPress", false);
+        EngineHost.ReleaseTouch(lastTouchPosition);
+    }
+
+    private static Vector2 ScreenPoint(GameObject go)
+    {
+        return currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
     }
 }
 
