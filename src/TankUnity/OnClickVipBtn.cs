@@ -1,5 +1,4 @@
 using UnityEngine;
-using DesignerCTolSystem;
 using System.Collections.Generic;
 using PROTO_ACTIVITY;
 
