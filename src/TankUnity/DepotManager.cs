@@ -22,6 +22,7 @@ namespace TankUnity
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
         public const int FAMILY_CORPS = 67;
+        public const int FAMILY_GIFTPACKAGESHOP = 69;
 
         //背包（TCltItemInfo 所在的包）
         public const uint PACK_DEPOT = 0;
@@ -151,6 +152,22 @@ namespace TankUnity
             {
                 TankNetDataHolder.sFriendOffMsgList.Add((PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)Obj);
                 TankNetDataHolder.bSocialHaveOffMsg = true;
+            }
+            else if (Obj is PROTO_BUSINESS.TSM_BUSINESS)                 //(59, 2) 充值列表：购买面板记下并列出
+            {
+                DepotMessage.SendGameMessage(ShopMsgType.Businesslist_Mine, Obj);
+            }
+            else if (Obj is PROTO_BUSINESS.TSM_INITITEM_NEW)             //(59, 3) 充值项的钻石数、赠送与限购
+            {
+                BuyPanelController.mInitItemNew = new List<PROTO_BUSINESS.TItemInfo>(((PROTO_BUSINESS.TSM_INITITEM_NEW)Obj).items);
+            }
+            else if (Type == FAMILY_GIFTPACKAGESHOP)                     //(69, x) 礼包商店；(69, 4) 是用礼包得到的物品
+            {
+                ShopUIPanel.OnReceiveNetMessage(Cmd, Obj);
+                if (Obj is PROTO_GIFTPACKAGESHOP.TSM_GETITEM_LIST)
+                {
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_LIBao_DeTail, Obj);
+                }
             }
             else if (Obj is PROTO_CUSTOMTEAM.TSM_SEND_CHAT)              //(64, 3) 组队聊天
             {
@@ -398,16 +415,44 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// 物品变化后打上需要刷新的标记，再由 DepotMessage 生成界面数据（界面没有打开时只留下标记）。
+        /// 物品变化后打上需要刷新的标记：背包、战斗格子和仓库界面下次打开时（Start、OnEnable 调
+        /// DepotMessage 的 Init）按标记重建整张表。不在这里生成整张表：没有打开的界面收不到它，
+        /// 标记却被用掉了（全部物品在登录时就到，那时背包还没有打开过）。
         /// </summary>
-        private static void RefreshItemUI()
+        private static void MarkItemUI()
         {
             OnPackageDataUpdate.s_PackageItemNeddUpdate = true;
             OnPackageDataUpdate.s_UseItemNeedUpdate = true;
             OnDepotDataUpdate.s_DepotItemNeddUpdate = true;
-            DepotMessage.UIPackageDataInit();
-            DepotMessage.UIUseItemInit();
-            DepotMessage.UIDepotItemInit();
+        }
+
+        /// <summary>
+        /// 打开着的界面只收到这一件的变化（DepotMessage 的 Add 与 Remove：界面按物品号或格子换掉、去掉它）。
+        /// </summary>
+        private static void ShowItem(uint Pack, TCltItemInfo Item)
+        {
+            if (Pack == PACK_USE)
+            {
+                DepotMessage.UIUseItemAdd(Item);
+            }
+            else
+            {
+                DepotMessage.UIPackageAdd(Item);
+                DepotMessage.UIDepotItemAdd(Item);
+            }
+        }
+
+        private static void HideItem(uint Pack, string ItemID)
+        {
+            if (Pack == PACK_USE)
+            {
+                DepotMessage.UIUseItemRemove(ItemID);
+            }
+            else
+            {
+                DepotMessage.UIPackageRemove(ItemID);
+                DepotMessage.UIDepotITemRemove(ItemID);
+            }
         }
 
         private void OnItemPack(int Cmd, object Obj)
@@ -424,6 +469,8 @@ namespace TankUnity
                         TankNetDataHolder.sItems = new List<TCltItemInfo>(Data.Items);
                         TankNetDataHolder.sUseItems = new List<TCltItemInfo>(Data.UseItems);
                         OnPackageDataUpdate.s_HasGetPackData = true;
+                        //有了物品，主界面补满战斗格子（DepotMessage.AutoBuy，每个主界面一次）
+                        MainUI.s_CanAutoBuy = true;
                     }
                     break;
                 case 2:     //TSM_ITEM_ADD
@@ -434,6 +481,7 @@ namespace TankUnity
                             return;
                         }
                         GetPack(Data.Pack).Add(Data.Item);
+                        ShowItem(Data.Pack, Data.Item);
                     }
                     break;
                 case 3:     //TSM_ITEM_DEL
@@ -449,6 +497,7 @@ namespace TankUnity
                         {
                             List.RemoveAt(Index);
                         }
+                        HideItem(Data.Pack, Data.ItemID);
                     }
                     break;
                 case 1:     //TSM_ITEM_MOVE
@@ -463,9 +512,17 @@ namespace TankUnity
                             Pack = ((TSM_ITEM_MOVE)Obj).Pack;
                             //先从两个包中去掉旧的
                             int Old = FindItem(TankNetDataHolder.sItems, Item.ItemID);
-                            if (Old >= 0) TankNetDataHolder.sItems.RemoveAt(Old);
+                            if (Old >= 0)
+                            {
+                                TankNetDataHolder.sItems.RemoveAt(Old);
+                                HideItem(PACK_DEPOT, Item.ItemID);
+                            }
                             Old = FindItem(TankNetDataHolder.sUseItems, Item.ItemID);
-                            if (Old >= 0) TankNetDataHolder.sUseItems.RemoveAt(Old);
+                            if (Old >= 0)
+                            {
+                                TankNetDataHolder.sUseItems.RemoveAt(Old);
+                                HideItem(PACK_USE, Item.ItemID);
+                            }
                         }
                         else if (Obj is TSM_ITEM_UPDATE)
                         {
@@ -486,12 +543,13 @@ namespace TankUnity
                         {
                             List.Add(Item);
                         }
+                        ShowItem(Pack, Item);
                     }
                     break;
                 default:
                     return;
             }
-            RefreshItemUI();
+            MarkItemUI();
         }
 
         //------------------------ 坦克 PROTO_TANK (35) ------------------------//
@@ -646,9 +704,13 @@ namespace TankUnity
                 {
                     return;
                 }
+                //商店表在背包界面下次打开时按标记重建（同物品，见 MarkItemUI）
                 TankNetDataHolder.sShopItems = new List<TCltShopItem>(Items);
                 OnPackageDataUpdate.s_ShopItemNeedUpdate = true;
-                DepotMessage.UIShopItemInit();
+            }
+            else if (Cmd == 2 && Obj is PROTO_ROOM_SHOP.TSM_ROOM_SHOP_CURRENCYPACK)   //金币礼包（用钻石买），购买面板打开时列出
+            {
+                BuyPanelController.mData = (PROTO_ROOM_SHOP.TSM_ROOM_SHOP_CURRENCYPACK)Obj;
             }
         }
 

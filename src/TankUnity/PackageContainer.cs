@@ -5,7 +5,7 @@ namespace TankUnity
 {
     /// <summary>
     /// 道具列表: the items of one list (m_Type) as PackageItems in a grid, taken from the list's
-    /// pool (PoolIndex by type) and given back when the list is rebuilt.
+    /// pool (PoolIndex by type) and given back when the list is rebuilt or an item leaves it.
     /// </summary>
     public class PackageContainer : MonoBehaviour
     {
@@ -45,6 +45,11 @@ namespace TankUnity
             Add(Items);
         }
 
+        /// <summary>
+        /// 放入这些物品。已经列出的同一件（同物品号；战斗格子按格子位置）换成新的数据；
+        /// 数量为 0 的同号物品是去掉它（DepotMessage 的 Remove）：战斗格子空出来，其他列表去掉这一格。
+        /// 其余的加在后面。
+        /// </summary>
         public void Add(ItemData[] Items)
         {
             if (Items == null)
@@ -54,6 +59,29 @@ namespace TankUnity
             GameObjectPool lPool = Pool();
             for (int i = 0; i < Items.Length; i++)
             {
+                bool bRemove = Items[i].nCount == 0 && !string.IsNullOrEmpty(Items[i].itemID);
+                PackageItem lOld = Find(Items[i], bRemove);
+                if (lOld != null)
+                {
+                    if (bRemove && m_Type != ItemType.Use)
+                    {
+                        mItems.Remove(lOld);
+                        lPool.Put(lOld.gameObject);
+                        continue;
+                    }
+                    if (bRemove)
+                    {
+                        Items[i].itemID = string.Empty;
+                        Items[i].icon = "None";
+                        Items[i].position = lOld.GetData().position;
+                    }
+                    lOld.Init(Items[i], m_Type);
+                    continue;
+                }
+                if (bRemove)
+                {
+                    continue;
+                }
                 GameObject lObj = lPool.Pop(ITEM_PATH);
                 lObj.transform.parent = transform;
                 lObj.transform.localScale = Vector3.one;
@@ -71,6 +99,30 @@ namespace TankUnity
             {
                 lGrid.repositionNow = true;
             }
+        }
+
+        private PackageItem Find(ItemData Data, bool bRemove)
+        {
+            for (int i = 0; i < mItems.Count; i++)
+            {
+                ItemData lOld = mItems[i] != null ? mItems[i].GetData() : null;
+                if (lOld == null)
+                {
+                    continue;
+                }
+                if (m_Type == ItemType.Use && !bRemove)
+                {
+                    if (lOld.position == Data.position)
+                    {
+                        return mItems[i];
+                    }
+                }
+                else if (!string.IsNullOrEmpty(Data.itemID) && lOld.itemID == Data.itemID)
+                {
+                    return mItems[i];
+                }
+            }
+            return null;
         }
     }
 }

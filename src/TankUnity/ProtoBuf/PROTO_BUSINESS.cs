@@ -274,6 +274,12 @@ namespace PROTO_BUSINESS
   public partial class TSM_INITITEM_NEW : global::ProtoBuf.IExtensible
   {
     public TSM_INITITEM_NEW() {}
+    private readonly global::System.Collections.Generic.List<global::PROTO_BUSINESS.TItemInfo> _items = new global::System.Collections.Generic.List<global::PROTO_BUSINESS.TItemInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_BUSINESS.TItemInfo> items
+    {
+      get { return _items; }
+    }
 
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

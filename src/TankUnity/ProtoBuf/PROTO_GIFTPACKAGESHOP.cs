@@ -159,9 +159,9 @@ namespace PROTO_GIFTPACKAGESHOP
     {
       get { return _ItemList1; }
     }
-    private readonly global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.NOTNECESSARILYITEM> _ItemList2 = new global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.NOTNECESSARILYITEM>();
+    private readonly global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.INEVITABLEITEM> _ItemList2 = new global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.INEVITABLEITEM>();
     [global::ProtoBuf.ProtoMember(10, Name=@"ItemList2", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.NOTNECESSARILYITEM> ItemList2
+    public global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.INEVITABLEITEM> ItemList2
     {
       get { return _ItemList2; }
     }
@@ -259,9 +259,9 @@ namespace PROTO_GIFTPACKAGESHOP
   {
     public TSM_GETITEM_LIST() {}
 
-    private readonly global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.NOTNECESSARILYITEM> _GetItemList = new global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.NOTNECESSARILYITEM>();
+    private readonly global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.GETITEMLIST> _GetItemList = new global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.GETITEMLIST>();
     [global::ProtoBuf.ProtoMember(1, Name=@"GetItemList", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.NOTNECESSARILYITEM> GetItemList
+    public global::System.Collections.Generic.List<global::PROTO_GIFTPACKAGESHOP.GETITEMLIST> GetItemList
     {
       get { return _GetItemList; }
     }
