@@ -195,8 +195,9 @@ namespace TankUnity
             TempMessage.mCmd = MessageConst.ROOM_VIP_UPDATE;
             TempMessage.mObj = null;
             GameManager.SendMessage(SendType.Send_Game, TempMessage);
-            // After the VIP update, the VIP panel is also asked to re-initialise.
-            SendGameMessage(MessageConst.PANEL_VIP_PANEL_INIT);
+            // After the VIP update, the VIP panel is also asked to re-initialise and to play the
+            // effect of the VIP gained (VipUI reads the payload as a bool).
+            SendGameMessage(MessageConst.PANEL_VIP_PANEL_INIT, true);
         }
 
         public static void UIDepotDataVIPContents(int m_Type)

@@ -4,7 +4,7 @@ namespace TankUnity
 {
     /// <summary>
     /// VIP 界面: holds the VIP screen's parts (the list, its item prefab, the yes/no prompt and
-    /// the success effect) and its gold and diamond labels.
+    /// the success effect) and its gold and diamond labels; the prompt's buttons answer VipUI.
     /// </summary>
     public class Vip : MonoBehaviour
     {
@@ -34,6 +34,33 @@ namespace TankUnity
         {
             SetGold();
             SetRmb();
+        }
+
+        /// <summary>
+        /// 成为 VIP 的确认框（Btn_Yes、Btn_No）交给 VipUI 的确认与取消。
+        /// </summary>
+        void Start()
+        {
+            if (mPanelYesUI == null || mVipUI == null)
+            {
+                return;
+            }
+            SetPressed(mPanelYesUI.transform.FindChild("Btn_Yes"), mVipUI.OnPressYes);
+            SetPressed(mPanelYesUI.transform.FindChild("Btn_No"), mVipUI.OnPressNo);
+        }
+
+        private void SetPressed(Transform Button, UIPressed.Pressed OnPress)
+        {
+            if (Button == null)
+            {
+                return;
+            }
+            UIPressed lPressed = Button.GetComponent<UIPressed>();
+            if (lPressed == null)
+            {
+                lPressed = Button.gameObject.AddComponent<UIPressed>();
+            }
+            lPressed.onPress = OnPress;
         }
 
         /// <summary>
