@@ -9,11 +9,11 @@ namespace TankUnity
     public class PackageBuyPanel : MonoBehaviour
     {
         /// <summary>
-        /// 购买来源为商店时 SendBuyMsg 发 Pack 0。
+        /// 从商店买进背包（m_BuyType 为背包）时 SendBuyMsg 发 Pack 0（背包）；买进战斗格子是 Pack 1。
         /// </summary>
         public static class ShopType
         {
-            public const ItemType Shop = ItemType.Shop;
+            public const ItemType Shop = ItemType.Package;
         }
 
         public static PackageBuyPanel s_BuyPanel = null;

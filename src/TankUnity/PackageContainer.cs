@@ -47,7 +47,7 @@ namespace TankUnity
 
         /// <summary>
         /// 放入这些物品。已经列出的同一件（同物品号；战斗格子按格子位置）换成新的数据；
-        /// 数量为 0 的同号物品是去掉它（DepotMessage 的 Remove）：战斗格子空出来，其他列表去掉这一格。
+        /// 数量为 0 的同号物品是去掉它（DepotMessage 的 Remove）：战斗格子空出来，背包与仓库去掉这一格。
         /// 其余的加在后面。
         /// </summary>
         public void Add(ItemData[] Items)
@@ -59,7 +59,8 @@ namespace TankUnity
             GameObjectPool lPool = Pool();
             for (int i = 0; i < Items.Length; i++)
             {
-                bool bRemove = Items[i].nCount == 0 && !string.IsNullOrEmpty(Items[i].itemID);
+                //商店的物品没有数量
+                bool bRemove = m_Type != ItemType.Shop && Items[i].nCount == 0 && !string.IsNullOrEmpty(Items[i].itemID);
                 PackageItem lOld = Find(Items[i], bRemove);
                 if (lOld != null)
                 {
