@@ -22,6 +22,7 @@ namespace TankUnity
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
         public const int FAMILY_CORPS = 67;
+        public const int FAMILY_BUSINESS = 59;
         public const int FAMILY_GIFTPACKAGESHOP = 69;
 
         //背包（TCltItemInfo 所在的包）
@@ -153,7 +154,7 @@ namespace TankUnity
                 TankNetDataHolder.sFriendOffMsgList.Add((PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)Obj);
                 TankNetDataHolder.bSocialHaveOffMsg = true;
             }
-            else if (Obj is PROTO_BUSINESS.TSM_BUSINESS)                 //(59, 2) 充值列表：购买面板记下并列出
+            else if (Type == FAMILY_BUSINESS && Obj is PROTO_BUSINESS.TSM_BUSINESS)   //(59, 2) 充值列表：购买面板记下并列出
             {
                 DepotMessage.SendGameMessage(ShopMsgType.Businesslist_Mine, Obj);
             }

@@ -43,7 +43,6 @@ namespace PROTO_BUSINESS
 
     private string _businessid = "";
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"businessid", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
     public string businessid
     {
       get { return _businessid; }
