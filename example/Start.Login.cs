@@ -51,7 +51,8 @@ namespace Example
 
         /// <summary>
         /// prefab PATH TYPE [CHILD]: the game's script TYPE on the prefab that Resources.Load gives for
-        /// PATH, or on its child at CHILD (what the prefab would hold).
+        /// PATH, or on its child at CHILD (what the prefab would hold), its empty fields wired to blank
+        /// children as add does.
         /// </summary>
         private void Prefab(string[] a)
         {
@@ -67,7 +68,8 @@ namespace Example
             }
             if (prefab.GetComponent(type) == null)
             {
-                prefab.AddComponent(type);
+                GameObject holder = prefab;
+                EngineHost.AddSceneComponent(holder, type, c => FillSceneFields(c, name => holder.transform.Find(name).gameObject));
             }
             mOut.WriteLine("prefab " + a[1] + (a.Length > 3 ? "/" + a[3] : "") + " holds " + type.Name);
         }

@@ -11,6 +11,14 @@ namespace Example
         {
             mCommands["link"] = Link;
             mCommands["set"] = Set;
+            mCommands["tag"] = Tag;
+        }
+
+        /// <summary>tag PATH TAG: the object at PATH carries TAG, as the scene saved it (MainCamera: the scene's main camera).</summary>
+        private void Tag(string[] a)
+        {
+            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).tag = a[2];
+            mOut.WriteLine("tagged " + a[1] + " " + a[2]);
         }
 
         /// <summary>

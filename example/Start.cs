@@ -162,7 +162,7 @@ namespace Example
                 throw new ArgumentException("no component type " + a[2]);
             }
             GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, name => EngineHost.MakePlaceholderPath(a[1] + "/" + name)));
             mOut.WriteLine("added " + type.Name + " to " + a[1]);
         }
 
@@ -170,7 +170,7 @@ namespace Example
         /// The references a scene would have wired in the script's inspector: each empty field
         /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it.
         /// </summary>
-        private static void FillSceneFields(Component c, string path)
+        private static void FillSceneFields(Component c, Func<string, GameObject> child)
         {
             for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
             {
@@ -186,8 +186,8 @@ namespace Example
                     {
                         continue;
                     }
-                    GameObject child = EngineHost.MakePlaceholderPath(path + "/" + f.Name);
-                    f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
+                    GameObject blank = child(f.Name);
+                    f.SetValue(c, ft == typeof(GameObject) ? (object)blank : blank.GetComponent(ft));
                 }
             }
         }

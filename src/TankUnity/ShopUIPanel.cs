@@ -702,8 +702,8 @@ namespace TankUnity
 
         /// <summary>
         /// Rebuilds the list for tab type from the page definitions, and highlights the tab even
-        /// when no pages have arrived. Each page item is a package id, resolved to an index in
-        /// s_ShopInfoNew.
+        /// when no pages have arrived (then the older shop info is listed). Each page item is a
+        /// package id, resolved to an index in s_ShopInfoNew.
         /// </summary>
         public void Init(int type)
         {
@@ -711,8 +711,10 @@ namespace TankUnity
             int index = 0;
             this.SetCurButtonHightLight(type);
 
+            // Without pages the shop is the older one, listed whole from s_ShopInfo.
             if (s_Page == null)
             {
+                this.Refresh();
                 return;
             }
 
@@ -740,9 +742,8 @@ namespace TankUnity
                         for (int i = 0; i < s_Page[j].items.Count; i++)
                         {
                             index = GetShopInfoIndex(s_Page[j].items[i]);
-                            // GetShopInfoIndex returns 0 when the id is not found, so 0 is treated
-                            // as "missing". This also drops whatever package sits at index 0.
-                            if (index != 0)
+                            // GetShopInfoIndex returns -1 when the id is not found.
+                            if (index >= 0)
                             {
                                 ShopMember member = ResourceManager.LoadResource<ShopMember>("ui/TeamUI/ShopItem");
                                 member = UnityEngine.Object.Instantiate(member) as ShopMember;
@@ -768,8 +769,7 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// Linear search by id. It needs s_ShopInfoNew to be set, and it returns 0 both for the
-        /// first entry and for no match.
+        /// Linear search by id. It needs s_ShopInfoNew to be set, and it returns -1 for no match.
         /// </summary>
         public int GetShopInfoIndex(uint id)
         {
@@ -780,12 +780,12 @@ namespace TankUnity
                     return i;
                 }
             }
-            return 0;
+            return -1;
         }
 
         /// <summary>
-        /// Called with decoded server messages. Command 1 stores the old shop info. Command 3
-        /// stores the new info and schedules a rebuild. Command 2 updates one purchase count.
+        /// Called with decoded server messages. Commands 1 and 3 store the old and the new shop
+        /// info and schedule a rebuild. Command 2 updates one purchase count.
         /// Command 5 stores the page layout.
         /// </summary>
         public static void OnReceiveNetMessage(int cmd, object obj)
@@ -793,6 +793,7 @@ namespace TankUnity
             if (cmd == 1)
             {
                 s_ShopInfo = (PROTO_GIFTPACKAGESHOP.TSM_GIFTPACKAGESHOP_INFO)obj;
+                mNeedRefresh = true;
             }
             else if (cmd == 3)
             {
