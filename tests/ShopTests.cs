@@ -1,0 +1,356 @@
+using System;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The bag, the shops, the buy panel and VIP from the start: a player in the depot, the
+    /// screens' scripts added as the scene holds them, the room server's messages sent by the run.
+    /// </summary>
+    public class ShopTests : IDisposable
+    {
+        internal const string Ui = "UI Root (2D)/Camera/";
+
+        /// <summary>The bag screen (bag, shop and battle-slot lists, detail, buy and sell panels), opened by a main-screen button.</summary>
+        internal const string BagScene = @"add ""UI Root (2D)/Camera"" UICamera
+add ""UI Root (2D)/Camera/Main/BagBtn"" TankUnity.OnOpenNewPanel
+set ""UI Root (2D)/Camera/Main/BagBtn"" TankUnity.OnOpenNewPanel m_Panel PackageUI_30
+hide ""UI Root (2D)/Camera/PackageUI""
+add ""UI Root (2D)/Camera/PackageUI/DetailPanel"" TankUnity.PackageItemDetailpanel
+add ""UI Root (2D)/Camera/PackageUI/DetailPanel/Buy"" TankUnity.OnClickDetailBuy
+link ""UI Root (2D)/Camera/PackageUI/DetailPanel"" TankUnity.PackageItemDetailpanel m_Buy ""UI Root (2D)/Camera/PackageUI/DetailPanel/Buy""
+add ""UI Root (2D)/Camera/PackageUI/BuyPanel"" TankUnity.PackageBuyPanel
+add ""UI Root (2D)/Camera/PackageUI/BuyPanel/Plus"" TankUnity.OnClickSailCountButton
+set ""UI Root (2D)/Camera/PackageUI/BuyPanel/Plus"" TankUnity.OnClickSailCountButton m_SailType BUY
+add ""UI Root (2D)/Camera/PackageUI/BuyPanel/Buy"" TankUnity.OnClickBuyButton
+add ""UI Root (2D)/Camera/PackageUI/SailPanel"" TankUnity.PackageSailPanel
+add ""UI Root (2D)/Camera/PackageUI/SailPanel/Sail"" TankUnity.OnClickSailButton
+add ""UI Root (2D)/Camera/PackageUI/SailPanel/Minus"" TankUnity.OnClickSailCountButton
+set ""UI Root (2D)/Camera/PackageUI/SailPanel/Minus"" TankUnity.OnClickSailCountButton m_Type REMOVE
+object ""UI Root (2D)/Camera/PackageUI/Bag""
+add ""UI Root (2D)/Camera/PackageUI/Bag"" TankUnity.PackageContainer
+add ""UI Root (2D)/Camera/PackageUI/Bag"" BoxCollider
+object ""UI Root (2D)/Camera/PackageUI/Shop""
+add ""UI Root (2D)/Camera/PackageUI/Shop"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/PackageUI/Shop"" TankUnity.PackageContainer m_Type Shop
+add ""UI Root (2D)/Camera/PackageUI/Shop"" BoxCollider
+object ""UI Root (2D)/Camera/PackageUI/Use""
+add ""UI Root (2D)/Camera/PackageUI/Use"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/PackageUI/Use"" TankUnity.PackageContainer m_Type Use
+add ""UI Root (2D)/Camera/PackageUI"" TankUnity.OnPackageDataUpdate
+link ""UI Root (2D)/Camera/PackageUI"" TankUnity.OnPackageDataUpdate m_SailPanel ""UI Root (2D)/Camera/PackageUI/SailPanel""
+prefab ui/Package/PackageItem TankUnity.PackageItem
+prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
+prefab ui/Package/PackageItem TankUnity.PackDragReleaseItem Button";
+
+        /// <summary>The buy panel (hidden) and its toggle; the research screen's page record, which the toggle reads; the row prefab.</summary>
+        internal const string BuyScene = @"add ""UI Root (2D)/Camera"" UICamera
+add ""UI Root (2D)/Camera/ResearchUI"" TankUnity.ResearchUI
+hide ""UI Root (2D)/Camera/BuyPanel""
+add ""UI Root (2D)/Camera/BuyPanel"" TankUnity.BuyPanelController
+add ""UI Root (2D)/Camera/BuyTotal"" TankUnity.BuyPanelTotalController
+link ""UI Root (2D)/Camera/BuyTotal"" TankUnity.BuyPanelTotalController mBuyPanel ""UI Root (2D)/Camera/BuyPanel""
+add ""UI Root (2D)/Camera/Main/BuyBtn"" TankUnity.OnClickToBuyPanel
+prefab ui/BuyPanel_ui/BuyPanleNewItem TankUnity.BuyItem
+prefab ui/BuyPanel_ui/BuyPanleNewItem TankUnity.OnClickBuyPanelButton Button
+prefab ui/BuyPanel_ui/BuyPanleNewItem UIImageButton Button
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel Name
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel Price
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Icon
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Type
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Sprite
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite SellWell
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite DisCountSprite
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel DisCount
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite ZengsongSprite
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel godTips
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel godTitle
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel BuyAfterTips
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel Limit
+prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel NewTips
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Bg
+prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Background";
+
+        /// <summary>The main camera and screen with the gift-pack button; the gift-pack shop with its four tabs; its row prefabs.</summary>
+        internal const string GiftScene = @"add ""Main Camera"" Camera
+tag ""Main Camera"" MainCamera
+add ""UI Root (2D)/Camera"" UICamera
+add ""UI Root (2D)/Camera/MainUI"" TankUnity.MainUI
+add ""UI Root (2D)/Camera/MainUI/mBase/LiBaoBtn"" TankUnity.OnClickShowLiBao
+add ""UI Root (2D)/Camera/ShopUI/HuodongButtonObj"" TankUnity.OnActiveShopTable
+set ""UI Root (2D)/Camera/ShopUI/HuodongButtonObj"" TankUnity.OnActiveShopTable m_Index 1
+add ""UI Root (2D)/Camera/ShopUI/ZuanShiButtonObj"" TankUnity.OnActiveShopTable
+set ""UI Root (2D)/Camera/ShopUI/ZuanShiButtonObj"" TankUnity.OnActiveShopTable m_Index 2
+add ""UI Root (2D)/Camera/ShopUI/JinBiButtonObj"" TankUnity.OnActiveShopTable
+set ""UI Root (2D)/Camera/ShopUI/JinBiButtonObj"" TankUnity.OnActiveShopTable m_Index 3
+add ""UI Root (2D)/Camera/ShopUI/HeJinButtonObj"" TankUnity.OnActiveShopTable
+set ""UI Root (2D)/Camera/ShopUI/HeJinButtonObj"" TankUnity.OnActiveShopTable m_Index 4
+hide ""UI Root (2D)/Camera/ShopUI/m_ShopObject""
+add ""UI Root (2D)/Camera/ShopUI"" TankUnity.ShopUIPanel
+prefab ui/TeamUI/ShopItem TankUnity.ShopMember
+prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem";
+
+        /// <summary>
+        /// The player's tank selection and the main screen (DepotUIDataUpdate turns its VIP button's
+        /// message into the open message); the VIP opener and its panel: the VIP screen with its
+        /// level card and yes/no prompt, the refill/upgrade dialog, the arrows and the close button.
+        /// </summary>
+        internal const string VipScene = @"server depot TSM_TANK_SELECT {""SelTanks"":[{""Id"":""t1"",""Position"":0}]}
+frames 2
+add ""Main Camera"" Camera
+tag ""Main Camera"" MainCamera
+add ""UI Root (2D)/Camera"" UICamera
+add ""UI Root (2D)/Camera/MainUI"" TankUnity.DepotUIDataUpdate
+add ""UI Root (2D)/Camera/MainUI/MainVIPBtn"" TankUnity.OnClickVipBtn
+add ""UI Root (2D)/Camera/VIPPanel/mDetailPanel"" TankUnity.ActivityAwardDetail
+add ""UI Root (2D)/Camera/VIPPanel/VIP_UI/Card"" TankUnity.VipItemUI
+add ""UI Root (2D)/Camera/VIPPanel/VIP_UI/YesNo"" TankUnity.PanelYesUI
+add ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip
+link ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip mVipItemPrefab ""UI Root (2D)/Camera/VIPPanel/VIP_UI/Card""
+link ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip mPanelYesUI ""UI Root (2D)/Camera/VIPPanel/VIP_UI/YesNo""
+add ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.VipUI
+link ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip mVipUI ""UI Root (2D)/Camera/VIPPanel/VIP_UI""
+hide ""UI Root (2D)/Camera/VIPPanel/VIP_UI/YesNo""
+hide ""UI Root (2D)/Camera/VIPPanel/UpGrade""
+add ""UI Root (2D)/Camera/VIPPanel/UpGrade"" TankUnity.VipUpGradeUI
+add ""UI Root (2D)/Camera/VIPPanel/CloseBtn"" TankUnity.OnClickVipBtn
+add ""UI Root (2D)/Camera/VIPPanel/LeftBtn"" TankUnity.OnClickVipBtn
+add ""UI Root (2D)/Camera/VIPPanel/RightBtn"" TankUnity.OnClickVipBtn
+add ""UI Root (2D)/Camera/VIPPanel"" TankUnity.VIPUIPanel
+hide ""UI Root (2D)/Camera/VIPPanel""
+add ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI
+link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/Camera/VIPPanel""";
+
+        internal const string VipSummoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"SumDamage\":\"0\"}";
+
+        private LoginScene mScene;
+
+        public void Dispose()
+        {
+            mScene.Dispose();
+        }
+
+        /// <summary>A player in the depot, with the shops' and the bag's shared state of earlier tests put back.</summary>
+        internal static LoginScene InTheDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000}")
+        {
+            PackageBuyPanel.s_autoBuy = false;
+            MainUI.s_CanAutoBuy = false;
+            GlobalNetDataHolder.sRoomCodeVersion = string.Empty;
+            ShopUIPanel.s_ShopInfo = null;
+            ShopUIPanel.s_ShopInfoNew = null;
+            ShopUIPanel.s_Page = null;
+            BuyPanelController.mData = null;
+            BuyPanelController.mDataRmb = null;
+            BuyPanelController.mInitItemNew = null;
+            TankNetDataHolder.sVipLv = 0;
+            TankNetDataHolder.sVipLeftTime = 0;
+            TankNetDataHolder.mVipPriceMsg = null;
+            TankNetDataHolder.sItems = new System.Collections.Generic.List<PROTO_ITEM_PACK.TCltItemInfo>();
+            TankNetDataHolder.sUseItems = new System.Collections.Generic.List<PROTO_ITEM_PACK.TCltItemInfo>();
+            TankNetDataHolder.sShopItems = new System.Collections.Generic.List<PROTO_ITEM_PACK.TCltShopItem>();
+            LoginScene scene = new LoginScene();
+            scene.EnterDepot(account, summoner);
+            return scene;
+        }
+
+        internal static void Script(LoginScene scene, string script)
+        {
+            scene.Run(script.Split('\n'));
+        }
+
+        [Fact]
+        public void BagListsTheItemsMovesThemToTheBattleSlotsAndSellsThem()
+        {
+            mScene = InTheDepot("bag");
+            Script(mScene, BagScene);
+            mScene.Run("server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"a2\",\"StdItemId\":1003,\"Count\":8}],\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1002,\"Count\":2,\"Position\":1}]}");
+            mScene.WaitFor(() => TankNetDataHolder.sItems.Count == 2);
+            mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2");
+            Assert.Equal("5", mScene.Text(Ui + "PackageUI/Bag/1000/m_Count"));
+            Assert.Equal("1002", EngineHost.FindPath(Ui + "PackageUI/Use/1001/m_Icon").GetComponent<UISprite>().spriteName);
+
+            // the repair kits onto the empty slot 0: as many as a battle carries
+            mScene.Run("drag \"" + Ui + "PackageUI/Bag/1000/Button\" \"" + Ui + "PackageUI/Use/1000/Button\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0}"));
+            mScene.Run("server depot TSM_ITEM_ADD {\"Pack\":1,\"Item\":{\"ItemID\":\"a4\",\"StdItemId\":1001,\"Count\":3,\"Position\":0}}");
+            mScene.WaitFor(() => mScene.Text(Ui + "PackageUI/Use/1000/m_Count") == "3");
+
+            // the shells dropped on the shop: sell all but one
+            mScene.Run("drag \"" + Ui + "PackageUI/Bag/1001/Button\" \"" + Ui + "PackageUI/Shop\"",
+                "tap \"" + Ui + "PackageUI/SailPanel/Minus\"");
+            Assert.Equal("1400", mScene.Text(Ui + "PackageUI/SailPanel/m_AllPrice"));
+            mScene.Run("tap \"" + Ui + "PackageUI/SailPanel/Sail\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_SELL {\"ItemID\":\"a2\",\"Pack\":0,\"SellCount\":7}"));
+        }
+
+        [Fact]
+        public void StorageUsesAnItemAndShowsWhatTheGiftHeld()
+        {
+            mScene = InTheDepot("storage");
+            Script(mScene, @"add ""UI Root (2D)/Camera"" UICamera
+add ""UI Root (2D)/Camera/Main/DepotBtn"" TankUnity.OnOpenNewPanel
+set ""UI Root (2D)/Camera/Main/DepotBtn"" TankUnity.OnOpenNewPanel m_Panel DepotUI_39
+hide ""UI Root (2D)/Camera/DepotUI""
+add ""UI Root (2D)/Camera/DepotUI/DetailPanel"" TankUnity.PackageItemDetailpanel
+add ""UI Root (2D)/Camera/DepotUI/DetailPanel/m_useButton"" TankUnity.OnClickUseItem
+link ""UI Root (2D)/Camera/DepotUI/DetailPanel/m_useButton"" TankUnity.OnClickUseItem m_Input ""UI Root (2D)/Camera/DepotUI/DetailPanel/m_InputNum""
+add ""UI Root (2D)/Camera/DepotUI/SailPanel"" TankUnity.PackageSailPanel
+object ""UI Root (2D)/Camera/DepotUI/Items""
+add ""UI Root (2D)/Camera/DepotUI/Items"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/DepotUI/Items"" TankUnity.PackageContainer m_Type Depot
+object ""UI Root (2D)/Camera/DepotUI/Gift/List""
+add ""UI Root (2D)/Camera/DepotUI/Gift/List"" UITable
+add ""UI Root (2D)/Camera/DepotUI/Gift/List"" UIPanel
+add ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate
+link ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate m_SailPanel ""UI Root (2D)/Camera/DepotUI/SailPanel""
+link ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate m_ShopLibaoObject ""UI Root (2D)/Camera/DepotUI/Gift""
+link ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate m_ShopLibaoPanelObject ""UI Root (2D)/Camera/DepotUI/Gift/List""
+prefab ui/Package/PackageItem TankUnity.PackageItem
+prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
+prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem
+server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""Count"":4},{""ItemID"":""d2"",""StdItemId"":2002,""Count"":2}]}");
+            mScene.WaitFor(() => TankNetDataHolder.sItems.Count == 2);
+            mScene.Run("tap \"" + Ui + "Main/DepotBtn\"", "frames 2");
+            // the silver bags: detail, one more, use both
+            mScene.Run("tap \"" + Ui + "DepotUI/Items/1001/Button\"", "frames 1", "tap \"" + Ui + "DepotUI/DetailPanel/m_RightTrans\"");
+            Assert.Equal("金币袋", mScene.Text(Ui + "DepotUI/DetailPanel/m_DName"));
+            mScene.Run("tap \"" + Ui + "DepotUI/DetailPanel/m_useButton\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_USE {\"ItemID\":\"d2\",\"Num\":2,\"Pack\":0}"));
+
+            // what they held, one row each; a row's detail
+            mScene.Run("server depot TSM_GETITEM_LIST {\"GetItemList\":[{\"ID\":1001,\"Num\":2},{\"ID\":3001,\"Num\":5}]}",
+                "server depot PROTO_ITEM_PACK.TSM_ITEM_DEL {\"Pack\":0,\"ItemID\":\"d2\"}");
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotUI/Gift/List/1000001") != null);
+            Assert.Equal("修理包", mScene.Text(Ui + "DepotUI/Gift/List/1000000/Name"));
+            Assert.Equal("5", mScene.Text(Ui + "DepotUI/Gift/List/1000001/Count"));
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotUI/Items/1001") == null);
+            mScene.Run("tap \"" + Ui + "DepotUI/Gift/List/1000001\"");
+            Assert.Equal("合金零件", mScene.Text(Ui + "DepotUI/m_DetailName"));
+        }
+
+        [Fact]
+        public void ItemShopBuysTheChosenCountIntoTheBag()
+        {
+            mScene = InTheDepot("buyer");
+            Script(mScene, BagScene);
+            mScene.Run("server depot TSM_ROOM_SHOP_INIT {\"Items\":[{\"Index\":1,\"StdItemId\":1001,\"BuyPrice\":300},{\"Index\":2,\"StdItemId\":1003,\"BuyPrice\":500}]}");
+            mScene.WaitFor(() => TankNetDataHolder.sShopItems.Count == 2);
+            mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2",
+                "tap \"" + Ui + "PackageUI/Shop/1001/Button\"", "frames 1",
+                "tap \"" + Ui + "PackageUI/DetailPanel/Buy\"",
+                "tap \"" + Ui + "PackageUI/BuyPanel/Plus\"", "tap \"" + Ui + "PackageUI/BuyPanel/Plus\"");
+            Assert.Equal("1500", mScene.Text(Ui + "PackageUI/BuyPanel/m_AllPrice"));
+            mScene.Run("tap \"" + Ui + "PackageUI/BuyPanel/Buy\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":3,\"BuyPrice\":500,\"Index\":2,\"Pack\":0,\"Position\":0,\"StdItemId\":1003}"));
+
+            mScene.Run("server depot TSM_ITEM_ADD {\"Pack\":0,\"Item\":{\"ItemID\":\"b1\",\"StdItemId\":1003,\"Count\":3}}");
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "PackageUI/Bag/1000") != null);
+            Assert.Equal("3", mScene.Text(Ui + "PackageUI/Bag/1000/m_Count"));
+        }
+
+        [Fact]
+        public void BuyPanelBuysSilverWithDiamondsAndAsksThePlatformToPayForDiamonds()
+        {
+            mScene = InTheDepot("rich");
+            Script(mScene, BuyScene);
+            mScene.Run("server depot TSM_ROOM_SHOP_CURRENCYPACK {\"packs\":[{\"id\":1,\"name\":\"小袋银币\",\"icon\":2,\"price\":10,\"items\":[{\"currency\":0,\"count\":10000}]},{\"id\":2,\"name\":\"大袋银币\",\"icon\":3,\"price\":50,\"items\":[{\"currency\":0,\"count\":60000},{\"currency\":0,\"count\":5000}]}]}",
+                "server depot TSM_INITITEM_NEW {\"items\":[{\"itemId\":5001,\"count\":60,\"sortvalue\":1},{\"itemId\":5002,\"count\":300,\"give\":30,\"sortvalue\":2}]}",
+                "server depot TSM_GOLD_UPDATE {\"Gold\":120}");
+            mScene.WaitFor(() => TankNetDataHolder.sGold == 120 && BuyPanelController.mInitItemNew != null);
+            mScene.Run("tap \"" + Ui + "Main/BuyBtn\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_BUSINESS {\"businessid\":\"\"}"));
+            mScene.Run("server depot TSM_BUSINESS {\"vecitem\":[{\"consumecodeid\":\"c6\",\"cumtor\":\"5001\",\"price\":\"6\"},{\"consumecodeid\":\"c30\",\"cumtor\":\"5002\",\"price\":\"30\"}]}");
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "BuyPanel/mItemPanel/Item2") != null);
+            Assert.Equal("大袋银币", mScene.Text(Ui + "BuyPanel/mItemPanel1/Item1/Name"));
+            Assert.Equal("300钻石", mScene.Text(Ui + "BuyPanel/mItemPanel/Item2/Name"));
+            mScene.Run("frames 1");
+
+            // 60000 silver for 50 diamonds; the balances follow the server
+            mScene.Run("tap \"" + Ui + "BuyPanel/mItemPanel1/Item1/Button\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY_CURRENCY {\"id\":2}"));
+            mScene.Run("server depot TSM_GOLD_UPDATE {\"Gold\":70}", "server depot TSM_ROOM_UPDATE_SILVER {\"Silver\":70000}");
+            mScene.WaitFor(() => mScene.Text(Ui + "BuyPanel/Center/GoldValue") == "70000" && mScene.Text(Ui + "BuyPanel/Center/RmbValue") == "70");
+
+            // 300 diamonds for 30 yuan: the platform is asked to pay and answers unpaid
+            mScene.Run("tap \"" + Ui + "BuyPanel/mItemPanel/Item2/Button\"");
+            Assert.Equal("c30", com.minolor.game.tank3D.Platform.s_ItemID);
+            Assert.Equal("3000", com.minolor.game.tank3D.Platform.s_Price);
+            Assert.Equal("300", com.minolor.game.tank3D.Platform.s_DiamondsCount);
+            Assert.Equal(0, com.minolor.game.tank3D.Platform.s_PayResult);
+            Assert.Equal(70u, TankNetDataHolder.sGold);
+        }
+
+        [Fact]
+        public void GiftPackShopListsATabsPacksShowsOnesContentsAndBuysIt()
+        {
+            mScene = InTheDepot("packs");
+            Script(mScene, GiftScene);
+            mScene.Run("server depot TSM_GIFTPACKAGESHOP_INFO_NEW {\"GiftPackageList\":[{\"giftpackageID\":11,\"giftpackageName\":\"新手礼包\",\"giftpackagePrice\":60,\"CurrencyType\":2,\"BuyTime\":2,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1001,\"itemNum\":5}],\"ItemList2\":[{\"itemID\":3001,\"itemNum\":10}]},{\"giftpackageID\":13,\"giftpackageName\":\"银币礼包\",\"giftpackagePrice\":9000,\"CurrencyType\":1,\"BuyTime\":5,\"RefreshCycle\":1}]}",
+                "server depot TSM_GIFTPACKAGESHOP_PAGE {\"PageList\":[{\"pageID\":1,\"items\":[11]},{\"pageID\":3,\"items\":[13]}]}");
+            mScene.WaitFor(() => ShopUIPanel.s_Page != null);
+            mScene.Run("tap \"" + Ui + "MainUI/mBase/LiBaoBtn\"", "frames 2");
+            Assert.Equal("新手礼包", mScene.Text(Ui + "ShopUI/m_ShopPanelObject/1000000/m_ItemName"));
+            Assert.Equal("每周限购0/2份", mScene.Text(Ui + "ShopUI/m_ShopPanelObject/1000000/m_BuyCount"));
+            mScene.Run("tap \"" + Ui + "ShopUI/JinBiButtonObj\"", "frames 1");
+            Assert.Equal("银币礼包", mScene.Text(Ui + "ShopUI/m_ShopPanelObject/1000000/m_ItemName"));
+
+            mScene.Run("tap \"" + Ui + "ShopUI/HuodongButtonObj\"", "frames 1", "tap \"" + Ui + "ShopUI/m_ShopPanelObject/1000000\"", "frames 1");
+            Assert.Equal("有几率获得", mScene.Text(Ui + "ShopUI/m_ShopLibaoPanelObject/1000000/Detail"));
+            Assert.Equal("合金零件", mScene.Text(Ui + "ShopUI/m_ShopLibaoPanelObject/1000001/Name"));
+            Assert.Equal("100%获得", mScene.Text(Ui + "ShopUI/m_ShopLibaoPanelObject/1000001/Detail"));
+            mScene.Run("tap \"" + Ui + "ShopUI/m_BuyButton\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_GIFTPACKAGESHOP_BUY {\"giftpackageID\":11}"));
+        }
+
+        [Fact]
+        public void SpecialOfferShopBuysAnOfferAndCountsThePurchase()
+        {
+            mScene = InTheDepot("offers");
+            Script(mScene, GiftScene);
+            mScene.Run("server depot TSM_GIFTPACKAGESHOP_INFO {\"GiftPackageList\":[{\"giftpackageID\":21,\"giftpackageName\":\"特惠涂装\",\"giftpackagePrice\":100,\"CurrencyType\":2,\"BuyTime\":1,\"RefreshCycle\":1,\"giftpackageDescription\":\"限时特惠\"}]}");
+            mScene.WaitFor(() => ShopUIPanel.s_ShopInfo != null);
+            mScene.Run("tap \"" + Ui + "MainUI/mBase/LiBaoBtn\"", "frames 2", "tap \"" + Ui + "ShopUI/m_ShopPanelObject/1000000\"");
+            Assert.Equal("限时特惠", mScene.Text(Ui + "ShopUI/m_Details"));
+            mScene.Run("tap \"" + Ui + "ShopUI/m_DetailBuyButton\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_GIFTPACKAGESHOP_BUY {\"giftpackageID\":21}"));
+            mScene.Run("server depot TSM_GIFTPACKAGESHOP_REFRESH {\"giftpackageID\":21,\"BuyedTime\":1}");
+            mScene.WaitFor(() => mScene.Text(Ui + "ShopUI/m_ShopPanelObject/1000000/m_BuyCount") == "每天限购1/1份");
+        }
+
+        [Fact]
+        public void VipIsBoughtRefilledAndUpgradedAndItsLevelCardsBrowsed()
+        {
+            mScene = InTheDepot("vip", VipSummoner);
+            Script(mScene, VipScene);
+            mScene.Run("server depot TSM_VIP_PRICEINFO {\"openPrice\":20,\"supplementPrice\":100,\"levelUpPrice\":300}");
+            mScene.WaitFor(() => TankNetDataHolder.mVipPriceMsg != null);
+            mScene.Run("tap \"" + Ui + "MainUI/MainVIPBtn\"", "frames 2");
+            string top = Ui + "VIPPanel/VIP_UI/2_Panel/1_Context/1_Top/";
+            Assert.Equal("您未开通VIP", mScene.Text(top + "4_Vip_Title"));
+
+            mScene.Run("tap \"" + top + "3_Be_Vip\"");
+            Assert.Equal("[aeaeae]开通7天Vip所需钻石：[a0a483]140", mScene.Text(Ui + "VIPPanel/VIP_UI/YesNo/mLabel"));
+            mScene.Run("tap \"" + Ui + "VIPPanel/VIP_UI/YesNo/Btn_Yes\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_VIP_OPERATION {\"operation\":1}"));
+            mScene.Run("server depot TSM_VIP_INFO {\"viplv\":1,\"lefttime\":345600}");
+            mScene.WaitFor(() => mScene.Text(top + "4_Vip_Title") == "[f4b620]欢迎您！您的VIP1剩余时间[00ff00]4天0小时0分钟");
+
+            mScene.Run("tap \"" + top + "4_Full_Vip\"", "frames 1");
+            Assert.Equal("您确定花费100钻石补满当前VIP吗？", mScene.Text(Ui + "VIPPanel/UpGrade/2_Context/3_Tip"));
+            mScene.Run("tap \"" + Ui + "VIPPanel/UpGrade/2_Context/4_FullVip\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_VIP_OPERATION {\"operation\":2}"));
+            mScene.Run("tap \"" + top + "4_UpGrade_Vip\"", "frames 1", "tap \"" + Ui + "VIPPanel/UpGrade/2_Context/3_BeVip\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_VIP_OPERATION {\"operation\":3}"));
+
+            // the cards open on the player's level; two to the right, one back
+            Transform cards = EngineHost.FindPath(Ui + "VIPPanel/VIP_UI/2_Panel/2_Panel/2_Panel").transform;
+            mScene.Run("tap \"" + Ui + "VIPPanel/RightBtn\"", "tap \"" + Ui + "VIPPanel/RightBtn\"", "tap \"" + Ui + "VIPPanel/LeftBtn\"");
+            Assert.Equal(-400f, cards.localPosition.x);
+            Assert.Equal(600f, cards.GetComponent<UIPanel>().clipRange.x);
+            mScene.Run("tap \"" + Ui + "VIPPanel/CloseBtn\"");
+            Assert.False(EngineHost.FindPath(Ui + "VIPPanel").activeSelf);
+        }
+    }
+}
