@@ -352,5 +352,22 @@ server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""C
             mScene.Run("tap \"" + Ui + "VIPPanel/CloseBtn\"");
             Assert.False(EngineHost.FindPath(Ui + "VIPPanel").activeSelf);
         }
+
+        [Fact]
+        public void TheMainScreenRefillsTheBattleSlotsOnceTheItemsArrive()
+        {
+            mScene = InTheDepot("refill");
+            // auto-buy on, slot 0 remembers the repair kits
+            PackageBuyPanel.s_autoBuy = true;
+            PlayerPrefs.SetInt(GlobalConfig.Key_Auto_BuyItem + "1", 1001);
+            mScene.Run("add \"Main Camera\" Camera", "tag \"Main Camera\" MainCamera", "add \"" + Ui + "MainUI\" TankUnity.MainUI",
+                "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"a2\",\"StdItemId\":1003,\"Count\":2}],\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1001,\"Count\":1,\"Position\":0}]}");
+            // slot 0 topped up to the kits' limit of 3; slot 1 takes the next item not in a slot
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":2,\"ToPack\":1,\"ToPosition\":0}"));
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a2\",\"MoveCount\":2,\"ToPack\":1,\"ToPosition\":1}"));
+            Assert.Equal(1003, PlayerPrefs.GetInt(GlobalConfig.Key_Auto_BuyItem + "2"));
+            mScene.Run("frames 5");
+            Assert.Equal(2, mScene.Count("depot", "TCM_ITEM_MOVE"));
+        }
     }
 }
