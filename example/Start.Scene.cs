@@ -27,16 +27,8 @@ namespace Example
         /// </summary>
         private void Set(string[] a)
         {
-            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
-            if (script == null)
-            {
-                throw new ArgumentException("no " + a[2] + " at " + a[1]);
-            }
-            FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (field == null)
-            {
-                throw new ArgumentException("no field " + a[3] + " in " + a[2]);
-            }
+            Component script;
+            FieldInfo field = ScriptField(a, out script);
             string text = Rest(a, 4);
             object value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text)
                 : Convert.ChangeType(text, field.FieldType, System.Globalization.CultureInfo.InvariantCulture);
@@ -50,7 +42,17 @@ namespace Example
         /// </summary>
         private void Link(string[] a)
         {
-            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            Component script;
+            FieldInfo field = ScriptField(a, out script);
+            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
+            field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
+            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
+        }
+
+        /// <summary>The field a[3] of the game's script a[2] on the object at a[1].</summary>
+        private FieldInfo ScriptField(string[] a, out Component script)
+        {
+            script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
             if (script == null)
             {
                 throw new ArgumentException("no " + a[2] + " at " + a[1]);
@@ -60,9 +62,7 @@ namespace Example
             {
                 throw new ArgumentException("no field " + a[3] + " in " + a[2]);
             }
-            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
-            field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
-            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
+            return field;
         }
     }
 }

@@ -22,6 +22,7 @@ namespace Tests
             {
                 mScene.Dispose();
             }
+            ShopTests.Reset();
         }
 
         private class Screen : IUIUpdate
@@ -42,6 +43,7 @@ namespace Tests
             EngineHost.Frames(2);
             GameManager.Instance();
             GameManager.LoadDatasFromDisk();
+            ShopTests.Reset();
         }
 
         private static ItemData Item(string id, uint resId, uint count, uint position = 0)

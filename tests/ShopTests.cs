@@ -130,10 +130,11 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
         public void Dispose()
         {
             mScene.Dispose();
+            Reset();
         }
 
-        /// <summary>A player in the depot, with the shops' and the bag's shared state of earlier tests put back.</summary>
-        internal static LoginScene InTheDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000}")
+        /// <summary>The shops' and the bag's shared state put back (other tests' and ours: an old room version, auto-buy on).</summary>
+        internal static void Reset()
         {
             PackageBuyPanel.s_autoBuy = false;
             MainUI.s_CanAutoBuy = false;
@@ -144,15 +145,31 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             BuyPanelController.mData = null;
             BuyPanelController.mDataRmb = null;
             BuyPanelController.mInitItemNew = null;
+            BuyPanelController.sBuyPanelOpen = false;
+            ReleaseItemPools();
             TankNetDataHolder.sVipLv = 0;
             TankNetDataHolder.sVipLeftTime = 0;
             TankNetDataHolder.mVipPriceMsg = null;
             TankNetDataHolder.sItems = new System.Collections.Generic.List<PROTO_ITEM_PACK.TCltItemInfo>();
             TankNetDataHolder.sUseItems = new System.Collections.Generic.List<PROTO_ITEM_PACK.TCltItemInfo>();
             TankNetDataHolder.sShopItems = new System.Collections.Generic.List<PROTO_ITEM_PACK.TCltShopItem>();
+        }
+
+        /// <summary>A player in the depot, with the shared state put back.</summary>
+        internal static LoginScene InTheDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000}")
+        {
+            Reset();
             LoginScene scene = new LoginScene();
             scene.EnterDepot(account, summoner);
             return scene;
+        }
+
+        /// <summary>The item lists' pools keep what a list gave back, past the end of a test.</summary>
+        internal static void ReleaseItemPools()
+        {
+            PoolManager.ReleaseSinglePool(PoolIndex.PackageItemPool);
+            PoolManager.ReleaseSinglePool(PoolIndex.ShopItemPool);
+            PoolManager.ReleaseSinglePool(PoolIndex.DepotItemPool);
         }
 
         internal static void Script(LoginScene scene, string script)

@@ -428,26 +428,20 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// 打开着的界面只收到这一件的变化（DepotMessage 的 Add 与 Remove：界面按物品号或格子换掉、去掉它）。
+        /// 打开着的界面只收到这一件的变化：Item 放入或换掉（DepotMessage 的 Add），Item 为 null 时
+        /// 去掉 ItemID（Remove）；界面按物品号或格子找到它。
         /// </summary>
-        private static void ShowItem(uint Pack, TCltItemInfo Item)
+        private static void ItemUI(uint Pack, string ItemID, TCltItemInfo Item)
         {
             if (Pack == PACK_USE)
             {
-                DepotMessage.UIUseItemAdd(Item);
+                if (Item != null) DepotMessage.UIUseItemAdd(Item);
+                else DepotMessage.UIUseItemRemove(ItemID);
             }
-            else
+            else if (Item != null)
             {
                 DepotMessage.UIPackageAdd(Item);
                 DepotMessage.UIDepotItemAdd(Item);
-            }
-        }
-
-        private static void HideItem(uint Pack, string ItemID)
-        {
-            if (Pack == PACK_USE)
-            {
-                DepotMessage.UIUseItemRemove(ItemID);
             }
             else
             {
@@ -482,7 +476,7 @@ namespace TankUnity
                             return;
                         }
                         GetPack(Data.Pack).Add(Data.Item);
-                        ShowItem(Data.Pack, Data.Item);
+                        ItemUI(Data.Pack, Data.Item.ItemID, Data.Item);
                     }
                     break;
                 case 3:     //TSM_ITEM_DEL
@@ -498,7 +492,7 @@ namespace TankUnity
                         {
                             List.RemoveAt(Index);
                         }
-                        HideItem(Data.Pack, Data.ItemID);
+                        ItemUI(Data.Pack, Data.ItemID, null);
                     }
                     break;
                 case 1:     //TSM_ITEM_MOVE
@@ -516,13 +510,13 @@ namespace TankUnity
                             if (Old >= 0)
                             {
                                 TankNetDataHolder.sItems.RemoveAt(Old);
-                                HideItem(PACK_DEPOT, Item.ItemID);
+                                ItemUI(PACK_DEPOT, Item.ItemID, null);
                             }
                             Old = FindItem(TankNetDataHolder.sUseItems, Item.ItemID);
                             if (Old >= 0)
                             {
                                 TankNetDataHolder.sUseItems.RemoveAt(Old);
-                                HideItem(PACK_USE, Item.ItemID);
+                                ItemUI(PACK_USE, Item.ItemID, null);
                             }
                         }
                         else if (Obj is TSM_ITEM_UPDATE)
@@ -544,7 +538,7 @@ namespace TankUnity
                         {
                             List.Add(Item);
                         }
-                        ShowItem(Pack, Item);
+                        ItemUI(Pack, Item.ItemID, Item);
                     }
                     break;
                 default:

@@ -82,11 +82,7 @@ public class UICamera : MonoBehaviour
     {
         UICamera cam = FindCameraForLayer(go.layer);
         currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
-        Vector3 screen = currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
-        lastTouchPosition = screen;
-        lastHit = new RaycastHit();
-        lastHit.collider = go.GetComponent<Collider>();
-        lastHit.point = go.transform.position;
+        TouchAt(go);
 
         sPressUI = true;
         Notify(go, "OnPress", true);
@@ -100,37 +96,34 @@ public class UICamera : MonoBehaviour
     /// <summary>
     /// The host's drag: a finger goes down on an object, moves and lifts over TARGET. The object
     /// gets OnPress(true), OnDrag(the move) and OnPress(false), TARGET gets OnDrop(the object); no
-    /// OnClick, as the finger moved. On release the touch position and hit are TARGET's (its
-    /// collider, the box a touchable widget has).
+    /// OnClick, as the finger moved. On release the touch position and hit are TARGET's.
     /// </summary>
     public static void Drag(GameObject go, GameObject target)
     {
         UICamera cam = FindCameraForLayer(go.layer);
         currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
-        Vector2 from = ScreenPoint(go);
-        Vector2 to = ScreenPoint(target);
-        lastTouchPosition = from;
-        lastHit = new RaycastHit();
-        lastHit.collider = go.GetComponent<Collider>();
-        lastHit.point = go.transform.position;
+        TouchAt(go);
+        Vector2 from = lastTouchPosition;
 
         sPressUI = true;
         Notify(go, "OnPress", true);
         selectedObject = go;
-        lastTouchPosition = to;
-        lastHit = new RaycastHit();
-        lastHit.collider = target.GetComponent<Collider>() ?? target.GetComponent<BoxCollider>();
-        lastHit.point = target.transform.position;
-        Notify(go, "OnDrag", to - from);
+        TouchAt(target);
+        Notify(go, "OnDrag", lastTouchPosition - from);
         Notify(target, "OnDrop", go);
         sPressUI = false;
         Notify(go, "OnPress", false);
         EngineHost.ReleaseTouch(lastTouchPosition);
     }
 
-    private static Vector2 ScreenPoint(GameObject go)
+    /// <summary>The touch is on the object: its place on the screen, and the hit on its collider.</summary>
+    private static void TouchAt(GameObject go)
     {
-        return currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
+        Vector3 screen = currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
+        lastTouchPosition = screen;
+        lastHit = new RaycastHit();
+        lastHit.collider = go.GetComponent<Collider>();
+        lastHit.point = go.transform.position;
     }
 }
 
