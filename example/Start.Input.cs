@@ -10,9 +10,9 @@ namespace Example
         private void AddInputCommands()
         {
             mCommands["type"] = Type;
+            mCommands["drag"] = Drag;
             mCommands["key"] = Key;
             mCommands["platform"] = PlatformAnswer;
-            mCommands["drag"] = Drag;
         }
 
         /// <summary>
