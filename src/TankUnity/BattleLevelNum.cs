@@ -11,7 +11,7 @@ namespace TankUnity
         {
             // Asks for the ranking ranges as soon as the object wakes. The reply is handled
             // somewhere else.
-            DepotMessage.SendRoomMessage((int)StageID.STAGE_ONLINE_MAIN, (int)MsgID.MSG_PVP_LEVEL_RANK_RANGE, null);
+            DepotMessage.SendRoomMessage((int)MsgID.MSG_PVP_LEVEL_RANK_RANGE, (int)StageID.STAGE_ONLINE_MAIN, null);
         }
 
     }

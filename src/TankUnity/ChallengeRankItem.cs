@@ -86,8 +86,8 @@ namespace TankUnity
                 ChallengeUIPanel.sChallengeUI.SetSelectEffect(mIndex);
                 TCM_QUERY_PLAYER_INFO tcm = new TCM_QUERY_PLAYER_INFO();
                 tcm.PlayerID = mRoleId;
-                DepotMessage.SendRoomMessage(RPC_ROOM_TYPE.RPC_ROOM_TYPE_Challenge,
-                    RPC_REQ_ROOM_CHALLENGE.RPC_REQ_ROOM_CHALLENGE_TCM_QUERY_PLAYER_INFO, tcm);
+                DepotMessage.SendRoomMessage(RPC_REQ_ROOM_CHALLENGE.RPC_REQ_ROOM_CHALLENGE_TCM_QUERY_PLAYER_INFO,
+                    RPC_ROOM_TYPE.RPC_ROOM_TYPE_Challenge, tcm);
                 ChallengeUIPanel.sCurrentSelectRole = mInfo;
             }
         }

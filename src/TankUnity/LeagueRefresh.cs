@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using JoyStick.Depot;
-using JoyStick.Depot.Main;
-using FXNet;
-using Mogo.Util;
-using TankUnity.Exploit;
 using PROTO_CORPS_LEAGUE;
 using PROTO_FRIEND;
 
@@ -72,8 +68,8 @@ namespace TankUnity
 
 				TCM_FRIEND_DETAIL friend = new TCM_FRIEND_DETAIL();
 				friend.szID = top20.member[mRankingIndex].id;
-				DepotMessage.SendRoomMessage((short)_GAME_MODULE.MODULE_FRIENDS, 
-				                             (short)FRIENDS_CLI_SEVRVER.TCM_FRIEND_DETAIL, 
+				DepotMessage.SendRoomMessage((short)FRIENDS_CLI_SEVRVER.TCM_FRIEND_DETAIL, 
+				                             (short)_GAME_MODULE.MODULE_FRIENDS, 
 				                             friend);
 			}
 			// 262 holds the detail reply; it is only shown while the senior panel is active.

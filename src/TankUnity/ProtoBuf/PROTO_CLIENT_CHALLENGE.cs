@@ -12,6 +12,64 @@ namespace PROTO_CLIENT_CHALLENGE
     public const int RPC_ROOM_TYPE_Challenge = 32;
   }
 
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TAward")]
+  public partial class TAward : global::ProtoBuf.IExtensible
+  {
+    public TAward() {}
+
+    private uint _BeginIndx = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"BeginIndx", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint BeginIndx
+    {
+      get { return _BeginIndx; }
+      set { _BeginIndx = value; }
+    }
+    private uint _EndIndx = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"EndIndx", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint EndIndx
+    {
+      get { return _EndIndx; }
+      set { _EndIndx = value; }
+    }
+    private readonly global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TAwardItem> _Items = new global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TAwardItem>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"Items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TAwardItem> Items
+    {
+      get { return _Items; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TAwardItem")]
+  public partial class TAwardItem : global::ProtoBuf.IExtensible
+  {
+    public TAwardItem() {}
+
+    private uint _Id = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Id
+    {
+      get { return _Id; }
+      set { _Id = value; }
+    }
+    private uint _Count = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Count
+    {
+      get { return _Count; }
+      set { _Count = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_CHALLENGE")]
   public partial class TCM_CHALLENGE : global::ProtoBuf.IExtensible
   {
@@ -125,6 +183,12 @@ namespace PROTO_CLIENT_CHALLENGE
   {
     public TSM_CONFIG() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TAward> _Awards = new global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TAward>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Awards", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TAward> Awards
+    {
+      get { return _Awards; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -135,6 +199,20 @@ namespace PROTO_CLIENT_CHALLENGE
   {
     public TSM_PLAYER_INFO() {}
 
+    private string _PlayerID = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"PlayerID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string PlayerID
+    {
+      get { return _PlayerID; }
+      set { _PlayerID = value; }
+    }
+    private readonly global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TTank> _Tanks = new global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TTank>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"Tanks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TTank> Tanks
+    {
+      get { return _Tanks; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -145,6 +223,12 @@ namespace PROTO_CLIENT_CHALLENGE
   {
     public TSM_PLAYER_LIST() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TChallengePlayer> _Players = new global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TChallengePlayer>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Players", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TChallengePlayer> Players
+    {
+      get { return _Players; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -204,4 +288,29 @@ namespace PROTO_CLIENT_CHALLENGE
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
 
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TTank")]
+  public partial class TTank : global::ProtoBuf.IExtensible
+  {
+    public TTank() {}
+
+    private uint _Id = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Id
+    {
+      get { return _Id; }
+      set { _Id = value; }
+    }
+    private int _Star = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Star", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int Star
+    {
+      get { return _Star; }
+      set { _Star = value; }
+    }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
 }
