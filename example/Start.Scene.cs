@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -10,15 +11,13 @@ namespace Example
         private void AddSceneCommands()
         {
             mCommands["link"] = Link;
+            mCommands["set"] = Set;
         }
 
-        /// <summary>
-        /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
-        /// object at TARGET (or to its component of the field's type), as a scene saves it.
-        /// </summary>
-        private void Link(string[] a)
+        /// <summary>The field FIELD of the game's script TYPE at PATH (the words a[1], a[2], a[3]).</summary>
+        private FieldInfo SceneField(string[] a, out Component script)
         {
-            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
             if (script == null)
             {
                 throw new ArgumentException("no " + a[2] + " at " + a[1]);
@@ -28,6 +27,31 @@ namespace Example
             {
                 throw new ArgumentException("no field " + a[3] + " in " + a[2]);
             }
+            return field;
+        }
+
+        /// <summary>
+        /// set PATH TYPE FIELD VALUE: the field FIELD (a number, a flag, a text or an enum value) of
+        /// the game's script TYPE at PATH holds VALUE, as a scene saves it.
+        /// </summary>
+        private void Set(string[] a)
+        {
+            Component script;
+            FieldInfo field = SceneField(a, out script);
+            string text = Rest(a, 4);
+            object value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text) : Convert.ChangeType(text, field.FieldType, CultureInfo.InvariantCulture);
+            field.SetValue(script, value);
+            mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
+        }
+
+        /// <summary>
+        /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
+        /// object at TARGET (or to its component of the field's type), as a scene saves it.
+        /// </summary>
+        private void Link(string[] a)
+        {
+            Component script;
+            FieldInfo field = SceneField(a, out script);
             GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
             field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
             mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);

@@ -93,11 +93,12 @@ public static class FightTeamSceneManager
     }
 
     /// <summary>
-    /// A player's details open the role info dialog, whose scripts take them in UpdateRoleInfo.
+    /// A player's details open the role info dialog, whose player info (OnSocialRoleInfoDetail)
+    /// takes them in InitRoleInfo.
     /// </summary>
     public static void UpdataRoleInfo(PROTO_FRIEND.TSM_FRIEND_DETAIL Info)
     {
         GameObject lScene = OpenScene(FightTeamSceneType.RoleInfoDialog);
-        lScene.BroadcastMessage("UpdateRoleInfo", Info, SendMessageOptions.DontRequireReceiver);
+        lScene.BroadcastMessage("InitRoleInfo", Info, SendMessageOptions.DontRequireReceiver);
     }
 }

@@ -22,6 +22,12 @@ namespace TankUnity
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
         public const int FAMILY_CORPS = 67;
+        public const int FAMILY_CHALLENGE = 32;
+        public const int FAMILY_RANKING = 47;
+        public const int FAMILY_CUSTOMTEAM = 64;
+        public const int FAMILY_CORPS_LEAGUE = 68;
+        public const int FAMILY_CHALLENGE_ROOM = 71;
+        public const int FAMILY_RANK_BATTLE_POINT = 73;
 
         //背包（TCltItemInfo 所在的包）
         public const uint PACK_DEPOT = 0;
@@ -61,6 +67,25 @@ namespace TankUnity
                     break;
                 case FAMILY_CORPS:
                     OnCorps(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_CORPS_LEAGUE:
+                    OnLeague(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_CUSTOMTEAM:
+                    OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    TeamUIPanel.OnReceiveNetMessage(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_CHALLENGE_ROOM:
+                    RoomUIPanel.OnReceiveNetMessage(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_CHALLENGE:
+                    ChallengeUIPanel.OnReceiveNetMessage(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_RANKING:
+                    RankingPanel.OnReceiveNetMessage(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_RANK_BATTLE_POINT:
+                    RankUIPanel.OnReceiveNetMessage(Msg.mCmd, Msg.mObj);
                     break;
                 default:
                     OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
@@ -146,6 +171,18 @@ namespace TankUnity
             {
                 TankNetDataHolder.sFriendChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
                 TankNetDataHolder.sFriendCopyChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
+            }
+            else if (Obj is PROTO_FRIEND.TSM_FRIEND_DETAIL)              //(63, 10) 玩家信息：战队界面问的开战队的玩家信息框
+            {
+                if (FightTeamManager.IsFromFigthTeamOpen)
+                {
+                    FightTeamManager.IsFromFigthTeamOpen = false;
+                    FightTeamManager.Update_RoleInfo((PROTO_FRIEND.TSM_FRIEND_DETAIL)Obj);
+                }
+                else
+                {
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_RoleInfoDetail, Obj);
+                }
             }
             else if (Obj is PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)         //(63, 12) 好友的离线留言
             {
@@ -710,23 +747,57 @@ namespace TankUnity
         {
             switch (Cmd)
             {
-                case 0: FightTeamManager.Corps_Update_All(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_ALL); break;
+                case 0:
+                    //战队界面（TeamPanelController）与车库的战队名读同一份战队数据
+                    FightTeamManager.Corps_Update_All(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_ALL);
+                    TeamPanelController.sData = FightTeamManager.Corps_Update_All_Obj;
+                    DepotMessage.BackupData_Team = FightTeamManager.Corps_Update_All_Obj;
+                    UpdateUIInfo.sZhanDuiNameSeted = false;
+                    TeamPanelTotalController.OpenPanel();
+                    break;
                 case 1: FightTeamManager.Update_Number(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_NUMBER); break;
                 case 2: FightTeamManager.Updata_Point(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_POINT); break;
                 case 3: FightTeamManager.Updata_Rank(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_RANK); break;
-                case 14: FightTeamManager.Update_Member_Game_State(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_GAME_STATE); break;
+                case 14:
+                    {
+                        PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_GAME_STATE Data = Obj as PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_GAME_STATE;
+                        FightTeamManager.Update_Member_Game_State(Data);
+                        TeamPanelController.UpdateMemberInfo(Data.id, (int)TeamPanelMemberInfo.TPMI_State, (int)Data.game_state);
+                    }
+                    break;
                 case 16:
                     DepotMessage.BackupData_TeamPoint = Obj as PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_POINT;
+                    TeamPanelController.UpdateMemberInfo(DepotMessage.BackupData_TeamPoint.id, (int)TeamPanelMemberInfo.TPMI_Score, DepotMessage.BackupData_TeamPoint.point);
                     break;
-                case 22: FightTeamManager.Corps_Quit(Obj as PROTO_CORPS.TSM_CORPS_QUIT); break;
+                case 21:    //战队解散（没有消息体）
+                    FightTeamManager.Corps_DissLove();
+                    TeamPanelController.DestoryTeam();
+                    TeamPanelController.Clear();
+                    UpdateUIInfo.sZhanDuiNameSeted = false;
+                    TeamPanelTotalController.OpenPanel();
+                    break;
+                case 22:
+                    FightTeamManager.Corps_Quit(Obj as PROTO_CORPS.TSM_CORPS_QUIT);
+                    TeamPanelController.SelfQuit(((PROTO_CORPS.TSM_CORPS_QUIT)Obj).id);
+                    break;
                 case 23:
                     if (Obj is PROTO_CORPS.TSM_CORPS_MEMBER_ADD)
                     {
                         FightTeamManager.Member_Add((PROTO_CORPS.TSM_CORPS_MEMBER_ADD)Obj);
+                        foreach (PROTO_CORPS.MemberCorpsInfo Member in ((PROTO_CORPS.TSM_CORPS_MEMBER_ADD)Obj).member)
+                        {
+                            TeamPanelController.AddMember(Member);
+                        }
                     }
                     break;
-                case 24: FightTeamManager.Corps_Member_Del(Obj as PROTO_CORPS.TSM_CORPS_MEMBER_DEL); break;
-                case 25: FightTeamManager.Member_Transfer(Obj as PROTO_CORPS.TSM_CORPS_MEMBER_TRANSFER); break;
+                case 24:
+                    FightTeamManager.Corps_Member_Del(Obj as PROTO_CORPS.TSM_CORPS_MEMBER_DEL);
+                    TeamPanelController.MemberQuit(((PROTO_CORPS.TSM_CORPS_MEMBER_DEL)Obj).id);
+                    break;
+                case 25:
+                    FightTeamManager.Member_Transfer(Obj as PROTO_CORPS.TSM_CORPS_MEMBER_TRANSFER);
+                    TeamPanelController.ChangeCamp(((PROTO_CORPS.TSM_CORPS_MEMBER_TRANSFER)Obj).id);
+                    break;
                 case 31:
                     if (Obj is PROTO_CORPS.TSM_CORPS_CHAT)
                     {
@@ -738,8 +809,48 @@ namespace TankUnity
                 case 45: FightTeamManager.Corps_Command_Apply_List(Obj as PROTO_CORPS.TSM_CORPS_COMMOND_APPLY_LIST); break;
                 case 46: FightTeamManager.Corps_Command_Apply_Exe(Obj as PROTO_CORPS.TSM_CORPS_COMMOND_APPLY_EXE); break;
                 case 47: FightTeamManager.Corps_Command_Change_Type(Obj as PROTO_CORPS.TSM_CORPS_COMMOND_CHANGE_TYPE); break;
-                case 99: FightTeamManager.Update_Config(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_CONFIG); break;
+                case 41:    //搜索的一页战队
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Faction_Search_Refresh, Obj);
+                    break;
+                case 48:    //可加入的一页战队
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Faction_Search_RefreshCANJOIN, Obj);
+                    break;
+                case 32:    //战队邀请：问玩家是否加入
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Open_TeamSurePanel, Obj);
+                    break;
+                case 99:
+                    FightTeamManager.Update_Config(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_CONFIG);
+                    TeamPanelTotalController.sConfig = FightTeamManager.Corps_Update_Config_Obj;
+                    break;
             }
+        }
+
+        //------------------------ 联赛 PROTO_CORPS_LEAGUE (68) ------------------------//
+        //请求与回复用同一个命令号（MessageConst.SEND_TO_SERVER_*）；回复交给联赛界面的本地消息（HideConst）
+        private static readonly Dictionary<int, GameMessageEvent> sLeagueEvents = new Dictionary<int, GameMessageEvent>
+        {
+            { 0, GameMessageEvent.UI_League_Member_Ranking_Info },
+            { 2, GameMessageEvent.UI_League_Ranking_My_Info },
+            { 4, GameMessageEvent.UI_League_Ranking_Member_Info_Lw },
+            { 6, GameMessageEvent.UI_League_Ranking_Team_Top },
+            { 8, GameMessageEvent.UI_League_Ranking_Member_Top },
+            { 9, GameMessageEvent.UI_League_Ranking_Member_Gift },
+            { 11, GameMessageEvent.UI_League_Ranking_Stage_List },
+            { 12, GameMessageEvent.UI_League_Ranking_Finish_Time },
+            { 13, GameMessageEvent.UI_League_Ranking_Fift_By_ID },
+            { 15, GameMessageEvent.UI_League_Ranking_Member_TOP20 },
+            { 17, GameMessageEvent.UI_League_Ranking_Gift_Can_Get },
+        };
+
+        private void OnLeague(int Cmd, object Obj)
+        {
+            GameMessageEvent Event;
+            if (Obj != null && sLeagueEvents.TryGetValue(Cmd, out Event))
+            {
+                DepotMessage.SendGameMessage((int)Event, Obj);
+            }
+            //战队排行的回复
+            LeagueTeamUI.OnReceiveNetMessage(Cmd, Obj);
         }
     }
 }

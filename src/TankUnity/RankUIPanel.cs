@@ -82,9 +82,10 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// Count fresh rows of the prefab under Grid, in place of the old ones.
+        /// Count fresh rows of the prefab under Grid, in place of the old ones (the challenge
+        /// screen's lists too).
         /// </summary>
-        private static List<GameObject> MakeRows(Transform Grid, string Prefab, int Count)
+        public static List<GameObject> MakeRows(Transform Grid, string Prefab, int Count)
         {
             List<GameObject> lRows = new List<GameObject>();
             if (Grid == null)

@@ -891,6 +891,7 @@ namespace TankUnity
 
                     PROTO_FRIEND.TCM_FRIEND_DETAIL data = new PROTO_FRIEND.TCM_FRIEND_DETAIL();
                     data.szID = mSelectItem.mID;
+                    FightTeamManager.IsFromFigthTeamOpen = true;
                     DepotMessage.SendRoomMessage(8, 63, data);
                 }
                 else if (Msg.mCmd == 289)  //添加好友

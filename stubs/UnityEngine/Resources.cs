@@ -71,12 +71,37 @@ namespace UnityEngine
             {
                 return asset;
             }
-            asset = LoadFile(path, systemTypeInstance) ?? MakeBlank(path, systemTypeInstance);
+            asset = LoadedAt(path, systemTypeInstance) ?? LoadFile(path, systemTypeInstance) ?? MakeBlank(path, systemTypeInstance);
             if ((object)asset != null)
             {
                 s_Loaded[key] = asset;
             }
             return asset;
+        }
+
+        /// <summary>
+        /// The asset already loaded at this path as another type, when it is of the asked type
+        /// (a prefab asked as Object), or its component of the asked type (a prefab's script).
+        /// </summary>
+        private static Object LoadedAt(string path, Type type)
+        {
+            foreach (KeyValuePair<string, Object> loaded in s_Loaded)
+            {
+                if (!loaded.Key.EndsWith(":" + path) || loaded.Value == null)
+                {
+                    continue;
+                }
+                if (type.IsInstanceOfType(loaded.Value))
+                {
+                    return loaded.Value;
+                }
+                GameObject prefab = loaded.Value as GameObject;
+                if (prefab != null && typeof(Component).IsAssignableFrom(type) && prefab.GetComponent(type) != null)
+                {
+                    return prefab.GetComponent(type);
+                }
+            }
+            return null;
         }
 
         private static Object LoadFile(string path, Type type)

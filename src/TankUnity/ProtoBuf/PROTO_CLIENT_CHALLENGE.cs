@@ -199,16 +199,8 @@ namespace PROTO_CLIENT_CHALLENGE
   {
     public TSM_PLAYER_INFO() {}
 
-    private string _PlayerID = "";
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"PlayerID", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    [global::System.ComponentModel.DefaultValue("")]
-    public string PlayerID
-    {
-      get { return _PlayerID; }
-      set { _PlayerID = value; }
-    }
     private readonly global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TTank> _Tanks = new global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TTank>();
-    [global::ProtoBuf.ProtoMember(2, Name=@"Tanks", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::ProtoBuf.ProtoMember(1, Name=@"Tanks", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<global::PROTO_CLIENT_CHALLENGE.TTank> Tanks
     {
       get { return _Tanks; }

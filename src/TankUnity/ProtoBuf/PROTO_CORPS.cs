@@ -264,6 +264,22 @@ namespace PROTO_CORPS
   {
     public TCM_CORPS_COMMOND_CORPS_LIST() {}
 
+    private uint _page = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"page", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint page
+    {
+      get { return _page; }
+      set { _page = value; }
+    }
+    private string _name = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string name
+    {
+      get { return _name; }
+      set { _name = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -274,6 +290,14 @@ namespace PROTO_CORPS
   {
     public TCM_CORPS_COMMOND_CORPS_LIST_CANJOIN() {}
 
+    private uint _page = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"page", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint page
+    {
+      get { return _page; }
+      set { _page = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -484,6 +508,20 @@ namespace PROTO_CORPS
   {
     public TSM_CORPS_COMMOND_CORPS_LIST() {}
 
+    private uint _page = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"page", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint page
+    {
+      get { return _page; }
+      set { _page = value; }
+    }
+    private readonly global::System.Collections.Generic.List<global::PROTO_CORPS.CorpsInfo> _corps = new global::System.Collections.Generic.List<global::PROTO_CORPS.CorpsInfo>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"corps", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_CORPS.CorpsInfo> corps
+    {
+      get { return _corps; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -494,6 +532,20 @@ namespace PROTO_CORPS
   {
     public TSM_CORPS_COMMOND_CORPS_LIST_CANJOIN() {}
 
+    private uint _page = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"page", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint page
+    {
+      get { return _page; }
+      set { _page = value; }
+    }
+    private readonly global::System.Collections.Generic.List<global::PROTO_CORPS.CorpsInfo> _corps = new global::System.Collections.Generic.List<global::PROTO_CORPS.CorpsInfo>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"corps", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_CORPS.CorpsInfo> corps
+    {
+      get { return _corps; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
