@@ -60,7 +60,7 @@ namespace Example
             GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
             if (prefab.GetComponent(type) == null)
             {
-                prefab.AddComponent(type);
+                EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, name => prefab.transform.Find(name).gameObject));
             }
             mOut.WriteLine("prefab " + a[1] + " holds " + type.Name);
         }

@@ -138,15 +138,16 @@ namespace Example
                 throw new ArgumentException("no component type " + a[2]);
             }
             GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, name => EngineHost.MakePlaceholderPath(a[1] + "/" + name)));
             mOut.WriteLine("added " + type.Name + " to " + a[1]);
         }
 
         /// <summary>
-        /// The references a scene would have wired in the script's inspector: each empty field
-        /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it.
+        /// The references a scene (or a prefab) would have wired in the script's inspector: each
+        /// empty field of an engine or NGUI type (or GameObject, Transform) gets a blank child
+        /// named after it, made by child.
         /// </summary>
-        private static void FillSceneFields(Component c, string path)
+        private static void FillSceneFields(Component c, Func<string, GameObject> child)
         {
             for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
             {
@@ -154,6 +155,12 @@ namespace Example
                 {
                     Type ft = f.FieldType;
                     bool serialized = f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
+                    if (serialized && ft.IsArray && !f.IsInitOnly && f.GetValue(c) == null)
+                    {
+                        // a scene saves an array field as an array, empty when nothing was put in it
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        continue;
+                    }
                     if (!serialized || f.IsInitOnly || !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || f.GetValue(c) != null)
                     {
                         continue;
@@ -162,8 +169,8 @@ namespace Example
                     {
                         continue;
                     }
-                    GameObject child = EngineHost.MakePlaceholderPath(path + "/" + f.Name);
-                    f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
+                    GameObject blank = child(f.Name);
+                    f.SetValue(c, ft == typeof(GameObject) ? (object)blank : blank.GetComponent(ft));
                 }
             }
         }

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// 战队界面管理: each fight-team screen (FightTeamSceneType) is the prefab
 /// "ui/FightTeam/" + its name, opened once under the UI camera and reused; data updates go to
-/// the screen's IFightTeamDataInterface scripts.
+/// the screen's IFightTeamDataInterface scripts. The setting screen is set up when it is made and
+/// shows the team's join type each time it opens.
 /// </summary>
 public static class FightTeamSceneManager
 {
@@ -37,8 +38,18 @@ public static class FightTeamSceneManager
             lScene.transform.localPosition = Vector3.zero;
             lScene.transform.localScale = Vector3.one;
             sScenes[Type] = lScene;
+            //设置界面：按钮与当前的加入类型
+            FightTeamSetting lSetting = lScene.GetComponent<FightTeamSetting>();
+            if (lSetting != null)
+            {
+                lSetting.Init();
+            }
         }
         lScene.SetActive(true);
+        if (Type == FightTeamSceneType.TeamSetting && FightTeamManager.Corps_Update_All_Obj != null)
+        {
+            UpdataScene(Type, FightTeamUIDataType.InitCurrentJoinType);
+        }
         return lScene;
     }
 
