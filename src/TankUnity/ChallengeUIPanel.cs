@@ -12,7 +12,7 @@ namespace TankUnity
     /// rank rewards (TSM_CONFIG, ChallengeRankAwardItem rows under mAwardGrid); the rows are the
     /// prefabs ui/Challenge/&lt;class&gt;. The line-up being chosen is sSelectTank, at most
     /// MAX_SELECT_TANK tanks: the player's tanks are ChallengeSelTankItem rows under mTankGrid,
-    /// the chosen ones fill the ChallengeHaveSelTankItem slots Slot0, Slot1 ... of mSelectedPanel.
+    /// the chosen ones fill the ChallengeHaveSelTankItem slots Slot0 ... Slot4 of mSelectedPanel.
     /// </summary>
     public class ChallengeUIPanel : MonoBehaviour
     {
@@ -199,7 +199,7 @@ namespace TankUnity
             }
             mSlots.Clear();
             mHaveSelectWeightNum = 0;
-            for (int i = 0; mSelectedPanel != null && mSelectedPanel.FindChild("Slot" + i) != null; i++)
+            for (int i = 0; mSelectedPanel != null && i < MAX_SELECT_TANK; i++)
             {
                 ChallengeHaveSelTankItem lSlot = mSelectedPanel.FindChild("Slot" + i).GetComponent<ChallengeHaveSelTankItem>();
                 lSlot.UpdateFightPower -= OnTankTakenOut;

@@ -22,6 +22,7 @@ namespace TankUnity
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
         public const int FAMILY_CORPS = 67;
+        public const int FAMILY_FRIEND = 63;
         public const int FAMILY_CHALLENGE = 32;
         public const int FAMILY_RANKING = 47;
         public const int FAMILY_CUSTOMTEAM = 64;
@@ -70,6 +71,13 @@ namespace TankUnity
                     break;
                 case FAMILY_CORPS_LEAGUE:
                     OnLeague(Msg.mCmd, Msg.mObj);
+                    break;
+                case FAMILY_FRIEND:
+                    OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    if (Msg.mObj is PROTO_FRIEND.TSM_FRIEND_DETAIL)
+                    {
+                        OnFriendDetail((PROTO_FRIEND.TSM_FRIEND_DETAIL)Msg.mObj);
+                    }
                     break;
                 case FAMILY_CUSTOMTEAM:
                     OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
@@ -171,18 +179,6 @@ namespace TankUnity
             {
                 TankNetDataHolder.sFriendChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
                 TankNetDataHolder.sFriendCopyChatMsgList.Add((PROTO_FRIEND.TSM_FRIEND_CHAT)Obj);
-            }
-            else if (Obj is PROTO_FRIEND.TSM_FRIEND_DETAIL)              //(63, 10) 玩家信息：战队界面问的开战队的玩家信息框
-            {
-                if (FightTeamManager.IsFromFigthTeamOpen)
-                {
-                    FightTeamManager.IsFromFigthTeamOpen = false;
-                    FightTeamManager.Update_RoleInfo((PROTO_FRIEND.TSM_FRIEND_DETAIL)Obj);
-                }
-                else
-                {
-                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_RoleInfoDetail, Obj);
-                }
             }
             else if (Obj is PROTO_FRIEND.TSM_FRIEND_OFFLINE_MSG)         //(63, 12) 好友的离线留言
             {
@@ -822,6 +818,21 @@ namespace TankUnity
                     FightTeamManager.Update_Config(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_CONFIG);
                     TeamPanelTotalController.sConfig = FightTeamManager.Corps_Update_Config_Obj;
                     break;
+            }
+        }
+
+        //------------------------ 玩家信息 PROTO_FRIEND (63, 10) ------------------------//
+        //战队界面问的开战队的玩家信息框，其他的交给界面（社交、联赛）
+        private void OnFriendDetail(PROTO_FRIEND.TSM_FRIEND_DETAIL Detail)
+        {
+            if (FightTeamManager.IsFromFigthTeamOpen)
+            {
+                FightTeamManager.IsFromFigthTeamOpen = false;
+                FightTeamManager.Update_RoleInfo(Detail);
+            }
+            else
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_RoleInfoDetail, Detail);
             }
         }
 

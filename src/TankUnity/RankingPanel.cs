@@ -18,9 +18,12 @@ namespace TankUnity
         {
             s_RankingPanel = this;
             s_CurRunkIndex = 1;
-            for (int i = 1; transform.FindChild("Tab" + i) != null; i++)
+            foreach (Transform lTab in transform)
             {
-                UIEventListener.Get(transform.FindChild("Tab" + i).gameObject).onClick = OnClickTab;
+                if (lTab.name.StartsWith("Tab"))
+                {
+                    UIEventListener.Get(lTab.gameObject).onClick = OnClickTab;
+                }
             }
         }
 

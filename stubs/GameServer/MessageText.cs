@@ -40,12 +40,24 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The class and pair of the server message named NAME (class name, namespace optional),
-        /// or the pair TYPE:CMD with no class.
+        /// The class and pair of the server message named NAME (class name, namespace optional;
+        /// CLASS:CMD names the command of a class the protocol table gives several), or the pair
+        /// TYPE:CMD with no class.
         /// </summary>
         public static Type FindServerMessage(string name, out int type, out int cmd)
         {
             string[] pair = name.Split(':');
+            int number;
+            if (pair.Length == 2 && !int.TryParse(pair[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+            {
+                Type protocol = FindServerMessage(pair[0], out type, out cmd);
+                cmd = int.Parse(pair[1], CultureInfo.InvariantCulture);
+                if (TankNetProtocolManager.INSTANCE.GetProtocolType(type, cmd) != protocol)
+                {
+                    throw new ArgumentException(pair[0] + " is not the server message " + type + ":" + cmd);
+                }
+                return protocol;
+            }
             if (pair.Length == 2)
             {
                 type = int.Parse(pair[0], CultureInfo.InvariantCulture);
