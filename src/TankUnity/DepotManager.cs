@@ -860,6 +860,12 @@ namespace TankUnity
             {
                 DepotMessage.SendGameMessage((int)Event, Obj);
             }
+            //联赛的设置：开启联赛的参赛人数，有战队奖励的名次
+            if (Obj is PROTO_CORPS_LEAGUE.TSM_CORPS_UPDATE_LEAGUE_CONFIG)
+            {
+                DepotMessage.LeagueNumberLimit = ((PROTO_CORPS_LEAGUE.TSM_CORPS_UPDATE_LEAGUE_CONFIG)Obj).number_limit;
+                DepotMessage.LeagueCorpsRankLimit = ((PROTO_CORPS_LEAGUE.TSM_CORPS_UPDATE_LEAGUE_CONFIG)Obj).corps_rank_limit;
+            }
             //战队排行的回复
             LeagueTeamUI.OnReceiveNetMessage(Cmd, Obj);
         }

@@ -801,6 +801,22 @@ namespace PROTO_CORPS_LEAGUE
   {
     public TSM_CORPS_UPDATE_LEAGUE_CONFIG() {}
 
+    private uint _number_limit = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"number_limit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint number_limit
+    {
+      get { return _number_limit; }
+      set { _number_limit = value; }
+    }
+    private uint _corps_rank_limit = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"corps_rank_limit", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint corps_rank_limit
+    {
+      get { return _corps_rank_limit; }
+      set { _corps_rank_limit = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
