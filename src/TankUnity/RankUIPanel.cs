@@ -6,9 +6,10 @@ namespace TankUnity
 {
     /// <summary>
     /// 对战排行: the PVP point ranking screen. BattleLevelNum asks for the ranking when it wakes;
-    /// the room server's answer (TSM_RANK_BATTLE_POINT_RESULT, 73/0) brings the rows, one
+    /// the room server answers with the rows (TSM_RANK_BATTLE_POINT_RESULT, 73/0), one
     /// BattleRankItem each (prefab ui/RankUI/BattleRankItem) under mRankGrid, and the reward
-    /// brackets, one BattleRankAwardItem each (ui/RankUI/BattleRankAwardItem) under mAwardGrid.
+    /// brackets (TSM_RANK_BATTLE_POINT_GIFT, 73/1), one BattleRankAwardItem each
+    /// (ui/RankUI/BattleRankAwardItem) under mAwardGrid.
     /// A reward's detail opens in the AwardDetail child.
     /// </summary>
     public class RankUIPanel : MonoBehaviour
@@ -44,13 +45,18 @@ namespace TankUnity
         /// </summary>
         public static void OnReceiveNetMessage(int cmd, object obj)
         {
-            ProtoMsg.TSM_RANK_BATTLE_POINT_RESULT lResult = obj as ProtoMsg.TSM_RANK_BATTLE_POINT_RESULT;
-            if (sRankUIPanel == null || lResult == null)
+            if (sRankUIPanel == null)
             {
                 return;
             }
-            sRankUIPanel.ShowRanking(lResult.rows);
-            sRankUIPanel.ShowAwards(lResult.gifts);
+            if (obj is ProtoMsg.TSM_RANK_BATTLE_POINT_RESULT)
+            {
+                sRankUIPanel.ShowRanking(((ProtoMsg.TSM_RANK_BATTLE_POINT_RESULT)obj).rows);
+            }
+            else if (obj is ProtoMsg.TSM_RANK_BATTLE_POINT_GIFT)
+            {
+                sRankUIPanel.ShowAwards(((ProtoMsg.TSM_RANK_BATTLE_POINT_GIFT)obj).gifts);
+            }
         }
 
         private void ShowRanking(List<ProtoMsg.TRankingResultRow> Rows)

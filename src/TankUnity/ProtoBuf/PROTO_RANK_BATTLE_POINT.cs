@@ -103,6 +103,12 @@ namespace PROTO_RANK_BATTLE_POINT
   {
     public TSM_RANK_BATTLE_POINT_GIFT() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_RANK_BATTLE_POINT.GIFT_INSTANCE> _gifts = new global::System.Collections.Generic.List<global::PROTO_RANK_BATTLE_POINT.GIFT_INSTANCE>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"gifts", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_RANK_BATTLE_POINT.GIFT_INSTANCE> gifts
+    {
+      get { return _gifts; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -128,12 +134,6 @@ namespace PROTO_RANK_BATTLE_POINT
     public global::System.Collections.Generic.List<global::PROTO_RANK_BATTLE_POINT.TRankingResultRow> rows
     {
       get { return _rows; }
-    }
-    private readonly global::System.Collections.Generic.List<global::PROTO_RANK_BATTLE_POINT.GIFT_INSTANCE> _gifts = new global::System.Collections.Generic.List<global::PROTO_RANK_BATTLE_POINT.GIFT_INSTANCE>();
-    [global::ProtoBuf.ProtoMember(2, Name=@"gifts", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public global::System.Collections.Generic.List<global::PROTO_RANK_BATTLE_POINT.GIFT_INSTANCE> gifts
-    {
-      get { return _gifts; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
