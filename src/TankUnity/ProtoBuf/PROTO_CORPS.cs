@@ -15,11 +15,11 @@ namespace PROTO_CORPS
     [global::ProtoBuf.ProtoEnum(Name=@"CORPS_JOIN_DIRECT")]
     CORPS_JOIN_DIRECT = 0,
 
-    [global::ProtoBuf.ProtoEnum(Name=@"CORPS_JOIN_DISABLE")]
-    CORPS_JOIN_DISABLE = 1,
-
     [global::ProtoBuf.ProtoEnum(Name=@"CORPS_JOIN_VALIDATE")]
-    CORPS_JOIN_VALIDATE = 2
+    CORPS_JOIN_VALIDATE = 1,
+
+    [global::ProtoBuf.ProtoEnum(Name=@"CORPS_JOIN_DISABLE")]
+    CORPS_JOIN_DISABLE = 2
   }
 
   [global::ProtoBuf.ProtoContract(Name=@"CorpsCommand")]

@@ -1,0 +1,372 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A logged-in player in the depot with the corps screens the run adds; the tips the screens
+    /// show (1002/211) are kept in Tips.
+    /// </summary>
+    internal class CorpsDepot : IDisposable
+    {
+        public readonly LoginScene Scene;
+        public readonly List<string> Tips = new List<string>();
+
+        private class TipLabel : IUIUpdate
+        {
+            public List<string> Tips;
+
+            public void UpdateUI(MessageObject Msg)
+            {
+                if (Msg.mType == (int)ProtoType.Game && Msg.mCmd == (int)CltToCltMsg.CLTMSG_TEAM_TIP)
+                {
+                    Tips.Add((string)Msg.mObj);
+                }
+            }
+        }
+
+        public const string SQUAD_SCREEN = @"add Main TankUnity.UpdateUIInfo
+hide Social/mTeamPanel
+add Social TankUnity.TeamPanelTotalController
+add Social/mTeamPanel/TeamName UILabel
+add Social/mTeamPanel/Info/Name UILabel
+add Social/mTeamPanel/Info/Number UILabel
+add Social/mTeamPanel/Info/Score UILabel
+add Social/mTeamPanel/Info/Rank UILabel
+add Social/mTeamPanel/MemberPanel UITable
+add Social/mTeamPanel TankUnity.TeamPanelController
+add Social/mTeamPanel/Chat TankUnity.SocialChatController
+link Social/mTeamPanel TankUnity.TeamPanelController mChatPanelController Social/mTeamPanel/Chat
+add Social/mTeamPanel/ListMenu TankUnity.MenuController
+set Social/mTeamPanel/ListMenu TankUnity.MenuController mType 1
+prefab ui/Social/friendItem TankUnity.SocialFriendItem
+link Social TankUnity.TeamPanelTotalController mSurePanel Social/mTeamPanel/mSurePanel
+add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
+
+        public const string CONFIG = "TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}";
+
+        /// <summary>Tom (42) captains Wolves with Ann (43, online) and Bob (44, offline).</summary>
+        public const string WOLVES = "TSM_CORPS_UPDATE_ALL {\"id\":\"c1\",\"name\":\"Wolves\",\"number\":3,\"rank\":7,\"total_point\":900,\"players\":["
+            + "{\"id\":\"42\",\"name\":\"Tom\",\"corps_level\":1,\"player_state\":1,\"level\":3,\"league_state\":5},"
+            + "{\"id\":\"43\",\"name\":\"Ann\",\"corps_level\":2,\"player_state\":1,\"level\":4,\"league_state\":1},"
+            + "{\"id\":\"44\",\"name\":\"Bob\",\"corps_level\":2,\"player_state\":0,\"level\":2}]}";
+
+        public CorpsDepot()
+        {
+            FightTeamManager.DestoryTeam();
+            FightTeamManager.Corps_Update_Config_Obj = null;
+            FightTeamManager.CurrentAuthority = FightTeamAuthority.FT_Authority.FTA_Common;
+            FightTeamManager.IsFromFigthTeamOpen = false;
+            TeamPanelController.Clear();
+            TeamPanelController.sTeamPanelOpen = false;
+            TeamPanelController.sItem = null;
+            TeamPanelTotalController.sConfig = null;
+            SurePanelController.sSurePanelOpen = false;
+            ChallengeUIPanel.sSelectTank = null;
+            ChallengeUIPanel.sMplayerList = null;
+            ChallengeUIPanel.sPlayerInfo = null;
+            ChallengeUIPanel.sConfig = null;
+            ChallengeUIPanel.mHaveSelectWeightNum = 0;
+            DepotMessage.LeagueCorpsRankLimit = 0;
+            LeagueRefresh.mRankingIndex = -1;
+            TeamUIPanel.s_InviteList.Clear();
+            TeamUIPanel.s_HasShowInvite = false;
+            Scene = new LoginScene();
+            Scene.EnterDepot("tom");
+            GameManager.RegisterUIUpdateObserver(new TipLabel { Tips = Tips });
+        }
+
+        public void Dispose()
+        {
+            Scene.Dispose();
+        }
+
+        /// <summary>The start's commands, one a line.</summary>
+        public void Run(string script)
+        {
+            Scene.Run(script.Split('\n'));
+        }
+
+        /// <summary>The room server sends CLASS {JSON}, and the game has it before the next line.</summary>
+        public void Server(string message, Func<bool> arrived)
+        {
+            Scene.Run("server depot " + message);
+            Scene.WaitFor(arrived);
+        }
+
+        public void WaitFor(Func<bool> condition)
+        {
+            Scene.WaitFor(condition);
+        }
+
+        /// <summary>Waits until the room server got a message holding TEXT.</summary>
+        public void Got(string text)
+        {
+            Scene.WaitFor(() => Scene.Received("depot", text));
+        }
+
+        public string Text(string path)
+        {
+            return Scene.Text(path);
+        }
+
+        public bool Active(string path)
+        {
+            GameObject go = EngineHost.FindPath(path);
+            return (object)go != null && go.activeInHierarchy;
+        }
+
+        /// <summary>The squad screen with Wolves on it.</summary>
+        public void SquadOfWolves()
+        {
+            Run(SQUAD_SCREEN);
+            Server(CONFIG, () => TeamPanelTotalController.sConfig != null);
+            Server(WOLVES, () => Active("Social/mTeamPanel/MemberPanel/Item0"));
+        }
+    }
+
+    /// <summary>The jobs of the fight team, team lobby, challenge, league and ranking screens from the start.</summary>
+    public class CorpsTests : IDisposable
+    {
+        private CorpsDepot mDepot;
+
+        public void Dispose()
+        {
+            mDepot.Dispose();
+        }
+
+        [Fact]
+        public void FightTeamKeptInStepWithTheServer()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.WaitFor(() => mDepot.Text("Main/mZhanDuiName") == "Wolves");
+            Assert.Equal("3/20", mDepot.Text("Social/mTeamPanel/Info/Number"));
+            Assert.Same(FightTeamManager.Corps_Update_All_Obj, TeamPanelController.sData);
+            Assert.Equal(FightTeamAuthority.FT_Authority.FTA_Captain, FightTeamManager.CurrentAuthority);
+
+            mDepot.Server("TSM_CORPS_MEMBER_ADD {\"member\":[{\"id\":\"45\",\"name\":\"Cid\",\"corps_level\":2,\"player_state\":1,\"level\":5}]}",
+                () => TeamPanelController.sData.players.Count == 4);
+            mDepot.Server("TSM_CORPS_MEMBER_TRANSFER {\"id\":\"43\"}", () => FightTeamManager.CurrentAuthority == FightTeamAuthority.FT_Authority.FTA_TeamMember);
+            Assert.Equal("Ann", FightTeamManager.GetTeamleader().name);
+            mDepot.Server("TSM_CORPS_QUIT {\"id\":\"45\"}", () => mDepot.Tips.Contains("Cid已退出战队"));
+            mDepot.WaitFor(() => TeamPanelController.sItem.Count(r => r.gameObject.activeSelf) == 3);
+
+            mDepot.Server("67:21", () => TeamPanelController.sData == null);
+            Assert.Null(FightTeamManager.Corps_Update_All_Obj);
+            Assert.Contains("战队已经解散", mDepot.Tips);
+            mDepot.WaitFor(() => mDepot.Active("Social/mNotTeamPanel") && !mDepot.Active("Social/mTeamPanel"));
+            mDepot.WaitFor(() => mDepot.Text("Main/mZhanDuiName") == "无战队");
+        }
+
+        [Fact]
+        public void SearchTeamsPageJoinAndCreate()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Run("add Main/1_Fun9_zhandui TankUnity.DepotFactionButton\nprefab ui/FightTeam/TeamSerach TankUnity.SearchUI\n"
+                + "prefab ui/FightTeam/SearchItem TankUnity.SearchItem\ntap Main/1_Fun9_zhandui\nadd TeamMain/SearchButton TankUnity.DepotFactionButton\n"
+                + "tap TeamMain/SearchButton");
+            mDepot.Server(CorpsDepot.CONFIG, () => FightTeamManager.Corps_Update_Config_Obj != null);
+            mDepot.Got("67:10 PROTO_CORPS.TCM_CORPS_COMMOND_CORPS_LIST {\"page\":1");
+            mDepot.Server("TSM_CORPS_COMMOND_CORPS_LIST {\"page\":1,\"corps\":[{\"id\":\"c2\",\"name\":\"Bears\",\"rank\":2,\"type\":1,\"count\":8},"
+                + "{\"id\":\"c3\",\"name\":\"Owls\",\"rank\":3,\"type\":2,\"count\":20}]}", () => mDepot.Active("TeamSerach/Grid/SearchItem1"));
+            Assert.Equal("Bears", mDepot.Text("TeamSerach/Grid/SearchItem0/FactionName"));
+            // a team that takes no one has no join button
+            Assert.False(mDepot.Active("TeamSerach/Grid/SearchItem1/JoinButton"));
+
+            mDepot.Run("add TeamSerach/NextPageButton TankUnity.DepotFactionButton\ntap TeamSerach/NextPageButton\ntap TeamSerach/Grid/SearchItem0/JoinButton");
+            mDepot.Got("TCM_CORPS_COMMOND_CORPS_LIST {\"page\":2");
+            mDepot.Got("67:11 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPLY {\"id\":\"c2\"}");
+
+            mDepot.Run("add Social/mNotTeamPanel/Conditions UILabel\nadd Social/mCreatePanel/Input/Name UILabel\nadd Social TankUnity.TeamPanelTotalController\n"
+                + "add Social/mCreatePanel TankUnity.TeamCreatePanelController\nadd Social/mCreatePanel/Input UIInput\n"
+                + "link Social/mCreatePanel/Input UIInput label Social/mCreatePanel/Input/Name\nadd Social/mCreatePanel/OkButton TankUnity.OnClickTeamButton\n"
+                + "set Social/mCreatePanel/OkButton TankUnity.OnClickTeamButton mType 2\ntype Social/mCreatePanel/Input Lions\ntap Social/mCreatePanel/OkButton");
+            mDepot.Got("67:0 PROTO_CORPS.TCM_CORPS_COMMOND_CREATE {\"name\":\"Lions\"}");
+        }
+
+        [Fact]
+        public void ActOnAMember()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Run("prefab ui/FightTeam/RoleInfoDialog TankUnity.OnSocialRoleInfoDetail");
+            foreach (string button in new[] { "Detailed 7", "Firend 4", "Chat 5", "Qingli 13", "ChangeCamp 12" })
+            {
+                string[] b = button.Split(' ');
+                mDepot.Run("add Social/mTeamPanel/ListMenu/" + b[0] + " TankUnity.OnClickTeamButton\nset Social/mTeamPanel/ListMenu/" + b[0]
+                    + " TankUnity.OnClickTeamButton mType " + b[1]);
+            }
+            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Detailed");
+            mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"43\"}");
+            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"43\",\"szName\":\"Ann\",\"unLevel\":2}", () => mDepot.Active("RoleInfoDialog"));
+            Assert.Equal("Ann", mDepot.Text("RoleInfoDialog/MingChengObject/MingChengLable"));
+
+            mDepot.Run("tap Social/mTeamPanel/ListMenu/Firend\ntap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Chat");
+            mDepot.Got("63:2 PROTO_FRIEND.TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"43\"}");
+            mDepot.Got("63:11 PROTO_FRIEND.TCM_FRIEND_PRIVATE_CHAT {\"szID\":\"43\"}");
+
+            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item3\ntap Social/mTeamPanel/ListMenu/Qingli");
+            Assert.Contains("Bob", mDepot.Text("Social/mTeamPanel/mSurePanel/mContent"));
+            mDepot.Run("tap Social/mTeamPanel/mSurePanel/mSure\ntap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/ChangeCamp\n"
+                + "tap Social/mTeamPanel/mSurePanel/mSure");
+            mDepot.Got("67:4 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_DEL {\"id\":\"44\"}");
+            mDepot.Got("67:5 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_TRANSFER {\"id\":\"43\"}");
+
+            // the server's answer to a promotion
+            mDepot.Server("TSM_CORPS_COMMOND_MEMBER_APPOINT {\"id\":\"43\",\"appoint\":1,\"result\":2}", () => mDepot.Tips.Contains("Ann已被任命为战队副队长"));
+            Assert.Equal(3u, FightTeamManager.GetTeamMember("43").corps_level);
+        }
+
+        [Fact]
+        public void JoinRequestsAndJoinType()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Run("server depot TSM_CORPS_COMMOND_APPLY_EXE");
+            mDepot.Got("67:14 PROTO_CORPS.TCM_CORPS_COMMOND_APPLY_LIST {\"page\":1}");
+
+            mDepot.Run("prefab ui/FightTeam/TeamSetting FightTeamSetting");
+            FightTeamSceneManager.OpenScene(FightTeamSceneType.TeamSetting);
+            Assert.Equal("任何人都可加入", mDepot.Text("TeamSetting/JoinType"));
+            mDepot.Run("tap TeamSetting/RightButton\ntap TeamSetting/Confirm");
+            mDepot.Got("67:16 PROTO_CORPS.TCM_CORPS_COMMOND_CHANGE_TYPE {\"type\":1}");
+            mDepot.Server("TSM_CORPS_COMMOND_CHANGE_TYPE {\"ret\":1,\"type\":1}", () => mDepot.Tips.Contains("战队加入类型已更改为需要批准方可加入"));
+            Assert.Equal(PROTO_CORPS.CORPS_JOIN_TYPE.CORPS_JOIN_VALIDATE, FightTeamManager.Corps_Update_All_Obj.type);
+            Assert.False(mDepot.Active("TeamSetting"));
+        }
+
+        [Fact]
+        public void TeamLobbyForGroupMatchmaking()
+        {
+            mDepot = new CorpsDepot();
+            string scene = "add MainCamera Camera\nset MainCamera GameObject tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/QuitTip TankUnity.TeamTip\n"
+                + "add Team/FriendTip TankUnity.TeamTip\nadd Team TankUnity.TeamUIPanel\nlink Team TankUnity.TeamUIPanel m_QuitTip Team/QuitTip\n"
+                + "link Team TankUnity.TeamUIPanel m_FriendTip Team/FriendTip\nprefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem\n"
+                + "add Main/TeamButton TankUnity.OnClickCreateTeam\nadd Team/m_StartButton TankUnity.OnClickStartOrReady";
+            for (int i = 0; i < 7; i++)
+            {
+                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember\nlink Team TankUnity.TeamUIPanel m_Members[" + i + "] Team/Slot" + i;
+            }
+            mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005}]}", () => TankNetDataHolder.sTanks.Count == 1);
+            mDepot.Server("TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", () => TankNetDataHolder.sSelTanks.Count == 1);
+            mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"50\",\"szName\":\"Eve\",\"uLevel\":2,\"bOnline\":true}]}", () => TankNetDataHolder.sFriendsList.Count == 1);
+            mDepot.Run(scene + "\nframes 2\ntap Main/TeamButton");
+            mDepot.Got("64:1 PROTO_CUSTOMTEAM.TCM_CREATE_CUSTOMTEAM {\"maxNum\":7,\"mode\":0,\"Tank\":\"t1\"}");
+            mDepot.Server("PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"42\",\"PlayerName\":\"Tom\",\"Captain\":1,\"Ready\":1,\"Tank\":12005}]}",
+                () => TeamUIPanel.s_isTeamLeader);
+            Assert.Equal("Tom", mDepot.Text("Team/Slot0/m_PlayerName"));
+
+            // invite a friend from an empty slot
+            mDepot.Run("tap Team/Slot1\nadd Team/m_FriendPanel/FriendTab UICheckbox\nlink Team/m_FriendPanel/FriendTab UICheckbox eventReceiver Team\n"
+                + "set Team/m_FriendPanel/FriendTab UICheckbox functionName InitFriend\nframes 1\ntap Team/m_FriendPanel/FriendTab\n"
+                + "tap Team/m_SubFriendPanel/10015/m_Selected\nadd Team/m_FriendPanel/Send TankUnity.OnClickSendAskFriend\ntap Team/m_FriendPanel/Send");
+            mDepot.Got("64:2 PROTO_CUSTOMTEAM.TCM_INVITE_FRIEND {\"friendID\":[\"50\"]}");
+
+            // the leader starts only when everyone is ready
+            mDepot.Server("TSM_ADD_MENBER {\"Menber\":{\"Pos\":1,\"PlayerID\":\"50\",\"PlayerName\":\"Eve\",\"Ready\":0,\"Tank\":12005}}",
+                () => TeamUIPanel.s_TeamMemberCount == 2);
+            mDepot.Run("tap Team/m_StartButton");
+            Assert.Equal("无法开始匹配,玩家[ff0000]Eve[-]还没有准备就绪", mDepot.Text("UI Root (2D)/Camera/ErrorPanel/Label"));
+            mDepot.Server("TSM_UPDATE_MENBER {\"Pos\":1,\"PlayerID\":\"50\",\"Ready\":1,\"Tank\":12005}", () => !mDepot.Active("Team/Slot1/m_Mark"));
+            mDepot.Run("tap Team/m_StartButton");
+            mDepot.Got("64:12");
+
+            // an invitation turned down, then the team left
+            mDepot.Server("PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}", () => mDepot.Active("Team/FriendTip"));
+            Assert.Equal("[ffff00]Max[-]邀请你加入他的队伍,是否同意？", mDepot.Text("Team/FriendTip/m_Tip"));
+            mDepot.Run("add Team/FriendTip/No TankUnity.OnClickRejectInvite\ntap Team/FriendTip/No\nadd Team/m_Close TankUnity.OnClickExitOrKick\n"
+                + "tap Team/m_Close\nadd Team/QuitTip/Yes TankUnity.OnClickRealExitOrKick\ntap Team/QuitTip/Yes");
+            mDepot.Got("64:4 PROTO_CUSTOMTEAM.TCM_DECLINE_INVITE {\"whoID\":77}");
+            mDepot.Got("64:5");
+        }
+
+        [Fact]
+        public void ChallengeLineUpRankingsAndRewards()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005},{\"Id\":\"t2\",\"StdID\":22003},{\"Id\":\"t3\",\"StdID\":32004},{\"Id\":\"t4\",\"StdID\":33002}]}",
+                () => TankNetDataHolder.sTanks.Count == 4);
+            string scene = "prefab ui/Challenge/ChallengeRankItem TankUnity.ChallengeRankItem\nprefab ui/Challenge/ChallengeSelTankItem TankUnity.ChallengeSelTankItem\n"
+                + "prefab ui/Challenge/ChallengePlayerInfoTankItem TankUnity.ChallengePlayerInfoTankItem\n"
+                + "prefab ui/Challenge/ChallengeRankAwardItem TankUnity.ChallengeRankAwardItem";
+            for (int i = 0; i < 5; i++)
+            {
+                scene += "\nadd Challenge/mSelectedPanel/Slot" + i + " TankUnity.ChallengeHaveSelTankItem";
+            }
+            mDepot.Run(scene + "\nadd Challenge TankUnity.ChallengeUIPanel\nframes 2");
+            // three heavy tanks: the third is refused until one is taken out
+            mDepot.Run("tap Challenge/mTankGrid/Item1\ntap Challenge/mTankGrid/Item2\ntap Challenge/mTankGrid/Item3");
+            Assert.Equal(new uint[] { 22003, 32004 }, ChallengeUIPanel.sSelectTank.Tanks);
+            Assert.Contains("最多只能出战两辆重坦！", mDepot.Tips);
+            mDepot.Run("tap Challenge/mSelectedPanel/Slot0\ntap Challenge/mTankGrid/Item3");
+            Assert.Equal("KV-2", mDepot.Text("Challenge/mSelectedPanel/Slot0/NameLabel"));
+
+            mDepot.Server("TSM_PLAYER_LIST {\"Players\":[{\"PlayerID\":\"42\",\"Name\":\"Tom\",\"Index\":1},{\"PlayerID\":\"60\",\"Name\":\"Zed\",\"Index\":5,\"DevelopLevel\":8}]}",
+                () => mDepot.Active("Challenge/mRankGrid/Item1"));
+            Assert.Equal("[A7A7A7]5", mDepot.Text("Challenge/mRankGrid/Item1/Rank"));
+            mDepot.Run("tap Challenge/mRankGrid/Item1");
+            mDepot.Got("32:7 PROTO_CLIENT_CHALLENGE.TCM_QUERY_PLAYER_INFO {\"PlayerID\":\"60\"}");
+            mDepot.Server("TSM_PLAYER_INFO {\"Tanks\":[{\"Id\":22003,\"Star\":3}]}", () => mDepot.Active("Challenge/mPlayerInfoTankPanel/Item0"));
+            Assert.Equal("虎式", mDepot.Text("Challenge/mPlayerInfoTankPanel/Item0/NameLabel"));
+            mDepot.Server("PROTO_CLIENT_CHALLENGE.TSM_CONFIG {\"Awards\":[{\"BeginIndx\":2,\"EndIndx\":10,\"Items\":[{\"Id\":1001,\"Count\":3}]}]}",
+                () => mDepot.Active("Challenge/mAwardGrid/Item0"));
+            Assert.Equal("第2-10名", mDepot.Text("Challenge/mAwardGrid/Item0/Rank"));
+        }
+
+        [Fact]
+        public void LeagueTeamRankingMyLeagueAndTopPlayers()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
+            mDepot.Run("add League/RealPanel/MyLeague/MyLeaguePanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd League/RealPanel TankUnity.LeagueUIPanel\n"
+                + "add League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nprefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn\n"
+                + "add League/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd League TankUnity.LeagueRefresh\n"
+                + "add League/RealPanel/ButtonObject/SeniorPlayersPanel TankUnity.OnClickLeagueBtn\nframes 2");
+            // my league: the open tab asks for its data; the server's answers fill it
+            mDepot.Got("68:11");
+            mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":14,\"point_floor\":400,\"point_ceil\":600,"
+                + "\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990}]}", () => true);
+            mDepot.Server("TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":15}",
+                () => mDepot.Active("League/RealPanel/MyLeague/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0"));
+            Assert.Equal("2级银杯联赛 400-600", mDepot.Text("League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/LianSai/Label"));
+            mDepot.Run("tap League/RealPanel/MyLeague/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0");
+            mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"70\"}");
+
+            // the top-20 players and one player's profile
+            mDepot.Run("tap League/RealPanel/ButtonObject/SeniorPlayersPanel");
+            mDepot.Got("68:15");
+            mDepot.Server("TSM_CORPS_RANKING_MEMBER_TOP20 {\"member\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2}]}",
+                () => mDepot.Active("League/m_Gril/JiangBeiPanelItem_1"));
+            mDepot.Run("tap League/m_Gril/JiangBeiPanelItem_1");
+            mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"71\"}");
+            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}",
+                () => mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
+        }
+
+        [Fact]
+        public void PvpRankingAndARankLookedUpByName()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Run("prefab ui/RankUI/BattleRankItem TankUnity.BattleRankItem\nprefab ui/RankUI/BattleRankAwardItem TankUnity.BattleRankAwardItem\n"
+                + "add Rank TankUnity.RankUIPanel\nadd Rank/Level TankUnity.BattleLevelNum");
+            mDepot.Got("73:3");
+            mDepot.Server("TSM_RANK_BATTLE_POINT_RESULT {\"rows\":[{\"id\":\"80\",\"name\":\"Gus\",\"index\":1,\"point\":3100},{\"id\":\"81\",\"name\":\"Hal\",\"index\":4,\"point\":1900}]}",
+                () => mDepot.Active("Rank/mRankGrid/Item1"));
+            Assert.Equal("[C1C1C1]Hal[-]", mDepot.Text("Rank/mRankGrid/Item1/Name"));
+            mDepot.Server("TSM_RANK_BATTLE_POINT_GIFT {\"gifts\":[{\"rank\":3,\"items\":[{\"id\":2001,\"number\":5}]},{\"rank\":10,\"items\":[{\"id\":1001,\"number\":3}]}]}",
+                () => mDepot.Active("Rank/mAwardGrid/Item1"));
+            Assert.Equal("[C1C1C1]第4-10名[-]", mDepot.Text("Rank/mAwardGrid/Item1/Rank"));
+
+            mDepot.Run("add Ranking/Tab1 UILabel\nadd Ranking/Tab2 UILabel\nadd Ranking TankUnity.RankingPanel\nadd Ranking/Find TankUnity.OnClickSendAccept\n"
+                + "add Ranking/Find/Input UIInput\nlink Ranking/Find TankUnity.OnClickSendAccept m_Input Ranking/Find/Input\n"
+                + "tap Ranking/Tab2\ntype Ranking/Find/Input Hal\ntap Ranking/Find");
+            mDepot.Got("47:2 PROTO_RANKING.TCM_RANK_ASK_OTHER {\"Name\":\"Hal\",\"RankingType\":1}");
+            mDepot.Server("TSM_RANK_RESULT {\"Name\":\"Hal\",\"Index\":4,\"Value\":1900}", () => mDepot.Text("Ranking/mResult") == "Hal 第4名 1900");
+        }
+    }
+}
