@@ -1,0 +1,244 @@
+using System;
+using System.Linq;
+using TankUnity;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The rules the corps screens' jobs rest on: who may do what in a team, the two-step
+    /// confirmations, the server's refusals, where a player's details go, and the league's
+    /// reward branches.
+    /// </summary>
+    public class CorpsRulesTests : IDisposable
+    {
+        private CorpsDepot mDepot;
+
+        public void Dispose()
+        {
+            mDepot.Dispose();
+        }
+
+        private void Button(string path, int type)
+        {
+            mDepot.Run("add " + path + " TankUnity.OnClickTeamButton\nset " + path + " TankUnity.OnClickTeamButton mType " + type);
+        }
+
+        [Fact]
+        public void SquadMenuRefusesWhatThePlayerMayNotDo()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            Button("Social/mTeamPanel/ListMenu/Detailed", 7);
+            Button("Social/mTeamPanel/ListMenu/Chat", 5);
+            Button("Social/mTeamPanel/ListMenu/Team", 6);
+            Button("Social/mTeamPanel/Quit", 14);
+            // nobody chosen yet
+            mDepot.Run("tap Social/mTeamPanel/ListMenu/Detailed");
+            Assert.Contains("请选择将要查看的玩家", mDepot.Tips);
+            // the captain cannot leave, a friend needs no private-chat request, a room invite needs a room team
+            mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"43\",\"szName\":\"Ann\",\"uLevel\":2}]}", () => TankNetDataHolder.CheckIsInFriendList("43"));
+            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Chat\ntap Social/mTeamPanel/MemberPanel/Item2\n"
+                + "tap Social/mTeamPanel/ListMenu/Team\ntap Social/mTeamPanel/Quit\ntap Social/mTeamPanel/mSurePanel/mSure\nframes 5");
+            Assert.Contains("你不是队长或者需要创建一个队伍", mDepot.Tips);
+            Assert.Contains("战队队长无法退出战队", mDepot.Tips);
+            Assert.False(mDepot.Scene.Received("depot", "63:11"));
+            Assert.False(mDepot.Scene.Received("depot", "67:2"));
+        }
+
+        [Fact]
+        public void LeavingTakesTwoPressesAndCancelSendsNothing()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Run(CorpsDepot.SQUAD_SCREEN);
+            mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
+            mDepot.Server(CorpsDepot.WOLVES.Replace("\"name\":\"Tom\",\"corps_level\":1", "\"name\":\"Tom\",\"corps_level\":2")
+                .Replace("\"name\":\"Ann\",\"corps_level\":2", "\"name\":\"Ann\",\"corps_level\":1"), () => mDepot.Active("Social/mTeamPanel/MemberPanel/Item0"));
+            Button("Social/mTeamPanel/Quit", 14);
+            mDepot.Run("tap Social/mTeamPanel/Quit");
+            Assert.True(SurePanelController.sSurePanelOpen);
+            Assert.Equal("退出战队将无法参加战队排行活动,你确定要退出战队吗？", mDepot.Text("Social/mTeamPanel/mSurePanel/mContent"));
+            mDepot.Run("tap Social/mTeamPanel/mSurePanel/mCancel");
+            Assert.False(SurePanelController.sSurePanelOpen);
+            Assert.False(mDepot.Active("Social/mTeamPanel/mSurePanel"));
+            // the second press, while the panel is open, acts
+            mDepot.Run("tap Social/mTeamPanel/Quit\ntap Social/mTeamPanel/Quit");
+            mDepot.Got("67:2");
+            Assert.False(mDepot.Active("Social/mTeamPanel/mSurePanel"));
+        }
+
+        [Fact]
+        public void KicksQuitsAndTransfersChangeTheTeamAndTheAuthority()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Server("TSM_CORPS_MEMBER_DEL {\"id\":\"44\"}", () => mDepot.Tips.Contains("Bob已被请离战队"));
+            Assert.Null(FightTeamManager.GetTeamMember("44"));
+            // the captain hands over: Tom is a member now, and may no longer act for the team
+            mDepot.Server("TSM_CORPS_MEMBER_TRANSFER {\"id\":\"43\"}", () => mDepot.Tips.Contains("恭喜Ann已成为新的战队队长"));
+            Assert.Equal(FightTeamAuthority.FT_Authority.FTA_TeamMember, FightTeamManager.CurrentAuthority);
+            Assert.False(TeamPanelController.CheckIsCamp("42"));
+            // kicked out himself: no team left on either screen
+            mDepot.Server("TSM_CORPS_MEMBER_DEL {\"id\":\"42\"}", () => TeamPanelController.sData == null);
+            Assert.Null(FightTeamManager.Corps_Update_All_Obj);
+            Assert.Contains("你已被请离Wolves战队", mDepot.Tips);
+            mDepot.WaitFor(() => mDepot.Active("Social/mNotTeamPanel"));
+        }
+
+        [Fact]
+        public void AppointmentsTheServerRefusesChangeNothing()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Server("TSM_CORPS_COMMOND_MEMBER_APPOINT {\"id\":\"43\",\"appoint\":1,\"result\":1}", () => mDepot.Tips.Contains("Ann被任命为战队副队长失败"));
+            Assert.Equal(2u, FightTeamManager.GetTeamMember("43").corps_level);
+            // demoted himself (a vice-captain): the member's own authority follows
+            FightTeamManager.GetTeamMember("42").corps_level = 3;
+            mDepot.Server("TSM_CORPS_COMMOND_MEMBER_APPOINT {\"id\":\"42\",\"appoint\":0,\"result\":2}", () => mDepot.Tips.Contains("您已被降级为Wolves战队普通队员"));
+            Assert.Equal(FightTeamAuthority.FT_Authority.FTA_TeamMember, FightTeamManager.CurrentAuthority);
+        }
+
+        [Fact]
+        public void PlayerDetailsGoToTheDialogOnlyWhenTheSquadAskedForThem()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Run("prefab ui/FightTeam/RoleInfoDialog TankUnity.OnSocialRoleInfoDetail\nadd League/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\n"
+                + "add League TankUnity.LeagueRefresh");
+            Button("Social/mTeamPanel/ListMenu/Detailed", 7);
+            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Detailed");
+            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"43\",\"szName\":\"Ann\",\"unLevel\":2}", () => mDepot.Active("RoleInfoDialog"));
+            Assert.NotEqual("Ann", mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable"));
+            // details nobody in the squad asked for go to the other screens
+            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}",
+                () => mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
+            Assert.NotEqual("Bea", mDepot.Text("RoleInfoDialog/MingChengObject/MingChengLable"));
+        }
+
+        [Fact]
+        public void AnInvitationToATeamIsAskedAndAccepted()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Run("add Tip TankUnity.TipSurePanelController");
+            mDepot.Run("hide Tip/mTipPanel");
+            Button("Tip/mTipPanel/Yes", 18);
+            mDepot.Server("TSM_CORPS_INVITE_FRIEND {\"CaptainID\":77,\"CaptainName\":\"Max\",\"CorpsName\":\"Bears\"}", () => mDepot.Active("Tip/mTipPanel"));
+            Assert.Equal("Max邀请你加入Bears", mDepot.Text("Tip/mTipPanel/Des"));
+            mDepot.Run("tap Tip/mTipPanel/Yes");
+            mDepot.Got("67:7 PROTO_CORPS.TCM_CORPS_ACCEPT_INVITE {\"whoID\":77}");
+            Assert.False(mDepot.Active("Tip/mTipPanel"));
+        }
+
+        [Fact]
+        public void SearchPagesTypesAndJoinByRank()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Run("prefab ui/FightTeam/SearchItem TankUnity.SearchItem\nadd Search TankUnity.SearchUI\n"
+                + "add Search/CanJoin TankUnity.OnActiveFactionTable\nset Search/CanJoin TankUnity.OnActiveFactionTable m_index 1");
+            mDepot.Server(CorpsDepot.CONFIG, () => FightTeamManager.Corps_Update_Config_Obj != null);
+            mDepot.Server("TSM_CORPS_COMMOND_CORPS_LIST {\"page\":1,\"corps\":[{\"id\":\"c2\",\"name\":\"Bears\",\"rank\":2,\"type\":0},{\"id\":\"c5\",\"name\":\"Elks\",\"rank\":5,\"type\":1}]}",
+                () => mDepot.Active("Search/Grid/SearchItem1"));
+            // the join button beside a rank joins the team of that rank
+            mDepot.Run("add Search/Grid/SearchItem1/JoinButton TankUnity.DepotFactionButton\ntap Search/Grid/SearchItem1/JoinButton");
+            mDepot.Got("67:11 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPLY {\"id\":\"c5\"}");
+            // no page before the first; the other tab asks for the teams one can join
+            mDepot.Run("add Search/LastPageButton TankUnity.DepotFactionButton\ntap Search/LastPageButton\ntap Search/CanJoin\nframes 5");
+            mDepot.Got("67:17 PROTO_CORPS.TCM_CORPS_COMMOND_CORPS_LIST_CANJOIN {\"page\":1}");
+            Assert.False(mDepot.Scene.Received("depot", "67:10"));
+            mDepot.Server("TSM_CORPS_COMMOND_CORPS_LIST_CANJOIN {\"page\":1,\"corps\":[{\"id\":\"c9\",\"name\":\"Yaks\",\"rank\":9}]}",
+                () => mDepot.Text("Search/Grid/SearchItem0/FactionName") == "Yaks");
+            Assert.Equal("", mDepot.Text("Search/Grid/SearchItem0/FactionRankings"));
+            Assert.False(mDepot.Active("Search/Grid/SearchItem1"));
+        }
+
+        [Fact]
+        public void ATeamNameWithAFilteredWordIsRefused()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
+            mDepot.Run("add Create/Input/Name UILabel\nadd Create TankUnity.TeamCreatePanelController\nadd Create/Input UIInput\n"
+                + "link Create/Input UIInput label Create/Input/Name");
+            Button("Create/Ok", 2);
+            mDepot.Run("tap Create/Ok\ntype Create/Input 操你\ntap Create/Ok\nframes 5");
+            Assert.Contains("战队名称包含非法字符!", mDepot.Tips);
+            Assert.False(mDepot.Scene.Received("depot", "67:0"));
+        }
+
+        [Fact]
+        public void JoinTypeUnchangedOrRefusedStaysAsItWas()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Run("prefab ui/FightTeam/TeamSetting FightTeamSetting");
+            FightTeamSceneManager.OpenScene(FightTeamSceneType.TeamSetting);
+            // the arrows stop at the ends
+            mDepot.Run("tap TeamSetting/LeftButton\ntap TeamSetting/Confirm");
+            Assert.Contains("没有任何改变", mDepot.Tips);
+            mDepot.Run("tap TeamSetting/RightButton\ntap TeamSetting/RightButton\ntap TeamSetting/RightButton");
+            Assert.Equal("禁止任何人加入", mDepot.Text("TeamSetting/JoinType"));
+            mDepot.Server("TSM_CORPS_COMMOND_CHANGE_TYPE {\"ret\":0,\"type\":2}", () => mDepot.Tips.Count > 1);
+            Assert.Equal(PROTO_CORPS.CORPS_JOIN_TYPE.CORPS_JOIN_DIRECT, FightTeamManager.Corps_Update_All_Obj.type);
+            Assert.True(mDepot.Active("TeamSetting"));
+        }
+
+        [Fact]
+        public void LeagueTeamRewardFollowsLastWeeksPlaceAndBattles()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            string scene = "add L/RealPanel/LeagueTeam/NoRank TankUnity.LeagueTeamNoRankInfo\nadd L/RealPanel/LeagueTeam/NoAward TankUnity.LeagueTeamNoAwardInfo\n"
+                + "add L/RealPanel/LeagueTeam/Award TankUnity.LeagueTeamAwardInfo\nadd L/RealPanel/LeagueTeam/NoJion TankUnity.LeagueTeamNoJionInfo\n"
+                + "add L/RealPanel/LeagueTeam/Normal TankUnity.LeagueTeamSimpleInfo\nadd L/RealPanel/LeagueTeam/Top TankUnity.LeagueTeamRankingPanel\n"
+                + "add L/RealPanel/LeagueTeam/Mine TankUnity.LeagueTeamRankingPanel\nadd L/RealPanel/LeagueTeam/TeamPanel TankUnity.LeagueTeamUIPanel\n"
+                + "add L/RealPanel/LeagueTeam/TeamInfo TankUnity.LeagueTeamInfoPanel\nadd L/RealPanel/LeagueTeam TankUnity.LeagueTeamUI\nadd L/RealPanel TankUnity.LeagueUIPanel\n"
+                + "link L/RealPanel TankUnity.LeagueUIPanel m_LeagueTeamUI L/RealPanel/LeagueTeam";
+            foreach (string f in new[] { "NoRank m_NoRankInfo", "NoAward m_NoAwardInfo", "Award m_AwardInfo", "NoJion m_NoJionInfo", "Normal m_NormalInfo",
+                "Top m_TopRankingPanel", "Mine m_MyRankingPanel", "TeamPanel m_TeamPanel", "TeamInfo m_TeamInfoPanel" })
+            {
+                scene += "\nlink L/RealPanel/LeagueTeam TankUnity.LeagueTeamUI " + f.Split(' ')[1] + " L/RealPanel/LeagueTeam/" + f.Split(' ')[0];
+            }
+            mDepot.Run(scene + "\nframes 2");
+            mDepot.Server("TSM_CORPS_UPDATE_LEAGUE_CONFIG {\"number_limit\":100,\"corps_rank_limit\":10}", () => DepotMessage.LeagueCorpsRankLimit == 10);
+            mDepot.Server("TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":1}]}", () => LeagueTeamUI.RankInfoCount == 1);
+            // placed below the rewarded places
+            mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":1,\"rank\":12,\"member_point\":50,\"corps_point\":200,\"count\":5}",
+                () => mDepot.Text("L/RealPanel/LeagueTeam/NoRank/m_Rank") == "第12名");
+            Assert.Equal("贡献比例25%", mDepot.Text("L/RealPanel/LeagueTeam/NoRank/m_Pre"));
+            // a rewarded place, but too few battles
+            mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":1,\"rank\":4,\"member_point\":50,\"corps_point\":200,\"count\":2}",
+                () => mDepot.Text("L/RealPanel/LeagueTeam/NoAward/m_Proportion2") == "你的战队贡献比例为25%，无战队奖励。");
+            Assert.False(mDepot.Active("L/RealPanel/LeagueTeam/NoRank"));
+            // enough battles: the reward of the place is asked for
+            mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":1,\"rank\":4,\"member_point\":50,\"corps_point\":200,\"count\":3}",
+                () => !mDepot.Active("L/RealPanel/LeagueTeam/NoAward"));
+            Assert.True(mDepot.Active("L/RealPanel/LeagueTeam/Award"));
+            mDepot.Got("68:14 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ORDER {\"rank\":4}");
+        }
+
+        [Fact]
+        public void LineUpAndLookUpRefusals()
+        {
+            mDepot = new CorpsDepot();
+            // a non-leader may ready only with a tank within one level below the leader's
+            mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":32004}]}", () => TankNetDataHolder.sTanks.Count == 1);
+            string scene = "add MainCamera Camera\nset MainCamera GameObject tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/FriendTip TankUnity.TeamTip\nadd Team TankUnity.TeamUIPanel\n"
+                + "link Team TankUnity.TeamUIPanel m_FriendTip Team/FriendTip\nadd Team/Ready TankUnity.OnClickStartOrReady\nset Team/Ready TankUnity.OnClickStartOrReady m_Index 1";
+            for (int i = 0; i < 7; i++)
+            {
+                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember\nlink Team TankUnity.TeamUIPanel m_Members[" + i + "] Team/Slot" + i;
+            }
+            mDepot.Run(scene);
+            mDepot.Server("PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"9\",\"Captain\":1,\"Ready\":1,\"Tank\":12005},"
+                + "{\"Pos\":1,\"PlayerID\":\"42\",\"Ready\":0,\"Tank\":32004}]}", () => mDepot.Tips.Contains("您当前选择的坦克等级高于队长的坦克，请重新选择。"));
+            mDepot.Run("tap Team/Ready\nframes 5");
+            Assert.Contains("当前选择的坦克等级高于队长的坦克，请重新选择.", mDepot.Tips);
+            Assert.False(mDepot.Scene.Received("depot", "64:6"));
+
+            // a name to look up must be given; an unknown one is said so
+            mDepot.Run("add Ranking TankUnity.RankingPanel\nadd Ranking/Find TankUnity.OnClickSendAccept\nadd Ranking/Find/Input UIInput\n"
+                + "link Ranking/Find TankUnity.OnClickSendAccept m_Input Ranking/Find/Input\ntap Ranking/Find\nframes 5");
+            Assert.False(mDepot.Scene.Received("depot", "47:2"));
+            mDepot.Server("TSM_RANK_ERR", () => mDepot.Tips.Contains("没有找到该玩家的排名"));
+        }
+    }
+}
