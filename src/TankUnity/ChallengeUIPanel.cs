@@ -270,22 +270,7 @@ namespace TankUnity
         /// </summary>
         public void SetSelectEffect(uint Index)
         {
-            if (mSelectEffect == null || mRankGrid == null)
-            {
-                return;
-            }
-            ChallengeRankItem[] lRows = mRankGrid.GetComponentsInChildren<ChallengeRankItem>();
-            for (int i = 0; i < lRows.Length; i++)
-            {
-                if (lRows[i].mIndex == Index)
-                {
-                    mSelectEffect.transform.parent = lRows[i].transform;
-                    mSelectEffect.transform.localPosition = Vector3.zero;
-                    mSelectEffect.SetActive(true);
-                    return;
-                }
-            }
-            mSelectEffect.SetActive(false);
+            RankUIPanel.MoveSelectEffect<ChallengeRankItem>(mSelectEffect, mRankGrid, lRow => lRow.mIndex == Index);
         }
     }
 }

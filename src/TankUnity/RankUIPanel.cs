@@ -122,22 +122,31 @@ namespace TankUnity
         /// </summary>
         public void SetSelectEffect(uint Index)
         {
-            if (mSelectEffect == null || mRankGrid == null)
+            MoveSelectEffect<BattleRankItem>(mSelectEffect, mRankGrid, lRow => lRow.mIndex == Index);
+        }
+
+        /// <summary>
+        /// The highlight moves onto the first row under Grid that IsRow picks (the challenge
+        /// ranking's too); without one it hides.
+        /// </summary>
+        public static void MoveSelectEffect<T>(GameObject Effect, Transform Grid, System.Predicate<T> IsRow) where T : Component
+        {
+            if (Effect == null || Grid == null)
             {
                 return;
             }
-            BattleRankItem[] lRows = mRankGrid.GetComponentsInChildren<BattleRankItem>();
+            T[] lRows = Grid.GetComponentsInChildren<T>();
             for (int i = 0; i < lRows.Length; i++)
             {
-                if (lRows[i].mIndex == Index)
+                if (IsRow(lRows[i]))
                 {
-                    mSelectEffect.transform.parent = lRows[i].transform;
-                    mSelectEffect.transform.localPosition = Vector3.zero;
-                    mSelectEffect.SetActive(true);
+                    Effect.transform.parent = lRows[i].transform;
+                    Effect.transform.localPosition = Vector3.zero;
+                    Effect.SetActive(true);
                     return;
                 }
             }
-            mSelectEffect.SetActive(false);
+            Effect.SetActive(false);
         }
     }
 }
