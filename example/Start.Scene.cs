@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using UnityEngine;
@@ -14,28 +16,15 @@ namespace Example
             mCommands["set"] = Set;
         }
 
-        /// <summary>The field FIELD of the game's script TYPE at PATH (the words a[1], a[2], a[3]; FIELD[i] is its element i).</summary>
-        private FieldInfo SceneField(string[] a, out Component script)
+        /// <summary>The field FIELD (a[3]) of the game's script TYPE (a[2]) on the object at PATH (a[1]).</summary>
+        private FieldInfo ScriptField(string[] a, out Component script)
         {
-            int index;
-            return SceneField(a, out script, out index);
-        }
-
-        private FieldInfo SceneField(string[] a, out Component script, out int index)
-        {
-            string name = a[3];
-            index = -1;
-            if (name.EndsWith("]"))
-            {
-                index = int.Parse(name.Substring(name.IndexOf('[') + 1).TrimEnd(']'));
-                name = name.Substring(0, name.IndexOf('['));
-            }
             script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
             if (script == null)
             {
                 throw new ArgumentException("no " + a[2] + " at " + a[1]);
             }
-            FieldInfo field = script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (field == null)
             {
                 throw new ArgumentException("no field " + a[3] + " in " + a[2]);
@@ -44,60 +33,90 @@ namespace Example
         }
 
         /// <summary>
-        /// set PATH TYPE FIELD VALUE: the field FIELD (a number, a flag, a text or an enum value) of
-        /// the game's script TYPE at PATH holds VALUE, as a scene saves it (set PATH GameObject tag
-        /// TAG: the object's tag).
+        /// set PATH TYPE MEMBER VALUE: the field or property MEMBER of the component TYPE at PATH holds
+        /// VALUE (a number, a name of the member's enum, true or false, or a text), as a scene saves it
+        /// (an orthographic interface camera, say).
         /// </summary>
         private void Set(string[] a)
         {
-            if (a[2] == "GameObject" && a[3] == "tag")
+            Component c = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            if (c == null)
             {
-                // the object's tag (MainCamera: Camera.main)
-                Existing(a[1]).tag = a[4];
-                mOut.WriteLine("set " + a[1] + " tag to " + a[4]);
-                return;
+                throw new ArgumentException("no " + a[2] + " at " + a[1]);
             }
-            Component script;
-            FieldInfo field = SceneField(a, out script);
             string text = Rest(a, 4);
-            object value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text) : Convert.ChangeType(text, field.FieldType, CultureInfo.InvariantCulture);
-            field.SetValue(script, value);
+            FieldInfo field = c.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo property = field == null ? c.GetType().GetProperty(a[3], BindingFlags.Instance | BindingFlags.Public) : null;
+            Type type = field != null ? field.FieldType : property != null ? property.PropertyType : null;
+            if (type == null)
+            {
+                throw new ArgumentException("no member " + a[3] + " in " + a[2]);
+            }
+            object value = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            if (field != null)
+            {
+                field.SetValue(c, value);
+            }
+            else
+            {
+                property.SetValue(c, value, null);
+            }
             mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
         }
 
         /// <summary>
         /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
-        /// object at TARGET (or to its component of the field's type), as a scene saves it; FIELD[i]
-        /// is element i of an array field.
+        /// object at TARGET (or to its component of the field's type), as a scene saves it.
         /// </summary>
         private void Link(string[] a)
         {
             Component script;
-            int index;
-            FieldInfo field = SceneField(a, out script, out index);
-            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
-            Type type = index < 0 ? field.FieldType : field.FieldType.GetElementType();
-            object value = type == typeof(GameObject) ? (object)target : target.GetComponent(type);
-            if (index >= 0)
+            FieldInfo field = ScriptField(a, out script);
+            Type type = field.FieldType;
+            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
-                // an array the scene saves as long as its last element
-                Array array = (Array)field.GetValue(script);
-                if (array == null || array.Length <= index)
-                {
-                    Array longer = Array.CreateInstance(type, index + 1);
-                    if (array != null)
-                    {
-                        Array.Copy(array, longer, array.Length);
-                    }
-                    array = longer;
-                    field.SetValue(script, array);
-                }
-                array.SetValue(value, index);
-                mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
+                LinkAll(script, field, a);
                 return;
             }
-            field.SetValue(script, value);
+            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
+            field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
             mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
+        }
+
+        /// <summary>
+        /// link PATH TYPE FIELD TARGET1 TARGET2 ...: an array or list field holds the objects (or their
+        /// components of the element type) in order, as a scene saves a list of references.
+        /// </summary>
+        private void LinkAll(Component script, FieldInfo field, string[] a)
+        {
+            Type type = field.FieldType;
+            Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+            int count = a.Length - 4;
+            IList list;
+            if (type.IsArray)
+            {
+                Array old = (Array)field.GetValue(script);
+                list = Array.CreateInstance(element, Math.Max(count, old == null ? 0 : old.Length));
+            }
+            else
+            {
+                list = (IList)Activator.CreateInstance(type);
+            }
+            for (int i = 0; i < count; i++)
+            {
+                GameObject target = EngineHost.FindPath(a[4 + i]) ?? EngineHost.MakePlaceholderPath(a[4 + i]);
+                object value = element == typeof(GameObject) ? (object)target : target.GetComponent(element);
+                if (type.IsArray)
+                {
+                    list[i] = value;
+                }
+                else
+                {
+                    list.Add(value);
+                }
+            }
+            field.SetValue(script, list);
+            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + count + " objects");
         }
     }
 }

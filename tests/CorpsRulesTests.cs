@@ -221,12 +221,13 @@ namespace Tests
             mDepot = new CorpsDepot();
             // a non-leader may ready only with a tank within one level below the leader's
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":32004}]}", () => TankNetDataHolder.sTanks.Count == 1);
-            string scene = "add MainCamera Camera\nset MainCamera GameObject tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/FriendTip TankUnity.TeamTip\nadd Team TankUnity.TeamUIPanel\n"
+            string scene = "add MainCamera Camera\nset MainCamera Camera tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/FriendTip TankUnity.TeamTip\nadd Team TankUnity.TeamUIPanel\n"
                 + "link Team TankUnity.TeamUIPanel m_FriendTip Team/FriendTip\nadd Team/Ready TankUnity.OnClickStartOrReady\nset Team/Ready TankUnity.OnClickStartOrReady m_Index 1";
             for (int i = 0; i < 7; i++)
             {
-                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember\nlink Team TankUnity.TeamUIPanel m_Members[" + i + "] Team/Slot" + i;
+                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember";
             }
+            scene += "\nlink Team TankUnity.TeamUIPanel m_Members Team/Slot0 Team/Slot1 Team/Slot2 Team/Slot3 Team/Slot4 Team/Slot5 Team/Slot6";
             mDepot.Run(scene);
             mDepot.Server("PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"9\",\"Captain\":1,\"Ready\":1,\"Tank\":12005},"
                 + "{\"Pos\":1,\"PlayerID\":\"42\",\"Ready\":0,\"Tank\":32004}]}", () => mDepot.Tips.Contains("您当前选择的坦克等级高于队长的坦克，请重新选择。"));

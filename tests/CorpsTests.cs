@@ -252,14 +252,15 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
         public void TeamLobbyForGroupMatchmaking()
         {
             mDepot = new CorpsDepot();
-            string scene = "add MainCamera Camera\nset MainCamera GameObject tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/QuitTip TankUnity.TeamTip\n"
+            string scene = "add MainCamera Camera\nset MainCamera Camera tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/QuitTip TankUnity.TeamTip\n"
                 + "add Team/FriendTip TankUnity.TeamTip\nadd Team TankUnity.TeamUIPanel\nlink Team TankUnity.TeamUIPanel m_QuitTip Team/QuitTip\n"
                 + "link Team TankUnity.TeamUIPanel m_FriendTip Team/FriendTip\nprefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem\n"
                 + "add Main/TeamButton TankUnity.OnClickCreateTeam\nadd Team/m_StartButton TankUnity.OnClickStartOrReady";
             for (int i = 0; i < 7; i++)
             {
-                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember\nlink Team TankUnity.TeamUIPanel m_Members[" + i + "] Team/Slot" + i;
+                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember";
             }
+            scene += "\nlink Team TankUnity.TeamUIPanel m_Members Team/Slot0 Team/Slot1 Team/Slot2 Team/Slot3 Team/Slot4 Team/Slot5 Team/Slot6";
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005}]}", () => TankNetDataHolder.sTanks.Count == 1);
             mDepot.Server("TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", () => TankNetDataHolder.sSelTanks.Count == 1);
             mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"50\",\"szName\":\"Eve\",\"uLevel\":2,\"bOnline\":true}]}", () => TankNetDataHolder.sFriendsList.Count == 1);
