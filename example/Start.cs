@@ -166,7 +166,8 @@ namespace Example
 
         /// <summary>
         /// The references a scene would have wired in the script's inspector: each empty field
-        /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it.
+        /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it
+        /// (an empty array field an empty array).
         /// </summary>
         private static void FillSceneFields(Component c, string path)
         {
@@ -182,6 +183,12 @@ namespace Example
                 {
                     Type ft = f.FieldType;
                     bool serialized = f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
+                    if (serialized && ft.IsArray && !f.IsInitOnly && f.GetValue(c) == null)
+                    {
+                        // a scene saves an array field as an array, empty when nothing was put in it
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        continue;
+                    }
                     if (!serialized || f.IsInitOnly || !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || f.GetValue(c) != null)
                     {
                         continue;

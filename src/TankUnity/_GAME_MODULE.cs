@@ -1,7 +1,7 @@
 namespace TankUnity
 {
     /// <summary>
-    /// 车库服务器的功能模块，即协议族（TankNetProtocolDefine）：好友 63。
+    /// The room server's module families (TankNetProtocolDefine): friends 63.
     /// </summary>
     public enum _GAME_MODULE
     {
