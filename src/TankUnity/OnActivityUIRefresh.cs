@@ -581,7 +581,7 @@ namespace TankUnity
 
             if (sError != String.Empty)
             {
-                DepotMessage.SendGameMessage((uint)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
             }
         }
 
@@ -835,7 +835,7 @@ namespace TankUnity
 
             if (sError != String.Empty)
             {
-                DepotMessage.SendGameMessage((uint)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
             }
         }
 
@@ -929,7 +929,7 @@ namespace TankUnity
             }
             if (sError != String.Empty)
             {
-                DepotMessage.SendGameMessage((uint)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
             }
         }
 
@@ -1005,11 +1005,11 @@ namespace TankUnity
             {
                 SetMoney(mActiveUIs[5]);
                
-                DepotMessage.SendGameMessage((uint)GameMessage.MessageCMD.TANKINFO_RESULT, (object)Str.L("你的礼包已经发放到邮件里，请注意查收"));
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)Str.L("你的礼包已经发放到邮件里，请注意查收"));
             }
             else
             {
-                DepotMessage.SendGameMessage((uint)GameMessage.MessageCMD.TANKINFO_RESULT, (object)tDraw.error);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)tDraw.error);
             }
         }
 

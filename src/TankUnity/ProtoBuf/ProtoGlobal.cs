@@ -4,13 +4,13 @@
 public enum ACTIVE_UC_GIF_STATUS
 {
   [global::ProtoBuf.ProtoEnum(Name=@"ACTIVE_DRAW_NOT_PASS")]
-  ACTIVE_DRAW_NOT_PASS = 0,
+  ACTIVE_DRAW_NOT_PASS = 2,
 
   [global::ProtoBuf.ProtoEnum(Name=@"ACTIVE_CAN_DRAW")]
-  ACTIVE_CAN_DRAW = 1,
+  ACTIVE_CAN_DRAW = 4,
 
   [global::ProtoBuf.ProtoEnum(Name=@"ACTIVE_HAS_DRAW")]
-  ACTIVE_HAS_DRAW = 2
+  ACTIVE_HAS_DRAW = 5
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"BUY_TYPE")]
