@@ -13,15 +13,21 @@ namespace Example
             mCommands["platform"] = PlatformAnswer;
         }
 
-        /// <summary>type PATH TEXT: the text entered in the UIInput at PATH, then submitted (OnSubmit).</summary>
+        /// <summary>type PATH TEXT: the text entered in the UIInput at PATH (the longest leading words naming an object), then submitted (OnSubmit).</summary>
         private void Type(string[] a)
         {
-            UIInput input = Existing(a[1]).GetComponent<UIInput>();
+            int end = a.Length;
+            while (end > 2 && EngineHost.FindPath(string.Join(" ", a, 1, end - 1)) == null)
+            {
+                end--;
+            }
+            string path = string.Join(" ", a, 1, end - 1);
+            UIInput input = Existing(path).GetComponent<UIInput>();
             if (input == null)
             {
-                throw new ArgumentException("no UIInput at " + a[1]);
+                throw new ArgumentException("no UIInput at " + path);
             }
-            input.text = Rest(a, 2);
+            input.text = Rest(a, end);
             input.Submit();
         }
 

@@ -29,8 +29,8 @@ namespace Example
         /// <summary>hide PATH: the object at PATH is inactive, as the scene saved it (a panel that opens later).</summary>
         private void Hide(string[] a)
         {
-            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).SetActive(false);
-            mOut.WriteLine("hidden " + a[1]);
+            (EngineHost.FindPath(Rest(a, 1)) ?? EngineHost.MakePlaceholderPath(Rest(a, 1))).SetActive(false);
+            mOut.WriteLine("hidden " + Rest(a, 1));
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Example
         /// </summary>
         private void SceneObject(string[] a)
         {
-            string path = a[1].Trim('/');
+            string path = Rest(a, 1).Trim('/');
             int slash = path.LastIndexOf('/');
             GameObject go = new GameObject(path.Substring(slash + 1));
             if (slash > 0)
@@ -49,7 +49,10 @@ namespace Example
             mOut.WriteLine("object " + path);
         }
 
-        /// <summary>prefab PATH TYPE: the game's script TYPE on the prefab that Resources.Load gives for PATH (what the prefab would hold).</summary>
+        /// <summary>
+        /// prefab PATH TYPE [CHILD]: the game's script TYPE on the prefab that Resources.Load gives for
+        /// PATH, or on the prefab's child at CHILD (what the prefab would hold).
+        /// </summary>
         private void Prefab(string[] a)
         {
             Type type = EngineHost.FindType(a[2]);
@@ -58,11 +61,12 @@ namespace Example
                 throw new ArgumentException("no component type " + a[2]);
             }
             GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
-            if (prefab.GetComponent(type) == null)
+            GameObject holder = a.Length > 3 ? prefab.transform.Find(a[3]).gameObject : prefab;
+            if (holder.GetComponent(type) == null)
             {
-                prefab.AddComponent(type);
+                holder.AddComponent(type);
             }
-            mOut.WriteLine("prefab " + a[1] + " holds " + type.Name);
+            mOut.WriteLine("prefab " + a[1] + (a.Length > 3 ? "/" + a[3] : "") + " holds " + type.Name);
         }
     }
 }

@@ -18,19 +18,27 @@ namespace Example
         /// </summary>
         private void Link(string[] a)
         {
-            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            // the paths may hold spaces: TYPE is the first word after PATH that names a script
+            int t = 2;
+            while (t < a.Length - 2 && !typeof(Component).IsAssignableFrom(EngineHost.FindType(a[t]) ?? typeof(object)))
+            {
+                t++;
+            }
+            string path = string.Join(" ", a, 1, t - 1);
+            Component script = Existing(path).GetComponent(EngineHost.FindType(a[t]));
             if (script == null)
             {
-                throw new ArgumentException("no " + a[2] + " at " + a[1]);
+                throw new ArgumentException("no " + a[t] + " at " + path);
             }
-            FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            FieldInfo field = script.GetType().GetField(a[t + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (field == null)
             {
-                throw new ArgumentException("no field " + a[3] + " in " + a[2]);
+                throw new ArgumentException("no field " + a[t + 1] + " in " + a[t]);
             }
-            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
+            string to = Rest(a, t + 2);
+            GameObject target = EngineHost.FindPath(to) ?? EngineHost.MakePlaceholderPath(to);
             field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
-            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
+            mOut.WriteLine("linked " + a[t] + "." + a[t + 1] + " to " + to);
         }
     }
 }

@@ -93,6 +93,9 @@ namespace TankUnity
         public void InitUC()
         {
             mISelfType = 3;
+            // 选中、角标的刷新对每个页签都读 mActiveType
+            mActiveType = new PROTO_TASK_INFO.ActiveType();
+            mActiveType.type = (uint)ActiveTypeE.UCACTIVITY;
             news.gameObject.SetActive(false);
             cornerObj.SetActive(false);
             news.enabled = true;

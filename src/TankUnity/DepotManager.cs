@@ -22,6 +22,8 @@ namespace TankUnity
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
         public const int FAMILY_CORPS = 67;
+        public const int FAMILY_MODULE = 65;
+        public const int FAMILY_ROULETTE = 66;
 
         //背包（TCltItemInfo 所在的包）
         public const uint PACK_DEPOT = 0;
@@ -62,8 +64,18 @@ namespace TankUnity
                 case FAMILY_CORPS:
                     OnCorps(Msg.mCmd, Msg.mObj);
                     break;
+                case FAMILY_MODULE:
+                    OnModule(Msg.mObj);
+                    break;
+                case FAMILY_ROULETTE:
+                    OnRoulette(Msg.mCmd, Msg.mObj);
+                    break;
                 default:
-                    OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    //本地消息（界面消息也带着服务器的数据）不是服务器发来的
+                    if (Msg.mType < (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOCAL)
+                    {
+                        OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    }
                     break;
             }
         }
@@ -79,13 +91,41 @@ namespace TankUnity
                 DepotMessage.isSeqLogin = true;
                 DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_SeqLogin_Refresh);
             }
-            else if (Obj is PROTO_TASK_INFO.TSM_Task_INIT)               //(60, 1) 任务
+            else if (Obj is PROTO_TASK_INFO.TSM_Task_INIT)               //(60, 1) 任务：小红点是完成了还没领的任务
             {
                 TankNetDataHolder.sTaskType = new List<PROTO_TASK_INFO.TaskType>(((PROTO_TASK_INFO.TSM_Task_INIT)Obj).vecType);
+                TankNetDataHolder.sTaskCornertipsCount = 0;
+                foreach (PROTO_TASK_INFO.TaskType Task in TankNetDataHolder.sTaskType)
+                {
+                    TankNetDataHolder.sTaskCornertipsCount += Task.vecInfo.FindAll(Info => Info.drawstatus == (uint)PROTO_TASK_INFO.TASK_DRAW_STATUS.TS_CANDRAW).Count;
+                }
+                DepotMessage.SendGameMessage((int)MessageTaskType.TASK_INFO_NTY);
             }
-            else if (Obj is PROTO_TASK_INFO.TSM_ACTIVE_INIT)             //(60, 2) 活动
+            else if (Obj is PROTO_TASK_INFO.TSM_TASK_DRAW)               //(60, 3) 领任务奖励的结果
             {
+                DepotMessage.SendGameMessage((int)MessageTaskType.TASK_DRAW, Obj);
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_ACTIVE_INIT)             //(60, 2) 活动：小红点是可领取的奖励；
+            {                                                            //玩家要打开活动界面时（sActivityOpen ...）车库界面打开它
                 TankNetDataHolder.sActiveType = new List<PROTO_TASK_INFO.ActiveType>(((PROTO_TASK_INFO.TSM_ACTIVE_INIT)Obj).vecType);
+                TankNetDataHolder.sActivityCornertipsCount = 0;
+                foreach (PROTO_TASK_INFO.ActiveType Active in TankNetDataHolder.sActiveType)
+                {
+                    TankNetDataHolder.sActivityCornertipsCount += Active.vecInfo.FindAll(Info => Info.drawstatus == (uint)ActivityItemState.CanGo).Count;
+                }
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Activity_Type_Init, -1);
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_ACTIVE_DRAW)             //(60, 4) 领活动奖励的结果
+            {
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.ACTIVE_DRAW, Obj);
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_NoticeInit)              //(60, 5) 新公告：车库界面空下来时打开活动界面的这条公告
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Activity_Type_Init, (int)((PROTO_TASK_INFO.TSM_NoticeInit)Obj).id);
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_GIFT_DRAW)               //(60, 8) 兑换礼包码的结果
+            {
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.GIFT_DRAW, Obj);
             }
             else if (Obj is PROTO_LIMIT.TSM_CLIENT_LIMIT)                //(34, 1) 客户端的各项限制
             {
@@ -116,9 +156,18 @@ namespace TankUnity
             {
                 TankNetDataHolder.sBlackShopAppear = (PROTO_BLACK_MARKET.TSM_BLACK_MARKET_APPEAR)Obj;
             }
+            else if (Obj is PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_ECHO)    //(70, 0) 渠道
+            {
+                TankNetDataHolder.sUCActivyChannel = ((PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_ECHO)Obj).channel;
+            }
             else if (Obj is PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_INFO)    //(70, 1) 渠道礼包
             {
                 TankNetDataHolder.mUCActivyGift = (PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_INFO)Obj;
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.UC_ACTIVITY_OPEN, Obj);
+            }
+            else if (Obj is PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_GET)     //(70, 2) 领渠道礼包的结果
+            {
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.UC_ACTIVITY_GET_SUCCESS, Obj);
             }
             else if (Obj is PROTO_MATCH.TSM_ROOM_MODE_OPEN_CONFIG)       //(25, 103) 各模式的开放
             {
@@ -160,6 +209,55 @@ namespace TankUnity
                 }
                 TankNetDataHolder.sChatDataList.Enqueue((PROTO_CUSTOMTEAM.TSM_SEND_CHAT)Obj);
                 TankNetDataHolder.mTeamChatCount++;
+            }
+        }
+
+        //------------------------ 功能模块 PROTO_MODULE (65) ------------------------//
+        //抽奖、渠道活动开放时记下，关闭时去掉
+        private void OnModule(object Obj)
+        {
+            if (Obj is PROTO_MODULE.TSM_MODULE_OPEN)
+            {
+                PROTO_MODULE.TSM_MODULE_OPEN Open = (PROTO_MODULE.TSM_MODULE_OPEN)Obj;
+                if (Open.moduleid == (uint)PROTO_MODULE.MODULE_ID.MODULE_CHOUJIANG)
+                {
+                    TankNetDataHolder.mChouJiangOpen = Open;
+                }
+                else if (Open.moduleid == (uint)PROTO_MODULE.MODULE_ID.MODULE_UC_ACTIVITY)
+                {
+                    TankNetDataHolder.mUCActiveOpen = Open;
+                    //渠道礼包要带上渠道，先问一次
+                    DepotMessage.SendUCChannel();
+                }
+            }
+            else if (Obj is PROTO_MODULE.TSM_MODULE_CLOSE)
+            {
+                PROTO_MODULE.TSM_MODULE_CLOSE Close = (PROTO_MODULE.TSM_MODULE_CLOSE)Obj;
+                if (Close.moduleid == (uint)PROTO_MODULE.MODULE_ID.MODULE_CHOUJIANG)
+                {
+                    TankNetDataHolder.mChouJiangOpen = null;
+                }
+                else if (Close.moduleid == (uint)PROTO_MODULE.MODULE_ID.MODULE_UC_ACTIVITY)
+                {
+                    TankNetDataHolder.mUCActiveOpen = null;
+                }
+            }
+        }
+
+        //------------------------ 轮盘 PROTO_ROULETTE (66) ------------------------//
+        //交给抽奖界面（LotteryUI）和车库的抽奖按钮（免费次数）
+        private void OnRoulette(int Cmd, object Obj)
+        {
+            switch (Cmd)
+            {
+                case 1: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_FreeNumber, Obj); break;     //TSM_FREETIMES
+                case 2: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_info, Obj); break;           //TSM_ROULETTE
+                case 3: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_stoppos, Obj); break;        //TSM_STOPPOS
+                case 4: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_rewards, Obj); break;        //TSM_REWARDS
+                case 5: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_limit, Obj); break;          //TSM_LIMIT
+                case 6: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_stoppos10, Obj); break;      //TSM_STOPPOS10
+                case 7: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_firstshoot, Obj); break;     //TSM_FIRST_SHOOT
+                case 8: DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Lottery_imglist, Obj); break;        //TSM_IMGLIST
             }
         }
 

@@ -112,6 +112,7 @@ namespace TankUnity
 				// roulette is kept for the later limit, first-shot, free-times and shell messages.
 				// Those handlers do nothing while it is null.
 				roulette = (TSM_ROULETTE)Msg.mObj as TSM_ROULETTE;
+				LotteryOnClickPropsInfo.roulette = roulette;
 				OpenLotteryUI(roulette);
 			}
 			if(Msg.mCmd == 244) // 限制消息

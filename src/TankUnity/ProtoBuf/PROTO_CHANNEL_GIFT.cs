@@ -114,6 +114,14 @@ namespace PROTO_CHANNEL_GIFT
   {
     public TSM_CHANNEL_GIFT_ECHO() {}
 
+    private string _channel = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"channel", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string channel
+    {
+      get { return _channel; }
+      set { _channel = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

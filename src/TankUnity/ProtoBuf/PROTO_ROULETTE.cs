@@ -39,9 +39,9 @@ namespace PROTO_ROULETTE
 
   public static class GCSMessageID
   {
-    public const int MSG_BROADCAST_IMGLIST = 8;
-    public const int MSG_CLOSE_IMGLIST = 9;
-    public const int MSG_SHAKE_COIN_SUCC = 10;
+    public const int MSG_BROADCAST_IMGLIST = (int)global::TankUnity.GameMessageEvent.UI_Lottery_imglist;
+    public const int MSG_CLOSE_IMGLIST = (int)global::TankUnity.GameMessageEvent.UI_Lottery_Close;
+    public const int MSG_SHAKE_COIN_SUCC = (int)global::TankUnity.GameMessageEvent.UI_Lottery_Refresh;
   }
 
   public static class LOTTERY_TURRERID
