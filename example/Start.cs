@@ -34,6 +34,7 @@ namespace Example
             AddServerCommands();
             AddSceneCommands();
             AddLoginCommands();
+            AddPhysicsCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>

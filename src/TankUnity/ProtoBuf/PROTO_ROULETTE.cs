@@ -103,6 +103,15 @@ namespace PROTO_ROULETTE
   {
     public TCM_REFRESH() {}
 
+    // required, so the request is never an empty body (NetPackSender sends none)
+    private uint _reserve = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"reserve", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint reserve
+    {
+      get { return _reserve; }
+      set { _reserve = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -114,7 +123,7 @@ namespace PROTO_ROULETTE
     public TCM_ROULETTE() {}
 
     private global::PROTO_ROULETTE.ERouletteType _etype = global::PROTO_ROULETTE.ERouletteType.EROULETTE_LUCK;
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"etype", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"etype", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(global::PROTO_ROULETTE.ERouletteType.EROULETTE_LUCK)]
     public global::PROTO_ROULETTE.ERouletteType etype
     {
@@ -131,6 +140,15 @@ namespace PROTO_ROULETTE
   {
     public TCM_START() {}
 
+    // required, so the request is never an empty body (NetPackSender sends none)
+    private uint _reserve = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"reserve", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint reserve
+    {
+      get { return _reserve; }
+      set { _reserve = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -141,6 +159,15 @@ namespace PROTO_ROULETTE
   {
     public TCM_START10() {}
 
+    // required, so the request is never an empty body (NetPackSender sends none)
+    private uint _reserve = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"reserve", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint reserve
+    {
+      get { return _reserve; }
+      set { _reserve = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

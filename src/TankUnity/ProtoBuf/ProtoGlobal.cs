@@ -44,7 +44,7 @@ public enum PROTO_TCOPY
 public enum PROTO_TYPE
 {
   [global::ProtoBuf.ProtoEnum(Name=@"TMD_DEPOT_BARS_GETITEM")]
-  TMD_DEPOT_BARS_GETITEM = 0
+  TMD_DEPOT_BARS_GETITEM = 3
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"ProtocolCmd")]
