@@ -118,10 +118,15 @@ namespace UnityEngine
             return new AsyncOperation();
         }
 
-        /// <summary>Nothing is drawn, so there is no picture to save: the call is logged.</summary>
+        /// <summary>
+        /// Nothing is drawn, so the picture is blank (one transparent pixel); as on the device, the
+        /// file goes to the persistent data path.
+        /// </summary>
         public static void CaptureScreenshot(string filename)
         {
             Debug.Log("CaptureScreenshot " + filename);
+            File.WriteAllBytes(Path.Combine(persistentDataPath, filename), Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="));
         }
 
         /// <summary>No browser on the player: the address is logged.</summary>
