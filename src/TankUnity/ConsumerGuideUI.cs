@@ -155,6 +155,21 @@ public class ConsumerGuideUI : MonoBehaviour,IUIUpdate {
 		ConsumerGuideStep10_Part1 = ConsumerGuideStep10Obj.FindChild ("OffsetPart1/Part1");
 
 		QuitButton = OffsetObj.FindChild ("QuitButton");
+
+		// 回到车库时：新手战斗打完从第 1 步开始指引；指引里的一场战斗（1、2_1、5_1）打完进入下一步
+		if (DepotMessage.isOpenGuideResultPanel)
+		{
+			DepotMessage.isOpenGuideResultPanel = false;
+			ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep1;
+			DepotMessage.SendGameMessage(MessageCommand_XinShouZhiYin.TANKUNITY_XINSHOUZHIYIN_KONGZHILIUCTEIE);
+		}
+		else if (ConsumerGuideManager.m_CurConsumerGuideType == ConsumerGuideType.ConsumerGuideStep1
+		         || ConsumerGuideManager.m_CurConsumerGuideType == ConsumerGuideType.ConsumerGuideStep2_1
+		         || ConsumerGuideManager.m_CurConsumerGuideType == ConsumerGuideType.ConsumerGuideStep5_1)
+		{
+			ConsumerGuideManager.m_CurConsumerGuideType++;
+			DepotMessage.SendGameMessage(MessageCommand_XinShouZhiYin.TANKUNITY_XINSHOUZHIYIN_KONGZHILIUCTEIE);
+		}
 	}
 
 	void OnDestroy()
