@@ -10,6 +10,7 @@ namespace Example
         private void AddSceneCommands()
         {
             mCommands["link"] = Link;
+            mCommands["set"] = Set;
         }
 
         /// <summary>
@@ -39,6 +40,33 @@ namespace Example
             GameObject target = EngineHost.FindPath(to) ?? EngineHost.MakePlaceholderPath(to);
             field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
             mOut.WriteLine("linked " + a[t] + "." + a[t + 1] + " to " + to);
+        }
+
+        /// <summary>
+        /// set PATH TYPE FIELD VALUE: the field FIELD (a number, text, flag or enum value) of the game's
+        /// script TYPE at PATH holds VALUE, as a scene saves it.
+        /// </summary>
+        private void Set(string[] a)
+        {
+            int t = 2;
+            while (t < a.Length - 2 && !typeof(Component).IsAssignableFrom(EngineHost.FindType(a[t]) ?? typeof(object)))
+            {
+                t++;
+            }
+            string path = string.Join(" ", a, 1, t - 1);
+            Component script = Existing(path).GetComponent(EngineHost.FindType(a[t]));
+            if (script == null)
+            {
+                throw new ArgumentException("no " + a[t] + " at " + path);
+            }
+            FieldInfo field = script.GetType().GetField(a[t + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (field == null)
+            {
+                throw new ArgumentException("no field " + a[t + 1] + " in " + a[t]);
+            }
+            string text = Rest(a, t + 2);
+            field.SetValue(script, field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text) : Convert.ChangeType(text, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+            mOut.WriteLine("set " + a[t] + "." + a[t + 1] + " to " + text);
         }
     }
 }
