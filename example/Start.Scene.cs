@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -15,7 +17,8 @@ namespace Example
 
         /// <summary>
         /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
-        /// object at TARGET (or to its component of the field's type), as a scene saves it.
+        /// object at TARGET (or to its component of the field's type), as a scene saves it; a list
+        /// field gets TARGET added.
         /// </summary>
         private void Link(string[] a)
         {
@@ -38,7 +41,18 @@ namespace Example
             }
             string to = Rest(a, t + 2);
             GameObject target = EngineHost.FindPath(to) ?? EngineHost.MakePlaceholderPath(to);
-            field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
+            if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                // a list of references: each link adds one, in order
+                Type item = field.FieldType.GetGenericArguments()[0];
+                IList list = (IList)field.GetValue(script) ?? (IList)Activator.CreateInstance(field.FieldType);
+                field.SetValue(script, list);
+                list.Add(item == typeof(GameObject) ? (object)target : target.GetComponent(item));
+            }
+            else
+            {
+                field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
+            }
             mOut.WriteLine("linked " + a[t] + "." + a[t + 1] + " to " + to);
         }
 

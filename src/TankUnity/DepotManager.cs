@@ -169,6 +169,16 @@ namespace TankUnity
             {
                 DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.UC_ACTIVITY_GET_SUCCESS, Obj);
             }
+            else if (Obj is PROTO_TESTDRIVE.TSM_TESTDRIVE_INFO)          //(74, 0) 试驾坦克的状态
+            {
+                NewerGuideMainUI.sStateInfo = (PROTO_TESTDRIVE.TSM_TESTDRIVE_INFO)Obj;
+                ShowTestDrive();
+            }
+            else if (Obj is PROTO_TESTDRIVE.TSM_TESTDRIVE_ITEM)          //(74, 1) 试驾结束的奖励
+            {
+                NewerGuideMainUI.sStdItem = new List<PROTO_TESTDRIVE.StdItem>(((PROTO_TESTDRIVE.TSM_TESTDRIVE_ITEM)Obj).items);
+                ShowTestDrive();
+            }
             else if (Obj is PROTO_MATCH.TSM_ROOM_MODE_OPEN_CONFIG)       //(25, 103) 各模式的开放
             {
                 MoShiPanelUI.sConfigData = (PROTO_MATCH.TSM_ROOM_MODE_OPEN_CONFIG)Obj;
@@ -209,6 +219,15 @@ namespace TankUnity
                 }
                 TankNetDataHolder.sChatDataList.Enqueue((PROTO_CUSTOMTEAM.TSM_SEND_CHAT)Obj);
                 TankNetDataHolder.mTeamChatCount++;
+            }
+        }
+
+        //车库正显示着时，试驾的面板跟着新状态换（车库打开时 DepotVisibleOrNot 也会显示它）
+        private void ShowTestDrive()
+        {
+            if (DepotVisibleOrNot.isOpen && NewerGuideMainUI.sMainUI)
+            {
+                NewerGuideMainUI.sMainUI.Show();
             }
         }
 

@@ -75,6 +75,12 @@ namespace PROTO_TESTDRIVE
   {
     public TSM_TESTDRIVE_ITEM() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_TESTDRIVE.StdItem> _items = new global::System.Collections.Generic.List<global::PROTO_TESTDRIVE.StdItem>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"items", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_TESTDRIVE.StdItem> items
+    {
+      get { return _items; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -27,17 +27,17 @@ public enum CS_CMD_PROTO_TCOPY
   BUY_FUEL_GET_INFO_RESPOND = 0,
 
   [global::ProtoBuf.ProtoEnum(Name=@"NEWBIE_RECHARGE_REQ")]
-  NEWBIE_RECHARGE_REQ = 1
+  NEWBIE_RECHARGE_REQ = 0
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"PROTO_TCOPY")]
 public enum PROTO_TCOPY
 {
   [global::ProtoBuf.ProtoEnum(Name=@"SAVE_BUY")]
-  SAVE_BUY = 0,
+  SAVE_BUY = 49,
 
   [global::ProtoBuf.ProtoEnum(Name=@"SAVE_NEWBIE")]
-  SAVE_NEWBIE = 1
+  SAVE_NEWBIE = 74
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"PROTO_TYPE")]
