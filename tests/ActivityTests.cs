@@ -1,0 +1,438 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A logged-in player in the depot with two tanks, the depot screen's data script and the task
+    /// panel's auto show (the scene's scripts, added as a run adds them); the screens of the
+    /// activities, roulette, tasks and guides are added by each test. Tips the game shows
+    /// (1002/211) are recorded.
+    /// </summary>
+    internal class ActivityDepot : IDisposable, IUIUpdate
+    {
+        public const string Cam = "UI Root (2D)/Camera/";
+        public readonly LoginScene Scene;
+        public readonly List<string> Tips = new List<string>();
+        public readonly List<string> Logs = new List<string>();
+
+        public ActivityDepot()
+        {
+            TankNetDataHolder.sActiveType = null;
+            TankNetDataHolder.sTaskType = null;
+            TankNetDataHolder.sActivityCornertipsCount = 0;
+            TankNetDataHolder.sTaskCornertipsCount = 0;
+            TankNetDataHolder.sActivityOpen = false;
+            TankNetDataHolder.sWaitToOpenActivity = false;
+            TankNetDataHolder.mChouJiangOpen = null;
+            TankNetDataHolder.mUCActiveOpen = null;
+            TankNetDataHolder.sUCActivyChannel = string.Empty;
+            TankNetDataHolder.sCheckSelTanks = false;
+            DepotMessage.isSeqLogin = false;
+            DepotMessage.sAwardData = null;
+            DepotMessage.isOpenGuideResultPanel = false;
+            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStepClose;
+            NewerGuideMainUI.sStateInfo = null;
+            NewerGuideMainUI.sStdItem = null;
+            UITipPanel.s_ShowAess = false;
+            LotteryUI.mLotteryButControl = true;
+            LotteryUI.mLotteryState = 10;
+            PlatformManager.ANDROID_UC = false;
+            Scene = new LoginScene();
+            Scene.EnterDepot("alice", "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000,\"SumDamage\":\"0\"}");
+            Scene.Run("prefab tanks/10003/10003 UnityEngine.MeshFilter tank_CheShen",
+                "server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003},{\"Id\":\"t2\",\"StdID\":12005}]}",
+                "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0},{\"Id\":\"t2\",\"Position\":1}]}");
+            Scene.WaitFor(() => TankNetDataHolder.sSelTanks.Count == 2);
+            Scene.Run("add " + Cam + "MainUI/DepotData TankUnity.DepotUIDataUpdate",
+                "add " + Cam + "MainUI/TaskAuto TankUnity.TaskUIPanel", "frames 2");
+            GameManager.RegisterUIUpdateObserver(this);
+            Debug.LogWritten += Logged;
+        }
+
+        private void Logged(string text, LogType type)
+        {
+            Logs.Add(text);
+        }
+
+        public void Dispose()
+        {
+            Debug.LogWritten -= Logged;
+            GameManager.UnRegisterUIUpdateObserver(this);
+            Scene.Dispose();
+        }
+
+        public void UpdateUI(MessageObject Msg)
+        {
+            if (Msg.mType == 1002 && Msg.mCmd == (int)UIPanelType.General_Panel_2)
+            {
+                Tips.Add((string)Msg.mObj);
+            }
+        }
+
+        /// <summary>Run lines; "@" stands for the panel root, UI Root (2D)/Camera/.</summary>
+        public void Run(params string[] lines)
+        {
+            Scene.Run(lines.Select(l => l.Replace("@", Cam)).ToArray());
+        }
+
+        /// <summary>The server stand-in sends CLASS with JSON on the depot link, and the frames run until the game has it.</summary>
+        public void Server(string cls, string json, Func<bool> until)
+        {
+            Scene.Run("server depot " + cls + " " + json);
+            Scene.WaitFor(until);
+        }
+
+        public GameObject Find(string path)
+        {
+            return EngineHost.FindPath(Cam + path);
+        }
+
+        public bool Shown(string path)
+        {
+            GameObject go = Find(path);
+            return go != null && go.activeInHierarchy;
+        }
+
+        /// <summary>The label's text, or null while there is no object at PATH.</summary>
+        public string Text(string path)
+        {
+            GameObject go = Find(path);
+            return go == null ? null : go.GetComponent<UILabel>().text;
+        }
+
+        public string Sprite(string path)
+        {
+            return Find(path).GetComponent<UISprite>().spriteName;
+        }
+
+        public bool Got(string text)
+        {
+            return Scene.Received("depot", text);
+        }
+
+        /// <summary>The activity window, hidden until opened (OnActivityUIRefresh), with its buttons and the item prefabs.</summary>
+        public void AddActivityWindow()
+        {
+            Run("add @ActivityUI/Detail TankUnity.ActivityAwardDetail",
+                "add @ActivityUI/UCDetail TankUnity.UCAtiveAwardDetail",
+                "hide @ActivityUI",
+                "add @ActivityUI TankUnity.OnActivityUIRefresh",
+                "link @ActivityUI TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail @ActivityUI/Detail",
+                "link @ActivityUI TankUnity.OnActivityUIRefresh s_UcAcitvityDetail @ActivityUI/UCDetail",
+                "add @ActivityUI/mContentOb/active1/Rechange TankUnity.OnClickActivityRecharge",
+                "add @ActivityUI/mContentOb/active3/Content/AddFuleButton TankUnity.OnClickActivityAddFule",
+                "add @ActivityUI/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange",
+                "link @ActivityUI/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange mInput @ActivityUI/mContentOb/active6/Content/Input",
+                "prefab ui/Activity_UI/typeItem TankUnity.ActivityTypeItem",
+                "prefab ui/Activity_UI/awardItem TankUnity.ActivityAwardItem",
+                "prefab ui/Activity_UI/juanxianItem TankUnity.ActivityJunXianItem",
+                "prefab ui/Activity_UI/juanxianItem TankUnity.OnClickActivityGetJunXianAward Get",
+                "prefab ui/Activity_UI/noticeItem TankUnity.ActivityNoticeItem",
+                "prefab ui/Activity_UI/UCItem TankUnity.ActivityUCAwardItem",
+                "prefab ui/Activity_UI/UCItem TankUnity.OnClickActiveUcTips Content",
+                "prefab ui/Activity_UI/UCItem TankUnity.OnClickActiveUcGetAward GetButton",
+                "frames 1");
+        }
+
+        /// <summary>First recharge (one claimable), fuel (one claimable, one later), two ranks, two notices and the gift code.</summary>
+        public const string Activities = "{\"vecType\":[" +
+            "{\"type\":1,\"imgid\":1,\"vecInfo\":[{\"id\":11,\"drawstatus\":4,\"vecitem\":[{\"itemid\":2001,\"itemcount\":2},{\"itemid\":2002,\"itemcount\":1}]}]}," +
+            "{\"type\":3,\"imgid\":3,\"vecInfo\":[{\"id\":31,\"drawstatus\":4,\"desc\":\"12:00 补给\",\"havetime\":600},{\"id\":32,\"drawstatus\":2,\"desc\":\"18:00 补给\",\"havetime\":3600}]}," +
+            "{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":41,\"drawstatus\":4,\"imgid\":2,\"title\":\"下士\",\"vecitem\":[{\"itemid\":3001,\"itemcount\":5}]},{\"id\":42,\"drawstatus\":2,\"imgid\":3,\"title\":\"中士\",\"vecitem\":[{\"itemid\":3002,\"itemcount\":1}]}]}," +
+            "{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":51,\"drawstatus\":4,\"title\":\"停服维护\",\"desc\":\"1,2,今晚停服\"},{\"id\":52,\"title\":\"新版本\",\"desc\":\"a,b,新坦克上线\"}]}," +
+            "{\"type\":6,\"imgid\":6,\"vecInfo\":[{\"id\":61,\"title\":\"礼包兑换\",\"desc\":\"输入礼包码\"}]}]}";
+
+        /// <summary>The room server's activity list, then a notice that opens the window on it.</summary>
+        public void OpenActivitiesOnNotice(uint notice)
+        {
+            Server("TSM_ACTIVE_INIT", Activities, () => TankNetDataHolder.sActiveType != null);
+            Server("TSM_NoticeInit", "{\"id\":" + notice + "}", () => Shown("ActivityUI/mContentOb/active5"));
+        }
+
+        /// <summary>The lottery screen (shown in the scene, so it listens) and the depot's lottery button.</summary>
+        public void AddLottery()
+        {
+            Run("add @LotteryUI TankUnity.LotteryUI",
+                "add @LotteryUI/CenterAnchor/DetailPanel TankUnity.ActivityAwardDetail",
+                "link @LotteryUI TankUnity.LotteryUI mDetailPanel @LotteryUI/CenterAnchor/DetailPanel",
+                "add @LotteryUI/CenterAnchor/Buttons/FireButton TankUnity.LotteryOnClickButtons",
+                "add @LotteryUI/CenterAnchor/Buttons/BurstsButton TankUnity.LotteryOnClickButtons",
+                "add @LotteryUI/CenterAnchor/Buttons/UpdateButton TankUnity.LotteryOnClickButtons",
+                "add @LotteryUI/CenterAnchor/Props/Props3 TankUnity.LotteryOnClickPropsInfo",
+                "add @LotteryUI/CenterAnchor/Close TankUnity.LotteryOnClose",
+                "add @LotteryUI/CenterAnchor/Cornerpanel/Collider3 TankUnity.OnCollider",
+                "add @LotteryUI/CenterAnchor/Cornerpanel/Collider9 TankUnity.OnCollider",
+                "tag @LotteryUI/mTurretTriggerObj box",
+                "add @MainUI/LotteryBtn TankUnity.OnClickLotteryButton",
+                "frames 2");
+        }
+
+        public const string Roulette = "{\"eRouletteType\":0,\"eConsumeType\":0,\"ConsumeItemNum\":1000,\"ConsumeItemNum10\":9000,\"RefreshConsume\":200,\"Items\":[" +
+            "{\"stditemid\":1001,\"count\":1},{\"stditemid\":1002,\"count\":2},{\"stditemid\":1003,\"count\":1},{\"stditemid\":2001,\"count\":5,\"brare\":true}," +
+            "{\"stditemid\":2002,\"count\":1},{\"stditemid\":3001,\"count\":3},{\"stditemid\":3002,\"count\":1},{\"stditemid\":4001,\"count\":10}," +
+            "{\"stditemid\":1001,\"count\":2},{\"stditemid\":1002,\"count\":1},{\"stditemid\":1003,\"count\":3},{\"stditemid\":2001,\"count\":1}]}";
+
+        /// <summary>The roulette module is open, the player asks for the lottery and the server answers with its prizes.</summary>
+        public void OpenLottery()
+        {
+            Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
+            Run("tap @MainUI/LotteryBtn");
+            Scene.WaitFor(() => Got("TCM_ROULETTE {\"etype\":\"ERT_ALL\"}"));
+            Server("TSM_ROULETTE", Roulette, () => LotteryOnClickPropsInfo.roulette != null && Text("LotteryUI/CenterAnchor/Buttons/UpdateButton/Label") == "200");
+        }
+
+        /// <summary>The task panel as the guide finds it (TaskPanel/CenterAnchor), listening, with the row prefabs.</summary>
+        public void AddTaskPanel()
+        {
+            Run("add @TaskPanel/Detail TankUnity.ActivityAwardDetail",
+                "add @TaskPanel/CenterAnchor TankUnity.OnTaskUIRefresh",
+                "link @TaskPanel/CenterAnchor TankUnity.OnTaskUIRefresh m_TaskBaseObject @TaskPanel/CenterAnchor/Center/Content/TaskItem",
+                "link @TaskPanel/CenterAnchor TankUnity.OnTaskUIRefresh s_AcitivityAwardDetail @TaskPanel/Detail",
+                "prefab ui/Task_UI/taskItem TankUnity.TaskItem",
+                "prefab ui/Task_UI/taskItem TankUnity.OnClickTaskGetAward Title/GetAwardButton",
+                "prefab ui/Task_UI/taskAwardItem TankUnity.TaskAwardItem",
+                "frames 2");
+        }
+
+        public const string Tasks = "{\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":[" +
+            "{\"id\":101,\"drawstatus\":5,\"title\":\"初出茅庐\",\"desc\":\"完成3场战斗\",\"vecaward\":[{\"itemid\":2002,\"itemcount\":1,\"type\":1}]}," +
+            "{\"id\":102,\"drawstatus\":0,\"title\":\"首战告捷\",\"desc\":\"赢得1场战斗\",\"vecaward\":[{\"itemid\":2001,\"itemcount\":2,\"type\":1},{\"itemid\":1001,\"itemcount\":5,\"type\":9}]}," +
+            "{\"id\":103,\"drawstatus\":0,\"title\":\"神射手\",\"desc\":\"击毁5辆坦克\"}]}," +
+            "{\"type\":1,\"imgid\":2,\"vecInfo\":[{\"id\":201,\"drawstatus\":0,\"title\":\"每日签到\",\"desc\":\"登录游戏\"}]}]}";
+
+        public const string TaskRows = "TaskPanel/CenterAnchor/Center/Content/TaskItem/";
+    }
+
+    /// <summary>
+    /// The activity area's jobs from the start: the activity centre, the roulette, the tasks, the
+    /// consecutive-login award, the guides, the trial tank and the rate-us prompt.
+    /// </summary>
+    public class ActivityTests : IDisposable
+    {
+        private ActivityDepot mDepot;
+
+        public void Dispose()
+        {
+            mDepot.Dispose();
+        }
+
+        [Fact]
+        public void ActivityCentreOpensOnANoticeAndClaimsARankAward()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddActivityWindow();
+            mDepot.OpenActivitiesOnNotice(52);
+            Assert.Equal("新坦克上线", mDepot.Text("ActivityUI/mContentOb/active5/Right/noticePanel/noticeCollide/noticeDes"));
+
+            mDepot.Run("tap @ActivityUI/m_TypeBaseObject/TypeItem2", "tap @ActivityUI/m_JunXianBaseObject/JunXianItem0/Get");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
+            mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":4,\"id\":41,\"drawstatus\":5}", () => mDepot.Text("ActivityUI/m_JunXianBaseObject/JunXianItem0/junxian/Name") == "中士");
+            Assert.False(mDepot.Shown("ActivityUI/m_JunXianBaseObject/JunXianItem1"));
+        }
+
+        [Fact]
+        public void RouletteSpinsOnceThenTenTimes()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddLottery();
+            mDepot.OpenLottery();
+            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/FireButton");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_START"));
+            mDepot.Server("TSM_STOPPOS", "{\"pos\":3}", () => !LotteryUI.mLotteryButControl);
+            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Collider3"));
+            mDepot.Run("touch @LotteryUI/mTurretTriggerObj @LotteryUI/CenterAnchor/Cornerpanel/Collider3", "frames 2");
+            Assert.True(mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Effect3"));
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 66:3"));
+
+            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/BurstsButton");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_START10"));
+            mDepot.Server("TSM_STOPPOS10", "{\"poss\":[1,4,6,9]}", () => !LotteryUI.mLotteryButControl);
+            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Collider9"));
+            mDepot.Run("touch @LotteryUI/mTurretTriggerObj @LotteryUI/CenterAnchor/Cornerpanel/Collider9");
+            // the ten prizes light up one by one
+            mDepot.Scene.WaitFor(() => LotteryUI.mLotteryButControl && new[] { 1, 4, 6, 9 }.All(i => mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Effect" + i)));
+            Assert.False(mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Effect2"));
+        }
+
+        [Fact]
+        public void RouletteRefreshesAndShowsAPrize()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddLottery();
+            mDepot.OpenLottery();
+            mDepot.Run("tap @LotteryUI/CenterAnchor/Props/Props3");
+            Assert.Equal("[00ff00]经验卡", mDepot.Text("LotteryUI/CenterAnchor/DetailPanel/DName"));
+            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/UpdateButton");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_REFRESH"));
+        }
+
+        [Fact]
+        public void TaskRewardIsClaimedAndTheRowIsDone()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddTaskPanel();
+            mDepot.Server("TSM_Task_INIT", ActivityDepot.Tasks, () => mDepot.Find(ActivityDepot.TaskRows + "TaskItem10001") != null);
+            Assert.Equal("首战告捷", mDepot.Text(ActivityDepot.TaskRows + "TaskItem10000/Title/Name"));
+            Assert.Equal("初出茅庐", mDepot.Text(ActivityDepot.TaskRows + "TaskItem10002/Title/Name"));
+            mDepot.Scene.WaitFor(() => mDepot.Text("MainUI/DepotData/m_TaskCorner/Label") == "3");
+
+            mDepot.Run("tap @" + ActivityDepot.TaskRows + "TaskItem10000/Title/GetAwardButton");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_TASK_DRAW {\"id\":102}"));
+            mDepot.Server("TSM_TASK_DRAW", "{\"id\":102,\"drawstatus\":1}", () => !mDepot.Shown(ActivityDepot.TaskRows + "TaskItem10000/Title/GetAwardButton"));
+            Assert.True(mDepot.Find(ActivityDepot.TaskRows + "TaskItem10000/Content/TaskDone").GetComponent<UISprite>().enabled);
+            mDepot.Scene.WaitFor(() => mDepot.Text("MainUI/DepotData/m_TaskCorner/Label") == "2");
+        }
+
+        [Fact]
+        public void ShareReportsTheShareTask()
+        {
+            mDepot = new ActivityDepot();
+            GameManager.sDisplayShare = true;
+            GameManager.sMessageShare = "r1";
+            mDepot.Run("add @MainUI/Share TankUnity.OnClickXuanYao", "frames 1", "tap @MainUI/Share");
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 60:7"));
+            Assert.Contains(mDepot.Logs, l => l.StartsWith("Platform.WeiXinShare r1 "));
+        }
+
+        [Fact]
+        public void ConsecutiveLoginAwardShowsTheDaysAndTodaysAwards()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.Run("hide @SeqLoginUI", "add @SeqLoginUI TankUnity.SeqLoginUI",
+                "link @SeqLoginUI TankUnity.SeqLoginUI mAwardName @SeqLoginUI/mAward/Name",
+                "add @SeqLoginUI/GetButton TankUnity.OnClickGetButton", "add @SeqLoginUI/mAward/Close TankUnity.OnClickAwardeClose");
+            mDepot.Server("TSM_ROWLOGIN_AWARD", "{\"day\":2,\"awards\":[{\"day\":1,\"itemid\":2001,\"itemcount\":1},{\"day\":2,\"itemid\":1001,\"itemcount\":3},{\"day\":2,\"itemid\":2002,\"itemcount\":2},{\"day\":3,\"itemid\":3002,\"itemcount\":1}]}",
+                () => mDepot.Shown("SeqLoginUI"));
+            Assert.True(mDepot.Shown("SeqLoginUI/Day1/Got") && mDepot.Shown("SeqLoginUI/Day2/Today") && !mDepot.Shown("SeqLoginUI/Day3/Got"));
+            Assert.Equal("3", mDepot.Text("SeqLoginUI/Day2/Count"));
+
+            mDepot.Run("tap @SeqLoginUI/GetButton");
+            Assert.Equal("修理包*3\n金币袋*2", mDepot.Text("SeqLoginUI/mAward/Name"));
+            mDepot.Run("tap @SeqLoginUI/mAward/Close", "frames 3");
+            Assert.False(mDepot.Shown("SeqLoginUI"));
+        }
+
+        [Fact]
+        public void TutorialBattleStartsWithTheIntroAndTheGuideDialog()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.Run("add @MainUI/ToGuide TankUnity.OnClickToGuideDitu", "frames 1", "tap @MainUI/ToGuide");
+            mDepot.Scene.WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
+            mDepot.Run("add Loading/ArenaLoadingExt TankUnity.WarEncounterUI", "add Loading TankUnity.AsynLoadScene",
+                "link Loading TankUnity.AsynLoadScene mArenaLoadingExt Loading/ArenaLoadingExt");
+            mDepot.Scene.WaitFor(() => Application.loadedLevelName == "scene052");
+            mDepot.Run("add PlayerTank/tank_CheShen UnityEngine.MeshFilter",
+                "add PlayerTank/mUIPanel/TopLeftPanel/GudieTitle UILabel", "add PlayerTank/mUIPanel/TopLeftPanel/Dec UILabel",
+                "add PlayerTank/mUIPanel/TopLeftPanel/Icon UISprite", "add PlayerTank/mUIPanel/TopLeftPanel/figer UISprite",
+                "add PlayerTank/mUIPanel/TopLeftPanel/IconBg UISprite", "add PlayerTank/mUIPanel/rightjiantou UISprite",
+                "add PlayerTank/mUIPanel/leftjiantou UISprite", "add PlayerTank/mNotUseUI/NotUse UISprite",
+                "add PlayerTank/mInfoUI/Wait/Label UILabel",
+                "add PlayerTank TankUnity.ArenaPlayerController", "add PlayerTank TankUnity.GuideController",
+                "add PlayerTank/mGuidePanel/Button1 TankUnity.OnClickGuideNext");
+            mDepot.Scene.WaitFor(() => EngineHost.FindPath("PlayerTank/mInfoUI/Wait/Label").GetComponent<UILabel>().text == "4");
+            Assert.Equal("欢迎来到3D坦克争霸", EngineHost.FindPath("PlayerTank/mUIPanel/TopLeftPanel/GudieTitle").GetComponent<UILabel>().text);
+            Assert.Equal("Tom", OnClickToGuideDitu.sPlayerName);
+
+            mDepot.Scene.WaitFor(() => EngineHost.FindPath("PlayerTank/mGuidePanel").activeSelf);
+            mDepot.Run("tap PlayerTank/mGuidePanel/Button1");
+            Assert.Equal("首先来试试旋转炮塔.不过只有在炮手模式下才能进行这个操作.", EngineHost.FindPath("PlayerTank/mGuidePanel/Label").GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void GuideWalksTheTasksTheActivitiesAndTheLottery()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddTaskPanel();
+            mDepot.Run("add @ActivityPanel/Detail TankUnity.ActivityAwardDetail", "add @ActivityPanel/UCDetail TankUnity.UCAtiveAwardDetail",
+                "add @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh",
+                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail @ActivityPanel/Detail",
+                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh s_UcAcitvityDetail @ActivityPanel/UCDetail",
+                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh mContentOb @ActivityPanel/CenterAnchor/Center/Content",
+                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh m_JunXianBaseObject @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem",
+                "prefab ui/Activity_UI/typeItem TankUnity.ActivityTypeItem",
+                "prefab ui/Activity_UI/juanxianItem TankUnity.ActivityJunXianItem",
+                "prefab ui/Activity_UI/juanxianItem TankUnity.OnClickActivityGetJunXianAward Get",
+                "add @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject TankUnity.OnClickLotteryButton",
+                "add @ConsumerGuide TankUnity.ConsumerGuideUI");
+            string[] steps = { "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
+                "7/OffsetActivity1/Activity1 ActivityStep1", "7/OffsetActivity2/Activity2 ActivityStep2", "7/OffsetActivity3/Activity3 ActivityStep3",
+                "8/OffsetShooting1/Shooting1 ShootingStep1" };
+            foreach (string s in steps)
+            {
+                string n = s.Substring(0, 1), path = "@ConsumerGuide/GuidePanel/Step" + s.Split(' ')[0] + "/Btn";
+                mDepot.Run("add " + path + " TankUnity.GuideStep" + n + "_Onclick",
+                    "set " + path + " TankUnity.GuideStep" + n + "_Onclick m_CurStep" + n + "Type " + s.Split(' ')[1]);
+            }
+            mDepot.Run("frames 2");
+            mDepot.Server("TSM_Task_INIT", ActivityDepot.Tasks, () => mDepot.Find(ActivityDepot.TaskRows + "TaskItem10000") != null);
+            mDepot.Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
+
+            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step6/OffsetTask1/Task1/Btn", "tap @ConsumerGuide/GuidePanel/Step6/OffsetTask2/Task2/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_TASK_DRAW {\"id\":102}"));
+            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step6/OffsetTask3/Task3/Btn");
+            Assert.Equal("达到特定的要求也会完成奖励，快来领取奖励吧。点击右上方的活动按钮。", mDepot.Text("ConsumerGuide/GuidePanel/Center/Offset/Contents"));
+
+            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step7/OffsetActivity1/Activity1/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 60:2"));
+            // the window opens on the first activity: the rank awards
+            mDepot.Server("TSM_ACTIVE_INIT", "{\"vecType\":[{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":41,\"drawstatus\":4,\"imgid\":2,\"title\":\"下士\"}]}]}",
+                () => mDepot.Find("ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem0") != null);
+            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step7/OffsetActivity2/Activity2/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
+            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step7/OffsetActivity3/Activity3/Btn");
+            Assert.Equal("如果有打靶弹就可以来这里打靶，打靶会有机会获得稀有道具。", mDepot.Text("ConsumerGuide/GuidePanel/Center/Offset/Contents"));
+
+            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step8/OffsetShooting1/Shooting1/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ROULETTE {\"etype\":\"ERT_ALL\"}"));
+            Assert.False(mDepot.Shown("ConsumerGuide/GuidePanel"));
+        }
+
+        [Fact]
+        public void TrialTankOfferRunsToTheShop()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.Run("add @MainUI TankUnity.MainUI",
+                "add @NewGuide/UI1/Button TankUnity.UIPressed", "add @NewGuide/UI1/Grid TankUnity.GuideItem", "add @NewGuide/UI1 TankUnity.NewerGuideUI1",
+                "link @NewGuide/UI1 TankUnity.NewerGuideUI1 sBtnPressed @NewGuide/UI1/Button", "link @NewGuide/UI1 TankUnity.NewerGuideUI1 sGridItem @NewGuide/UI1/Grid",
+                "add @NewGuide/UI2 TankUnity.NewerGuideUI2",
+                "add @NewGuide/UI3/Buy TankUnity.UIPressed", "add @NewGuide/UI3/Item0 TankUnity.GuideItem", "add @NewGuide/UI3 TankUnity.NewerGuideUI3",
+                "link @NewGuide/UI3 TankUnity.NewerGuideUI3 sItemBtn @NewGuide/UI3/Buy", "link @NewGuide/UI3 TankUnity.NewerGuideUI3 sItem_List @NewGuide/UI3/Item0",
+                "add @NewGuide TankUnity.NewerGuideMainUI",
+                "add @BuyPanelRoot TankUnity.BuyPanelTotalController", "hide @BuyPanelRoot/mBuyPanel",
+                "add Depot TankUnity.DepotVisibleOrNot", "frames 2");
+            mDepot.Server("TSM_TESTDRIVE_INFO", "{\"state\":1,\"tankid\":12005,\"count\":3,\"tankitemid\":3002}", () => mDepot.Text("NewGuide/UI1/sLabelDeadLine_3") == "[cacaca]3场战斗");
+            Assert.Equal("[cacaca]M4谢尔曼", mDepot.Text("NewGuide/UI1/sLabelType_1"));
+            mDepot.Run("tap @NewGuide/UI1/Button");
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 74:0"));
+
+            mDepot.Server("TSM_TESTDRIVE_INFO", "{\"state\":2,\"tankid\":12005,\"count\":2,\"tankitemid\":3002}", () => mDepot.Text("NewGuide/UI2/sLabel") == "[cacaca]试用剩余2场次");
+            Assert.False(mDepot.Shown("NewGuide/UI1/sCenter"));
+
+            mDepot.Scene.Run("server depot TSM_TESTDRIVE_ITEM {\"items\":[{\"id\":2001,\"num\":5}]}");
+            mDepot.Server("TSM_TESTDRIVE_INFO", "{\"state\":4,\"tankid\":12005,\"count\":0,\"tankitemid\":3002}", () => mDepot.Text("NewGuide/UI3/Item0/sLabel") == "5");
+            mDepot.Run("tap @NewGuide/UI3/Buy");
+            Assert.True(mDepot.Shown("BuyPanelRoot/mBuyPanel"));
+        }
+
+        [Fact]
+        public void RateUsPromptSendsTheRatingAndOpensThePage()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.Run("add @Tip/TipPanel TankUnity.UITip", "add @Tip/TipPanel/Sure TankUnity.OnClickTipSure",
+                "link @Tip/TipPanel/Sure TankUnity.OnClickTipSure m_Tip @Tip/TipPanel",
+                "add @Tip/TipPanel TankUnity.TipPanel", "add @Tip TankUnity.UITipPanel",
+                "link @Tip TankUnity.UITipPanel mTipPanel @Tip/TipPanel", "frames 2");
+            mDepot.Server("TSM_ASSESS", "{\"code\":8,\"Url\":\"http://127.0.0.1:19103/rate.html\"}", () => mDepot.Shown("Tip/TipPanel"));
+            Assert.Equal("喜欢3D坦克争霸吗？去给我们评个分吧！", mDepot.Text("Tip/TipPanel/m_Lable"));
+            mDepot.Run("tap @Tip/TipPanel/Sure");
+            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ASSESS {\"code\":8}"));
+            Assert.Contains("OpenURL http://127.0.0.1:19103/rate.html", mDepot.Logs);
+            Assert.False(mDepot.Shown("Tip/TipPanel"));
+        }
+    }
+}
