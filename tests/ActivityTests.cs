@@ -10,8 +10,8 @@ namespace Tests
     /// <summary>
     /// A logged-in player in the depot with two tanks, the depot screen's data script and the task
     /// panel's auto show (the scene's scripts, added as a run adds them); the screens of the
-    /// activities, roulette, tasks and guides are added by each test. Tips the game shows
-    /// (1002/211) are recorded.
+    /// activities, roulette, tasks and guides are added by each test. The screens' messages
+    /// (1002), the tips among them (1002/211), and the log are recorded.
     /// </summary>
     internal class ActivityDepot : IDisposable, IUIUpdate
     {
@@ -19,6 +19,7 @@ namespace Tests
         public readonly LoginScene Scene;
         public readonly List<string> Tips = new List<string>();
         public readonly List<string> Logs = new List<string>();
+        public readonly List<int> Commands = new List<int>();
 
         public ActivityDepot()
         {
@@ -68,6 +69,10 @@ namespace Tests
 
         public void UpdateUI(MessageObject Msg)
         {
+            if (Msg.mType == 1002)
+            {
+                Commands.Add(Msg.mCmd);
+            }
             if (Msg.mType == 1002 && Msg.mCmd == (int)UIPanelType.General_Panel_2)
             {
                 Tips.Add((string)Msg.mObj);
