@@ -16,20 +16,18 @@ namespace Example
         }
 
         /// <summary>
-        /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
-        /// object at TARGET (or to its component of the field's type), as a scene saves it; a list
-        /// field gets TARGET added.
+        /// The script and field that the words PATH TYPE FIELD name (the path may hold spaces: TYPE
+        /// is the first word after it that names a script); what follows them starts at word t + 2.
         /// </summary>
-        private void Link(string[] a)
+        private FieldInfo ScriptField(string[] a, out Component script, out int t)
         {
-            // the paths may hold spaces: TYPE is the first word after PATH that names a script
-            int t = 2;
+            t = 2;
             while (t < a.Length - 2 && !typeof(Component).IsAssignableFrom(EngineHost.FindType(a[t]) ?? typeof(object)))
             {
                 t++;
             }
             string path = string.Join(" ", a, 1, t - 1);
-            Component script = Existing(path).GetComponent(EngineHost.FindType(a[t]));
+            script = Existing(path).GetComponent(EngineHost.FindType(a[t]));
             if (script == null)
             {
                 throw new ArgumentException("no " + a[t] + " at " + path);
@@ -39,6 +37,19 @@ namespace Example
             {
                 throw new ArgumentException("no field " + a[t + 1] + " in " + a[t]);
             }
+            return field;
+        }
+
+        /// <summary>
+        /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
+        /// object at TARGET (or to its component of the field's type), as a scene saves it; a list
+        /// field gets TARGET added.
+        /// </summary>
+        private void Link(string[] a)
+        {
+            Component script;
+            int t;
+            FieldInfo field = ScriptField(a, out script, out t);
             string to = Rest(a, t + 2);
             GameObject target = EngineHost.FindPath(to) ?? EngineHost.MakePlaceholderPath(to);
             if (field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(List<>))
@@ -62,22 +73,9 @@ namespace Example
         /// </summary>
         private void Set(string[] a)
         {
-            int t = 2;
-            while (t < a.Length - 2 && !typeof(Component).IsAssignableFrom(EngineHost.FindType(a[t]) ?? typeof(object)))
-            {
-                t++;
-            }
-            string path = string.Join(" ", a, 1, t - 1);
-            Component script = Existing(path).GetComponent(EngineHost.FindType(a[t]));
-            if (script == null)
-            {
-                throw new ArgumentException("no " + a[t] + " at " + path);
-            }
-            FieldInfo field = script.GetType().GetField(a[t + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (field == null)
-            {
-                throw new ArgumentException("no field " + a[t + 1] + " in " + a[t]);
-            }
+            Component script;
+            int t;
+            FieldInfo field = ScriptField(a, out script, out t);
             string text = Rest(a, t + 2);
             field.SetValue(script, field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text) : Convert.ChangeType(text, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
             mOut.WriteLine("set " + a[t] + "." + a[t + 1] + " to " + text);

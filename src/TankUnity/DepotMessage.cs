@@ -1247,6 +1247,15 @@ namespace TankUnity
         }
 
 
+        //领一项活动的奖励（TCM_ACTIVE_DRAW，60/4）
+        public static void SendActivityDraw(uint id, uint type)
+        {
+            PROTO_TASK_INFO.TCM_ACTIVE_DRAW Data = new PROTO_TASK_INFO.TCM_ACTIVE_DRAW();
+            Data.id = id;
+            Data.type = type;
+            SendRoomMessage(4, 60, Data);
+        }
+
         public static void SendRoomMessage(int msgId, int msgType, object t_obj)
         {
             MessageObject TempMessage = new MessageObject();

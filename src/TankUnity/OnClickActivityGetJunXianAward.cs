@@ -16,10 +16,7 @@ namespace TankUnity
             {
                 return;
             }
-            PROTO_TASK_INFO.TCM_ACTIVE_DRAW lReq = new PROTO_TASK_INFO.TCM_ACTIVE_DRAW();
-            lReq.id = id;
-            lReq.type = type;
-            GameManager.SendMessage(SendType.Send_Depot, new MessageObject(60, 4, lReq));
+            DepotMessage.SendActivityDraw(id, type);
         }
     }
 }
