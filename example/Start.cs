@@ -82,7 +82,7 @@ namespace Example
             {
                 return;
             }
-            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] words = Words(line);
             Action<string[]> command;
             if (!mCommands.TryGetValue(words[0], out command))
             {
@@ -103,6 +103,26 @@ namespace Example
                 mOut.WriteLine("application quit");
                 Quit();
             }
+        }
+
+        /// <summary>
+        /// The words of a line; words from one starting with a double quote to the next one ending
+        /// with it are one word without the quotes (a path with spaces: "UI Root (2D)/Camera").
+        /// </summary>
+        private static string[] Words(string line)
+        {
+            List<string> words = new List<string>(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            for (int i = 0; i < words.Count; i++)
+            {
+                int end = words[i].StartsWith("\"") ? words.FindIndex(i, w => w.Length > 1 && w.EndsWith("\"")) : -1;
+                if (end >= 0)
+                {
+                    string word = string.Join(" ", words.GetRange(i, end - i + 1));
+                    words.RemoveRange(i, end - i + 1);
+                    words.Insert(i, word.Substring(1, word.Length - 2));
+                }
+            }
+            return words.ToArray();
         }
 
         /// <summary>The words after the first count ones, joined again (a text with spaces).</summary>

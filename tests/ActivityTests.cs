@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using TankUnity;
 using UnityEngine;
 using Xunit;
@@ -49,8 +50,7 @@ namespace Tests
                 "server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003},{\"Id\":\"t2\",\"StdID\":12005}]}",
                 "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0},{\"Id\":\"t2\",\"Position\":1}]}");
             Scene.WaitFor(() => TankNetDataHolder.sSelTanks.Count == 2);
-            Scene.Run("add " + Cam + "MainUI/DepotData TankUnity.DepotUIDataUpdate",
-                "add " + Cam + "MainUI/TaskAuto TankUnity.TaskUIPanel", "frames 2");
+            Run("add @MainUI/DepotData TankUnity.DepotUIDataUpdate", "add @MainUI/TaskAuto TankUnity.TaskUIPanel", "frames 2");
             GameManager.RegisterUIUpdateObserver(this);
             Debug.LogWritten += Logged;
         }
@@ -79,10 +79,10 @@ namespace Tests
             }
         }
 
-        /// <summary>Run lines; "@" stands for the panel root, UI Root (2D)/Camera/.</summary>
+        /// <summary>Run lines; a word "@PATH" is the quoted path "UI Root (2D)/Camera/PATH".</summary>
         public void Run(params string[] lines)
         {
-            Scene.Run(lines.Select(l => l.Replace("@", Cam)).ToArray());
+            Scene.Run(lines.Select(l => Regex.Replace(l, "@(\\S*)", "\"" + Cam + "$1\"")).ToArray());
         }
 
         /// <summary>The server stand-in sends CLASS with JSON on the depot link, and the frames run until the game has it.</summary>
