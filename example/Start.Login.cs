@@ -29,8 +29,8 @@ namespace Example
         /// <summary>hide PATH: the object at PATH is inactive, as the scene saved it (a panel that opens later).</summary>
         private void Hide(string[] a)
         {
-            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).SetActive(false);
-            mOut.WriteLine("hidden " + a[1]);
+            (EngineHost.FindPath(Rest(a, 1)) ?? EngineHost.MakePlaceholderPath(Rest(a, 1))).SetActive(false);
+            mOut.WriteLine("hidden " + Rest(a, 1));
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Example
         /// </summary>
         private void SceneObject(string[] a)
         {
-            string path = a[1].Trim('/');
+            string path = Rest(a, 1).Trim('/');
             int slash = path.LastIndexOf('/');
             GameObject go = new GameObject(path.Substring(slash + 1));
             if (slash > 0)

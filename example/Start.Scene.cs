@@ -14,30 +14,26 @@ namespace Example
         {
             mCommands["link"] = Link;
             mCommands["set"] = Set;
-            mCommands["tag"] = Tag;
         }
 
-        /// <summary>tag PATH TAG: the object at PATH carries TAG, as the scene saved it (MainCamera: the scene's main camera).</summary>
-        private void Tag(string[] a)
+        /// <summary>
+        /// The component that the words PATH TYPE name (the path may hold spaces: TYPE is the first
+        /// word after it that names a component type); TYPE is word t, the member's name word t + 1.
+        /// </summary>
+        private Component Script(string[] a, out int t)
         {
-            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).tag = a[2];
-            mOut.WriteLine("tagged " + a[1] + " " + a[2]);
-        }
-
-        /// <summary>The field FIELD (a[3]) of the game's script TYPE (a[2]) on the object at PATH (a[1]).</summary>
-        private FieldInfo ScriptField(string[] a, out Component script)
-        {
-            script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            t = 2;
+            while (t < a.Length - 2 && !typeof(Component).IsAssignableFrom(EngineHost.FindType(a[t]) ?? typeof(object)))
+            {
+                t++;
+            }
+            string path = string.Join(" ", a, 1, t - 1);
+            Component script = Existing(path).GetComponent(EngineHost.FindType(a[t]));
             if (script == null)
             {
-                throw new ArgumentException("no " + a[2] + " at " + a[1]);
+                throw new ArgumentException("no " + a[t] + " at " + path);
             }
-            FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (field == null)
-            {
-                throw new ArgumentException("no field " + a[3] + " in " + a[2]);
-            }
-            return field;
+            return script;
         }
 
         /// <summary>
@@ -47,18 +43,15 @@ namespace Example
         /// </summary>
         private void Set(string[] a)
         {
-            Component c = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
-            if (c == null)
-            {
-                throw new ArgumentException("no " + a[2] + " at " + a[1]);
-            }
-            string text = Rest(a, 4);
-            FieldInfo field = c.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            PropertyInfo property = field == null ? c.GetType().GetProperty(a[3], BindingFlags.Instance | BindingFlags.Public) : null;
+            int t;
+            Component c = Script(a, out t);
+            string text = Rest(a, t + 2);
+            FieldInfo field = c.GetType().GetField(a[t + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo property = field == null ? c.GetType().GetProperty(a[t + 1], BindingFlags.Instance | BindingFlags.Public) : null;
             Type type = field != null ? field.FieldType : property != null ? property.PropertyType : null;
             if (type == null)
             {
-                throw new ArgumentException("no member " + a[3] + " in " + a[2]);
+                throw new ArgumentException("no member " + a[t + 1] + " in " + a[t]);
             }
             object value = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             if (field != null)
@@ -69,37 +62,42 @@ namespace Example
             {
                 property.SetValue(c, value, null);
             }
-            mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
+            mOut.WriteLine("set " + a[t] + "." + a[t + 1] + " to " + text);
         }
 
         /// <summary>
         /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
-        /// object at TARGET (or to its component of the field's type), as a scene saves it.
+        /// object at TARGET (or to its component of the field's type), as a scene saves it; an array
+        /// or list field holds TARGET and the further targets named after it, in order (a list field
+        /// linked again gets them added).
         /// </summary>
         private void Link(string[] a)
         {
-            Component script;
-            FieldInfo field = ScriptField(a, out script);
+            int t;
+            Component script = Script(a, out t);
+            FieldInfo field = script.GetType().GetField(a[t + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (field == null)
+            {
+                throw new ArgumentException("no field " + a[t + 1] + " in " + a[t]);
+            }
             Type type = field.FieldType;
             if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
-                LinkAll(script, field, a);
+                LinkAll(script, field, a, t + 2);
                 return;
             }
-            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
-            field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
-            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
+            string to = Rest(a, t + 2);
+            GameObject target = EngineHost.FindPath(to) ?? EngineHost.MakePlaceholderPath(to);
+            field.SetValue(script, type == typeof(GameObject) ? (object)target : target.GetComponent(type));
+            mOut.WriteLine("linked " + a[t] + "." + a[t + 1] + " to " + to);
         }
 
-        /// <summary>
-        /// link PATH TYPE FIELD TARGET1 TARGET2 ...: an array or list field holds the objects (or their
-        /// components of the element type) in order, as a scene saves a list of references.
-        /// </summary>
-        private void LinkAll(Component script, FieldInfo field, string[] a)
+        /// <summary>The array or list field holds the objects named from word FROM on (or their components of the element type).</summary>
+        private void LinkAll(Component script, FieldInfo field, string[] a, int from)
         {
             Type type = field.FieldType;
             Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-            int count = a.Length - 4;
+            int count = a.Length - from;
             IList list;
             if (type.IsArray)
             {
@@ -108,11 +106,11 @@ namespace Example
             }
             else
             {
-                list = (IList)Activator.CreateInstance(type);
+                list = (IList)field.GetValue(script) ?? (IList)Activator.CreateInstance(type);
             }
             for (int i = 0; i < count; i++)
             {
-                GameObject target = EngineHost.FindPath(a[4 + i]) ?? EngineHost.MakePlaceholderPath(a[4 + i]);
+                GameObject target = EngineHost.FindPath(a[from + i]) ?? EngineHost.MakePlaceholderPath(a[from + i]);
                 object value = element == typeof(GameObject) ? (object)target : target.GetComponent(element);
                 if (type.IsArray)
                 {
@@ -124,7 +122,7 @@ namespace Example
                 }
             }
             field.SetValue(script, list);
-            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + count + " objects");
+            mOut.WriteLine("linked " + a[from - 2] + "." + a[from - 1] + " to " + count + " objects");
         }
     }
 }

@@ -34,6 +34,7 @@ namespace Example
             AddServerCommands();
             AddSceneCommands();
             AddLoginCommands();
+            AddPhysicsCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
@@ -206,10 +207,10 @@ namespace Example
         /// <summary>tap PATH: a finger on the object; NGUI's UICamera sends OnPress(true), OnPress(false) and OnClick.</summary>
         private void Tap(string[] a)
         {
-            GameObject go = Existing(a[1]);
+            GameObject go = Existing(Rest(a, 1));
             if (!go.activeInHierarchy)
             {
-                throw new ArgumentException(a[1] + " is not active");
+                throw new ArgumentException(Rest(a, 1) + " is not active");
             }
             UICamera.Tap(go);
         }

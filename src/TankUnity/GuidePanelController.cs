@@ -3,7 +3,8 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// 向导界面（PanelUI.GuidePanelUI_32）。从向导打开的界面（如社交）关闭时，mGuideOpen 为 true 则回到向导。
+    /// 向导界面（GuidePanelUI_32）：车库的向导按钮（OnClickYinDaoButton）和设置里的向导打开它；
+    /// 打开过的向导在别的界面（社交）关闭后回到这里。
     /// </summary>
     public class GuidePanelController : MonoBehaviour
     {
@@ -24,13 +25,9 @@ namespace TankUnity
             }
         }
 
-        /// <summary>
-        /// 打开向导界面。
-        /// </summary>
         public void InitGuidePanel()
         {
-            mGuideOpen = true;
-            PanelUIController.GetUI().GoToPanelUI(PanelUI.GuidePanelUI_32, true);
+            mGuideOpen = PanelUIController.GetUI().GoToPanelUI(PanelUI.GuidePanelUI_32, true);
         }
     }
 }

@@ -4,13 +4,13 @@
 public enum ACTIVE_UC_GIF_STATUS
 {
   [global::ProtoBuf.ProtoEnum(Name=@"ACTIVE_DRAW_NOT_PASS")]
-  ACTIVE_DRAW_NOT_PASS = 0,
+  ACTIVE_DRAW_NOT_PASS = 2,
 
   [global::ProtoBuf.ProtoEnum(Name=@"ACTIVE_CAN_DRAW")]
-  ACTIVE_CAN_DRAW = 1,
+  ACTIVE_CAN_DRAW = 4,
 
   [global::ProtoBuf.ProtoEnum(Name=@"ACTIVE_HAS_DRAW")]
-  ACTIVE_HAS_DRAW = 2
+  ACTIVE_HAS_DRAW = 5
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"BUY_TYPE")]
@@ -27,24 +27,24 @@ public enum CS_CMD_PROTO_TCOPY
   BUY_FUEL_GET_INFO_RESPOND = 0,
 
   [global::ProtoBuf.ProtoEnum(Name=@"NEWBIE_RECHARGE_REQ")]
-  NEWBIE_RECHARGE_REQ = 1
+  NEWBIE_RECHARGE_REQ = 0
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"PROTO_TCOPY")]
 public enum PROTO_TCOPY
 {
   [global::ProtoBuf.ProtoEnum(Name=@"SAVE_BUY")]
-  SAVE_BUY = 0,
+  SAVE_BUY = 49,
 
   [global::ProtoBuf.ProtoEnum(Name=@"SAVE_NEWBIE")]
-  SAVE_NEWBIE = 1
+  SAVE_NEWBIE = 74
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"PROTO_TYPE")]
 public enum PROTO_TYPE
 {
   [global::ProtoBuf.ProtoEnum(Name=@"TMD_DEPOT_BARS_GETITEM")]
-  TMD_DEPOT_BARS_GETITEM = 0
+  TMD_DEPOT_BARS_GETITEM = 3
 }
 
 [global::ProtoBuf.ProtoContract(Name=@"ProtocolCmd")]
