@@ -82,6 +82,10 @@ namespace Example
                 return;
             }
             string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words[0] != "server")
+            {
+                words = JoinQuoted(words);
+            }
             Action<string[]> command;
             if (!mCommands.TryGetValue(words[0], out command))
             {
@@ -102,6 +106,26 @@ namespace Example
                 mOut.WriteLine("application quit");
                 Quit();
             }
+        }
+
+        /// <summary>A word in double quotes may hold spaces (a path under "UI Root (2D)"): its words are one again.</summary>
+        private static string[] JoinQuoted(string[] words)
+        {
+            List<string> joined = new List<string>();
+            for (int i = 0; i < words.Length; i++)
+            {
+                string word = words[i];
+                if (word.StartsWith("\"", StringComparison.Ordinal))
+                {
+                    while (!(word.Length > 1 && word.EndsWith("\"", StringComparison.Ordinal)) && i + 1 < words.Length)
+                    {
+                        word += " " + words[++i];
+                    }
+                    word = word.Trim('"');
+                }
+                joined.Add(word);
+            }
+            return joined.ToArray();
         }
 
         /// <summary>The words after the first count ones, joined again (a text with spaces).</summary>
@@ -209,7 +233,8 @@ namespace Example
                 {
                     continue;
                 }
-                names.Add(c.GetType().Name);
+                Behaviour b = c as Behaviour;
+                names.Add(b != null && !b.enabled ? c.GetType().Name + " off" : c.GetType().Name);
                 string text = Member(c, "text");
                 if (text != null)
                 {

@@ -2,12 +2,13 @@ namespace TankUnity
 {
     /// <summary>
     /// 战车配置数据 (datas/TankList 的一行), filled column by column in DataManager.ReadTankData.
-    /// DatasResearch gives a copy per owned tank with m_InsTankId set to the tank's instance id.
+    /// DatasResearch gives a copy per owned tank; the row of a tank the player owns carries its
+    /// instance id in m_InsTankId (DepotManager sets it as the tank list arrives).
     /// </summary>
     public class DataResearchData
     {
         public int m_TankId;                    //战车ID
-        public string m_InsTankId;              //玩家战车的实例ID (只在 DatasResearch 的副本中)
+        public string m_InsTankId;              //玩家战车的实例ID (玩家拥有这辆坦克时)
         public string m_TankName;
         public int m_IsGold;
         public int m_TankContry;                //国家

@@ -505,6 +505,10 @@ namespace TankUnity
                         if (Data != null)
                         {
                             TankNetDataHolder.sTanks = new List<TCltTankInfo>(Data.Tanks);
+                            for (int i = 0; i < Data.Tanks.Count; i++)
+                            {
+                                SetInsTankId(Data.Tanks[i], Data.Tanks[i].Id);
+                            }
                             DepotMessage.UIDepotDataMaxTankLevel();
                         }
                     }
@@ -515,7 +519,10 @@ namespace TankUnity
                         if (Data != null)
                         {
                             TankNetDataHolder.sTanks.Add(Data.Tank);
+                            SetInsTankId(Data.Tank, Data.Tank.Id);
                             DepotMessage.UIDepotDataMaxTankLevel();
+                            //研发成功：研发面板把新坦克放进空车位
+                            DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Refresh_TankDev_Dev_Result, Data.Tank);
                         }
                     }
                     break;
@@ -524,9 +531,17 @@ namespace TankUnity
                         TSM_TANK_DEL Data = Obj as TSM_TANK_DEL;
                         if (Data != null)
                         {
+                            TCltTankInfo Tank = TankNetDataHolder.sTanks.Find((TCltTankInfo T) => T.Id == Data.Id);
+                            if (Tank != null)
+                            {
+                                SetInsTankId(Tank, null);
+                            }
                             TankNetDataHolder.sTanks.RemoveAll((TCltTankInfo T) => T.Id == Data.Id);
                             TankNetDataHolder.sSelTanks.RemoveAll((TCltTankSelInfo T) => T.Id == Data.Id);
                             DepotMessage.UIDepotDataMaxTankLevel();
+                            //研发所关掉这辆坦克的信息；车库换回第一辆坦克
+                            DepotMessage.SendGameMessage((int)MiniGamer_Msg.STRENGTH_UI_IMPROVE_FINISH, Data.Id);
+                            DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_TankDelUpdate);
                         }
                     }
                     break;
@@ -543,6 +558,12 @@ namespace TankUnity
                         }
                     }
                     break;
+                case 4:     //TSM_TANK_SELECT_APPEND：放入车位（研发所的车库把它加进已选坦克）
+                    DepotMessage.SendGameMessage((int)MiniGamer_Msg.RESEARCH_ADD_TANK, Obj);
+                    break;
+                case 5:     //TSM_TANK_SELECT_REMOVE：移出车位
+                    DepotMessage.SendGameMessage((int)MiniGamer_Msg.RESEARCH_DEL_TANK, Obj);
+                    break;
                 case 7:     //TSM_TANK_INTENSIFY_UPDATE：一个部位的强化等级
                     {
                         TSM_TANK_INTENSIFY_UPDATE Data = Obj as TSM_TANK_INTENSIFY_UPDATE;
@@ -555,6 +576,57 @@ namespace TankUnity
                                     TankNetDataHolder.sParts[i] = Data.Intensify;
                                 }
                             }
+                            //强化界面显示新的等级
+                            DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Package_Refresh_Strength, Data);
+                        }
+                    }
+                    break;
+                case 8:     //TSM_TANK_DURABLE_UPDATE：维修后的耐久
+                    {
+                        TSM_TANK_DURABLE_UPDATE Data = Obj as TSM_TANK_DURABLE_UPDATE;
+                        TCltTankInfo Tank = Data == null ? null : DataManager.GetTankInfo(Data.Id);
+                        if (Tank != null)
+                        {
+                            Tank.Durable = Data.Durable;
+                            Tank.DurableExpense = Data.DurableExpense;
+                            if (TankSelectItem.s_curSelectItem != null && TankSelectItem.s_curSelectItem.m_TankID == Tank.Id)
+                            {
+                                TankSelectItem.s_curSelectItem.RePaireBuyInfo(Tank);
+                            }
+                        }
+                    }
+                    break;
+                case 9:     //TSM_TANK_ORNAMENT_UPDATE：坦克换上的涂装
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Paint_Item_Update, Obj);
+                    break;
+                case 13:    //TSM_TANK_ORNAMENT_ADD：买到的涂装
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Paint_Item_ADD, Obj);
+                    break;
+                case 14:    //TSM_TANK_ORNAMENT_DEL：到期的涂装
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Paint_Item_DEL, Obj);
+                    break;
+                case 19:    //TSM_TANK_PARTS_CHG：一个配件的变化
+                    OnPartsChange(Obj as TSM_TANK_PARTS_CHG);
+                    break;
+                case 20:    //TSM_TANK_PARTS_SLOT_COUNT：买到配件槽
+                    {
+                        TSM_TANK_PARTS_SLOT_COUNT Data = Obj as TSM_TANK_PARTS_SLOT_COUNT;
+                        TCltTankInfo Tank = Data == null ? null : DataManager.GetTankInfo(Data.TankId);
+                        if (Tank != null)
+                        {
+                            Tank.PartsSlot = Data.PartsSlot;
+                            DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Unit_Tank_SLOT_COUNT, Data);
+                        }
+                    }
+                    break;
+                case 25:    //TSM_TANK_EVOLUTION_UPDATE：升阶后的阶数
+                    {
+                        TSM_TANK_EVOLUTION_UPDATE Data = Obj as TSM_TANK_EVOLUTION_UPDATE;
+                        if (Data != null)
+                        {
+                            DataManager.SetCurTankEvolutionLevel(Data.TankId, Data.EvolutionLevel);
+                            DepotMessage.SendGameMessage(Protocol.TCM_TANK_EVOLUTION, Data);
+                            DepotMessage.SendGameMessage((int)ENUM_MobileMessage.EMESSAGE_ID_REFRESH_TOPUPGRADE_DATA, Data);
                         }
                     }
                     break;
@@ -564,6 +636,8 @@ namespace TankUnity
                         if (Data != null)
                         {
                             TankNetDataHolder.CangkuCount = (int)Data.Count;
+                            //买到车位：研发所的车库把点中的购买车位变成空车位
+                            DepotMessage.SendGameMessage((int)MiniGamer_Msg.UPDATE_CANGKU_TANK, Data.Count);
                         }
                     }
                     break;
@@ -586,6 +660,8 @@ namespace TankUnity
                             {
                                 TankNetDataHolder.sTankCoolDownTotals[i] = TankNetDataHolder.sTankCoolDown[i].ExpirationTime;
                             }
+                            //强化界面显示冷却
+                            DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Package_Refresh_StrengthCoolTime);
                         }
                     }
                     break;
@@ -626,6 +702,45 @@ namespace TankUnity
                     }
                     break;
             }
+        }
+
+        //坦克表中这辆坦克的一行记着玩家这辆坦克的实例ID（研发所、坦克信息按战车ID读它）
+        private static void SetInsTankId(TCltTankInfo Tank, string Id)
+        {
+            DataResearchData Data = DataManager.s_TankList == null ? null : DataManager.s_TankList[Tank.StdID + string.Empty] as DataResearchData;
+            if (Data != null)
+            {
+                Data.m_InsTankId = Id;
+            }
+        }
+
+        /// <summary>
+        /// 一个配件的新状态：没有的配件是刚买到（配件界面播放购买动画），等级变了是强化的结果，
+        /// 其他是装上、卸下。
+        /// </summary>
+        private void OnPartsChange(TSM_TANK_PARTS_CHG Data)
+        {
+            TCltTankInfo Tank = Data == null ? null : DataManager.GetTankInfo(Data.TankId);
+            if (Tank == null || Data.Parts == null)
+            {
+                return;
+            }
+            int Index = Tank.Parts.FindIndex((TCltPartsInfo P) => P.ID == Data.Parts.ID);
+            GameMessageEvent Event = GameMessageEvent.UI_Update_Unit_Part_Msg;
+            if (Index < 0)
+            {
+                Tank.Parts.Add(Data.Parts);
+                Event = GameMessageEvent.UI_Update_Unit_Buy_Part;
+            }
+            else
+            {
+                if (Tank.Parts[Index].Level != Data.Parts.Level)
+                {
+                    Event = GameMessageEvent.UI_Update_Unit_Level_Msg;
+                }
+                Tank.Parts[Index] = Data.Parts;
+            }
+            DepotMessage.SendGameMessage((int)Event, Data);
         }
 
         //------------------------ 商店 PROTO_ROOM_SHOP (36) ------------------------//

@@ -725,10 +725,13 @@ namespace TankUnity
             GameManager.SendMessage(SendType.Send_Depot, TempMessage);
         }
 
-        //初始化涂装页面数据
+        //初始化涂装页面数据：涂装界面打开时显示它（列表、金币、当前坦克）
         public static void UITankTuZhuangDataInit()
         {
-
+            if (OnPaintUpdateDate.mIns != null)
+            {
+                OnPaintUpdateDate.mIns.Show();
+            }
         }
         //初始化所有装饰物
         public static List<PaintItemData> TankPaintDataInit()

@@ -16,6 +16,25 @@ namespace TankUnity
 
         private Vector4 mPanelV4 = Vector4.zero;
 
+        //图鉴打开时显示第一页；页签（UIPressedId，mIndex 是第几页）切换到那一页
+        void OnEnable()
+        {
+            UIPressedId[] Tabs = GetComponentsInChildren<UIPressedId>(true);
+            for (int i = 0; i < Tabs.Length; i++)
+            {
+                Tabs[i].onPress = OnSelectPage;
+            }
+            OnSelectPage(0, true);
+        }
+
+        private void OnSelectPage(int mIndex, bool mFlag)
+        {
+            if (DataManager.s_TankHandBookList != null && mIndex >= 0 && mIndex < DataManager.s_TankHandBookList.Count)
+            {
+                OnInit(DataManager.s_TankHandBookList[mIndex]);
+            }
+        }
+
         public void OnInit(DataHandBook sData)
         {
             if (sData == null)

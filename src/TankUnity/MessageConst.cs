@@ -92,6 +92,7 @@ namespace TankUnity
         public const int SEND_ROOM_TANK_INFO = 35;
         public const int SEND_TO_SERVER_RESEARCH_ADD_TANK = 1;
         public const int SEND_TO_SERVER_RESEARCH_SELETE_TANK = 2;
+        public const int SEND_TO_SERVER_REPAIR = 4;
         public const int SEND_TO_SERVER_BUY_ORNAMENT = 5;
         public const int SEND_UPDATE_TANK_INFO = 6;
         public const int SEND_TO_SERVER_SELECT_SHIZHUANG = 7;

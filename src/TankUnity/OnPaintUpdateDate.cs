@@ -47,6 +47,11 @@ namespace TankUnity
 		{
 			mIns = this;
 		}
+		//涂装界面打开（OnClickChangeToPainting 从主界面切过来）
+		void OnEnable()
+		{
+			DepotMessage.UITankTuZhuangDataInit();
+		}
 		private bool isStart = false;
 
 		public static UITexture texture;

@@ -220,7 +220,7 @@ namespace TankUnity
 		/// </summary>
 		public void Init(DataResearchData tData, int tStatus)
 		{
-			this.data.id = (long)tData.m_TankId;
+			this.data.id = tData.m_TankId;
 			this.data.isGold = tData.m_IsGold;
 			this.data.status = tStatus;
 			// An attack type outside 1 to 3 hides the badge. When m_IsGold is 0, mNewType is not

@@ -6,6 +6,7 @@ namespace TankUnity
     /// <summary>
     /// 车库界面上各功能面板的开关。面板是 "UI Root (2D)/Camera" 下的物体，名字是 PanelUI 去掉
     /// 编号后缀（StrengthenUI_1 → StrengthenUI）。打开、关闭时 bMainUI 为 true 则同时隐藏、恢复主界面。
+    /// 强化（UIStrength）与配件（UnitsMainUI）界面打开时调它们的 Show。
     /// 主界面销毁（离开车库）时 OnDestroy 丢掉记录，下次进入车库重新开始。
     /// </summary>
     public class PanelUIController
@@ -76,6 +77,13 @@ namespace TankUnity
                 return false;
             }
             Obj.SetActive(true);
+            //强化、配件界面打开时自己填内容；填不了（如这辆坦克没有配件）就不打开
+            UIStrength Strength = Obj.GetComponent<UIStrength>();
+            UnitsMainUI Units = Obj.GetComponent<UnitsMainUI>();
+            if ((Strength != null && !Strength.Show()) || (Units != null && !Units.Show()))
+            {
+                return false;
+            }
             if (!mOpenPanels.Contains(Panel))
             {
                 mOpenPanels.Add(Panel);

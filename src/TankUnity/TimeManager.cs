@@ -4,7 +4,7 @@ namespace TankUnity
 {
     /// <summary>
     /// 服务器给的倒计时（秒）在客户端按秒走：油料恢复（到 0 后按周期重新开始）、VIP 剩余时间、
-    /// 免费招募的冷却。挂在 GameManager 上，整个游戏只有一个。
+    /// 免费招募的冷却、限时坦克的剩余时间、科技强化的冷却。挂在 GameManager 上，整个游戏只有一个。
     /// </summary>
     public class TimeManager : MonoBehaviour
     {
@@ -41,6 +41,31 @@ namespace TankUnity
             if (TankNetDataHolder.sZhaomuJingyingTime > 0)
             {
                 TankNetDataHolder.sZhaomuJingyingTime--;
+            }
+            //限时坦克的剩余时间
+            for (int i = 0; i < TankNetDataHolder.sTanks.Count; i++)
+            {
+                if (TankNetDataHolder.sTanks[i].ExpirationTime > 0)
+                {
+                    TankNetDataHolder.sTanks[i].ExpirationTime--;
+                }
+            }
+            //强化冷却：走着的时候强化界面每秒刷新冷却时间
+            if (TankNetDataHolder.sTankCoolDown != null)
+            {
+                bool bCooling = false;
+                for (int i = 0; i < TankNetDataHolder.sTankCoolDown.Count; i++)
+                {
+                    if (TankNetDataHolder.sTankCoolDown[i].ExpirationTime > 0)
+                    {
+                        TankNetDataHolder.sTankCoolDown[i].ExpirationTime--;
+                        bCooling = true;
+                    }
+                }
+                if (bCooling)
+                {
+                    DepotMessage.SendGameMessage((int)GameCommand.CMD_TANK_UPDATE_INTENSIFY_SCMD);
+                }
             }
         }
     }

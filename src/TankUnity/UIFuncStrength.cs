@@ -1,7 +1,6 @@
 namespace TankUnity
 {
     using UnityEngine;
-    using DataCenter;
     using Proto;
     using PROTO_TANK;
 

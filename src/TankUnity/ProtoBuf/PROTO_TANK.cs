@@ -16,10 +16,14 @@ namespace PROTO_TANK
     TCMTASK_ASSESS = 8
   }
 
+  /// <summary>
+  /// 升阶的本地消息（GameMessageEvent）：打开坦克信息界面的升阶部分（mObj 战车ID），升阶完成后刷新升阶界面。
+  /// 发往服务器的升阶请求是 (35, 18) TCM_TANK_EVOLUTION。
+  /// </summary>
   public static class Protocol
   {
-    public const int TCM_CHECK_TANK_EVOLUTION = 0;
-    public const int TCM_TANK_EVOLUTION = 18;
+    public const int TCM_CHECK_TANK_EVOLUTION = (int)global::TankUnity.ENUM_MobileMessage.EMESSAGE_ID_FRESH_TANKPROP;
+    public const int TCM_TANK_EVOLUTION = (int)global::TankUnity.GameMessageEvent.UI_Evolution_Update;
   }
 
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TCM_TANK_ADD")]
@@ -98,7 +102,7 @@ namespace PROTO_TANK
     public TCM_TANK_INTENSIFY() {}
 
     private uint _id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint id
     {
@@ -116,7 +120,7 @@ namespace PROTO_TANK
     public TCM_TANK_INTENSIFY_COOLDOWN_RESET() {}
 
     private uint _TankType = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"TankType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"TankType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint TankType
     {
@@ -275,6 +279,15 @@ namespace PROTO_TANK
   {
     public TCM_TANK_REPAIR() {}
 
+    private string _TankId = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"TankId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string TankId
+    {
+      get { return _TankId; }
+      set { _TankId = value; }
+    }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -312,7 +325,7 @@ namespace PROTO_TANK
     public TCM_TANK_SELECT_COUNT() {}
 
     private uint _Silver = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Silver", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"Silver", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(uint))]
     public uint Silver
     {
@@ -725,6 +738,31 @@ namespace PROTO_TANK
   {
     public TSM_TANK_DURABLE_UPDATE() {}
 
+    private string _Id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Id
+    {
+      get { return _Id; }
+      set { _Id = value; }
+    }
+    private uint _Durable = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Durable", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Durable
+    {
+      get { return _Durable; }
+      set { _Durable = value; }
+    }
+    private uint _DurableExpense = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"DurableExpense", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint DurableExpense
+    {
+      get { return _DurableExpense; }
+      set { _DurableExpense = value; }
+    }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -734,6 +772,23 @@ namespace PROTO_TANK
   public partial class TSM_TANK_EVOLUTION_UPDATE : global::ProtoBuf.IExtensible
   {
     public TSM_TANK_EVOLUTION_UPDATE() {}
+
+    private string _TankId = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"TankId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string TankId
+    {
+      get { return _TankId; }
+      set { _TankId = value; }
+    }
+    private uint _EvolutionLevel = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"EvolutionLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint EvolutionLevel
+    {
+      get { return _EvolutionLevel; }
+      set { _EvolutionLevel = value; }
+    }
 
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -923,10 +978,10 @@ namespace PROTO_TANK
   {
     public TSM_TANK_ORNAMENT_UPDATE() {}
 
-    private uint _id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint id
+    private string _id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string id
     {
       get { return _id; }
       set { _id = value; }
@@ -982,6 +1037,23 @@ namespace PROTO_TANK
   public partial class TSM_TANK_PARTS_SLOT_COUNT : global::ProtoBuf.IExtensible
   {
     public TSM_TANK_PARTS_SLOT_COUNT() {}
+
+    private string _TankId = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"TankId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string TankId
+    {
+      get { return _TankId; }
+      set { _TankId = value; }
+    }
+    private uint _PartsSlot = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"PartsSlot", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint PartsSlot
+    {
+      get { return _PartsSlot; }
+      set { _PartsSlot = value; }
+    }
 
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1081,10 +1153,10 @@ namespace PROTO_TANK
       get { return _stdTankID; }
       set { _stdTankID = value; }
     }
-    private int _Price = default(int);
+    private uint _Price = default(uint);
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Price", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int Price
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Price
     {
       get { return _Price; }
       set { _Price = value; }
