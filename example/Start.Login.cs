@@ -49,7 +49,10 @@ namespace Example
             mOut.WriteLine("object " + path);
         }
 
-        /// <summary>prefab PATH TYPE: the game's script TYPE on the prefab that Resources.Load gives for PATH (what the prefab would hold).</summary>
+        /// <summary>
+        /// prefab PATH TYPE [PART]: the game's script TYPE on the prefab that Resources.Load gives for PATH
+        /// (what the prefab would hold), or on its part PART (a path inside it, as a model's tank_CheShen).
+        /// </summary>
         private void Prefab(string[] a)
         {
             Type type = EngineHost.FindType(a[2]);
@@ -58,11 +61,15 @@ namespace Example
                 throw new ArgumentException("no component type " + a[2]);
             }
             GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
+            if (a.Length > 3)
+            {
+                prefab = EngineHost.MakePlaceholderPath(prefab, a[3]);
+            }
             if (prefab.GetComponent(type) == null)
             {
                 prefab.AddComponent(type);
             }
-            mOut.WriteLine("prefab " + a[1] + " holds " + type.Name);
+            mOut.WriteLine("prefab " + a[1] + " holds " + type.Name + (a.Length > 3 ? " in " + a[3] : ""));
         }
     }
 }

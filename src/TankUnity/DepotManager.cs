@@ -87,6 +87,11 @@ namespace TankUnity
             {
                 TankNetDataHolder.sActiveType = new List<PROTO_TASK_INFO.ActiveType>(((PROTO_TASK_INFO.TSM_ACTIVE_INIT)Obj).vecType);
             }
+            else if (Obj is PROTO_MEMBER.TSM_MEMBER_LIST)                //(40, 0) 成员：出战的成员加到坦克属性、战斗力上
+            {
+                TankNetDataHolder.sMemberItems = new List<PROTO_MEMBER.TCltMemberInfo>(((PROTO_MEMBER.TSM_MEMBER_LIST)Obj).Members);
+                MembersDataPool.Pool().MemberList(Obj);
+            }
             else if (Obj is PROTO_LIMIT.TSM_CLIENT_LIMIT)                //(34, 1) 客户端的各项限制
             {
                 TankNetDataHolder.sClientLimit = new List<PROTO_LIMIT.TCltLimit>(((PROTO_LIMIT.TSM_CLIENT_LIMIT)Obj).limits);

@@ -319,6 +319,11 @@ namespace UnityEngine
             this.shader = shader;
         }
 
+        /// <summary>A blank material asset: Resources.Load of a material no one made.</summary>
+        private Material()
+        {
+        }
+
         public Material(Material source)
         {
             shader = source.shader;
