@@ -60,8 +60,8 @@ namespace Example
         }
 
         /// <summary>
-        /// set PATH TYPE FIELD VALUE: a value the scene saved in a field of the game's script TYPE at PATH
-        /// (a number, true/false, an enum value's name or a text), as set in the script's inspector.
+        /// set PATH TYPE FIELD VALUE: a value the scene saved in a field (or property, as a sprite's name) of
+        /// the script TYPE at PATH (a number, true/false, an enum value's name or a text), as set in its inspector.
         /// </summary>
         private void Set(string[] a)
         {
@@ -71,14 +71,23 @@ namespace Example
                 throw new ArgumentException("no " + a[2] + " at " + a[1]);
             }
             FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (field == null)
+            PropertyInfo property = field == null ? script.GetType().GetProperty(a[3], BindingFlags.Instance | BindingFlags.Public) : null;
+            if (field == null && (property == null || !property.CanWrite))
             {
                 throw new ArgumentException("no field " + a[3] + " in " + a[2]);
             }
+            Type valueType = field != null ? field.FieldType : property.PropertyType;
             string text = Rest(a, 4);
-            object value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, text)
-                : Convert.ChangeType(text, field.FieldType, System.Globalization.CultureInfo.InvariantCulture);
-            field.SetValue(script, value);
+            object value = valueType.IsEnum ? Enum.Parse(valueType, text)
+                : Convert.ChangeType(text, valueType, System.Globalization.CultureInfo.InvariantCulture);
+            if (field != null)
+            {
+                field.SetValue(script, value);
+            }
+            else
+            {
+                property.SetValue(script, value, null);
+            }
             mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
         }
     }

@@ -1048,7 +1048,8 @@ namespace TankUnity
                     {
                         mGridsList[iIndex].SSlot = mDataPartMsg[iBagIndex].mLoc;
                     }
-                    mGridsList[iIndex].KeepEmpty(iIndex, "empty", GridState.Open_Empty);
+                    //还没有买的配件：点中时打开购买界面
+                    mGridsList[iIndex].KeepEmpty(iIndex, "empty", GridState.No_Init);
                 }
                 else
                 {
