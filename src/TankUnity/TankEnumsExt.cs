@@ -49,7 +49,7 @@ namespace TankUnity
     public enum eClient2UIMainMsg
     {
         eClient2UIMainuRequestPipei = 1,                //请求匹配
-        eClient2UIMainSendTankXiangQingMsg = 2,         //坦克详情
+        eClient2UIMainSendTankXiangQingMsg = (int)ENUM_MobileMessage.EMESSAGE_ID_FRESH_TANKPROP,     //坦克详情（坦克信息界面显示 mObj 这辆坦克）
         eClient2UIMainCanSendMsgId = (int)GameMessageType.Game_UI_Message,
     }
 

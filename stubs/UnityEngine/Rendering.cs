@@ -472,7 +472,23 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        public Mesh sharedMesh;
+        [SerializeField]
+        private Mesh m_Mesh;
+
+        /// <summary>The model's mesh; a filter on a blank placeholder (a model no one made) holds a blank mesh.</summary>
+        public Mesh sharedMesh
+        {
+            get
+            {
+                if (m_Mesh == null && (object)gameObject != null && EngineHost.IsPlaceholder(gameObject))
+                {
+                    m_Mesh = new Mesh();
+                    m_Mesh.name = gameObject.name;
+                }
+                return m_Mesh;
+            }
+            set { m_Mesh = value; }
+        }
 
         public Mesh mesh
         {
