@@ -510,6 +510,14 @@ namespace TankUnity
                         if (Data != null)
                         {
                             TankNetDataHolder.sTanks = new List<TCltTankInfo>(Data.Tanks);
+                            //整个坦克列表：先清掉坦克表中以前记着的实例ID（换了帐号）
+                            if (DataManager.s_TankList != null)
+                            {
+                                foreach (DataResearchData Row in DataManager.s_TankList.Values)
+                                {
+                                    Row.m_InsTankId = null;
+                                }
+                            }
                             for (int i = 0; i < Data.Tanks.Count; i++)
                             {
                                 SetInsTankId(Data.Tanks[i], Data.Tanks[i].Id);

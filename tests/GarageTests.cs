@@ -1,0 +1,469 @@
+using System;
+using System.Collections.Generic;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A logged-in player in the depot with the garage's data (tanks, crew, tech levels, slots) and
+    /// the garage screens the run adds: the research screen, the parts, strengthen, paint, handbook,
+    /// repair and tank info panels, as README's garage scripts build them.
+    /// </summary>
+    internal class GarageScene : IDisposable
+    {
+        public const string Cam = "\"UI Root (2D)/Camera";
+        public const string Research = Cam + "/ResearchUINew";
+        public const string Tree = Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common/DPanel/Common";
+        public const string Dev = Research + "/TankInfoDevUIPanel";
+        public const string Info = Research + "/TankInfoUIPanel";
+        public const string Units = Cam + "/UnitMainUI/mContext";
+
+        public const string Summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":50000,\"ResExp\":5000,\"SumDamage\":\"0\"}";
+        public const string TankT1 = "{\"Id\":\"t1\",\"StdID\":10003,\"Durable\":30,\"DurableExpense\":500,\"PartsSlot\":2,\"Parts\":[{\"ID\":1,\"Level\":1,\"PutOn\":true},{\"ID\":3,\"Level\":0,\"PutOn\":false}]}";
+        public const string TankT2 = "{\"Id\":\"t2\",\"StdID\":20001,\"Durable\":100,\"ExpirationTime\":3600,\"Parts\":[]}";
+
+        public readonly LoginScene Scene;
+
+        /// <summary>The player in the depot; TANKS and SEL (JSON lists) as the room server sends them.</summary>
+        public GarageScene(string tanks = TankT1 + "," + TankT2, string sel = "{\"Id\":\"t1\",\"Position\":1},{\"Id\":\"t2\",\"Position\":2}",
+            string summoner = Summoner, int slots = 2, int lightTech = 3)
+        {
+            Reset();
+            Scene = new LoginScene();
+            Scene.EnterDepot("alice", summoner);
+            List<string> parts = new List<string>();
+            for (int i = 0; i < 18; i++)
+            {
+                parts.Add("{\"id\":" + i + ",\"level1\":" + (i < 6 ? lightTech : 1) + "}");
+            }
+            Scene.Run("server depot TSM_TANK_LIST {\"Tanks\":[" + tanks + "]}",
+                "server depot TSM_MEMBER_LIST {\"Members\":[{\"Id\":\"m1\",\"StdID\":101,\"Level\":1,\"Select\":true,\"Skills\":[{\"SkillID\":100,\"SkillLevel\":1}]}],\"MaxCount\":10}",
+                "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"i1\",\"StdItemId\":3001,\"Count\":3}]}",
+                "server depot TSM_TANK_SELECT {\"SelTanks\":[" + sel + "]}",
+                "server depot TSM_TANK_SELECT_COUNT {\"Count\":" + slots + "}",
+                "server depot TSM_TANK_INTENSIFY {\"Intensifys\":[" + string.Join(",", parts) + "]}",
+                "server depot TSM_TANK_INTENSIFY_COOLDOWN {\"CoolDowns\":[{\"Slive\":1000},{\"Slive\":1000},{\"Slive\":1000}]}",
+                "server depot TSM_TANK_CARPORT_PRICE {\"Prices\":[{\"Index\":2,\"PriceS\":20000},{\"Index\":3,\"PriceS\":40000}]}");
+            Scene.WaitFor(() => TankNetDataHolder.sCarPostPrice != null);
+            Scene.Run("add " + Cam + "\" UICamera", "tag \"Main Camera\" MainCamera", "object ShowCurTank", "object TankPosition",
+                "prefab tanks/10003/10003 MeshFilter tank_CheShen", "prefab tanks/20001/20001 MeshFilter tank_CheShen",
+                "prefab tanks/32004/32004 MeshFilter tank_CheShen",
+                "add " + Cam + "/MainUI\" TankUnity.MainUI");
+        }
+
+        /// <summary>What earlier players left in the game's statics.</summary>
+        private static void Reset()
+        {
+            TankNetDataHolder.sCurTankIndex = 0;
+            TankNetDataHolder.sCarPostPrice = null;
+            TankNetDataHolder.sParts = null;
+            TankNetDataHolder.sTankCoolDown = null;
+            TankNetDataHolder.sOrnamentItems = new List<PROTO_TANK.TCltOrnament>();
+            TankNetDataHolder.sCheckSelTanks = false;
+            MainUI.s_MainUI = null;
+            PanelUIController.OnDestroy();
+            PoolManager.Release(true);
+            OnPaintUpdateDate.sPaintItemData = null;
+            OnPaintUpdateDate.sPaintItemList = null;
+            OnPaintUpdateDate.sCurItemID = -1;
+            OnPaintUpdateDate.sPaintOpen = false;
+            OnPaintUpdateDate.sPaintCamera = null;
+            OnPaintUpdateDate.sScroll = null;
+            OnPaintUpdateDate.sScrollTotalH = 0;
+            OnPaintUpdateDate.texture = null;
+            OnPaintUpdateDate.render = null;
+            UIStrength.mChooseUpdate = false;
+        }
+
+        public void Dispose()
+        {
+            Scene.Dispose();
+        }
+
+        /// <summary>The lines in order; a frame passes after each tap, as between a player's taps.</summary>
+        public void Run(params string[] lines)
+        {
+            foreach (string line in lines)
+            {
+                Scene.Run(line);
+                if (line.StartsWith("tap ", StringComparison.Ordinal))
+                {
+                    Scene.Run("frames 1");
+                }
+            }
+        }
+
+        public string Text(string path)
+        {
+            return EngineHost.FindPath(path.Trim('"')).GetComponent<UILabel>().text;
+        }
+
+        public string Sprite(string path)
+        {
+            return EngineHost.FindPath(path.Trim('"')).GetComponent<UISprite>().spriteName;
+        }
+
+        public bool Active(string path)
+        {
+            GameObject go = EngineHost.FindPath(path.Trim('"'));
+            return (object)go != null && go.activeInHierarchy;
+        }
+
+        public bool On(string path)
+        {
+            return EngineHost.FindPath(path.Trim('"')).GetComponent<UISprite>().enabled;
+        }
+
+        /// <summary>Waits until the room server got a message holding TEXT.</summary>
+        public void Sent(string text)
+        {
+            Scene.WaitFor(() => Scene.Received("depot", text));
+        }
+
+        public void Server(string message, Func<bool> until)
+        {
+            Scene.Run("server depot " + message);
+            Scene.WaitFor(until);
+        }
+
+        private void AddLinked(string owner, string type, string field, string target, string targetType)
+        {
+            Run("add " + target + "\" TankUnity." + targetType, "link " + owner + "\" TankUnity." + type + " " + field + " " + target + "\"");
+        }
+
+        /// <summary>The research screen: its three pages, the country tabs, the cards and slots, the confirm dialog.</summary>
+        public void AddResearch()
+        {
+            Run("add " + Cam + "/MainUI/MainUIPanel/ResearchBtn\" TankUnity.OnClickResearch",
+                "hide " + Research + "/ResearchUIPanel\"", "hide " + Dev + "\"", "hide " + Info + "\"",
+                "add " + Research + "\" TankUnity.ResearchUI",
+                "object " + Tree + "\"", "prefab ui/Research_ui/SearchTank TankUnity.OnSearchTankItem",
+                "prefab ui/Research_ui/CangkuTank TankUnity.OnClickCangKuTankItem",
+                "add " + Research + "/ResearchUIPanel\" TankUnity.OnResearchUIRefresh");
+            string[] tabs = { "M", "D", "S" };
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                string tab = Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + tabs[i] + "\"";
+                Run("add " + tab + " TankUnity.OnClickTankCoutry", "set " + tab + " TankUnity.OnClickTankCoutry coutry " + i,
+                    "set " + tab + " TankUnity.OnClickTankCoutry isCounty true");
+            }
+            Run("add " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh",
+                "link " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh m_TankInfoUI " + Info + "\"",
+                "link " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh m_TankDevelopUI " + Dev + "\"",
+                "link " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh m_ResearchUI " + Research + "/ResearchUIPanel\"",
+                "add " + Dev + "/showTankObject/Camera\" TankUnity.RenderTank",
+                "add " + Dev + "/m_StrengthButton\" TankUnity.OnClickTankInfoStrength",
+                "add " + Dev + "/CenterAnchor/Bottom/BottomBase/DecButton\" TankUnity.OnClickDevelop",
+                "add " + Info + "\" TankUnity.OnTankInfoUIRefresh",
+                "link " + Info + "\" TankUnity.OnTankInfoUIRefresh m_TankInfoUI " + Info + "\"",
+                "link " + Info + "\" TankUnity.OnTankInfoUIRefresh m_ResearchUI " + Research + "/ResearchUIPanel\"",
+                "link " + Info + "\" TankUnity.OnTankInfoUIRefresh m_PutPosObject " + Info + "/CenterAnchor/Center/PutPosPanel\"",
+                "hide " + Info + "/CenterAnchor/Center/PutPosPanel\"",
+                "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CommitButton\" TankUnity.OnClickCkSelect",
+                "add " + Info + "/showTankObject/Camera\" TankUnity.RenderTank",
+                "add " + Info + "/m_TankSellBtn\" TankUnity.OnClickResearchSellTank",
+                "add " + Info + "/CenterAnchor/TopRight/Close\" TankUnity.OnClickTankInfoClose",
+                "add " + Cam + "/SecondConfirm/ConfirmButton\" TankUnity.OnClickSecondConfirmConfirm",
+                "hide " + Cam + "/SecondConfirm\"", "frames 2");
+        }
+
+        /// <summary>Research open on the country tab (0 M, 1 D, 2 S), the card named Tank N tapped.</summary>
+        public void OpenCard(int country, int card)
+        {
+            Run("tap " + Cam + "/MainUI/MainUIPanel/ResearchBtn\"",
+                "tap " + Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + "MDS"[country] + "\"",
+                "tap " + Tree + "/Tank" + card + "\"", "frames 1");
+        }
+
+        /// <summary>The parts screen with four bag and four worn grids, its side panels and buttons.</summary>
+        public void AddParts()
+        {
+            Run("add " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager",
+                "add " + Cam + "/MainUI/MainUIPanel/PartBtn\" TankUnity.UnitUI",
+                "hide " + Cam + "/UnitMainUI\"", "add " + Cam + "/UnitMainUI\" TankUnity.UnitsMainUI");
+            string main = Cam + "/UnitMainUI";
+            for (int i = 0; i < 4; i++)
+            {
+                AddLinked(main, "UnitsMainUI", "mGridsList", Units + "/Bag/Grid" + i, "UnitGridUI");
+                AddLinked(main, "UnitsMainUI", "mWearGrids", Units + "/Body/Wear" + i, "UnitGridUI");
+            }
+            string[][] panels =
+            {
+                new[] { "UnitBuyUI", "mUnitBuyUI", "mSelectUI", "mBtnBuy" },
+                new[] { "UnitWearSellUI", "mUnitWearSellUI", "mSelectUI", "mBtnWear" },
+                new[] { "UnitTakeOffUI", "mUnitTakeOffUI", "mSelectGrid", "onTakOff" },
+            };
+            foreach (string[] p in panels)
+            {
+                string at = Units + "/" + p[0];
+                AddLinked(main, "UnitsMainUI", p[1], at, p[0]);
+                AddLinked(at, p[0], p[2], at + "/" + p[2], "UnitGridUI");
+                AddLinked(at, p[0], p[3], at + "/" + p[3], "UIPressed");
+            }
+            AddLinked(Units + "/UnitTakeOffUI", "UnitTakeOffUI", "onStrength", Units + "/UnitTakeOffUI/onStrength", "UIPressed");
+            AddLinked(main, "UnitsMainUI", "mPanelYesUI", Units + "/PanelYes", "PanelYesUI");
+            AddLinked(main, "UnitsMainUI", "mUnitYesOrNoUI", Units + "/YesOrNo", "UnitYesOrNoUI");
+            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mYesPress", Units + "/YesOrNo/Yes", "UIPressed");
+            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mNoPress", Units + "/YesOrNo/No", "UIPressed");
+            foreach (string b in new[] { "mPrePage", "mNextPage", "mCloseBtn" })
+            {
+                AddLinked(main, "UnitsMainUI", b, Units + "/" + b, "UIPressed");
+            }
+            for (int i = 1; i <= 3; i++)
+            {
+                Run("link " + Units + "/UnitTakeOffUI\" TankUnity.UnitTakeOffUI mNowAttr" + i + " " + Units + "/UnitTakeOffUI/Attr" + i + "/Now\"");
+            }
+            Run("link " + Units + "/UnitBuyUI\" TankUnity.UnitBuyUI mItemNum " + Units + "/UnitBuyUI/ItemCost/Num\"", "frames 2");
+        }
+
+        /// <summary>The depot's main screen data (DepotUIDataUpdate) with the tank summary it refreshes.</summary>
+        public void AddDepotSummary()
+        {
+            string simple = Cam + "/MainUI/MainUIPanel/TankInfoSimple";
+            Run("add " + simple + "\" TankUnity.UITankInfoSimple");
+            foreach (string bar in new[] { "m_FightPowerBar", "m_DefeneBar", "m_AttackBar", "m_HpBar", "m_SpeedBar", "m_FightSpeedBar" })
+            {
+                AddLinked(simple, "UITankInfoSimple", bar, simple + "/" + bar, "UIProBar");
+            }
+            Run("add " + Cam + "/MainUI\" TankUnity.DepotUIDataUpdate",
+                "link " + Cam + "/MainUI\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + simple + "\"", "frames 2");
+        }
+    }
+
+    /// <summary>
+    /// The garage's jobs run from the start: tanks, research, slots, strengthening, evolution,
+    /// parts, paint, handbook and repair, each through the screens as a run joins them.
+    /// </summary>
+    public class GarageTests : IDisposable
+    {
+        private GarageScene mGarage;
+
+        public void Dispose()
+        {
+            if (mGarage != null)
+            {
+                mGarage.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SelectingATankShowsItsSummaryAndFullDetail()
+        {
+            mGarage = new GarageScene();
+            mGarage.AddDepotSummary();
+            string simple = GarageScene.Cam + "/MainUI/MainUIPanel/TankInfoSimple";
+            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank",
+                "hide " + GarageScene.Cam + "/InfoPanelUI\"", "add " + GarageScene.Cam + "/InfoPanelUI\" TankUnity.UITankInfo",
+                "add " + simple + "/m_InfoButton\" TankUnity.OnOpenNewPanel",
+                "set " + simple + "/m_InfoButton\" TankUnity.OnOpenNewPanel m_Panel InfoPanelUI_33", "frames 2");
+            // table 800 + tech (6 parts at level 3: 6 x 60) + the fitted part at level 1 (40)
+            Assert.Equal("M3斯图亚特", mGarage.Text(simple + "/m_name_UILabel"));
+            Assert.Equal("1200", mGarage.Text(simple + "/m_FightPower_UILabel"));
+
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"", "tap " + simple + "/m_InfoButton\"");
+            Assert.Equal("二号坦克", mGarage.Text(simple + "/m_name_UILabel"));
+            Assert.Equal("二号坦克", mGarage.Text(GarageScene.Cam + "/InfoPanelUI/m_MingCheng_UILabel"));
+            Assert.Equal("1140", mGarage.Text(GarageScene.Cam + "/InfoPanelUI/m_FightingPower"));
+        }
+
+        [Fact]
+        public void ResearchTreeDevelopsATank()
+        {
+            mGarage = new GarageScene();
+            mGarage.AddResearch();
+            mGarage.OpenCard(2, 0);
+            Assert.Equal("T-34", mGarage.Text(GarageScene.Dev + "/m_Info_MingCheng_UILabel"));
+            Assert.Equal("[8fb372]需求金币:50000/30000", mGarage.Text(GarageScene.Dev + "/m_Info_NeedGold_UILabel"));
+
+            mGarage.Run("tap " + GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/DecButton\"");
+            mGarage.Sent("TCM_TANK_ADD {\"StdTankID\":30003}");
+            mGarage.Server("TSM_TANK_ADD {\"Tank\":{\"Id\":\"t3\",\"StdID\":30003}}", () => mGarage.Active(GarageScene.Info));
+            Assert.Equal("T-34", mGarage.Text(GarageScene.Info + "/m_Info_MingCheng_UILabel"));
+            Assert.Equal("[9a231b]未放入车位", mGarage.Text(GarageScene.Info + "/m_IsNotPutPos_UILabel"));
+            Assert.False(mGarage.Active(GarageScene.Dev));
+        }
+
+        [Fact]
+        public void GarageSlotsTakeATankBuyASlotAndSell()
+        {
+            mGarage = new GarageScene(GarageScene.TankT1 + "," + GarageScene.TankT2 + ",{\"Id\":\"t3\",\"StdID\":30003}");
+            mGarage.AddResearch();
+            mGarage.OpenCard(2, 0);
+            string slots = GarageScene.Info + "/CangKuBaseObject";
+            Assert.Equal("限时:1小时", mGarage.Text(slots + "/CangKuItem1/Limit"));
+            Assert.Equal("[cecece]20000", mGarage.Text(slots + "/CangKuItem2/MoneyLabel"));
+
+            mGarage.Run("tap " + slots + "/CangKuItem1\"", "tap " + GarageScene.Info + "/CenterAnchor/Center/PutPosPanel/Center/CommitButton\"");
+            mGarage.Sent("TCM_TANK_SELECT {\"id\":\"t3\",\"Position\":2}");
+            mGarage.Run("server depot TSM_TANK_SELECT_REMOVE {\"Id\":\"t2\"}");
+            mGarage.Server("TSM_TANK_SELECT_APPEND {\"tank1\":{\"Id\":\"t3\",\"Position\":2}}", () => mGarage.Text(slots + "/CangKuItem1/NameLabel") == "T-34");
+            Assert.Equal("[bbd048]已放入车位", mGarage.Text(GarageScene.Info + "/m_IsNotPutPos_UILabel"));
+
+            mGarage.Run("tap " + slots + "/CangKuItem2\"");
+            mGarage.Sent("TCM_TANK_SELECT_COUNT {\"Silver\":0}");
+            mGarage.Server("TSM_TANK_SELECT_COUNT {\"Count\":3}", () => TankNetDataHolder.CangkuCount == 3);
+            Assert.Equal("将当前坦克放入该车位/n空余车位:1", mGarage.Text(slots + "/CangKuItem2/TipLabel"));
+
+            mGarage.Run("tap " + GarageScene.Info + "/m_TankSellBtn\"", "tap " + GarageScene.Cam + "/SecondConfirm/ConfirmButton\"");
+            mGarage.Sent("TCM_TANK_SELL {\"TankId\":\"t3\"}");
+            mGarage.Server("TSM_TANK_DEL {\"Id\":\"t3\"}", () => !mGarage.Active(GarageScene.Info));
+            Assert.True(mGarage.Active(GarageScene.Tree));
+        }
+
+        [Fact]
+        public void StrengtheningRaisesATechLevelAndStartsTheCooldown()
+        {
+            mGarage = new GarageScene();
+            string ui = GarageScene.Cam + "/StrengthenUI";
+            string[] tabs = { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" };
+            mGarage.Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength",
+                "add " + ui + "/mContext/CenterAnchor/Item\" TankUnity.OnSelectGridBtn",
+                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
+            foreach (string tab in tabs)
+            {
+                string at = ui + "/mContext/CenterAnchor/Tab/" + tab + "\"";
+                mGarage.Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tab,
+                    "set " + at + " UISprite spriteName tab_Up", "add " + at + " TankUnity.TipStrengthShow");
+            }
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Tab/TANK_MIDDLE\"");
+            string middle = ui + "/mContext/CenterAnchor/Middle";
+            Assert.Equal("当前科技等级: 1/10", mGarage.Text(middle + "/0_Select/2_leve"));
+            Assert.Equal("[97ed00]所需金币: 50000/4000", mGarage.Text(middle + "/3_Middle/2_NeedRmb"));
+
+            mGarage.Run("tap " + middle + "/GradeUp\"");
+            mGarage.Sent("TCM_TANK_INTENSIFY {\"id\":6}");
+            mGarage.Server("TSM_TANK_INTENSIFY_UPDATE {\"Intensify\":{\"id\":6,\"level1\":2}}", () => mGarage.Text(middle + "/0_Select/2_leve") == "当前科技等级: 2/10");
+            mGarage.Server("TSM_TANK_INTENSIFY_COOLDOWN {\"CoolDowns\":[{},{\"ExpirationTime\":1200,\"Slive\":1000},{}]}", () => mGarage.Active(middle + "/SpeedUp_Money"));
+            Assert.False(mGarage.Active(middle + "/GradeUp"));
+            mGarage.Scene.WaitFor(() => mGarage.Text(middle + "/3_Middle/4_CurCoolTime") == "[9a231b]当前冷却时间: 19:59秒");
+        }
+
+        [Fact]
+        public void EvolvingRaisesTheTankTier()
+        {
+            mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]}," + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
+            mGarage.AddDepotSummary();
+            mGarage.AddResearch();
+            string info = GarageScene.Cam + "/InfoPanelUI";
+            mGarage.Run("add " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\" TankUnity.TankEvolutionPanelEnter",
+                "link " + GarageScene.Info + "\" TankUnity.OnTankInfoUIRefresh m_EvolutionButton " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"",
+                "hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
+                "hide " + info + "/EvolutionPanel\"", "add " + info + "/EvolutionPanel\" TankUnity.TankEvolutionEnter",
+                "add " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\" TankUnity.TankEvolution",
+                "add " + info + "/mUpgradePanelButton\" TankUnity.TankEvolutionButton",
+                "link " + info + "/mUpgradePanelButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + info + "/EvolutionPanel\"");
+            mGarage.OpenCard(2, 1);
+            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradePanelButton\"",
+                "tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"", "tap " + GarageScene.Cam + "/SecondConfirm/ConfirmButton\"");
+            mGarage.Sent("TCM_TANK_EVOLUTION {\"TankId\":\"t4\"}");
+            mGarage.Server("TSM_TANK_EVOLUTION_UPDATE {\"TankId\":\"t4\",\"EvolutionLevel\":1}", () => mGarage.Active(info + "/EvolutionPanel/Contents/Right"));
+            Assert.Equal("2阶", mGarage.Text(info + "/EvolutionPanel/Contents/Right/TableLevel"));
+            Assert.Equal("IS-2[9a231b]+I[-]", mGarage.Text(info + "/m_MingCheng_UILabel"));
+            Assert.Equal(1u, DataManager.GetTankInfo("t4").EvolutionLevel);
+        }
+
+        [Fact]
+        public void PartsAreBoughtPutOnAndTakenOff()
+        {
+            mGarage = new GarageScene();
+            mGarage.AddParts();
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/PartBtn\"", "tap " + GarageScene.Units + "/Bag/Grid1\"");
+            Assert.Equal("[a4a4a4]附加装甲", mGarage.Text(GarageScene.Units + "/UnitBuyUI/mSelectName"));
+            mGarage.Run("tap " + GarageScene.Units + "/UnitBuyUI/mBtnBuy\"");
+            mGarage.Sent("TCM_TANK_PARTS_BUY {\"PartsID\":2,\"TankId\":\"t1\"}");
+            mGarage.Server("TSM_TANK_PARTS_CHG {\"TankId\":\"t1\",\"Parts\":{\"ID\":2,\"Open\":true}}", () => mGarage.Text(GarageScene.Units + "/Bag/Grid1/mLevel") == "[a4a4a4]LV.0");
+
+            mGarage.Run("tap " + GarageScene.Units + "/Bag/Grid2\"", "tap " + GarageScene.Units + "/UnitWearSellUI/mBtnWear\"");
+            mGarage.Sent("TCM_TANK_PARTS_PUTON {\"PartsID\":3,\"TankId\":\"t1\"}");
+            mGarage.Server("TSM_TANK_PARTS_CHG {\"TankId\":\"t1\",\"Parts\":{\"ID\":3,\"Open\":true,\"PutOn\":true}}", () => mGarage.Text(GarageScene.Units + "/Body/Wear1/mLevel") == "[a4a4a4]LV.0");
+
+            mGarage.Run("tap " + GarageScene.Units + "/Body/Wear0\"", "tap " + GarageScene.Units + "/UnitTakeOffUI/onTakOff\"");
+            mGarage.Sent("TCM_TANK_PARTS_PUTOFF {\"PartsID\":1,\"TankId\":\"t1\"}");
+            mGarage.Server("TSM_TANK_PARTS_CHG {\"TankId\":\"t1\",\"Parts\":{\"ID\":1,\"Level\":1,\"Open\":true}}", () => mGarage.Text(GarageScene.Units + "/Body/Wear1/mLevel") == string.Empty);
+            Assert.Equal("[a4a4a4]LV.0", mGarage.Text(GarageScene.Units + "/Body/Wear0/mLevel"));
+        }
+
+        [Fact]
+        public void PaintIsPreviewedBoughtAndPutOn()
+        {
+            mGarage = new GarageScene();
+            mGarage.AddDepotSummary();
+            string paint = GarageScene.Cam + "/PaintUI";
+            string item = "ui/Paint_ui/Item";
+            mGarage.Run("prefab " + item + " TankUnity.PaintItem", "prefab " + item + " UIImageButton Buy", "prefab " + item + " TankUnity.OnClickPaintButton Buy",
+                "prefab " + item + " UISprite BuyGround", "prefab " + item + " UILabel Des", "prefab " + item + " UILabel PriceDes",
+                "prefab " + item + " TankUnity.PriceItem PriceButton", "prefab " + item + " UILabel PriceButton/Price",
+                "prefab " + item + " UILabel PriceButton/Time", "prefab " + item + " UISprite PriceButton/GoldType",
+                "prefab " + item + " UISprite PriceButton/Button", "prefab " + item + " UISprite PriceButton/Background",
+                "add " + GarageScene.Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
+                "add " + GarageScene.Cam + "/PaintBuyPanel/Des\" UILabel", "add " + GarageScene.Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
+                "add " + GarageScene.Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + GarageScene.Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
+                "hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
+                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting",
+                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting CurUI " + GarageScene.Cam + "/MainUI\"",
+                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting ChangeToUI " + paint + "\"",
+                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\"");
+            string row = paint + "/mCenter/ItemPanel/10001";
+            Assert.Equal("8000", mGarage.Text(row + "/PriceButton/Price"));
+            Assert.Equal("50000", mGarage.Text(paint + "/mCenter/Center/GoldValue"));
+
+            mGarage.Run("tap " + row + "\"", "tap " + row + "/Buy\"");
+            Assert.Equal("您是否确定花费8000金币购买7秒使用时间？", mGarage.Text(GarageScene.Cam + "/PaintBuyPanel/Des"));
+            mGarage.Run("tap " + GarageScene.Cam + "/PaintBuyPanel/OK\"");
+            mGarage.Sent("TCM_TANK_BUY_ORNAMENT {\"ExpirationTime\":7,\"OrnamentId\":2,\"Type\":0}");
+            // bought: the row asks for it to go on the tank
+            mGarage.Server("TSM_TANK_ORNAMENT_ADD {\"Ornament\":{\"ID\":2,\"ExpirationTime\":604800}}", () => mGarage.Sprite(row + "/BuyGround") == "can_equip");
+            mGarage.Sent("TCM_TANK_SELECT_ORNAMENT {\"id\":\"t1\",\"OrnamentId\":2,\"Type\":0}");
+            mGarage.Server("TSM_TANK_ORNAMENT_UPDATE {\"id\":\"t1\",\"Ornament\":2}", () => mGarage.Sprite(row + "/BuyGround") == "xiexia");
+            Assert.Equal(2u, DataManager.GetTankInfo("t1").Coating);
+        }
+
+        [Fact]
+        public void HandbookBrowsesItsPagesAndJumps()
+        {
+            mGarage = new GarageScene();
+            string book = GarageScene.Cam + "/HandBookUI";
+            string rows = book + "/1_Center/Panel";
+            mGarage.Run("hide " + book + "\"", "add " + rows + "/Part\" TankUnity.CenterPartUI",
+                "add " + rows + "/Part/mBtn\" TankUnity.UIPressed", "link " + rows + "/Part\" TankUnity.CenterPartUI mBtn " + rows + "/Part/mBtn\"",
+                "hide " + rows + "/Part\"", "add " + book + "\" TankUnity.HandBookCenterUI",
+                "link " + book + "\" TankUnity.HandBookCenterUI mPartUI " + rows + "/Part\"");
+            for (int i = 0; i < 3; i++)
+            {
+                mGarage.Run("add " + book + "/0_Left/Tab" + i + "\" TankUnity.UIPressedId", "set " + book + "/0_Left/Tab" + i + "\" TankUnity.UIPressedId mIndex " + i);
+            }
+            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/HandBookBtn\" TankUnity.OnOpenNewPanel",
+                "set " + GarageScene.Cam + "/MainUI/MainUIPanel/HandBookBtn\" TankUnity.OnOpenNewPanel m_Panel HandBookUI_8",
+                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/HandBookBtn\"");
+            Assert.Equal("战车类型", mGarage.Text(rows + "/Center_0/mTitle"));
+            Assert.Equal("M系、D系、S系\n各有所长", mGarage.Text(rows + "/Center_1/mDesc"));
+
+            mGarage.Run("tap " + book + "/0_Left/Tab1\"");
+            Assert.Equal("科技升级", mGarage.Text(rows + "/Center_0/mTitle"));
+            Assert.False(mGarage.Active(rows + "/Center_1"));
+            mGarage.Run("tap " + rows + "/Center_0/mBtn\"");
+            Assert.False(mGarage.Active(book));
+            Assert.True(mGarage.Active(GarageScene.Cam + "/StrengthenUI"));
+        }
+
+        [Fact]
+        public void RepairRepairsTheCurrentTank()
+        {
+            mGarage = new GarageScene();
+            string repair = GarageScene.Cam + "/RepariUI";
+            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/RepairBtn\" TankUnity.OnClickMyRepair",
+                "hide " + repair + "\"", "add " + repair + "\" TankUnity.PopCtrol",
+                "add " + repair + "/RepairPanel/Button\" TankUnity.OnClickRepair",
+                "link " + repair + "/RepairPanel/Button\" TankUnity.OnClickRepair m_PopControl " + repair + "\"",
+                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RepairBtn\"");
+            Assert.True(mGarage.Active(repair));
+            mGarage.Run("tap " + repair + "/RepairPanel/Button\"");
+            mGarage.Sent("TCM_TANK_REPAIR {\"TankId\":\"t1\"}");
+            Assert.False(mGarage.Active(repair));
+            mGarage.Server("TSM_TANK_DURABLE_UPDATE {\"Id\":\"t1\",\"Durable\":100}", () => DataManager.GetTankInfo("t1").Durable == 100);
+            Assert.Equal(0u, DataManager.GetTankInfo("t1").DurableExpense);
+        }
+    }
+}
