@@ -28,7 +28,7 @@ namespace Tests
 
         /// <summary>The player in the depot; TANKS and SEL (JSON lists) as the room server sends them.</summary>
         public GarageScene(string tanks = TankT1 + "," + TankT2, string sel = "{\"Id\":\"t1\",\"Position\":1},{\"Id\":\"t2\",\"Position\":2}",
-            string summoner = Summoner, int slots = 2, int lightTech = 3)
+            string summoner = Summoner, int slots = 2, int[] tech = null)
         {
             Reset();
             Scene = new LoginScene();
@@ -36,7 +36,7 @@ namespace Tests
             List<string> parts = new List<string>();
             for (int i = 0; i < 18; i++)
             {
-                parts.Add("{\"id\":" + i + ",\"level1\":" + (i < 6 ? lightTech : 1) + "}");
+                parts.Add("{\"id\":" + i + ",\"level1\":" + (tech ?? new[] { 3, 1, 1 })[i / 6] + "}");
             }
             Scene.Run("server depot TSM_TANK_LIST {\"Tanks\":[" + tanks + "]}",
                 "server depot TSM_MEMBER_LIST {\"Members\":[{\"Id\":\"m1\",\"StdID\":101,\"Level\":1,\"Select\":true,\"Skills\":[{\"SkillID\":100,\"SkillLevel\":1}]}],\"MaxCount\":10}",
@@ -169,12 +169,18 @@ namespace Tests
                 "hide " + Cam + "/SecondConfirm\"", "frames 2");
         }
 
-        /// <summary>Research open on the country tab (0 M, 1 D, 2 S), the card named Tank N tapped.</summary>
-        public void OpenCard(int country, int card)
+        /// <summary>Research open on the country tab (0 M, 1 D, 2 S).</summary>
+        public void OpenTree(int country)
         {
             Run("tap " + Cam + "/MainUI/MainUIPanel/ResearchBtn\"",
-                "tap " + Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + "MDS"[country] + "\"",
-                "tap " + Tree + "/Tank" + card + "\"", "frames 1");
+                "tap " + Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + "MDS"[country] + "\"");
+        }
+
+        /// <summary>Research open on the country tab, the card named Tank N tapped.</summary>
+        public void OpenCard(int country, int card)
+        {
+            OpenTree(country);
+            Run("tap " + Tree + "/Tank" + card + "\"");
         }
 
         /// <summary>The parts screen with four bag and four worn grids, its side panels and buttons.</summary>
