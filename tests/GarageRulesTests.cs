@@ -212,14 +212,8 @@ namespace Tests
         {
             mGarage = new GarageScene(tech: new[] { 12, 1, 1 });
             string ui = GarageScene.Cam + "/StrengthenUI";
-            mGarage.Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "add " + ui + "/mContext/CenterAnchor/Item\" TankUnity.OnSelectGridBtn");
-            foreach (string tab in new[] { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" })
-            {
-                string at = ui + "/mContext/CenterAnchor/Tab/" + tab + "\"";
-                mGarage.Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tab,
-                    "set " + at + " UISprite spriteName tab_Up", "add " + at + " TankUnity.TipStrengthShow");
-            }
-            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength", "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"");
+            mGarage.AddStrength();
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"");
             string middle = ui + "/mContext/CenterAnchor/Middle";
             // light tech at the highest level the light tanks allow: shown in red, and one-key refuses
             Assert.Equal("当前科技等级: [9a231b]12/12", mGarage.Text(middle + "/0_Select/2_leve"));
@@ -241,8 +235,7 @@ namespace Tests
                 mGarage.Server("TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"i1\",\"StdItemId\":3001,\"Count\":" + counts[i] + "}]}", () => DepotMessage.GetPacketCurItem(3001) == uint.Parse(counts[i]));
                 mGarage.AddDepotSummary();
                 mGarage.AddResearch();
-                mGarage.Run("add " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\" TankUnity.TankEvolutionPanelEnter",
-                    "link " + GarageScene.Info + "\" TankUnity.OnTankInfoUIRefresh m_EvolutionButton " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"");
+                mGarage.AddEvolutionButton();
                 mGarage.OpenCard(2, 1);
                 // 80 stars are not past four of five; 1 of 2 materials is short
                 Assert.True(mGarage.Active(GarageScene.Info));
@@ -257,10 +250,8 @@ namespace Tests
         {
             mGarage = new GarageScene();
             string repair = GarageScene.Cam + "/RepariUI";
-            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/RepairBtn\" TankUnity.OnClickMyRepair",
-                "hide " + repair + "\"", "add " + repair + "\" TankUnity.PopCtrol",
-                "add " + repair + "/RepairPanel/Button\" TankUnity.OnClickRepair",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RepairBtn\"", "tap " + repair + "/RepairPanel/Button\"", "frames 10");
+            mGarage.OpenRepair(false);
+            mGarage.Run("tap " + repair + "/RepairPanel/Button\"", "frames 10");
             Assert.True(OnClickMyRepair.s_IsClickMyRePair);
             Assert.True(mGarage.Active(repair));
             Assert.Equal(0, mGarage.Scene.Count("depot", "TCM_TANK_REPAIR"));

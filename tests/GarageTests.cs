@@ -128,9 +128,52 @@ namespace Tests
             Scene.WaitFor(until);
         }
 
+        /// <summary>The field FIELD of the script TYPE at OWNER refers to TARGET (paths start with a quote).</summary>
+        public void Link(string owner, string type, string field, string target)
+        {
+            Run("link " + owner + "\" TankUnity." + type + " " + field + " " + target + "\"");
+        }
+
         private void AddLinked(string owner, string type, string field, string target, string targetType)
         {
-            Run("add " + target + "\" TankUnity." + targetType, "link " + owner + "\" TankUnity." + type + " " + field + " " + target + "\"");
+            Run("add " + target + "\" TankUnity." + targetType);
+            Link(owner, type, field, target);
+        }
+
+        /// <summary>The strengthen screen: a tab a tank class, the grid template, its button on the main screen.</summary>
+        public void AddStrength()
+        {
+            string ui = Cam + "/StrengthenUI";
+            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "add " + ui + "/mContext/CenterAnchor/Item\" TankUnity.OnSelectGridBtn",
+                "add " + Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
+            foreach (string tab in new[] { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" })
+            {
+                string at = ui + "/mContext/CenterAnchor/Tab/" + tab + "\"";
+                Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tab,
+                    "set " + at + " UISprite spriteName tab_Up", "add " + at + " TankUnity.TipStrengthShow");
+            }
+        }
+
+        /// <summary>The tank info page's evolution button (shown when the tank can evolve).</summary>
+        public void AddEvolutionButton()
+        {
+            string button = Info + "/CenterAnchor/Left/LeftBase/EvolutionButton";
+            Run("add " + button + "\" TankUnity.TankEvolutionPanelEnter");
+            Link(Info, "OnTankInfoUIRefresh", "m_EvolutionButton", button);
+        }
+
+        /// <summary>The repair popup with its confirm button (joined to the popup when LINKED), opened from the main screen.</summary>
+        public void OpenRepair(bool linked)
+        {
+            string repair = Cam + "/RepariUI";
+            Run("add " + Cam + "/MainUI/MainUIPanel/RepairBtn\" TankUnity.OnClickMyRepair",
+                "hide " + repair + "\"", "add " + repair + "\" TankUnity.PopCtrol",
+                "add " + repair + "/RepairPanel/Button\" TankUnity.OnClickRepair");
+            if (linked)
+            {
+                Link(repair + "/RepairPanel/Button", "OnClickRepair", "m_PopControl", repair);
+            }
+            Run("tap " + Cam + "/MainUI/MainUIPanel/RepairBtn\"");
         }
 
         /// <summary>The research screen: its three pages, the country tabs, the cards and slots, the confirm dialog.</summary>
@@ -149,17 +192,17 @@ namespace Tests
                 Run("add " + tab + " TankUnity.OnClickTankCoutry", "set " + tab + " TankUnity.OnClickTankCoutry coutry " + i,
                     "set " + tab + " TankUnity.OnClickTankCoutry isCounty true");
             }
-            Run("add " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh",
-                "link " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh m_TankInfoUI " + Info + "\"",
-                "link " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh m_TankDevelopUI " + Dev + "\"",
-                "link " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh m_ResearchUI " + Research + "/ResearchUIPanel\"",
-                "add " + Dev + "/showTankObject/Camera\" TankUnity.RenderTank",
+            string tree = Research + "/ResearchUIPanel";
+            Run("add " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh", "add " + Info + "\" TankUnity.OnTankInfoUIRefresh");
+            Link(Dev, "OnTankInfoDevUIRefresh", "m_TankInfoUI", Info);
+            Link(Dev, "OnTankInfoDevUIRefresh", "m_TankDevelopUI", Dev);
+            Link(Dev, "OnTankInfoDevUIRefresh", "m_ResearchUI", tree);
+            Link(Info, "OnTankInfoUIRefresh", "m_TankInfoUI", Info);
+            Link(Info, "OnTankInfoUIRefresh", "m_ResearchUI", tree);
+            Link(Info, "OnTankInfoUIRefresh", "m_PutPosObject", Info + "/CenterAnchor/Center/PutPosPanel");
+            Run("add " + Dev + "/showTankObject/Camera\" TankUnity.RenderTank",
                 "add " + Dev + "/m_StrengthButton\" TankUnity.OnClickTankInfoStrength",
                 "add " + Dev + "/CenterAnchor/Bottom/BottomBase/DecButton\" TankUnity.OnClickDevelop",
-                "add " + Info + "\" TankUnity.OnTankInfoUIRefresh",
-                "link " + Info + "\" TankUnity.OnTankInfoUIRefresh m_TankInfoUI " + Info + "\"",
-                "link " + Info + "\" TankUnity.OnTankInfoUIRefresh m_ResearchUI " + Research + "/ResearchUIPanel\"",
-                "link " + Info + "\" TankUnity.OnTankInfoUIRefresh m_PutPosObject " + Info + "/CenterAnchor/Center/PutPosPanel\"",
                 "hide " + Info + "/CenterAnchor/Center/PutPosPanel\"",
                 "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CommitButton\" TankUnity.OnClickCkSelect",
                 "add " + Info + "/showTankObject/Camera\" TankUnity.RenderTank",
@@ -323,16 +366,7 @@ namespace Tests
         {
             mGarage = new GarageScene();
             string ui = GarageScene.Cam + "/StrengthenUI";
-            string[] tabs = { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" };
-            mGarage.Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength",
-                "add " + ui + "/mContext/CenterAnchor/Item\" TankUnity.OnSelectGridBtn",
-                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
-            foreach (string tab in tabs)
-            {
-                string at = ui + "/mContext/CenterAnchor/Tab/" + tab + "\"";
-                mGarage.Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tab,
-                    "set " + at + " UISprite spriteName tab_Up", "add " + at + " TankUnity.TipStrengthShow");
-            }
+            mGarage.AddStrength();
             mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Tab/TANK_MIDDLE\"");
             string middle = ui + "/mContext/CenterAnchor/Middle";
             Assert.Equal("当前科技等级: 1/10", mGarage.Text(middle + "/0_Select/2_leve"));
@@ -353,9 +387,8 @@ namespace Tests
             mGarage.AddDepotSummary();
             mGarage.AddResearch();
             string info = GarageScene.Cam + "/InfoPanelUI";
-            mGarage.Run("add " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\" TankUnity.TankEvolutionPanelEnter",
-                "link " + GarageScene.Info + "\" TankUnity.OnTankInfoUIRefresh m_EvolutionButton " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"",
-                "hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
+            mGarage.AddEvolutionButton();
+            mGarage.Run("hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
                 "hide " + info + "/EvolutionPanel\"", "add " + info + "/EvolutionPanel\" TankUnity.TankEvolutionEnter",
                 "add " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\" TankUnity.TankEvolution",
                 "add " + info + "/mUpgradePanelButton\" TankUnity.TankEvolutionButton",
@@ -459,11 +492,7 @@ namespace Tests
         {
             mGarage = new GarageScene();
             string repair = GarageScene.Cam + "/RepariUI";
-            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/RepairBtn\" TankUnity.OnClickMyRepair",
-                "hide " + repair + "\"", "add " + repair + "\" TankUnity.PopCtrol",
-                "add " + repair + "/RepairPanel/Button\" TankUnity.OnClickRepair",
-                "link " + repair + "/RepairPanel/Button\" TankUnity.OnClickRepair m_PopControl " + repair + "\"",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RepairBtn\"");
+            mGarage.OpenRepair(true);
             Assert.True(mGarage.Active(repair));
             mGarage.Run("tap " + repair + "/RepairPanel/Button\"");
             mGarage.Sent("TCM_TANK_REPAIR {\"TankId\":\"t1\"}");
