@@ -91,6 +91,14 @@ namespace Tests
             Assert.Equal("[FF2929]所有中坦部件科技等级:3", mGarage.Text(GarageScene.Dev + "/m_Info_NeedPartLevel_UILabel"));
             Assert.True(mGarage.Active(GarageScene.Dev + "/mOpenBuyUITrans"));
             Assert.True(mGarage.Active(GarageScene.Dev + "/mOpenVipUITrans"));
+            // the medium tech raised to 3 part by part: the open panel turns the requirement green with the last
+            string part = GarageScene.Dev + "/m_Info_NeedPartLevel_UILabel";
+            for (int id = 6; id < 12; id++)
+            {
+                mGarage.Server("TSM_TANK_INTENSIFY_UPDATE {\"Intensify\":{\"id\":" + id + ",\"level1\":3}}", () => TankNetDataHolder.sParts[id].level1 == 3);
+                mGarage.Run("frames 2");
+                Assert.Equal(id < 11 ? "[FF2929]所有中坦部件科技等级:3" : "[8fb372]所有中坦部件科技等级:3", mGarage.Text(part));
+            }
             // the slot that costs more than the player has is offered in red
             mGarage.OpenCard(0, 0);
             Assert.Equal("[9a231b]20000", mGarage.Text(GarageScene.Info + "/CangKuBaseObject/CangKuItem2/MoneyLabel"));

@@ -589,8 +589,9 @@ namespace TankUnity
                                     TankNetDataHolder.sParts[i] = Data.Intensify;
                                 }
                             }
-                            //强化界面显示新的等级
+                            //强化界面显示新的等级，研发面板刷新部件科技等级的要求
                             DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Package_Refresh_Strength, Data);
+                            DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Refresh_TankInfoStrengthLevel);
                         }
                     }
                     break;

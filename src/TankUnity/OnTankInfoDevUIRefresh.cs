@@ -364,7 +364,9 @@ namespace TankUnity
 					this.m_ResearchUI.SetActive(true);
 				}
 			}
-			if (Msg.mType == 1002 && Msg.mCmd == 90)
+			// The tech levels changed: the requirements are drawn again for the tank the panel shows
+			// (none until a tank was opened, mCmd 81).
+			if (Msg.mType == 1002 && Msg.mCmd == 90 && this.m_CurData != null)
 			{
 				this.RefreshDevNeedPart(this.m_CurData);
 				this.RefreshDevNeedExp(this.m_CurData);

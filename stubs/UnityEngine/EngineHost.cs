@@ -166,12 +166,6 @@ namespace UnityEngine
             return t.gameObject;
         }
 
-        /// <summary>The object at this path under FROM (a part of a prefab), made of blank placeholders where it is missing.</summary>
-        public static GameObject MakePlaceholderPath(GameObject from, string path)
-        {
-            return MakePlaceholderPath(from.transform, path);
-        }
-
         /// <summary>A blank object standing for a prefab or scene object that no code made.</summary>
         public static GameObject MakePlaceholder(string name)
         {
