@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Example
@@ -9,8 +10,28 @@ namespace Example
         private void AddInputCommands()
         {
             mCommands["type"] = Type;
+            mCommands["drag"] = Drag;
             mCommands["key"] = Key;
             mCommands["platform"] = PlatformAnswer;
+        }
+
+        /// <summary>
+        /// drag PATH TARGET, or drag PATH DX DY: a finger goes down on the object at PATH, moves (a frame
+        /// at the start, one after the move) to TARGET's place, or DX, DY screen pixels, and lifts over
+        /// TARGET (OnDrop), or over nothing.
+        /// </summary>
+        private void Drag(string[] a)
+        {
+            GameObject go = Existing(a[1]);
+            GameObject target = a.Length == 3 ? Existing(a[2]) : null;
+            Vector2 move = target != null ? UICamera.ScreenPoint(target) - UICamera.ScreenPoint(go)
+                : new Vector2(float.Parse(a[2], CultureInfo.InvariantCulture), float.Parse(a[3], CultureInfo.InvariantCulture));
+            UICamera.Press(go);
+            UICamera.Drag(go, Vector2.zero);
+            EngineHost.Frame();
+            UICamera.Drag(go, move);
+            EngineHost.Frame();
+            UICamera.Release(go, target);
         }
 
         /// <summary>type PATH TEXT: the text entered in the UIInput at PATH, then submitted (OnSubmit).</summary>

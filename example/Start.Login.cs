@@ -50,8 +50,9 @@ namespace Example
         }
 
         /// <summary>
-        /// prefab PATH TYPE [PART]: the game's script TYPE on the prefab that Resources.Load gives for PATH
-        /// (what the prefab would hold), or on its part PART (a path inside it, as a model's tank_CheShen).
+        /// prefab PATH TYPE [CHILD]: the game's script TYPE on the prefab that Resources.Load gives for
+        /// PATH, or on its child at CHILD (what the prefab would hold, its empty engine and NGUI fields
+        /// wired to blank children of the prefab).
         /// </summary>
         private void Prefab(string[] a)
         {
@@ -63,13 +64,13 @@ namespace Example
             GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
             if (a.Length > 3)
             {
-                prefab = EngineHost.MakePlaceholderPath(prefab, a[3]);
+                prefab = prefab.transform.Find(a[3]).gameObject;
             }
             if (prefab.GetComponent(type) == null)
             {
-                prefab.AddComponent(type);
+                EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, name => prefab.transform.Find(name).gameObject));
             }
-            mOut.WriteLine("prefab " + a[1] + " holds " + type.Name + (a.Length > 3 ? " in " + a[3] : ""));
+            mOut.WriteLine("prefab " + a[1] + (a.Length > 3 ? "/" + a[3] : "") + " holds " + type.Name);
         }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -14,13 +17,17 @@ namespace Example
             mCommands["tag"] = Tag;
         }
 
-        /// <summary>
-        /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
-        /// object at TARGET (or to its component of the field's type), as a scene saves it.
-        /// </summary>
-        private void Link(string[] a)
+        /// <summary>tag PATH TAG: the object at PATH carries TAG, as the scene saved it (MainCamera: the scene's main camera).</summary>
+        private void Tag(string[] a)
         {
-            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).tag = a[2];
+            mOut.WriteLine("tagged " + a[1] + " " + a[2]);
+        }
+
+        /// <summary>The field FIELD (a[3]) of the game's script TYPE (a[2]) on the object at PATH (a[1]).</summary>
+        private FieldInfo ScriptField(string[] a, out Component script)
+        {
+            script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
             if (script == null)
             {
                 throw new ArgumentException("no " + a[2] + " at " + a[1]);
@@ -30,65 +37,94 @@ namespace Example
             {
                 throw new ArgumentException("no field " + a[3] + " in " + a[2]);
             }
-            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
-            System.Collections.IList list = field.GetValue(script) as System.Collections.IList;
-            if (list != null && field.FieldType.IsGenericType)
+            return field;
+        }
+
+        /// <summary>
+        /// set PATH TYPE MEMBER VALUE: the field or property MEMBER of the component TYPE at PATH holds
+        /// VALUE (a number, a name of the member's enum, true or false, or a text), as a scene saves it
+        /// (an orthographic interface camera, say).
+        /// </summary>
+        private void Set(string[] a)
+        {
+            Component c = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
+            if (c == null)
             {
-                // a list of references (the grids of a screen): the target is added at its end
-                Type item = field.FieldType.GetGenericArguments()[0];
-                list.Add(item == typeof(GameObject) ? (object)target : target.GetComponent(item));
+                throw new ArgumentException("no " + a[2] + " at " + a[1]);
+            }
+            string text = Rest(a, 4);
+            FieldInfo field = c.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo property = field == null ? c.GetType().GetProperty(a[3], BindingFlags.Instance | BindingFlags.Public) : null;
+            Type type = field != null ? field.FieldType : property != null ? property.PropertyType : null;
+            if (type == null)
+            {
+                throw new ArgumentException("no member " + a[3] + " in " + a[2]);
+            }
+            object value = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            if (field != null)
+            {
+                field.SetValue(c, value);
             }
             else
             {
-                field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
+                property.SetValue(c, value, null);
             }
+            mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
+        }
+
+        /// <summary>
+        /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
+        /// object at TARGET (or to its component of the field's type), as a scene saves it.
+        /// </summary>
+        private void Link(string[] a)
+        {
+            Component script;
+            FieldInfo field = ScriptField(a, out script);
+            Type type = field.FieldType;
+            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
+            {
+                LinkAll(script, field, a);
+                return;
+            }
+            GameObject target = EngineHost.FindPath(a[4]) ?? EngineHost.MakePlaceholderPath(a[4]);
+            field.SetValue(script, field.FieldType == typeof(GameObject) ? (object)target : target.GetComponent(field.FieldType));
             mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + a[4]);
         }
 
         /// <summary>
-        /// tag PATH TAG: the object at PATH has the scene's tag TAG; the MainCamera (Camera.main) holds a camera.
+        /// link PATH TYPE FIELD TARGET1 TARGET2 ...: an array or list field holds the objects (or their
+        /// components of the element type) in order, as a scene saves a list of references.
         /// </summary>
-        private void Tag(string[] a)
+        private void LinkAll(Component script, FieldInfo field, string[] a)
         {
-            GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            go.tag = a[2];
-            if (a[2] == "MainCamera" && go.GetComponent<Camera>() == null)
+            Type type = field.FieldType;
+            Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+            int count = a.Length - 4;
+            IList list;
+            if (type.IsArray)
             {
-                go.AddComponent<Camera>();
-            }
-            mOut.WriteLine("tagged " + a[1] + " " + a[2]);
-        }
-
-        /// <summary>
-        /// set PATH TYPE FIELD VALUE: a value the scene saved in a field (or property, as a sprite's name) of
-        /// the script TYPE at PATH (a number, true/false, an enum value's name or a text), as set in its inspector.
-        /// </summary>
-        private void Set(string[] a)
-        {
-            Component script = Existing(a[1]).GetComponent(EngineHost.FindType(a[2]));
-            if (script == null)
-            {
-                throw new ArgumentException("no " + a[2] + " at " + a[1]);
-            }
-            FieldInfo field = script.GetType().GetField(a[3], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            PropertyInfo property = field == null ? script.GetType().GetProperty(a[3], BindingFlags.Instance | BindingFlags.Public) : null;
-            if (field == null && (property == null || !property.CanWrite))
-            {
-                throw new ArgumentException("no field " + a[3] + " in " + a[2]);
-            }
-            Type valueType = field != null ? field.FieldType : property.PropertyType;
-            string text = Rest(a, 4);
-            object value = valueType.IsEnum ? Enum.Parse(valueType, text)
-                : Convert.ChangeType(text, valueType, System.Globalization.CultureInfo.InvariantCulture);
-            if (field != null)
-            {
-                field.SetValue(script, value);
+                Array old = (Array)field.GetValue(script);
+                list = Array.CreateInstance(element, Math.Max(count, old == null ? 0 : old.Length));
             }
             else
             {
-                property.SetValue(script, value, null);
+                list = (IList)Activator.CreateInstance(type);
             }
-            mOut.WriteLine("set " + a[2] + "." + a[3] + " to " + text);
+            for (int i = 0; i < count; i++)
+            {
+                GameObject target = EngineHost.FindPath(a[4 + i]) ?? EngineHost.MakePlaceholderPath(a[4 + i]);
+                object value = element == typeof(GameObject) ? (object)target : target.GetComponent(element);
+                if (type.IsArray)
+                {
+                    list[i] = value;
+                }
+                else
+                {
+                    list.Add(value);
+                }
+            }
+            field.SetValue(script, list);
+            mOut.WriteLine("linked " + a[2] + "." + a[3] + " to " + count + " objects");
         }
     }
 }

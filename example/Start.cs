@@ -81,11 +81,7 @@ namespace Example
             {
                 return;
             }
-            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (words[0] != "server")
-            {
-                words = JoinQuoted(words);
-            }
+            string[] words = Words(line);
             Action<string[]> command;
             if (!mCommands.TryGetValue(words[0], out command))
             {
@@ -108,24 +104,24 @@ namespace Example
             }
         }
 
-        /// <summary>A word in double quotes may hold spaces (a path under "UI Root (2D)"): its words are one again.</summary>
-        private static string[] JoinQuoted(string[] words)
+        /// <summary>
+        /// The words of a line; words from one starting with a double quote to the next one ending
+        /// with it are one word without the quotes (a path with spaces: "UI Root (2D)/Camera").
+        /// </summary>
+        private static string[] Words(string line)
         {
-            List<string> joined = new List<string>();
-            for (int i = 0; i < words.Length; i++)
+            List<string> words = new List<string>(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            for (int i = 0; i < words.Count; i++)
             {
-                string word = words[i];
-                if (word.StartsWith("\"", StringComparison.Ordinal))
+                int end = words[i].StartsWith("\"") ? words.FindIndex(i, w => w.Length > 1 && w.EndsWith("\"")) : -1;
+                if (end >= 0)
                 {
-                    while (!(word.Length > 1 && word.EndsWith("\"", StringComparison.Ordinal)) && i + 1 < words.Length)
-                    {
-                        word += " " + words[++i];
-                    }
-                    word = word.Trim('"');
+                    string word = string.Join(" ", words.GetRange(i, end - i + 1));
+                    words.RemoveRange(i, end - i + 1);
+                    words.Insert(i, word.Substring(1, word.Length - 2));
                 }
-                joined.Add(word);
             }
-            return joined.ToArray();
+            return words.ToArray();
         }
 
         /// <summary>The words after the first count ones, joined again (a text with spaces).</summary>
@@ -153,17 +149,19 @@ namespace Example
             }
         }
 
-        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH.</summary>
+        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH (it may hold spaces).</summary>
         private void Add(string[] a)
         {
-            Type type = EngineHost.FindType(a[2]);
+            string name = a[a.Length - 1];
+            string path = string.Join(" ", a, 1, a.Length - 2);
+            Type type = EngineHost.FindType(name);
             if (type == null)
             {
-                throw new ArgumentException("no component type " + a[2]);
+                throw new ArgumentException("no component type " + name);
             }
-            GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
-            mOut.WriteLine("added " + type.Name + " to " + a[1]);
+            GameObject go = EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, path));
+            mOut.WriteLine("added " + type.Name + " to " + path);
         }
 
         /// <summary>
@@ -171,6 +169,12 @@ namespace Example
         /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it.
         /// </summary>
         private static void FillSceneFields(Component c, string path)
+        {
+            FillSceneFields(c, name => EngineHost.MakePlaceholderPath(path + "/" + name));
+        }
+
+        /// <summary>The same for a script on a prefab: the blank children are the prefab's own (child NAME).</summary>
+        private static void FillSceneFields(Component c, Func<string, GameObject> child)
         {
             for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
             {
@@ -186,8 +190,8 @@ namespace Example
                     {
                         continue;
                     }
-                    GameObject child = EngineHost.MakePlaceholderPath(path + "/" + f.Name);
-                    f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
+                    GameObject go = child(f.Name);
+                    f.SetValue(c, ft == typeof(GameObject) ? (object)go : go.GetComponent(ft));
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace Tests
                 "server depot TSM_TANK_INTENSIFY_COOLDOWN {\"CoolDowns\":[{\"Slive\":1000},{\"Slive\":1000},{\"Slive\":1000}]}",
                 "server depot TSM_TANK_CARPORT_PRICE {\"Prices\":[{\"Index\":2,\"PriceS\":20000},{\"Index\":3,\"PriceS\":40000}]}");
             Scene.WaitFor(() => TankNetDataHolder.sCarPostPrice != null);
-            Scene.Run("add " + Cam + "\" UICamera", "tag \"Main Camera\" MainCamera", "object ShowCurTank", "object TankPosition",
+            Scene.Run("add " + Cam + "\" UICamera", "add \"Main Camera\" Camera", "tag \"Main Camera\" MainCamera", "object ShowCurTank", "object TankPosition",
                 "prefab tanks/10003/10003 MeshFilter tank_CheShen", "prefab tanks/20001/20001 MeshFilter tank_CheShen",
                 "prefab tanks/32004/32004 MeshFilter tank_CheShen",
                 "add " + Cam + "/MainUI\" TankUnity.MainUI");
@@ -233,11 +233,14 @@ namespace Tests
                 "add " + Cam + "/MainUI/MainUIPanel/PartBtn\" TankUnity.UnitUI",
                 "hide " + Cam + "/UnitMainUI\"", "add " + Cam + "/UnitMainUI\" TankUnity.UnitsMainUI");
             string main = Cam + "/UnitMainUI";
+            string bag = "", body = "";
             for (int i = 0; i < 4; i++)
             {
-                AddLinked(main, "UnitsMainUI", "mGridsList", Units + "/Bag/Grid" + i, "UnitGridUI");
-                AddLinked(main, "UnitsMainUI", "mWearGrids", Units + "/Body/Wear" + i, "UnitGridUI");
+                Run("add " + Units + "/Bag/Grid" + i + "\" TankUnity.UnitGridUI", "add " + Units + "/Body/Wear" + i + "\" TankUnity.UnitGridUI");
+                bag += " " + Units + "/Bag/Grid" + i + "\"";
+                body += " " + Units + "/Body/Wear" + i + "\"";
             }
+            Run("link " + main + "\" TankUnity.UnitsMainUI mGridsList" + bag, "link " + main + "\" TankUnity.UnitsMainUI mWearGrids" + body);
             string[][] panels =
             {
                 new[] { "UnitBuyUI", "mUnitBuyUI", "mSelectUI", "mBtnBuy" },

@@ -1,7 +1,7 @@
-// Stand-in for NGUI 2: UICamera, which sends the interface's events (OnPress, OnClick, OnSelect)
+// Stand-in for NGUI 2: UICamera, which sends the interface's events (OnPress, OnClick, OnSelect, OnDrag, OnDrop)
 // to the object a touch hit, and the controls that answer them: UIEventListener, UIInput,
 // UICheckbox, UISlider, UIImageButton and UIButtonSound. There is no touch screen or physics
-// world to raycast: the host says which object a tap hit (UICamera.Tap), and UICamera sets its
+// world to raycast: the host says which object a tap or a drag hit (UICamera.Tap, Press/Drag/Release), and UICamera sets its
 // current touch, hit and selection as it would for that touch.
 using System.Collections.Generic;
 using UnityEngine;
@@ -80,21 +80,56 @@ public class UICamera : MonoBehaviour
     /// </summary>
     public static void Tap(GameObject go)
     {
-        UICamera cam = FindCameraForLayer(go.layer);
-        currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
-        Vector3 screen = currentCamera != null ? currentCamera.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
-        lastTouchPosition = screen;
-        lastHit = new RaycastHit();
-        lastHit.collider = go.GetComponent<Collider>();
-        lastHit.point = go.transform.position;
-
-        sPressUI = true;
-        Notify(go, "OnPress", true);
-        selectedObject = go;
+        Press(go);
         sPressUI = false;
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
         EngineHost.ReleaseTouch(lastTouchPosition);
+    }
+
+    /// <summary>The host's drag, first part: a finger goes down on the object (OnPress(true), the selection).</summary>
+    public static void Press(GameObject go)
+    {
+        UICamera cam = FindCameraForLayer(go.layer);
+        currentCamera = cam != null ? cam.GetComponent<Camera>() : null;
+        lastTouchPosition = ScreenPoint(go);
+        lastHit = new RaycastHit();
+        lastHit.collider = go.GetComponent<Collider>();
+        lastHit.point = go.transform.position;
+        sPressUI = true;
+        Notify(go, "OnPress", true);
+        selectedObject = go;
+    }
+
+    /// <summary>The finger on the pressed object moves by DELTA screen pixels: OnDrag(delta).</summary>
+    public static void Drag(GameObject pressed, Vector2 delta)
+    {
+        lastTouchPosition += delta;
+        Notify(pressed, "OnDrag", delta);
+    }
+
+    /// <summary>The finger lifts over HIT (null: nothing): OnPress(false) to the pressed object, OnDrop to HIT.</summary>
+    public static void Release(GameObject pressed, GameObject hit)
+    {
+        lastHit = new RaycastHit();
+        if (hit != null)
+        {
+            lastHit.collider = hit.GetComponent<Collider>();
+            lastHit.point = hit.transform.position;
+        }
+        sPressUI = false;
+        Notify(pressed, "OnPress", false);
+        Notify(hit, "OnDrop", pressed);
+        EngineHost.ReleaseTouch(lastTouchPosition);
+    }
+
+    /// <summary>Where the object is on the screen, as the camera of its layer sees it (no camera: the middle).</summary>
+    public static Vector2 ScreenPoint(GameObject go)
+    {
+        UICamera cam = FindCameraForLayer(go.layer);
+        Camera c = cam != null ? cam.GetComponent<Camera>() : null;
+        Vector3 screen = c != null ? c.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
+        return screen;
     }
 }
 

@@ -71,7 +71,7 @@ namespace UnityEngine
             {
                 return asset;
             }
-            asset = LoadFile(path, systemTypeInstance) ?? MakeBlank(path, systemTypeInstance);
+            asset = LoadFile(path, systemTypeInstance) ?? LoadedPrefab(path, systemTypeInstance) ?? MakeBlank(path, systemTypeInstance);
             if ((object)asset != null)
             {
                 s_Loaded[key] = asset;
@@ -100,6 +100,40 @@ namespace UnityEngine
                     t.name = name;
                     t.m_Bytes = File.ReadAllBytes(file);
                     return t;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The prefab at this path already loaded as another type (a GameObject, or one of its
+        /// components): the prefab itself, or its component of the asked type, as the engine gives
+        /// one asset whatever type it is asked as.
+        /// </summary>
+        private static Object LoadedPrefab(string path, Type type)
+        {
+            foreach (KeyValuePair<string, Object> loaded in s_Loaded)
+            {
+                if (!loaded.Key.EndsWith(":" + path) || loaded.Value == null)
+                {
+                    continue;
+                }
+                GameObject prefab = loaded.Value as GameObject;
+                if ((object)prefab == null && loaded.Value is Component)
+                {
+                    prefab = ((Component)loaded.Value).gameObject;
+                }
+                if ((object)prefab == null)
+                {
+                    continue;
+                }
+                if (type.IsAssignableFrom(typeof(GameObject)))
+                {
+                    return prefab;
+                }
+                if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+                {
+                    return prefab.GetComponent(type) ?? prefab.AddComponent(type);
                 }
             }
             return null;
