@@ -245,7 +245,8 @@ namespace Example
                 {
                     continue;
                 }
-                names.Add(c.GetType().Name);
+                Behaviour b = c as Behaviour;
+                names.Add(b != null && !b.enabled ? c.GetType().Name + " off" : c.GetType().Name);
                 string text = Member(c, "text");
                 if (text != null)
                 {

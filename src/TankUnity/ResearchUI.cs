@@ -3,32 +3,30 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// 研究所：三页——研发列表（0）、未拥有的坦克的研发详细（1，研发列表中点中的坦克 sData）、
-    /// 拥有的坦克的详细（2）。它挂在一直显示的物体上，页是它下面的面板：Show(页) 只显示这一页，
-    /// Show(-1) 再显示上次的一页（从研究所打开的购买面板关闭时）；Hiden 关掉所有页并回到主界面。
-    /// 详细页的"查看"按钮用 ShowUIPanel 打开坦克大图，SetCurTank 把坦克模型放进去。
+    /// 研发所（"UI Root (2D)/Camera/ResearchUINew"）：三页 ResearchUIPanel（研究树，0）、TankInfoDevUIPanel
+    /// （研发面板，1）、TankInfoUIPanel（坦克信息与车库，2），每次显示一页，并把该页要显示的坦克交给它
+    /// （本地消息：研究树刷新、UI_Depot_Refresh_TankDev 带 sData、UI_Depot_Refresh_TankInfo 带战车ID）。
+    /// 查看按钮打开 m_TankViewUI，在那里单独显示一辆坦克。
     /// </summary>
     public class ResearchUI : MonoBehaviour
     {
         public static ResearchUI sResearchUI = null;
-        //研发列表中点中的坦克（OnSearchTankItem 写），研发详细页显示它
+
+        //研究树上点中的坦克
         public static TankItemData sData;
 
-        public GameObject mResearchPanel;
-        public GameObject mTankInfoDevPanel;
-        public GameObject mTankInfoPanel;
-        //坦克大图：模型放在 mShowTank 下，贴图是 mTexture
-        public GameObject mUIPanel;
-        public GameObject mShowTank;
-        public GameObject mTexture;
-
-        //显示着的页，没有时 -1
+        //当前显示的页，-1 表示研发所没有打开
         public int mUIIndex = -1;
-        //研发详细打开着还没有放进车库的坦克时，车库格子上显示"放入"提示
+
+        //车位已满：车库中的坦克显示“放入”提示
         public bool isShowPutTips = false;
 
-        //研发详细页收到的坦克（OnTankInfoDevUIRefresh 的 1002/81）
-        private const int UPDATE_DEV_TANK = 81;
+        //查看坦克：面板、显示坦克的贴图与坦克的摄像机所在的物体
+        public GameObject m_TankViewUI;
+        public UITexture m_TankViewTexture;
+        public GameObject m_TankViewTank;
+
+        private static readonly string[] PAGE_NAMES = { "ResearchUIPanel", "TankInfoDevUIPanel", "TankInfoUIPanel" };
 
         void Awake()
         {
@@ -43,76 +41,85 @@ namespace TankUnity
             }
         }
 
-        private GameObject GetPanel(int Index)
+        private void ShowPage(int index)
         {
-            switch (Index)
+            for (int i = 0; i < PAGE_NAMES.Length; i++)
             {
-                case 0: return mResearchPanel;
-                case 1: return mTankInfoDevPanel;
-                case 2: return mTankInfoPanel;
-            }
-            return null;
-        }
-
-        public void Show(int Index)
-        {
-            if (Index >= 0)
-            {
-                mUIIndex = Index;
-            }
-            for (int i = 0; i < 3; i++)
-            {
-                GameObject Panel = GetPanel(i);
-                if (Panel != null)
+                Transform Page = transform.FindChild(PAGE_NAMES[i]);
+                if (Page != null)
                 {
-                    Panel.SetActive(i == mUIIndex);
+                    Page.gameObject.SetActive(i == index);
                 }
             }
-            if (mUIIndex == 1)
+            if (m_TankViewUI)
             {
-                DepotMessage.SendGameMessage(UPDATE_DEV_TANK, sData);
+                m_TankViewUI.SetActive(false);
             }
         }
 
         /// <summary>
-        /// 关掉研究所；Type 0 回到主界面。
+        /// 显示第 index 页；index 小于 0 时回到关闭前显示的页（其他面板盖住研发所之后）。
         /// </summary>
-        public void Hiden(int Type)
+        public void Show(int index)
         {
-            for (int i = 0; i < 3; i++)
+            if (index < 0)
             {
-                GameObject Panel = GetPanel(i);
-                if (Panel != null)
-                {
-                    Panel.SetActive(false);
-                }
+                index = mUIIndex < 0 ? 0 : mUIIndex;
             }
-            if (mUIPanel != null)
+            mUIIndex = index;
+            gameObject.SetActive(true);
+            ShowPage(index);
+            switch (index)
             {
-                mUIPanel.SetActive(false);
+                case 0:
+                    DepotMessage.OnResearchUIRefresh(-1);
+                    break;
+                case 1:
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Refresh_TankDev, sData);
+                    break;
+                case 2:
+                    DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Refresh_TankInfo, sData.id);
+                    break;
             }
+        }
+
+        /// <summary>
+        /// 关闭研发所，回到主界面；下次打开时显示第 index 页。
+        /// </summary>
+        public void Hiden(int index)
+        {
             mUIIndex = -1;
-            if (Type == 0 && MainUI.s_MainUI != null)
+            ShowPage(index);
+            gameObject.SetActive(false);
+            if (MainUI.s_MainUI != null)
             {
                 MainUI.s_MainUI.Show();
             }
         }
 
+        //打开查看坦克的面板
         public void ShowUIPanel()
         {
-            if (mUIPanel != null)
+            if (m_TankViewUI)
             {
-                mUIPanel.SetActive(true);
+                m_TankViewUI.SetActive(true);
             }
         }
 
-        public void SetCurTank(int TankModelId, int IsOuterGold)
+        //查看面板中显示的坦克（模型ID、外观是否金色）
+        public void SetCurTank(int modelId, int isOuterGold)
         {
-            if (mShowTank == null || mTexture == null)
+            if (!m_TankViewTexture || !m_TankViewTank)
             {
                 return;
             }
-            DataManager.SetResearchShowTank(mTexture.transform, mShowTank, (uint)TankModelId, IsOuterGold);
+            DataManager.SetResearchShowTank(m_TankViewTexture.transform, m_TankViewTank, (uint)modelId, isOuterGold);
+            RenderTank Render = m_TankViewTank.GetComponentInChildren<RenderTank>();
+            if (Render != null)
+            {
+                m_TankViewTexture.mainTexture = Render.GetTexture();
+                Render.isShow = true;
+            }
         }
     }
 }
