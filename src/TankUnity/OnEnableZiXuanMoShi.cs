@@ -1,4 +1,3 @@
-using CoDice.Query;
 using UnityEngine;
 using PROTO_TANK;
 

@@ -93,6 +93,39 @@ namespace PROTO_COMMON
   {
     public TSM_COMMON_MESSAGE_GOLD() {}
 
+    private string _Msg = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Msg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string Msg
+    {
+      get { return _Msg; }
+      set { _Msg = value; }
+    }
+    private uint _Type = default(uint);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Type
+    {
+      get { return _Type; }
+      set { _Type = value; }
+    }
+    private uint _Cmd = default(uint);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Cmd", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Cmd
+    {
+      get { return _Cmd; }
+      set { _Cmd = value; }
+    }
+    private byte[] _Data = null;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"Data", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public byte[] Data
+    {
+      get { return _Data; }
+      set { _Data = value; }
+    }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
