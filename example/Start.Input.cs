@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Example
@@ -11,6 +12,27 @@ namespace Example
             mCommands["type"] = Type;
             mCommands["key"] = Key;
             mCommands["platform"] = PlatformAnswer;
+            mCommands["drag"] = Drag;
+        }
+
+        /// <summary>
+        /// drag X1 Y1 X2 Y2 [N]: a finger down on the screen (not on the interface) at (X1, Y1), moved
+        /// to (X2, Y2) in N steps (5 when not given), then lifted; a frame runs for each.
+        /// </summary>
+        private void Drag(string[] a)
+        {
+            Vector2 from = new Vector2(float.Parse(a[1], CultureInfo.InvariantCulture), float.Parse(a[2], CultureInfo.InvariantCulture));
+            Vector2 to = new Vector2(float.Parse(a[3], CultureInfo.InvariantCulture), float.Parse(a[4], CultureInfo.InvariantCulture));
+            int steps = a.Length > 5 ? int.Parse(a[5], CultureInfo.InvariantCulture) : 5;
+            EngineHost.TouchAt(from, TouchPhase.Began);
+            EngineHost.Frame();
+            for (int i = 1; i <= steps; i++)
+            {
+                EngineHost.TouchAt(from + (to - from) * (i / (float)steps), TouchPhase.Moved);
+                EngineHost.Frame();
+            }
+            EngineHost.TouchAt(to, TouchPhase.Ended);
+            EngineHost.Frame();
         }
 
         /// <summary>type PATH TEXT: the text entered in the UIInput at PATH, then submitted (OnSubmit).</summary>

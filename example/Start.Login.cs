@@ -29,8 +29,9 @@ namespace Example
         /// <summary>hide PATH: the object at PATH is inactive, as the scene saved it (a panel that opens later).</summary>
         private void Hide(string[] a)
         {
-            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).SetActive(false);
-            mOut.WriteLine("hidden " + a[1]);
+            string path = Rest(a, 1);
+            (EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path)).SetActive(false);
+            mOut.WriteLine("hidden " + path);
         }
 
         /// <summary>
@@ -39,7 +40,7 @@ namespace Example
         /// </summary>
         private void SceneObject(string[] a)
         {
-            string path = a[1].Trim('/');
+            string path = Rest(a, 1).Trim('/');
             int slash = path.LastIndexOf('/');
             GameObject go = new GameObject(path.Substring(slash + 1));
             if (slash > 0)
@@ -49,7 +50,11 @@ namespace Example
             mOut.WriteLine("object " + path);
         }
 
-        /// <summary>prefab PATH TYPE: the game's script TYPE on the prefab that Resources.Load gives for PATH (what the prefab would hold).</summary>
+        /// <summary>
+        /// prefab PATH TYPE [CHILD]: the game's script (or an engine component) TYPE on the prefab
+        /// that Resources.Load gives for PATH, or on its child at CHILD (a model's part), as the
+        /// prefab would hold it.
+        /// </summary>
         private void Prefab(string[] a)
         {
             Type type = EngineHost.FindType(a[2]);
@@ -58,11 +63,20 @@ namespace Example
                 throw new ArgumentException("no component type " + a[2]);
             }
             GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
+            if (a.Length > 3)
+            {
+                Transform child = prefab.transform.Find(a[3]);
+                if ((object)child == null)
+                {
+                    throw new ArgumentException("no " + a[3] + " in " + a[1]);
+                }
+                prefab = child.gameObject;
+            }
             if (prefab.GetComponent(type) == null)
             {
                 prefab.AddComponent(type);
             }
-            mOut.WriteLine("prefab " + a[1] + " holds " + type.Name);
+            mOut.WriteLine("prefab " + Rest(a, 1) + " holds " + type.Name);
         }
     }
 }

@@ -110,6 +110,27 @@ namespace Example
             return from < words.Length ? string.Join(" ", words, from, words.Length - from) : "";
         }
 
+        /// <summary>
+        /// A path that may hold spaces (UI Root (2D)/...): the words from FROM up to the first that
+        /// names a component type with a field named by the next word; its index comes back in TYPEAT.
+        /// </summary>
+        private static string PathBeforeType(string[] words, int from, out int typeAt)
+        {
+            typeAt = from + 1;
+            while (typeAt < words.Length - 2 && !IsScriptWithField(words[typeAt], words[typeAt + 1]))
+            {
+                typeAt++;
+            }
+            return string.Join(" ", words, from, typeAt - from);
+        }
+
+        private static bool IsScriptWithField(string name, string field)
+        {
+            Type type = EngineHost.FindType(name);
+            return type != null && typeof(Component).IsAssignableFrom(type)
+                && type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null;
+        }
+
         private GameObject Existing(string path)
         {
             GameObject go = EngineHost.FindPath(path);
@@ -132,14 +153,16 @@ namespace Example
         /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH.</summary>
         private void Add(string[] a)
         {
-            Type type = EngineHost.FindType(a[2]);
+            int at = a.Length - 1;
+            string path = Rest(a, 1).Substring(0, Rest(a, 1).Length - a[at].Length).TrimEnd();
+            Type type = EngineHost.FindType(a[at]);
             if (type == null)
             {
-                throw new ArgumentException("no component type " + a[2]);
+                throw new ArgumentException("no component type " + a[at]);
             }
-            GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
-            mOut.WriteLine("added " + type.Name + " to " + a[1]);
+            GameObject go = EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, path));
+            mOut.WriteLine("added " + type.Name + " to " + path);
         }
 
         /// <summary>
@@ -171,10 +194,10 @@ namespace Example
         /// <summary>tap PATH: a finger on the object; NGUI's UICamera sends OnPress(true), OnPress(false) and OnClick.</summary>
         private void Tap(string[] a)
         {
-            GameObject go = Existing(a[1]);
+            GameObject go = Existing(Rest(a, 1));
             if (!go.activeInHierarchy)
             {
-                throw new ArgumentException(a[1] + " is not active");
+                throw new ArgumentException(Rest(a, 1) + " is not active");
             }
             UICamera.Tap(go);
         }

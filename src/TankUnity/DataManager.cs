@@ -1869,6 +1869,7 @@ namespace TankUnity
             else if (m_FunctionType == 1)
             {
                 Tankcontroller.AddCameraRotateControl();
+                Tankcontroller.AddCameraZoom();         //车库里拖动转动坦克
                 CountingCurTankIndex(_curTankIndex);
             }
 

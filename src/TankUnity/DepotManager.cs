@@ -62,6 +62,13 @@ namespace TankUnity
                 case FAMILY_CORPS:
                     OnCorps(Msg.mCmd, Msg.mObj);
                     break;
+                case (int)GameMessageType.Game_Change_Scene:
+                    //车库场景加载完：告诉服务器客户端准备好了，服务器随后发来玩家数据
+                    if (Msg.mCmd == (int)GameMessageEvent.Scene_Load_After && LoginManager.DEPOT_SCENE.Equals(Msg.mObj))
+                    {
+                        DepotMessage.SendToServerDepotClientReady();
+                    }
+                    break;
                 default:
                     OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
                     break;
@@ -86,10 +93,13 @@ namespace TankUnity
             else if (Obj is PROTO_TASK_INFO.TSM_ACTIVE_INIT)             //(60, 2) 活动
             {
                 TankNetDataHolder.sActiveType = new List<PROTO_TASK_INFO.ActiveType>(((PROTO_TASK_INFO.TSM_ACTIVE_INIT)Obj).vecType);
+                //活动到了：主界面第一次主动访问（-1），决定自动弹出的活动或联赛界面
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Activity_Type_Init, -1);
             }
             else if (Obj is PROTO_LIMIT.TSM_CLIENT_LIMIT)                //(34, 1) 客户端的各项限制
             {
                 TankNetDataHolder.sClientLimit = new List<PROTO_LIMIT.TCltLimit>(((PROTO_LIMIT.TSM_CLIENT_LIMIT)Obj).limits);
+                DepotMessage.UI_Depot_FestivalObj();                    //节日装饰按限制显示
             }
             else if (Obj is PROTO_VIP.TSM_VIP_INFO)                      //(37, 0) VIP 等级与剩余时间
             {
@@ -115,6 +125,41 @@ namespace TankUnity
             else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_APPEAR)  //(72, 1) 黑市出现
             {
                 TankNetDataHolder.sBlackShopAppear = (PROTO_BLACK_MARKET.TSM_BLACK_MARKET_APPEAR)Obj;
+                if (MainUI.s_MainUI)
+                {
+                    MainUI.s_MainUI.ShowBlackShop();
+                    MainUI.s_MainUI.ShowBlackShopEffect();
+                }
+            }
+            else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_LIST)    //(72, 2) 黑市的商品（打开、刷新）
+            {
+                BlackShopUI.sBlackShopList = (PROTO_BLACK_MARKET.TSM_BLACK_MARKET_LIST)Obj;
+                if (BlackShopUI.sBlackShopUI)
+                {
+                    BlackShopUI.sBlackShopUI.Show();
+                }
+            }
+            else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_BUY_ITEM_RESULT)    //(72, 3) 黑市购买的结果
+            {
+                if (BlackShopUI.sBlackShopUI)
+                {
+                    BlackShopUI.sBlackShopUI.BuyResult((PROTO_BLACK_MARKET.TSM_BLACK_MARKET_BUY_ITEM_RESULT)Obj);
+                }
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_ASSESS)                  //(60, 9) 请玩家评价
+            {
+                UITipPanel.s_AssessData = (PROTO_TASK_INFO.TSM_ASSESS)Obj;
+                UITipPanel.s_ShowAess = true;
+            }
+            else if (Obj is PROTO_CHAT.TSM_CHAT)                         //(46, 0) 聊天：记进聊天记录（主界面滚动显示），再交给聊天界面
+            {
+                ChatMSGData.AddMsg((PROTO_CHAT.TSM_CHAT)Obj, false);
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Chat_ShowChat, Obj);
+            }
+            else if (Obj is PROTO_CHAT.TSM_SYSMESSAGE)                   //(46, 1) 系统广播：跑马灯，再交给聊天界面
+            {
+                ScrollMessageController.AddScrollMessage(((PROTO_CHAT.TSM_SYSMESSAGE)Obj).Text, false);
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Chat_ShowSystemMsg, Obj);
             }
             else if (Obj is PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_INFO)    //(70, 1) 渠道礼包
             {

@@ -2194,7 +2194,7 @@ namespace TankUnity
             }
             if (TankNetDataHolder.sPlayer.Fuel != m_OilCount)
             {
-                m_OilCount = TankNetDataHolder.sPlayer.Fuel;
+                UpdateDepotUI_Fuel(TankNetDataHolder.sPlayer.Fuel);
             }
             RefreshOilPoint();
             // The next refresh point is tracked only while remaining purchases are fewer than the

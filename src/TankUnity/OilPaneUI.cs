@@ -3,8 +3,8 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// 燃油购买面板（PanelUI.OilPanelUI_18，"UI Root (2D)/Camera/OilPanel"）的开关。
-    /// Show 打开面板并隐藏主界面；Hiden 只关面板，主界面由调用者恢复。
+    /// 燃油购买面板（主界面旁边的 OilPanel，脚本在面板上）。Show 打开面板并隐藏主界面；
+    /// Hiden 只关面板，主界面由调用者恢复。面板第一次打开前 mIns 为空。
     /// </summary>
     public class OilPaneUI : MonoBehaviour
     {
@@ -25,12 +25,16 @@ namespace TankUnity
 
         public void Show()
         {
-            PanelUIController.GetUI().GoToPanelUI(PanelUI.OilPanelUI_18, true);
+            gameObject.SetActive(true);
+            if (MainUI.s_MainUI)
+            {
+                MainUI.s_MainUI.Hiden();
+            }
         }
 
         public void Hiden()
         {
-            PanelUIController.GetUI().ClosePanelUI(PanelUI.OilPanelUI_18, false);
+            gameObject.SetActive(false);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace TankUnity
 
         //------------------------ 坦克 ------------------------//
         public static List<TCltTankInfo> sTanks = new List<TCltTankInfo>();
-        public static List<TCltTankSelInfo> sSelTanks = new List<TCltTankSelInfo>();
+        public static List<TCltTankSelInfo> sSelTanks = null;              //没有收到已选坦克前为 null
         public static int sCurTankIndex = 0;
         public static bool sCheckSelTanks = false;
         public static int CangkuCount = 0;                  //车库位置数

@@ -131,6 +131,15 @@ namespace UnityEngine
             Input.PressKey(key);
         }
 
+        /// <summary>The host's finger at this screen point in this phase (down, moving, lifted) in the next frame.</summary>
+        public static void TouchAt(Vector2 position, TouchPhase phase)
+        {
+            Touch t = new Touch();
+            t.position = position;
+            t.phase = phase;
+            Input.AddTouch(t);
+        }
+
         /// <summary>The host's finger lifted at this screen point: the touch ends in the next frame.</summary>
         public static void ReleaseTouch(Vector2 position)
         {

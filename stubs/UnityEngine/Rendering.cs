@@ -319,6 +319,11 @@ namespace UnityEngine
             this.shader = shader;
         }
 
+        /// <summary>A blank material asset: what Resources.Load gives for a material that is not here.</summary>
+        private Material()
+        {
+        }
+
         public Material(Material source)
         {
             shader = source.shader;

@@ -6,7 +6,7 @@ namespace PROTO_TANK
   public enum PROTO_ARENA_COMMAND
   {
     [global::ProtoBuf.ProtoEnum(Name=@"SCS_MATCH_CANCEL_ACK")]
-    SCS_MATCH_CANCEL_ACK = 0
+    SCS_MATCH_CANCEL_ACK = 101
   }
 
   [global::ProtoBuf.ProtoContract(Name=@"PROTO_TASK_CMD")]
