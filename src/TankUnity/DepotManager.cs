@@ -70,7 +70,11 @@ namespace TankUnity
                     }
                     break;
                 default:
-                    OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    //只收服务器的消息：界面消息（本地类型）会带着同一个数据再转回来
+                    if (Msg.mType < (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOCAL)
+                    {
+                        OnRoomData(Msg.mType, Msg.mCmd, Msg.mObj);
+                    }
                     break;
             }
         }
@@ -145,6 +149,10 @@ namespace TankUnity
                 {
                     BlackShopUI.sBlackShopUI.BuyResult((PROTO_BLACK_MARKET.TSM_BLACK_MARKET_BUY_ITEM_RESULT)Obj);
                 }
+            }
+            else if (Obj is PROTO_CORPS_LEAGUE.TSM_CORPS_RANKING_GIFT_CAN_GET)  //(68, 17) 联赛礼包可领：主界面的小红点
+            {
+                DepotMessage.SendGameMessage((int)GameMessageEvent.UI_League_Ranking_Gift_Can_Get, Obj);
             }
             else if (Obj is PROTO_TASK_INFO.TSM_ASSESS)                  //(60, 9) 请玩家评价
             {

@@ -708,6 +708,7 @@ namespace TankUnity
                             else
                             {
                                 isShowMessagebuttonFlash = true;
+                                MessageButtonFlash();
                             }
                         }                       
                     }

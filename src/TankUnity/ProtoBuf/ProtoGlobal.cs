@@ -34,7 +34,7 @@ public enum CS_CMD_PROTO_TCOPY
 public enum PROTO_TCOPY
 {
   [global::ProtoBuf.ProtoEnum(Name=@"SAVE_BUY")]
-  SAVE_BUY = 49,
+  SAVE_BUY = 0,
 
   [global::ProtoBuf.ProtoEnum(Name=@"SAVE_NEWBIE")]
   SAVE_NEWBIE = 1
