@@ -22,6 +22,7 @@ namespace TankUnity
         public const int FAMILY_BATTLEREPORT = 42;
         public const int FAMILY_OFFLINEMSG = 45;
         public const int FAMILY_CORPS = 67;
+        public const int FAMILY_SETTING = 41;
 
         //背包（TCltItemInfo 所在的包）
         public const uint PACK_DEPOT = 0;
@@ -62,6 +63,9 @@ namespace TankUnity
                 case FAMILY_CORPS:
                     OnCorps(Msg.mCmd, Msg.mObj);
                     break;
+                case MessageConst.GAME_DATA_UPDATE:
+                    OnSettingChanged(Msg.mCmd, Msg.mObj);
+                    break;
                 case (int)GameMessageType.Game_Change_Scene:
                     //车库场景加载完：告诉服务器客户端准备好了，服务器随后发来玩家数据
                     if (Msg.mCmd == (int)GameMessageEvent.Scene_Load_After && LoginManager.DEPOT_SCENE.Equals(Msg.mObj))
@@ -77,6 +81,36 @@ namespace TankUnity
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// 设置界面的开关（界面消息，值是 0 或 1）：自动修理、拒绝军团邀请、拒绝约战，作为 TCM_SETTING 发给车库服务器。
+        /// </summary>
+        private void OnSettingChanged(int Cmd, object Obj)
+        {
+            GlobalConfig.Setting_Enum Id;
+            if (Cmd == (int)GameMessageEvent.UI_Repair_Auto)
+            {
+                Id = GlobalConfig.Setting_Enum.Auto_Repair;
+            }
+            else if (Cmd == (int)GameMessageEvent.UI_Reject_Army_Setting)
+            {
+                Id = GlobalConfig.Setting_Enum.Reject_Army;
+            }
+            else if (Cmd == (int)GameMessageEvent.UI_Reject_Invite_Fight)
+            {
+                Id = GlobalConfig.Setting_Enum.Reject_Fight;
+            }
+            else
+            {
+                return;
+            }
+            PROTO_SETTING.TCltSetting Item = new PROTO_SETTING.TCltSetting();
+            Item.Id = (int)Id;
+            Item.Value = (int)Obj;
+            PROTO_SETTING.TCM_SETTING Data = new PROTO_SETTING.TCM_SETTING();
+            Data.Settings.Add(Item);
+            GameManager.SendMessage(SendType.Send_Depot, new MessageObject(FAMILY_SETTING, 0, Data));
         }
 
         /// <summary>
@@ -153,6 +187,10 @@ namespace TankUnity
             else if (Obj is PROTO_CORPS_LEAGUE.TSM_CORPS_RANKING_GIFT_CAN_GET)  //(68, 17) 联赛礼包可领：主界面的小红点
             {
                 DepotMessage.SendGameMessage((int)GameMessageEvent.UI_League_Ranking_Gift_Can_Get, Obj);
+            }
+            else if (Obj is PROTO_SETTING.TSM_SETTING)                   //(41, 0) 玩家的各项设置
+            {
+                GlobalConfig.InitSettingMsg(((PROTO_SETTING.TSM_SETTING)Obj).Settings);
             }
             else if (Obj is PROTO_TASK_INFO.TSM_ASSESS)                  //(60, 9) 请玩家评价
             {
@@ -477,6 +515,7 @@ namespace TankUnity
                         TankNetDataHolder.sItems = new List<TCltItemInfo>(Data.Items);
                         TankNetDataHolder.sUseItems = new List<TCltItemInfo>(Data.UseItems);
                         OnPackageDataUpdate.s_HasGetPackData = true;
+                        MainUI.s_CanAutoBuy = true;         //物品到了，主界面可以自动补充战斗道具
                     }
                     break;
                 case 2:     //TSM_ITEM_ADD

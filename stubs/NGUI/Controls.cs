@@ -29,6 +29,22 @@ public class UICamera : MonoBehaviour
         sList.Remove(this);
     }
 
+    /// <summary>An arrow key the player pressed goes to the selected object as OnKey, as NGUI's first camera sends it.</summary>
+    void Update()
+    {
+        if (sSelected == null || sList[0] != this)
+        {
+            return;
+        }
+        foreach (KeyCode key in new[] { KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.LeftArrow, KeyCode.RightArrow })
+        {
+            if (Input.GetKeyDown(key))
+            {
+                Notify(sSelected, "OnKey", key);
+            }
+        }
+    }
+
     /// <summary>The object that has the selection; a change sends OnSelect(false) to the old one and OnSelect(true) to the new one.</summary>
     public static GameObject selectedObject
     {

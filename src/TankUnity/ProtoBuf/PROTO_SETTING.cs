@@ -49,6 +49,13 @@ namespace PROTO_SETTING
   {
     public TSM_SETTING() {}
 
+    private readonly global::System.Collections.Generic.List<global::PROTO_SETTING.TCltSetting> _Settings = new global::System.Collections.Generic.List<global::PROTO_SETTING.TCltSetting>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"Settings", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<global::PROTO_SETTING.TCltSetting> Settings
+    {
+      get { return _Settings; }
+    }
+
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
