@@ -166,11 +166,15 @@ namespace Example
         }
 
         /// <summary>
-        /// The references a scene would have wired in the script's inspector: each empty field
+        /// The references a scene would have wired in the game's script's inspector: each empty field
         /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it.
         /// </summary>
         private static void FillSceneFields(Component c, string path)
         {
+            if (EngineHost.PlaceholderAssemblies.Contains(c.GetType().Assembly.GetName().Name))
+            {
+                return;     // an engine or NGUI component keeps its defaults (an NGUI control then sends to its own object)
+            }
             for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
