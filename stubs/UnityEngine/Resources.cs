@@ -71,12 +71,25 @@ namespace UnityEngine
             {
                 return asset;
             }
-            asset = LoadFile(path, systemTypeInstance) ?? MakeBlank(path, systemTypeInstance);
+            asset = LoadFile(path, systemTypeInstance) ?? Loaded(path, systemTypeInstance) ?? MakeBlank(path, systemTypeInstance);
             if ((object)asset != null)
             {
                 s_Loaded[key] = asset;
             }
             return asset;
+        }
+
+        /// <summary>The asset already loaded at this path as another type (a prefab asked for as Object), if it is of this type.</summary>
+        private static Object Loaded(string path, Type type)
+        {
+            foreach (KeyValuePair<string, Object> kv in s_Loaded)
+            {
+                if (kv.Key.EndsWith(":" + path, StringComparison.Ordinal) && type.IsInstanceOfType(kv.Value))
+                {
+                    return kv.Value;
+                }
+            }
+            return null;
         }
 
         private static Object LoadFile(string path, Type type)

@@ -119,10 +119,18 @@ namespace UnityEngine
         }
 
         /// <summary>Nothing is drawn, so there is no picture to save: the call is logged.</summary>
+        /// <summary>Nothing is drawn: the shot is a blank picture, written where the device writes it (persistentDataPath).</summary>
         public static void CaptureScreenshot(string filename)
         {
             Debug.Log("CaptureScreenshot " + filename);
+            string path = System.IO.Path.Combine(persistentDataPath, filename);
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            System.IO.File.WriteAllBytes(path, BlankPng);
         }
+
+        /// <summary>A 1 x 1 transparent PNG.</summary>
+        private static readonly byte[] BlankPng = Convert.FromBase64String(
+            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
 
         /// <summary>No browser on the player: the address is logged.</summary>
         public static void OpenURL(string url)
