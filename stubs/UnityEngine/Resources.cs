@@ -84,7 +84,7 @@ namespace UnityEngine
         {
             foreach (KeyValuePair<string, Object> kv in s_Loaded)
             {
-                if (kv.Key.EndsWith(":" + path, StringComparison.Ordinal) && type.IsInstanceOfType(kv.Value))
+                if (kv.Value != null && kv.Key.EndsWith(":" + path, StringComparison.Ordinal) && type.IsInstanceOfType(kv.Value))
                 {
                     return kv.Value;
                 }
