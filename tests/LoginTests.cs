@@ -166,15 +166,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// Logged in as ACCOUNT and through the loading scene into the depot: the room server sends
-        /// the player (SUMMONER, the fields of TCltRoomSummoner as JSON) and the loader goes away.
+        /// Logged in as ACCOUNT and through the loading scene into the depot: the run adds what the
+        /// depot scene holds (SCENE, lines of the start), the room server sends the player (SUMMONER,
+        /// the fields of TCltRoomSummoner as JSON) and the loader goes away.
         /// </summary>
-        public void EnterDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\"}")
+        public void EnterDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\"}", params string[] scene)
         {
             TankNetDataHolder.sPlayer = null;
             LogIn(account);
             Run("add Loading TankUnity.AsynLoadScene");
             WaitFor(() => Application.loadedLevelName == LoginManager.DEPOT_SCENE);
+            Run(scene);
             Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + summoner + "}");
             WaitFor(() => TankNetDataHolder.sPlayer != null && (object)EngineHost.FindPath("Loading") == null);
         }

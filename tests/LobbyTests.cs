@@ -1,0 +1,458 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The depot's main screen as a run builds it: the camera and the tank models, MainUI with its
+    /// panel and DepotUIDataUpdate, the panels beside it (fuel, record, match), the dialogs, the
+    /// black market, the settings; then the room server's data for a logged-in player.
+    /// </summary>
+    internal static class Lobby
+    {
+        public const string C = "UI Root (2D)/Camera";
+        public const string M = C + "/MainUI";
+        public const string P = M + "/MainUIPanel";
+        public const string D = P + "/Depot";
+        public const string Oil = M + "/OilPanel";
+        public const string Info = M + "/GamerInfoPanel";
+        public const string PiPei = M + "/PiPeiPanel";
+        public const string Shop = C + "/BlackShopUI";
+
+        public const string Player = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Exp\":120,\"upgrade_exp\":500,\"Silver\":5000,\"Fuel\":4,"
+            + "\"Rank_Name\":\"Private\",\"SumFightCount\":10,\"WinningCount\":6,\"SumDamage\":\"12345\",\"KillCount\":20}";
+
+        /// <summary>The statics the depot's screens keep from an earlier player.</summary>
+        private static void Reset()
+        {
+            DepotMessage.BackupData = null;
+            DepotMessage.BackupData_Gold = null;
+            DepotMessage.BackupUpdateLevel = null;
+            DepotMessage.BackupUpdateEXP = null;
+            DepotMessage.BackupBattlerportData = null;
+            DepotMessage.BackupMessage = -1;
+            DepotMessage.isSeqLogin = false;
+            DepotMessage.sAwardData = null;
+            TankNetDataHolder.sSelTanks = null;
+            TankNetDataHolder.sTanks = new List<PROTO_TANK.TCltTankInfo>();
+            TankNetDataHolder.sCurTankIndex = 0;
+            TankNetDataHolder.sCheckSelTanks = false;
+            TankNetDataHolder.sOilShopInfo = null;
+            TankNetDataHolder.sGold = 0;
+            TankNetDataHolder.sVipLv = 0;
+            TankNetDataHolder.sOfflineMsg.Clear();
+            TankNetDataHolder.sMessageCornertipsCount = 0;
+            TankNetDataHolder.sFriendCopyChatMsgList.Clear();
+            TankNetDataHolder.sFriendOffMsgList.Clear();
+            TankNetDataHolder.sChatDataList = null;
+            TankNetDataHolder.mTeamChatCount = 0;
+            TankNetDataHolder.sItems = new List<PROTO_ITEM_PACK.TCltItemInfo>();
+            TankNetDataHolder.sUseItems = new List<PROTO_ITEM_PACK.TCltItemInfo>();
+            ChatMSGData.SafeFree();
+            MainUI.s_CanAutoBuy = false;
+            PackageBuyPanel.s_autoBuy = false;
+            OnClickPlayGame.m_BiochemicalControl = false;
+            GlobalConfig.SettingMsg = new bool[3];
+            UITipPanel.s_ShowAess = false;
+            FunctionBottomRightUI.isSaveOpenOrClose = true;
+            BlackShopUI.sBlackShopList = null;
+            TankNetDataHolder.sBlackShopAppear = null;
+        }
+
+        /// <summary>
+        /// A player logged in as ACCOUNT in the depot with its main screen and the room server's usual
+        /// data; SHARE: the login server offered a battle report to share (TSM_LOGIN_SHAREGAME).
+        /// </summary>
+        public static LoginScene Enter(string account = "tom", string player = Player, string share = null)
+        {
+            Reset();
+            LoginScene scene = new LoginScene();
+            GameManager.sDisplayShare = share != null;
+            GameManager.sMessageShare = share;
+            scene.EnterDepot(account, player, Scene().Concat(Data()).ToArray());
+            scene.Run("frames 3");
+            return scene;
+        }
+
+        public static string[] Data()
+        {
+            return new[]
+            {
+                "server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003},{\"Id\":\"t2\",\"StdID\":12005}]}",
+                "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0},{\"Id\":\"t2\",\"Position\":1}]}",
+                "server depot TSM_FUELSHOP_INFO {\"point\":2,\"price\":20,\"remain\":3,\"total\":5,\"usercount\":5,\"vipcount\":8}",
+                "server depot TSM_FUELSHOP_COUNTDOWN {\"remain\":125,\"period\":600}",
+                "server depot TSM_GOLD_UPDATE {\"Gold\":150}",
+                "server depot TSM_VIP_INFO {\"viplv\":2,\"lefttime\":86400}",
+                "server depot TSM_SETTING {\"Settings\":[{\"Id\":0,\"Value\":0},{\"Id\":1,\"Value\":0},{\"Id\":2,\"Value\":0},{\"Id\":3,\"Value\":1}]}",
+                "frames 3",
+            };
+        }
+
+        private static IEnumerable<string> Link(string path, string type, string field, string target)
+        {
+            yield return "link " + path + " " + type + " " + field + " " + target;
+        }
+
+        private static IEnumerable<string> Button(string path, string type, params string[] links)
+        {
+            yield return "add " + path + " " + type;
+            for (int i = 0; i + 1 < links.Length; i += 2)
+            {
+                yield return "link " + path + " " + type + " " + links[i] + " " + links[i + 1];
+            }
+        }
+
+        public static IEnumerable<string> Scene()
+        {
+            List<string> s = new List<string>
+            {
+                "tag Main Camera MainCamera", "add Main Camera UnityEngine.Camera", "add " + C + " UICamera",
+                "prefab ui/Depot_ui/MessageItem UILabel Back/Label",
+                "add " + C + "/TaskUIPanel TankUnity.TaskUIPanel", "hide " + C + "/TaskUIPanel",
+                "add " + M + " TankUnity.MainUI", "link " + M + " TankUnity.MainUI mBase " + P,
+                "hide " + M + "/InvitFightButton", "hide " + M + "/TeamButton2",
+            };
+            foreach (string t in new[] { "10003", "12005" })
+            {
+                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_CheShen");
+                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_PaoTa");
+            }
+            string tank = D + "/TankInfo";
+            s.Add("add " + tank + " TankUnity.UITankInfoSimple");
+            foreach (string bar in new[] { "m_FightPowerBar", "m_DefeneBar", "m_AttackBar", "m_HpBar", "m_SpeedBar", "m_FightSpeedBar" })
+            {
+                s.Add("add " + tank + "/" + bar + " TankUnity.UIProBar");
+                s.AddRange(Link(tank, "TankUnity.UITankInfoSimple", bar, tank + "/" + bar));
+            }
+            s.Add("add " + tank + "/m_StartBar TankUnity.UIProStart");
+            s.AddRange(Link(tank, "TankUnity.UITankInfoSimple", "m_StartBar", tank + "/m_StartBar"));
+            // the fuel panel, the record panel and the match panel beside the main panel, hidden
+            s.Add("hide " + Oil);
+            s.AddRange(Button(Oil, "TankUnity.OilPaneUI"));
+            s.AddRange(Button(Oil, "TankUnity.OnOilUIRefresh", "m_Content", Oil + "/Content"));
+            s.AddRange(Button(Oil + "/Buy", "TankUnity.OnClickOilBuy"));
+            s.AddRange(Button(Oil + "/Close", "TankUnity.OnClickOilClose"));
+            s.Add("hide " + Info);
+            s.AddRange(Button(Info, "TankUnity.GameInfoUI"));
+            s.AddRange(Button(Info + "/Back", "TankUnity.OnClickChangeToPainting", "CurUI", Info, "ChangeToUI", P));
+            s.AddRange(Button(PiPei + "/Cancel", "TankUnity.OnClickPiPeiCancel", "m_BattleLevelObj", PiPei + "/BattleLevel",
+                "m_TimeCount", PiPei + "/GuJiShiJianTable", "m_PiPeiLable", PiPei + "/XunZhaoBiSaiTable"));
+            s.Add("hide " + PiPei);
+            // the main screen's script and its buttons
+            s.AddRange(Button(D, "TankUnity.DepotUIDataUpdate", "m_TankInfoSimple", tank, "m_PiPeiObject", PiPei,
+                "m_BattleLevelObj", PiPei + "/BattleLevel", "m_BattleLevel", PiPei + "/BattleLevel/Num", "m_ModeType", PiPei + "/ModeType"));
+            s.AddRange(Link(D, "TankUnity.DepotUIDataUpdate", "mOilItemSprites", string.Join(",", Enumerable.Range(1, 6).Select(i => D + "/m_OilItemBase/Oil" + i))));
+            s.AddRange(Link(D, "TankUnity.DepotUIDataUpdate", "m_LevelStart", string.Join(",", Enumerable.Range(1, 7).Select(i => PiPei + "/BattleLevel/Star" + i))));
+            s.AddRange(Button(P + "/TopLeftAnchor/Head", "TankUnity.OnClickChangeToPainting", "CurUI", P, "ChangeToUI", Info));
+            s.AddRange(Button(P + "/BottomAnchor/OilAdd", "TankUnity.OnClickOil", "m_MainUI", P, "m_OilUI", Oil));
+            s.AddRange(Button(P + "/CenterAnchor/CenterOffset/LeftB", "TankUnity.OnClickCurTank"));
+            s.Add("set " + P + "/CenterAnchor/CenterOffset/LeftB TankUnity.OnClickCurTank m_Step -1");
+            s.AddRange(Button(P + "/CenterAnchor/CenterOffset/RightB", "TankUnity.OnClickCurTank"));
+            s.AddRange(Link(M, "TankUnity.MainUI", "Left", P + "/CenterAnchor/CenterOffset/LeftB"));
+            s.AddRange(Link(M, "TankUnity.MainUI", "Right", P + "/CenterAnchor/CenterOffset/RightB"));
+            s.Add("add " + P + "/LeftAnchor/ActivityBtn TankUnity.UIPressed");
+            s.AddRange(Button(P + "/LeftAnchor", "TankUnity.FuncAnchorMoving", "mFunc_AnchorGm", P + "/LeftAnchor/ActivityStrip", "mFunc_Btn", P + "/LeftAnchor/ActivityBtn"));
+            s.Add("add " + P + "/BottomRightAnchor/Up TankUnity.UIPressed");
+            s.AddRange(Button(P + "/BottomRightAnchor", "TankUnity.FunctionBottomRightUI", "mFuncTopGm", P + "/BottomRightAnchor/FuncTop",
+                "mFunBtn_Up", P + "/BottomRightAnchor/Up", "mFunctionList", P + "/BottomRightAnchor/List"));
+            s.Add("add " + P + "/LeftBottomAnchor/ChatSend TankUnity.OnClickChatButton");
+            // the mode panel
+            s.Add("hide " + C + "/MoShiPanel");
+            s.Add("add " + C + "/MoShiPanel TankUnity.OnEnableZiXuanMoShi");
+            s.AddRange(Button(M + "/StartButton", "TankUnity.OnClickChangeToPainting", "ChangeToUI", C + "/MoShiPanel"));
+            s.AddRange(Button(C + "/MoShiPanel/Close", "TankUnity.OnCloseRotateControl"));
+            foreach (int mode in new[] { 1, 3 })
+            {
+                string b = C + "/MoShiPanel/Mode" + mode;
+                s.Add("add " + b + " TankUnity.OnClickPlayGame");
+                s.Add("set " + b + " TankUnity.OnClickPlayGame m_ModeType " + mode);
+                s.AddRange(Button(b, "TankUnity.OnClickChangeToPainting", "CurUI", C + "/MoShiPanel", "ChangeToUI", PiPei));
+            }
+            // dialogs
+            s.AddRange(Button(C + "/SecondConfirm/ConfirmButton", "TankUnity.OnClickSecondConfirmConfirm"));
+            s.Add("hide " + C + "/SecondConfirm");
+            s.AddRange(Button(C + "/MessageTips", "TankUnity.DepotMessageController", "mMiddle", C + "/MessageTips/Middle"));
+            s.Add("add " + C + "/TipRoot/Tip TankUnity.UITip");
+            s.Add("add " + C + "/TipRoot/Tip TankUnity.TipPanel");
+            s.AddRange(Button(C + "/TipRoot/Tip/Sure", "TankUnity.OnClickTipSure", "m_Tip", C + "/TipRoot/Tip"));
+            s.AddRange(Button(C + "/TipRoot/Tip/Cancel", "TankUnity.OnClickTipCanel", "m_Tip", C + "/TipRoot/Tip"));
+            s.AddRange(Button(C + "/TipRoot", "TankUnity.UITipPanel", "mTipPanel", C + "/TipRoot/Tip"));
+            s.AddRange(Button(C + "/BuyRoot", "TankUnity.BuyPanelTotalController", "mBuyPanel", C + "/BuyPanel"));
+            s.Add("hide " + C + "/BuyPanel");
+            s.Add("add " + C + "/Notice TankUnity.ScrollMessageController");
+            s.Add("add " + C + "/ZhanBaoPanel/Share TankUnity.OnClickXuanYao");
+            // the sign-in panel and the team chat
+            s.Add("add " + C + "/TeamChatUI TankUnity.TeamChatPanel");
+            s.Add("hide " + C + "/TeamChatUI");
+            s.Add("hide " + C + "/SeqLoginUI");
+            s.Add("add " + C + "/SeqLoginUI TankUnity.SeqLoginUI");
+            s.Add("add " + C + "/SeqLoginUI/Close TankUnity.OnClickSeqLoginClose");
+            // the black market
+            s.Add("prefab ui/BlackShop_UI/BlackShopItem TankUnity.BlackShopItem");
+            s.Add("add " + Shop + "/Detail TankUnity.BlackShopItemDetail");
+            s.AddRange(Button(Shop, "TankUnity.BlackShopUI", "mBlackShop", Shop, "mBlackShopItemDetailObject", Shop + "/Detail",
+                "mItemBaseObject", Shop + "/Items", "mRefreshButton", Shop + "/Refresh", "mCloseButton", Shop + "/Close", "mDetailClose", Shop + "/Detail/Close"));
+            s.Add("hide " + Shop);
+            s.Add("add " + M + "/mBlackShopObject TankUnity.OnClickBlackShop");
+            s.Add("hide " + M + "/mBlackShopObject");
+            // auto-buy and the settings
+            s.Add("add " + P + "/BottomRightAnchor/List/AutoBuy UICheckbox");
+            s.Add("set " + P + "/BottomRightAnchor/List/AutoBuy UICheckbox startsChecked false");
+            s.Add("add " + P + "/BottomRightAnchor/List/AutoBuy TankUnity.OnAutoBuy");
+            s.Add("add " + P + "/BottomRightAnchor/List/Setting TankUnity.OnClickSetting");
+            s.AddRange(Button(C + "/SettingUI", "TankUnity.UISettings", "mContext", C + "/SettingUI/Context"));
+            s.Add("hide " + C + "/SettingUI/Context");
+            s.Add("frames 3");
+            return s;
+        }
+
+        public static string Text(string path)
+        {
+            return EngineHost.FindPath(path).GetComponent<UILabel>().text;
+        }
+
+        public static bool Shown(string path)
+        {
+            GameObject go = EngineHost.FindPath(path);
+            return (object)go != null && go.activeInHierarchy;
+        }
+    }
+
+    public class LobbyTests : IDisposable
+    {
+        private LoginScene mScene;
+
+        public void Dispose()
+        {
+            mScene.Dispose();
+        }
+
+        [Fact]
+        public void PlayerSummaryShowsWhatTheRoomServerSendsAndFollowsItsUpdates()
+        {
+            mScene = Lobby.Enter();
+            // the depot said it was ready once its scene was loaded
+            Assert.True(mScene.Received("depot", "20:2"));
+            Assert.Equal("Tom", Lobby.Text(Lobby.D + "/m_FunctionTransform/Name"));
+            Assert.Equal("Private", Lobby.Text(Lobby.D + "/mRankLabel"));
+            Assert.Equal("3", Lobby.Text(Lobby.D + "/mRankLevel"));
+            Assert.Equal("5000", Lobby.Text(Lobby.D + "/m_SiverValue_UILabel"));
+            Assert.Equal("150", Lobby.Text(Lobby.D + "/m_GoldValue_UILabel"));
+            Assert.Equal("4", Lobby.Text(Lobby.D + "/m_OilCount_UILabel"));
+            Assert.Equal("vip_up", EngineHost.FindPath(Lobby.D + "/mVipSprite").GetComponent<UISprite>().spriteName);
+
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head");
+            Assert.Equal("120/500", Lobby.Text(Lobby.Info + "/Exp"));
+            Assert.Equal("60%", Lobby.Text(Lobby.Info + "/WinningRate"));
+            Assert.Equal("12345", Lobby.Text(Lobby.Info + "/CountDamage"));
+
+            mScene.Run("server depot TSM_ROOM_UPDATE_SILVER {\"Silver\":4200}", "server depot TSM_GOLD_UPDATE {\"Gold\":90}",
+                "server depot TSM_ROOM_UPDATE_LEVEL {\"Level\":4,\"Rank_Name\":\"Corporal\",\"upgrade_exp\":800}",
+                "server depot TSM_ROOM_UPDATE_KILLCOUNT {\"KillCount\":25,\"OneKillCount\":6}",
+                "server depot TSM_VIP_INFO {\"viplv\":0}");
+            mScene.WaitFor(() => TankNetDataHolder.sVipLv == 0 && Lobby.Text(Lobby.Info + "/KillCount") == "25");
+            Assert.Equal("Corporal", Lobby.Text(Lobby.Info + "/RankName"));
+            Assert.Equal("120/800", Lobby.Text(Lobby.Info + "/Exp"));
+            Assert.Equal("25", Lobby.Text(Lobby.Info + "/KillCount"));
+            mScene.Run("tap " + Lobby.Info + "/Back");
+            Assert.Equal("4200", Lobby.Text(Lobby.D + "/m_SiverValue_UILabel"));
+            Assert.Equal("90", Lobby.Text(Lobby.D + "/m_GoldValue_UILabel"));
+            Assert.Equal("200", EngineHost.FindPath(Lobby.D + "/mRankLogo").GetComponent<UISprite>().spriteName);
+            Assert.Equal("vip_grey", EngineHost.FindPath(Lobby.D + "/mVipSprite").GetComponent<UISprite>().spriteName);
+        }
+
+        [Fact]
+        public void BadgesCountTheUnreadAndTheSignInPanelOpensByItself()
+        {
+            mScene = Lobby.Enter();
+            mScene.Run("server depot TSM_APPEND {\"msg\":{\"id\":\"m3\",\"isopen\":false}}",
+                "server depot TSM_APPEND {\"msg\":{\"id\":\"m4\",\"isopen\":false}}",
+                "server depot TSM_FRIEND_CHAT {\"szID\":\"77\"}", "server depot TSM_FRIEND_OFFLINE_MSG {}",
+                "server depot PROTO_CUSTOMTEAM.TSM_SEND_CHAT {}",
+                "server depot TSM_CORPS_RANKING_GIFT_CAN_GET {\"stage\":2,\"player_gift_state\":1}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.D + "/m_LeagueObject/Label"));
+            mScene.Run("frames 1");
+            Assert.Equal("2", Lobby.Text(Lobby.D + "/m_MessageCorner/Label"));
+            Assert.Equal("2", Lobby.Text(Lobby.D + "/m_SocialCorner1/Label"));
+            Assert.Equal("1", Lobby.Text(Lobby.D + "/m_TeamChatCorner/Label"));
+            Assert.Equal("1", Lobby.Text(Lobby.D + "/m_LeagueObject/Label"));
+
+            mScene.Run("server depot TSM_ROWLOGIN_AWARD {}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.C + "/SeqLoginUI"));
+            Assert.False(Lobby.Shown(Lobby.P));
+            mScene.Run("tap " + Lobby.C + "/SeqLoginUI/Close", "frames 3");
+            Assert.False(Lobby.Shown(Lobby.C + "/SeqLoginUI"));
+            Assert.True(Lobby.Shown(Lobby.P));
+        }
+
+        [Fact]
+        public void TheMarqueeAndTheChatTickerScrollTheServersMessages()
+        {
+            mScene = Lobby.Enter();
+            mScene.Run("server depot TSM_SYSMESSAGE {\"Text\":\"[ff0000]Double rewards tonight[-]\"}",
+                "server depot TSM_SYSMESSAGE {\"Text\":\"Restart at 6\"}",
+                "server depot TSM_CHAT {\"Name\":\"Ann\",\"Text\":\"hello all\",\"Type\":0}",
+                "server depot TSM_CHAT {\"Name\":\"Bob\",\"Text\":\"ready?\",\"Type\":0,\"Vip\":3}");
+            mScene.WaitFor(() => ChatMSGData.m_ChatAllMsgList.Count == 2);
+            Assert.Equal("[ff0000]Double rewards tonight[-]", Lobby.Text(Lobby.C + "/Notice/Notice_UI/1_text"));
+            mScene.Run("frames 70");
+            string[] lines = EngineHost.FindPath(Lobby.D + "/m_NewChatBase").GetComponentsInChildren<UILabel>()
+                .Where(l => l.name == "Msg").Select(l => l.text).ToArray();
+            Assert.Equal(2, lines.Length);
+            Assert.Contains("Ann:hello all", lines[0]);
+            Assert.Contains("ready?", lines[1]);
+            // the first notice is done after its time (34.5 s), the second follows
+            mScene.Run("frames 1050");
+            Assert.Equal("Restart at 6", Lobby.Text(Lobby.C + "/Notice/Notice_UI/1_text"));
+        }
+
+        [Fact]
+        public void FuelCountsDownAndIsBoughtWithDiamonds()
+        {
+            mScene = Lobby.Enter();
+            mScene.WaitFor(() => Lobby.Text(Lobby.D + "/m_OilRefreshTime").StartsWith("[cecece]02:0"));
+            string before = Lobby.Text(Lobby.D + "/m_OilRefreshTime");
+            mScene.Run("frames 31");
+            Assert.NotEqual(before, Lobby.Text(Lobby.D + "/m_OilRefreshTime"));
+
+            mScene.Run("tap " + Lobby.P + "/BottomAnchor/OilAdd", "frames 1", "tap " + Lobby.Oil + "/Buy");
+            Assert.Equal("X2桶", Lobby.Text(Lobby.Oil + "/Content/OilNum"));
+            Assert.Equal("你确定花20钻石购买燃油?", Lobby.Text(Lobby.C + "/SecondConfirm/Detail"));
+            mScene.Run("tap " + Lobby.C + "/SecondConfirm/ConfirmButton");
+            mScene.WaitFor(() => mScene.Received("depot", "49:0"));
+            mScene.Run("server depot TSM_FUELSHOP_INFO {\"point\":2,\"price\":20,\"remain\":2,\"total\":5}",
+                "server depot TSM_ROOM_UPDATE_FUEL {\"Fuel\":6}", "server depot TSM_GOLD_UPDATE {\"Gold\":130}");
+            mScene.WaitFor(() => !Lobby.Shown(Lobby.Oil) && TankNetDataHolder.sGold == 130);
+            mScene.Run("frames 2");
+            Assert.Equal("6", Lobby.Text(Lobby.D + "/m_OilCount_UILabel"));
+            Assert.Equal("[8fbe72]6[-]", Lobby.Text(Lobby.D + "/m_OilRefreshTime"));
+
+            // not enough diamonds: the server's gold tip, whose confirm opens the recharge panel
+            mScene.Run("server depot TSM_COMMON_MESSAGE_GOLD {\"Msg\":\"钻石不足\"}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.C + "/TipRoot/Tip"));
+            Assert.Equal("钻石不足", Lobby.Text(Lobby.C + "/TipRoot/Tip/m_Lable"));
+            mScene.Run("tap " + Lobby.C + "/TipRoot/Tip/Sure");
+            Assert.True(Lobby.Shown(Lobby.C + "/BuyPanel"));
+        }
+
+        [Fact]
+        public void MatchmakingSendsTheModeCountsDownCancelsAndOpensTheBattleLink()
+        {
+            mScene = Lobby.Enter();
+            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/MoShiPanel/Mode1");
+            mScene.WaitFor(() => mScene.Received("depot", "25:1 PROTO_MATCH.TCM_ROOM_MATCH_ENTER {\"mapid\":0,\"Mode\":1,\"TankID\":\"t1\"}"));
+            mScene.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
+            mScene.WaitFor(() => Lobby.Text(Lobby.PiPei + "/GuJiShiJianTable") == "倒计时：00:30");
+            Assert.Equal("占旗模式", Lobby.Text(Lobby.PiPei + "/ModeType"));
+            mScene.Run("frames 31");
+            Assert.Equal("倒计时：00:29", Lobby.Text(Lobby.PiPei + "/GuJiShiJianTable"));
+
+            mScene.Run("tap " + Lobby.PiPei + "/Cancel");
+            Assert.Equal("撤销匹配中", Lobby.Text(Lobby.PiPei + "/XunZhaoBiSaiTable"));
+            mScene.WaitFor(() => mScene.Received("depot", "25:2"));
+            mScene.Run("server depot 25:101");
+            mScene.WaitFor(() => !Lobby.Shown(Lobby.PiPei));
+
+            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/MoShiPanel/Mode3",
+                "server depot TSM_ROOM_MATCH_START {\"address\":\"127.0.0.1\",\"port\":" + mScene.Start.Server.Port("arena") + "}");
+            mScene.WaitFor(() => mScene.Received("arena", "gateway handshake done"));
+        }
+
+        [Fact]
+        public void LayoutBarsSlideTheTankTurnsWhenDraggedAndTheArrowsSwitchIt()
+        {
+            mScene = Lobby.Enter();
+            mScene.Run("tap " + Lobby.P + "/LeftAnchor/ActivityBtn", "tap " + Lobby.P + "/BottomRightAnchor/Up", "frames 20");
+            Assert.Equal("activity_left_up", EngineHost.FindPath(Lobby.P + "/LeftAnchor/ActivityBtn").GetComponent<UISprite>().spriteName);
+            Assert.Equal(new Vector3(100, -130, -5), EngineHost.FindPath(Lobby.P + "/LeftAnchor/ActivityStrip").transform.localPosition);
+            Assert.Equal(new Vector3(0, -88, 0), EngineHost.FindPath(Lobby.P + "/BottomRightAnchor/FuncTop").transform.localPosition);
+            Assert.True(Lobby.Shown(Lobby.M + "/StartButton"));
+            Assert.False(Lobby.Shown(Lobby.M + "/TeamButton2"));
+
+            Transform tank = GameObject.Find("ShowCurTank/CurTank").transform;
+            float before = tank.eulerAngles.y;
+            mScene.Run("drag 600 300 400 300");
+            Assert.NotEqual(before, tank.eulerAngles.y);
+
+            mScene.Run("tap " + Lobby.P + "/CenterAnchor/CenterOffset/RightB", "frames 3");
+            Assert.Equal("M4谢尔曼", Lobby.Text(Lobby.D + "/TankInfo/m_name_UILabel"));
+            Assert.False(Lobby.Shown(Lobby.P + "/CenterAnchor/CenterOffset/RightB"));
+            Assert.True(Lobby.Shown(Lobby.P + "/CenterAnchor/CenterOffset/LeftB"));
+        }
+
+        [Fact]
+        public void BlackMarketPopsInListsSellsLimitedStockAndRefreshes()
+        {
+            mScene = Lobby.Enter();
+            mScene.Run("server depot TSM_BLACK_MARKET_APPEAR {\"szAppear\":true,\"szType\":1}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.M + "/mBlackShopObject"));
+            mScene.Run("tap " + Lobby.M + "/mBlackShopObject");
+            mScene.WaitFor(() => mScene.Received("depot", "72:1"));
+            mScene.Run("server depot TSM_BLACK_MARKET_LIST {\"ItemInfo\":[{\"szGID\":\"g1\",\"szItemID\":\"1003\",\"szItemNum\":3,\"szPriceZuanshi\":15,\"szState\":2},"
+                + "{\"szGID\":\"g2\",\"szItemID\":\"2002\",\"szItemNum\":1,\"szPriceJinbi\":800}],\"szConsumeType\":1,\"szTime\":3600,\"szZuanshi\":10}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.Shop + "/Items/BalckShopItem1"));
+            mScene.Run("frames 1");
+            Assert.Equal("穿甲弹", Lobby.Text(Lobby.Shop + "/Items/BalckShopItem0/Content/Name"));
+            Assert.Equal("800", Lobby.Text(Lobby.Shop + "/Items/BalckShopItem1/Content/Price"));
+            Assert.Equal("距离黑市商人离开还有01:00:00", Lobby.Text(Lobby.Shop + "/mTime"));
+
+            mScene.Run("tap " + Lobby.Shop + "/Items/BalckShopItem0/BuyButton", "tap " + Lobby.Shop + "/Detail/Right", "tap " + Lobby.Shop + "/Detail/Buy");
+            mScene.WaitFor(() => mScene.Received("depot", "72:2 PROTO_BLACK_MARKET.TCM_BLACK_MARKET_BUY_ITEM {\"szGID\":\"g1\",\"szItemID\":\"1003\",\"szItemNum\":2}"));
+            mScene.Run("server depot TSM_BLACK_MARKET_BUY_ITEM_RESULT {\"szGID\":\"g1\",\"szResult\":true,\"szSize\":0}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.Shop + "/Items/BalckShopItem0/Over"));
+            Assert.Equal("0", Lobby.Text(Lobby.Shop + "/Items/BalckShopItem0/Content/Count"));
+            Assert.True(Lobby.Shown(Lobby.Shop + "/Items/BalckShopItem0/Over"));
+
+            mScene.Run("tap " + Lobby.Shop + "/Refresh");
+            mScene.WaitFor(() => mScene.Received("depot", "72:3"));
+            mScene.Run("tap " + Lobby.Shop + "/Close");
+            Assert.False(Lobby.Shown(Lobby.Shop));
+            Assert.True(Lobby.Shown(Lobby.P));
+        }
+
+        [Fact]
+        public void AutoBuyFillsTheSlotsAndTheSettingsGoToTheServer()
+        {
+            mScene = Lobby.Enter();
+            mScene.Run("tap " + Lobby.P + "/BottomRightAnchor/List/AutoBuy",
+                "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"i1\",\"StdItemId\":1001,\"Count\":10},{\"ItemID\":\"i2\",\"StdItemId\":1003,\"Count\":2}]}");
+            mScene.WaitFor(() => mScene.Received("depot", "{\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"i2\",\"MoveCount\":2,\"ToPack\":1,\"ToPosition\":1}"));
+            Assert.True(mScene.Received("depot", "\"ItemID\":\"i1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0"));
+
+            mScene.Run("tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2",
+                "tap " + Lobby.C + "/SettingUI/Context/_Setting_Volume/Slider_1", "key RightArrow",
+                "tap " + Lobby.C + "/SettingUI/mRefuseTeambox", "tap " + Lobby.C + "/SettingUI/Context/_Setting_Other/Repairbox");
+            Assert.Equal(0.625f, GlobalConfig.GetConfigFloat(GlobalConfig.Setting_Bg_Music_Volume));
+            mScene.WaitFor(() => mScene.Received("depot", "41:0 PROTO_SETTING.TCM_SETTING {\"Settings\":[{\"Id\":0,\"Value\":1}]}"));
+            Assert.True(mScene.Received("depot", "41:0 PROTO_SETTING.TCM_SETTING {\"Settings\":[{\"Id\":2,\"Value\":1}]}"));
+        }
+
+        [Fact]
+        public void TipsRiseTheGoldTipResendsItsRequestTheShotIsSharedAndBackQuits()
+        {
+            mScene = Lobby.Enter(share: "r42");
+            mScene.Run("tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 10", "tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 20");
+            Assert.Equal("不能发送空内容", Lobby.Text(Lobby.C + "/MessageTips/Message0/Back/Label"));
+            Assert.Equal("不能发送空内容", Lobby.Text(Lobby.C + "/MessageTips/Message1/Back/Label"));
+
+            // the stored request: TCM_BLACK_MARKET_BUY_ITEM {g1, 1003, 1} as the server packed it
+            mScene.Run("server depot TSM_COMMON_MESSAGE_GOLD {\"Msg\":\"花费10钻石立即购买？\",\"Type\":72,\"Cmd\":2,\"Data\":\"CgJnMRIEMTAwMxgB\"}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.C + "/TipRoot/Tip"));
+            mScene.Run("tap " + Lobby.C + "/TipRoot/Tip/Sure");
+            mScene.WaitFor(() => mScene.Received("depot", "72:2 PROTO_BLACK_MARKET.TCM_BLACK_MARKET_BUY_ITEM {\"szGID\":\"g1\",\"szItemID\":\"1003\",\"szItemNum\":1}"));
+
+            mScene.Run("tap " + Lobby.C + "/ZhanBaoPanel/Share");
+            // the shot is shared through the platform, then the server hears of it
+            mScene.WaitFor(() => mScene.Received("depot", "60:7"));
+
+            mScene.Run("key Back", "frames 3");
+            Assert.True(Application.quitRequested);
+        }
+    }
+}
