@@ -19,13 +19,8 @@ namespace Example
         private void Set(string[] a)
         {
             int at;
-            string path = PathBeforeType(a, 1, out at);
-            Component script = Existing(path).GetComponent(EngineHost.FindType(a[at]));
-            if (script == null)
-            {
-                throw new ArgumentException("no " + a[at] + " at " + path);
-            }
-            FieldInfo field = script.GetType().GetField(a[at + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            Component script;
+            FieldInfo field = ScriptField(a, out script, out at);
             string value = Rest(a, at + 2);
             field.SetValue(script, Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
             mOut.WriteLine("set " + a[at] + "." + a[at + 1] + " to " + value);
@@ -47,17 +42,8 @@ namespace Example
         private void Link(string[] a)
         {
             int at;
-            string path = PathBeforeType(a, 1, out at);
-            Component script = Existing(path).GetComponent(EngineHost.FindType(a[at]));
-            if (script == null)
-            {
-                throw new ArgumentException("no " + a[at] + " at " + path);
-            }
-            FieldInfo field = script.GetType().GetField(a[at + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (field == null)
-            {
-                throw new ArgumentException("no field " + a[at + 1] + " in " + a[at]);
-            }
+            Component script;
+            FieldInfo field = ScriptField(a, out script, out at);
             string targets = Rest(a, at + 2);
             if (field.FieldType.IsArray)
             {
@@ -74,6 +60,23 @@ namespace Example
                 field.SetValue(script, Target(targets, field.FieldType));
             }
             mOut.WriteLine("linked " + a[at] + "." + a[at + 1] + " to " + targets);
+        }
+
+        /// <summary>The words PATH TYPE FIELD ...: the script TYPE at PATH and its field FIELD (TYPE's word index in AT).</summary>
+        private FieldInfo ScriptField(string[] a, out Component script, out int at)
+        {
+            string path = PathBeforeType(a, 1, out at);
+            script = Existing(path).GetComponent(EngineHost.FindType(a[at]));
+            if (script == null)
+            {
+                throw new ArgumentException("no " + a[at] + " at " + path);
+            }
+            FieldInfo field = script.GetType().GetField(a[at + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (field == null)
+            {
+                throw new ArgumentException("no field " + a[at + 1] + " in " + a[at]);
+            }
+            return field;
         }
 
         /// <summary>The object at PATH, or its component of type TYPE.</summary>

@@ -61,18 +61,6 @@ namespace Tests
         }
 
         [Fact]
-        public void TheSignInPanelOpensOnceAndStaysClosed()
-        {
-            mScene = Lobby.Enter();
-            mScene.Run("server depot TSM_ROWLOGIN_AWARD {}");
-            mScene.WaitFor(() => Lobby.Shown(Lobby.C + "/SeqLoginUI"));
-            Assert.False(DepotMessage.isSeqLogin);
-            mScene.Run("tap " + Lobby.C + "/SeqLoginUI/Close", "frames 30");
-            Assert.False(Lobby.Shown(Lobby.C + "/SeqLoginUI"));
-            Assert.True(Lobby.Shown(Lobby.P));
-        }
-
-        [Fact]
         public void FuelIsRefusedWithNoPurchasesLeftAndThePanelWaitsForAPurchase()
         {
             mScene = Lobby.Enter();

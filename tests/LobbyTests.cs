@@ -286,7 +286,9 @@ namespace Tests
             mScene.Run("server depot TSM_ROWLOGIN_AWARD {}");
             mScene.WaitFor(() => Lobby.Shown(Lobby.C + "/SeqLoginUI"));
             Assert.False(Lobby.Shown(Lobby.P));
-            mScene.Run("tap " + Lobby.C + "/SeqLoginUI/Close", "frames 3");
+            // shown once: it does not open again by itself
+            Assert.False(DepotMessage.isSeqLogin);
+            mScene.Run("tap " + Lobby.C + "/SeqLoginUI/Close", "frames 30");
             Assert.False(Lobby.Shown(Lobby.C + "/SeqLoginUI"));
             Assert.True(Lobby.Shown(Lobby.P));
         }
