@@ -16,12 +16,38 @@ namespace Example
         }
 
         /// <summary>
+        /// drag X1 Y1 X2 Y2 [N]: a finger down on the screen (not on the interface) at (X1, Y1), moved
+        /// to (X2, Y2) in N steps (5 when not given), then lifted; a frame runs for each.
+        /// </summary>
+        private void ScreenDrag(string[] a)
+        {
+            Vector2 from = new Vector2(float.Parse(a[1], CultureInfo.InvariantCulture), float.Parse(a[2], CultureInfo.InvariantCulture));
+            Vector2 to = new Vector2(float.Parse(a[3], CultureInfo.InvariantCulture), float.Parse(a[4], CultureInfo.InvariantCulture));
+            int steps = a.Length > 5 ? int.Parse(a[5], CultureInfo.InvariantCulture) : 5;
+            EngineHost.TouchAt(from, TouchPhase.Began);
+            EngineHost.Frame();
+            for (int i = 1; i <= steps; i++)
+            {
+                EngineHost.TouchAt(from + (to - from) * (i / (float)steps), TouchPhase.Moved);
+                EngineHost.Frame();
+            }
+            EngineHost.TouchAt(to, TouchPhase.Ended);
+            EngineHost.Frame();
+        }
+
+        /// <summary>
         /// drag PATH TARGET, or drag PATH DX DY: a finger goes down on the object at PATH, moves (a frame
         /// at the start, one after the move) to TARGET's place, or DX, DY screen pixels, and lifts over
         /// TARGET (OnDrop), or over nothing.
         /// </summary>
         private void Drag(string[] a)
         {
+            float x;
+            if (a.Length >= 5 && float.TryParse(a[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
+            {
+                ScreenDrag(a);
+                return;
+            }
             GameObject go = Existing(a[1]);
             GameObject target = a.Length == 3 ? Existing(a[2]) : null;
             Vector2 move = target != null ? UICamera.ScreenPoint(target) - UICamera.ScreenPoint(go)

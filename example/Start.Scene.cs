@@ -17,13 +17,14 @@ namespace Example
         }
 
         /// <summary>
-        /// The component that the words PATH TYPE name (the path may hold spaces: TYPE is the first
-        /// word after it that names a component type); TYPE is word t, the member's name word t + 1.
+        /// The component that the words PATH TYPE MEMBER name (the path may hold spaces: TYPE is the
+        /// first word after it that names a component type with a field or property MEMBER, the next
+        /// word); TYPE is word t, the member's name word t + 1.
         /// </summary>
         private Component Script(string[] a, out int t)
         {
             t = 2;
-            while (t < a.Length - 2 && !typeof(Component).IsAssignableFrom(EngineHost.FindType(a[t]) ?? typeof(object)))
+            while (t < a.Length - 2 && !IsScriptWithMember(a[t], a[t + 1]))
             {
                 t++;
             }
@@ -34,6 +35,14 @@ namespace Example
                 throw new ArgumentException("no " + a[t] + " at " + path);
             }
             return script;
+        }
+
+        private static bool IsScriptWithMember(string name, string member)
+        {
+            Type type = EngineHost.FindType(name);
+            return type != null && typeof(Component).IsAssignableFrom(type)
+                && (type.GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null
+                    || type.GetProperty(member, BindingFlags.Instance | BindingFlags.Public) != null);
         }
 
         /// <summary>
@@ -68,8 +77,8 @@ namespace Example
         /// <summary>
         /// link PATH TYPE FIELD TARGET: the field FIELD of the game's script TYPE at PATH refers to the
         /// object at TARGET (or to its component of the field's type), as a scene saves it; an array
-        /// or list field holds TARGET and the further targets named after it, in order (a list field
-        /// linked again gets them added).
+        /// or list field holds TARGET and the further targets named after it (separated by commas
+        /// where they hold spaces), in order (a list field linked again gets them added).
         /// </summary>
         private void Link(string[] a)
         {
@@ -92,12 +101,17 @@ namespace Example
             mOut.WriteLine("linked " + a[t] + "." + a[t + 1] + " to " + to);
         }
 
-        /// <summary>The array or list field holds the objects named from word FROM on (or their components of the element type).</summary>
+        /// <summary>
+        /// The array or list field holds the objects named from word FROM on, one a word or, where they
+        /// hold spaces, separated by commas (or their components of the element type).
+        /// </summary>
         private void LinkAll(Component script, FieldInfo field, string[] a, int from)
         {
             Type type = field.FieldType;
             Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-            int count = a.Length - from;
+            string rest = Rest(a, from);
+            string[] paths = rest.Contains(",") ? Array.ConvertAll(rest.Split(','), p => p.Trim()) : new ArraySegment<string>(a, from, a.Length - from).ToArray();
+            int count = paths.Length;
             IList list;
             if (type.IsArray)
             {
@@ -110,7 +124,7 @@ namespace Example
             }
             for (int i = 0; i < count; i++)
             {
-                GameObject target = EngineHost.FindPath(a[from + i]) ?? EngineHost.MakePlaceholderPath(a[from + i]);
+                GameObject target = EngineHost.FindPath(paths[i]) ?? EngineHost.MakePlaceholderPath(paths[i]);
                 object value = element == typeof(GameObject) ? (object)target : target.GetComponent(element);
                 if (type.IsArray)
                 {

@@ -190,7 +190,9 @@ namespace Example
                         f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
                         continue;
                     }
-                    if (!serialized || f.IsInitOnly || !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || f.GetValue(c) != null)
+                    // an NGUI control without an event receiver sends its events to its own object
+                    if (!serialized || f.IsInitOnly || !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || f.GetValue(c) != null
+                        || (f.Name == "eventReceiver" && EngineHost.PlaceholderAssemblies.Contains(t.Assembly.GetName().Name)))
                     {
                         continue;
                     }

@@ -49,7 +49,7 @@ namespace Tests
             Scene.Run("prefab tanks/10003/10003 UnityEngine.MeshFilter tank_CheShen",
                 "server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003},{\"Id\":\"t2\",\"StdID\":12005}]}",
                 "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0},{\"Id\":\"t2\",\"Position\":1}]}");
-            Scene.WaitFor(() => TankNetDataHolder.sSelTanks.Count == 2);
+            Scene.WaitFor(() => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 2);
             Run("add @MainUI/DepotData TankUnity.DepotUIDataUpdate", "add @MainUI/TaskAuto TankUnity.TaskUIPanel", "frames 2");
             GameManager.RegisterUIUpdateObserver(this);
             Debug.LogWritten += Logged;
@@ -433,7 +433,7 @@ namespace Tests
                 "add @Tip/TipPanel TankUnity.TipPanel", "add @Tip TankUnity.UITipPanel",
                 "link @Tip TankUnity.UITipPanel mTipPanel @Tip/TipPanel", "frames 2");
             mDepot.Server("TSM_ASSESS", "{\"code\":8,\"Url\":\"http://127.0.0.1:19103/rate.html\"}", () => mDepot.Shown("Tip/TipPanel"));
-            Assert.Equal("喜欢3D坦克争霸吗？去给我们评个分吧！", mDepot.Text("Tip/TipPanel/m_Lable"));
+            Assert.Equal("喜欢这个游戏吗？去给我们评价一下吧！", mDepot.Text("Tip/TipPanel/m_Lable"));
             mDepot.Run("tap @Tip/TipPanel/Sure");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ASSESS {\"code\":8}"));
             Assert.Contains("OpenURL http://127.0.0.1:19103/rate.html", mDepot.Logs);

@@ -82,7 +82,7 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             TankNetDataHolder.sFriendsList.Clear();
             TankNetDataHolder.s_InATeam = false;
             TankNetDataHolder.sTanks.Clear();
-            TankNetDataHolder.sSelTanks.Clear();
+            TankNetDataHolder.sSelTanks = null;
             Scene = new LoginScene();
             Scene.EnterDepot("tom");
             GameManager.RegisterUIUpdateObserver(new TipLabel { Tips = Tips });
@@ -262,7 +262,7 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             }
             scene += "\nlink Team TankUnity.TeamUIPanel m_Members Team/Slot0 Team/Slot1 Team/Slot2 Team/Slot3 Team/Slot4 Team/Slot5 Team/Slot6";
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005}]}", () => TankNetDataHolder.sTanks.Count == 1);
-            mDepot.Server("TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", () => TankNetDataHolder.sSelTanks.Count == 1);
+            mDepot.Server("TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", () => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 1);
             mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"50\",\"szName\":\"Eve\",\"uLevel\":2,\"bOnline\":true}]}", () => TankNetDataHolder.sFriendsList.Count == 1);
             mDepot.Run(scene + "\nframes 2\ntap Main/TeamButton");
             mDepot.Got("64:1 PROTO_CUSTOMTEAM.TCM_CREATE_CUSTOMTEAM {\"maxNum\":7,\"mode\":0,\"Tank\":\"t1\"}");

@@ -35,6 +35,7 @@ namespace TankUnity
         public const int FAMILY_RANK_BATTLE_POINT = 73;
         public const int FAMILY_MODULE = 65;
         public const int FAMILY_ROULETTE = 66;
+        public const int FAMILY_SETTING = 41;
 
         //背包（TCltItemInfo 所在的包）
         public const uint PACK_DEPOT = 0;
@@ -113,6 +114,16 @@ namespace TankUnity
                 case FAMILY_ROULETTE:
                     OnRoulette(Msg.mCmd, Msg.mObj);
                     break;
+                case MessageConst.GAME_DATA_UPDATE:
+                    OnSettingChanged(Msg.mCmd, Msg.mObj);
+                    break;
+                case (int)GameMessageType.Game_Change_Scene:
+                    //车库场景加载完：告诉服务器客户端准备好了，服务器随后发来玩家数据
+                    if (Msg.mCmd == (int)GameMessageEvent.Scene_Load_After && LoginManager.DEPOT_SCENE.Equals(Msg.mObj))
+                    {
+                        DepotMessage.SendToServerDepotClientReady();
+                    }
+                    break;
                 default:
                     //本地消息（界面消息也带着服务器的数据）不是服务器发来的
                     if (Msg.mType < (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOCAL)
@@ -121,6 +132,36 @@ namespace TankUnity
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// 设置界面的开关（界面消息，值是 0 或 1）：自动修理、拒绝军团邀请、拒绝约战，作为 TCM_SETTING 发给车库服务器。
+        /// </summary>
+        private void OnSettingChanged(int Cmd, object Obj)
+        {
+            GlobalConfig.Setting_Enum Id;
+            if (Cmd == (int)GameMessageEvent.UI_Repair_Auto)
+            {
+                Id = GlobalConfig.Setting_Enum.Auto_Repair;
+            }
+            else if (Cmd == (int)GameMessageEvent.UI_Reject_Army_Setting)
+            {
+                Id = GlobalConfig.Setting_Enum.Reject_Army;
+            }
+            else if (Cmd == (int)GameMessageEvent.UI_Reject_Invite_Fight)
+            {
+                Id = GlobalConfig.Setting_Enum.Reject_Fight;
+            }
+            else
+            {
+                return;
+            }
+            PROTO_SETTING.TCltSetting Item = new PROTO_SETTING.TCltSetting();
+            Item.Id = (int)Id;
+            Item.Value = (int)Obj;
+            PROTO_SETTING.TCM_SETTING Data = new PROTO_SETTING.TCM_SETTING();
+            Data.Settings.Add(Item);
+            GameManager.SendMessage(SendType.Send_Depot, new MessageObject(FAMILY_SETTING, 0, Data));
         }
 
         /// <summary>
@@ -173,6 +214,7 @@ namespace TankUnity
             else if (Obj is PROTO_LIMIT.TSM_CLIENT_LIMIT)                //(34, 1) 客户端的各项限制
             {
                 TankNetDataHolder.sClientLimit = new List<PROTO_LIMIT.TCltLimit>(((PROTO_LIMIT.TSM_CLIENT_LIMIT)Obj).limits);
+                DepotMessage.UI_Depot_FestivalObj();                    //节日装饰按限制显示
             }
             else if (Obj is PROTO_VIP.TSM_VIP_INFO)                      //(37, 0) VIP 等级与剩余时间
             {
@@ -198,6 +240,35 @@ namespace TankUnity
             else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_APPEAR)  //(72, 1) 黑市出现
             {
                 TankNetDataHolder.sBlackShopAppear = (PROTO_BLACK_MARKET.TSM_BLACK_MARKET_APPEAR)Obj;
+                if (MainUI.s_MainUI)
+                {
+                    MainUI.s_MainUI.ShowBlackShop();
+                    MainUI.s_MainUI.ShowBlackShopEffect();
+                }
+            }
+            else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_LIST)    //(72, 2) 黑市的商品（打开、刷新）
+            {
+                BlackShopUI.sBlackShopList = (PROTO_BLACK_MARKET.TSM_BLACK_MARKET_LIST)Obj;
+                if (BlackShopUI.sBlackShopUI)
+                {
+                    BlackShopUI.sBlackShopUI.Show();
+                }
+            }
+            else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_BUY_ITEM_RESULT)    //(72, 3) 黑市购买的结果
+            {
+                if (BlackShopUI.sBlackShopUI)
+                {
+                    BlackShopUI.sBlackShopUI.BuyResult((PROTO_BLACK_MARKET.TSM_BLACK_MARKET_BUY_ITEM_RESULT)Obj);
+                }
+            }
+            else if (Obj is PROTO_SETTING.TSM_SETTING)                   //(41, 0) 玩家的各项设置
+            {
+                GlobalConfig.InitSettingMsg(((PROTO_SETTING.TSM_SETTING)Obj).Settings);
+            }
+            else if (Obj is PROTO_TASK_INFO.TSM_ASSESS)                  //(60, 9) 请玩家评价
+            {
+                UITipPanel.s_AssessData = (PROTO_TASK_INFO.TSM_ASSESS)Obj;
+                UITipPanel.s_ShowAess = true;
             }
             else if (Obj is PROTO_CHANNEL_GIFT.TSM_CHANNEL_GIFT_ECHO)    //(70, 0) 渠道
             {
@@ -1085,8 +1156,9 @@ namespace TankUnity
                 ChatMSGData.AddMsg((PROTO_CHAT.TSM_CHAT)Obj, false);
                 DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Chat_ShowChat, Obj);
             }
-            else if (Obj is PROTO_CHAT.TSM_SYSMESSAGE)      //(46, 1) 系统提示
+            else if (Obj is PROTO_CHAT.TSM_SYSMESSAGE)      //(46, 1) 系统广播：主界面的跑马灯，再交给聊天界面
             {
+                ScrollMessageController.AddScrollMessage(((PROTO_CHAT.TSM_SYSMESSAGE)Obj).Text, false);
                 DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Depot_Chat_ShowSystemMsg, Obj);
             }
         }
