@@ -1,5 +1,4 @@
 using UnityEngine;
-using Types;
 
 /// <summary>
 /// 调令button
