@@ -49,20 +49,27 @@ namespace Example
             mOut.WriteLine("object " + path);
         }
 
-        /// <summary>prefab PATH TYPE: the game's script TYPE on the prefab that Resources.Load gives for PATH (what the prefab would hold).</summary>
+        /// <summary>
+        /// prefab PATH[:CHILD] TYPE: the script TYPE on the prefab that Resources.Load gives for PATH, or
+        /// on its object at CHILD (which may hold spaces), with the references the prefab saves filled as add does.
+        /// </summary>
         private void Prefab(string[] a)
         {
-            Type type = EngineHost.FindType(a[2]);
+            Type type = EngineHost.FindType(a[a.Length - 1]);
             if (type == null)
             {
-                throw new ArgumentException("no component type " + a[2]);
+                throw new ArgumentException("no component type " + a[a.Length - 1]);
             }
-            GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
-            if (prefab.GetComponent(type) == null)
+            // PATH:CHILD is the object at CHILD inside the prefab (a row template it holds)
+            string[] at = string.Join(" ", a, 1, a.Length - 2).Split(new[] { ':' }, 2);
+            GameObject prefab = (GameObject)Resources.Load(at[0], typeof(GameObject));
+            if (at.Length > 1)
             {
-                prefab.AddComponent(type);
+                prefab = prefab.transform.Find(at[1]).gameObject;
             }
-            mOut.WriteLine("prefab " + a[1] + " holds " + type.Name);
+            Component script = prefab.GetComponent(type) ?? prefab.AddComponent(type);
+            FillSceneFields(script, null);
+            mOut.WriteLine("prefab " + string.Join(":", at) + " holds " + type.Name);
         }
     }
 }

@@ -34,6 +34,7 @@ namespace Example
             AddServerCommands();
             AddSceneCommands();
             AddLoginCommands();
+            AddBattleCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
@@ -162,7 +163,8 @@ namespace Example
                     {
                         continue;
                     }
-                    GameObject child = EngineHost.MakePlaceholderPath(path + "/" + f.Name);
+                    // a prefab's object (no PATH) holds it under itself
+                    GameObject child = path == null ? c.transform.Find(f.Name).gameObject : EngineHost.MakePlaceholderPath(path + "/" + f.Name);
                     f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
                 }
             }

@@ -22,10 +22,18 @@ namespace TankUnity
         }
         private Dictionary<int, PlayerInfo> Infos = new Dictionary<int, PlayerInfo>();
 
+        /// <summary>
+        /// Made by the message that loads the battle scene, in the same frame: kept from Awake, since
+        /// the level changes before this object's Start.
+        /// </summary>
+        void Awake()
+        {
+            DontDestroyOnLoad(gameObject);
+        }
+
         void Start()
         {
             transform.position = new Vector3(0.01f, 0.98f, 20f);
-            DontDestroyOnLoad(gameObject);
         }
 
         public void DestorySelf()

@@ -314,6 +314,11 @@ namespace UnityEngine
         public Shader shader;
         private readonly Dictionary<string, object> m_Properties = new Dictionary<string, object>();
 
+        /// <summary>A blank material asset, as Resources.Load gives for art that is not packaged.</summary>
+        private Material()
+        {
+        }
+
         public Material(Shader shader)
         {
             this.shader = shader;
