@@ -1,40 +1,87 @@
+using System;
+using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 
 namespace Example
 {
-    /// <summary>The host's part for the battle: what the battle's prefabs hold (a tank model's named parts).</summary>
+    /// <summary>
+    /// The host's part for the battle: the values a scene saves in a script (a button's type), what
+    /// the battle's prefabs hold (a tank model's named parts), and a finger held on the screen.
+    /// </summary>
     public partial class Start
     {
         private void AddBattleCommands()
         {
             mCommands["part"] = Part;
+            mCommands["touch"] = Touch;
+            mCommands["set"] = Set;
         }
 
         /// <summary>
-        /// part PATH CHILD...: the model that Resources.Load gives for PATH holds these named parts
-        /// (paths under it, as tank_CheShen/tank_PaoTa), each a blank mesh drawn with one blank
-        /// material, as an imported model's pieces are.
+        /// set PATH TYPE FIELD VALUE: the field FIELD (a number, text or flag) of the script TYPE at
+        /// PATH (which may hold spaces) holds VALUE, as the scene saved it.
+        /// </summary>
+        private void Set(string[] a)
+        {
+            string path = string.Join(" ", a, 1, a.Length - 4);
+            Component script = Existing(path).GetComponent(EngineHost.FindType(a[a.Length - 3]));
+            if (script == null)
+            {
+                throw new ArgumentException("no " + a[a.Length - 3] + " at " + path);
+            }
+            FieldInfo field = script.GetType().GetField(a[a.Length - 2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (field == null)
+            {
+                throw new ArgumentException("no field " + a[a.Length - 2] + " in " + a[a.Length - 3]);
+            }
+            field.SetValue(script, Convert.ChangeType(a[a.Length - 1], field.FieldType, CultureInfo.InvariantCulture));
+            mOut.WriteLine("set " + a[a.Length - 3] + "." + field.Name + " to " + a[a.Length - 1]);
+        }
+
+        /// <summary>
+        /// part PATH CHILD[@X,Y,Z]...: the model that Resources.Load gives for PATH holds these named
+        /// parts (paths under it, as tank_CheShen/tank_PaoTa), each a blank mesh and its renderer,
+        /// the last turned by these Euler angles (as a muzzle whose up axis is the barrel's).
         /// </summary>
         private void Part(string[] a)
         {
             GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
             for (int i = 2; i < a.Length; i++)
             {
-                // a blank prefab makes the path asked under it
-                for (Transform t = prefab.transform.Find(a[i]); t != prefab.transform; t = t.parent)
+                string[] part = a[i].Split('@');
+                // a blank prefab makes the path asked under it, and the blank parts their mesh
+                Transform last = prefab.transform.Find(part[0]);
+                for (Transform t = last; t != prefab.transform; t = t.parent)
                 {
-                    if (t.gameObject.GetComponents<MeshRenderer>().Length == 0)
-                    {
-                        Mesh mesh = new Mesh();
-                        mesh.name = t.name;
-                        t.gameObject.AddComponent<MeshFilter>().sharedMesh = mesh;
-                        Material material = new Material((Shader)null);
-                        material.name = t.name;
-                        t.gameObject.AddComponent<MeshRenderer>().sharedMaterial = material;
-                    }
+                    t.GetComponent<MeshFilter>();
+                    t.GetComponent<MeshRenderer>();
+                }
+                if (part.Length > 1)
+                {
+                    string[] xyz = part[1].Split(',');
+                    last.localEulerAngles = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture),
+                        float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
                 }
             }
             mOut.WriteLine("model " + a[1] + " holds " + string.Join(", ", a, 2, a.Length - 2));
+        }
+
+        /// <summary>
+        /// touch X Y [N]: a finger on the screen at pixel X, Y (from the bottom left) for N frames
+        /// (1 when not given): it goes down in the first, stays in the next ones and lifts after the last.
+        /// </summary>
+        private void Touch(string[] a)
+        {
+            Vector2 at = new Vector2(float.Parse(a[1], CultureInfo.InvariantCulture), float.Parse(a[2], CultureInfo.InvariantCulture));
+            int n = a.Length > 3 ? int.Parse(a[3], CultureInfo.InvariantCulture) : 1;
+            for (int i = 0; i < n; i++)
+            {
+                EngineHost.Touch(0, at, i == 0 ? TouchPhase.Began : TouchPhase.Moved);
+                EngineHost.Frame();
+            }
+            EngineHost.Touch(0, at, TouchPhase.Ended);
+            EngineHost.Frame();
         }
     }
 }

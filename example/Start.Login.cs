@@ -29,8 +29,9 @@ namespace Example
         /// <summary>hide PATH: the object at PATH is inactive, as the scene saved it (a panel that opens later).</summary>
         private void Hide(string[] a)
         {
-            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).SetActive(false);
-            mOut.WriteLine("hidden " + a[1]);
+            string path = Rest(a, 1);
+            (EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path)).SetActive(false);
+            mOut.WriteLine("hidden " + path);
         }
 
         /// <summary>

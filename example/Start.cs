@@ -130,17 +130,18 @@ namespace Example
             }
         }
 
-        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH.</summary>
+        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH (which may hold spaces).</summary>
         private void Add(string[] a)
         {
-            Type type = EngineHost.FindType(a[2]);
+            Type type = EngineHost.FindType(a[a.Length - 1]);
             if (type == null)
             {
-                throw new ArgumentException("no component type " + a[2]);
+                throw new ArgumentException("no component type " + a[a.Length - 1]);
             }
-            GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
-            mOut.WriteLine("added " + type.Name + " to " + a[1]);
+            string path = string.Join(" ", a, 1, a.Length - 2);
+            GameObject go = EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, path));
+            mOut.WriteLine("added " + type.Name + " to " + path);
         }
 
         /// <summary>
@@ -173,10 +174,10 @@ namespace Example
         /// <summary>tap PATH: a finger on the object; NGUI's UICamera sends OnPress(true), OnPress(false) and OnClick.</summary>
         private void Tap(string[] a)
         {
-            GameObject go = Existing(a[1]);
+            GameObject go = Existing(Rest(a, 1));
             if (!go.activeInHierarchy)
             {
-                throw new ArgumentException(a[1] + " is not active");
+                throw new ArgumentException(Rest(a, 1) + " is not active");
             }
             UICamera.Tap(go);
         }

@@ -50,10 +50,25 @@ namespace TankUnity
 
         /// <summary>
         /// Items are fired by the own tank (sTool); their cooldown is the battle's shared one and
-        /// their icon is named by their id. Without a list every item button is emptied.
+        /// their icon is named by their id. Without a list every item button is emptied. The fire
+        /// button gets its shot, cooled as long as the own tank's gun.
         /// </summary>
         public static void Init(List<TSM_ITEM_UPDATE> Items)
         {
+            for (int i = 0; i < sFireButtons.Count; i++)
+            {
+                OnClickFire lFire = sFireButtons[i];
+                if (lFire != null && lFire.type == ArenaGood.sAttack && lFire.good == null)
+                {
+                    ArenaGood lShot = new ArenaGood();
+                    lShot.type = ArenaGood.sAttack;
+                    lShot.count = 1;
+                    ArenaPlayerController lPlayer = ArenaPlayerController.GetMainPlayerController();
+                    lShot.cooltime = lPlayer != null ? lPlayer.GetCachedPlayer().mTankInfo.FireCoolTime : new TankDataInfo().FireCoolTime;
+                    lFire.good = lShot;
+                    lFire.enable = true;
+                }
+            }
             List<OnClickFire> lButtons = ItemButtons();
             for (int i = 0; i < lButtons.Count; i++)
             {

@@ -155,9 +155,29 @@ namespace UnityEngine
             }
             if (m_Placeholder && EngineHost.IsPlaceholderType(type))
             {
-                return AddComponent(type);
+                return AddPlaceholderComponent(type);
             }
             return null;
+        }
+
+        /// <summary>
+        /// What a blank object holds on the spot. It stands for art that is not packaged: its mesh
+        /// filter holds a blank mesh and its renderer draws with one blank material, as imported art does.
+        /// </summary>
+        private Component AddPlaceholderComponent(Type type)
+        {
+            Component c = AddComponent(type);
+            Renderer r = c as Renderer;
+            if ((object)r != null && r.m_Materials.Length == 0)
+            {
+                r.sharedMaterial = new Material((Shader)null);
+            }
+            MeshFilter f = c as MeshFilter;
+            if ((object)f != null && (object)f.sharedMesh == null)
+            {
+                f.sharedMesh = new Mesh();
+            }
+            return c;
         }
 
         public Component GetComponent(string type)
@@ -209,7 +229,7 @@ namespace UnityEngine
             }
             if (m_Placeholder && EngineHost.IsPlaceholderType(type))
             {
-                return AddComponent(type);
+                return AddPlaceholderComponent(type);
             }
             return null;
         }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity 4 engine: Input, its key codes and touches. There is no keyboard or
-// touch screen: the host (the start's `key` and `tap`) hands in what the player pressed, and it
+// touch screen: the host (the start's `key`, `tap` and `touch`) hands in what the player pressed, and it
 // holds for the next frame only, as a key press or a lifted finger does on the device.
 using System;
 using System.Collections.Generic;
@@ -129,6 +129,16 @@ namespace UnityEngine
         public static void PressKey(KeyCode key)
         {
             Input.PressKey(key);
+        }
+
+        /// <summary>The host's finger at this screen point in this phase (down, held or moved, lifted) in the next frame.</summary>
+        public static void Touch(int fingerId, Vector2 position, TouchPhase phase)
+        {
+            Touch t = new Touch();
+            t.fingerId = fingerId;
+            t.position = position;
+            t.phase = phase;
+            Input.AddTouch(t);
         }
 
         /// <summary>The host's finger lifted at this screen point: the touch ends in the next frame.</summary>

@@ -412,10 +412,33 @@ namespace UnityEngine
             set { m_Materials = (Material[])value.Clone(); }
         }
 
-        /// <summary>No camera draws it.</summary>
+        /// <summary>
+        /// Nothing is drawn; it counts as seen when an enabled camera that draws its layer has its
+        /// position in view (in front, within the clip planes and the screen).
+        /// </summary>
         public bool isVisible
         {
-            get { return false; }
+            get
+            {
+                if (!enabled || !gameObject.activeInHierarchy)
+                {
+                    return false;
+                }
+                foreach (Object o in FindObjectsOfType(typeof(Camera)))
+                {
+                    Camera c = (Camera)o;
+                    if (!c.enabled || (c.cullingMask & (1 << gameObject.layer)) == 0)
+                    {
+                        continue;
+                    }
+                    Vector3 v = c.WorldToViewportPoint(transform.position);
+                    if (v.z >= c.nearClipPlane && v.z <= c.farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f)
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
         }
     }
 
