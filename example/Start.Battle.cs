@@ -16,6 +16,7 @@ namespace Example
             mCommands["part"] = Part;
             mCommands["touch"] = Touch;
             mCommands["set"] = Set;
+            mCommands["where"] = Where;
         }
 
         /// <summary>
@@ -82,6 +83,14 @@ namespace Example
             }
             EngineHost.Touch(0, at, TouchPhase.Ended);
             EngineHost.Frame();
+        }
+
+        /// <summary>where PATH: where the object at PATH (which may hold spaces) stands in the world, and its heading.</summary>
+        private void Where(string[] a)
+        {
+            Transform t = Existing(Rest(a, 1)).transform;
+            mOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##}) heading {4:0.#}",
+                Rest(a, 1), t.position.x, t.position.y, t.position.z, t.eulerAngles.y));
         }
     }
 }

@@ -26,11 +26,13 @@ namespace Example
             TankUnity.UILoginNotice.url = string.IsNullOrEmpty(url) ? NoticeUrl : url;
         }
 
-        /// <summary>hide PATH: the object at PATH is inactive, as the scene saved it (a panel that opens later).</summary>
+        /// <summary>hide PATH: the object at PATH (or PATH:[CHILD] in a prefab) is inactive, as the scene saved it (a panel that opens later).</summary>
         private void Hide(string[] a)
         {
             string path = Rest(a, 1);
-            (EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path)).SetActive(false);
+            // PATH:[CHILD] is a prefab's object, saved inactive
+            GameObject go = path.Contains(":") ? PrefabObject(path) : EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
+            go.SetActive(false);
             mOut.WriteLine("hidden " + path);
         }
 
@@ -61,16 +63,19 @@ namespace Example
             {
                 throw new ArgumentException("no component type " + a[a.Length - 1]);
             }
-            // PATH:CHILD is the object at CHILD inside the prefab (a row template it holds)
-            string[] at = string.Join(" ", a, 1, a.Length - 2).Split(new[] { ':' }, 2);
-            GameObject prefab = (GameObject)Resources.Load(at[0], typeof(GameObject));
-            if (at.Length > 1)
-            {
-                prefab = prefab.transform.Find(at[1]).gameObject;
-            }
+            string path = string.Join(" ", a, 1, a.Length - 2);
+            GameObject prefab = PrefabObject(path);
             Component script = prefab.GetComponent(type) ?? prefab.AddComponent(type);
             FillSceneFields(script, null);
-            mOut.WriteLine("prefab " + string.Join(":", at) + " holds " + type.Name);
+            mOut.WriteLine("prefab " + path + " holds " + type.Name);
+        }
+
+        /// <summary>The prefab that Resources.Load gives for PATH, or for PATH:CHILD its object at CHILD (a row template it holds).</summary>
+        private static GameObject PrefabObject(string path)
+        {
+            string[] at = path.Split(new[] { ':' }, 2);
+            GameObject prefab = (GameObject)Resources.Load(at[0], typeof(GameObject));
+            return at.Length > 1 && at[1].Length > 0 ? prefab.transform.Find(at[1]).gameObject : prefab;
         }
     }
 }

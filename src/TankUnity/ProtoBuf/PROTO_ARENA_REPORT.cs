@@ -63,10 +63,10 @@ namespace PROTO_ARENA_REPORT
       get { return _Mutation; }
       set { _Mutation = value; }
     }
-    private uint _SummonerID = default(uint);
-    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"SummonerID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint SummonerID
+    private string _SummonerID = "";
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"SummonerID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string SummonerID
     {
       get { return _SummonerID; }
       set { _SummonerID = value; }
@@ -225,10 +225,10 @@ namespace PROTO_ARENA_REPORT
     {
       get { return _Fields; }
     }
-    private uint _SummonerID = default(uint);
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"SummonerID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint SummonerID
+    private string _SummonerID = "";
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"SummonerID", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string SummonerID
     {
       get { return _SummonerID; }
       set { _SummonerID = value; }
