@@ -20,30 +20,59 @@ namespace Example
         }
 
         /// <summary>
-        /// set PATH TYPE FIELD VALUE: the field FIELD (a number, text or flag) of the script TYPE at
-        /// PATH (which may hold spaces) holds VALUE, as the scene saved it.
+        /// set PATH TYPE FIELD VALUE: the field or property FIELD of the script or component TYPE at
+        /// PATH (which may hold spaces), or of the object itself when TYPE is GameObject (its layer),
+        /// holds VALUE (a number, text, flag, enum name or x,y,z vector), as the scene saved it.
         /// </summary>
         private void Set(string[] a)
         {
             string path = string.Join(" ", a, 1, a.Length - 4);
-            Component script = Existing(path).GetComponent(EngineHost.FindType(a[a.Length - 3]));
-            if (script == null)
+            string typeName = a[a.Length - 3];
+            string member = a[a.Length - 2];
+            string text = a[a.Length - 1];
+            Type type = EngineHost.FindType(typeName);
+            GameObject go = Existing(path);
+            object target = typeName == "GameObject" ? (object)go : type == null ? null : go.GetComponent(type);
+            if (target == null)
             {
-                throw new ArgumentException("no " + a[a.Length - 3] + " at " + path);
+                throw new ArgumentException("no " + typeName + " at " + path);
             }
-            FieldInfo field = script.GetType().GetField(a[a.Length - 2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (field == null)
+            FieldInfo field = target.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            PropertyInfo property = field == null ? target.GetType().GetProperty(member, BindingFlags.Instance | BindingFlags.Public) : null;
+            if (field == null && property == null)
             {
-                throw new ArgumentException("no field " + a[a.Length - 2] + " in " + a[a.Length - 3]);
+                throw new ArgumentException("no field " + member + " in " + typeName);
             }
-            field.SetValue(script, Convert.ChangeType(a[a.Length - 1], field.FieldType, CultureInfo.InvariantCulture));
-            mOut.WriteLine("set " + a[a.Length - 3] + "." + field.Name + " to " + a[a.Length - 1]);
+            Type valueType = field != null ? field.FieldType : property.PropertyType;
+            object value;
+            if (valueType == typeof(Vector3))
+            {
+                value = Vector(text);
+            }
+            else if (valueType.IsEnum)
+            {
+                value = Enum.Parse(valueType, text);
+            }
+            else
+            {
+                value = Convert.ChangeType(text, valueType, CultureInfo.InvariantCulture);
+            }
+            if (field != null)
+            {
+                field.SetValue(target, value);
+            }
+            else
+            {
+                property.SetValue(target, value, null);
+            }
+            mOut.WriteLine("set " + typeName + "." + member + " to " + text);
         }
 
         /// <summary>
-        /// part PATH CHILD[@X,Y,Z]...: the model that Resources.Load gives for PATH holds these named
-        /// parts (paths under it, as tank_CheShen/tank_PaoTa), each a blank mesh and its renderer,
-        /// the last turned by these Euler angles (as a muzzle whose up axis is the barrel's).
+        /// part PATH CHILD[@RX,RY,RZ[@X,Y,Z]]...: the model that Resources.Load gives for PATH holds
+        /// these named parts (paths under it, as tank_CheShen/tank_PaoTa), each a blank mesh and its
+        /// renderer, the last turned by these Euler angles (a muzzle whose up axis is the barrel's)
+        /// and placed there under its parent.
         /// </summary>
         private void Part(string[] a)
         {
@@ -60,9 +89,11 @@ namespace Example
                 }
                 if (part.Length > 1)
                 {
-                    string[] xyz = part[1].Split(',');
-                    last.localEulerAngles = new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture),
-                        float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
+                    last.localEulerAngles = Vector(part[1]);
+                }
+                if (part.Length > 2)
+                {
+                    last.localPosition = Vector(part[2]);
                 }
             }
             mOut.WriteLine("model " + a[1] + " holds " + string.Join(", ", a, 2, a.Length - 2));
@@ -91,6 +122,13 @@ namespace Example
             Transform t = Existing(Rest(a, 1)).transform;
             mOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##}) heading {4:0.#}",
                 Rest(a, 1), t.position.x, t.position.y, t.position.z, t.eulerAngles.y));
+        }
+
+        /// <summary>A vector written x,y,z.</summary>
+        private static Vector3 Vector(string text)
+        {
+            string[] xyz = text.Split(',');
+            return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
         }
     }
 }

@@ -34,6 +34,8 @@ public class ObjDestory : MonoBehaviour {
     private bool mStartAudio = false;
 	// Use this for initialization
 	void Start () {
+        // 服务器按 mID 通知破坏（TSM_ARENA_BUILD_BROKEN），OnDestroy 时移除
+        BuildBroken[mID] = this;
         GameUtil.SetLayer(gameObject, (int)TankUnity.GameLayers.Terrian_Block);
 
         mColliderObject = GetComponent<Collider>();

@@ -45,6 +45,7 @@ namespace UnityEngine
             s_Objects.Clear();
             s_Behaviours.Clear();
             s_Destroys.Clear();
+            s_Touching.Clear();
             s_PendingLevel = null;
             BeforeFrame = null;
             Time.Reset();
@@ -408,6 +409,7 @@ namespace UnityEngine
                     b.CallMessage("Start");
                 }
             }
+            StepTriggers();
             CallAll("Update");
             foreach (Behaviour b in s_Behaviours.ToArray())
             {

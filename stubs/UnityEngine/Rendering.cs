@@ -71,6 +71,9 @@ namespace UnityEngine
             m_Origin = origin;
             m_Direction = direction.normalized;
         }
+
+        public Vector3 origin { get { return m_Origin; } }
+        public Vector3 direction { get { return m_Direction; } }
     }
 
     /// <summary>A transform's matrix: rotation and scale in the upper 3x3, the position in the last column.</summary>
