@@ -1,8 +1,8 @@
 // Stand-in for the Unity 4 engine: Resources, TextAsset and AsyncOperation. Resources.Load reads
 // the game's packaged files (src/Resources, copied beside the program as Resources/): a text file
 // gives a TextAsset. Art, sound and prefabs are not packaged, so any other load gives a blank
-// asset of the asked type: a blank prefab (kept out of the scene, copied by Instantiate), a prefab
-// holding a blank component of that type, or a blank object.
+// asset of the asked type: a blank prefab (kept out of the scene, copied by Instantiate; an
+// untyped load gives it too), a prefab holding a blank component of that type, or a blank object.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -105,11 +105,18 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>A blank asset of the asked type; a plain load of a missing file gives null, as the engine does.</summary>
+        /// <summary>
+        /// A blank asset of the asked type. A plain (untyped) load of what is not packaged is the
+        /// prefab a GameObject load of the path gives: the scripts load their prefabs that way.
+        /// </summary>
         private static Object MakeBlank(string path, Type type)
         {
             string name = Path.GetFileName(path);
-            if (type == typeof(Object) || type.IsAbstract)
+            if (type == typeof(Object))
+            {
+                return Load(path, typeof(GameObject));
+            }
+            if (type.IsAbstract)
             {
                 return null;
             }
