@@ -7,7 +7,8 @@ namespace Example
 {
     /// <summary>
     /// The host's part for the battle: the values a scene saves in a script (a button's type), what
-    /// the battle's prefabs hold (a tank model's named parts), and a finger held on the screen.
+    /// the battle's prefabs hold (a tank model's named parts), a finger held on the screen or on a
+    /// button, what the player says into the microphone, and where an object stands.
     /// </summary>
     public partial class Start
     {
@@ -17,6 +18,8 @@ namespace Example
             mCommands["touch"] = Touch;
             mCommands["set"] = Set;
             mCommands["where"] = Where;
+            mCommands["hold"] = Hold;
+            mCommands["speak"] = a => EngineHost.Speak(float.Parse(a[1], CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -114,6 +117,22 @@ namespace Example
             }
             EngineHost.Touch(0, at, TouchPhase.Ended);
             EngineHost.Frame();
+        }
+
+        /// <summary>
+        /// hold PATH N: a finger held on the object at PATH (which may hold spaces) for N frames:
+        /// it gets OnPress(true), the frames run, then OnPress(false) and OnClick, as NGUI sends them.
+        /// </summary>
+        private void Hold(string[] a)
+        {
+            GameObject go = Existing(string.Join(" ", a, 1, a.Length - 2));
+            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            for (int i = int.Parse(a[a.Length - 1], CultureInfo.InvariantCulture); i > 0; i--)
+            {
+                EngineHost.Frame();
+            }
+            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         }
 
         /// <summary>where PATH: where the object at PATH (which may hold spaces) stands in the world, and its heading.</summary>

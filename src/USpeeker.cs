@@ -4,10 +4,10 @@ using UnityEngine;
 using TankUnity;
 
 /// <summary>
-/// 战场语音: records the player's voice while the talk button is held, encodes it on a worker
+/// 战场语音: records the microphone while the talk button is held, encodes it on a worker
 /// (EncodeProcesser) and sends it to the arena server as one TCM_ARENA_VOICE; voices from
 /// teammates are decoded on a worker (DecodeProcesser), one at a time in arrival order, and
-/// played while SpeekUI shows who speaks. Recorded samples arrive through OnAudioFilterRead.
+/// played on this object's AudioSource while SpeekUI shows who speaks.
 /// </summary>
 public class USpeeker : MonoBehaviour
 {
@@ -15,18 +15,28 @@ public class USpeeker : MonoBehaviour
     private static USpeeker sInstance = null;
 
     private bool mRecording = false;
+    private AudioClip mRecordClip = null;
+    private AudioSource mSource = null;
     private List<KeyValuePair<string, List<USpeakFrameContainer>>> mVoices = new List<KeyValuePair<string, List<USpeakFrameContainer>>>();
     private string mSpeaker = null;
-    private float mPlayLeft = 0.0f;
 
     public static USpeeker Instance()
     {
         return sInstance;
     }
 
+    /// <summary>
+    /// The codec's sample rate: 8000 Hz narrow band, 16000 Hz wide band.
+    /// </summary>
+    public int Frequency
+    {
+        get { return mBandMode == BandMode.Wide ? 16000 : 8000; }
+    }
+
     void Awake()
     {
         sInstance = this;
+        mSource = gameObject.AddComponent<AudioSource>();
     }
 
     void OnDestroy()
@@ -74,12 +84,19 @@ public class USpeeker : MonoBehaviour
         return lFrames;
     }
 
+    /// <summary>
+    /// The microphone records for at most the talk button's limit (SpeekUI.sMaxSpeekTime), plus a second.
+    /// </summary>
     public void StartRecord()
     {
         EncodeProcesser.PreperaProcessEncodeBuffer();
+        mRecordClip = Microphone.Start(null, false, (int)SpeekUI.sMaxSpeekTime + 1, Frequency);
         mRecording = true;
     }
 
+    /// <summary>
+    /// What the microphone recorded is encoded and then sent.
+    /// </summary>
     public void EndRecord()
     {
         if (!mRecording)
@@ -87,18 +104,15 @@ public class USpeeker : MonoBehaviour
             return;
         }
         mRecording = false;
-        EncodeProcesser.StartProcessEncodeBuffer();
-    }
-
-    /// <summary>
-    /// The microphone's samples while recording.
-    /// </summary>
-    void OnAudioFilterRead(float[] Data, int Channels)
-    {
-        if (mRecording)
+        int lCount = Microphone.GetPosition(null);
+        Microphone.End(null);
+        if (mRecordClip != null && lCount > 0)
         {
-            EncodeProcesser.AddToBuffer((float[])Data.Clone());
+            float[] lSamples = new float[lCount];
+            mRecordClip.GetData(lSamples, 0);
+            EncodeProcesser.AddToBuffer(lSamples);
         }
+        EncodeProcesser.StartProcessEncodeBuffer();
     }
 
     /// <summary>
@@ -134,20 +148,27 @@ public class USpeeker : MonoBehaviour
     }
 
     /// <summary>
-    /// The decoded voice plays for the length of its samples, with the speaker's name shown.
+    /// The decoded frames play one after another as one clip, with the speaker's name shown.
     /// </summary>
     public void SetPlayAudioDatas(string PlayerName, List<DecompressAudioData> Datas)
     {
-        float lSeconds = 0.0f;
+        List<float> lSamples = new List<float>();
         for (int i = 0; i < Datas.Count; i++)
         {
-            if (Datas[i] != null && Datas[i].mSampleData != null && Datas[i].mFrequency > 0)
+            if (Datas[i] != null && Datas[i].mSampleData != null)
             {
-                lSeconds += (float)Datas[i].mSampleData.Length / (Datas[i].mFrequency * Mathf.Max(1, Datas[i].mChannels));
+                lSamples.AddRange(Datas[i].mSampleData);
             }
         }
+        if (lSamples.Count == 0)
+        {
+            return;
+        }
+        AudioClip lClip = AudioClip.Create(PlayerName, lSamples.Count, 1, Frequency, false, false);
+        lClip.SetData(lSamples.ToArray(), 0);
+        mSource.clip = lClip;
+        mSource.Play();
         mSpeaker = PlayerName;
-        mPlayLeft = lSeconds;
         DepotMessage.SendGameMessage(ScriptEventEnum.SOCKETMSG_SHOWPLAYERSPEEK, PlayerName);
     }
 
@@ -158,8 +179,7 @@ public class USpeeker : MonoBehaviour
 
         if (mSpeaker != null)
         {
-            mPlayLeft -= Time.deltaTime;
-            if (mPlayLeft > 0.0f)
+            if (mSource.isPlaying)
             {
                 return;
             }
