@@ -8,7 +8,7 @@ namespace Example
     /// <summary>
     /// The host's part for the battle: the values a scene saves in a script (a button's type), what
     /// the battle's prefabs hold (a tank model's named parts), a finger held on the screen or on a
-    /// button, what the player says into the microphone, and where an object stands.
+    /// button, what the player says into the microphone, where an object stands and what it plays.
     /// </summary>
     public partial class Start
     {
@@ -19,6 +19,7 @@ namespace Example
             mCommands["set"] = Set;
             mCommands["where"] = Where;
             mCommands["hold"] = Hold;
+            mCommands["hear"] = Hear;
             mCommands["speak"] = a => EngineHost.Speak(float.Parse(a[1], CultureInfo.InvariantCulture));
         }
 
@@ -141,6 +142,18 @@ namespace Example
             Transform t = Existing(Rest(a, 1)).transform;
             mOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.##}, {2:0.##}, {3:0.##}) heading {4:0.#}",
                 Rest(a, 1), t.position.x, t.position.y, t.position.z, t.eulerAngles.y));
+        }
+
+        /// <summary>hear PATH: what the audio sources on the object at PATH (which may hold spaces) play.</summary>
+        private void Hear(string[] a)
+        {
+            foreach (AudioSource source in Existing(Rest(a, 1)).GetComponents<AudioSource>())
+            {
+                if ((object)source.clip != null)
+                {
+                    mOut.WriteLine(Rest(a, 1) + " " + (source.isPlaying ? "plays " : "holds ") + source.clip.name);
+                }
+            }
         }
 
         /// <summary>A vector written x,y,z.</summary>
