@@ -123,6 +123,13 @@ namespace Tests
             return mSeen.Count(s => s.StartsWith("[" + link + "] ") && s.Contains(text));
         }
 
+        /// <summary>What the server stand-in got on LINK so far that holds TEXT, in order.</summary>
+        public List<string> Seen(string link, string text)
+        {
+            Count(link, text);
+            return mSeen.Where(s => s.StartsWith("[" + link + "] ") && s.Contains(text)).ToList();
+        }
+
         public string Text(string path)
         {
             return EngineHost.FindPath(path).GetComponent<UILabel>().text;
