@@ -465,7 +465,7 @@ namespace Tests
         {
             mBattle = new BattleScene();
             mBattle.Spawn();
-            mBattle.Run("server arena TSM_MEMBER_LIST {\"Members\":[{\"StdID\":101},{\"StdID\":103}]}",
+            mBattle.Run("server arena TSM_MEMBER_LIST@54:1 {\"Members\":[{\"StdID\":101},{\"StdID\":103}]}",
                 "server arena TSM_ARENA_ATTACKEFFECT {\"Index\":0,\"EffectId\":6}");
             AudioSource[] tom = EngineHost.FindPath("PlayerTank_Tom").GetComponents<AudioSource>();
             mBattle.Until(() => tom.Any(a => a.clip != null && a.clip.name == "m_102"));

@@ -41,10 +41,18 @@ namespace GameServer
 
         /// <summary>
         /// The class and pair of the server message named NAME (class name, namespace optional),
-        /// or the pair TYPE:CMD with no class.
+        /// or the pair TYPE:CMD with no class, or CLASS@TYPE:CMD for a class the tables register
+        /// under more than one pair.
         /// </summary>
         public static Type FindServerMessage(string name, out int type, out int cmd)
         {
+            int at = name.IndexOf('@');
+            if (at > 0)
+            {
+                Type message = FindServerMessage(name.Substring(0, at), out type, out cmd);
+                FindServerMessage(name.Substring(at + 1), out type, out cmd);
+                return message;
+            }
             string[] pair = name.Split(':');
             if (pair.Length == 2)
             {

@@ -1,0 +1,184 @@
+using System;
+using System.Linq;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The rules the battle's jobs rest on: cooldowns, refusals, whose messages move what.</summary>
+    public class BattleRulesTests : IDisposable
+    {
+        private BattleScene mBattle;
+        private const string FIGHT = BattleScene.UI + "/FightUI/";
+
+        public void Dispose()
+        {
+            mBattle.Dispose();
+        }
+
+        [Fact]
+        public void ItemsShareOneCooldownWhoseLengthTheServerSets()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            mBattle.Run("server arena PROTO_ARENA_ITEM.TSM_ITEM_PUBLIC_CD {\"cd\":2000}");
+            mBattle.Until(() => Math.Abs(OnClickFire.mCommonCoolTotalTime - 2.2f) < 0.001f);
+            mBattle.Run("tap " + FIGHT + "Item0");
+            mBattle.One("\"stdItem\":1001");
+            // the other item waits for the shared 2.2 s (in real time)
+            mBattle.Run("tap " + FIGHT + "Item1", "frames 3");
+            Assert.Empty(mBattle.Sent("\"stdItem\":1002"));
+            float start = Time.realtimeSinceStartup;
+            mBattle.Until(() => Time.realtimeSinceStartup - start > 2.3f);
+            mBattle.Run("tap " + FIGHT + "Item1");
+            mBattle.One("\"stdItem\":1002");
+
+            // the last one used up: its button goes
+            mBattle.Run("server arena PROTO_ARENA_ITEM.TSM_ITEM_UPDATE {\"ItemID\":1002,\"Count\":0}");
+            mBattle.Until(() => !mBattle.Active(FIGHT + "Item1"));
+            Assert.Equal("2", mBattle.Text(FIGHT + "Item0/Label"));
+        }
+
+        [Fact]
+        public void TheCommanderSkillWaitsForItsCooldownAlsoOneRunningOnTheServer()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            // 9 of the 10 seconds are gone on the server: one more to wait
+            mBattle.Run("server arena TSM_ARENA_ACT_SKILL_INFO {\"skilllist\":[{\"id\":7,\"index\":2,\"level\":3,\"icon\":12,\"cd\":10000,\"curcd\":9000}]}");
+            mBattle.Until(() => mBattle.Active(FIGHT + "Commander"));
+            mBattle.Run("tap " + FIGHT + "Commander", "frames 3");
+            Assert.Empty(mBattle.Sent("TCM_ARENA_USE_ACT_SKILL"));
+            float start = Time.realtimeSinceStartup;
+            mBattle.Until(() => Time.realtimeSinceStartup - start > 1.1f);
+            mBattle.Run("frames 1", "tap " + FIGHT + "Commander");
+            mBattle.One("TCM_ARENA_USE_ACT_SKILL");
+            // used: the full 10 s again
+            mBattle.Run("frames 10", "tap " + FIGHT + "Commander", "frames 3");
+            Assert.Single(mBattle.Sent("TCM_ARENA_USE_ACT_SKILL"));
+        }
+
+        [Fact]
+        public void VoiceTooShortIsNotSentTheButtonCoolsDownAndTheServerCanSwitchTalkOff()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            string speek = BattleScene.UI + "/Speek";
+            mBattle.Run("speak 440", "hold " + speek + " 15", "frames 10");
+            Assert.Equal("语音太短...", mBattle.Text(speek + "/mInfoLabel"));
+            Assert.Empty(mBattle.Sent("TCM_ARENA_VOICE"));
+            // the button stays dark for the 5 s cooldown, even after a short press
+            Assert.Equal(Color.black, EngineHost.FindPath(speek + "/mButton").GetComponent<UISprite>().color);
+            mBattle.Run("frames 160");
+            Assert.Equal(Color.white, EngineHost.FindPath(speek + "/mButton").GetComponent<UISprite>().color);
+
+            mBattle.Run("server arena TSM_ARENA_VOICE_SWITCH {\"open\":0}");
+            mBattle.Until(() => !mBattle.Active(speek));
+        }
+
+        [Fact]
+        public void WithoutAFreeReviveTheBoardAsksGoldAndTheAnnihilationModeShowsNoBoard()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            string center = "UI Root (2D)/Camera/DeadUI(Clone)/1_Center/";
+            mBattle.Run("server arena TSM_ARENA_DIE {\"Index\":0}", "server arena TSM_ARENA_GOLDRELIVE {\"CountDown\":10,\"FreeRelive\":0,\"Gold\":20}");
+            mBattle.Until(() => mBattle.Active(center + "2_Rmb"));
+            Assert.Equal("20", mBattle.Text(center + "2_Rmb/Label"));
+            Assert.False(mBattle.Active(center + "3_Revive"));
+            mBattle.Run("tap " + center + "2_Rmb");
+            mBattle.One("[arena] 52:12");
+            mBattle.Dispose();
+
+            // annihilation: the player watches; a death opens no board and no gold offer
+            mBattle = new BattleScene(3, 0);
+            mBattle.Spawn();
+            mBattle.Run("server arena TSM_ARENA_DIE {\"Index\":0}", "server arena TSM_ARENA_GOLDRELIVE {\"CountDown\":10,\"FreeRelive\":1,\"Gold\":20}", "frames 5");
+            mBattle.Until(() => ArenaManager.sPlayerManager.GetRemotePlayer(0).mController.IsDie());
+            Assert.False(mBattle.Active("UI Root (2D)/Camera/DeadUI(Clone)"));
+        }
+
+        [Fact]
+        public void TheShopColoursWhatThePlayerCanPayAndOnlyHisOwnPurchaseClosesIt()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            TankNetDataHolder.sPlayer.Silver = 30;
+            string change = BattleScene.UI + "/Change/";
+            mBattle.Run("server arena TSM_REPORT_INIT {\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1}]}",
+                "server arena TSM_REPORT_UPDATE_PLAYER_CAMP {\"info\":[{\"SummonerID\":\"42\",\"IndexID\":0,\"camp\":1,\"IsBuyedCommodity\":0}]}",
+                "server arena TSM_REPORT_COMMODITYINFOINIT {\"FederalCommodity\":[{\"commodity\":11,\"name\":\"A\",\"price\":50,\"currencytype\":1},"
+                + "{\"commodity\":12,\"name\":\"B\",\"price\":20,\"currencytype\":1}]}");
+            mBattle.Until(() => mBattle.Active(change + "Btn2"));
+            Assert.Equal("[9a231b]50", mBattle.Text(change + "Btn1/mLevel"));
+            Assert.Equal("[97ed00]20", mBattle.Text(change + "Btn2/mLevel"));
+
+            mBattle.Run("server arena TSM_ARENA_BUYCOMMODITYOK {\"Index\":1,\"BufferID\":5,\"Camp\":2}", "frames 5");
+            Assert.True(mBattle.Active(BattleScene.UI + "/Change"));
+            mBattle.Run("server arena TSM_ARENA_BUYCOMMODITYOK {\"Index\":0,\"BufferID\":5,\"Camp\":1}");
+            mBattle.Until(() => !mBattle.Active(BattleScene.UI + "/Change"));
+        }
+
+        [Fact]
+        public void ThePlayersOwnTankAndHpFollowOnlyTheMessagesMeantForHim()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            Vector3 tom = EngineHost.FindPath("PlayerTank_Tom").transform.position;
+            // moves and buff damage of the own index are the client's own: ignored
+            mBattle.Run("server arena TSM_ARENA_MOVE {\"Index\":0,\"Destination\":{\"pos_X\":90,\"pos_Y\":90},\"Orientation\":0}",
+                "server arena TSM_ARENA_DECHP {\"Index\":0,\"Value\":300}",
+                "server arena TSM_ARENA_VIEW_HP {\"Index\":2,\"hp\":600}", "frames 30");
+            mBattle.Until(() => EngineHost.FindPath("UI Root (2D)/Camera").transform.Cast<Transform>()
+                .Any(t => t.name == "HeadUI(Clone)" && t.Find("Progress/_Hp").GetComponent<UILabel>().text == "600/750"));
+            Assert.True(Vector3.Distance(tom, EngineHost.FindPath("PlayerTank_Tom").transform.position) < 1f);
+            Assert.Equal("900/1000", mBattle.Text(BattleScene.UI + "/Hero/anchor/Progress/_Hp"));
+        }
+
+        [Fact]
+        public void ReportUpdatesFindThePlayerByHisSummonerId()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            mBattle.Run("server arena TSM_REPORT_INIT {\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1},"
+                + "{\"SummonerID\":\"43\",\"SummonerName\":\"Ann\",\"CampID\":2,\"Fields\":[{\"ID\":3,\"Value\":1}]}]}");
+            string rank = BattleScene.UI + "/Information/mRankLabel";
+            mBattle.Until(() => mBattle.Text(rank) == "排名：2");
+            mBattle.Run("server arena TSM_REPORT_PLAYER_UPDATE {\"SummonerID\":\"42\",\"Fields\":[{\"ID\":3,\"Value\":2},{\"ID\":4,\"Value\":900}]}");
+            mBattle.Until(() => mBattle.Text(rank) == "排名：1");
+        }
+
+        [Fact]
+        public void TheLastMusicWaitsForTheLast30SecondsAndTheCrewVoiceDefaultsToAMans()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            ArenaAudioController.mSex = 1;
+            // no crew member of the voice's kind: a man's voice
+            mBattle.Run("server arena TSM_MEMBER_LIST@54:1 {\"Members\":[{\"StdID\":101},{\"StdID\":102}]}");
+            mBattle.Until(() => ArenaAudioController.mSex == 0);
+            mBattle.Run("server arena TSM_COMMON_COUNTDOWN {\"ID\":11,\"TimeCount\":33,\"TimeTotal\":300}", "frames 45");
+            AudioSource music = EngineHost.FindPath("Main Camera").GetComponent<AudioSource>();
+            Assert.True(music.clip == null || music.clip.name != "login");
+            mBattle.Until(() => music.clip != null && music.clip.name == "login");
+        }
+
+        [Fact]
+        public void AReportWithoutThePlayerLeavesTheShortViewAndAFriendIsNotAskedAgain()
+        {
+            mBattle = new BattleScene(report: true);
+            string panel = "UI Root (2D)/Camera/ZhanBaoPanel/";
+            mBattle.Run("server depot TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"44\",\"eType\":2}]}",
+                "server depot TSM_BATTLEREPORT {\"Rows\":[{\"Fields\":[{\"ID\":0,\"Value\":\"20001\"},{\"ID\":1,\"Value\":\"44\"},{\"ID\":2,\"Value\":\"Bob\"}]}]}");
+            mBattle.Until(() => (object)EngineHost.FindPath(panel + "ListPanel/Grid/ZhanBaoItem_0") != null);
+            Assert.Equal("", mBattle.Text(panel + "Simple/Field_2"));
+            Assert.Null((object)EngineHost.FindPath("ShowZhanBaoTank/CurZhanBaoTank"));
+
+            mBattle.Run("tap " + panel + "ListButton", "frames 2", "tap " + panel + "ListPanel/Grid/ZhanBaoItem_0/AddFriend", "frames 2",
+                "tap " + panel + "Social/UpPanle/AddFriend", "frames 5");
+            Assert.Empty(mBattle.Login.Seen("depot", "TCM_FRIEND_APPEND"));
+            Assert.False(mBattle.Active(panel + "Social/UpPanle"));
+        }
+    }
+}
