@@ -83,7 +83,7 @@ namespace Tests
             mBattle = new BattleScene();
             mBattle.Spawn();
             string center = "UI Root (2D)/Camera/DeadUI(Clone)/1_Center/";
-            mBattle.Run("server arena TSM_ARENA_DIE {\"Index\":0}", "server arena TSM_ARENA_GOLDRELIVE {\"CountDown\":10,\"FreeRelive\":0,\"Gold\":20}");
+            mBattle.Die(0);
             mBattle.Until(() => mBattle.Active(center + "2_Rmb"));
             Assert.Equal("20", mBattle.Text(center + "2_Rmb/Label"));
             Assert.False(mBattle.Active(center + "3_Revive"));
@@ -94,7 +94,7 @@ namespace Tests
             // annihilation: the player watches; a death opens no board and no gold offer
             mBattle = new BattleScene(3, 0);
             mBattle.Spawn();
-            mBattle.Run("server arena TSM_ARENA_DIE {\"Index\":0}", "server arena TSM_ARENA_GOLDRELIVE {\"CountDown\":10,\"FreeRelive\":1,\"Gold\":20}", "frames 5");
+            mBattle.Die(1);
             mBattle.Until(() => ArenaManager.sPlayerManager.GetRemotePlayer(0).mController.IsDie());
             Assert.False(mBattle.Active("UI Root (2D)/Camera/DeadUI(Clone)"));
         }

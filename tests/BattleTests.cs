@@ -208,6 +208,12 @@ namespace Tests
             Login.Run(lines);
         }
 
+        /// <summary>Tom dies and the server offers the revive: the free ones left, else its price of 20 gold.</summary>
+        public void Die(int freeRelive)
+        {
+            Run("server arena TSM_ARENA_DIE {\"Index\":0}", "server arena TSM_ARENA_GOLDRELIVE {\"CountDown\":10,\"FreeRelive\":" + freeRelive + ",\"Gold\":20}");
+        }
+
         public void Frames(int n)
         {
             Run("frames " + n);
@@ -444,7 +450,7 @@ namespace Tests
             mBattle = new BattleScene();
             mBattle.Spawn();
             string dead = "UI Root (2D)/Camera/DeadUI(Clone)";
-            mBattle.Run("server arena TSM_ARENA_DIE {\"Index\":0}", "server arena TSM_ARENA_GOLDRELIVE {\"CountDown\":10,\"FreeRelive\":1,\"Gold\":20}");
+            mBattle.Die(1);
             mBattle.Until(() => mBattle.Text(dead + "/1_Center/3_Revive") == "1次");
             mBattle.Run("tap " + dead + "/1_Center/3_Revive");
             mBattle.One("[arena] 52:12");
