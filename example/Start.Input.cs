@@ -24,14 +24,14 @@ namespace Example
             Vector2 from = new Vector2(float.Parse(a[1], CultureInfo.InvariantCulture), float.Parse(a[2], CultureInfo.InvariantCulture));
             Vector2 to = new Vector2(float.Parse(a[3], CultureInfo.InvariantCulture), float.Parse(a[4], CultureInfo.InvariantCulture));
             int steps = a.Length > 5 ? int.Parse(a[5], CultureInfo.InvariantCulture) : 5;
-            EngineHost.TouchAt(from, TouchPhase.Began);
+            EngineHost.Touch(0, from, TouchPhase.Began);
             EngineHost.Frame();
             for (int i = 1; i <= steps; i++)
             {
-                EngineHost.TouchAt(from + (to - from) * (i / (float)steps), TouchPhase.Moved);
+                EngineHost.Touch(0, from + (to - from) * (i / (float)steps), TouchPhase.Moved);
                 EngineHost.Frame();
             }
-            EngineHost.TouchAt(to, TouchPhase.Ended);
+            EngineHost.Touch(0, to, TouchPhase.Ended);
             EngineHost.Frame();
         }
 

@@ -26,11 +26,14 @@ namespace Example
             TankUnity.UILoginNotice.url = string.IsNullOrEmpty(url) ? NoticeUrl : url;
         }
 
-        /// <summary>hide PATH: the object at PATH is inactive, as the scene saved it (a panel that opens later).</summary>
+        /// <summary>hide PATH: the object at PATH (or PATH:[CHILD] in a prefab) is inactive, as the scene saved it (a panel that opens later).</summary>
         private void Hide(string[] a)
         {
-            (EngineHost.FindPath(Rest(a, 1)) ?? EngineHost.MakePlaceholderPath(Rest(a, 1))).SetActive(false);
-            mOut.WriteLine("hidden " + Rest(a, 1));
+            string path = Rest(a, 1);
+            // PATH:[CHILD] is a prefab's object, saved inactive
+            GameObject go = path.Contains(":") ? PrefabObject(path) : EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
+            go.SetActive(false);
+            mOut.WriteLine("hidden " + path);
         }
 
         /// <summary>
@@ -50,27 +53,35 @@ namespace Example
         }
 
         /// <summary>
-        /// prefab PATH TYPE [CHILD]: the game's script TYPE on the prefab that Resources.Load gives for
-        /// PATH, or on its child at CHILD (what the prefab would hold, its empty engine and NGUI fields
-        /// wired to blank children of the prefab).
+        /// prefab PATH TYPE [CHILD], or prefab PATH[:CHILD] TYPE: the game's script TYPE on the prefab
+        /// that Resources.Load gives for PATH, or on its object at CHILD (which may hold spaces in the
+        /// second form), what the prefab would hold, its empty engine and NGUI fields wired to blank
+        /// children of the prefab as add does.
         /// </summary>
         private void Prefab(string[] a)
         {
-            Type type = EngineHost.FindType(a[2]);
+            bool typeSecond = a.Length > 2 && EngineHost.FindType(a[2]) != null;
+            string typeName = typeSecond ? a[2] : a[a.Length - 1];
+            Type type = EngineHost.FindType(typeName);
             if (type == null)
             {
-                throw new ArgumentException("no component type " + a[2]);
+                throw new ArgumentException("no component type " + typeName);
             }
-            GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
-            if (a.Length > 3)
-            {
-                prefab = prefab.transform.Find(a[3]).gameObject;
-            }
+            string path = typeSecond ? a[1] + (a.Length > 3 ? ":" + Rest(a, 3) : "") : string.Join(" ", a, 1, a.Length - 2);
+            GameObject prefab = PrefabObject(path);
             if (prefab.GetComponent(type) == null)
             {
                 EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, name => prefab.transform.Find(name).gameObject));
             }
-            mOut.WriteLine("prefab " + a[1] + (a.Length > 3 ? "/" + a[3] : "") + " holds " + type.Name);
+            mOut.WriteLine("prefab " + path + " holds " + type.Name);
+        }
+
+        /// <summary>The prefab that Resources.Load gives for PATH, or for PATH:CHILD its object at CHILD (a row template it holds).</summary>
+        private static GameObject PrefabObject(string path)
+        {
+            string[] at = path.Split(new[] { ':' }, 2);
+            GameObject prefab = (GameObject)Resources.Load(at[0], typeof(GameObject));
+            return at.Length > 1 && at[1].Length > 0 ? prefab.transform.Find(at[1]).gameObject : prefab;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Example
@@ -21,6 +22,12 @@ namespace Example
         /// </summary>
         private void Touch(string[] a)
         {
+            float x;
+            if (float.TryParse(a[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
+            {
+                Finger(a);
+                return;
+            }
             for (int k = 2; k < a.Length; k++)
             {
                 GameObject mover = EngineHost.FindPath(string.Join(" ", a, 1, k - 1));

@@ -47,13 +47,23 @@ namespace Example
 
         /// <summary>
         /// set PATH TYPE MEMBER VALUE: the field or property MEMBER of the component TYPE at PATH holds
-        /// VALUE (a number, a name of the member's enum, true or false, or a text), as a scene saves it
-        /// (an orthographic interface camera, say).
+        /// VALUE (a number, a name of the member's enum, true or false, x,y,z or a text), as a scene
+        /// saves it (an orthographic interface camera, say); TYPE GameObject: the object's own (its layer).
         /// </summary>
         private void Set(string[] a)
         {
             int t;
-            Component c = Script(a, out t);
+            object c;
+            if (a.Length > 4 && a[a.Length - 3] == "GameObject")
+            {
+                // the object's own value (its layer)
+                t = a.Length - 3;
+                c = Existing(string.Join(" ", a, 1, t - 1));
+            }
+            else
+            {
+                c = Script(a, out t);
+            }
             string text = Rest(a, t + 2);
             FieldInfo field = c.GetType().GetField(a[t + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             PropertyInfo property = field == null ? c.GetType().GetProperty(a[t + 1], BindingFlags.Instance | BindingFlags.Public) : null;
@@ -62,7 +72,8 @@ namespace Example
             {
                 throw new ArgumentException("no member " + a[t + 1] + " in " + a[t]);
             }
-            object value = type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            object value = type.IsEnum ? Enum.Parse(type, text) : type == typeof(Vector3) ? Vector(text)
+                : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             if (field != null)
             {
                 field.SetValue(c, value);

@@ -35,6 +35,8 @@ namespace Example
             AddSceneCommands();
             AddLoginCommands();
             AddPhysicsCommands();
+
+            AddBattleCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>

@@ -41,11 +41,18 @@ namespace GameServer
 
         /// <summary>
         /// The class and pair of the server message named NAME (class name, namespace optional;
-        /// CLASS:CMD names the command of a class the protocol table gives several), or the pair
-        /// TYPE:CMD with no class.
+        /// CLASS:CMD names the command of a class the protocol table gives several, CLASS@TYPE:CMD
+        /// its pair), or the pair TYPE:CMD with no class.
         /// </summary>
         public static Type FindServerMessage(string name, out int type, out int cmd)
         {
+            int at = name.IndexOf('@');
+            if (at > 0)
+            {
+                Type message = FindServerMessage(name.Substring(0, at), out type, out cmd);
+                FindServerMessage(name.Substring(at + 1), out type, out cmd);
+                return message;
+            }
             string[] pair = name.Split(':');
             int number;
             if (pair.Length == 2 && !int.TryParse(pair[0], NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
