@@ -15,6 +15,7 @@ namespace Example
         private void AddLoginCommands()
         {
             mCommands["prefab"] = Prefab;
+            mCommands["wired"] = Wired;
             mCommands["hide"] = Hide;
             mCommands["object"] = SceneObject;
         }
@@ -70,6 +71,22 @@ namespace Example
                 prefab.AddComponent(type);
             }
             mOut.WriteLine("prefab " + a[1] + (a.Length > 3 ? "/" + a[3] : "") + " holds " + type.Name);
+        }
+
+        /// <summary>
+        /// wired PATH TYPE [CHILD]: as prefab, and the script's empty fields of engine or NGUI types
+        /// (GameObject, Transform) refer to blank children of the prefab named after them, as the
+        /// prefab saves its references (Instantiate points the copy's fields at the copy's children).
+        /// </summary>
+        private void Wired(string[] a)
+        {
+            Prefab(a);
+            GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
+            if (a.Length > 3)
+            {
+                prefab = prefab.transform.Find(a[3]).gameObject;
+            }
+            FillFields(prefab.GetComponent(EngineHost.FindType(a[2])), name => prefab.transform.Find(name).gameObject);
         }
     }
 }

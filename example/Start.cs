@@ -168,6 +168,12 @@ namespace Example
         /// </summary>
         private static void FillSceneFields(Component c, string path)
         {
+            FillFields(c, name => EngineHost.MakePlaceholderPath(path + "/" + name));
+        }
+
+        /// <summary>Each empty field of an engine or NGUI type (or GameObject, Transform) of the script gets the blank object CHILD makes for its name.</summary>
+        private static void FillFields(Component c, Func<string, GameObject> child)
+        {
             for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -182,8 +188,8 @@ namespace Example
                     {
                         continue;
                     }
-                    GameObject child = EngineHost.MakePlaceholderPath(path + "/" + f.Name);
-                    f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.GetComponent(ft));
+                    GameObject go = child(f.Name);
+                    f.SetValue(c, ft == typeof(GameObject) ? (object)go : go.GetComponent(ft));
                 }
             }
         }

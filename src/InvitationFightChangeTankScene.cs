@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using TankDefine;
 using PROTO_TANK;
 using TankUnity;
 

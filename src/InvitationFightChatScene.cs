@@ -4,7 +4,6 @@
 
 using UnityEngine;
 using System;
-using Wuxia;
 using TankUnity;
 using PROTO_CORPS;
 using PROTO_FRIEND;

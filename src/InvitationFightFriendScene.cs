@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Wuxia;
 using TankUnity;
 using PROTO_FRIEND;
 using PROTO_CORPS;

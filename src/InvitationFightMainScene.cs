@@ -277,16 +277,13 @@ class InvitationFightMainScene: InvitationFightSceneBase
 		ROOM_PLAYER player = null;
 		for (int i = 0; i < PlayerCount; i++)
 		{
-			// When no id matches, the loop leaves player pointing at the last entry and that entry
-			// is returned, so callers get a non-null player for an unknown id whenever the list is
-			// not empty.
 			player = GetPlayerDataByIndex(i);
 			if (player != null && player.player_id == playerId)
 			{
 				return player;
 			}
 		}
-		return player;
+		return null;
 	}
 	
 	//准备状态
@@ -382,9 +379,7 @@ class InvitationFightMainScene: InvitationFightSceneBase
 				return data;
 			}
 		}
-		// Same pattern: an unknown id returns the last map in the list, not null, unless the list
-		// is empty.
-		return data;
+		return null;
 	}
 	#endregion
 	
@@ -487,9 +482,7 @@ class InvitationFightMainScene: InvitationFightSceneBase
 				return item;
 			}
 		}
-		// Returns the last item scanned when no slot matches rather than null; callers then act on
-		// that slot.
-		return item;
+		return null;
 	}
 	
 	//关闭房间

@@ -12,6 +12,69 @@ public static class InvitationFightManager
 
     public static List<TSM_CHALLENGE_CHAT> ChatMessageList = new List<TSM_CHALLENGE_CHAT>();
 
+    /// <summary>
+    /// 车库服务器发来的约战消息（DepotManager 转来）交给邀请战的界面：收到的约战与房间邀请排进房间主界面的
+    /// 邀请队列；房间建好（TSM_CHALLENGE_CREATE_REPLY，自己是房主）或收到房间信息时打开房间；
+    /// 其余的更新房间与聊天界面。
+    /// </summary>
+    public static void ReceiveMessage(int Cmd, object Obj)
+    {
+        switch (Cmd)
+        {
+            case 1:     //TSM_CHALLENGE_CONFIRM_DEST：有人向自己发起约战
+                InviteInfoData lFight = new InviteInfoData();
+                lFight.isFightInvite = true;
+                lFight.invitFightData = Obj as TSM_CHALLENGE_CONFIRM_DEST;
+                UpdateMain(InvitationFightSceneBase.InvitationFightDataType.InvitedFightState, lFight);
+                break;
+            case 3:     //TSM_CHALLENGE_ROOM_INVITE：邀请进入房间
+                InviteInfoData lInvite = new InviteInfoData();
+                lInvite.isFightInvite = false;
+                lInvite.invitData = Obj as TSM_CHALLENGE_ROOM_INVITE;
+                UpdateMain(InvitationFightSceneBase.InvitationFightDataType.InvitedFightState, lInvite);
+                break;
+            case 13:    //TSM_CHALLENGE_CREATE_REPLY：房间建好，自己是房主
+                InvitationFightMainScene lMain = InvitationFightSceneManager.GetScene(InvitationFightSceneBase.InvitationFightSceneType.Main) as InvitationFightMainScene;
+                if (lMain != null)
+                {
+                    lMain.CreatManagerData();
+                    OpenRoom(lMain);
+                }
+                break;
+            case 2:     //TSM_CHALLENGE_ROOM_INFO
+                UpdateMain(InvitationFightSceneBase.InvitationFightDataType.UpdateRoomInfo, Obj);
+                OpenRoom(InvitationFightSceneManager.GetScene(InvitationFightSceneBase.InvitationFightSceneType.Main) as InvitationFightMainScene);
+                break;
+            case 4: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.AddPlayerInfo, Obj); break;      //TSM_CHALLENGE_ROOM_ADD_PLAYER
+            case 5: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.RemovePlayerInfo, Obj); break;   //TSM_CHALLENGE_ROOM_KICK_REPLY
+            case 6: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.UpdatePlayerInfo, Obj); break;   //TSM_CHALLENGE_ROOM_READY_REPLY
+            case 7: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.GameStart, Obj); break;          //TSM_CHALLENGE_ROOM_GO_REPLY
+            case 8: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.QuitRoom, Obj); break;           //TSM_CHALLENGE_ROOM_QUIT_REPLY
+            case 9: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.UpdateTankInfo, Obj); break;     //TSM_CHALLENGE_CHANGE_TANK_REPLY
+            case 10: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.UpdateMapInfo, Obj); break;     //TSM_CHALLENGE_CHANGE_MAP_REPLY
+            case 14: UpdateMain(InvitationFightSceneBase.InvitationFightDataType.ChangeRule, Obj); break;        //TSM_CHALLENGE_LEACHER_CHANGE
+            case 11:    //TSM_CHALLENGE_CHAT
+                ChatMessageList.Add(Obj as TSM_CHALLENGE_CHAT);
+                InvitationFightSceneManager.UpdataScene(InvitationFightSceneBase.InvitationFightSceneType.Chat, InvitationFightSceneBase.InvitationFightDataType.AddChatMsg, Obj);
+                break;
+        }
+    }
+
+    private static void UpdateMain(InvitationFightSceneBase.InvitationFightDataType DataType, object Obj)
+    {
+        InvitationFightSceneManager.UpdataScene(InvitationFightSceneBase.InvitationFightSceneType.Main, DataType, Obj);
+    }
+
+    //第一次收到房间的消息时打开房间
+    private static void OpenRoom(InvitationFightMainScene Main)
+    {
+        if (Main != null && !Main.IsRoomCreateSuccess)
+        {
+            Main.IsRoomCreateSuccess = true;
+            InvitationFightSceneManager.OpenScene(InvitationFightSceneBase.InvitationFightSceneType.Main);
+        }
+    }
+
     private static void Send(int Cmd, object Obj)
     {
         GameManager.SendMessage(SendType.Send_Depot, new MessageObject(FAMILY_CHALLENGE_ROOM, Cmd, Obj));

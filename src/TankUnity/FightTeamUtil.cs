@@ -10,7 +10,7 @@ namespace TankUnity {
     /// 2.设置并寻找UIPressed
     /// 3.比较两个队员的等级高下
     /// </summary>
-    public class FightTeamUtil {
+    public static class FightTeamUtil {
 
         /// <summary>
         /// 将加入类型转换为名称
@@ -104,7 +104,7 @@ namespace TankUnity {
         /// <summary>
         /// 获得parent上的Press组件
         /// </summary>
-        public static UIPressed GetPressed(Transform parent) {
+        public static UIPressed GetPressed(this Transform parent) {
             UIPressed pressed = parent.GetComponent<UIPressed>();
 
             return pressed;
@@ -113,7 +113,7 @@ namespace TankUnity {
         /// <summary>
         /// 判断parent上是否已有Pressed组件
         /// </summary>
-        public static bool IsCreatePressedDelegate(Transform parent) {
+        public static bool IsCreatePressedDelegate(this Transform parent) {
             UIPressed pressed = parent.GetComponent<UIPressed>();
             return pressed != null;
         }
@@ -121,7 +121,7 @@ namespace TankUnity {
         /// <summary>
         /// 给UIparent添加一个Pressed响应事件
         /// </summary>
-        public static UIPressed CreateObjecPressedDelegate(Transform parent) {
+        public static UIPressed CreateObjecPressedDelegate(this Transform parent) {
             // This always adds a component and never reuses one; IsCreatePressedDelegate or
             // GetPressed can check for an existing one first.
             var obj = parent.gameObject.AddComponent<UIPressed>();

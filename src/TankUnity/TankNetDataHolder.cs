@@ -240,7 +240,7 @@ namespace TankUnity
         }
 
         //------------------------ 社交 ------------------------//
-        private static TCltFriendInfo FindFriend(string Id)
+        public static TCltFriendInfo FindFriend(string Id)
         {
             if (sFriendsList == null)
             {

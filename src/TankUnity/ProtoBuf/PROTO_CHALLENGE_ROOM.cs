@@ -48,10 +48,10 @@ namespace PROTO_CHALLENGE_ROOM
       get { return _player_id; }
       set { _player_id = value; }
     }
-    private int _player_level = default(int);
+    private uint _player_level = default(uint);
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"player_level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(int))]
-    public int player_level
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint player_level
     {
       get { return _player_level; }
       set { _player_level = value; }
@@ -141,8 +141,7 @@ namespace PROTO_CHALLENGE_ROOM
     public TCM_CHALLENGE_CHANGE_MAP() {}
 
     private uint _map_id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"map_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"map_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public uint map_id
     {
       get { return _map_id; }
@@ -307,8 +306,7 @@ namespace PROTO_CHALLENGE_ROOM
     public TCM_CHALLENGE_ROOM_READY() {}
 
     private uint _state = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"state", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public uint state
     {
       get { return _state; }
@@ -586,10 +584,10 @@ namespace PROTO_CHALLENGE_ROOM
   {
     public TSM_CHALLENGE_ROOM_QUIT_REPLY() {}
 
-    private uint _player_id = default(uint);
-    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint player_id
+    private string _player_id = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"player_id", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string player_id
     {
       get { return _player_id; }
       set { _player_id = value; }
