@@ -18,7 +18,7 @@ namespace Tests
         public readonly LoginScene Login;
         public readonly List<string> Tips = new List<string>();
 
-        private class TipSpy : IUIUpdate
+        internal class TipSpy : IUIUpdate
         {
             private readonly List<string> mTips;
 

@@ -776,7 +776,11 @@ namespace TankUnity
         {
             switch (Cmd)
             {
-                case 0: FightTeamManager.Corps_Update_All(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_ALL); break;
+                case 0:
+                    //战队成员（战队界面、邀请战队成员时读 TeamPanelController.sData）
+                    TeamPanelController.sData = Obj as PROTO_CORPS.TSM_CORPS_UPDATE_ALL;
+                    FightTeamManager.Corps_Update_All(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_ALL);
+                    break;
                 case 1: FightTeamManager.Update_Number(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_NUMBER); break;
                 case 2: FightTeamManager.Updata_Point(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_POINT); break;
                 case 3: FightTeamManager.Updata_Rank(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_RANK); break;
