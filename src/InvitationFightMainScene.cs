@@ -1422,8 +1422,8 @@ class InvitationFightMainScene: InvitationFightSceneBase
 		isFightInvit = false;
 		ClearPlayerData();
 		s_HasShowInvite = false;
-		//清除id对应的地图数据
-		_roomCurrentMapData.Reset();
+		//清除id对应的地图数据（它可能就是地图表里的那一行，换一个空的，不清表里的数据）
+		_roomCurrentMapData = new RoomMapData();
 		isRoomCreateSuccess = false;
 		if (chatScene != null)
 		{
