@@ -43,7 +43,9 @@ public abstract class InvitationFightSceneBase
     /// </summary>
     public Transform parentTransCache;
 
-    public abstract void Awake();
+    public virtual void Awake()
+    {
+    }
 
     public abstract void InitScene();
 
@@ -54,7 +56,9 @@ public abstract class InvitationFightSceneBase
     /// <summary>
     /// 每帧调用
     /// </summary>
-    public abstract void Update();
+    public virtual void Update()
+    {
+    }
 
     public abstract void UpdateScene(InvitationFightDataType dataType, object obj);
 }

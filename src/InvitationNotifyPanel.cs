@@ -21,22 +21,10 @@ class InvitationNotifyPanel : InvitationFightSceneBase
     public override void InitScene()
     {
         Transform transformCache = parentTransCache.FindChild("NotifyPanel");
-        if (transformCache != null)
-        {
-            gameObjectCache = transformCache.gameObject;
-            contentLabel = transformCache.FindChild("Content").GetComponent<UILabel>();
-
-            Transform btnConfirm = transformCache.FindChild("ConfirmButton");
-            if (!FightTeamUtil.IsCreatePressedDelegate(btnConfirm))
-            {
-                FightTeamUtil.CreateObjecPressedDelegate(btnConfirm).onPress = OnConfirmBtnClick;
-            }
-            Transform btnCancel = transformCache.FindChild("CancelButton");
-            if (!FightTeamUtil.IsCreatePressedDelegate(btnCancel))
-            {
-                FightTeamUtil.CreateObjecPressedDelegate(btnCancel).onPress = OnCancelBtnClick;
-            }
-        }
+        gameObjectCache = transformCache.gameObject;
+        contentLabel = transformCache.FindChild("Content").GetComponent<UILabel>();
+        FightTeamUtil.CreateObjecPressedDelegate(transformCache.FindChild("ConfirmButton")).onPress = OnConfirmBtnClick;
+        FightTeamUtil.CreateObjecPressedDelegate(transformCache.FindChild("CancelButton")).onPress = OnCancelBtnClick;
     }
 
     public void ConfirmCallback(InviteCallbackHandler callback)
@@ -56,7 +44,7 @@ class InvitationNotifyPanel : InvitationFightSceneBase
             return;
         }
         inviteData = obj as InviteInfoData;
-        if (inviteData == null || contentLabel == null)
+        if (inviteData == null)
         {
             return;
         }
@@ -95,25 +83,11 @@ class InvitationNotifyPanel : InvitationFightSceneBase
 
     public override void Show()
     {
-        if (gameObjectCache != null)
-        {
-            gameObjectCache.SetActive(true);
-        }
+        gameObjectCache.SetActive(true);
     }
 
     public override void Hide()
     {
-        if (gameObjectCache != null)
-        {
-            gameObjectCache.SetActive(false);
-        }
-    }
-
-    public override void Update()
-    {
-    }
-
-    public override void Awake()
-    {
+        gameObjectCache.SetActive(false);
     }
 }

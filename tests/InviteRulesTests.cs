@@ -142,14 +142,15 @@ namespace Tests
             mScene = new InviteScene();
             mScene.Open(InviteScene.Bob);
             mScene.Run("""server depot TSM_CHALLENGE_ROOM_READY_REPLY {"player_id":"99","state":1}""", """server depot TSM_CHALLENGE_ROOM_KICK_REPLY {"player_id":"99"}""",
-                """server depot TSM_CHALLENGE_LEACHER_CHANGE {"player_id":"99"}""", "frames 5");
+                """server depot TSM_CHALLENGE_LEACHER_CHANGE {"player_id":"99"}""");
+            // the replies come in order: once Ann is shown, the three were handled
+            mScene.Join(InviteScene.Ann);
             Assert.Equal("button_start_game_disable", mScene.Sprite(Start));
             Assert.Equal("Tom", mScene.Text(Red, "Name"));
             Assert.Equal("Bob", mScene.Text(Blue, "Name"));
 
-            mScene.Join(InviteScene.Ann);
-            mScene.Server("""TSM_CHALLENGE_LEACHER_CHANGE {"player_id":"98"}""", () => true);
-            mScene.Run("frames 5");
+            mScene.Run("""server depot TSM_CHALLENGE_LEACHER_CHANGE {"player_id":"98"}""");
+            mScene.Server("""TSM_CHALLENGE_CHANGE_MAP_REPLY {"map_id":2}""", () => mScene.Text(Room + "RoomPanel/Child_Middle/Child_Top/MapPanel/LabelMapName") == "雪原");
             Assert.Equal("Tom", mScene.Text(Red, "Name"));
             Assert.Equal("Ann", mScene.Text(Red + "(Clone)", "Name"));
         }
@@ -167,7 +168,8 @@ namespace Tests
             mScene.Run(Tap(Back));
             Assert.True(mScene.Shown(Room + "RoomPanel"));
 
-            mScene.Run("""server depot TSM_CHALLENGE_ROOM_QUIT_REPLY {"player_id":"7"}""", "frames 5");
+            mScene.Run("""server depot TSM_CHALLENGE_ROOM_QUIT_REPLY {"player_id":"7"}""");
+            mScene.Server("""TSM_CHALLENGE_CHANGE_MAP_REPLY {"map_id":2}""", () => mScene.Text(Room + "RoomPanel/Child_Middle/Child_Top/MapPanel/LabelMapName") == "雪原");
             Assert.True(mScene.Shown(Room + "RoomPanel"));
             mScene.Server("""TSM_CHALLENGE_ROOM_QUIT_REPLY {"player_id":"42"}""", () => !mScene.Shown(Room + "RoomPanel"));
             Assert.Equal(string.Empty, mScene.Text(Blue, "Name"));
@@ -186,7 +188,9 @@ namespace Tests
         {
             mScene = new InviteScene();
             MainUI.s_MainUI.mBase.SetActive(false);
-            mScene.Run("""server depot TSM_CHALLENGE_CONFIRM_DEST {"player_id":"7"}""", """server depot TSM_CHALLENGE_ROOM_INVITE {"player_id":"8","room_id":5}""", "frames 5");
+            mScene.Run("""server depot TSM_CHALLENGE_CONFIRM_DEST {"player_id":"7"}""", """server depot TSM_CHALLENGE_ROOM_INVITE {"player_id":"8","room_id":5}""");
+            mScene.Login.WaitFor(() => InviteScene.Queued == 2);
+            mScene.Run("frames 2");
             Assert.False(mScene.Shown(Notice));
 
             MainUI.s_MainUI.mBase.SetActive(true);
@@ -200,6 +204,7 @@ namespace Tests
             mScene.Run(Tap(Notice + "ConfirmButton"), "frames 5");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHALLENGE_ACCEPT {"player_id":"7","tank_id":"t1"}"""));
             Assert.False(mScene.Shown(Notice));
+            Assert.Equal(0, InviteScene.Queued);
         }
 
         [Fact]
@@ -208,9 +213,8 @@ namespace Tests
             mScene = new InviteScene(false);
             mScene.Run("""server depot TSM_CHALLENGE_ROOM_INVITE {"player_id":"8","room_id":5}""", """server depot TSM_CHALLENGE_CONFIRM_DEST {"player_id":"5"}""");
             mScene.Login.WaitFor(() => mScene.Shown(Notice + "Content"));
-            mScene.Run(Tap(Notice + "ConfirmButton"), "frames 2");
-            mScene.Login.WaitFor(() => mScene.Shown(Notice + "Content"));
-            Assert.Equal("5向你发起约战", mScene.Text(Notice + "Content"));
+            mScene.Run(Tap(Notice + "ConfirmButton"));
+            mScene.Login.WaitFor(() => mScene.Shown(Notice + "Content") && mScene.Text(Notice + "Content") == "5向你发起约战");
             Assert.False(mScene.Received("TCM_CHALLENGE_ROOM_INVITE_YES"));
         }
     }

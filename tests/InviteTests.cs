@@ -55,9 +55,7 @@ namespace Tests
 
         public InviteScene(bool selectTank = true)
         {
-            Type main = typeof(InvitationFightSceneManager).Assembly.GetType("InvitationFightMainScene");
-            object invites = main.GetField("s_InviteList").GetValue(null);
-            invites.GetType().GetMethod("Clear").Invoke(invites, null);
+            Invites.GetType().GetMethod("Clear").Invoke(Invites, null);
             InvitationFightManager.ChatMessageList.Clear();
             TankNetDataHolder.sFriendsList.Clear();
             TankNetDataHolder.sSelTanks = null;
@@ -75,6 +73,14 @@ namespace Tests
             }
             Login.WaitFor(() => TankNetDataHolder.sFriendsList.Count == 2 && (!selectTank || TankNetDataHolder.GetCurTankInfo() != null));
             Run(Setup);
+        }
+
+        /// <summary>The room's queue of invitations not shown yet (InvitationFightMainScene.s_InviteList).</summary>
+        private static readonly object Invites = typeof(InvitationFightSceneManager).Assembly.GetType("InvitationFightMainScene").GetField("s_InviteList").GetValue(null);
+
+        public static int Queued
+        {
+            get { return ((System.Collections.ICollection)Invites).Count; }
         }
 
         public void Dispose()
@@ -185,9 +191,9 @@ namespace Tests
             mScene.Login.WaitFor(() => mScene.Shown(Notice + "Content"));
             Assert.Equal("Bob向你发起约战", mScene.Text(Notice + "Content"));
 
-            mScene.Run(InviteScene.Tap(Notice + "CancelButton"), "frames 2");
+            mScene.Run(InviteScene.Tap(Notice + "CancelButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHALLENGE_REFUSE {"player_id":"7"}"""));
-            Assert.Equal("Ann邀请你加入约战房间", mScene.Text(Notice + "Content"));
+            mScene.Login.WaitFor(() => mScene.Shown(Notice + "Content") && mScene.Text(Notice + "Content") == "Ann邀请你加入约战房间");
 
             mScene.Run(InviteScene.Tap(Notice + "ConfirmButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHALLENGE_ROOM_INVITE_YES {"player_id":"8","room_id":5,"tank_id":"t1"}"""));
