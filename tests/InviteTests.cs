@@ -28,7 +28,7 @@ namespace Tests
 
         private static string[] RoomSetup()
         {
-            List<string> lines = new List<string> { "add \"UI Root (2D)/Camera/MainUI\" TankUnity.MainUI" };
+            List<string> lines = new List<string> { "add \"Main Camera\" Camera", "tag \"Main Camera\" MainCamera", "add \"UI Root (2D)/Camera/MainUI\" TankUnity.MainUI" };
             foreach (string page in new[] { "RoomPanel", "Friend", "InvitationChat", "InvitationChangeTank", "ChangeMapPanel", "NotifyPanel" })
             {
                 lines.Add("hide \"" + Room + page + "\"");
