@@ -15,7 +15,6 @@ namespace Example
         private void AddLoginCommands()
         {
             mCommands["prefab"] = Prefab;
-            mCommands["wired"] = Wired;
             mCommands["hide"] = Hide;
             mCommands["object"] = SceneObject;
         }
@@ -30,8 +29,8 @@ namespace Example
         /// <summary>hide PATH: the object at PATH is inactive, as the scene saved it (a panel that opens later).</summary>
         private void Hide(string[] a)
         {
-            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).SetActive(false);
-            mOut.WriteLine("hidden " + a[1]);
+            (EngineHost.FindPath(Rest(a, 1)) ?? EngineHost.MakePlaceholderPath(Rest(a, 1))).SetActive(false);
+            mOut.WriteLine("hidden " + Rest(a, 1));
         }
 
         /// <summary>
@@ -40,7 +39,7 @@ namespace Example
         /// </summary>
         private void SceneObject(string[] a)
         {
-            string path = a[1].Trim('/');
+            string path = Rest(a, 1).Trim('/');
             int slash = path.LastIndexOf('/');
             GameObject go = new GameObject(path.Substring(slash + 1));
             if (slash > 0)
@@ -52,7 +51,8 @@ namespace Example
 
         /// <summary>
         /// prefab PATH TYPE [CHILD]: the game's script TYPE on the prefab that Resources.Load gives for
-        /// PATH, or on its child at CHILD (what the prefab would hold).
+        /// PATH, or on its child at CHILD (what the prefab would hold, its empty engine and NGUI fields
+        /// wired to blank children of the prefab).
         /// </summary>
         private void Prefab(string[] a)
         {
@@ -68,25 +68,9 @@ namespace Example
             }
             if (prefab.GetComponent(type) == null)
             {
-                prefab.AddComponent(type);
+                EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, name => prefab.transform.Find(name).gameObject));
             }
             mOut.WriteLine("prefab " + a[1] + (a.Length > 3 ? "/" + a[3] : "") + " holds " + type.Name);
-        }
-
-        /// <summary>
-        /// wired PATH TYPE [CHILD]: as prefab, and the script's empty fields of engine or NGUI types
-        /// (GameObject, Transform) refer to blank children of the prefab named after them, as the
-        /// prefab saves its references (Instantiate points the copy's fields at the copy's children).
-        /// </summary>
-        private void Wired(string[] a)
-        {
-            Prefab(a);
-            GameObject prefab = (GameObject)Resources.Load(a[1], typeof(GameObject));
-            if (a.Length > 3)
-            {
-                prefab = prefab.transform.Find(a[3]).gameObject;
-            }
-            FillFields(prefab.GetComponent(EngineHost.FindType(a[2])), name => prefab.transform.Find(name).gameObject);
         }
     }
 }

@@ -12,14 +12,6 @@ namespace Example
         {
             mCommands["link"] = Link;
             mCommands["set"] = Set;
-            mCommands["tag"] = Tag;
-        }
-
-        /// <summary>tag PATH TAG: the object at PATH has the tag TAG, as the scene saved it (a camera tagged MainCamera is Camera.main).</summary>
-        private void Tag(string[] a)
-        {
-            (EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1])).tag = a[2];
-            mOut.WriteLine("tagged " + a[1] + " " + a[2]);
         }
 
         /// <summary>The field FIELD (a[3]) of the game's script TYPE (a[2]) on the object at PATH (a[1]).</summary>

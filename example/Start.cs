@@ -34,6 +34,7 @@ namespace Example
             AddServerCommands();
             AddSceneCommands();
             AddLoginCommands();
+            AddPhysicsCommands();
         }
 
         /// <summary>A fresh player with the first scene's script, InitGameManager, on its object.</summary>
@@ -149,30 +150,33 @@ namespace Example
             }
         }
 
-        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH.</summary>
+        /// <summary>add PATH TYPE: what a scene would have held, the game's script TYPE on the object at PATH (it may hold spaces).</summary>
         private void Add(string[] a)
         {
-            Type type = EngineHost.FindType(a[2]);
+            string name = a[a.Length - 1];
+            string path = string.Join(" ", a, 1, a.Length - 2);
+            Type type = EngineHost.FindType(name);
             if (type == null)
             {
-                throw new ArgumentException("no component type " + a[2]);
+                throw new ArgumentException("no component type " + name);
             }
-            GameObject go = EngineHost.FindPath(a[1]) ?? EngineHost.MakePlaceholderPath(a[1]);
-            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, a[1]));
-            mOut.WriteLine("added " + type.Name + " to " + a[1]);
+            GameObject go = EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
+            EngineHost.AddSceneComponent(go, type, c => FillSceneFields(c, path));
+            mOut.WriteLine("added " + type.Name + " to " + path);
         }
 
         /// <summary>
         /// The references a scene would have wired in the script's inspector: each empty field
-        /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it.
+        /// of an engine or NGUI type (or GameObject, Transform) gets a blank child named after it
+        /// (an empty array field an empty array).
         /// </summary>
         private static void FillSceneFields(Component c, string path)
         {
-            FillFields(c, name => EngineHost.MakePlaceholderPath(path + "/" + name));
+            FillSceneFields(c, name => EngineHost.MakePlaceholderPath(path + "/" + name));
         }
 
-        /// <summary>Each empty field of an engine or NGUI type (or GameObject, Transform) of the script gets the blank object CHILD makes for its name.</summary>
-        private static void FillFields(Component c, Func<string, GameObject> child)
+        /// <summary>The same for a script on a prefab: the blank children are the prefab's own (child NAME).</summary>
+        private static void FillSceneFields(Component c, Func<string, GameObject> child)
         {
             for (Type t = c.GetType(); t != null && t.Assembly == c.GetType().Assembly; t = t.BaseType)
             {
@@ -180,6 +184,12 @@ namespace Example
                 {
                     Type ft = f.FieldType;
                     bool serialized = f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
+                    if (serialized && ft.IsArray && !f.IsInitOnly && f.GetValue(c) == null)
+                    {
+                        // a scene saves an array field as an array, empty when nothing was put in it
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        continue;
+                    }
                     if (!serialized || f.IsInitOnly || !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) || f.GetValue(c) != null)
                     {
                         continue;
@@ -197,10 +207,10 @@ namespace Example
         /// <summary>tap PATH: a finger on the object; NGUI's UICamera sends OnPress(true), OnPress(false) and OnClick.</summary>
         private void Tap(string[] a)
         {
-            GameObject go = Existing(a[1]);
+            GameObject go = Existing(Rest(a, 1));
             if (!go.activeInHierarchy)
             {
-                throw new ArgumentException(a[1] + " is not active");
+                throw new ArgumentException(Rest(a, 1) + " is not active");
             }
             UICamera.Tap(go);
         }

@@ -13,7 +13,7 @@ public static class InvitationFightManager
     public static List<TSM_CHALLENGE_CHAT> ChatMessageList = new List<TSM_CHALLENGE_CHAT>();
 
     /// <summary>
-    /// 车库服务器发来的约战消息（DepotManager 转来）交给邀请战的界面：收到的约战与房间邀请排进房间主界面的
+    /// 车库服务器发来的约战消息（邀请战界面的 InvitationFightSceneManager 收下转来）交给邀请战的界面：收到的约战与房间邀请排进房间主界面的
     /// 邀请队列；房间建好（TSM_CHALLENGE_CREATE_REPLY，自己是房主）或收到房间信息时打开房间；
     /// 其余的更新房间与聊天界面。
     /// </summary>

@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using UnityEngine;
+using TankUnity;
 
 /// <summary>
 /// 邀请战界面管理：挂在邀请战界面的根节点上（场景里的 UI Root (2D)/Camera/InvitationFight），
 /// 创建各界面（根节点即它们的 parentTransCache），每帧调用它们的 Update；
-/// 打开、关闭界面和服务器数据更新都经过这里。没有根节点时界面不存在，GetScene 返回 null。
+/// 打开、关闭界面和服务器数据更新都经过这里；车库服务器的约战消息（协议族 71）由它收下，交给
+/// InvitationFightManager.ReceiveMessage。没有根节点时界面不存在，GetScene 返回 null。
 /// </summary>
-public class InvitationFightSceneManager : MonoBehaviour
+public class InvitationFightSceneManager : MonoBehaviour, IUIUpdate
 {
     private static InvitationFightSceneManager sInstance = null;
 
@@ -32,6 +34,15 @@ public class InvitationFightSceneManager : MonoBehaviour
         {
             lScene.InitScene();
         }
+        GameManager.RegisterUIUpdateObserver(this);
+    }
+
+    public void UpdateUI(MessageObject Msg)
+    {
+        if (Msg.mType == InvitationFightManager.FAMILY_CHALLENGE_ROOM)
+        {
+            InvitationFightManager.ReceiveMessage(Msg.mCmd, Msg.mObj);
+        }
     }
 
     void Update()
@@ -44,6 +55,7 @@ public class InvitationFightSceneManager : MonoBehaviour
 
     void OnDestroy()
     {
+        GameManager.UnRegisterUIUpdateObserver(this);
         if (sInstance == this)
         {
             sInstance = null;

@@ -46,8 +46,8 @@ namespace Tests
             }
             lines.Add("add \"" + Room + "InvitationChat/Input\" UIInput");
             lines.Add("link \"" + Room + "InvitationChat/Input\" UIInput label \"" + Room + "InvitationChat/Input/Label\"");
-            lines.Add("wired ui/TeamUI/TfriendItem TankUnity.TankFriendItem");
-            lines.Add("wired ui/TeamUI/TankSelectItem TankUnity.TankSelectItem");
+            lines.Add("prefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem");
+            lines.Add("prefab ui/TeamUI/TankSelectItem TankUnity.TankSelectItem");
             lines.Add("add \"UI Root (2D)/Camera/InvitationFight\" InvitationFightSceneManager");
             lines.Add("frames 2");
             return lines.ToArray();

@@ -66,9 +66,6 @@ namespace TankUnity
                 case FAMILY_CORPS:
                     OnCorps(Msg.mCmd, Msg.mObj);
                     break;
-                case InvitationFightManager.FAMILY_CHALLENGE_ROOM:
-                    InvitationFightManager.ReceiveMessage(Msg.mCmd, Msg.mObj);
-                    break;
                 default:
                     //本地消息（界面消息也可能带着服务器消息的数据）不再当作服务器数据处理
                     if (Msg.mType < (int)Command.COMMAND_TYPE_DEFINE.COMMAND_TYPE_LOCAL)
