@@ -106,7 +106,7 @@ namespace TankUnity
 			GameManager.SendMessage (SendType.Send_Depot, msg);
 		}
 		
-		void FireButton ()
+		protected void FireButton ()
 		{
 			TCM_START req = new TCM_START ();
 			MessageObject msg = new MessageObject ();
