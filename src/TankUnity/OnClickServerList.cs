@@ -22,7 +22,7 @@ namespace TankUnity
             {
                 if (m_ServerList)
                 {
-                    m_ServerList.SetActive(!m_ServerList.activeSelf);
+                    ShowList(m_ServerList, !m_ServerList.activeSelf);
                 }
                 return;
             }
@@ -49,9 +49,20 @@ namespace TankUnity
                 LoginManager.RefreshDisplayerServerList();
                 if (lList.m_UIGridObject)
                 {
-                    lList.m_UIGridObject.SetActive(false);
+                    ShowList(lList.m_UIGridObject, false);
                 }
                 return;
+            }
+        }
+
+        //手柄版本：列表打开时由手柄操作（JoyStick.Login.ServerList），关闭时交回登录界面
+        private static void ShowList(GameObject List, bool Show)
+        {
+            List.SetActive(Show);
+            JoyStick.Login.ServerList lPad = List.GetComponent<JoyStick.Login.ServerList>();
+            if (lPad != null)
+            {
+                lPad.EnableObject(Show);
             }
         }
     }

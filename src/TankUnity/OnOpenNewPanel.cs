@@ -3,7 +3,8 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// Goes to another screen (m_Panel, the main screen unless set), closing the current one.
+    /// Goes to another screen (m_Panel). Left at the main screen (MainUI_6, as on the settings' and
+    /// the repair popup's close buttons) it goes back there: the open panels and the settings close.
     /// </summary>
     public class OnOpenNewPanel : MonoBehaviour
     {
@@ -11,6 +12,19 @@ namespace TankUnity
 
         void OnClick()
         {
+            if (m_Panel == PanelUI.MainUI_6)
+            {
+                PanelUIController.GetUI().CloseAllPanel();
+                if (UISettings.mSettingUI)
+                {
+                    UISettings.mSettingUI.Hiden();
+                }
+                if (MainUI.s_MainUI)
+                {
+                    MainUI.s_MainUI.Show();
+                }
+                return;
+            }
             PanelUIController.GetUI().GoToPanelUI(m_Panel, true);
         }
     }
