@@ -28,7 +28,7 @@ namespace Tests
             + "\"Rank_Name\":\"Private\",\"SumFightCount\":10,\"WinningCount\":6,\"SumDamage\":\"12345\",\"KillCount\":20}";
 
         /// <summary>The statics the depot's screens keep from an earlier player.</summary>
-        private static void Reset()
+        internal static void Reset()
         {
             DepotMessage.BackupData = null;
             DepotMessage.BackupData_Gold = null;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using JoyStick;
 using TankUnity;
@@ -32,6 +33,7 @@ namespace Tests
         /// <summary>The same player through the login into the depot, whose scene has its own hub and then the lines SCENE.</summary>
         public void EnterDepot(params string[] scene)
         {
+            Lobby.Reset();
             Scene.EnterDepot("tom", Lobby.Player, new[] { "add Pad JoyStick.JSHub" }.Concat(scene).ToArray());
             Scene.Run("frames 3");
         }
@@ -48,10 +50,10 @@ namespace Tests
             Scene.Run(lines);
         }
 
-        /// <summary>Presses the pad's buttons and directions in turn, a frame each.</summary>
+        /// <summary>Presses the pad's buttons and directions in turn, each for a frame and released for one (a direction held counts once).</summary>
         public void Keys(params string[] keys)
         {
-            Scene.Run(keys.Select(k => "key " + k).ToArray());
+            Scene.Run(keys.SelectMany(k => new[] { "key " + k, "frames 1" }).ToArray());
         }
 
         /// <summary>Whether the widget at PATH has the pad's focus (its hover sprite shows).</summary>
@@ -69,6 +71,72 @@ namespace Tests
                 JSHub hub = (JSHub)UnityEngine.Object.FindObjectOfType(typeof(JSHub));
                 return hub == null ? null : hub.GetCurrentPanel();
             }
+        }
+    }
+
+    /// <summary>
+    /// The depot's main screen of the gamepad build as a run builds it: MainUI and its data script,
+    /// the buttons where the pad panel JoyStick.Depot.DepotUI looks for them (its layers: the top bar
+    /// Function, Oil, Gold, Message, Setting; the event buttons; ... ; the tank arrows on LB and RB),
+    /// the fuel panel and the confirm dialog with their pad panels, the settings; then the room
+    /// server's data (Lobby.Data).
+    /// </summary>
+    internal static class PadDepot
+    {
+        public const string C = "\"UI Root (2D)/Camera";
+        public const string M = C + "/MainUI";
+        public const string P = M + "/MainUIPanel";
+        public const string Top = P + "/TopLeftAnchor/LeftOffset";
+        public const string TopRight = P + "/TopRightAnchor/RightOffset";
+        public const string Oil = C + "/OilPanel";
+        public const string Settings = C + "/SettingUI/Context";
+
+        /// <summary>A path of these without its quote, as EngineHost.FindPath takes it.</summary>
+        public static string At(string path)
+        {
+            return path.Trim('"');
+        }
+
+        public static string[] Scene()
+        {
+            List<string> s = new List<string>
+            {
+                "tag \"Main Camera\" MainCamera", "add \"Main Camera\" UnityEngine.Camera", "add " + C + "\" UICamera",
+                "add " + M + "\" TankUnity.MainUI", "link " + M + "\" TankUnity.MainUI mBase " + P + "\"",
+                "add " + P + "/Depot\" TankUnity.DepotUIDataUpdate", "add " + P + "/Depot/TankInfo\" TankUnity.UITankInfoSimple",
+                "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + P + "/Depot/TankInfo\"",
+                "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate mOilItemSprites F/1,F/2,F/3,F/4,F/5,F/6",
+                "add " + Top + "/Oil\" TankUnity.OnClickOil", "link " + Top + "/Oil\" TankUnity.OnClickOil m_MainUI " + P + "\"",
+                "link " + Top + "/Oil\" TankUnity.OnClickOil m_OilUI " + Oil + "\"",
+                "add " + TopRight + "/Setting\" TankUnity.OnClickSetting",
+                "add " + P + "/CenterAnchor/CenterOffset/LeftB\" TankUnity.OnClickCurTank",
+                "set " + P + "/CenterAnchor/CenterOffset/LeftB\" TankUnity.OnClickCurTank m_Step -1",
+                "add " + P + "/CenterAnchor/CenterOffset/RightB\" TankUnity.OnClickCurTank",
+                // the fuel panel and the confirm dialog, hidden, with their pad panels
+                "hide " + Oil + "\"", "add " + Oil + "\" TankUnity.OilPaneUI", "add " + Oil + "\" TankUnity.OnOilUIRefresh",
+                "add " + Oil + "/CenterAnchor/Buy\" TankUnity.OnClickOilBuy", "add " + Oil + "/CenterAnchor/RightTop/CloseButton\" TankUnity.OnClickOilClose",
+                "add " + Oil + "\" JoyStick.Depot.BuyOil",
+                "hide " + C + "/SecondConfirm\"", "add " + C + "/SecondConfirm/ConfirmButton\" TankUnity.OnClickSecondConfirmConfirm",
+                "add " + C + "/SecondConfirm/CancleButton\" TankUnity.OnBtnClose", "add " + C + "/SecondConfirm\" JoyStick.Depot.BuyOilConfirm",
+                // the settings, their check boxes plain objects (a hover sprite is a child the pad adds)
+                "add " + C + "/SettingUI\" TankUnity.UISettings", "link " + C + "/SettingUI\" TankUnity.UISettings mContext " + Settings + "\"",
+                "hide " + Settings + "\"", "add " + Settings + "/Close\" TankUnity.OnOpenNewPanel",
+            };
+            foreach (string box in new[] { "_Setting_Volume/Checkbox_1", "_Setting_Volume/Checkbox_2", "_Setting_Volume/Checkbox_3",
+                "_Setting_Other/Checkbox", "_Setting_Other/Refuse-Av", "_Setting_Other/RefuseFight", "_Setting_Other/Repairbox" })
+            {
+                s.Add("object " + Settings + "/" + box + "\"");
+                s.Add("add " + Settings + "/" + box + "\" UICheckbox");
+            }
+            s.Add("add " + Settings + "\" JoyStick.Depot.Setting");
+            foreach (string t in new[] { "10003", "12005" })
+            {
+                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_CheShen");
+                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_PaoTa");
+            }
+            s.Add("add " + P + "\" JoyStick.Depot.DepotUI");
+            s.AddRange(Lobby.Data());
+            return s.ToArray();
         }
     }
 
@@ -111,6 +179,57 @@ namespace Tests
             Assert.False(EngineHost.FindPath(list + "/UIGrid").activeSelf);
             Assert.IsType<JoyStick.Login.LogoUI>(Pad.Top);
             Assert.True(Pad.Focused(Logo + "/Login-Button"));
+        }
+
+        [Fact]
+        public void TheMainScreensButtonsAreWorkedWithThePadAndTheFuelIsBoughtThroughItsPopups()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene());
+            string top = PadDepot.At(PadDepot.Top), oil = PadDepot.At(PadDepot.Oil);
+            Assert.True(Pad.Focused(top + "/Function"));
+            mPad.Keys(Pad.Right);
+            Assert.True(Pad.Focused(top + "/Oil"));
+            mPad.Keys(Pad.A);
+            Assert.True(EngineHost.FindPath(oil).activeSelf);
+            Assert.IsType<JoyStick.Depot.BuyOil>(Pad.Top);
+            Assert.True(Pad.Focused(oil + "/CenterAnchor/Buy"));
+
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Depot.BuyOilConfirm>(Pad.Top);
+            Assert.Equal("你确定花20钻石购买燃油?", Lobby.Text("UI Root (2D)/Camera/SecondConfirm/Detail"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "49:0"));
+            // the dialog closed: the fuel panel has the pad again, and B there goes back to the main screen
+            Assert.IsType<JoyStick.Depot.BuyOil>(Pad.Top);
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(oil).activeSelf);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+            Assert.True(Pad.Focused(top + "/Oil"));
+        }
+
+        [Fact]
+        public void TheSoundSettingsSlidersStepWithThePadAndBClosesThem()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene());
+            string volume = PadDepot.At(PadDepot.Settings) + "/_Setting_Volume";
+            // left from the first button of the top bar wraps to the settings button
+            mPad.Keys(Pad.Left, Pad.A);
+            Assert.IsType<JoyStick.Depot.Setting>(Pad.Top);
+            Assert.True(Pad.Focused(volume + "/Checkbox_1"));
+            float music = MusicSetting.mBackGroundVolume, effects = MusicSetting.mGameMusicVolume;
+
+            mPad.Keys(Pad.Right, Pad.Right, Pad.Down, Pad.Left);
+            Assert.Equal(music + 0.25f, MusicSetting.mBackGroundVolume, 3);
+            Assert.Equal(effects - 0.125f, MusicSetting.mGameMusicVolume, 3);
+            Assert.True(Pad.Focused(volume + "/Checkbox_2"));
+            Assert.Equal(music + 0.25f, GlobalConfig.GetConfigFloat(GlobalConfig.Setting_Bg_Music_Volume), 3);
+
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadDepot.Settings)).activeSelf);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/Setting"));
         }
     }
 }

@@ -111,8 +111,9 @@ namespace JoyStick
             float Vertical = 0.0f;
             if (Input.GetKey(KeyCode.RightArrow)) Horizontal = 1.0f;
             if (Input.GetKey(KeyCode.LeftArrow)) Horizontal = -1.0f;
-            if (Input.GetKey(KeyCode.UpArrow)) Vertical = 1.0f;
-            if (Input.GetKey(KeyCode.DownArrow)) Vertical = -1.0f;
+            // 手柄的纵轴向下为正：面板的层、格子从上往下排，向下移到下一个
+            if (Input.GetKey(KeyCode.UpArrow)) Vertical = -1.0f;
+            if (Input.GetKey(KeyCode.DownArrow)) Vertical = 1.0f;
 
             // 方向按住不放只算一次
             bool bPressed = Mathf.Abs(Horizontal) >= AXIS_PRESS || Mathf.Abs(Vertical) >= AXIS_PRESS;
