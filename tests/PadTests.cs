@@ -103,7 +103,7 @@ namespace Tests
             {
                 "tag \"Main Camera\" MainCamera", "add \"Main Camera\" UnityEngine.Camera", "add " + C + "\" UICamera",
                 "add " + M + "\" TankUnity.MainUI", "link " + M + "\" TankUnity.MainUI mBase " + P + "\"",
-                "add " + P + "/Depot\" TankUnity.DepotUIDataUpdate", "add " + P + "/Depot/TankInfo\" TankUnity.UITankInfoSimple",
+                "add " + P + "/Depot\" TankUnity.DepotUIDataUpdate", "add " + M + "/TaskAuto\" TankUnity.TaskUIPanel", "add " + P + "/Depot/TankInfo\" TankUnity.UITankInfoSimple",
                 "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + P + "/Depot/TankInfo\"",
                 "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate mOilItemSprites F/1,F/2,F/3,F/4,F/5,F/6",
                 "add " + Top + "/Oil\" TankUnity.OnClickOil", "link " + Top + "/Oil\" TankUnity.OnClickOil m_MainUI " + P + "\"",
@@ -137,6 +137,71 @@ namespace Tests
             s.Add("add " + P + "\" JoyStick.Depot.DepotUI");
             s.AddRange(Lobby.Data());
             return s.ToArray();
+        }
+    }
+
+    /// <summary>The gift-pack shop of the gamepad build beside PadDepot's main screen: its tabs, the packs' panel
+    /// (JoyStick.Function.TeGongpanel over SubPanel, its rows) and a pack's contents (LiBaopanel over its SubPanel and
+    /// Buy), opened from the main screen's gift-pack button; then two packs on the first tab.</summary>
+    internal static class PadShop
+    {
+        public const string S = PadDepot.C + "/ShopUI";
+
+        public static string[] Scene()
+        {
+            return new[]
+            {
+                "add " + PadDepot.TopRight + "/LiBaoObject\" TankUnity.OnClickShowLiBao",
+                "add " + S + "/HuodongButtonObj\" TankUnity.OnActiveShopTable", "set " + S + "/HuodongButtonObj\" TankUnity.OnActiveShopTable m_Index 1",
+                "hide " + S + "/m_ShopObject\"", "hide " + S + "/m_ShopLibaoObject\"",
+                "add " + S + "\" TankUnity.ShopUIPanel",
+                // the packs' list is the pad panel's SubPanel (the table the shop keeps from its Awake, linked the same)
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopPanelObject " + S + "/m_ShopObject/SubPanel\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_TableUI " + S + "/m_ShopObject/SubPanel\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_CloseObject " + S + "/m_ShopObject/CloseButton\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopLibaoObject " + S + "/m_ShopLibaoObject\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopLibaoPanelObject " + S + "/m_ShopLibaoObject/SubPanel\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopLibaoClose " + S + "/m_ShopLibaoObject/CloseButton\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_BuyButton " + S + "/m_ShopLibaoObject/Buy\"",
+                "add " + S + "/m_ShopObject\" JoyStick.Function.TeGongpanel", "add " + S + "/m_ShopLibaoObject\" JoyStick.Function.LiBaopanel",
+                "prefab ui/TeamUI/ShopItem TankUnity.ShopMember", "prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem",
+                "server depot TSM_GIFTPACKAGESHOP_INFO_NEW {\"GiftPackageList\":[{\"giftpackageID\":11,\"giftpackageName\":\"新手礼包\",\"giftpackagePrice\":60,\"CurrencyType\":2,\"BuyTime\":2,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1001,\"itemNum\":5}]},"
+                    + "{\"giftpackageID\":12,\"giftpackageName\":\"坦克礼包\",\"giftpackagePrice\":120,\"CurrencyType\":2,\"BuyTime\":1,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1002,\"itemNum\":3}]}]}",
+                "server depot TSM_GIFTPACKAGESHOP_PAGE {\"PageList\":[{\"pageID\":1,\"items\":[11,12]}]}",
+                "frames 3",
+            };
+        }
+    }
+
+    /// <summary>The activity window of the gamepad build beside PadDepot's main screen: hidden until a notice
+    /// opens it, the pad's tab host JoyStick.Depot.ActivityPanel on it, the rank awards' and the notices'
+    /// pages (hidden, as the scene keeps the pages not shown) with their pad panels.</summary>
+    internal static class PadActivity
+    {
+        public const string A = PadDepot.C + "/ActivityUI";
+
+        public static string[] Scene()
+        {
+            return new[]
+            {
+                "add " + A + "/Detail\" TankUnity.ActivityAwardDetail", "add " + A + "/UCDetail\" TankUnity.UCAtiveAwardDetail",
+                "hide " + A + "\"", "add " + A + "\" TankUnity.OnActivityUIRefresh",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail " + A + "/Detail\"",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh s_UcAcitvityDetail " + A + "/UCDetail\"",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh m_JunXianBaseObject " + A + "/mContentOb/active4/Items\"",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh m_NoticeBaseObject " + A + "/mContentOb/active5/Items\"",
+                "add " + A + "/Close\" TankUnity.OnClickActivityClose",
+                "prefab ui/Activity_UI/typeItem TankUnity.ActivityTypeItem", "prefab ui/Activity_UI/awardItem TankUnity.ActivityAwardItem",
+                "prefab ui/Activity_UI/juanxianItem TankUnity.ActivityJunXianItem", "prefab ui/Activity_UI/juanxianItem TankUnity.OnClickActivityGetJunXianAward Get",
+                "prefab ui/Activity_UI/noticeItem TankUnity.ActivityNoticeItem",
+                "hide " + A + "/mContentOb/active4\"", "hide " + A + "/mContentOb/active5\"",
+                "add " + A + "/mContentOb/active4\" JoyStick.Depot.Activity.JunXianPanel", "add " + A + "/mContentOb/active5\" JoyStick.Depot.Activity.GongGaoPanel",
+                "add " + A + "\" JoyStick.Depot.ActivityPanel",
+                "server depot TSM_ACTIVE_INIT {\"vecType\":[{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":41,\"drawstatus\":4,\"imgid\":2,\"title\":\"下士\",\"vecitem\":[{\"itemid\":3001,\"itemcount\":5}]},"
+                    + "{\"id\":42,\"drawstatus\":2,\"imgid\":3,\"title\":\"中士\"},{\"id\":43,\"drawstatus\":4,\"imgid\":4,\"title\":\"上士\"}]},"
+                    + "{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":51,\"title\":\"停服维护\",\"desc\":\"1,2,今晚停服\"},{\"id\":52,\"title\":\"新版本\",\"desc\":\"a,b,新坦克上线\"}]}]}",
+                "frames 3",
+            };
         }
     }
 
@@ -230,6 +295,52 @@ namespace Tests
             Assert.False(EngineHost.FindPath(PadDepot.At(PadDepot.Settings)).activeSelf);
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
             Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/Setting"));
+        }
+            [Fact]
+        public void TheGiftPackShopIsOpenedBrowsedAndAPackBoughtWithThePad()
+        {
+            ShopTests.Reset();
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadShop.Scene()).ToArray());
+            string packs = PadDepot.At(PadShop.S) + "/m_ShopObject/SubPanel/", contents = PadDepot.At(PadShop.S) + "/m_ShopLibaoObject";
+            // down to the event buttons, right to the gift-pack button: A opens the shop on its packs
+            mPad.Keys(Pad.Down, Pad.Right, Pad.Right, Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.TeGongpanel>(Pad.Top);
+            Assert.True(Pad.Focused(packs + "1000000"));
+
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.LiBaopanel>(Pad.Top);
+            Assert.Equal("灭火器", Lobby.Text(contents + "/SubPanel/1000000/Name"));
+            Assert.True(Pad.Focused(contents + "/Buy"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_GIFTPACKAGESHOP_BUY {\"giftpackageID\":12}"));
+            // the contents closed with the purchase; B on the packs closes the shop
+            Assert.True(Pad.Focused(packs + "1000001"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadShop.S) + "/m_ShopObject").activeSelf);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/LiBaoObject"));
+            ShopTests.Reset();
+        }
+
+        [Fact]
+        public void TheActivityWindowsTabsAndRankAwardsAreWorkedWithThePad()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadActivity.Scene()).ToArray());
+            string page = PadDepot.At(PadActivity.A) + "/mContentOb/";
+            mPad.Run("server depot TSM_NoticeInit {\"id\":52}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.ActivityPanel && Pad.Focused(page + "active5/Items/NoticeItem0"));
+            // moving onto a notice opens it
+            mPad.Keys(Pad.Down);
+            Assert.Equal("新坦克上线", Lobby.Text(page + "active5/Right/noticePanel/noticeCollide/noticeDes"));
+
+            // LB: the rank awards' tab; its first row's button has the focus, A claims it
+            mPad.Keys(Pad.LB, Pad.A);
+            Assert.True(EngineHost.FindPath(page + "active4").activeSelf);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadActivity.A)).activeSelf);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
         }
     }
 }

@@ -715,6 +715,7 @@ namespace TankUnity
             if (s_Page == null)
             {
                 this.Refresh();
+                this.SetPadList();
                 return;
             }
 
@@ -765,6 +766,16 @@ namespace TankUnity
                     this.SetMoney();
                     break;
                 }
+            }
+            this.SetPadList();
+        }
+
+        //手柄版本：新的格子交给手柄面板
+        private void SetPadList()
+        {
+            if (JSHub.sEnableJs)
+            {
+                gameObject.GetComponentInChildren<TeGongpanel>().SetValue();
             }
         }
 
