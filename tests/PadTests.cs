@@ -296,7 +296,8 @@ namespace Tests
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
             Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/Setting"));
         }
-            [Fact]
+
+        [Fact]
         public void TheGiftPackShopIsOpenedBrowsedAndAPackBoughtWithThePad()
         {
             ShopTests.Reset();
