@@ -34,6 +34,12 @@ namespace Tests
         public void EnterDepot(params string[] scene)
         {
             Lobby.Reset();
+            TankNetDataHolder.sActiveType = null;
+            TankNetDataHolder.sTaskType = null;
+            TankNetDataHolder.sActivityCornertipsCount = 0;
+            TankNetDataHolder.sTaskCornertipsCount = 0;
+            TankNetDataHolder.sActivityOpen = false;
+            TankNetDataHolder.sWaitToOpenActivity = false;
             Scene.EnterDepot("tom", Lobby.Player, new[] { "add Pad JoyStick.JSHub" }.Concat(scene).ToArray());
             Scene.Run("frames 3");
         }
@@ -205,6 +211,35 @@ namespace Tests
         }
     }
 
+    /// <summary>The task window of the gamepad build beside PadDepot's main screen: hidden until the main screen's task
+    /// button (its bottom row's second) opens it, the task list OnTaskUIRefresh and its pad panel
+    /// JoyStick.Function.TaskPanel on its CenterAnchor, the close button, the row prefabs.</summary>
+    internal static class PadTasks
+    {
+        public const string T = PadDepot.C + "/TaskUIPanel";
+        public const string Rows = "UI Root (2D)/Camera/TaskUIPanel/CenterAnchor/Center/Content/TaskItem/";
+
+        public const string Tasks = "{\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":["
+            + "{\"id\":101,\"drawstatus\":5,\"title\":\"初出茅庐\",\"vecaward\":[{\"itemid\":2002,\"itemcount\":1,\"type\":1}]},"
+            + "{\"id\":102,\"drawstatus\":0,\"title\":\"首战告捷\",\"vecaward\":[{\"itemid\":2001,\"itemcount\":2,\"type\":1}]}]}]}";
+
+        public static string[] Scene()
+        {
+            string task = PadDepot.P + "/LeftBottomAnchor/LeftBottomOffset/TaskObject\"";
+            return new[]
+            {
+                "add " + task + " TankUnity.OnOpenNewPanel", "set " + task + " TankUnity.OnOpenNewPanel m_Panel TaskUIPanel_25",
+                "hide " + T + "\"", "add " + T + "/Detail\" TankUnity.ActivityAwardDetail",
+                "add " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh",
+                "link " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh m_TaskBaseObject " + T + "/CenterAnchor/Center/Content/TaskItem\"",
+                "link " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh s_AcitivityAwardDetail " + T + "/Detail\"",
+                "add " + T + "/CenterAnchor/Close\" TankUnity.OnClickTaskClose", "add " + T + "/CenterAnchor\" JoyStick.Function.TaskPanel",
+                "prefab ui/Task_UI/taskItem TankUnity.TaskItem", "prefab ui/Task_UI/taskItem TankUnity.OnClickTaskGetAward Title/GetAwardButton",
+                "prefab ui/Task_UI/taskAwardItem TankUnity.TaskAwardItem", "frames 2",
+            };
+        }
+    }
+
     public class PadTests : IDisposable
     {
         private Pad mPad;
@@ -342,6 +377,28 @@ namespace Tests
             mPad.Keys(Pad.B);
             Assert.False(EngineHost.FindPath(PadDepot.At(PadActivity.A)).activeSelf);
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheTaskWindowIsOpenedAndAFinishedTaskClaimedWithThePad()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadTasks.Scene()).ToArray());
+            // down to the bottom row, right to the task button: A opens the window, the room server sends the tasks
+            mPad.Keys(Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.TaskPanel>(Pad.Top);
+            mPad.Run("server depot TSM_Task_INIT " + PadTasks.Tasks);
+            mPad.Scene.WaitFor(() => Pad.Focused(PadTasks.Rows + "TaskItem10000"));
+            Assert.Equal("首战告捷", Lobby.Text(PadTasks.Rows + "TaskItem10000/Title/Name"));
+
+            // A goes into the task: its claim button has the focus, A claims it
+            mPad.Keys(Pad.A);
+            Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10000/Title/GetAwardButton"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_TASK_DRAW {\"id\":102}"));
+            // B leaves the task; the list has the pad again
+            mPad.Keys(Pad.B, Pad.Down);
+            Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10001"));
         }
     }
 }
