@@ -22,7 +22,8 @@ namespace Tests
         public readonly List<string> Logs = new List<string>();
         public readonly List<int> Commands = new List<int>();
 
-        public ActivityDepot()
+        /// <summary>The activities', tasks' and guides' state a player leaves behind.</summary>
+        internal static void Reset()
         {
             TankNetDataHolder.sActiveType = null;
             TankNetDataHolder.sTaskType = null;
@@ -44,6 +45,11 @@ namespace Tests
             LotteryUI.mLotteryButControl = true;
             LotteryUI.mLotteryState = 10;
             PlatformManager.ANDROID_UC = false;
+        }
+
+        public ActivityDepot()
+        {
+            Reset();
             Scene = new LoginScene();
             Scene.EnterDepot("alice", "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000,\"SumDamage\":\"0\"}");
             Scene.Run("prefab tanks/10003/10003 UnityEngine.MeshFilter tank_CheShen",

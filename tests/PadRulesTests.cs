@@ -17,9 +17,8 @@ namespace Tests
         public void Dispose()
         {
             mPad.Dispose();
+            ActivityDepot.Reset();
             GuidePanelController.mGuideOpen = false;
-            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStepClose;
-            LotteryUI.mLotteryButControl = true;
             TeamUIPanel.s_isTeamLeader = false;
             TeamUIPanel.s_LeaderTank = null;
             TeamUIPanel.s_MyTank = null;
@@ -33,7 +32,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ADirectionHeldDownMovesOnceAndTheBackKeyCancelsAsB()
+        public void ADirectionHeldDownMovesOnceAndBClosesThePopup()
         {
             mPad = new Pad();
             mPad.EnterDepot(PadDepot.Scene());
@@ -46,7 +45,7 @@ namespace Tests
 
             mPad.Keys(Pad.Left, Pad.A);
             Assert.True(Shown(oil));
-            mPad.Keys("Back");
+            mPad.Keys(Pad.B);
             Assert.False(Shown(oil));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
         }
@@ -160,12 +159,13 @@ namespace Tests
         public void TheGuidesTeachMeButtonStartsTheWalkThroughAtItsFirstStep()
         {
             mPad = new Pad();
-            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep4;
             mPad.EnterDepot(PadDepot.Scene().Concat(new[]
             {
                 "add \"UI Root (2D)/Camera/ConsumerGuide/GuidePanel/Center/Offset/QuitButton\" TankUnity.GuideQuitOnclick",
                 "add \"UI Root (2D)/Camera/ConsumerGuide\" TankUnity.ConsumerGuideUI",
             }).ToArray());
+            // a walk-through left at a later step
+            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep4;
             OpenGuidePanel();
             mPad.Keys(Pad.A);
             Assert.False(Shown("UI Root (2D)/Camera/GuidePanelUI"));

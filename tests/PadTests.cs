@@ -34,21 +34,19 @@ namespace Tests
         public void EnterDepot(params string[] scene)
         {
             Lobby.Reset();
-            TankNetDataHolder.sActiveType = null;
-            TankNetDataHolder.sTaskType = null;
-            TankNetDataHolder.sActivityCornertipsCount = 0;
-            TankNetDataHolder.sTaskCornertipsCount = 0;
-            TankNetDataHolder.sActivityOpen = false;
-            TankNetDataHolder.sWaitToOpenActivity = false;
+            ActivityDepot.Reset();
             Scene.EnterDepot("tom", Lobby.Player, new[] { "add Pad JoyStick.JSHub" }.Concat(scene).ToArray());
             Scene.Run("frames 3");
         }
 
+        /// <summary>The depot's shared state put back (the fuel shop's info left behind stops another depot's data script).</summary>
         public void Dispose()
         {
             Scene.Dispose();
             JSHub.sEnableJs = false;
             JSHub.sInArean = false;
+            Lobby.Reset();
+            ActivityDepot.Reset();
         }
 
         public void Run(params string[] lines)

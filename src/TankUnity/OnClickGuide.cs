@@ -9,8 +9,7 @@ namespace TankUnity
     {
         void OnClick()
         {
-            GuidePanelController.mGuideOpen = false;
-            PanelUIController.GetUI().ClosePanelUI(PanelUI.GuidePanelUI_32, true);
+            OnClickGuideClose.CloseGuide();
             ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep1;
             DepotMessage.SendGameMessage(MessageCommand_XinShouZhiYin.TANKUNITY_XINSHOUZHIYIN_KONGZHILIUCTEIE);
         }

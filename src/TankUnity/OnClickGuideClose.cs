@@ -9,6 +9,11 @@ namespace TankUnity
     {
         void OnClick()
         {
+            CloseGuide();
+        }
+
+        public static void CloseGuide()
+        {
             GuidePanelController.mGuideOpen = false;
             PanelUIController.GetUI().ClosePanelUI(PanelUI.GuidePanelUI_32, true);
         }
