@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using JoyStick;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The gamepad build run from the start: the scene holds a JSHub (JSHub.sEnableJs), the run adds
+    /// the pad panels beside the screens' own scripts, and the pad's buttons and the D-pad are the
+    /// start's `key` command. A focused widget shows its hover sprite (`hoverSprite-name`).
+    /// </summary>
+    internal class Pad : IDisposable
+    {
+        public const string A = "JoystickButton0", B = "JoystickButton1", X = "JoystickButton2", Y = "JoystickButton3";
+        public const string LB = "JoystickButton4", RB = "JoystickButton5";
+        public const string Up = "UpArrow", Down = "DownArrow", Left = "LeftArrow", Right = "RightArrow";
+
+        public readonly LoginScene Scene;
+
+        /// <summary>A fresh player in the login scene of the gamepad build.</summary>
+        public Pad()
+        {
+            JSHub.sEnableJs = false;
+            JSHub.sInArean = false;
+            Scene = new LoginScene();
+            Scene.Run("add Pad JoyStick.JSHub");
+        }
+
+        /// <summary>The same player through the login into the depot, whose scene has its own hub and then the lines SCENE.</summary>
+        public void EnterDepot(params string[] scene)
+        {
+            Lobby.Reset();
+            ActivityDepot.Reset();
+            Scene.EnterDepot("tom", Lobby.Player, new[] { "add Pad JoyStick.JSHub" }.Concat(scene).ToArray());
+            Scene.Run("frames 3");
+        }
+
+        /// <summary>The depot's shared state put back (the fuel shop's info left behind stops another depot's data script).</summary>
+        public void Dispose()
+        {
+            Scene.Dispose();
+            JSHub.sEnableJs = false;
+            JSHub.sInArean = false;
+            Lobby.Reset();
+            ActivityDepot.Reset();
+        }
+
+        public void Run(params string[] lines)
+        {
+            Scene.Run(lines);
+        }
+
+        /// <summary>Presses the pad's buttons and directions in turn, each for a frame and released for one (a direction held counts once).</summary>
+        public void Keys(params string[] keys)
+        {
+            Scene.Run(keys.SelectMany(k => new[] { "key " + k, "frames 1" }).ToArray());
+        }
+
+        /// <summary>Whether the widget at PATH has the pad's focus (its hover sprite shows).</summary>
+        public static bool Focused(string path)
+        {
+            GameObject hover = EngineHost.FindPath(path + "/hoverSprite-name");
+            return (object)hover != null && hover.activeInHierarchy;
+        }
+
+        /// <summary>The panel that takes the pad's input.</summary>
+        public static JSPanel Top
+        {
+            get
+            {
+                JSHub hub = (JSHub)UnityEngine.Object.FindObjectOfType(typeof(JSHub));
+                return hub == null ? null : hub.GetCurrentPanel();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The depot's main screen of the gamepad build as a run builds it: MainUI and its data script,
+    /// the buttons where the pad panel JoyStick.Depot.DepotUI looks for them (its layers: the top bar
+    /// Function, Oil, Gold, Message, Setting; the event buttons; ... ; the tank arrows on LB and RB),
+    /// the fuel panel and the confirm dialog with their pad panels, the settings; then the room
+    /// server's data (Lobby.Data).
+    /// </summary>
+    internal static class PadDepot
+    {
+        public const string C = "\"UI Root (2D)/Camera";
+        public const string M = C + "/MainUI";
+        public const string P = M + "/MainUIPanel";
+        public const string Top = P + "/TopLeftAnchor/LeftOffset";
+        public const string TopRight = P + "/TopRightAnchor/RightOffset";
+        public const string Oil = C + "/OilPanel";
+        public const string Settings = C + "/SettingUI/Context";
+
+        /// <summary>A path of these without its quote, as EngineHost.FindPath takes it.</summary>
+        public static string At(string path)
+        {
+            return path.Trim('"');
+        }
+
+        public static string[] Scene()
+        {
+            List<string> s = new List<string>
+            {
+                "tag \"Main Camera\" MainCamera", "add \"Main Camera\" UnityEngine.Camera", "add " + C + "\" UICamera",
+                "add " + M + "\" TankUnity.MainUI", "link " + M + "\" TankUnity.MainUI mBase " + P + "\"",
+                "add " + P + "/Depot\" TankUnity.DepotUIDataUpdate", "add " + M + "/TaskAuto\" TankUnity.TaskUIPanel", "add " + P + "/Depot/TankInfo\" TankUnity.UITankInfoSimple",
+                "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + P + "/Depot/TankInfo\"",
+                "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate mOilItemSprites F/1,F/2,F/3,F/4,F/5,F/6",
+                "add " + Top + "/Oil\" TankUnity.OnClickOil", "link " + Top + "/Oil\" TankUnity.OnClickOil m_MainUI " + P + "\"",
+                "link " + Top + "/Oil\" TankUnity.OnClickOil m_OilUI " + Oil + "\"",
+                "add " + TopRight + "/Setting\" TankUnity.OnClickSetting",
+                "add " + P + "/CenterAnchor/CenterOffset/LeftB\" TankUnity.OnClickCurTank",
+                "set " + P + "/CenterAnchor/CenterOffset/LeftB\" TankUnity.OnClickCurTank m_Step -1",
+                "add " + P + "/CenterAnchor/CenterOffset/RightB\" TankUnity.OnClickCurTank",
+                // the fuel panel and the confirm dialog, hidden, with their pad panels
+                "hide " + Oil + "\"", "add " + Oil + "\" TankUnity.OilPaneUI", "add " + Oil + "\" TankUnity.OnOilUIRefresh",
+                "add " + Oil + "/CenterAnchor/Buy\" TankUnity.OnClickOilBuy", "add " + Oil + "/CenterAnchor/RightTop/CloseButton\" TankUnity.OnClickOilClose",
+                "add " + Oil + "\" JoyStick.Depot.BuyOil",
+                "hide " + C + "/SecondConfirm\"", "add " + C + "/SecondConfirm/ConfirmButton\" TankUnity.OnClickSecondConfirmConfirm",
+                "add " + C + "/SecondConfirm/CancleButton\" TankUnity.OnBtnClose", "add " + C + "/SecondConfirm\" JoyStick.Depot.BuyOilConfirm",
+                // the settings, their check boxes plain objects (a hover sprite is a child the pad adds)
+                "add " + C + "/SettingUI\" TankUnity.UISettings", "link " + C + "/SettingUI\" TankUnity.UISettings mContext " + Settings + "\"",
+                "hide " + Settings + "\"", "add " + Settings + "/Close\" TankUnity.OnOpenNewPanel",
+            };
+            foreach (string box in new[] { "_Setting_Volume/Checkbox_1", "_Setting_Volume/Checkbox_2", "_Setting_Volume/Checkbox_3",
+                "_Setting_Other/Checkbox", "_Setting_Other/Refuse-Av", "_Setting_Other/RefuseFight", "_Setting_Other/Repairbox" })
+            {
+                s.Add("object " + Settings + "/" + box + "\"");
+                s.Add("add " + Settings + "/" + box + "\" UICheckbox");
+            }
+            s.Add("add " + Settings + "\" JoyStick.Depot.Setting");
+            foreach (string t in new[] { "10003", "12005" })
+            {
+                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_CheShen");
+                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_PaoTa");
+            }
+            s.Add("add " + P + "\" JoyStick.Depot.DepotUI");
+            s.AddRange(Lobby.Data());
+            return s.ToArray();
+        }
+    }
+
+    /// <summary>The gift-pack shop of the gamepad build beside PadDepot's main screen: its tabs, the packs' panel
+    /// (JoyStick.Function.TeGongpanel over SubPanel, its rows) and a pack's contents (LiBaopanel over its SubPanel and
+    /// Buy), opened from the main screen's gift-pack button; then two packs on the first tab.</summary>
+    internal static class PadShop
+    {
+        public const string S = PadDepot.C + "/ShopUI";
+
+        public static string[] Scene()
+        {
+            return new[]
+            {
+                "add " + PadDepot.TopRight + "/LiBaoObject\" TankUnity.OnClickShowLiBao",
+                "add " + S + "/HuodongButtonObj\" TankUnity.OnActiveShopTable", "set " + S + "/HuodongButtonObj\" TankUnity.OnActiveShopTable m_Index 1",
+                "hide " + S + "/m_ShopObject\"", "hide " + S + "/m_ShopLibaoObject\"",
+                "add " + S + "\" TankUnity.ShopUIPanel",
+                // the packs' list is the pad panel's SubPanel (the table the shop keeps from its Awake, linked the same)
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopPanelObject " + S + "/m_ShopObject/SubPanel\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_TableUI " + S + "/m_ShopObject/SubPanel\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_CloseObject " + S + "/m_ShopObject/CloseButton\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopLibaoObject " + S + "/m_ShopLibaoObject\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopLibaoPanelObject " + S + "/m_ShopLibaoObject/SubPanel\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_ShopLibaoClose " + S + "/m_ShopLibaoObject/CloseButton\"",
+                "link " + S + "\" TankUnity.ShopUIPanel m_BuyButton " + S + "/m_ShopLibaoObject/Buy\"",
+                "add " + S + "/m_ShopObject\" JoyStick.Function.TeGongpanel", "add " + S + "/m_ShopLibaoObject\" JoyStick.Function.LiBaopanel",
+                "prefab ui/TeamUI/ShopItem TankUnity.ShopMember", "prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem",
+                "server depot TSM_GIFTPACKAGESHOP_INFO_NEW {\"GiftPackageList\":[{\"giftpackageID\":11,\"giftpackageName\":\"新手礼包\",\"giftpackagePrice\":60,\"CurrencyType\":2,\"BuyTime\":2,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1001,\"itemNum\":5}]},"
+                    + "{\"giftpackageID\":12,\"giftpackageName\":\"坦克礼包\",\"giftpackagePrice\":120,\"CurrencyType\":2,\"BuyTime\":1,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1002,\"itemNum\":3}]}]}",
+                "server depot TSM_GIFTPACKAGESHOP_PAGE {\"PageList\":[{\"pageID\":1,\"items\":[11,12]}]}",
+                "frames 3",
+            };
+        }
+    }
+
+    /// <summary>The activity window of the gamepad build beside PadDepot's main screen: hidden until a notice
+    /// opens it, the pad's tab host JoyStick.Depot.ActivityPanel on it, the rank awards' and the notices'
+    /// pages (hidden, as the scene keeps the pages not shown) with their pad panels.</summary>
+    internal static class PadActivity
+    {
+        public const string A = PadDepot.C + "/ActivityUI";
+
+        public static string[] Scene()
+        {
+            return new[]
+            {
+                "add " + A + "/Detail\" TankUnity.ActivityAwardDetail", "add " + A + "/UCDetail\" TankUnity.UCAtiveAwardDetail",
+                "hide " + A + "\"", "add " + A + "\" TankUnity.OnActivityUIRefresh",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail " + A + "/Detail\"",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh s_UcAcitvityDetail " + A + "/UCDetail\"",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh m_JunXianBaseObject " + A + "/mContentOb/active4/Items\"",
+                "link " + A + "\" TankUnity.OnActivityUIRefresh m_NoticeBaseObject " + A + "/mContentOb/active5/Items\"",
+                "add " + A + "/Close\" TankUnity.OnClickActivityClose",
+                "prefab ui/Activity_UI/typeItem TankUnity.ActivityTypeItem", "prefab ui/Activity_UI/awardItem TankUnity.ActivityAwardItem",
+                "prefab ui/Activity_UI/juanxianItem TankUnity.ActivityJunXianItem", "prefab ui/Activity_UI/juanxianItem TankUnity.OnClickActivityGetJunXianAward Get",
+                "prefab ui/Activity_UI/noticeItem TankUnity.ActivityNoticeItem",
+                "hide " + A + "/mContentOb/active4\"", "hide " + A + "/mContentOb/active5\"",
+                "add " + A + "/mContentOb/active4\" JoyStick.Depot.Activity.JunXianPanel", "add " + A + "/mContentOb/active5\" JoyStick.Depot.Activity.GongGaoPanel",
+                "add " + A + "\" JoyStick.Depot.ActivityPanel",
+                "server depot TSM_ACTIVE_INIT {\"vecType\":[{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":41,\"drawstatus\":4,\"imgid\":2,\"title\":\"下士\",\"vecitem\":[{\"itemid\":3001,\"itemcount\":5}]},"
+                    + "{\"id\":42,\"drawstatus\":2,\"imgid\":3,\"title\":\"中士\"},{\"id\":43,\"drawstatus\":4,\"imgid\":4,\"title\":\"上士\"}]},"
+                    + "{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":51,\"title\":\"停服维护\",\"desc\":\"1,2,今晚停服\"},{\"id\":52,\"title\":\"新版本\",\"desc\":\"a,b,新坦克上线\"}]}]}",
+                "frames 3",
+            };
+        }
+    }
+
+    /// <summary>The task window of the gamepad build beside PadDepot's main screen: hidden until the main screen's task
+    /// button (its bottom row's second) opens it, the task list OnTaskUIRefresh and its pad panel
+    /// JoyStick.Function.TaskPanel on its CenterAnchor, the close button, the row prefabs.</summary>
+    internal static class PadTasks
+    {
+        public const string T = PadDepot.C + "/TaskUIPanel";
+        public const string Rows = "UI Root (2D)/Camera/TaskUIPanel/CenterAnchor/Center/Content/TaskItem/";
+
+        public const string Tasks = "{\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":["
+            + "{\"id\":101,\"drawstatus\":5,\"title\":\"初出茅庐\",\"vecaward\":[{\"itemid\":2002,\"itemcount\":1,\"type\":1}]},"
+            + "{\"id\":102,\"drawstatus\":0,\"title\":\"首战告捷\",\"vecaward\":[{\"itemid\":2001,\"itemcount\":2,\"type\":1}]}]}]}";
+
+        public static string[] Scene()
+        {
+            string task = PadDepot.P + "/LeftBottomAnchor/LeftBottomOffset/TaskObject\"";
+            return new[]
+            {
+                "add " + task + " TankUnity.OnOpenNewPanel", "set " + task + " TankUnity.OnOpenNewPanel m_Panel TaskUIPanel_25",
+                "hide " + T + "\"", "add " + T + "/Detail\" TankUnity.ActivityAwardDetail",
+                "add " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh",
+                "link " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh m_TaskBaseObject " + T + "/CenterAnchor/Center/Content/TaskItem\"",
+                "link " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh s_AcitivityAwardDetail " + T + "/Detail\"",
+                "add " + T + "/CenterAnchor/Close\" TankUnity.OnClickTaskClose", "add " + T + "/CenterAnchor\" JoyStick.Function.TaskPanel",
+                "prefab ui/Task_UI/taskItem TankUnity.TaskItem", "prefab ui/Task_UI/taskItem TankUnity.OnClickTaskGetAward Title/GetAwardButton",
+                "prefab ui/Task_UI/taskAwardItem TankUnity.TaskAwardItem", "frames 2",
+            };
+        }
+    }
+
+    public class PadTests : IDisposable
+    {
+        private Pad mPad;
+
+        public void Dispose()
+        {
+            mPad.Dispose();
+        }
+
+        public const string Logo = "UI Root (2D)/Camera/Anchor-Center/Panel/LogoUI";
+
+        [Fact]
+        public void TheLoginScreenIsWorkedWithThePadAndItsServerListTakesTheFocusWhileOpen()
+        {
+            mPad = new Pad();
+            string list = Logo + "/ServerListUI/ServerList";
+            mPad.Run("object " + list + "/UIGrid",
+                "add " + Logo + "/LoginBtn TankUnity.UILoginBtn", "add " + Logo + "/Login-Button TankUnity.OnLoginAction",
+                "add \"" + Logo + "/ServerListUI/Image Button\" TankUnity.OnClickServerList",
+                "link \"" + Logo + "/ServerListUI/Image Button\" TankUnity.OnClickServerList m_ServerList " + list + "/UIGrid",
+                "hide " + list + "/UIGrid", "prefab ui/Scence_ServersSelect_ui/SeverListItem TankUnity.OnClickServerList",
+                "add " + list + " TankUnity.OnReceiveServerList",
+                "link " + list + " TankUnity.OnReceiveServerList m_UIGridObject " + list + "/UIGrid",
+                "add " + list + "/UIGrid UIGrid", "add " + list + "/UIGrid JoyStick.Login.ServerList",
+                "add " + Logo + " JoyStick.Login.LogoUI");
+            mPad.Scene.PassTheGate("S1:2", "S2:3");
+            // the enter button has the focus; right goes to the server list's button, A opens the list
+            Assert.True(Pad.Focused(Logo + "/Login-Button"));
+            mPad.Keys(Pad.Right);
+            Assert.True(Pad.Focused(Logo + "/ServerListUI/Image Button"));
+            Assert.False(Pad.Focused(Logo + "/Login-Button"));
+            mPad.Keys(Pad.A);
+            Assert.True(Pad.Focused(list + "/UIGrid/SelectItem_0"));
+
+            mPad.Keys(Pad.Down, Pad.A);
+            Assert.Equal(1, GlobalNetDataHolder.sServerIndex);
+            Assert.False(EngineHost.FindPath(list + "/UIGrid").activeSelf);
+            Assert.IsType<JoyStick.Login.LogoUI>(Pad.Top);
+            Assert.True(Pad.Focused(Logo + "/Login-Button"));
+        }
+
+        [Fact]
+        public void TheMainScreensButtonsAreWorkedWithThePadAndTheFuelIsBoughtThroughItsPopups()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene());
+            string top = PadDepot.At(PadDepot.Top), oil = PadDepot.At(PadDepot.Oil);
+            Assert.True(Pad.Focused(top + "/Function"));
+            mPad.Keys(Pad.Right);
+            Assert.True(Pad.Focused(top + "/Oil"));
+            mPad.Keys(Pad.A);
+            Assert.True(EngineHost.FindPath(oil).activeSelf);
+            Assert.IsType<JoyStick.Depot.BuyOil>(Pad.Top);
+            Assert.True(Pad.Focused(oil + "/CenterAnchor/Buy"));
+
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Depot.BuyOilConfirm>(Pad.Top);
+            Assert.Equal("你确定花20钻石购买燃油?", Lobby.Text("UI Root (2D)/Camera/SecondConfirm/Detail"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "49:0"));
+            // the dialog closed: the fuel panel has the pad again, and B there goes back to the main screen
+            Assert.IsType<JoyStick.Depot.BuyOil>(Pad.Top);
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(oil).activeSelf);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+            Assert.True(Pad.Focused(top + "/Oil"));
+        }
+
+        [Fact]
+        public void TheSoundSettingsSlidersStepWithThePadAndBClosesThem()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene());
+            string volume = PadDepot.At(PadDepot.Settings) + "/_Setting_Volume";
+            // left from the first button of the top bar wraps to the settings button
+            mPad.Keys(Pad.Left, Pad.A);
+            Assert.IsType<JoyStick.Depot.Setting>(Pad.Top);
+            Assert.True(Pad.Focused(volume + "/Checkbox_1"));
+            float music = MusicSetting.mBackGroundVolume, effects = MusicSetting.mGameMusicVolume;
+
+            mPad.Keys(Pad.Right, Pad.Right, Pad.Down, Pad.Left);
+            Assert.Equal(music + 0.25f, MusicSetting.mBackGroundVolume, 3);
+            Assert.Equal(effects - 0.125f, MusicSetting.mGameMusicVolume, 3);
+            Assert.True(Pad.Focused(volume + "/Checkbox_2"));
+            Assert.Equal(music + 0.25f, GlobalConfig.GetConfigFloat(GlobalConfig.Setting_Bg_Music_Volume), 3);
+
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadDepot.Settings)).activeSelf);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/Setting"));
+        }
+
+        [Fact]
+        public void TheGiftPackShopIsOpenedBrowsedAndAPackBoughtWithThePad()
+        {
+            ShopTests.Reset();
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadShop.Scene()).ToArray());
+            string packs = PadDepot.At(PadShop.S) + "/m_ShopObject/SubPanel/", contents = PadDepot.At(PadShop.S) + "/m_ShopLibaoObject";
+            // down to the event buttons, right to the gift-pack button: A opens the shop on its packs
+            mPad.Keys(Pad.Down, Pad.Right, Pad.Right, Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.TeGongpanel>(Pad.Top);
+            Assert.True(Pad.Focused(packs + "1000000"));
+
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.LiBaopanel>(Pad.Top);
+            Assert.Equal("灭火器", Lobby.Text(contents + "/SubPanel/1000000/Name"));
+            Assert.True(Pad.Focused(contents + "/Buy"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_GIFTPACKAGESHOP_BUY {\"giftpackageID\":12}"));
+            // the contents closed with the purchase; B on the packs closes the shop
+            Assert.True(Pad.Focused(packs + "1000001"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadShop.S) + "/m_ShopObject").activeSelf);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/LiBaoObject"));
+            ShopTests.Reset();
+        }
+
+        [Fact]
+        public void TheActivityWindowsTabsAndRankAwardsAreWorkedWithThePad()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadActivity.Scene()).ToArray());
+            string page = PadDepot.At(PadActivity.A) + "/mContentOb/";
+            mPad.Run("server depot TSM_NoticeInit {\"id\":52}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.ActivityPanel && Pad.Focused(page + "active5/Items/NoticeItem0"));
+            // moving onto a notice opens it
+            mPad.Keys(Pad.Down);
+            Assert.Equal("新坦克上线", Lobby.Text(page + "active5/Right/noticePanel/noticeCollide/noticeDes"));
+
+            // LB: the rank awards' tab; its first row's button has the focus, A claims it
+            mPad.Keys(Pad.LB, Pad.A);
+            Assert.True(EngineHost.FindPath(page + "active4").activeSelf);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadActivity.A)).activeSelf);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheTaskWindowIsOpenedAndAFinishedTaskClaimedWithThePad()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadTasks.Scene()).ToArray());
+            // down to the bottom row, right to the task button: A opens the window, the room server sends the tasks
+            mPad.Keys(Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.TaskPanel>(Pad.Top);
+            mPad.Run("server depot TSM_Task_INIT " + PadTasks.Tasks);
+            mPad.Scene.WaitFor(() => Pad.Focused(PadTasks.Rows + "TaskItem10000"));
+            Assert.Equal("首战告捷", Lobby.Text(PadTasks.Rows + "TaskItem10000/Title/Name"));
+
+            // A goes into the task: its claim button has the focus, A claims it
+            mPad.Keys(Pad.A);
+            Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10000/Title/GetAwardButton"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_TASK_DRAW {\"id\":102}"));
+            // B leaves the task; the list has the pad again
+            mPad.Keys(Pad.B, Pad.Down);
+            Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10001"));
+        }
+    }
+}
