@@ -69,9 +69,16 @@ namespace Example
             }
             string path = typeSecond ? a[1] + (a.Length > 3 ? ":" + Rest(a, 3) : "") : string.Join(" ", a, 1, a.Length - 2);
             GameObject prefab = PrefabObject(path);
-            if (prefab.GetComponent(type) == null)
+            Func<string, GameObject> child = name => prefab.transform.Find(name).gameObject;
+            Component script = prefab.GetComponent(type);
+            if (script == null)
             {
-                EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, name => prefab.transform.Find(name).gameObject));
+                EngineHost.AddSceneComponent(prefab, type, c => FillSceneFields(c, child));
+            }
+            else
+            {
+                // an engine or NGUI type the placeholder already gave: its empty fields filled all the same
+                FillSceneFields(script, child);
             }
             mOut.WriteLine("prefab " + path + " holds " + type.Name);
         }
