@@ -144,7 +144,7 @@ namespace Tests
             if (report)
             {
                 Run("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003,\"Coating\":3}]}", "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}");
-                Login.WaitFor(() => TankNetDataHolder.sSelTanks.Count == 1);
+                Login.WaitFor(() => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 1);
                 Run(ReportLines);
                 return;
             }
@@ -174,6 +174,7 @@ namespace Tests
             ArenaManager.sPlayerManager = null;
             ArenaManager.sPlayerIndex = -1;
             PlayerController.sGameStart = false;
+            GameManager.bGuide = false;
             ArenaPlayerController.ClearEnimies();
             ArenaGoodsController.Clear();
             OnClickFire.mCommonCoolTotalTime = 2;
@@ -186,6 +187,7 @@ namespace Tests
             MapController.sPlayerList.Clear();
             MapController.sTeamList.Clear();
             TankNetDataHolder.sFriendsList = new List<PROTO_FRIEND.TCltFriendInfo>();
+            TankNetDataHolder.sSelTanks = null;
             DepotMessage.BackupBattlerportData = null;
             DepotMessage.isArenaReturn = false;
         }
