@@ -38,6 +38,12 @@ namespace Tests
             GlobalNetDataHolder.sServerIndex = 0;
             PlatformManager.s_IsReplaceAccount = false;
             LoginManager.sAccountLogin = false;
+            // a new player: no fuel shop, task list or team yet (the depot's screens wait for the room server's)
+            TankNetDataHolder.sOilShopInfo = null;
+            TankNetDataHolder.sTaskType = null;
+            TankNetDataHolder.s_InATeam = false;
+            // the keep-alive the game sets (TankNetConnectManager), which the link tests shorten
+            TankUnity.Net.TankNetSocket.SEND_KEEPALIVE_INTERVAL = 7500;
             Start = new Example.Start(Out);
             Start.Boot();
             EngineHost.FrameMilliseconds = 5;
