@@ -365,7 +365,10 @@ namespace Tests
         public void OlderScreenBrowsesDragsOntoAndOffTheTeam()
         {
             mScene = CrewScene.Enter(CrewScene.Older());
-            mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)), "frames 3", "tap MainUI/OldBtn", "frames 2");
+            // the roster is in before the screen opens: its cards are made then and are awake for the taps
+            mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)));
+            mScene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
+            mScene.Run("frames 3", "tap MainUI/OldBtn", "frames 2");
             mScene.Expect("Old/Cur/Slot0/m_IName", "巴顿");
 
             // a card's detail, then the card dragged onto the team
