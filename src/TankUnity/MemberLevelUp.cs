@@ -61,6 +61,11 @@ namespace TankUnity
             m_List.repositionNow = true;
             RefreshMoney();
             RefreshExpBar();
+            //手柄版本：列表重建后交给手柄面板（JoyStick.Function.MemberLevelUpPanel）
+            if (JoyStick.JSHub.sEnableJs)
+            {
+                GetComponent<JoyStick.Function.MemberLevelUpPanel>().SetLevelUpMember();
+            }
         }
 
         /// <summary>

@@ -1,0 +1,250 @@
+using System.Collections.Generic;
+using System.Linq;
+using JoyStick;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The screens of the gamepad build's second half as a run builds them beside the depot's main
+    /// screen (PadDepot): each screen's own scripts, its pad panel where the panel looks for its
+    /// widgets, and the button that opens it.
+    /// </summary>
+    internal static class PadScreens
+    {
+        public const string C = "UI Root (2D)/Camera";
+        public const string Mail = C + "/MessageUINew/CenterAnchor";
+        public const string MailList = Mail + "/Center/Content/ContentBasePanel";
+
+        private static string Q(string path)
+        {
+            return "\"" + path + "\"";
+        }
+
+        /// <summary>
+        /// The mailbox (NewMessage on MessageUINew, its content CenterAnchor with the pad panel
+        /// JoyStick.Depot.Message), opened by the main screen's Message button (OnOpenNewPanel).
+        /// </summary>
+        public static string[] Mailbox()
+        {
+            const string T = "TankUnity.NewMessage", M = C + "/MessageUINew";
+            return new[]
+            {
+                "add " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel",
+                "set " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
+                "add " + Q(Mail + "/DetailPanel") + " TankUnity.ActivityAwardDetail",
+                "add " + Q(Mail + "/Center/Content/DeleteAllButton") + " TankUnity.OnNewMessageStatusButtonClick",
+                "set " + Q(Mail + "/Center/Content/DeleteAllButton") + " TankUnity.OnNewMessageStatusButtonClick type 2",
+                "add " + Q(Mail + "/Close") + " TankUnity.OnClickNewMessageClose",
+                "add " + Q(M) + " " + T,
+                "link " + Q(M) + " " + T + " sNewMessageObject " + Q(Mail),
+                "link " + Q(M) + " " + T + " baseObject " + Q(MailList),
+                "link " + Q(M) + " " + T + " mAllDelete " + Q(Mail + "/Center/Content/DeleteAllButton"),
+                "add " + Q(Mail) + " JoyStick.Depot.Message",
+                "hide " + Q(Mail),
+                "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
+                "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
+                "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
+            };
+        }
+
+        public const string Crew = C + "/MemberUI";
+
+        /// <summary>OBJECT's script TYPE: FIELD is the object at TARGET.</summary>
+        private static string Link(string path, string type, string field, string target)
+        {
+            return "link " + Q(path) + " " + type + " " + field + " " + Q(target);
+        }
+
+        /// <summary>A button at PATH that hides HIDE and shows SHOW (OnClickChangeToPainting, the game's plain switch).</summary>
+        private static IEnumerable<string> Switch(string path, string hide, string show)
+        {
+            const string T = "TankUnity.OnClickChangeToPainting";
+            yield return "add " + Q(path) + " " + T;
+            if (hide != null)
+            {
+                yield return Link(path, T, "CurUI", hide);
+            }
+            if (show != null)
+            {
+                yield return Link(path, T, "ChangeToUI", show);
+            }
+        }
+
+        /// <summary>
+        /// The older crew screen (OnMemberUpdate with the pad panel MembersUIPanel on MemberUI, opened
+        /// by the main screen's MemberQuick): the list Center/MemberList, the team's seats Cur/Slot0..3,
+        /// the detail Center/MemberDetail (LevelUp, UnWear, wear), the level-up panel LevelUp
+        /// (MemberLevelUpPanel before MemberLevelUp, as the panel takes the rebuilt list) with its
+        /// confirms SelectPanel (Cancel, Select) and ConfirmPanel (Cancel, Sure, opened by
+        /// LevelUpdate), and the close buttons (OnCloseRotateControl, the pads' B).
+        /// </summary>
+        public static string[] CrewScreen()
+        {
+            const string U = Crew + "/LevelUp", D = Crew + "/Center/MemberDetail", T = "TankUnity.MemberLevelUp", O = "TankUnity.OnMemberUpdate";
+            List<string> s = new List<string>();
+            s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/MemberQuick", PadDepot.At(PadDepot.P), Crew));
+            s.AddRange(new[] { "prefab ui/Member_UI/MemberItem TankUnity.TankMember", "prefab ui/Member_UI/MemberItem TankUnity.MemberDragableItem",
+                "prefab ui/Member_UI/UpdateMemberItem TankUnity.TankUpdateMember" });
+            s.AddRange(new[] { "UISprite Icon", "UISprite Select", "UILabel Name", "UILabel Level", "UISprite Wear" }.Select(c => "prefab ui/Member_UI/UpdateMemberItem " + c));
+            s.Add("add " + Q(Crew + "/Center/MemberList") + " UITable");
+            s.Add("add " + Q(Crew + "/Center/MemberList") + " TankUnity.MemberContainer");
+            for (int i = 0; i < 4; i++)
+            {
+                s.Add("add " + Q(Crew + "/Cur/Slot" + i) + " TankUnity.TankMember");
+                s.Add("set " + Q(Crew + "/Cur/Slot" + i) + " TankUnity.TankMember m_bIsCurMember true");
+            }
+            s.Add("add " + Q(Crew + "/Cur") + " TankUnity.CurMemberContainer");
+            s.AddRange(new[] { "Icon", "Skill1Icon", "Skill2Icon", "Skill3Icon", "Quality" }.Select(n => "add " + Q(D + "/" + n) + " UISprite"));
+            s.AddRange(new[] { "Att1", "Att2", "Career", "Name", "Level", "Skill1Des", "Skill2Des", "Skill3Des", "Skill1Name", "Skill2Name", "Skill3Name", "ExpValue" }.Select(n => "add " + Q(D + "/" + n) + " UILabel"));
+            s.AddRange(new[] { "LevelName", "Skill", "Skill1BG", "Skill2BG", "Skill3BG" }.Select(n => "object " + Q(D + "/" + n)));
+            s.AddRange(new[] { "add " + Q(D + "/wear") + " UIImageButton", "add " + Q(D + "/UnWear") + " UIImageButton", "add " + Q(D) + " TankUnity.MemberDetail",
+                Link(D, "TankUnity.MemberDetail", "m_WearButton", D + "/wear"), Link(D, "TankUnity.MemberDetail", "m_UnWearButton", D + "/UnWear") });
+            s.AddRange(Switch(D + "/LevelUp", null, U));
+            s.Add("add " + Q(U + "/UpdateMemberList/Table") + " UITable");
+            foreach (string[] confirm in new[] { new[] { "SelectPanel", "Select", "TankUnity.OnClickSelect" }, new[] { "ConfirmPanel", "Sure", "TankUnity.OnClickSure" } })
+            {
+                string panel = U + "/" + confirm[0];
+                s.AddRange(new[] { "add " + Q(panel + "/Cancel") + " OnClickCancel", Link(panel + "/Cancel", "OnClickCancel", "m_Panel", panel), "add " + Q(panel + "/" + confirm[1]) + " " + confirm[2] });
+            }
+            s.Add(Link(U + "/ConfirmPanel/Sure", "TankUnity.OnClickSure", "m_Panel", U + "/ConfirmPanel"));
+            s.AddRange(Switch(U + "/LevelUpdate", null, U + "/ConfirmPanel"));
+            s.Add("object " + Q(U + "/Back"));
+            string[] boxes = { "CKBai", "CKLv", "CKLan", "CKZi" };
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                s.Add("add " + Q(U + "/" + boxes[i]) + " TankUnity.MemberCheckBox");
+                s.Add("set " + Q(U + "/" + boxes[i]) + " TankUnity.MemberCheckBox m_Quality " + i);
+            }
+            s.AddRange(new[] { "add " + Q(U + "/Member") + " TankUnity.TankMember", "add " + Q(U + "/ExpBar") + " TankUnity.UIExpBar" });
+            s.Add("add " + Q(U + "/Close") + " TankUnity.OnCloseRotateControl");
+            s.AddRange(Switch(U + "/Close", U, null));
+            s.Add("add " + Q(Crew + "/Close") + " TankUnity.OnCloseRotateControl");
+            s.AddRange(Switch(Crew + "/Close", Crew, PadDepot.At(PadDepot.P)));
+            s.AddRange(new[] { "Result MemberResult", "Ten MemberResultTen", "ZhaoMu MemberZhaoMuPanel" }.Select(r => "add " + Q(Crew + "/" + r.Split(' ')[0]) + " TankUnity." + r.Split(' ')[1]));
+            // the pad panels and the screen's script on the hidden screen, after the parts they use
+            s.AddRange(new[] { Crew, U + "/SelectPanel", U + "/ConfirmPanel", U }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(U + "/SelectPanel") + " JoyStick.Function.MemberSelectPanel", "add " + Q(U + "/ConfirmPanel") + " JoyStick.Function.MemberPanel",
+                "add " + Q(U) + " JoyStick.Function.MemberLevelUpPanel", "add " + Q(U) + " " + T });
+            foreach (string[] f in new[] { new[] { "m_SelectPanel", "SelectPanel" }, new[] { "m_ClickSelect", "SelectPanel/Select" }, new[] { "m_List", "UpdateMemberList/Table" },
+                new[] { "m_Member", "Member" }, new[] { "m_ExpBar", "ExpBar" } })
+            {
+                s.Add(Link(U, T, f[0], U + "/" + f[1]));
+            }
+            s.Add("link " + Q(U) + " " + T + " m_Qualitys " + string.Join(",", boxes.Select(b => U + "/" + b)));
+            s.Add("add " + Q(Crew) + " " + O);
+            foreach (string[] f in new[] { new[] { "m_Members", "Center/MemberList" }, new[] { "m_CurMembers", "Cur" }, new[] { "m_MemberDetail", "Center/MemberDetail" },
+                new[] { "m_MemberLevelUp", "LevelUp" }, new[] { "m_MemberResult", "Result" }, new[] { "m_MemberResultTen", "Ten" }, new[] { "m_MemberZhaoMuPanel", "ZhaoMu" } })
+            {
+                s.Add(Link(Crew, O, f[0], Crew + "/" + f[1]));
+            }
+            s.Add("add " + Q(Crew) + " JoyStick.Function.MembersUIPanel");
+            return s.ToArray();
+        }
+
+        /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
+        public static Pad Enter(params string[][] screens)
+        {
+            TankNetDataHolder.sOfflineMsg.Clear();
+            TankNetDataHolder.sCurOfflineMsgTotalCount = 0;
+            TankNetDataHolder.sMessageCornertipsCount = 0;
+            PanelUIController.OnDestroy();
+            MembersDataPool.Destroy();
+            TankNetDataHolder.sMemberItems = null;
+            Pad pad = new Pad();
+            pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());
+            return pad;
+        }
+
+        public static bool Shown(string path)
+        {
+            GameObject go = EngineHost.FindPath(path);
+            return (object)go != null && go.activeInHierarchy;
+        }
+    }
+
+    public class PadScreensTests : System.IDisposable
+    {
+        private Pad mPad;
+
+        public void Dispose()
+        {
+            mPad.Dispose();
+        }
+
+        [Fact]
+        public void TheMailboxIsReadAndItsAttachmentsClaimedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.Mailbox());
+            mPad.Run("server depot TSM_MSGLIST {\"msgs\":[{\"id\":\"m1\",\"title\":\"Welcome\",\"items\":[{\"id\":1001,\"count\":2,\"position\":0},{\"id\":2001,\"count\":1,\"position\":1}]},"
+                + "{\"id\":\"m2\",\"title\":\"Notice\",\"isopen\":true}]}");
+            mPad.Scene.WaitFor(() => TankNetDataHolder.sOfflineMsg.Count == 2);
+            // the top bar's fourth button opens the mailbox on its first mail
+            mPad.Keys(Pad.Right, Pad.Right, Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Depot.Message>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem0"));
+            mPad.Keys(Pad.Down);
+            Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem1"));
+
+            // the first mail opened: its attachments, then its button, claim them
+            mPad.Keys(Pad.Up, Pad.A);
+            string tween = PadScreens.MailList + "/MsgItem0/Tween";
+            Assert.True(PadScreens.Shown(tween));
+            Assert.True(Pad.Focused(tween + "/DaojuItemBasePanle/DaojuItem0"));
+            mPad.Keys(Pad.Right, Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_GETITEM {\"msgid\":\"m1\",\"position\":1}"));
+
+            // B closes the mail, then the mailbox: the main screen has the pad again
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(tween));
+            Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem0"));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Mail));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+        [Fact]
+        public void TheCrewIsBrowsedAndAMemberLevelledUpWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.CrewScreen());
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2), CrewScene.M("m3", 103)));
+            mPad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
+            // the main screen's third row is the crew button
+            mPad.Keys(Pad.Down, Pad.Down, Pad.A);
+            Assert.IsType<JoyStick.Function.MembersUIPanel>(Pad.Top);
+            string list = PadScreens.Crew + "/Center/MemberList", up = PadScreens.Crew + "/LevelUp";
+            mPad.Scene.WaitFor(() => Pad.Focused(list + "/0/BG"));
+            mPad.Keys(Pad.Down, Pad.Down);
+            Assert.True(Pad.Focused(list + "/200970001"));
+
+            // A shows the member and goes to its buttons; the first, level-up, opens its panel on the level-up button
+            mPad.Keys(Pad.A);
+            Assert.Equal("古德里安(2级)", mPad.Scene.Text(PadScreens.Crew + "/Center/MemberDetail/Name"));
+            Assert.True(Pad.Focused(PadScreens.Crew + "/Center/MemberDetail/LevelUp"));
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Function.MemberLevelUpPanel>(Pad.Top);
+            Assert.True(Pad.Focused(up + "/LevelUpdate"));
+
+            // up to the list, A enters it: the team's member asks first, Select picks it
+            mPad.Keys(Pad.Up, Pad.Up, Pad.A);
+            Assert.True(Pad.Focused(up + "/UpdateMemberList/Table/100000000"));
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Function.MemberSelectPanel>(Pad.Top);
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.True(EngineHost.FindPath(up + "/UpdateMemberList/Table/100000000").GetComponent<TankUpdateMember>().GetSelected());
+
+            // B leaves the list, down to the level-up button, Sure sends it
+            mPad.Keys(Pad.B, Pad.Down, Pad.Down, Pad.A);
+            Assert.IsType<JoyStick.Function.MemberPanel>(Pad.Top);
+            mPad.Keys(Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_MEMBER_LEVELUP {\"Id0\":\"m2\",\"Id1\":[\"m1\"]}"));
+
+            // B closes the level-up panel, B the crew screen
+            mPad.Keys(Pad.B, Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Crew));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/MemberQuick"));
+        }
+    }
+}
