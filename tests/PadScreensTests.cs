@@ -144,6 +144,57 @@ namespace Tests
             return s.ToArray();
         }
 
+        public const string Social = C + "/SocialPanel", Team = Social + "/TeamPanel";
+        public const string Fun = PadDepot.P + "/BottomRightAnchor/RightObject/FunPopPanel/FunPop";
+
+        /// <summary>
+        /// The social screen (SocialPanel, the tab host SocialPanel with two OnClickSocialLeft tabs)
+        /// on its squad page TeamPanel (TeamPanelController after its pad panel TeamNoramlPanel: the
+        /// members MemberPanel, the chat Input and SendButton, the member menu ListMenu with
+        /// TemaMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
+        /// CenterAnchor/All/CloseButton (OnOpenNewPanel, back to the main screen).
+        /// </summary>
+        public static string[] SocialScreen()
+        {
+            List<string> s = new List<string>
+            {
+                "add " + Q(C + "/SocialUI") + " TankUnity.SocialUIPanel", "add " + Q(PadDepot.At(Fun) + "/Fun1") + " TankUnity.OnClickSocial",
+                "add " + Q(Social + "/CenterAnchor/All/CloseButton") + " TankUnity.OnOpenNewPanel",
+                "add " + Q(Social + "/Tabs/Tab0") + " TankUnity.OnClickSocialLeft", "add " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft",
+                "set " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft mType 1",
+            };
+            s.AddRange(new[] { "TeamName", "Info/Name", "Info/Number", "Info/Score", "Info/Rank", "Input/Info" }.Select(l => "add " + Q(Team + "/" + l) + " UILabel"));
+            s.AddRange(new[] { "add " + Q(Team + "/MemberPanel") + " UITable", "add " + Q(Team + "/Input") + " UIInput", Link(Team + "/Input", "UIInput", "label", Team + "/Input/Info"),
+                "add " + Q(Team + "/SendButton") + " UIImageButton", "add " + Q(Team + "/SendButton") + " TankUnity.OnClickChatButton",
+                Link(Team + "/SendButton", "TankUnity.OnClickChatButton", "mMessage", Team + "/Input/Info"), "add " + Q(Team + "/Chat") + " TankUnity.SocialChatController",
+                "object " + Q(Team + "/ListMenu"), "add " + Q(Team + "/ListMenu") + " TankUnity.MenuController", "set " + Q(Team + "/ListMenu") + " TankUnity.MenuController mType 1" });
+            s.AddRange(new[] { "Chat", "Detailed", "Firend", "Team", "Qingli", "ChangeCamp" }.Select(b => "add " + Q(Team + "/ListMenu/" + b) + " UIImageButton"));
+            s.AddRange(new[] { "prefab ui/Social/friendItem TankUnity.SocialFriendItem", "hide " + Q(Social), "hide " + Q(Team + "/ListMenu"),
+                "add " + Q(Team + "/ListMenu") + " JoyStick.Function.TemaMenuPanel", "add " + Q(Team) + " JoyStick.Function.TeamNoramlPanel",
+                "add " + Q(Team) + " TankUnity.TeamPanelController", Link(Team, "TankUnity.TeamPanelController", "mChatPanelController", Team + "/Chat"),
+                "add " + Q(Social) + " JoyStick.Function.SocialPanel" });
+            return s.ToArray();
+        }
+
+        /// <summary>What the screens' plain text tips (1002/211) said.</summary>
+        public class Tips : IUIUpdate
+        {
+            public readonly List<string> Said = new List<string>();
+
+            public Tips()
+            {
+                GameManager.RegisterUIUpdateObserver(this);
+            }
+
+            public void UpdateUI(MessageObject Msg)
+            {
+                if (Msg.mType == 1002 && Msg.mCmd == 211)
+                {
+                    Said.Add(Msg.mObj.ToString());
+                }
+            }
+        }
+
         /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
         public static Pad Enter(params string[][] screens)
         {
@@ -152,6 +203,7 @@ namespace Tests
             TankNetDataHolder.sMessageCornertipsCount = 0;
             PanelUIController.OnDestroy();
             MembersDataPool.Destroy();
+            TeamPanelController.Clear();
             TankNetDataHolder.sMemberItems = null;
             Pad pad = new Pad();
             pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());
@@ -245,6 +297,42 @@ namespace Tests
             Assert.False(PadScreens.Shown(PadScreens.Crew));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
             Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/MemberQuick"));
+        }
+
+        [Fact]
+        public void TheSquadPageOfTheSocialScreenIsWorkedWithThePadAndItsChatSent()
+        {
+            mPad = PadScreens.Enter(PadScreens.SocialScreen());
+            PadScreens.Tips tips = new PadScreens.Tips();
+            mPad.Run("server depot TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}",
+                "server depot TSM_CORPS_UPDATE_ALL {\"id\":\"c1\",\"name\":\"Wolves\",\"number\":2,\"players\":[{\"id\":\"42\",\"name\":\"Tom\",\"corps_level\":1,\"player_state\":1,\"level\":3},"
+                + "{\"id\":\"43\",\"name\":\"Ann\",\"corps_level\":2,\"level\":4}]}");
+            mPad.Scene.WaitFor(() => TeamPanelController.sData != null);
+            // Y opens the function bar, its first button the social screen on the squad's first member
+            mPad.Keys(Pad.Y, Pad.A);
+            Assert.IsType<JoyStick.Function.SocialPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.Team + "/MemberPanel/Item0"));
+            mPad.Keys(Pad.Down);
+            Assert.True(Pad.Focused(PadScreens.Team + "/MemberPanel/Item3"));
+
+            // A opens the member's menu on its first entry; B closes it
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Function.TemaMenuPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.Team + "/ListMenu/Chat"));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Team + "/ListMenu"));
+
+            // right to the input, right to the send button: nothing typed is refused
+            mPad.Keys(Pad.Right, Pad.Right, Pad.A);
+            Assert.Equal(new[] { "不能发送空内容" }, tips.Said);
+            mPad.Keys(Pad.Left, Pad.A);
+            mPad.Run("type \"" + PadScreens.Team + "/Input\" gg all");
+            mPad.Keys(Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_CORPS_CHAT {\"chatText\":\"gg all\"}"));
+
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Social));
+            Assert.IsType<JoyStick.Function.JFunUI>(Pad.Top);
         }
     }
 }
