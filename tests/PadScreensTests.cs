@@ -195,6 +195,51 @@ namespace Tests
             }
         }
 
+        public const string Lobby = C + "/TeamUI", Room = Lobby + "/RealPanel";
+
+        /// <summary>
+        /// The team lobby (TeamUIPanel on TeamUI, its room RealPanel with the pad panel ZuDuiPanel:
+        /// the seven seats SubPanel/Slot0..6, the mode buttons, leave, chat input, the start, ready
+        /// and cancel-ready buttons (Team/StartGame, StartPre, CancelP: a member's room shows ready),
+        /// the close button OnClickCloseTeam), the invitation tip FriendTip (InviteTipPanel: Yes, No)
+        /// and the leave tip QuitTip (ExitTipPanel: Yes, No).
+        /// </summary>
+        public static string[] TeamLobby()
+        {
+            const string T = "TankUnity.TeamUIPanel", R = Room + "/Team/";
+            List<string> s = new List<string>
+            {
+                "add " + Q(Lobby + "/FriendTip") + " TankUnity.TeamTip", "add " + Q(Lobby + "/FriendTip/Yes") + " TankUnity.OnClickAcceptInvite",
+                "add " + Q(Lobby + "/FriendTip/No") + " TankUnity.OnClickRejectInvite", "add " + Q(Lobby + "/QuitTip") + " TankUnity.TeamTip",
+                "add " + Q(Lobby + "/QuitTip/Yes") + " TankUnity.OnClickRealExitOrKick", "add " + Q(Lobby + "/QuitTip/No") + " TankUnity.OnClickCloseExitPanel",
+                "add " + Q(R + "ModePanel/ModeI1") + " TankUnity.OnClickModeTank", "add " + Q(R + "ModePanel/ModeI2") + " TankUnity.OnClickModeTank",
+                "set " + Q(R + "ModePanel/ModeI2") + " TankUnity.OnClickModeTank m_Mode 1", "add " + Q(R + "ExitGame") + " TankUnity.OnClickExitOrKick",
+                "add " + Q(R + "Input") + " UIInput", "add " + Q(Room + "/Close") + " TankUnity.OnClickCloseTeam",
+            };
+            string[] buttons = { "StartGame", "StartPre", "CancelP" };
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                s.Add("add " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady");
+                s.Add("set " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady m_Index " + i);
+            }
+            s.AddRange(Enumerable.Range(0, 7).Select(i => "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember"));
+            s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(Lobby + "/FriendTip") + " JoyStick.Function.InviteTipPanel", "add " + Q(Lobby + "/QuitTip") + " JoyStick.Function.ExitTipPanel",
+                "add " + Q(Room) + " JoyStick.Function.ZuDuiPanel", "add " + Q(Lobby) + " " + T, Link(Lobby, T, "m_RealPanel", Room),
+                Link(Lobby, T, "m_FriendTip", Lobby + "/FriendTip"), Link(Lobby, T, "m_QuitTip", Lobby + "/QuitTip"), Link(Lobby, T, "m_StartButton", R + "StartGame"),
+                Link(Lobby, T, "m_PrepareButton", R + "StartPre"), Link(Lobby, T, "m_CancelButton", R + "CancelP"),
+                "link " + Q(Lobby) + " " + T + " m_FModes " + R + "ModePanel/ModeI1," + R + "ModePanel/ModeI2",
+                "link " + Q(Lobby) + " " + T + " m_Members " + string.Join(",", Enumerable.Range(0, 7).Select(i => Room + "/SubPanel/Slot" + i)) });
+            return s.ToArray();
+        }
+
+        /// <summary>The custom team's members as the room server lists them: the leader Max (77) and Tom (42), each with a tank model.</summary>
+        public static string Members(int maxTank, int tomTank)
+        {
+            return "server depot PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"77\",\"PlayerName\":\"Max\",\"Captain\":1,\"Ready\":1,\"Tank\":"
+                + maxTank + "},{\"Pos\":1,\"PlayerID\":\"42\",\"PlayerName\":\"Tom\",\"Ready\":0,\"Tank\":" + tomTank + "}]}";
+        }
+
         /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
         public static Pad Enter(params string[][] screens)
         {
@@ -204,6 +249,12 @@ namespace Tests
             PanelUIController.OnDestroy();
             MembersDataPool.Destroy();
             TeamPanelController.Clear();
+            TeamUIPanel.s_NeedOpen = false;
+            TeamUIPanel.s_InviteList.Clear();
+            TeamUIPanel.s_HasShowInvite = false;
+            TeamUIPanel.s_MyTank = null;
+            TeamUIPanel.s_LeaderTank = null;
+            TeamUIPanel.s_isTeamLeader = false;
             TankNetDataHolder.sMemberItems = null;
             Pad pad = new Pad();
             pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());
@@ -333,6 +384,34 @@ namespace Tests
             mPad.Keys(Pad.B);
             Assert.False(PadScreens.Shown(PadScreens.Social));
             Assert.IsType<JoyStick.Function.JFunUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void AnInvitationIsTakenWithThePadAndTheTeamLobbyReadiedAndLeft()
+        {
+            mPad = PadScreens.Enter(PadScreens.TeamLobby());
+            mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.InviteTipPanel);
+            Assert.True(Pad.Focused(PadScreens.Lobby + "/FriendTip/Yes"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ACCEPT_INVITE {\"Tank\":\"t1\",\"whoID\":77}"));
+
+            // the room opens on the mode row; right, right is the ready button
+            mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}", PadScreens.Members(12005, 12005));
+            mPad.Scene.WaitFor(() => TeamUIPanel.s_LeaderTank != null);
+            Assert.IsType<JoyStick.Function.ZuDuiPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.Room + "/Team/ModePanel/ModeI1"));
+            mPad.Keys(Pad.Right, Pad.Right);
+            Assert.True(Pad.Focused(PadScreens.Room + "/Team/StartPre"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 64:6"));
+
+            // B asks to leave, A leaves
+            mPad.Keys(Pad.B);
+            Assert.IsType<JoyStick.Function.ExitTipPanel>(Pad.Top);
+            Assert.Equal("确定要退出队伍吗？", mPad.Scene.Text(PadScreens.Lobby + "/QuitTip/m_Tip"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 64:5"));
         }
     }
 }
