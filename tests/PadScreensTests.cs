@@ -240,6 +240,39 @@ namespace Tests
                 + maxTank + "},{\"Pos\":1,\"PlayerID\":\"42\",\"PlayerName\":\"Tom\",\"Ready\":0,\"Tank\":" + tomTank + "}]}";
         }
 
+        public const string League = C + "/TeamWarPanel/RealPanel", Mine = League + "/MyLeague";
+
+        /// <summary>
+        /// The league (LeagueUIPanel on TeamWarPanel, its RealPanel with the pad panel TeamWarPanel:
+        /// the four tabs under ButtonObject, OnClickLeagueBtn by name, and the close LeagueOnCloseBtn),
+        /// opened by the main screen's TeamLeagueBtn; my league MyLeague (MyLeagueUIPanel) with the
+        /// overview MyLeagueInfoPanel (pad MyLeague; its rank info Infomation opened and closed by
+        /// OnClickInfomation), the ranking MyLeaguePanel (pad MyLeaguePanel; rows from the prefab
+        /// ui/ZhanBao/LeagueRankingItem), its player card RoleInfoPanel (pad MyLeagueRoleInfo) and
+        /// the player popup SeePlayerInfoPanel (pad SeePlayerInfo).
+        /// </summary>
+        public static string[] LeagueScreen()
+        {
+            List<string> s = new List<string> { "add " + Q(PadDepot.At(PadDepot.M) + "/Task") + " TankUnity.TaskUIPanel" };
+            s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", PadDepot.At(PadDepot.P), League));
+            s.AddRange(new[] { "MyLeagueInfoPanel", "MyLeague", "LeagueTeam", "SeniorPlayersPanel" }.Select(t => "add " + Q(League + "/ButtonObject/" + t) + " TankUnity.OnClickLeagueBtn"));
+            string info = Mine + "/MyLeagueInfoPanel/Infomation";
+            foreach (string button in new[] { Mine + "/MyLeagueInfoPanel/DengJiJieShao/InfomationBut", info + "/Close" })
+            {
+                s.Add("add " + Q(button) + " TankUnity.OnClickInfomation");
+                s.Add(Link(button, "TankUnity.OnClickInfomation", "m_InfomationPanel", info));
+            }
+            s.AddRange(new[] { "add " + Q(League + "/Close") + " TankUnity.LeagueOnCloseBtn", "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel") + " TankUnity.OnSocialRoleInfoDetail",
+                "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel/Close") + " TankUnity.OnClickCloseSocialRoleInfoDetail", "prefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn" });
+            s.AddRange(new[] { League, Mine + "/MyLeaguePanel", info, Mine + "/MyLeaguePanel/RoleInfoPanel", League + "/SeePlayerInfoPanel" }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(League + "/SeePlayerInfoPanel") + " JoyStick.Depot.League.SeePlayerInfo",
+                "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel") + " JoyStick.Depot.League.MyLeagueRoleInfo", "add " + Q(info) + " JoyStick.Depot.League.Infomation",
+                "add " + Q(Mine + "/MyLeagueInfoPanel") + " JoyStick.Depot.League.MyLeague", "add " + Q(Mine + "/MyLeaguePanel") + " JoyStick.Depot.League.MyLeaguePanel",
+                "add " + Q(Mine) + " TankUnity.MyLeagueUIPanel", "add " + Q(League) + " JoyStick.Depot.TeamWarPanel",
+                "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueUIPanel", Link(C + "/TeamWarPanel", "TankUnity.LeagueUIPanel", "m_RealPanel", League) });
+            return s.ToArray();
+        }
+
         /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
         public static Pad Enter(params string[][] screens)
         {
@@ -255,6 +288,9 @@ namespace Tests
             TeamUIPanel.s_MyTank = null;
             TeamUIPanel.s_LeaderTank = null;
             TeamUIPanel.s_isTeamLeader = false;
+            JoyStick.Depot.TeamWarPanel.jsTableIndex = 0;
+            JoyStick.Depot.League.MyLeaguePanel.mMyLeaguePanel = null;
+            JoyStick.Depot.League.SeePlayerInfo.mSeePlayerInfoControl = false;
             TankNetDataHolder.sMemberItems = null;
             Pad pad = new Pad();
             pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());
@@ -412,6 +448,47 @@ namespace Tests
             Assert.Equal("确定要退出队伍吗？", mPad.Scene.Text(PadScreens.Lobby + "/QuitTip/m_Tip"));
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 64:5"));
+        }
+
+        [Fact]
+        public void TheLeagueIsWorkedWithThePadItsRankInfoOpenedAndAPlayerSeen()
+        {
+            mPad = PadScreens.Enter(PadScreens.LeagueScreen());
+            mPad.Run("server depot TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}");
+            mPad.Scene.WaitFor(() => TeamPanelTotalController.sConfig != null);
+            // the second row's fifth button opens the league on its overview
+            mPad.Keys(Pad.Down, Pad.Left, Pad.Left, Pad.A);
+            Assert.IsType<JoyStick.Depot.TeamWarPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.League + "/ButtonObject/MyLeagueInfoPanel"));
+            string info = PadScreens.Mine + "/MyLeagueInfoPanel/Infomation";
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.True(PadScreens.Shown(info));
+            Assert.IsType<JoyStick.Depot.League.Infomation>(Pad.Top);
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(info));
+
+            // RB: my league, its ranking from the server; down to the second player, A asks for the player
+            mPad.Keys(Pad.RB);
+            Assert.True(Pad.Focused(PadScreens.League + "/ButtonObject/MyLeague"));
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 68:4"));
+            mPad.Run("server depot TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":14,\"point_floor\":400,\"point_ceil\":600,"
+                + "\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2,\"point\":870}]}",
+                "server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":15}");
+            string rows = PadScreens.Mine + "/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem";
+            mPad.Scene.WaitFor(() => Pad.Focused(rows + "0"));
+            mPad.Keys(Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_FRIEND_DETAIL {\"szID\":\"71\"}"));
+            Assert.True(PadScreens.Shown(PadScreens.League + "/SeePlayerInfoPanel"));
+
+            // B closes the popup; the player's card comes and B closes it, then the league
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.League + "/SeePlayerInfoPanel"));
+            mPad.Run("server depot TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.League.MyLeagueRoleInfo);
+            Assert.Equal("Bea", mPad.Scene.Text(PadScreens.Mine + "/MyLeaguePanel/RoleInfoPanel/MingChengObject/MingChengLable"));
+            mPad.Keys(Pad.B, Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.League));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
         }
     }
 }
