@@ -310,7 +310,10 @@ namespace Tests
 
         public void Dispose()
         {
-            mPad.Dispose();
+            if (mPad != null)
+            {
+                mPad.Dispose();
+            }
         }
 
         [Fact]
@@ -489,6 +492,36 @@ namespace Tests
             mPad.Keys(Pad.B, Pad.B);
             Assert.False(PadScreens.Shown(PadScreens.League));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheDeathBoardIsWorkedWithThePadInBattle()
+        {
+            // the gamepad build's battle scene holds its hub too
+            JSHub.sEnableJs = true;
+            BattleScene battle = new BattleScene();
+            try
+            {
+                battle.Run("add Pad JoyStick.JSHub");
+                battle.Spawn();
+                string dead = "UI Root (2D)/Camera/DeadUI(Clone)";
+                battle.Die(1);
+                battle.Until(() => battle.Text(dead + "/1_Center/3_Revive") == "1次");
+                Assert.IsType<JsDeadUI>(Pad.Top);
+                Assert.True(Pad.Focused(dead + "/1_Center/3_Revive"));
+                // B: a board opened by the death has no close button to press
+                battle.Run("key " + Pad.B, "frames 1");
+                Assert.True(battle.Active(dead));
+                battle.Run("key " + Pad.A);
+                battle.Until(() => battle.Sent("[arena] 52:12").Count > 0);
+                battle.Run("server arena TSM_ARENA_RELIVE {\"Index\":0}");
+                battle.Until(() => !battle.Active(dead));
+            }
+            finally
+            {
+                battle.Dispose();
+                JSHub.sEnableJs = false;
+            }
         }
     }
 }
