@@ -176,5 +176,28 @@ namespace Tests
             Assert.True(Pad.Focused(PadScreens.League + "/ButtonObject/MyLeagueInfoPanel"));
             Assert.Equal(0, JoyStick.Depot.TeamWarPanel.jsTableIndex);
         }
+
+        [Fact]
+        public void TheGamerInfoTakesThePadWithSharingOffAndItsRenameButtonOpensTheRenamePanel()
+        {
+            mPad = PadScreens.Enter(PadScreens.GamerInfo());
+            mPad.Run("tap \"" + PadDepot.At(PadDepot.P) + "/TopLeftAnchor/Head\"");
+            // the share button hid itself: the row is VIP and rename
+            Assert.False(PadScreens.Shown(PadScreens.Gamer + "/Contents/XuanYao"));
+            Assert.IsType<JoyStick.Depot.RoleInfo>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.Gamer + "/Contents/VIPSprite"));
+            mPad.Keys(Pad.Right, Pad.Right);
+            Assert.True(Pad.Focused(PadScreens.Gamer + "/Contents/VIPSprite"));
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Depot.ChangeName>(Pad.Top);
+            mPad.Scene.WaitFor(() => Got("[depot] 21:3"));
+            // B closes the rename panel (the record's row is built again, on its first button), then the record
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Rename));
+            Assert.True(Pad.Focused(PadScreens.Gamer + "/Contents/VIPSprite"));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Gamer));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
     }
 }

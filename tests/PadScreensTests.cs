@@ -273,6 +273,26 @@ namespace Tests
             return s.ToArray();
         }
 
+        public const string Gamer = C + "/GamerInfoPanel", Rename = C + "/ChangeNamePanel";
+
+        /// <summary>
+        /// The player's record GamerInfoPanel (GameInfoUI, the pad panel JoyStick.Depot.RoleInfo:
+        /// the VIP, rename and share buttons, CloseButton back to the main screen), opened by the
+        /// main screen's head; the rename panel ChangeNamePanel (pad ChangeName) its rename button opens.
+        /// </summary>
+        public static string[] GamerInfo()
+        {
+            List<string> s = new List<string> { "add " + Q(Gamer) + " TankUnity.GameInfoUI", "add " + Q(Gamer + "/Contents/VIPSprite") + " TankUnity.OnClickVipForBaeInfo",
+                "add " + Q(Gamer + "/Contents/ChangeName") + " TankUnity.OnClickChangeButton", Link(Gamer + "/Contents/ChangeName", "TankUnity.OnClickChangeButton", "m_ChangeNamePanel", Rename),
+                "add " + Q(Gamer + "/Contents/XuanYao") + " TankUnity.OnClickXuanYao", "add " + Q(Rename + "/Input") + " UIInput",
+                "add " + Q(Rename + "/Close") + " OnCloseChangeNamePanel", Link(Rename + "/Close", "OnCloseChangeNamePanel", "m_CloseObject", Rename),
+                "add " + Q(Rename + "/QueRen") + " TankUnity.OnClickChangeQueRen", Link(Rename + "/QueRen", "TankUnity.OnClickChangeQueRen", "m_NameInput", Rename + "/Input") };
+            s.AddRange(Switch(Gamer + "/CloseButton", Gamer, PadDepot.At(PadDepot.P)));
+            s.AddRange(Switch(PadDepot.At(PadDepot.P) + "/TopLeftAnchor/Head", PadDepot.At(PadDepot.P), Gamer));
+            s.AddRange(new[] { "hide " + Q(Rename), "hide " + Q(Gamer), "add " + Q(Rename) + " JoyStick.Depot.ChangeName", "add " + Q(Gamer) + " JoyStick.Depot.RoleInfo" });
+            return s.ToArray();
+        }
+
         /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
         public static Pad Enter(params string[][] screens)
         {
@@ -291,6 +311,7 @@ namespace Tests
             JoyStick.Depot.TeamWarPanel.jsTableIndex = 0;
             JoyStick.Depot.League.MyLeaguePanel.mMyLeaguePanel = null;
             JoyStick.Depot.League.SeePlayerInfo.mSeePlayerInfoControl = false;
+            GameManager.sDisplayShare = false;
             TankNetDataHolder.sMemberItems = null;
             Pad pad = new Pad();
             pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());

@@ -35,7 +35,11 @@ namespace JoyStick.Depot
 			item2.InitHoverSprite("BTN_Hover1", new Vector3( 120f, 66f, 0 ), new Vector3( 0, 0, 0 ) );
 			layer.AddWidget( item2 );
 
-			layer.AddButton( typeof(TankUnity.OnClickXuanYao) );
+			// 分享关着时分享按钮自己隐藏了（OnClickXuanYao），不放进层里
+			if (GetComponentInChildren(typeof(TankUnity.OnClickXuanYao)) != null)
+			{
+				layer.AddButton( typeof(TankUnity.OnClickXuanYao) );
+			}
 			base.OnFocus();
 		}
 		
