@@ -367,6 +367,7 @@ namespace Tests
             Assert.False(PadScreens.Shown(PadScreens.Mail));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
         }
+
         [Fact]
         public void TheCrewIsBrowsedAndAMemberLevelledUpWithThePad()
         {
