@@ -16,7 +16,7 @@ namespace Tests
 
         public void Dispose()
         {
-            mPad.Dispose();
+            PadScreens.Leave(mPad);
         }
 
         private bool Got(string text)

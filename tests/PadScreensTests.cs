@@ -296,12 +296,8 @@ namespace Tests
         /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
         public static Pad Enter(params string[][] screens)
         {
-            TankNetDataHolder.sOfflineMsg.Clear();
-            TankNetDataHolder.sCurOfflineMsgTotalCount = 0;
-            TankNetDataHolder.sMessageCornertipsCount = 0;
             PanelUIController.OnDestroy();
-            MembersDataPool.Destroy();
-            TeamPanelController.Clear();
+            Leave(null);
             TeamUIPanel.s_NeedOpen = false;
             TeamUIPanel.s_InviteList.Clear();
             TeamUIPanel.s_HasShowInvite = false;
@@ -312,10 +308,26 @@ namespace Tests
             JoyStick.Depot.League.MyLeaguePanel.mMyLeaguePanel = null;
             JoyStick.Depot.League.SeePlayerInfo.mSeePlayerInfoControl = false;
             GameManager.sDisplayShare = false;
-            TankNetDataHolder.sMemberItems = null;
             Pad pad = new Pad();
             pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());
             return pad;
+        }
+
+        /// <summary>The player leaves: the team room, the squad, the mail and the crew the screens got are not the next player's.</summary>
+        public static void Leave(Pad pad)
+        {
+            if (pad != null)
+            {
+                pad.Dispose();
+            }
+            TankNetDataHolder.s_InATeam = false;
+            TeamPanelController.Clear();
+            TeamPanelTotalController.sConfig = null;
+            TankNetDataHolder.sOfflineMsg.Clear();
+            TankNetDataHolder.sCurOfflineMsgTotalCount = 0;
+            TankNetDataHolder.sMessageCornertipsCount = 0;
+            MembersDataPool.Destroy();
+            TankNetDataHolder.sMemberItems = null;
         }
 
         public static bool Shown(string path)
@@ -331,10 +343,7 @@ namespace Tests
 
         public void Dispose()
         {
-            if (mPad != null)
-            {
-                mPad.Dispose();
-            }
+            PadScreens.Leave(mPad);
         }
 
         [Fact]
