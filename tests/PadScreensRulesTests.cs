@@ -31,7 +31,8 @@ namespace Tests
             PadScreens.Tips tips = new PadScreens.Tips();
             mPad.Run("server depot TSM_MSGLIST {\"msgs\":[{\"id\":\"m1\",\"title\":\"Welcome\",\"items\":[{\"id\":1001,\"count\":2,\"position\":0}]}]}");
             mPad.Scene.WaitFor(() => TankNetDataHolder.sOfflineMsg.Count == 1);
-            mPad.Keys(Pad.Right, Pad.Right, Pad.Right, Pad.A);
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/Message", Pad.Right);
+            mPad.Keys(Pad.A);
             // up from the first mail is the delete-all button: every mail still holds attachments
             mPad.Keys(Pad.Up);
             Assert.True(Pad.Focused(PadScreens.Mail + "/Center/Content/DeleteAllButton"));
@@ -55,7 +56,8 @@ namespace Tests
             mPad = PadScreens.Enter(PadScreens.CrewScreen());
             mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101), CrewScene.M("m2", 102), CrewScene.M("m3", 103), CrewScene.M("m4", 104), CrewScene.M("m5", 101)));
             mPad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
-            mPad.Keys(Pad.Down, Pad.Down, Pad.A);
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
+            mPad.Keys(Pad.A);
             string list = PadScreens.Crew + "/Center/MemberList", detail = PadScreens.Crew + "/Center/MemberDetail";
             mPad.Scene.WaitFor(() => Pad.Focused(list + "/0/BG"));
             mPad.Keys(Pad.Down, Pad.Down);
@@ -164,7 +166,9 @@ namespace Tests
         public void TheLeagueTabsWrapAroundBothEndsAndOpenTheTabReached()
         {
             mPad = PadScreens.Enter(PadScreens.LeagueScreen());
-            mPad.Keys(Pad.Down, Pad.Left, Pad.Left, Pad.A);
+            mPad.Keys(Pad.Down);
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", Pad.Left);
+            mPad.Keys(Pad.A);
             Assert.IsType<JoyStick.Depot.TeamWarPanel>(Pad.Top);
             // LB from the overview is the last tab, the top players, which asks for them
             mPad.Keys(Pad.LB);

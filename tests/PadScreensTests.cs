@@ -308,6 +308,9 @@ namespace Tests
             JoyStick.Depot.League.MyLeaguePanel.mMyLeaguePanel = null;
             JoyStick.Depot.League.SeePlayerInfo.mSeePlayerInfoControl = false;
             GameManager.sDisplayShare = false;
+            // a player without tasks: the task panel does not open over the main screen by itself
+            TankNetDataHolder.sTaskType = null;
+            TankNetDataHolder.sTaskCornertipsCount = 0;
             Pad pad = new Pad();
             pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());
             return pad;
@@ -328,6 +331,19 @@ namespace Tests
             TankNetDataHolder.sMessageCornertipsCount = 0;
             MembersDataPool.Destroy();
             TankNetDataHolder.sMemberItems = null;
+        }
+
+        /// <summary>
+        /// Presses MOVE until the widget at PATH has the pad's focus: the main screen's rows hold
+        /// the buttons the player's data shows.
+        /// </summary>
+        public static void Reach(Pad pad, string path, string move)
+        {
+            for (int i = 0; i < 12 && !Pad.Focused(path); i++)
+            {
+                pad.Keys(move);
+            }
+            Assert.True(Pad.Focused(path));
         }
 
         public static bool Shown(string path)
@@ -353,8 +369,9 @@ namespace Tests
             mPad.Run("server depot TSM_MSGLIST {\"msgs\":[{\"id\":\"m1\",\"title\":\"Welcome\",\"items\":[{\"id\":1001,\"count\":2,\"position\":0},{\"id\":2001,\"count\":1,\"position\":1}]},"
                 + "{\"id\":\"m2\",\"title\":\"Notice\",\"isopen\":true}]}");
             mPad.Scene.WaitFor(() => TankNetDataHolder.sOfflineMsg.Count == 2);
-            // the top bar's fourth button opens the mailbox on its first mail
-            mPad.Keys(Pad.Right, Pad.Right, Pad.Right, Pad.A);
+            // the top bar's mail button opens the mailbox on its first mail
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/Message", Pad.Right);
+            mPad.Keys(Pad.A);
             Assert.IsType<JoyStick.Depot.Message>(Pad.Top);
             Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem0"));
             mPad.Keys(Pad.Down);
@@ -383,8 +400,9 @@ namespace Tests
             mPad = PadScreens.Enter(PadScreens.CrewScreen());
             mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2), CrewScene.M("m3", 103)));
             mPad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
-            // the main screen's third row is the crew button
-            mPad.Keys(Pad.Down, Pad.Down, Pad.A);
+            // down the main screen's rows to the crew button
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
+            mPad.Keys(Pad.A);
             Assert.IsType<JoyStick.Function.MembersUIPanel>(Pad.Top);
             string list = PadScreens.Crew + "/Center/MemberList", up = PadScreens.Crew + "/LevelUp";
             mPad.Scene.WaitFor(() => Pad.Focused(list + "/0/BG"));
@@ -490,8 +508,10 @@ namespace Tests
             mPad = PadScreens.Enter(PadScreens.LeagueScreen());
             mPad.Run("server depot TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}");
             mPad.Scene.WaitFor(() => TeamPanelTotalController.sConfig != null);
-            // the second row's fifth button opens the league on its overview
-            mPad.Keys(Pad.Down, Pad.Left, Pad.Left, Pad.A);
+            // the second row's league button opens the league on its overview
+            mPad.Keys(Pad.Down);
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", Pad.Left);
+            mPad.Keys(Pad.A);
             Assert.IsType<JoyStick.Depot.TeamWarPanel>(Pad.Top);
             Assert.True(Pad.Focused(PadScreens.League + "/ButtonObject/MyLeagueInfoPanel"));
             string info = PadScreens.Mine + "/MyLeagueInfoPanel/Infomation";
@@ -530,9 +550,10 @@ namespace Tests
         {
             // the gamepad build's battle scene holds its hub too
             JSHub.sEnableJs = true;
-            BattleScene battle = new BattleScene();
+            BattleScene battle = null;
             try
             {
+                battle = new BattleScene();
                 battle.Run("add Pad JoyStick.JSHub");
                 battle.Spawn();
                 string dead = "UI Root (2D)/Camera/DeadUI(Clone)";
@@ -550,8 +571,11 @@ namespace Tests
             }
             finally
             {
-                battle.Dispose();
                 JSHub.sEnableJs = false;
+                if (battle != null)
+                {
+                    battle.Dispose();
+                }
             }
         }
     }
