@@ -131,7 +131,8 @@ namespace Tests
             mPad = PadScreens.Enter(PadScreens.TeamLobby());
             JoinTeam(22003);
             string ready = PadScreens.Room + "/Team/StartPre";
-            // level 4 against the leader's 3: the ready button stays, nothing goes out
+            // level 4 against the leader's 3: the room's chat says so, the ready button stays, nothing goes out
+            Assert.Equal("[FF0000]您当前选择的坦克等级高于队长的坦克，请重新选择。[-]", mPad.Scene.Text(PadScreens.Lobby + "/m_SubChatPanel/1000001/m_MSG"));
             mPad.Keys(Pad.Right, Pad.Right, Pad.A);
             Assert.True(Pad.Focused(ready));
             // level 1: too far below

@@ -201,7 +201,7 @@ namespace Tests
         /// The team lobby (TeamUIPanel on TeamUI, its room RealPanel with the pad panel ZuDuiPanel:
         /// the seven seats SubPanel/Slot0..6, the mode buttons, leave, chat input, the start, ready
         /// and cancel-ready buttons (Team/StartGame, StartPre, CancelP: a member's room shows ready),
-        /// the close button OnClickCloseTeam), the invitation tip FriendTip (InviteTipPanel: Yes, No)
+        /// the close button OnClickCloseTeam; the room's chat rows ui/TeamUI/TeamChat), the invitation tip FriendTip (InviteTipPanel: Yes, No)
         /// and the leave tip QuitTip (ExitTipPanel: Yes, No).
         /// </summary>
         public static string[] TeamLobby()
@@ -223,6 +223,7 @@ namespace Tests
                 s.Add("set " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady m_Index " + i);
             }
             s.AddRange(Enumerable.Range(0, 7).Select(i => "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember"));
+            s.Add("prefab ui/TeamUI/TeamChat TankUnity.TeamChat");
             s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room }.Select(h => "hide " + Q(h)));
             s.AddRange(new[] { "add " + Q(Lobby + "/FriendTip") + " JoyStick.Function.InviteTipPanel", "add " + Q(Lobby + "/QuitTip") + " JoyStick.Function.ExitTipPanel",
                 "add " + Q(Room) + " JoyStick.Function.ZuDuiPanel", "add " + Q(Lobby) + " " + T, Link(Lobby, T, "m_RealPanel", Room),
@@ -304,6 +305,7 @@ namespace Tests
             TeamUIPanel.s_MyTank = null;
             TeamUIPanel.s_LeaderTank = null;
             TeamUIPanel.s_isTeamLeader = false;
+            TeamUIPanel.s_TeamChatIndex = 0;
             JoyStick.Depot.TeamWarPanel.jsTableIndex = 0;
             JoyStick.Depot.League.MyLeaguePanel.mMyLeaguePanel = null;
             JoyStick.Depot.League.SeePlayerInfo.mSeePlayerInfoControl = false;
