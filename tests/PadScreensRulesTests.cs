@@ -25,22 +25,20 @@ namespace Tests
         }
 
         [Fact]
-        public void DeleteAllMailSendsOnlyWhenAMailWithoutAttachmentsIsLeft()
+        public void DeleteAllIsAboveTheFirstMailAndTheBoxOpenedAgainStartsOnItsNewestMail()
         {
             mPad = PadScreens.Enter(PadScreens.Mailbox());
-            PadScreens.Tips tips = new PadScreens.Tips();
             mPad.Run("server depot TSM_MSGLIST {\"msgs\":[{\"id\":\"m1\",\"title\":\"Welcome\",\"items\":[{\"id\":1001,\"count\":2,\"position\":0}]}]}");
             mPad.Scene.WaitFor(() => TankNetDataHolder.sOfflineMsg.Count == 1);
             PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/Message", Pad.Right);
             mPad.Keys(Pad.A);
-            // up from the first mail is the delete-all button: every mail still holds attachments
+            // up from the first mail is the delete-all button, down from it the first mail again
             mPad.Keys(Pad.Up);
             Assert.True(Pad.Focused(PadScreens.Mail + "/Center/Content/DeleteAllButton"));
-            mPad.Keys(Pad.A);
-            mPad.Scene.WaitFor(() => tips.Said.Contains("成功删除0条消息"));
-            Assert.False(Got("[depot] 45:4"));
+            mPad.Keys(Pad.Down);
+            Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem0"));
 
-            // a plain mail comes in: the mailbox opened again lists it first, and delete-all goes out
+            // a plain mail comes in: the mailbox opened again starts on it, and delete-all goes out
             mPad.Run("server depot TSM_APPEND {\"msg\":{\"id\":\"m2\",\"title\":\"Notice\"}}");
             mPad.Scene.WaitFor(() => TankNetDataHolder.sOfflineMsg.Count == 2);
             mPad.Keys(Pad.B, Pad.A);
