@@ -1,0 +1,584 @@
+using System.Collections.Generic;
+using System.Linq;
+using JoyStick;
+using TankUnity;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The screens of the gamepad build's second half as a run builds them beside the depot's main
+    /// screen (PadDepot): each screen's own scripts, its pad panel where the panel looks for its
+    /// widgets, and the button that opens it.
+    /// </summary>
+    internal static class PadScreens
+    {
+        public const string C = "UI Root (2D)/Camera";
+        public const string Mail = C + "/MessageUINew/CenterAnchor";
+        public const string MailList = Mail + "/Center/Content/ContentBasePanel";
+
+        private static string Q(string path)
+        {
+            return "\"" + path + "\"";
+        }
+
+        /// <summary>
+        /// The mailbox (NewMessage on MessageUINew, its content CenterAnchor with the pad panel
+        /// JoyStick.Depot.Message), opened by the main screen's Message button (OnOpenNewPanel).
+        /// </summary>
+        public static string[] Mailbox()
+        {
+            const string T = "TankUnity.NewMessage", M = C + "/MessageUINew";
+            return new[]
+            {
+                "add " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel",
+                "set " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
+                "add " + Q(Mail + "/DetailPanel") + " TankUnity.ActivityAwardDetail",
+                "add " + Q(Mail + "/Center/Content/DeleteAllButton") + " TankUnity.OnNewMessageStatusButtonClick",
+                "set " + Q(Mail + "/Center/Content/DeleteAllButton") + " TankUnity.OnNewMessageStatusButtonClick type 2",
+                "add " + Q(Mail + "/Close") + " TankUnity.OnClickNewMessageClose",
+                "add " + Q(M) + " " + T,
+                "link " + Q(M) + " " + T + " sNewMessageObject " + Q(Mail),
+                "link " + Q(M) + " " + T + " baseObject " + Q(MailList),
+                "link " + Q(M) + " " + T + " mAllDelete " + Q(Mail + "/Center/Content/DeleteAllButton"),
+                "add " + Q(Mail) + " JoyStick.Depot.Message",
+                "hide " + Q(Mail),
+                "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
+                "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
+                "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
+            };
+        }
+
+        public const string Crew = C + "/MemberUI";
+
+        /// <summary>OBJECT's script TYPE: FIELD is the object at TARGET.</summary>
+        private static string Link(string path, string type, string field, string target)
+        {
+            return "link " + Q(path) + " " + type + " " + field + " " + Q(target);
+        }
+
+        /// <summary>A button at PATH that hides HIDE and shows SHOW (OnClickChangeToPainting, the game's plain switch).</summary>
+        private static IEnumerable<string> Switch(string path, string hide, string show)
+        {
+            const string T = "TankUnity.OnClickChangeToPainting";
+            yield return "add " + Q(path) + " " + T;
+            if (hide != null)
+            {
+                yield return Link(path, T, "CurUI", hide);
+            }
+            if (show != null)
+            {
+                yield return Link(path, T, "ChangeToUI", show);
+            }
+        }
+
+        /// <summary>
+        /// The older crew screen (OnMemberUpdate with the pad panel MembersUIPanel on MemberUI, opened
+        /// by the main screen's MemberQuick): the list Center/MemberList, the team's seats Cur/Slot0..3,
+        /// the detail Center/MemberDetail (LevelUp, UnWear, wear), the level-up panel LevelUp
+        /// (MemberLevelUpPanel before MemberLevelUp, as the panel takes the rebuilt list) with its
+        /// confirms SelectPanel (Cancel, Select) and ConfirmPanel (Cancel, Sure, opened by
+        /// LevelUpdate), and the close buttons (OnCloseRotateControl, the pads' B).
+        /// </summary>
+        public static string[] CrewScreen()
+        {
+            const string U = Crew + "/LevelUp", D = Crew + "/Center/MemberDetail", T = "TankUnity.MemberLevelUp", O = "TankUnity.OnMemberUpdate";
+            List<string> s = new List<string>();
+            s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/MemberQuick", PadDepot.At(PadDepot.P), Crew));
+            s.AddRange(new[] { "prefab ui/Member_UI/MemberItem TankUnity.TankMember", "prefab ui/Member_UI/MemberItem TankUnity.MemberDragableItem",
+                "prefab ui/Member_UI/UpdateMemberItem TankUnity.TankUpdateMember" });
+            s.AddRange(new[] { "UISprite Icon", "UISprite Select", "UILabel Name", "UILabel Level", "UISprite Wear" }.Select(c => "prefab ui/Member_UI/UpdateMemberItem " + c));
+            s.Add("add " + Q(Crew + "/Center/MemberList") + " UITable");
+            s.Add("add " + Q(Crew + "/Center/MemberList") + " TankUnity.MemberContainer");
+            for (int i = 0; i < 4; i++)
+            {
+                s.Add("add " + Q(Crew + "/Cur/Slot" + i) + " TankUnity.TankMember");
+                s.Add("set " + Q(Crew + "/Cur/Slot" + i) + " TankUnity.TankMember m_bIsCurMember true");
+            }
+            s.Add("add " + Q(Crew + "/Cur") + " TankUnity.CurMemberContainer");
+            s.AddRange(new[] { "Icon", "Skill1Icon", "Skill2Icon", "Skill3Icon", "Quality" }.Select(n => "add " + Q(D + "/" + n) + " UISprite"));
+            s.AddRange(new[] { "Att1", "Att2", "Career", "Name", "Level", "Skill1Des", "Skill2Des", "Skill3Des", "Skill1Name", "Skill2Name", "Skill3Name", "ExpValue" }.Select(n => "add " + Q(D + "/" + n) + " UILabel"));
+            s.AddRange(new[] { "LevelName", "Skill", "Skill1BG", "Skill2BG", "Skill3BG" }.Select(n => "object " + Q(D + "/" + n)));
+            s.AddRange(new[] { "add " + Q(D + "/wear") + " UIImageButton", "add " + Q(D + "/UnWear") + " UIImageButton", "add " + Q(D) + " TankUnity.MemberDetail",
+                Link(D, "TankUnity.MemberDetail", "m_WearButton", D + "/wear"), Link(D, "TankUnity.MemberDetail", "m_UnWearButton", D + "/UnWear") });
+            s.AddRange(Switch(D + "/LevelUp", null, U));
+            s.Add("add " + Q(U + "/UpdateMemberList/Table") + " UITable");
+            foreach (string[] confirm in new[] { new[] { "SelectPanel", "Select", "TankUnity.OnClickSelect" }, new[] { "ConfirmPanel", "Sure", "TankUnity.OnClickSure" } })
+            {
+                string panel = U + "/" + confirm[0];
+                s.AddRange(new[] { "add " + Q(panel + "/Cancel") + " OnClickCancel", Link(panel + "/Cancel", "OnClickCancel", "m_Panel", panel), "add " + Q(panel + "/" + confirm[1]) + " " + confirm[2] });
+            }
+            s.Add(Link(U + "/ConfirmPanel/Sure", "TankUnity.OnClickSure", "m_Panel", U + "/ConfirmPanel"));
+            s.AddRange(Switch(U + "/LevelUpdate", null, U + "/ConfirmPanel"));
+            s.Add("object " + Q(U + "/Back"));
+            string[] boxes = { "CKBai", "CKLv", "CKLan", "CKZi" };
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                s.Add("add " + Q(U + "/" + boxes[i]) + " TankUnity.MemberCheckBox");
+                s.Add("set " + Q(U + "/" + boxes[i]) + " TankUnity.MemberCheckBox m_Quality " + i);
+            }
+            s.AddRange(new[] { "add " + Q(U + "/Member") + " TankUnity.TankMember", "add " + Q(U + "/ExpBar") + " TankUnity.UIExpBar" });
+            s.Add("add " + Q(U + "/Close") + " TankUnity.OnCloseRotateControl");
+            s.AddRange(Switch(U + "/Close", U, null));
+            s.Add("add " + Q(Crew + "/Close") + " TankUnity.OnCloseRotateControl");
+            s.AddRange(Switch(Crew + "/Close", Crew, PadDepot.At(PadDepot.P)));
+            s.AddRange(new[] { "Result MemberResult", "Ten MemberResultTen", "ZhaoMu MemberZhaoMuPanel" }.Select(r => "add " + Q(Crew + "/" + r.Split(' ')[0]) + " TankUnity." + r.Split(' ')[1]));
+            // the pad panels and the screen's script on the hidden screen, after the parts they use
+            s.AddRange(new[] { Crew, U + "/SelectPanel", U + "/ConfirmPanel", U }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(U + "/SelectPanel") + " JoyStick.Function.MemberSelectPanel", "add " + Q(U + "/ConfirmPanel") + " JoyStick.Function.MemberPanel",
+                "add " + Q(U) + " JoyStick.Function.MemberLevelUpPanel", "add " + Q(U) + " " + T });
+            foreach (string[] f in new[] { new[] { "m_SelectPanel", "SelectPanel" }, new[] { "m_ClickSelect", "SelectPanel/Select" }, new[] { "m_List", "UpdateMemberList/Table" },
+                new[] { "m_Member", "Member" }, new[] { "m_ExpBar", "ExpBar" } })
+            {
+                s.Add(Link(U, T, f[0], U + "/" + f[1]));
+            }
+            s.Add("link " + Q(U) + " " + T + " m_Qualitys " + string.Join(",", boxes.Select(b => U + "/" + b)));
+            s.Add("add " + Q(Crew) + " " + O);
+            foreach (string[] f in new[] { new[] { "m_Members", "Center/MemberList" }, new[] { "m_CurMembers", "Cur" }, new[] { "m_MemberDetail", "Center/MemberDetail" },
+                new[] { "m_MemberLevelUp", "LevelUp" }, new[] { "m_MemberResult", "Result" }, new[] { "m_MemberResultTen", "Ten" }, new[] { "m_MemberZhaoMuPanel", "ZhaoMu" } })
+            {
+                s.Add(Link(Crew, O, f[0], Crew + "/" + f[1]));
+            }
+            s.Add("add " + Q(Crew) + " JoyStick.Function.MembersUIPanel");
+            return s.ToArray();
+        }
+
+        public const string Social = C + "/SocialPanel", Team = Social + "/TeamPanel";
+        public const string Fun = PadDepot.P + "/BottomRightAnchor/RightObject/FunPopPanel/FunPop";
+
+        /// <summary>
+        /// The social screen (SocialPanel, the tab host SocialPanel with two OnClickSocialLeft tabs)
+        /// on its squad page TeamPanel (TeamPanelController after its pad panel TeamNoramlPanel: the
+        /// members MemberPanel, the chat Input and SendButton, the member menu ListMenu with
+        /// TemaMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
+        /// CenterAnchor/All/CloseButton (OnOpenNewPanel, back to the main screen).
+        /// </summary>
+        public static string[] SocialScreen()
+        {
+            List<string> s = new List<string>
+            {
+                "add " + Q(C + "/SocialUI") + " TankUnity.SocialUIPanel", "add " + Q(PadDepot.At(Fun) + "/Fun1") + " TankUnity.OnClickSocial",
+                "add " + Q(Social + "/CenterAnchor/All/CloseButton") + " TankUnity.OnOpenNewPanel",
+                "add " + Q(Social + "/Tabs/Tab0") + " TankUnity.OnClickSocialLeft", "add " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft",
+                "set " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft mType 1",
+            };
+            s.AddRange(new[] { "TeamName", "Info/Name", "Info/Number", "Info/Score", "Info/Rank", "Input/Info" }.Select(l => "add " + Q(Team + "/" + l) + " UILabel"));
+            s.AddRange(new[] { "add " + Q(Team + "/MemberPanel") + " UITable", "add " + Q(Team + "/Input") + " UIInput", Link(Team + "/Input", "UIInput", "label", Team + "/Input/Info"),
+                "add " + Q(Team + "/SendButton") + " UIImageButton", "add " + Q(Team + "/SendButton") + " TankUnity.OnClickChatButton",
+                Link(Team + "/SendButton", "TankUnity.OnClickChatButton", "mMessage", Team + "/Input/Info"), "add " + Q(Team + "/Chat") + " TankUnity.SocialChatController",
+                "object " + Q(Team + "/ListMenu"), "add " + Q(Team + "/ListMenu") + " TankUnity.MenuController", "set " + Q(Team + "/ListMenu") + " TankUnity.MenuController mType 1" });
+            s.AddRange(new[] { "Chat", "Detailed", "Firend", "Team", "Qingli", "ChangeCamp" }.Select(b => "add " + Q(Team + "/ListMenu/" + b) + " UIImageButton"));
+            s.AddRange(new[] { "prefab ui/Social/friendItem TankUnity.SocialFriendItem", "hide " + Q(Social), "hide " + Q(Team + "/ListMenu"),
+                "add " + Q(Team + "/ListMenu") + " JoyStick.Function.TemaMenuPanel", "add " + Q(Team) + " JoyStick.Function.TeamNoramlPanel",
+                "add " + Q(Team) + " TankUnity.TeamPanelController", Link(Team, "TankUnity.TeamPanelController", "mChatPanelController", Team + "/Chat"),
+                "add " + Q(Social) + " JoyStick.Function.SocialPanel" });
+            return s.ToArray();
+        }
+
+        /// <summary>What the screens' plain text tips (1002/211) said.</summary>
+        public class Tips : IUIUpdate
+        {
+            public readonly List<string> Said = new List<string>();
+
+            public Tips()
+            {
+                GameManager.RegisterUIUpdateObserver(this);
+            }
+
+            public void UpdateUI(MessageObject Msg)
+            {
+                if (Msg.mType == 1002 && Msg.mCmd == 211)
+                {
+                    Said.Add(Msg.mObj.ToString());
+                }
+            }
+        }
+
+        public const string Lobby = C + "/TeamUI", Room = Lobby + "/RealPanel";
+
+        /// <summary>
+        /// The team lobby (TeamUIPanel on TeamUI, its room RealPanel with the pad panel ZuDuiPanel:
+        /// the seven seats SubPanel/Slot0..6, the mode buttons, leave, chat input, the start, ready
+        /// and cancel-ready buttons (Team/StartGame, StartPre, CancelP: a member's room shows ready),
+        /// the close button OnClickCloseTeam; the room's chat rows ui/TeamUI/TeamChat), the invitation tip FriendTip (InviteTipPanel: Yes, No)
+        /// and the leave tip QuitTip (ExitTipPanel: Yes, No).
+        /// </summary>
+        public static string[] TeamLobby()
+        {
+            const string T = "TankUnity.TeamUIPanel", R = Room + "/Team/";
+            List<string> s = new List<string>
+            {
+                "add " + Q(Lobby + "/FriendTip") + " TankUnity.TeamTip", "add " + Q(Lobby + "/FriendTip/Yes") + " TankUnity.OnClickAcceptInvite",
+                "add " + Q(Lobby + "/FriendTip/No") + " TankUnity.OnClickRejectInvite", "add " + Q(Lobby + "/QuitTip") + " TankUnity.TeamTip",
+                "add " + Q(Lobby + "/QuitTip/Yes") + " TankUnity.OnClickRealExitOrKick", "add " + Q(Lobby + "/QuitTip/No") + " TankUnity.OnClickCloseExitPanel",
+                "add " + Q(R + "ModePanel/ModeI1") + " TankUnity.OnClickModeTank", "add " + Q(R + "ModePanel/ModeI2") + " TankUnity.OnClickModeTank",
+                "set " + Q(R + "ModePanel/ModeI2") + " TankUnity.OnClickModeTank m_Mode 1", "add " + Q(R + "ExitGame") + " TankUnity.OnClickExitOrKick",
+                "add " + Q(R + "Input") + " UIInput", "add " + Q(Room + "/Close") + " TankUnity.OnClickCloseTeam",
+            };
+            string[] buttons = { "StartGame", "StartPre", "CancelP" };
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                s.Add("add " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady");
+                s.Add("set " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady m_Index " + i);
+            }
+            s.AddRange(Enumerable.Range(0, 7).Select(i => "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember"));
+            s.Add("prefab ui/TeamUI/TeamChat TankUnity.TeamChat");
+            s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(Lobby + "/FriendTip") + " JoyStick.Function.InviteTipPanel", "add " + Q(Lobby + "/QuitTip") + " JoyStick.Function.ExitTipPanel",
+                "add " + Q(Room) + " JoyStick.Function.ZuDuiPanel", "add " + Q(Lobby) + " " + T, Link(Lobby, T, "m_RealPanel", Room),
+                Link(Lobby, T, "m_FriendTip", Lobby + "/FriendTip"), Link(Lobby, T, "m_QuitTip", Lobby + "/QuitTip"), Link(Lobby, T, "m_StartButton", R + "StartGame"),
+                Link(Lobby, T, "m_PrepareButton", R + "StartPre"), Link(Lobby, T, "m_CancelButton", R + "CancelP"),
+                "link " + Q(Lobby) + " " + T + " m_FModes " + R + "ModePanel/ModeI1," + R + "ModePanel/ModeI2",
+                "link " + Q(Lobby) + " " + T + " m_Members " + string.Join(",", Enumerable.Range(0, 7).Select(i => Room + "/SubPanel/Slot" + i)) });
+            return s.ToArray();
+        }
+
+        /// <summary>The custom team's members as the room server lists them: the leader Max (77) and Tom (42), each with a tank model.</summary>
+        public static string Members(int maxTank, int tomTank)
+        {
+            return "server depot PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"77\",\"PlayerName\":\"Max\",\"Captain\":1,\"Ready\":1,\"Tank\":"
+                + maxTank + "},{\"Pos\":1,\"PlayerID\":\"42\",\"PlayerName\":\"Tom\",\"Ready\":0,\"Tank\":" + tomTank + "}]}";
+        }
+
+        public const string League = C + "/TeamWarPanel/RealPanel", Mine = League + "/MyLeague";
+
+        /// <summary>
+        /// The league (LeagueUIPanel on TeamWarPanel, its RealPanel with the pad panel TeamWarPanel:
+        /// the four tabs under ButtonObject, OnClickLeagueBtn by name, and the close LeagueOnCloseBtn),
+        /// opened by the main screen's TeamLeagueBtn; my league MyLeague (MyLeagueUIPanel) with the
+        /// overview MyLeagueInfoPanel (pad MyLeague; its rank info Infomation opened and closed by
+        /// OnClickInfomation), the ranking MyLeaguePanel (pad MyLeaguePanel; rows from the prefab
+        /// ui/ZhanBao/LeagueRankingItem), its player card RoleInfoPanel (pad MyLeagueRoleInfo) and
+        /// the player popup SeePlayerInfoPanel (pad SeePlayerInfo).
+        /// </summary>
+        public static string[] LeagueScreen()
+        {
+            List<string> s = new List<string> { "add " + Q(PadDepot.At(PadDepot.M) + "/Task") + " TankUnity.TaskUIPanel" };
+            s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", PadDepot.At(PadDepot.P), League));
+            s.AddRange(new[] { "MyLeagueInfoPanel", "MyLeague", "LeagueTeam", "SeniorPlayersPanel" }.Select(t => "add " + Q(League + "/ButtonObject/" + t) + " TankUnity.OnClickLeagueBtn"));
+            string info = Mine + "/MyLeagueInfoPanel/Infomation";
+            foreach (string button in new[] { Mine + "/MyLeagueInfoPanel/DengJiJieShao/InfomationBut", info + "/Close" })
+            {
+                s.Add("add " + Q(button) + " TankUnity.OnClickInfomation");
+                s.Add(Link(button, "TankUnity.OnClickInfomation", "m_InfomationPanel", info));
+            }
+            s.AddRange(new[] { "add " + Q(League + "/Close") + " TankUnity.LeagueOnCloseBtn", "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel") + " TankUnity.OnSocialRoleInfoDetail",
+                "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel/Close") + " TankUnity.OnClickCloseSocialRoleInfoDetail", "prefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn" });
+            s.AddRange(new[] { League, Mine + "/MyLeaguePanel", info, Mine + "/MyLeaguePanel/RoleInfoPanel", League + "/SeePlayerInfoPanel" }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(League + "/SeePlayerInfoPanel") + " JoyStick.Depot.League.SeePlayerInfo",
+                "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel") + " JoyStick.Depot.League.MyLeagueRoleInfo", "add " + Q(info) + " JoyStick.Depot.League.Infomation",
+                "add " + Q(Mine + "/MyLeagueInfoPanel") + " JoyStick.Depot.League.MyLeague", "add " + Q(Mine + "/MyLeaguePanel") + " JoyStick.Depot.League.MyLeaguePanel",
+                "add " + Q(Mine) + " TankUnity.MyLeagueUIPanel", "add " + Q(League) + " JoyStick.Depot.TeamWarPanel",
+                "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueUIPanel", Link(C + "/TeamWarPanel", "TankUnity.LeagueUIPanel", "m_RealPanel", League) });
+            return s.ToArray();
+        }
+
+        public const string Gamer = C + "/GamerInfoPanel", Rename = C + "/ChangeNamePanel";
+
+        /// <summary>
+        /// The player's record GamerInfoPanel (GameInfoUI, the pad panel JoyStick.Depot.RoleInfo:
+        /// the VIP, rename and share buttons, CloseButton back to the main screen), opened by the
+        /// main screen's head; the rename panel ChangeNamePanel (pad ChangeName) its rename button opens.
+        /// </summary>
+        public static string[] GamerInfo()
+        {
+            List<string> s = new List<string> { "add " + Q(Gamer) + " TankUnity.GameInfoUI", "add " + Q(Gamer + "/Contents/VIPSprite") + " TankUnity.OnClickVipForBaeInfo",
+                "add " + Q(Gamer + "/Contents/ChangeName") + " TankUnity.OnClickChangeButton", Link(Gamer + "/Contents/ChangeName", "TankUnity.OnClickChangeButton", "m_ChangeNamePanel", Rename),
+                "add " + Q(Gamer + "/Contents/XuanYao") + " TankUnity.OnClickXuanYao", "add " + Q(Rename + "/Input") + " UIInput",
+                "add " + Q(Rename + "/Close") + " OnCloseChangeNamePanel", Link(Rename + "/Close", "OnCloseChangeNamePanel", "m_CloseObject", Rename),
+                "add " + Q(Rename + "/QueRen") + " TankUnity.OnClickChangeQueRen", Link(Rename + "/QueRen", "TankUnity.OnClickChangeQueRen", "m_NameInput", Rename + "/Input") };
+            s.AddRange(Switch(Gamer + "/CloseButton", Gamer, PadDepot.At(PadDepot.P)));
+            s.AddRange(Switch(PadDepot.At(PadDepot.P) + "/TopLeftAnchor/Head", PadDepot.At(PadDepot.P), Gamer));
+            s.AddRange(new[] { "hide " + Q(Rename), "hide " + Q(Gamer), "add " + Q(Rename) + " JoyStick.Depot.ChangeName", "add " + Q(Gamer) + " JoyStick.Depot.RoleInfo" });
+            return s.ToArray();
+        }
+
+        /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
+        public static Pad Enter(params string[][] screens)
+        {
+            PanelUIController.OnDestroy();
+            Leave(null);
+            TeamUIPanel.s_NeedOpen = false;
+            TeamUIPanel.s_InviteList.Clear();
+            TeamUIPanel.s_HasShowInvite = false;
+            TeamUIPanel.s_MyTank = null;
+            TeamUIPanel.s_LeaderTank = null;
+            TeamUIPanel.s_isTeamLeader = false;
+            TeamUIPanel.s_TeamChatIndex = 0;
+            JoyStick.Depot.TeamWarPanel.jsTableIndex = 0;
+            JoyStick.Depot.League.MyLeaguePanel.mMyLeaguePanel = null;
+            JoyStick.Depot.League.SeePlayerInfo.mSeePlayerInfoControl = false;
+            GameManager.sDisplayShare = false;
+            // a player without tasks: the task panel does not open over the main screen by itself
+            TankNetDataHolder.sTaskType = null;
+            TankNetDataHolder.sTaskCornertipsCount = 0;
+            Pad pad = new Pad();
+            pad.EnterDepot(PadDepot.Scene().Concat(screens.SelectMany(s => s)).ToArray());
+            return pad;
+        }
+
+        /// <summary>The player leaves: the team room, the squad, the mail and the crew the screens got are not the next player's.</summary>
+        public static void Leave(Pad pad)
+        {
+            if (pad != null)
+            {
+                pad.Dispose();
+            }
+            TankNetDataHolder.s_InATeam = false;
+            TeamPanelController.Clear();
+            TeamPanelTotalController.sConfig = null;
+            TankNetDataHolder.sOfflineMsg.Clear();
+            TankNetDataHolder.sCurOfflineMsgTotalCount = 0;
+            TankNetDataHolder.sMessageCornertipsCount = 0;
+            MembersDataPool.Destroy();
+            TankNetDataHolder.sMemberItems = null;
+        }
+
+        /// <summary>
+        /// Presses MOVE until the widget at PATH has the pad's focus: the main screen's rows hold
+        /// the buttons the player's data shows.
+        /// </summary>
+        public static void Reach(Pad pad, string path, string move)
+        {
+            for (int i = 0; i < 12 && !Pad.Focused(path); i++)
+            {
+                pad.Keys(move);
+            }
+            Assert.True(Pad.Focused(path));
+        }
+
+        public static bool Shown(string path)
+        {
+            GameObject go = EngineHost.FindPath(path);
+            return (object)go != null && go.activeInHierarchy;
+        }
+    }
+
+    public class PadScreensTests : System.IDisposable
+    {
+        private Pad mPad;
+
+        public void Dispose()
+        {
+            PadScreens.Leave(mPad);
+        }
+
+        [Fact]
+        public void TheMailboxIsReadAndItsAttachmentsClaimedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.Mailbox());
+            mPad.Run("server depot TSM_MSGLIST {\"msgs\":[{\"id\":\"m1\",\"title\":\"Welcome\",\"items\":[{\"id\":1001,\"count\":2,\"position\":0},{\"id\":2001,\"count\":1,\"position\":1}]},"
+                + "{\"id\":\"m2\",\"title\":\"Notice\",\"isopen\":true}]}");
+            mPad.Scene.WaitFor(() => TankNetDataHolder.sOfflineMsg.Count == 2);
+            // the top bar's mail button opens the mailbox on its first mail
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/Message", Pad.Right);
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Depot.Message>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem0"));
+            mPad.Keys(Pad.Down);
+            Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem1"));
+
+            // the first mail opened: its attachments, then its button, claim them
+            mPad.Keys(Pad.Up, Pad.A);
+            string tween = PadScreens.MailList + "/MsgItem0/Tween";
+            Assert.True(PadScreens.Shown(tween));
+            Assert.True(Pad.Focused(tween + "/DaojuItemBasePanle/DaojuItem0"));
+            mPad.Keys(Pad.Right, Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_GETITEM {\"msgid\":\"m1\",\"position\":1}"));
+
+            // B closes the mail, then the mailbox: the main screen has the pad again
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(tween));
+            Assert.True(Pad.Focused(PadScreens.MailList + "/MsgItem0"));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Mail));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheCrewIsBrowsedAndAMemberLevelledUpWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.CrewScreen());
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2), CrewScene.M("m3", 103)));
+            mPad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
+            // down the main screen's rows to the crew button
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Function.MembersUIPanel>(Pad.Top);
+            string list = PadScreens.Crew + "/Center/MemberList", up = PadScreens.Crew + "/LevelUp";
+            mPad.Scene.WaitFor(() => Pad.Focused(list + "/0/BG"));
+            mPad.Keys(Pad.Down, Pad.Down);
+            Assert.True(Pad.Focused(list + "/200970001"));
+
+            // A shows the member and goes to its buttons; the first, level-up, opens its panel on the level-up button
+            mPad.Keys(Pad.A);
+            Assert.Equal("古德里安(2级)", mPad.Scene.Text(PadScreens.Crew + "/Center/MemberDetail/Name"));
+            Assert.True(Pad.Focused(PadScreens.Crew + "/Center/MemberDetail/LevelUp"));
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Function.MemberLevelUpPanel>(Pad.Top);
+            Assert.True(Pad.Focused(up + "/LevelUpdate"));
+
+            // up to the list, A enters it: the team's member asks first, Select picks it
+            mPad.Keys(Pad.Up, Pad.Up, Pad.A);
+            Assert.True(Pad.Focused(up + "/UpdateMemberList/Table/100000000"));
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Function.MemberSelectPanel>(Pad.Top);
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.True(EngineHost.FindPath(up + "/UpdateMemberList/Table/100000000").GetComponent<TankUpdateMember>().GetSelected());
+
+            // B leaves the list, down to the level-up button, Sure sends it
+            mPad.Keys(Pad.B, Pad.Down, Pad.Down, Pad.A);
+            Assert.IsType<JoyStick.Function.MemberPanel>(Pad.Top);
+            mPad.Keys(Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_MEMBER_LEVELUP {\"Id0\":\"m2\",\"Id1\":[\"m1\"]}"));
+
+            // B closes the level-up panel, B the crew screen
+            mPad.Keys(Pad.B, Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Crew));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/MemberQuick"));
+        }
+
+        [Fact]
+        public void TheSquadPageOfTheSocialScreenIsWorkedWithThePadAndItsChatSent()
+        {
+            mPad = PadScreens.Enter(PadScreens.SocialScreen());
+            PadScreens.Tips tips = new PadScreens.Tips();
+            mPad.Run("server depot TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}",
+                "server depot TSM_CORPS_UPDATE_ALL {\"id\":\"c1\",\"name\":\"Wolves\",\"number\":2,\"players\":[{\"id\":\"42\",\"name\":\"Tom\",\"corps_level\":1,\"player_state\":1,\"level\":3},"
+                + "{\"id\":\"43\",\"name\":\"Ann\",\"corps_level\":2,\"level\":4}]}");
+            mPad.Scene.WaitFor(() => TeamPanelController.sData != null);
+            // Y opens the function bar, its first button the social screen on the squad's first member
+            mPad.Keys(Pad.Y, Pad.A);
+            Assert.IsType<JoyStick.Function.SocialPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.Team + "/MemberPanel/Item0"));
+            mPad.Keys(Pad.Down);
+            Assert.True(Pad.Focused(PadScreens.Team + "/MemberPanel/Item3"));
+
+            // A opens the member's menu on its first entry; B closes it
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Function.TemaMenuPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.Team + "/ListMenu/Chat"));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Team + "/ListMenu"));
+
+            // right to the input, right to the send button: nothing typed is refused
+            mPad.Keys(Pad.Right, Pad.Right, Pad.A);
+            Assert.Equal(new[] { "不能发送空内容" }, tips.Said);
+            mPad.Keys(Pad.Left, Pad.A);
+            mPad.Run("type \"" + PadScreens.Team + "/Input\" gg all");
+            mPad.Keys(Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_CORPS_CHAT {\"chatText\":\"gg all\"}"));
+
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Social));
+            Assert.IsType<JoyStick.Function.JFunUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void AnInvitationIsTakenWithThePadAndTheTeamLobbyReadiedAndLeft()
+        {
+            mPad = PadScreens.Enter(PadScreens.TeamLobby());
+            mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.InviteTipPanel);
+            Assert.True(Pad.Focused(PadScreens.Lobby + "/FriendTip/Yes"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ACCEPT_INVITE {\"Tank\":\"t1\",\"whoID\":77}"));
+
+            // the room opens on the mode row; right, right is the ready button
+            mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}", PadScreens.Members(12005, 12005));
+            mPad.Scene.WaitFor(() => TeamUIPanel.s_LeaderTank != null);
+            Assert.IsType<JoyStick.Function.ZuDuiPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.Room + "/Team/ModePanel/ModeI1"));
+            mPad.Keys(Pad.Right, Pad.Right);
+            Assert.True(Pad.Focused(PadScreens.Room + "/Team/StartPre"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 64:6"));
+
+            // B asks to leave, A leaves
+            mPad.Keys(Pad.B);
+            Assert.IsType<JoyStick.Function.ExitTipPanel>(Pad.Top);
+            Assert.Equal("确定要退出队伍吗？", mPad.Scene.Text(PadScreens.Lobby + "/QuitTip/m_Tip"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 64:5"));
+        }
+
+        [Fact]
+        public void TheLeagueIsWorkedWithThePadItsRankInfoOpenedAndAPlayerSeen()
+        {
+            mPad = PadScreens.Enter(PadScreens.LeagueScreen());
+            mPad.Run("server depot TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}");
+            mPad.Scene.WaitFor(() => TeamPanelTotalController.sConfig != null);
+            // the second row's league button opens the league on its overview
+            mPad.Keys(Pad.Down);
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", Pad.Left);
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Depot.TeamWarPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.League + "/ButtonObject/MyLeagueInfoPanel"));
+            string info = PadScreens.Mine + "/MyLeagueInfoPanel/Infomation";
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.True(PadScreens.Shown(info));
+            Assert.IsType<JoyStick.Depot.League.Infomation>(Pad.Top);
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(info));
+
+            // RB: my league, its ranking from the server; down to the second player, A asks for the player
+            mPad.Keys(Pad.RB);
+            Assert.True(Pad.Focused(PadScreens.League + "/ButtonObject/MyLeague"));
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 68:4"));
+            mPad.Run("server depot TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":14,\"point_floor\":400,\"point_ceil\":600,"
+                + "\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2,\"point\":870}]}",
+                "server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":15}");
+            string rows = PadScreens.Mine + "/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem";
+            mPad.Scene.WaitFor(() => Pad.Focused(rows + "0"));
+            mPad.Keys(Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_FRIEND_DETAIL {\"szID\":\"71\"}"));
+            Assert.True(PadScreens.Shown(PadScreens.League + "/SeePlayerInfoPanel"));
+
+            // B closes the popup; the player's card comes and B closes it, then the league
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.League + "/SeePlayerInfoPanel"));
+            mPad.Run("server depot TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.League.MyLeagueRoleInfo);
+            Assert.Equal("Bea", mPad.Scene.Text(PadScreens.Mine + "/MyLeaguePanel/RoleInfoPanel/MingChengObject/MingChengLable"));
+            mPad.Keys(Pad.B, Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.League));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheDeathBoardIsWorkedWithThePadInBattle()
+        {
+            // the gamepad build's battle scene holds its hub too
+            JSHub.sEnableJs = true;
+            BattleScene battle = null;
+            try
+            {
+                battle = new BattleScene();
+                battle.Run("add Pad JoyStick.JSHub");
+                battle.Spawn();
+                string dead = "UI Root (2D)/Camera/DeadUI(Clone)";
+                battle.Die(1);
+                battle.Until(() => battle.Text(dead + "/1_Center/3_Revive") == "1次");
+                Assert.IsType<JsDeadUI>(Pad.Top);
+                Assert.True(Pad.Focused(dead + "/1_Center/3_Revive"));
+                // B: a board opened by the death has no close button to press
+                battle.Run("key " + Pad.B, "frames 1");
+                Assert.True(battle.Active(dead));
+                battle.Run("key " + Pad.A);
+                battle.Until(() => battle.Sent("[arena] 52:12").Count > 0);
+                battle.Run("server arena TSM_ARENA_RELIVE {\"Index\":0}");
+                battle.Until(() => !battle.Active(dead));
+            }
+            finally
+            {
+                JSHub.sEnableJs = false;
+                if (battle != null)
+                {
+                    battle.Dispose();
+                }
+            }
+        }
+    }
+}
