@@ -7,7 +7,8 @@ namespace Tests
 {
     /// <summary>
     /// The framing rules the links rest on: the receiver splits what arrives into packs whatever
-    /// the reads' boundaries, and a head whose length cannot be a pack stops the link.
+    /// the reads' boundaries, links read at once keep their packs apart, and a head whose length
+    /// cannot be a pack stops the link.
     /// </summary>
     public class NetFramingTests
     {
@@ -48,6 +49,19 @@ namespace Tests
             Assert.Equal(new[] { "20:1 10,11,12", "2:5 -" }, receiver.Packs);
             receiver.Read(52, 3, 99, 98);
             Assert.Equal("52:3 99,98", receiver.Packs[2]);
+        }
+
+        [Fact]
+        public void TwoLinksReadAtOnceEachGetTheirOwnPacks()
+        {
+            // the game reads each link on a thread of its own (the login and room links overlap)
+            Receiver login = new Receiver(), depot = new Receiver();
+            System.Threading.Tasks.Parallel.Invoke(
+                () => { for (int i = 0; i < 20000; i++) login.Read(4, 0, 2, 5); },
+                () => { for (int i = 0; i < 20000; i++) depot.Read(4, 0, 20, 3); });
+            Assert.All(login.Packs, p => Assert.Equal("2:5 -", p));
+            Assert.All(depot.Packs, p => Assert.Equal("20:3 -", p));
+            Assert.Equal(new[] { 20000, 20000 }, new[] { login.Packs.Count, depot.Packs.Count });
         }
 
         [Theory]

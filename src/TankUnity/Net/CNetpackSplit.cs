@@ -46,7 +46,6 @@ namespace TankUnity.Net
         }
 
         public static bool debugVerbose = false;
-        private static byte[] head = new byte[HeadLength];
 
         private void clear()
         {
@@ -65,6 +64,8 @@ namespace TankUnity.Net
             {
                return new TankNetPackDefine._TPACK_HEAD();
             }
+            // each reading thread (one a link) reads its head into a buffer of its own
+            byte[] head = new byte[HeadLength];
             head[0] = System.Convert.ToByte(list[0]);
             head[1] = System.Convert.ToByte(list[1]);
             head[2] = System.Convert.ToByte(list[2]);
