@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Reflection;
 using UnityEngine;
 
 namespace Example
@@ -106,7 +105,7 @@ namespace Example
         }
 
         /// <summary>A vector written x,y,z.</summary>
-        internal static Vector3 Vector(string text)
+        private static Vector3 Vector(string text)
         {
             string[] xyz = text.Split(',');
             return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));

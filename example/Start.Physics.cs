@@ -18,7 +18,8 @@ namespace Example
 
         /// <summary>
         /// touch PATH TARGET: the collider at PATH moves into the one at TARGET (the paths may hold
-        /// spaces): the scripts of each get OnTriggerEnter with the other's collider.
+        /// spaces): the scripts of each get OnTriggerEnter with the other's collider. touch X Y [N]:
+        /// a finger on the screen (Finger).
         /// </summary>
         private void Touch(string[] a)
         {

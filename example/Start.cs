@@ -35,7 +35,6 @@ namespace Example
             AddSceneCommands();
             AddLoginCommands();
             AddPhysicsCommands();
-
             AddBattleCommands();
         }
 
