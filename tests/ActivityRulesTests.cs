@@ -68,6 +68,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheDailyLeaguePanelOpensOnceALogin()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddLeaguePanel();
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("LeagueUIPanel"));
+            mDepot.Run("hide @LeagueUIPanel");
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => TankNetDataHolder.sWaitToOpenLeagueRanking);
+            mDepot.Run("frames 3");
+            Assert.False(mDepot.Shown("LeagueUIPanel"));
+
+            // logging out makes it due again for the next login
+            GameManager.Instance().GobackToLoginScene();
+            Assert.Equal(0, TankNetDataHolder.sFirsyOpenLeagueRanking);
+        }
+
+        [Fact]
         public void GiftCodesAreSentAndARefusalClearsTheInput()
         {
             mDepot = new ActivityDepot();

@@ -35,6 +35,9 @@ namespace Tests
             TankNetDataHolder.mUCActiveOpen = null;
             TankNetDataHolder.sUCActivyChannel = string.Empty;
             TankNetDataHolder.sCheckSelTanks = false;
+            TankNetDataHolder.sHaveGuideStatus = 0;
+            TankNetDataHolder.sWaitToOpenLeagueRanking = false;
+            TankNetDataHolder.sFirsyOpenLeagueRanking = 0;
             DepotMessage.isSeqLogin = false;
             DepotMessage.sAwardData = null;
             DepotMessage.isOpenGuideResultPanel = false;
@@ -217,6 +220,12 @@ namespace Tests
             "{\"type\":1,\"imgid\":2,\"vecInfo\":[{\"id\":201,\"drawstatus\":0,\"title\":\"每日签到\",\"desc\":\"登录游戏\"}]}]}";
 
         public const string TaskRows = "TaskPanel/CenterAnchor/Center/Content/TaskItem/";
+
+        /// <summary>The league panel (LeagueUIPanel_24), hidden, and its script listening on the league's button.</summary>
+        public void AddLeaguePanel()
+        {
+            Run("hide @LeagueUIPanel", "add @MainUI/League TankUnity.LeagueUIPanel", "frames 2");
+        }
     }
 
     /// <summary>
@@ -244,6 +253,15 @@ namespace Tests
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
             mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":4,\"id\":41,\"drawstatus\":5}", () => mDepot.Text("ActivityUI/m_JunXianBaseObject/JunXianItem0/junxian/Name") == "中士");
             Assert.False(mDepot.Shown("ActivityUI/m_JunXianBaseObject/JunXianItem1"));
+        }
+
+        [Fact]
+        public void DailyLeaguePanelOpensAfterTheActivityList()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddLeaguePanel();
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("LeagueUIPanel"));
+            Assert.Contains(318, mDepot.Commands);
         }
 
         [Fact]

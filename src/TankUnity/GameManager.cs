@@ -296,7 +296,7 @@ namespace TankUnity
 
             TankNetDataHolder.sSLimitTankDeleteStr = string.Empty;
             TankNetDataHolder.sWaitToOpenLeagueRanking = false;
-            TankNetDataHolder.sFirsyOpenLeagueRanking = -1;
+            TankNetDataHolder.sFirsyOpenLeagueRanking = 0;
             TeamUIPanel.s_MessageCacher.Clear();
             TankNetDataHolder.sScore = 0;
 

@@ -89,7 +89,7 @@ namespace TankUnity
 
         //------------------------ 联赛 ------------------------//
         public static bool sWaitToOpenLeagueRanking = false;
-        public static int sFirsyOpenLeagueRanking = -1;
+        public static int sFirsyOpenLeagueRanking = 0;
 
         //------------------------ 社交 ------------------------//
         public static List<TCltFriendInfo> sFriendsList = new List<TCltFriendInfo>();
