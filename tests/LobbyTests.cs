@@ -419,6 +419,21 @@ namespace Tests
         }
 
         [Fact]
+        public void BlackMarketMerchantLeavesWithHisShopAndIcon()
+        {
+            mScene = Lobby.Enter();
+            mScene.Run("server depot TSM_BLACK_MARKET_APPEAR {\"szAppear\":true,\"szType\":2}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.M + "/mBlackShopObject"));
+            mScene.Run("tap " + Lobby.M + "/mBlackShopObject", "server depot TSM_BLACK_MARKET_LIST {\"ItemInfo\":[{\"szGID\":\"g1\",\"szItemID\":\"1003\",\"szItemNum\":1}],\"szTime\":2}");
+            mScene.WaitFor(() => Lobby.Shown(Lobby.Shop));
+
+            mScene.Run("server depot TSM_BLACK_MARKET_APPEAR {\"szAppear\":false}");
+            mScene.WaitFor(() => !Lobby.Shown(Lobby.M + "/mBlackShopObject"));
+            Assert.False(Lobby.Shown(Lobby.Shop));
+            Assert.True(Lobby.Shown(Lobby.P));
+        }
+
+        [Fact]
         public void AutoBuyFillsTheSlotsAndTheSettingsGoToTheServer()
         {
             mScene = Lobby.Enter();

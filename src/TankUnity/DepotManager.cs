@@ -244,6 +244,10 @@ namespace TankUnity
                 {
                     MainUI.s_MainUI.ShowBlackShop();
                     MainUI.s_MainUI.ShowBlackShopEffect();
+                    if (!TankNetDataHolder.sBlackShopAppear.szAppear)   //黑市商人离开：关掉黑市和图标
+                    {
+                        MainUI.s_MainUI.HidenBlackShop();
+                    }
                 }
             }
             else if (Obj is PROTO_BLACK_MARKET.TSM_BLACK_MARKET_LIST)    //(72, 2) 黑市的商品（打开、刷新）
