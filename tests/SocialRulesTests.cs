@@ -51,7 +51,10 @@ namespace Tests
             mScene.Run(SocialScene.Mailbox);
             mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","items":[{"id":1001,"count":1,"position":0},{"id":2001,"count":1,"position":1}]},{"id":"m2","isopen":true}]}""", () => TankNetDataHolder.sOfflineMsg.Count == 2);
             Assert.Equal(1, TankNetDataHolder.sMessageCornertipsCount);
-            mScene.Server("""TSM_APPEND {"msg":{"id":"m0","title":"New"}}""", () => TankNetDataHolder.sOfflineMsg.Count == 3);
+            // the list sent again with one more: only that one is added
+            mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1"},{"id":"m3","isopen":true}]}""", () => TankNetDataHolder.sOfflineMsg.Count == 3);
+            Assert.Equal(1, TankNetDataHolder.sMessageCornertipsCount);
+            mScene.Server("""TSM_APPEND {"msg":{"id":"m0","title":"New"}}""", () => TankNetDataHolder.sOfflineMsg.Count == 4);
             Assert.Equal("m0", TankNetDataHolder.sOfflineMsg[0].id);
             Assert.Equal(2, TankNetDataHolder.sMessageCornertipsCount);
 

@@ -247,6 +247,21 @@ namespace Tests
         }
 
         [Fact]
+        public void DeleteAllLeavesTheMailWithAttachments()
+        {
+            mScene.Run(SocialScene.Mailbox);
+            mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","title":"Hello"},{"id":"m2","title":"Gift","items":[{"id":1001,"count":1,"position":0}]},{"id":"m3","title":"Notice","isopen":true}]}""",
+                () => TankNetDataHolder.sOfflineMsg.Count == 3);
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/MailButton\"", "tap \"" + SocialScene.Cam + "MessageUI/mAllDelete\"");
+            mScene.Login.WaitFor(() => mScene.Received("45:4"));
+            mScene.Server("""TSM_REMOVE {"count":2}""", () => mScene.Tips.Contains("成功删除2条消息"));
+            Assert.Equal(new[] { "m2" }, TankNetDataHolder.sOfflineMsg.Select(m => m.id));
+            Assert.EndsWith("Gift[-]", mScene.Text("MessageUI/baseObject/MsgItem0/MsgTitleLabel"));
+            Assert.False(mScene.Shown("MessageUI/baseObject/MsgItem1"));
+            Assert.Equal(1, TankNetDataHolder.sMessageCornertipsCount);
+        }
+
+        [Fact]
         public void ChatSendsMaskedWordsPrivateLinesAndShowsThePages()
         {
             mScene.Run(SocialScene.Chat);

@@ -1111,6 +1111,7 @@ namespace TankUnity
                         {
                             return;
                         }
+                        Data.msgs.RemoveAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => TankNetDataHolder.sOfflineMsg.Exists((PROTO_OFFLINEMSG.TOfflineMsg Held) => Held.id == Mail.id));     //已有的邮件不再加一遍
                         TankNetDataHolder.sOfflineMsg.AddRange(Data.msgs);
                         TankNetDataHolder.sCurOfflineMsgTotalCount = TankNetDataHolder.sOfflineMsg.Count;
                         TankNetDataHolder.sMessageCornertipsCount += Data.msgs.FindAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => !Mail.isopen).Count;
@@ -1136,6 +1137,10 @@ namespace TankUnity
                         PROTO_OFFLINEMSG.TSM_REMOVE Data = Obj as PROTO_OFFLINEMSG.TSM_REMOVE;
                         if (Data != null)
                         {
+                            //全部删除删掉的是没有附件的邮件（未读的先从角标里减掉）
+                            TankNetDataHolder.sMessageCornertipsCount -= TankNetDataHolder.sOfflineMsg.RemoveAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => Mail.items.Count == 0 && !Mail.isopen);
+                            TankNetDataHolder.sOfflineMsg.RemoveAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => Mail.items.Count == 0);
+                            TankNetDataHolder.sCurOfflineMsgTotalCount = TankNetDataHolder.sOfflineMsg.Count;
                             GameManager.SendMessage(SendType.Send_Game, new MessageObject(MsgType, (int)GameManager.OffLineMessageNetRequest.Light_NetRecv_Delete_Success, (int)Data.count));
                         }
                     }

@@ -529,6 +529,7 @@ namespace TankUnity
           str = str.Replace("X", num3.ToString());
           DepotMessage.SendGameMessage(0xd3, str);
         }
+        this.RefreshMsgByType();
       }
       // A page has arrived: fetch again while more remain, otherwise build the list.
       if ((Msg.mType == 0x3ea) && (Msg.mCmd == 0xb3))
