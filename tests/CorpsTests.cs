@@ -172,6 +172,17 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
         }
 
         [Fact]
+        public void SquadPageFollowsTheTeamsCountScoreAndRank()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Run("server depot TSM_CORPS_UPDATE_NUMBER {\"number\":4}\nserver depot TSM_CORPS_UPDATE_POINT {\"point\":1250}");
+            mDepot.Server("TSM_CORPS_UPDATE_RANK {\"rank\":3}", () => mDepot.Text("Social/mTeamPanel/Info/Rank") == "3");
+            Assert.Equal("4/20", mDepot.Text("Social/mTeamPanel/Info/Number"));
+            Assert.Equal("1250", mDepot.Text("Social/mTeamPanel/Info/Score"));
+        }
+
+        [Fact]
         public void SearchTeamsPageJoinAndCreate()
         {
             mDepot = new CorpsDepot();

@@ -1176,9 +1176,10 @@ namespace TankUnity
                     UpdateUIInfo.sZhanDuiNameSeted = false;
                     TeamPanelTotalController.OpenPanel();
                     break;
-                case 1: FightTeamManager.Update_Number(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_NUMBER); break;
-                case 2: FightTeamManager.Updata_Point(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_POINT); break;
-                case 3: FightTeamManager.Updata_Rank(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_RANK); break;
+                //人数、积分、排名：战队界面的标签也跟着改（273 的 1、2、3）
+                case 1: FightTeamManager.Update_Number(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_NUMBER); DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 1); break;
+                case 2: FightTeamManager.Updata_Point(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_POINT); DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 2); break;
+                case 3: FightTeamManager.Updata_Rank(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_RANK); DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 3); break;
                 case 14:
                     {
                         PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_GAME_STATE Data = Obj as PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_GAME_STATE;
