@@ -296,11 +296,17 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             mDepot.Run("tap Team/m_StartButton");
             mDepot.Got("64:12");
 
+            // the leader's tap on Eve's slot shows its close button, which asks to kick her
+            mDepot.Run("add Team/Slot1/m_Close TankUnity.OnClickExitOrKick\nadd Team/QuitTip/Yes TankUnity.OnClickRealExitOrKick\ntap Team/Slot1\ntap Team/Slot1/m_Close");
+            Assert.Equal("确定要将该队员踢出队伍吗？", mDepot.Text("Team/QuitTip/m_Tip"));
+            mDepot.Run("tap Team/QuitTip/Yes");
+            mDepot.Got("64:13 PROTO_CUSTOMTEAM.TCM_EXPEL_MENBER {\"menberID\":\"50\"}");
+
             // an invitation turned down, then the team left
             mDepot.Server("PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}", () => mDepot.Active("Team/FriendTip"));
             Assert.Equal("[ffff00]Max[-]邀请你加入他的队伍,是否同意？", mDepot.Text("Team/FriendTip/m_Tip"));
             mDepot.Run("add Team/FriendTip/No TankUnity.OnClickRejectInvite\ntap Team/FriendTip/No\nadd Team/m_Close TankUnity.OnClickExitOrKick\n"
-                + "tap Team/m_Close\nadd Team/QuitTip/Yes TankUnity.OnClickRealExitOrKick\ntap Team/QuitTip/Yes");
+                + "tap Team/m_Close\ntap Team/QuitTip/Yes");
             mDepot.Got("64:4 PROTO_CUSTOMTEAM.TCM_DECLINE_INVITE {\"whoID\":77}");
             mDepot.Got("64:5");
         }

@@ -27,7 +27,8 @@ namespace TankUnity
 
         void OnClick()
         {
-            ShowTip(false);
+            //选中的队友那一格上的关闭按钮是踢人（与手柄的 OnClickTeamer 一样），其余的是退出队伍
+            ShowTip(TeamUIPanel.s_CurTank != null && TeamUIPanel.s_CurTank.m_Close == gameObject);
         }
 
         public void OnClickTeamer()
