@@ -321,6 +321,11 @@ class InvitationFightMainScene: InvitationFightSceneBase
 	private void UpdatePlayerTank(string playerID, uint tankID)
 	{
 		RoomPlayerItem playerItem = FindItemById(playerID);
+		ROOM_PLAYER data = GetPlayerDataById(playerID);
+		if (data != null)
+		{
+			data.tank_id = tankID;
+		}
 		if (playerItem != null)
 		{
 			playerItem.UpdateTank(tankID);

@@ -243,6 +243,9 @@ namespace Tests
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHALLENGE_CHANGE_TANK {"tank_id":"t2"}"""));
             Assert.True(mScene.Shown(InviteScene.Room + "RoomPanel"));
             mScene.Server("""TSM_CHALLENGE_CHANGE_TANK_REPLY {"player_id":"42","tank_id":22003}""", () => mScene.Text(InviteScene.Red, "TankName") == "虎式");
+            // a player joining redraws the seats: Tom keeps his new tank
+            mScene.Join(InviteScene.Ann);
+            Assert.Equal("虎式", mScene.Text(InviteScene.Red, "TankName"));
 
             const string Map = InviteScene.Room + "RoomPanel/Child_Middle/Child_Top/MapPanel/";
             mScene.Run(InviteScene.Tap(Map + "ButtonChangeMap"), InviteScene.Tap(InviteScene.Room + "ChangeMapPanel/Content/Map/MapGrid/MapGridItem001(Clone)"),
