@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using FightTeamGridEvents;
 
@@ -35,6 +36,31 @@ public abstract class FightTeamGridItem
         if (mEventHandler != null)
         {
             mEventHandler(gridItem, eventType, itemData);
+        }
+    }
+
+    /// <summary>
+    /// 列表 Grid 换成 Datas 的行：旧的行销毁，每条数据一行 prefab ui/FightTeam/Name（名为 Name 加序号），由新的 T 填好。
+    /// </summary>
+    public static void FillGrid<T>(Transform Grid, string Name, List<FightTeamGridItemDatabase> Datas, OnEventHandler EventHandler) where T : FightTeamGridItem, new()
+    {
+        for (int i = Grid.childCount - 1; i >= 0; i--)
+        {
+            Transform lOld = Grid.GetChild(i);
+            lOld.parent = null;
+            Object.Destroy(lOld.gameObject);
+        }
+        GameObject lPrefab = TankUnity.ResourceManager.LoadResource<GameObject>(FightTeamSceneManager.PREFAB_PATH + Name);
+        for (int i = 0; i < Datas.Count; i++)
+        {
+            GameObject lRow = NGUITools.AddChild(Grid.gameObject, lPrefab);
+            lRow.name = Name + i;
+            new T().Init(lRow, Datas[i], EventHandler);
+        }
+        UIGrid lUIGrid = Grid.GetComponent<UIGrid>();
+        if (lUIGrid != null)
+        {
+            lUIGrid.repositionNow = true;
         }
     }
 

@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// 战队界面管理: each fight-team screen (FightTeamSceneType) is the prefab
 /// "ui/FightTeam/" + its name, opened once under the UI camera and reused; data updates go to
-/// the screen's IFightTeamDataInterface scripts. The setting screen is set up when it is made and
-/// shows the team's join type each time it opens.
+/// the screen's IFightTeamDataInterface scripts. The setting screen and the confirm box are set up
+/// when they are made; the setting screen shows the team's join type each time it opens.
 /// </summary>
 public static class FightTeamSceneManager
 {
@@ -43,6 +43,12 @@ public static class FightTeamSceneManager
             if (lSetting != null)
             {
                 lSetting.Init();
+            }
+            //确认框：按钮与两行文字
+            FightTeamMessageBox lBox = lScene.GetComponent<FightTeamMessageBox>();
+            if (lBox != null)
+            {
+                lBox.InitMessageBox();
             }
         }
         lScene.SetActive(true);

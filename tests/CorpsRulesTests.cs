@@ -99,6 +99,48 @@ namespace Tests
         }
 
         [Fact]
+        public void APlainMemberHasNoLeadersToolsOnTheTeamScreen()
+        {
+            mDepot = new CorpsDepot();
+            // Tom is a plain member, Ann the captain
+            mDepot.TeamScreen(CorpsDepot.WOLVES.Replace("\"name\":\"Tom\",\"corps_level\":1", "\"name\":\"Tom\",\"corps_level\":2")
+                .Replace("\"name\":\"Ann\",\"corps_level\":2", "\"name\":\"Ann\",\"corps_level\":1"));
+            Assert.False(mDepot.Active("TeamInformation/RequestButton") || mDepot.Active("TeamInformation/SettingButton") || mDepot.Active("TeamInformation/AnnouncementButton"));
+            // on the captain: no kick, no appointment, no handing over
+            mDepot.Run("tap TeamInformation/Grid/MemberInfoItem0");
+            Assert.True(mDepot.Active("TeamInformation/Menu/Items/Info"));
+            Assert.False(mDepot.Active("TeamInformation/Menu/Items/Kickout") || mDepot.Active("TeamInformation/Menu/Items/UpgradeViceCaptain")
+                || mDepot.Active("TeamInformation/Menu/Items/TransferTeamleader"));
+            // on another member: no promotion
+            mDepot.Run("tap TeamInformation/Menu\ntap TeamInformation/Grid/MemberInfoItem2");
+            Assert.False(mDepot.Active("TeamInformation/Menu/Items/UpgradeViceCaptain") || mDepot.Active("TeamInformation/Menu/Items/Kickout"));
+            // his own row has no menu
+            mDepot.Run("tap TeamInformation/Menu\ntap TeamInformation/Grid/MemberInfoItem1");
+            Assert.False(mDepot.Active("TeamInformation/Menu"));
+        }
+
+        [Fact]
+        public void TeamScreenAsksFirstFiltersTheAnnouncementAndClosesWithTheTeam()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.TeamScreen(CorpsDepot.WOLVES);
+            // a kick cancelled in the confirm box sends nothing
+            mDepot.Run("tap TeamInformation/Grid/MemberInfoItem2\ntap TeamInformation/Menu/Items/Kickout");
+            Assert.Equal("[a0b9cd]确定将队员Bob踢出战队？", mDepot.Text("FightTeamMessageBox/Message1"));
+            mDepot.Run("tap FightTeamMessageBox/Cancel\nframes 5");
+            Assert.False(mDepot.Scene.Received("depot", "67:4"));
+            // an announcement with a filtered word is not sent; one the server refuses keeps the dialog
+            mDepot.Run("tap TeamInformation/AnnouncementButton\ntype AnnouncementDialog/Input 操你\ntap AnnouncementDialog/Confirm\nframes 5");
+            Assert.Contains("公告内容含有非法字符,请重新输入", mDepot.Tips);
+            Assert.False(mDepot.Scene.Received("depot", "67:12"));
+            mDepot.Server("TSM_CORPS_COMMOND_MESSAGE {\"message\":\"x\",\"result\":1}", () => mDepot.Tips.Contains("修改公告失败"));
+            Assert.True(mDepot.Active("AnnouncementDialog"));
+            // the team dissolved: its screen and the dialog close
+            mDepot.Server("67:21", () => !mDepot.Active("TeamInformation"));
+            Assert.False(mDepot.Active("AnnouncementDialog"));
+        }
+
+        [Fact]
         public void PlayerDetailsGoToTheDialogOnlyWhenTheSquadAskedForThem()
         {
             mDepot = new CorpsDepot();

@@ -128,6 +128,23 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             return (object)go != null && go.activeInHierarchy;
         }
 
+        /// <summary>The team button and the fight team's screens it opens (README's fight-team lines).</summary>
+        public const string TEAM_SCREEN = @"add Main/1_Fun9_zhandui TankUnity.DepotFactionButton
+prefab ui/FightTeam/TeamInformation FightTeamInformation
+hide ui/FightTeam/MemberInfoItem:Captain
+hide ui/FightTeam/MemberInfoItem:ViceCaptain
+prefab ui/FightTeam/FightTeamMessageBox FightTeamMessageBox
+prefab ui/FightTeam/RequestJoinTeam FightTeamRequestJoin
+prefab ui/FightTeam/TeamSetting FightTeamSetting";
+
+        /// <summary>The team's information screen, opened by the team button, with TEAM (TSM_CORPS_UPDATE_ALL) on it.</summary>
+        public void TeamScreen(string team)
+        {
+            Run(TEAM_SCREEN);
+            Server(team, () => FightTeamManager.Corps_Update_All_Obj != null);
+            Run("tap Main/1_Fun9_zhandui");
+        }
+
         /// <summary>The squad screen with Wolves on it.</summary>
         public void SquadOfWolves()
         {
@@ -180,6 +197,27 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             mDepot.Server("TSM_CORPS_UPDATE_RANK {\"rank\":3}", () => mDepot.Text("Social/mTeamPanel/Info/Rank") == "3");
             Assert.Equal("4/20", mDepot.Text("Social/mTeamPanel/Info/Number"));
             Assert.Equal("1250", mDepot.Text("Social/mTeamPanel/Info/Score"));
+        }
+
+        [Fact]
+        public void TeamScreenAppointsAViceCaptainAndDemotesHim()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.TeamScreen(CorpsDepot.WOLVES);
+            Assert.Equal("Wolves", mDepot.Text("TeamInformation/TeamName"));
+            Assert.Equal("[a0b9cd]Ann", mDepot.Text("TeamInformation/Grid/MemberInfoItem1/Name"));
+            // the captain's menu on a plain member: promote, and kick
+            mDepot.Run("tap TeamInformation/Grid/MemberInfoItem1");
+            Assert.True(mDepot.Active("TeamInformation/Menu/Items/Kickout"));
+            mDepot.Run("tap TeamInformation/Menu/Items/UpgradeViceCaptain");
+            Assert.Equal("[a0b9cd]确定将队员Ann任命为战队副队长？", mDepot.Text("FightTeamMessageBox/Message1"));
+            mDepot.Run("tap FightTeamMessageBox/Confirm");
+            mDepot.Got("67:13 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPOINT {\"appoint\":1,\"id\":\"43\"}");
+            mDepot.Server("TSM_CORPS_COMMOND_MEMBER_APPOINT {\"id\":\"43\",\"appoint\":1,\"result\":2}", () => mDepot.Active("TeamInformation/Grid/MemberInfoItem1/ViceCaptain"));
+
+            mDepot.Run("tap TeamInformation/Grid/MemberInfoItem1\ntap TeamInformation/Menu/Items/DemoteMember\ntap FightTeamMessageBox/Confirm");
+            mDepot.Got("67:13 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPOINT {\"appoint\":0,\"id\":\"43\"}");
+            mDepot.Server("TSM_CORPS_COMMOND_MEMBER_APPOINT {\"id\":\"43\",\"appoint\":0,\"result\":2}", () => !mDepot.Active("TeamInformation/Grid/MemberInfoItem1/ViceCaptain"));
         }
 
         [Fact]
@@ -242,21 +280,34 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
         }
 
         [Fact]
-        public void JoinRequestsAndJoinType()
+        public void JoinRequestsJoinTypeAndAnnouncementFromTheTeamScreen()
         {
             mDepot = new CorpsDepot();
-            mDepot.SquadOfWolves();
-            mDepot.Run("server depot TSM_CORPS_COMMOND_APPLY_EXE");
+            mDepot.TeamScreen(CorpsDepot.WOLVES);
+            mDepot.Run("tap TeamInformation/RequestButton");
             mDepot.Got("67:14 PROTO_CORPS.TCM_CORPS_COMMOND_APPLY_LIST {\"page\":1}");
+            mDepot.Server("TSM_CORPS_COMMOND_APPLY_LIST {\"players\":[{\"id\":\"50\",\"name\":\"Eve\"},{\"id\":\"51\",\"name\":\"Max\"}]}",
+                () => mDepot.Active("RequestJoinTeam/Grid/RequestJoinItem1"));
+            Assert.Equal("目前有2个申请", mDepot.Text("RequestJoinTeam/Count"));
+            mDepot.Run("tap RequestJoinTeam/Grid/RequestJoinItem0/Accept\ntap RequestJoinTeam/Grid/RequestJoinItem1/Reject");
+            mDepot.Got("67:15 PROTO_CORPS.TCM_CORPS_COMMOND_APPLY_EXE {\"agree\":1,\"id\":\"50\"}");
+            mDepot.Got("67:15 PROTO_CORPS.TCM_CORPS_COMMOND_APPLY_EXE {\"agree\":0,\"id\":\"51\"}");
+            // the server's answer: the page is asked again
+            mDepot.Run("server depot TSM_CORPS_COMMOND_APPLY_EXE");
+            mDepot.WaitFor(() => mDepot.Scene.Count("depot", "67:14") == 2);
 
-            mDepot.Run("prefab ui/FightTeam/TeamSetting FightTeamSetting");
-            FightTeamSceneManager.OpenScene(FightTeamSceneType.TeamSetting);
+            mDepot.Run("tap TeamInformation/SettingButton");
             Assert.Equal("任何人都可加入", mDepot.Text("TeamSetting/JoinType"));
             mDepot.Run("tap TeamSetting/RightButton\ntap TeamSetting/Confirm");
             mDepot.Got("67:16 PROTO_CORPS.TCM_CORPS_COMMOND_CHANGE_TYPE {\"type\":1}");
             mDepot.Server("TSM_CORPS_COMMOND_CHANGE_TYPE {\"ret\":1,\"type\":1}", () => mDepot.Tips.Contains("战队加入类型已更改为需要批准方可加入"));
             Assert.Equal(PROTO_CORPS.CORPS_JOIN_TYPE.CORPS_JOIN_VALIDATE, FightTeamManager.Corps_Update_All_Obj.type);
             Assert.False(mDepot.Active("TeamSetting"));
+
+            mDepot.Run("tap TeamInformation/AnnouncementButton\ntype AnnouncementDialog/Input Training at eight\ntap AnnouncementDialog/Confirm");
+            mDepot.Got("67:12 PROTO_CORPS.TCM_CORPS_COMMOND_MESSAGE {\"message\":\"Training at eight\"}");
+            mDepot.Server("TSM_CORPS_COMMOND_MESSAGE {\"message\":\"Training at eight\"}", () => mDepot.Text("TeamInformation/Announcement") == "Training at eight");
+            Assert.False(mDepot.Active("AnnouncementDialog"));
         }
 
         [Fact]
