@@ -128,6 +128,23 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             return (object)go != null && go.activeInHierarchy;
         }
 
+        /// <summary>The team button and the fight team's screens it opens (README's fight-team lines).</summary>
+        public const string TEAM_SCREEN = @"add Main/1_Fun9_zhandui TankUnity.DepotFactionButton
+prefab ui/FightTeam/TeamInformation FightTeamInformation
+hide ui/FightTeam/MemberInfoItem:Captain
+hide ui/FightTeam/MemberInfoItem:ViceCaptain
+prefab ui/FightTeam/FightTeamMessageBox FightTeamMessageBox
+prefab ui/FightTeam/RequestJoinTeam FightTeamRequestJoin
+prefab ui/FightTeam/TeamSetting FightTeamSetting";
+
+        /// <summary>The team's information screen, opened by the team button, with TEAM (TSM_CORPS_UPDATE_ALL) on it.</summary>
+        public void TeamScreen(string team)
+        {
+            Run(TEAM_SCREEN);
+            Server(team, () => FightTeamManager.Corps_Update_All_Obj != null);
+            Run("tap Main/1_Fun9_zhandui");
+        }
+
         /// <summary>The squad screen with Wolves on it.</summary>
         public void SquadOfWolves()
         {
@@ -169,6 +186,38 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             Assert.Contains("战队已经解散", mDepot.Tips);
             mDepot.WaitFor(() => mDepot.Active("Social/mNotTeamPanel") && !mDepot.Active("Social/mTeamPanel"));
             mDepot.WaitFor(() => mDepot.Text("Main/mZhanDuiName") == "无战队");
+        }
+
+        [Fact]
+        public void SquadPageFollowsTheTeamsCountScoreAndRank()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Run("server depot TSM_CORPS_UPDATE_NUMBER {\"number\":4}\nserver depot TSM_CORPS_UPDATE_POINT {\"point\":1250}");
+            mDepot.Server("TSM_CORPS_UPDATE_RANK {\"rank\":3}", () => mDepot.Text("Social/mTeamPanel/Info/Rank") == "3");
+            Assert.Equal("4/20", mDepot.Text("Social/mTeamPanel/Info/Number"));
+            Assert.Equal("1250", mDepot.Text("Social/mTeamPanel/Info/Score"));
+        }
+
+        [Fact]
+        public void TeamScreenAppointsAViceCaptainAndDemotesHim()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.TeamScreen(CorpsDepot.WOLVES);
+            Assert.Equal("Wolves", mDepot.Text("TeamInformation/TeamName"));
+            Assert.Equal("[a0b9cd]Ann", mDepot.Text("TeamInformation/Grid/MemberInfoItem1/Name"));
+            // the captain's menu on a plain member: promote, and kick
+            mDepot.Run("tap TeamInformation/Grid/MemberInfoItem1");
+            Assert.True(mDepot.Active("TeamInformation/Menu/Items/Kickout"));
+            mDepot.Run("tap TeamInformation/Menu/Items/UpgradeViceCaptain");
+            Assert.Equal("[a0b9cd]确定将队员Ann任命为战队副队长？", mDepot.Text("FightTeamMessageBox/Message1"));
+            mDepot.Run("tap FightTeamMessageBox/Confirm");
+            mDepot.Got("67:13 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPOINT {\"appoint\":1,\"id\":\"43\"}");
+            mDepot.Server("TSM_CORPS_COMMOND_MEMBER_APPOINT {\"id\":\"43\",\"appoint\":1,\"result\":2}", () => mDepot.Active("TeamInformation/Grid/MemberInfoItem1/ViceCaptain"));
+
+            mDepot.Run("tap TeamInformation/Grid/MemberInfoItem1\ntap TeamInformation/Menu/Items/DemoteMember\ntap FightTeamMessageBox/Confirm");
+            mDepot.Got("67:13 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPOINT {\"appoint\":0,\"id\":\"43\"}");
+            mDepot.Server("TSM_CORPS_COMMOND_MEMBER_APPOINT {\"id\":\"43\",\"appoint\":0,\"result\":2}", () => !mDepot.Active("TeamInformation/Grid/MemberInfoItem1/ViceCaptain"));
         }
 
         [Fact]
@@ -231,21 +280,34 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
         }
 
         [Fact]
-        public void JoinRequestsAndJoinType()
+        public void JoinRequestsJoinTypeAndAnnouncementFromTheTeamScreen()
         {
             mDepot = new CorpsDepot();
-            mDepot.SquadOfWolves();
-            mDepot.Run("server depot TSM_CORPS_COMMOND_APPLY_EXE");
+            mDepot.TeamScreen(CorpsDepot.WOLVES);
+            mDepot.Run("tap TeamInformation/RequestButton");
             mDepot.Got("67:14 PROTO_CORPS.TCM_CORPS_COMMOND_APPLY_LIST {\"page\":1}");
+            mDepot.Server("TSM_CORPS_COMMOND_APPLY_LIST {\"players\":[{\"id\":\"50\",\"name\":\"Eve\"},{\"id\":\"51\",\"name\":\"Max\"}]}",
+                () => mDepot.Active("RequestJoinTeam/Grid/RequestJoinItem1"));
+            Assert.Equal("目前有2个申请", mDepot.Text("RequestJoinTeam/Count"));
+            mDepot.Run("tap RequestJoinTeam/Grid/RequestJoinItem0/Accept\ntap RequestJoinTeam/Grid/RequestJoinItem1/Reject");
+            mDepot.Got("67:15 PROTO_CORPS.TCM_CORPS_COMMOND_APPLY_EXE {\"agree\":1,\"id\":\"50\"}");
+            mDepot.Got("67:15 PROTO_CORPS.TCM_CORPS_COMMOND_APPLY_EXE {\"agree\":0,\"id\":\"51\"}");
+            // the server's answer: the page is asked again
+            mDepot.Run("server depot TSM_CORPS_COMMOND_APPLY_EXE");
+            mDepot.WaitFor(() => mDepot.Scene.Count("depot", "67:14") == 2);
 
-            mDepot.Run("prefab ui/FightTeam/TeamSetting FightTeamSetting");
-            FightTeamSceneManager.OpenScene(FightTeamSceneType.TeamSetting);
+            mDepot.Run("tap TeamInformation/SettingButton");
             Assert.Equal("任何人都可加入", mDepot.Text("TeamSetting/JoinType"));
             mDepot.Run("tap TeamSetting/RightButton\ntap TeamSetting/Confirm");
             mDepot.Got("67:16 PROTO_CORPS.TCM_CORPS_COMMOND_CHANGE_TYPE {\"type\":1}");
             mDepot.Server("TSM_CORPS_COMMOND_CHANGE_TYPE {\"ret\":1,\"type\":1}", () => mDepot.Tips.Contains("战队加入类型已更改为需要批准方可加入"));
             Assert.Equal(PROTO_CORPS.CORPS_JOIN_TYPE.CORPS_JOIN_VALIDATE, FightTeamManager.Corps_Update_All_Obj.type);
             Assert.False(mDepot.Active("TeamSetting"));
+
+            mDepot.Run("tap TeamInformation/AnnouncementButton\ntype AnnouncementDialog/Input Training at eight\ntap AnnouncementDialog/Confirm");
+            mDepot.Got("67:12 PROTO_CORPS.TCM_CORPS_COMMOND_MESSAGE {\"message\":\"Training at eight\"}");
+            mDepot.Server("TSM_CORPS_COMMOND_MESSAGE {\"message\":\"Training at eight\"}", () => mDepot.Text("TeamInformation/Announcement") == "Training at eight");
+            Assert.False(mDepot.Active("AnnouncementDialog"));
         }
 
         [Fact]
@@ -285,11 +347,17 @@ add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
             mDepot.Run("tap Team/m_StartButton");
             mDepot.Got("64:12");
 
+            // the leader's tap on Eve's slot shows its close button, which asks to kick her
+            mDepot.Run("add Team/Slot1/m_Close TankUnity.OnClickExitOrKick\nadd Team/QuitTip/Yes TankUnity.OnClickRealExitOrKick\ntap Team/Slot1\ntap Team/Slot1/m_Close");
+            Assert.Equal("确定要将该队员踢出队伍吗？", mDepot.Text("Team/QuitTip/m_Tip"));
+            mDepot.Run("tap Team/QuitTip/Yes");
+            mDepot.Got("64:13 PROTO_CUSTOMTEAM.TCM_EXPEL_MENBER {\"menberID\":\"50\"}");
+
             // an invitation turned down, then the team left
             mDepot.Server("PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}", () => mDepot.Active("Team/FriendTip"));
             Assert.Equal("[ffff00]Max[-]邀请你加入他的队伍,是否同意？", mDepot.Text("Team/FriendTip/m_Tip"));
             mDepot.Run("add Team/FriendTip/No TankUnity.OnClickRejectInvite\ntap Team/FriendTip/No\nadd Team/m_Close TankUnity.OnClickExitOrKick\n"
-                + "tap Team/m_Close\nadd Team/QuitTip/Yes TankUnity.OnClickRealExitOrKick\ntap Team/QuitTip/Yes");
+                + "tap Team/m_Close\ntap Team/QuitTip/Yes");
             mDepot.Got("64:4 PROTO_CUSTOMTEAM.TCM_DECLINE_INVITE {\"whoID\":77}");
             mDepot.Got("64:5");
         }
