@@ -29,14 +29,14 @@ namespace Tests
             // claimable: first recharge, one fuel, one rank, one notice
             Assert.Equal(4, TankNetDataHolder.sActivityCornertipsCount);
 
-            mDepot.Run("tap @ActivityUI/m_TypeBaseObject/TypeItem0");
-            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityUI/mContentOb/active1/Rechange/Background"));
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem0");
+            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
             mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":1,\"id\":11,\"drawstatus\":2,\"error\":\"还没有充值\"}", () => mDepot.Tips.Contains("还没有充值"));
-            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityUI/mContentOb/active1/Rechange/Background"));
+            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
             Assert.Equal(4, TankNetDataHolder.sActivityCornertipsCount);
 
             mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":1,\"id\":11,\"drawstatus\":5}", () => TankNetDataHolder.sActivityCornertipsCount == 3);
-            Assert.Equal("AHaveGetBlack3", mDepot.Sprite("ActivityUI/mContentOb/active1/Rechange/Background"));
+            Assert.Equal("AHaveGetBlack3", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
             Assert.True(TankNetDataHolder.sBShouChongGetAwardSuccees);
         }
 
@@ -48,10 +48,10 @@ namespace Tests
             mDepot.Run("add @BuyPanelRoot TankUnity.BuyPanelTotalController", "hide @BuyPanelRoot/mBuyPanel");
             mDepot.Server("TSM_ACTIVE_INIT", "{\"vecType\":[{\"type\":1,\"imgid\":1,\"vecInfo\":[{\"id\":11,\"drawstatus\":2}]},{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":42,\"drawstatus\":2,\"title\":\"中士\"}]},{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":51,\"title\":\"a\",\"desc\":\"x\"}]}]}",
                 () => TankNetDataHolder.sActiveType != null);
-            mDepot.Server("TSM_NoticeInit", "{\"id\":51}", () => mDepot.Shown("ActivityUI/mContentOb/active5"));
-            mDepot.Run("tap @ActivityUI/m_TypeBaseObject/TypeItem1", "tap @ActivityUI/m_JunXianBaseObject/JunXianItem0/Get",
-                "tap @ActivityUI/m_TypeBaseObject/TypeItem0", "tap @ActivityUI/mContentOb/active1/Rechange", "frames 5");
-            Assert.Equal("ARechargeUp", mDepot.Sprite("ActivityUI/mContentOb/active1/Rechange/Background"));
+            mDepot.Server("TSM_NoticeInit", "{\"id\":51}", () => mDepot.Shown("ActivityPanel/mContentOb/active5"));
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem1", "tap @ActivityPanel/m_JunXianBaseObject/JunXianItem0/Get",
+                "tap @ActivityPanel/m_TypeBaseObject/TypeItem0", "tap @ActivityPanel/mContentOb/active1/Rechange", "frames 5");
+            Assert.Equal("ARechargeUp", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
             Assert.True(mDepot.Shown("BuyPanelRoot/mBuyPanel"));
             Assert.False(mDepot.Got("TCM_ACTIVE_DRAW"));
         }
@@ -64,7 +64,7 @@ namespace Tests
             TankNetDataHolder.sWaitToOpenLeagueRanking = false;
             mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => TankNetDataHolder.sWaitToOpenLeagueRanking);
             mDepot.Run("frames 3");
-            Assert.False(mDepot.Find("ActivityUI").activeSelf);
+            Assert.False(mDepot.Find("ActivityPanel").activeSelf);
         }
 
         [Fact]
@@ -73,12 +73,12 @@ namespace Tests
             mDepot = new ActivityDepot();
             mDepot.AddActivityWindow();
             mDepot.OpenActivitiesOnNotice(51);
-            mDepot.Run("tap @ActivityUI/m_TypeBaseObject/TypeItem4", "type @ActivityUI/mContentOb/active6/Content/Input  AB12 ",
-                "tap @ActivityUI/mContentOb/active6/Content/Exchange");
-            Assert.Equal("礼包兑换", mDepot.Text("ActivityUI/mContentOb/active6/Content/ExchangeTitle"));
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem4", "type @ActivityPanel/mContentOb/active6/Content/Input  AB12 ",
+                "tap @ActivityPanel/mContentOb/active6/Content/Exchange");
+            Assert.Equal("礼包兑换", mDepot.Text("ActivityPanel/mContentOb/active6/Content/ExchangeTitle"));
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_GIFT_DRAW {\"code\":\"AB12\"}"));
             mDepot.Server("TSM_GIFT_DRAW", "{\"bsuc\":false,\"error\":\"礼包码无效\"}", () => mDepot.Tips.Contains("礼包码无效"));
-            Assert.Equal("", mDepot.Text("ActivityUI/mContentOb/active6/Content/Input"));
+            Assert.Equal("", mDepot.Text("ActivityPanel/mContentOb/active6/Content/Input"));
 
             mDepot.Server("TSM_GIFT_DRAW", "{\"bsuc\":true}", () => mDepot.Tips.Contains("你的礼包已经发放到邮件里，请注意查收"));
         }
@@ -93,19 +93,19 @@ namespace Tests
             mDepot.Server("TSM_CHANNEL_GIFT_ECHO", "{\"channel\":\"UC\"}", () => TankNetDataHolder.sUCActivyChannel == "UC");
             mDepot.OpenActivitiesOnNotice(51);
             // the channel's tab comes first
-            Assert.Equal("ATypeUpIcon7", mDepot.Sprite("ActivityUI/m_TypeBaseObject/TypeItem0/baseBG"));
-            mDepot.Run("tap @ActivityUI/m_TypeBaseObject/TypeItem0");
+            Assert.Equal("ATypeUpIcon7", mDepot.Sprite("ActivityPanel/m_TypeBaseObject/TypeItem0/baseBG"));
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem0");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_CHANNEL_GIFT_COMMOND_INFO {\"channel\":\"UC\"}"));
             mDepot.Server("TSM_CHANNEL_GIFT_INFO", "{\"gifts\":[{\"type\":1,\"title\":\"新手礼包\",\"content\":\"九游\",\"icon_id\":2002,\"state\":0,\"items\":[{\"id\":2001,\"number\":2},{\"id\":2002,\"number\":1},{\"id\":1001,\"number\":3}]},{\"type\":2,\"title\":\"等级礼包\",\"state\":2}]}",
-                () => mDepot.Find("ActivityUI/m_UCAwardBaseObject/1000001") != null);
-            Assert.Equal("经验卡*2,金币袋*1\n修理包*3", mDepot.Text("ActivityUI/m_UCAwardBaseObject/1000000/AwardDesc"));
-            Assert.False(mDepot.Shown("ActivityUI/m_UCAwardBaseObject/1000001/GetButton"));
+                () => mDepot.Find("ActivityPanel/m_UCAwardBaseObject/1000001") != null);
+            Assert.Equal("经验卡*2,金币袋*1\n修理包*3", mDepot.Text("ActivityPanel/m_UCAwardBaseObject/1000000/AwardDesc"));
+            Assert.False(mDepot.Shown("ActivityPanel/m_UCAwardBaseObject/1000001/GetButton"));
 
-            mDepot.Run("tap @ActivityUI/m_UCAwardBaseObject/1000000/GetButton");
+            mDepot.Run("tap @ActivityPanel/m_UCAwardBaseObject/1000000/GetButton");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_CHANNEL_GIFT_COMMOND_GET {\"channel\":\"UC\",\"type\":1}"));
             mDepot.Run("server depot TSM_CHANNEL_GIFT_GET {\"result\":0,\"type\":1}", "frames 5");
-            Assert.True(mDepot.Shown("ActivityUI/m_UCAwardBaseObject/1000000/GetButton"));
-            mDepot.Server("TSM_CHANNEL_GIFT_GET", "{\"result\":1,\"type\":1}", () => !mDepot.Shown("ActivityUI/m_UCAwardBaseObject/1000000/GetButton"));
+            Assert.True(mDepot.Shown("ActivityPanel/m_UCAwardBaseObject/1000000/GetButton"));
+            mDepot.Server("TSM_CHANNEL_GIFT_GET", "{\"result\":1,\"type\":1}", () => !mDepot.Shown("ActivityPanel/m_UCAwardBaseObject/1000000/GetButton"));
         }
 
         [Fact]
@@ -117,15 +117,15 @@ namespace Tests
             Assert.False(mDepot.Got("TCM_ROULETTE"));
 
             mDepot.OpenLottery();
-            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/FireButton");
+            mDepot.Run("tap @LotteryPanel/CenterAnchor/Buttons/FireButton");
             mDepot.Server("TSM_STOPPOS", "{\"pos\":3}", () => !LotteryUI.mLotteryButControl);
-            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/FireButton", "tap @LotteryUI/CenterAnchor/Close", "frames 5");
+            mDepot.Run("tap @LotteryPanel/CenterAnchor/Buttons/FireButton", "tap @LotteryPanel/CenterAnchor/Buttons/CloseButton", "frames 5");
             Assert.Equal(1, mDepot.Scene.Count("depot", "TCM_START"));
-            Assert.True(mDepot.Shown("LotteryUI"));
+            Assert.True(mDepot.Shown("LotteryPanel"));
 
-            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Collider3"));
-            mDepot.Run("touch @LotteryUI/mTurretTriggerObj @LotteryUI/CenterAnchor/Cornerpanel/Collider3", "frames 2", "tap @LotteryUI/CenterAnchor/Close", "frames 2");
-            Assert.False(mDepot.Shown("LotteryUI"));
+            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryPanel/CenterAnchor/Cornerpanel/Collider3"));
+            mDepot.Run("touch @LotteryPanel/mTurretTriggerObj @LotteryPanel/CenterAnchor/Cornerpanel/Collider3", "frames 2", "tap @LotteryPanel/CenterAnchor/Buttons/CloseButton", "frames 2");
+            Assert.False(mDepot.Shown("LotteryPanel"));
         }
 
         [Fact]
@@ -198,6 +198,26 @@ namespace Tests
             mDepot.Run("tap @ConsumerGuide/GuidePanel/Center/Offset/QuitButton");
             Assert.False(mDepot.Shown("ConsumerGuide/GuidePanel"));
             Assert.Equal(ConsumerGuideType.ConsumerGuideStepClose, ConsumerGuideManager.m_CurConsumerGuideType);
+        }
+
+        [Fact]
+        public void AGuideButtonPressedOutOfTurnDoesNothing()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddGuide();
+            string g = "tap @" + ActivityDepot.Guide;
+            // at step 6 the claim, the way back and the later steps' buttons are hidden: their taps are refused
+            mDepot.Run(g + "Step6/OffsetTask2/Task2/Btn", g + "Step6/OffsetTask3/Task3/Btn", g + "Step7/OffsetActivity1/Activity1/Btn",
+                g + "Step7/OffsetActivity2/Activity2/Btn", g + "Step8/OffsetShooting1/Shooting1/Btn", "frames 3");
+            Assert.True(mDepot.Shown("MainUI") && !mDepot.Shown("TaskPanel") && !mDepot.Shown("ActivityPanel") && !mDepot.Shown("LotteryPanel"));
+            Assert.False(mDepot.Got("[depot] 60:") || mDepot.Got("[depot] 66:"));
+
+            // the tasks in and the task panel opened: its button again, or the way back before the claim, does nothing
+            mDepot.Server("TSM_Task_INIT", ActivityDepot.Tasks, () => mDepot.Find(ActivityDepot.TaskRows + "TaskItem10000") != null);
+            mDepot.Run(g + "Step6/OffsetTask1/Task1/Btn", g + "Step6/OffsetTask1/Task1/Btn", g + "Step6/OffsetTask3/Task3/Btn", "frames 3");
+            Assert.True(mDepot.Shown("TaskPanel") && mDepot.Shown(ActivityDepot.Guide + "Step6/OffsetTask2/Task2"));
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep6, ConsumerGuideManager.m_CurConsumerGuideType);
+            Assert.False(mDepot.Got("[depot] 60:"));
         }
 
         [Fact]

@@ -129,16 +129,16 @@ namespace Tests
         /// <summary>The activity window, hidden until opened (OnActivityUIRefresh), with its buttons and the item prefabs.</summary>
         public void AddActivityWindow()
         {
-            Run("add @ActivityUI/Detail TankUnity.ActivityAwardDetail",
-                "add @ActivityUI/UCDetail TankUnity.UCAtiveAwardDetail",
-                "hide @ActivityUI",
-                "add @ActivityUI TankUnity.OnActivityUIRefresh",
-                "link @ActivityUI TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail @ActivityUI/Detail",
-                "link @ActivityUI TankUnity.OnActivityUIRefresh s_UcAcitvityDetail @ActivityUI/UCDetail",
-                "add @ActivityUI/mContentOb/active1/Rechange TankUnity.OnClickActivityRecharge",
-                "add @ActivityUI/mContentOb/active3/Content/AddFuleButton TankUnity.OnClickActivityAddFule",
-                "add @ActivityUI/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange",
-                "link @ActivityUI/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange mInput @ActivityUI/mContentOb/active6/Content/Input",
+            Run("add @ActivityPanel/Detail TankUnity.ActivityAwardDetail",
+                "add @ActivityPanel/UCDetail TankUnity.UCAtiveAwardDetail",
+                "hide @ActivityPanel",
+                "add @ActivityPanel TankUnity.OnActivityUIRefresh",
+                "link @ActivityPanel TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail @ActivityPanel/Detail",
+                "link @ActivityPanel TankUnity.OnActivityUIRefresh s_UcAcitvityDetail @ActivityPanel/UCDetail",
+                "add @ActivityPanel/mContentOb/active1/Rechange TankUnity.OnClickActivityRecharge",
+                "add @ActivityPanel/mContentOb/active3/Content/AddFuleButton TankUnity.OnClickActivityAddFule",
+                "add @ActivityPanel/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange",
+                "link @ActivityPanel/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange mInput @ActivityPanel/mContentOb/active6/Content/Input",
                 "prefab ui/Activity_UI/typeItem TankUnity.ActivityTypeItem",
                 "prefab ui/Activity_UI/awardItem TankUnity.ActivityAwardItem",
                 "prefab ui/Activity_UI/juanxianItem TankUnity.ActivityJunXianItem",
@@ -162,23 +162,23 @@ namespace Tests
         public void OpenActivitiesOnNotice(uint notice)
         {
             Server("TSM_ACTIVE_INIT", Activities, () => TankNetDataHolder.sActiveType != null);
-            Server("TSM_NoticeInit", "{\"id\":" + notice + "}", () => Shown("ActivityUI/mContentOb/active5"));
+            Server("TSM_NoticeInit", "{\"id\":" + notice + "}", () => Shown("ActivityPanel/mContentOb/active5"));
         }
 
         /// <summary>The lottery screen (shown in the scene, so it listens) and the depot's lottery button.</summary>
         public void AddLottery()
         {
-            Run("add @LotteryUI TankUnity.LotteryUI",
-                "add @LotteryUI/CenterAnchor/DetailPanel TankUnity.ActivityAwardDetail",
-                "link @LotteryUI TankUnity.LotteryUI mDetailPanel @LotteryUI/CenterAnchor/DetailPanel",
-                "add @LotteryUI/CenterAnchor/Buttons/FireButton TankUnity.LotteryOnClickButtons",
-                "add @LotteryUI/CenterAnchor/Buttons/BurstsButton TankUnity.LotteryOnClickButtons",
-                "add @LotteryUI/CenterAnchor/Buttons/UpdateButton TankUnity.LotteryOnClickButtons",
-                "add @LotteryUI/CenterAnchor/Props/Props3 TankUnity.LotteryOnClickPropsInfo",
-                "add @LotteryUI/CenterAnchor/Close TankUnity.LotteryOnClose",
-                "add @LotteryUI/CenterAnchor/Cornerpanel/Collider3 TankUnity.OnCollider",
-                "add @LotteryUI/CenterAnchor/Cornerpanel/Collider9 TankUnity.OnCollider",
-                "tag @LotteryUI/mTurretTriggerObj box",
+            Run("add @LotteryPanel TankUnity.LotteryUI",
+                "add @LotteryPanel/CenterAnchor/DetailPanel TankUnity.ActivityAwardDetail",
+                "link @LotteryPanel TankUnity.LotteryUI mDetailPanel @LotteryPanel/CenterAnchor/DetailPanel",
+                "add @LotteryPanel/CenterAnchor/Buttons/FireButton TankUnity.LotteryOnClickButtons",
+                "add @LotteryPanel/CenterAnchor/Buttons/BurstsButton TankUnity.LotteryOnClickButtons",
+                "add @LotteryPanel/CenterAnchor/Buttons/UpdateButton TankUnity.LotteryOnClickButtons",
+                "add @LotteryPanel/CenterAnchor/Props/Props3 TankUnity.LotteryOnClickPropsInfo",
+                "add @LotteryPanel/CenterAnchor/Buttons/CloseButton TankUnity.LotteryOnClose",
+                "add @LotteryPanel/CenterAnchor/Cornerpanel/Collider3 TankUnity.OnCollider",
+                "add @LotteryPanel/CenterAnchor/Cornerpanel/Collider9 TankUnity.OnCollider",
+                "tag @LotteryPanel/mTurretTriggerObj box",
                 "add @MainUI/LotteryBtn TankUnity.OnClickLotteryButton",
                 "frames 2");
         }
@@ -194,7 +194,7 @@ namespace Tests
             Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
             Run("tap @MainUI/LotteryBtn");
             Scene.WaitFor(() => Got("TCM_ROULETTE {\"etype\":\"ERT_ALL\"}"));
-            Server("TSM_ROULETTE", Roulette, () => LotteryOnClickPropsInfo.roulette != null && Text("LotteryUI/CenterAnchor/Buttons/UpdateButton/Label") == "200");
+            Server("TSM_ROULETTE", Roulette, () => LotteryOnClickPropsInfo.roulette != null && Text("LotteryPanel/CenterAnchor/Buttons/UpdateButton/Label") == "200");
         }
 
         /// <summary>The task panel as the guide finds it (TaskPanel/CenterAnchor), listening, with the row prefabs.</summary>
@@ -217,6 +217,35 @@ namespace Tests
             "{\"type\":1,\"imgid\":2,\"vecInfo\":[{\"id\":201,\"drawstatus\":0,\"title\":\"每日签到\",\"desc\":\"登录游戏\"}]}]}";
 
         public const string TaskRows = "TaskPanel/CenterAnchor/Center/Content/TaskItem/";
+
+        public const string Guide = "ConsumerGuide/GuidePanel/";
+
+        /// <summary>
+        /// Back in the depot from the guide's battle after step 5: the task, activity and lottery panels
+        /// shut, under the names the guide reads, the roulette module open, the buttons of steps 6 to 8
+        /// and the guide's overlay, which goes on at step 6.
+        /// </summary>
+        public void AddGuide()
+        {
+            AddTaskPanel();
+            AddActivityWindow();
+            AddLottery();
+            Run("hide @TaskPanel", "hide @LotteryPanel",
+                "link @ActivityPanel TankUnity.OnActivityUIRefresh mContentOb @ActivityPanel/CenterAnchor/Center/Content",
+                "link @ActivityPanel TankUnity.OnActivityUIRefresh m_JunXianBaseObject @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem",
+                "add @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject TankUnity.OnClickLotteryButton");
+            string[] steps = { "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
+                "7/OffsetActivity1/Activity1 ActivityStep1", "7/OffsetActivity2/Activity2 ActivityStep2", "7/OffsetActivity3/Activity3 ActivityStep3",
+                "8/OffsetShooting1/Shooting1 ShootingStep1" };
+            foreach (string s in steps)
+            {
+                string n = s.Substring(0, 1), path = "@" + Guide + "Step" + s.Split(' ')[0] + "/Btn";
+                Run("add " + path + " TankUnity.GuideStep" + n + "_Onclick", "set " + path + " TankUnity.GuideStep" + n + "_Onclick m_CurStep" + n + "Type " + s.Split(' ')[1]);
+            }
+            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep5_1;
+            Run("add @ConsumerGuide TankUnity.ConsumerGuideUI", "frames 2");
+            Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
+        }
     }
 
     /// <summary>
@@ -238,12 +267,12 @@ namespace Tests
             mDepot = new ActivityDepot();
             mDepot.AddActivityWindow();
             mDepot.OpenActivitiesOnNotice(52);
-            Assert.Equal("新坦克上线", mDepot.Text("ActivityUI/mContentOb/active5/Right/noticePanel/noticeCollide/noticeDes"));
+            Assert.Equal("新坦克上线", mDepot.Text("ActivityPanel/mContentOb/active5/Right/noticePanel/noticeCollide/noticeDes"));
 
-            mDepot.Run("tap @ActivityUI/m_TypeBaseObject/TypeItem2", "tap @ActivityUI/m_JunXianBaseObject/JunXianItem0/Get");
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem2", "tap @ActivityPanel/m_JunXianBaseObject/JunXianItem0/Get");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
-            mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":4,\"id\":41,\"drawstatus\":5}", () => mDepot.Text("ActivityUI/m_JunXianBaseObject/JunXianItem0/junxian/Name") == "中士");
-            Assert.False(mDepot.Shown("ActivityUI/m_JunXianBaseObject/JunXianItem1"));
+            mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":4,\"id\":41,\"drawstatus\":5}", () => mDepot.Text("ActivityPanel/m_JunXianBaseObject/JunXianItem0/junxian/Name") == "中士");
+            Assert.False(mDepot.Shown("ActivityPanel/m_JunXianBaseObject/JunXianItem1"));
         }
 
         [Fact]
@@ -252,22 +281,22 @@ namespace Tests
             mDepot = new ActivityDepot();
             mDepot.AddLottery();
             mDepot.OpenLottery();
-            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/FireButton");
+            mDepot.Run("tap @LotteryPanel/CenterAnchor/Buttons/FireButton");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_START"));
             mDepot.Server("TSM_STOPPOS", "{\"pos\":3}", () => !LotteryUI.mLotteryButControl);
-            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Collider3"));
-            mDepot.Run("touch @LotteryUI/mTurretTriggerObj @LotteryUI/CenterAnchor/Cornerpanel/Collider3", "frames 2");
-            Assert.True(mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Effect3"));
+            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryPanel/CenterAnchor/Cornerpanel/Collider3"));
+            mDepot.Run("touch @LotteryPanel/mTurretTriggerObj @LotteryPanel/CenterAnchor/Cornerpanel/Collider3", "frames 2");
+            Assert.True(mDepot.Shown("LotteryPanel/CenterAnchor/Cornerpanel/Effect3"));
             mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 66:3"));
 
-            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/BurstsButton");
+            mDepot.Run("tap @LotteryPanel/CenterAnchor/Buttons/BurstsButton");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_START10"));
             mDepot.Server("TSM_STOPPOS10", "{\"poss\":[1,4,6,9]}", () => !LotteryUI.mLotteryButControl);
-            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Collider9"));
-            mDepot.Run("touch @LotteryUI/mTurretTriggerObj @LotteryUI/CenterAnchor/Cornerpanel/Collider9");
+            mDepot.Scene.WaitFor(() => mDepot.Shown("LotteryPanel/CenterAnchor/Cornerpanel/Collider9"));
+            mDepot.Run("touch @LotteryPanel/mTurretTriggerObj @LotteryPanel/CenterAnchor/Cornerpanel/Collider9");
             // the ten prizes light up one by one
-            mDepot.Scene.WaitFor(() => LotteryUI.mLotteryButControl && new[] { 1, 4, 6, 9 }.All(i => mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Effect" + i)));
-            Assert.False(mDepot.Shown("LotteryUI/CenterAnchor/Cornerpanel/Effect2"));
+            mDepot.Scene.WaitFor(() => LotteryUI.mLotteryButControl && new[] { 1, 4, 6, 9 }.All(i => mDepot.Shown("LotteryPanel/CenterAnchor/Cornerpanel/Effect" + i)));
+            Assert.False(mDepot.Shown("LotteryPanel/CenterAnchor/Cornerpanel/Effect2"));
         }
 
         [Fact]
@@ -276,9 +305,9 @@ namespace Tests
             mDepot = new ActivityDepot();
             mDepot.AddLottery();
             mDepot.OpenLottery();
-            mDepot.Run("tap @LotteryUI/CenterAnchor/Props/Props3");
-            Assert.Equal("[00ff00]经验卡", mDepot.Text("LotteryUI/CenterAnchor/DetailPanel/DName"));
-            mDepot.Run("tap @LotteryUI/CenterAnchor/Buttons/UpdateButton");
+            mDepot.Run("tap @LotteryPanel/CenterAnchor/Props/Props3");
+            Assert.Equal("[00ff00]经验卡", mDepot.Text("LotteryPanel/CenterAnchor/DetailPanel/DName"));
+            mDepot.Run("tap @LotteryPanel/CenterAnchor/Buttons/UpdateButton");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_REFRESH"));
         }
 
@@ -358,49 +387,37 @@ namespace Tests
         public void GuideWalksTheTasksTheActivitiesAndTheLottery()
         {
             mDepot = new ActivityDepot();
-            mDepot.AddTaskPanel();
-            mDepot.Run("add @ActivityPanel/Detail TankUnity.ActivityAwardDetail", "add @ActivityPanel/UCDetail TankUnity.UCAtiveAwardDetail",
-                "add @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh",
-                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail @ActivityPanel/Detail",
-                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh s_UcAcitvityDetail @ActivityPanel/UCDetail",
-                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh mContentOb @ActivityPanel/CenterAnchor/Center/Content",
-                "link @ActivityPanel/CenterAnchor TankUnity.OnActivityUIRefresh m_JunXianBaseObject @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem",
-                "prefab ui/Activity_UI/typeItem TankUnity.ActivityTypeItem",
-                "prefab ui/Activity_UI/juanxianItem TankUnity.ActivityJunXianItem",
-                "prefab ui/Activity_UI/juanxianItem TankUnity.OnClickActivityGetJunXianAward Get",
-                "add @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject TankUnity.OnClickLotteryButton",
-                "add @ConsumerGuide TankUnity.ConsumerGuideUI");
-            string[] steps = { "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
-                "7/OffsetActivity1/Activity1 ActivityStep1", "7/OffsetActivity2/Activity2 ActivityStep2", "7/OffsetActivity3/Activity3 ActivityStep3",
-                "8/OffsetShooting1/Shooting1 ShootingStep1" };
-            foreach (string s in steps)
-            {
-                string n = s.Substring(0, 1), path = "@ConsumerGuide/GuidePanel/Step" + s.Split(' ')[0] + "/Btn";
-                mDepot.Run("add " + path + " TankUnity.GuideStep" + n + "_Onclick",
-                    "set " + path + " TankUnity.GuideStep" + n + "_Onclick m_CurStep" + n + "Type " + s.Split(' ')[1]);
-            }
-            mDepot.Run("frames 2");
+            mDepot.AddGuide();
+            string g = "tap @" + ActivityDepot.Guide;
+            // step 6: the task panel opens instead of the main screen, the guide claims the first task and goes back
+            mDepot.Run(g + "Step6/OffsetTask1/Task1/Btn");
+            Assert.True(mDepot.Shown("TaskPanel") && !mDepot.Shown("MainUI"));
             mDepot.Server("TSM_Task_INIT", ActivityDepot.Tasks, () => mDepot.Find(ActivityDepot.TaskRows + "TaskItem10000") != null);
-            mDepot.Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
+            mDepot.Run(g + "Step6/OffsetTask2/Task2/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 60:3 PROTO_TASK_INFO.TCM_TASK_DRAW {\"id\":102}"));
+            mDepot.Run(g + "Step6/OffsetTask3/Task3/Btn");
+            Assert.True(!mDepot.Shown("TaskPanel") && mDepot.Shown("MainUI"));
+            Assert.Equal("达到特定的要求也会完成奖励，快来领取奖励吧。点击右上方的活动按钮。", mDepot.Text(ActivityDepot.Guide + "Center/Offset/Contents"));
 
-            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step6/OffsetTask1/Task1/Btn", "tap @ConsumerGuide/GuidePanel/Step6/OffsetTask2/Task2/Btn");
-            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_TASK_DRAW {\"id\":102}"));
-            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step6/OffsetTask3/Task3/Btn");
-            Assert.Equal("达到特定的要求也会完成奖励，快来领取奖励吧。点击右上方的活动按钮。", mDepot.Text("ConsumerGuide/GuidePanel/Center/Offset/Contents"));
-
-            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step7/OffsetActivity1/Activity1/Btn");
+            // step 7: the activities come, the window opens on the rank awards, the guide claims the first and closes it
+            mDepot.Run(g + "Step7/OffsetActivity1/Activity1/Btn");
             mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 60:2"));
-            // the window opens on the first activity: the rank awards
             mDepot.Server("TSM_ACTIVE_INIT", "{\"vecType\":[{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":41,\"drawstatus\":4,\"imgid\":2,\"title\":\"下士\"}]}]}",
                 () => mDepot.Find("ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem0") != null);
-            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step7/OffsetActivity2/Activity2/Btn");
-            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
-            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step7/OffsetActivity3/Activity3/Btn");
-            Assert.Equal("如果有打靶弹就可以来这里打靶，打靶会有机会获得稀有道具。", mDepot.Text("ConsumerGuide/GuidePanel/Center/Offset/Contents"));
+            Assert.True(mDepot.Shown("ActivityPanel"));
+            mDepot.Run(g + "Step7/OffsetActivity2/Activity2/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 60:4 PROTO_TASK_INFO.TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
+            mDepot.Run(g + "Step7/OffsetActivity3/Activity3/Btn");
+            Assert.False(mDepot.Shown("ActivityPanel"));
+            Assert.Equal("如果有打靶弹就可以来这里打靶，打靶会有机会获得稀有道具。", mDepot.Text(ActivityDepot.Guide + "Center/Offset/Contents"));
 
-            mDepot.Run("tap @ConsumerGuide/GuidePanel/Step8/OffsetShooting1/Shooting1/Btn");
-            mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ROULETTE {\"etype\":\"ERT_ALL\"}"));
+            // step 8: the lottery is asked for and opens, the guide is gone; its close ends the step
+            mDepot.Run(g + "Step8/OffsetShooting1/Shooting1/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 66:1 PROTO_ROULETTE.TCM_ROULETTE {\"etype\":\"ERT_ALL\"}"));
             Assert.False(mDepot.Shown("ConsumerGuide/GuidePanel"));
+            mDepot.Server("TSM_ROULETTE", ActivityDepot.Roulette, () => mDepot.Shown("LotteryPanel"));
+            mDepot.Run("tap @LotteryPanel/CenterAnchor/Buttons/CloseButton", "frames 3");
+            Assert.True(!mDepot.Shown("LotteryPanel") && !mDepot.Shown("ConsumerGuide/GuidePanel"));
         }
 
         [Fact]

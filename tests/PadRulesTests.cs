@@ -179,16 +179,16 @@ namespace Tests
             mPad = new Pad();
             mPad.EnterDepot(PadDepot.Scene().Concat(PadActivity.Scene()).Concat(new[]
             {
-                "add \"UI Root (2D)/Camera/ActivityUI/Detail/Close\" TankUnity.OnClickActivityDetailClose",
+                "add \"UI Root (2D)/Camera/ActivityPanel/Detail/Close\" TankUnity.OnClickActivityDetailClose",
                 "hide \"UI Root (2D)/Camera/InfoPanelUI\"", "add \"UI Root (2D)/Camera/InfoPanelUI/Close\" CloseAllPanel",
                 "add \"UI Root (2D)/Camera/InfoPanelUI/Share\" TankUnity.OnClickXuanYao", "add \"UI Root (2D)/Camera/InfoPanelUI\" JoyStick.Depot.TankDetail",
             }).ToArray());
             mPad.Run("server depot TSM_NoticeInit {\"id\":51}");
             mPad.Scene.WaitFor(() => OnActivityUIRefresh.mIns != null && Shown(PadDepot.At(PadActivity.A)));
             OnActivityUIRefresh.mIns.UpdateActivityAwardItem("3001");
-            Assert.True(Shown("UI Root (2D)/Camera/ActivityUI/Detail"));
-            mPad.Run("tap \"UI Root (2D)/Camera/ActivityUI/Detail/Close\"");
-            Assert.False(Shown("UI Root (2D)/Camera/ActivityUI/Detail"));
+            Assert.True(Shown("UI Root (2D)/Camera/ActivityPanel/Detail"));
+            mPad.Run("tap \"UI Root (2D)/Camera/ActivityPanel/Detail/Close\"");
+            Assert.False(Shown("UI Root (2D)/Camera/ActivityPanel/Detail"));
 
             PanelUIController.GetUI().GoToPanelUI(PanelUI.InfoPanelUI_33, true);
             mPad.Run("frames 1");

@@ -182,7 +182,7 @@ namespace Tests
     /// pages (hidden, as the scene keeps the pages not shown) with their pad panels.</summary>
     internal static class PadActivity
     {
-        public const string A = PadDepot.C + "/ActivityUI";
+        public const string A = PadDepot.C + "/ActivityPanel";
 
         public static string[] Scene()
         {
@@ -214,8 +214,8 @@ namespace Tests
     /// JoyStick.Function.TaskPanel on its CenterAnchor, the close button, the row prefabs.</summary>
     internal static class PadTasks
     {
-        public const string T = PadDepot.C + "/TaskUIPanel";
-        public const string Rows = "UI Root (2D)/Camera/TaskUIPanel/CenterAnchor/Center/Content/TaskItem/";
+        public const string T = PadDepot.C + "/TaskPanel";
+        public const string Rows = "UI Root (2D)/Camera/TaskPanel/CenterAnchor/Center/Content/TaskItem/";
 
         public const string Tasks = "{\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":["
             + "{\"id\":101,\"drawstatus\":5,\"title\":\"初出茅庐\",\"vecaward\":[{\"itemid\":2002,\"itemcount\":1,\"type\":1}]},"
