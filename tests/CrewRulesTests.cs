@@ -143,6 +143,9 @@ namespace Tests
             mScene.Run("tap Crew/mCenter/Seat2/Bg", "tap Crew/mCenter/Right/mPressGradeUp");
             Assert.Equal("0_btn_level_up", Script<UIImageButton>("Crew/mCenter/Right/mPressGradeUp").normalSprite);
             Assert.True(EngineHost.FindPath("Level/mCenter").activeSelf);
+            // levelled up to the top: no next row, the bar keeps the top level's own
+            mScene.Run("server depot TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m2\",\"Level\":3,\"Exp\":50}");
+            mScene.Expect("Level/mSlider", "50/300");
             GameManager.UnRegisterUIUpdateObserver(screen);
         }
 

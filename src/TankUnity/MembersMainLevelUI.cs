@@ -177,8 +177,8 @@ namespace TankUnity
                         }
                         if (mSlider)
                         {
-                            // mUpExp comes from the next-level attribute row; if it is 0 the
-                            // slider value becomes infinite or NaN.
+                            // mUpExp comes from the next-level attribute row (the top level's
+                            // own row); if it is 0 the slider value becomes infinite or NaN.
                             mSlider.sliderValue = mExp * 1.0f / mUpExp;
                             mSlider.GetComponentInChildren<UILabel>().text = mExp + "/" + mUpExp;
                         }
@@ -257,17 +257,18 @@ namespace TankUnity
             //属性描述
             MembersDataPool sPool = MembersDataPool.Pool();
             // Current-level row fills the present stats; the level + 1 row fills the next stats
-            // and its m_LevelUpExp sets the bar target. At the top level this row is null, so the
-            // later m_LevelUpExp read throws.
+            // and its m_LevelUpExp sets the bar target. The top level has no next row: the bar
+            // keeps the current row's m_LevelUpExp and the next stats keep their text.
             MemberPro sPro = sPool.GetMemberProData(mData.m_ProID, (int)sData.Level);
             if (sPro != null)
             {
                 mAttr_1.text = sPro.m_Des1;
                 mAttr_2.text = sPro.m_Des2;
             }
-            sPro = sPool.GetMemberProData(mData.m_ProID, (int)sData.Level + 1);
-            if (sPro != null)
+            MemberPro sNextPro = sPool.GetMemberProData(mData.m_ProID, (int)sData.Level + 1);
+            if (sNextPro != null)
             {
+                sPro = sNextPro;
                 mNextAttrName.text = MembersEnum.GetColorNameByQuality(mData.m_Quality) + Str.L("下一级等级");
                 mNextAttr_1.text = sPro.m_Des1;
                 mNextAttr_2.text = sPro.m_Des2;
