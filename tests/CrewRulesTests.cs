@@ -98,9 +98,10 @@ namespace Tests
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Recruit());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
             mScene.Run("tap Crew/mCenter/Add",
-                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":5,\"MaxCount\":5,\"TimeOut\":3725}",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":1,\"MaxCount\":5}",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":2,\"MaxCount\":5,\"TimeOut\":3725}",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":0,\"MaxCount\":1}");
-            // no free normal recruit left: the cool-down shows and the recruit is paid
+            // the free normal recruit shown, then used: uses are left but it cools down, and the recruit is paid
             mScene.Expect("Recruit/mCenter/ZhaoMu1/mCoolTimeGroup/Label", "01:02:05后免费招募");
             mScene.Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
             Assert.False(EngineHost.FindPath("Recruit/mCenter/ZhaoMu1/mFreeCountGroup").activeSelf);

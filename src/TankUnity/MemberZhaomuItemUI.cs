@@ -39,8 +39,8 @@ namespace TankUnity
             msg.mObj = tMsg;
             tMsg.RecruitType = (uint)mIndex;
             // The free flag comes only from whether the free-count label has text. Show clears
-            // that text when no free uses are left, so that call must run before the button can
-            // send a free request.
+            // that text when no free uses are left or the free one cools down, so that call must
+            // run before the button can send a free request.
             tMsg.Free = !string.IsNullOrEmpty(mFreeCount.text);
             // Both daily-limit checks run after the message is built but before it is sent. On
             // refusal nothing is sent and the error panel is shown instead.
@@ -138,6 +138,7 @@ namespace TankUnity
                         {
                             mFreeText.gameObject.SetActive(false);
                         }
+                        mFreeCount.text = string.Empty;
                         if (mFreeCount.transform.parent.gameObject.activeSelf)
                         {
                             mFreeCount.transform.parent.gameObject.SetActive(false);
