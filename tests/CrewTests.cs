@@ -304,6 +304,19 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFreeRecruitCountsDownAndComesBack()
+        {
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Recruit());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
+            mScene.Run("tap Crew/mCenter/Add");
+            Server("TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":0,\"MaxCount\":1,\"TimeOut\":2}");
+            mScene.Expect("Recruit/mCenter/ZhaoMu2/mCoolTimeGroup/Label", "01后免费招募");
+            mScene.Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
+            mScene.Run("tap Recruit/mCenter/ZhaoMu2/Buy");
+            mScene.Sent("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":1}");
+        }
+
+        [Fact]
         public void LevelUpFeedsTheChosenMembers()
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.LevelUp());

@@ -110,6 +110,15 @@ namespace TankUnity
                         {
                             Pool.mRecuritFreeDatas[Data.RecruitType] = Data;
                         }
+                        //冷却由 TimeManager 按秒走
+                        if (Data.RecruitType == (uint)Click_ZhaoMu_Type.NORMAL)
+                        {
+                            TankNetDataHolder.sZhaomuNormalTime = (int)Data.TimeOut;
+                        }
+                        else if (Data.RecruitType == (uint)Click_ZhaoMu_Type.JINGYING)
+                        {
+                            TankNetDataHolder.sZhaomuJingyingTime = (int)Data.TimeOut;
+                        }
                         DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Member_ZhaoMu_Time, Data);
                         if (MemberZhaoMuMainUI.mMainUI)
                         {

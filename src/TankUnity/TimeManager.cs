@@ -37,10 +37,12 @@ namespace TankUnity
             if (TankNetDataHolder.sZhaomuNormalTime > 0)
             {
                 TankNetDataHolder.sZhaomuNormalTime--;
+                ZhaomuCoolDown(Click_ZhaoMu_Type.NORMAL, TankNetDataHolder.sZhaomuNormalTime);
             }
             if (TankNetDataHolder.sZhaomuJingyingTime > 0)
             {
                 TankNetDataHolder.sZhaomuJingyingTime--;
+                ZhaomuCoolDown(Click_ZhaoMu_Type.JINGYING, TankNetDataHolder.sZhaomuJingyingTime);
             }
             //限时坦克的剩余时间
             for (int i = 0; i < TankNetDataHolder.sTanks.Count; i++)
@@ -66,6 +68,22 @@ namespace TankUnity
                 {
                     DepotMessage.SendGameMessage((int)GameCommand.CMD_TANK_UPDATE_INTENSIFY_SCMD);
                 }
+            }
+        }
+
+        /// <summary>
+        /// 免费招募的冷却写回招募数据，招募界面开着时每秒刷新（到 0 时免费招募回来）。
+        /// </summary>
+        private static void ZhaomuCoolDown(Click_ZhaoMu_Type Type, int Time)
+        {
+            PROTO_MEMBER.TSM_MEMBER_RECRUIT_FREE Data = MembersDataPool.Pool().mRecuritFreeDatas[(int)Type];
+            if (Data != null)
+            {
+                Data.TimeOut = (uint)Time;
+            }
+            if (MemberZhaoMuMainUI.mMainUI)
+            {
+                MemberZhaoMuMainUI.mMainUI.UpdateCDTime();
             }
         }
     }
