@@ -358,14 +358,17 @@ namespace Tests
         public void WashRerollsASkillAfterTheSecondConfirm()
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Wash());
-            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 1, CrewScene.Passive + "," + CrewScene.Active));
+            // advanced twice: the second tier's price
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 2, CrewScene.Passive + "," + CrewScene.Active));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressXiLian", "frames 1", "tap Wash/mTopBase/SillItem1/XilianButton", "frames 1");
-            mScene.Expect("Wash/Second/mDetail", "洗练技能需要消耗20钻石,并且当前技能会被替换,是否确定洗练当前技能?");
+            mScene.Expect("Wash/Second/mDetail", "洗练技能需要消耗40钻石,并且当前技能会被替换,是否确定洗练当前技能?");
 
             mScene.Run("tap Wash/Second/mConfirm");
             mScene.Sent("TCM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId\":101}");
             mScene.Run("server depot TSM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102,\"SkillId3\":[100,101,102],\"SkillLV\":1}");
             mScene.WaitFor(() => EngineHost.FindPath("Wash/Change").activeSelf);
+            // the spin went through the candidates at the skill's level and stopped on the new one
+            Assert.Equal("skill102", EngineHost.FindPath("Wash/Random/Content/NewMemberSkillsItem1/Icon").GetComponent<UISprite>().spriteName);
             mScene.Expect("Wash/Change/mRightName", "[C1C1C1]疾驰(主动)[-]");
 
             mScene.Run("frames 1", "tap Wash/Change/mChangeButton");

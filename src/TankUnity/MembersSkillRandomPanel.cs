@@ -41,8 +41,8 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// avcout is passed as the skill level for the icon lookup. Skills with no data are left
-        /// out of mIconNames, which shifts the icon indices away from SkillId3.
+        /// avcout is the skill level for the icon lookup (the reply's SkillLV). Skills with no data
+        /// are left out of mIconNames, which shifts the icon indices away from SkillId3.
         /// </summary>
         public void Init(PROTO_MEMBER.TSM_MEMBER_SKILL_WASH info, int avcout)
         {

@@ -141,8 +141,8 @@ namespace TankUnity
             {
                 mSkillRandom = mSkillRandomPanel.GetComponent<MembersSkillRandomPanel>();
             }
-            // The wash effect uses the member's AdvCount.
-            mSkillRandom.Init(info, (int)mCurrentSeletctMember.AdvCount);
+            // The spin shows the candidates at the washed skill's level, as the change panel does.
+            mSkillRandom.Init(info, (int)info.SkillLV);
         }
 
 
