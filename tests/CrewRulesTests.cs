@@ -184,8 +184,10 @@ namespace Tests
         public void TheSparePickerKeepsToTheNeededCount()
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Advance());
-            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m5", 101), CrewScene.M("m8", 101, false, 3), CrewScene.M("m3", 103));
-            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressJinJie", "tap Adv/mAdvancedObj/SelectExpendBtn");
+            // 古德里安 (the best quality): the screen and the picker show his badge
+            CrewScene.Open(mScene, CrewScene.M("m1", 102, true, 3), CrewScene.M("m5", 102), CrewScene.M("m8", 102, false, 3), CrewScene.M("m3", 103));
+            mScene.Run("tap Crew/mCenter/Seat2/Bg", "tap Crew/mCenter/Right/mPressJinJie", "tap Adv/mAdvancedObj/SelectExpendBtn");
+            Assert.Equal("0_best", Script<UISprite>("Adv/mAdvancedMember_Quality").spriteName);
             // the spares are the member's own kind, not himself; the first is picked
             Assert.Equal(2, EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect").transform.childCount);
             Assert.True(EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect/MemberItem1000m5/Select").activeSelf);
@@ -244,11 +246,11 @@ namespace Tests
             mScene.Run("drag Old/Cur/Slot0 0 10", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
             // a card dropped on its own list is no move
-            mScene.Run("drag Old/List/200970001 Old/List", "frames 3");
+            mScene.Run("drag Old/List/201970001 Old/List", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
 
             // the member in the detail is consumed: the detail closes, the card goes; a recruit's card comes
-            mScene.Run("tap Old/List/200970001", "server depot TSM_MEMBER_DEL {\"Id\":[\"m2\"]}");
+            mScene.Run("tap Old/List/201970001", "server depot TSM_MEMBER_DEL {\"Id\":[\"m2\"]}");
             mScene.WaitFor(() => !EngineHost.FindPath("Old/Detail").activeSelf);
             Assert.Null(Script<MemberDetail>("Old/Detail").m_Data);
             mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "]}");

@@ -299,7 +299,7 @@ namespace Tests
             string[] ids = Enumerable.Range(0, 10).Select(i => "t" + i).ToArray();
             Server("TSM_MEMBER_ADD {\"Member\":[" + string.Join(",", ids.Select((id, i) => CrewScene.M(id, 101 + i % 4))) + "]}");
             Server("TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":2,\"Id\":[\"" + string.Join("\",\"", ids) + "\"]}");
-            mScene.Expect("Result/mCenterBestTen/Grid9/mName", "[ffd93f]古德里安");
+            mScene.Expect("Result/mCenterBestTen/Grid9/mName", "[c06cfb]古德里安");
             Assert.Equal(12, MembersDataPool.Pool().sMemberItems.Count);
         }
 
@@ -388,9 +388,9 @@ namespace Tests
             mScene.Expect("Old/Cur/Slot0/m_IName", "巴顿");
 
             // a card's detail, then the card dragged onto the team
-            mScene.Run("tap Old/List/200970001");
+            mScene.Run("tap Old/List/201970001");
             mScene.Expect("Old/Detail/Name", "古德里安(2级)");
-            mScene.Run("drag Old/List/200970001 Old/Cur");
+            mScene.Run("drag Old/List/201970001 Old/Cur");
             mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":true}");
             Server("TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":true}");
             mScene.Expect("Old/Cur/Slot1/m_IName", "古德里安");

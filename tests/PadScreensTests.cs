@@ -409,7 +409,7 @@ namespace Tests
             string list = PadScreens.Crew + "/Center/MemberList", up = PadScreens.Crew + "/LevelUp";
             mPad.Scene.WaitFor(() => Pad.Focused(list + "/0/BG"));
             mPad.Keys(Pad.Down, Pad.Down);
-            Assert.True(Pad.Focused(list + "/200970001"));
+            Assert.True(Pad.Focused(list + "/201970001"));
 
             // A shows the member and goes to its buttons; the first, level-up, opens its panel on the level-up button
             mPad.Keys(Pad.A);
