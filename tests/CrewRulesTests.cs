@@ -98,9 +98,10 @@ namespace Tests
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Recruit());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
             mScene.Run("tap Crew/mCenter/Add",
-                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":5,\"MaxCount\":5,\"TimeOut\":3725}",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":1,\"MaxCount\":5}",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":2,\"MaxCount\":5,\"TimeOut\":3725}",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":0,\"MaxCount\":1}");
-            // no free normal recruit left: the cool-down shows and the recruit is paid
+            // the free normal recruit shown, then used: uses are left but it cools down, and the recruit is paid
             mScene.Expect("Recruit/mCenter/ZhaoMu1/mCoolTimeGroup/Label", "01:02:05后免费招募");
             mScene.Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
             Assert.False(EngineHost.FindPath("Recruit/mCenter/ZhaoMu1/mFreeCountGroup").activeSelf);
@@ -143,6 +144,9 @@ namespace Tests
             mScene.Run("tap Crew/mCenter/Seat2/Bg", "tap Crew/mCenter/Right/mPressGradeUp");
             Assert.Equal("0_btn_level_up", Script<UIImageButton>("Crew/mCenter/Right/mPressGradeUp").normalSprite);
             Assert.True(EngineHost.FindPath("Level/mCenter").activeSelf);
+            // levelled up to the top: no next row, the bar keeps the top level's own
+            mScene.Run("server depot TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m2\",\"Level\":3,\"Exp\":50}");
+            mScene.Expect("Level/mSlider", "50/300");
             GameManager.UnRegisterUIUpdateObserver(screen);
         }
 
@@ -180,8 +184,10 @@ namespace Tests
         public void TheSparePickerKeepsToTheNeededCount()
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Advance());
-            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m5", 101), CrewScene.M("m8", 101, false, 3), CrewScene.M("m3", 103));
-            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressJinJie", "tap Adv/mAdvancedObj/SelectExpendBtn");
+            // 古德里安 (the best quality): the screen and the picker show his badge
+            CrewScene.Open(mScene, CrewScene.M("m1", 102, true, 3), CrewScene.M("m5", 102), CrewScene.M("m8", 102, false, 3), CrewScene.M("m3", 103));
+            mScene.Run("tap Crew/mCenter/Seat2/Bg", "tap Crew/mCenter/Right/mPressJinJie", "tap Adv/mAdvancedObj/SelectExpendBtn");
+            Assert.Equal("0_best", Script<UISprite>("Adv/mAdvancedMember_Quality").spriteName);
             // the spares are the member's own kind, not himself; the first is picked
             Assert.Equal(2, EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect").transform.childCount);
             Assert.True(EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect/MemberItem1000m5/Select").activeSelf);
@@ -240,11 +246,11 @@ namespace Tests
             mScene.Run("drag Old/Cur/Slot0 0 10", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
             // a card dropped on its own list is no move
-            mScene.Run("drag Old/List/200970001 Old/List", "frames 3");
+            mScene.Run("drag Old/List/201970001 Old/List", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
 
             // the member in the detail is consumed: the detail closes, the card goes; a recruit's card comes
-            mScene.Run("tap Old/List/200970001", "server depot TSM_MEMBER_DEL {\"Id\":[\"m2\"]}");
+            mScene.Run("tap Old/List/201970001", "server depot TSM_MEMBER_DEL {\"Id\":[\"m2\"]}");
             mScene.WaitFor(() => !EngineHost.FindPath("Old/Detail").activeSelf);
             Assert.Null(Script<MemberDetail>("Old/Detail").m_Data);
             mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "]}");

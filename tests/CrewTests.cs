@@ -299,8 +299,21 @@ namespace Tests
             string[] ids = Enumerable.Range(0, 10).Select(i => "t" + i).ToArray();
             Server("TSM_MEMBER_ADD {\"Member\":[" + string.Join(",", ids.Select((id, i) => CrewScene.M(id, 101 + i % 4))) + "]}");
             Server("TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":2,\"Id\":[\"" + string.Join("\",\"", ids) + "\"]}");
-            mScene.Expect("Result/mCenterBestTen/Grid9/mName", "[ffd93f]古德里安");
+            mScene.Expect("Result/mCenterBestTen/Grid9/mName", "[c06cfb]古德里安");
             Assert.Equal(12, MembersDataPool.Pool().sMemberItems.Count);
+        }
+
+        [Fact]
+        public void TheFreeRecruitCountsDownAndComesBack()
+        {
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Recruit());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
+            mScene.Run("tap Crew/mCenter/Add");
+            Server("TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":0,\"MaxCount\":1,\"TimeOut\":2}");
+            mScene.Expect("Recruit/mCenter/ZhaoMu2/mCoolTimeGroup/Label", "01后免费招募");
+            mScene.Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
+            mScene.Run("tap Recruit/mCenter/ZhaoMu2/Buy");
+            mScene.Sent("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":1}");
         }
 
         [Fact]
@@ -345,14 +358,17 @@ namespace Tests
         public void WashRerollsASkillAfterTheSecondConfirm()
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Wash());
-            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 1, CrewScene.Passive + "," + CrewScene.Active));
+            // advanced twice: the second tier's price
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 2, CrewScene.Passive + "," + CrewScene.Active));
             mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressXiLian", "frames 1", "tap Wash/mTopBase/SillItem1/XilianButton", "frames 1");
-            mScene.Expect("Wash/Second/mDetail", "洗练技能需要消耗20钻石,并且当前技能会被替换,是否确定洗练当前技能?");
+            mScene.Expect("Wash/Second/mDetail", "洗练技能需要消耗40钻石,并且当前技能会被替换,是否确定洗练当前技能?");
 
             mScene.Run("tap Wash/Second/mConfirm");
             mScene.Sent("TCM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId\":101}");
             mScene.Run("server depot TSM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102,\"SkillId3\":[100,101,102],\"SkillLV\":1}");
             mScene.WaitFor(() => EngineHost.FindPath("Wash/Change").activeSelf);
+            // the spin went through the candidates at the skill's level and stopped on the new one
+            Assert.Equal("skill102", EngineHost.FindPath("Wash/Random/Content/NewMemberSkillsItem1/Icon").GetComponent<UISprite>().spriteName);
             mScene.Expect("Wash/Change/mRightName", "[C1C1C1]疾驰(主动)[-]");
 
             mScene.Run("frames 1", "tap Wash/Change/mChangeButton");
@@ -372,9 +388,9 @@ namespace Tests
             mScene.Expect("Old/Cur/Slot0/m_IName", "巴顿");
 
             // a card's detail, then the card dragged onto the team
-            mScene.Run("tap Old/List/200970001");
+            mScene.Run("tap Old/List/201970001");
             mScene.Expect("Old/Detail/Name", "古德里安(2级)");
-            mScene.Run("drag Old/List/200970001 Old/Cur");
+            mScene.Run("drag Old/List/201970001 Old/Cur");
             mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":true}");
             Server("TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":true}");
             mScene.Expect("Old/Cur/Slot1/m_IName", "古德里安");
