@@ -570,6 +570,8 @@ namespace Tests
                 battle.Until(() => battle.Sent("[arena] 52:12").Count > 0);
                 battle.Run("server arena TSM_ARENA_RELIVE {\"Index\":0}");
                 battle.Until(() => !battle.Active(dead));
+                // the revive went out once
+                Assert.Single(battle.Sent("[arena] 52:12"));
             }
             finally
             {

@@ -96,17 +96,11 @@ namespace JoyStick
             }
         }
         /// <summary>
-        /// Sends press and click before the callbacks. base.OnOK then sends OnClick and calls
-        /// onClick a second time.
+        /// Sends press before base.OnOK sends OnClick and calls onClick.
         /// </summary>
         public override void OnOK()
         {
             this.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            this.gameObject.SendMessage("OnClick", true, SendMessageOptions.DontRequireReceiver);
-            if (this.onClick != null)
-            {
-                this.onClick(this);
-            }
             base.OnOK();
         }
     }
