@@ -78,12 +78,15 @@ namespace Example
             input.Submit();
         }
 
-        /// <summary>key NAME: the key (a KeyCode name; Back is Android's back key, Escape) is pressed for one frame, and the frame runs.</summary>
+        /// <summary>key NAME [N]: the key (a KeyCode name; Back is Android's back key, Escape) is held down for N frames (1), a frame running for each.</summary>
         private void Key(string[] a)
         {
             string name = a[1] == "Back" ? "Escape" : a[1];
-            EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
-            EngineHost.Frame();
+            for (int i = a.Length > 2 ? int.Parse(a[2], CultureInfo.InvariantCulture) : 1; i > 0; i--)
+            {
+                EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
+                EngineHost.Frame();
+            }
         }
 
         /// <summary>platform NAME VALUE: what the platform plugin answers (account: the signed-in account; or a device field such as s_DeviceId).</summary>

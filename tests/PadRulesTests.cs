@@ -51,17 +51,6 @@ namespace Tests
         }
 
         [Fact]
-        public void InBattleTheHubLeavesThePadToTheBattlesOwnControls()
-        {
-            mPad = new Pad();
-            mPad.EnterDepot(PadDepot.Scene());
-            JSHub.sInArean = true;
-            mPad.Keys(Pad.Right, Pad.A);
-            Assert.False(Shown(PadDepot.At(PadDepot.Oil)));
-            Assert.True(Pad.Focused(PadDepot.At(PadDepot.Top) + "/Function"));
-        }
-
-        [Fact]
         public void WithoutAHubThePadPanelsTakeThemselvesAwayAndTheTouchScreenStays()
         {
             mPad = new Pad();

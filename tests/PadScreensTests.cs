@@ -348,6 +348,29 @@ namespace Tests
             Assert.True(Pad.Focused(path));
         }
 
+        /// <summary>Tom in the gamepad build's battle (its scene holds a hub too, the touch stick takes itself away), spawned.</summary>
+        public static void Battle(System.Action<BattleScene> play)
+        {
+            JSHub.sEnableJs = true;
+            BattleScene battle = null;
+            try
+            {
+                battle = new BattleScene();
+                battle.Run("add Pad JoyStick.JSHub");
+                battle.Spawn();
+                play(battle);
+            }
+            finally
+            {
+                JSHub.sEnableJs = false;
+                JSHub.sInArean = false;
+                if (battle != null)
+                {
+                    battle.Dispose();
+                }
+            }
+        }
+
         public static bool Shown(string path)
         {
             GameObject go = EngineHost.FindPath(path);
@@ -548,16 +571,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTankIsDrivenAndFiredWithThePadInBattle()
+        {
+            PadScreens.Battle(battle =>
+            {
+                // the D-pad held up drives forward
+                battle.Run("key " + Pad.Up + " 20");
+                battle.Until(() => battle.Sent("TCM_ARENA_MOVE").Count >= 3);
+                List<string> moves = battle.Sent("TCM_ARENA_MOVE");
+                Assert.True(BattleScene.Number(moves.Last(), "pos_Y") > BattleScene.Number(moves.First(), "pos_Y") + 3);
+                // RB fires (at Ann, locked ahead), A uses the item whose button carries the A
+                battle.Run("key " + Pad.RB, "frames 1");
+                Assert.InRange(BattleScene.Number(battle.One("TCM_ARENA_ATTACK"), "Angle"), 4f, 7f);
+                battle.Run("key " + Pad.A, "frames 1");
+                battle.One("\"stdItem\":1001");
+            });
+        }
+
+        [Fact]
         public void TheDeathBoardIsWorkedWithThePadInBattle()
         {
-            // the gamepad build's battle scene holds its hub too
-            JSHub.sEnableJs = true;
-            BattleScene battle = null;
-            try
+            PadScreens.Battle(battle =>
             {
-                battle = new BattleScene();
-                battle.Run("add Pad JoyStick.JSHub");
-                battle.Spawn();
                 string dead = "UI Root (2D)/Camera/DeadUI(Clone)";
                 battle.Die(1);
                 battle.Until(() => battle.Text(dead + "/1_Center/3_Revive") == "1次");
@@ -572,15 +607,7 @@ namespace Tests
                 battle.Until(() => !battle.Active(dead));
                 // the revive went out once
                 Assert.Single(battle.Sent("[arena] 52:12"));
-            }
-            finally
-            {
-                JSHub.sEnableJs = false;
-                if (battle != null)
-                {
-                    battle.Dispose();
-                }
-            }
+            });
         }
     }
 }

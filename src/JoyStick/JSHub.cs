@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TankUnity;
 using UnityEngine;
 
 namespace JoyStick
@@ -6,7 +7,8 @@ namespace JoyStick
     /// <summary>
     /// 手柄（电视）模式的中枢：手柄版本的场景中的一个物体，有它时 sEnableJs 为 true；没有时各面板
     /// 自行移除，界面按触屏方式使用。打开着的 JSPanel 在 OnEnable/OnDisable 时入栈、出栈，手柄的按键与
-    /// 方向键每帧交给栈顶的面板。战场中（sInArean）按键由战场自己的控制读取，不交给面板。
+    /// 方向键每帧交给栈顶的面板。战场中（sInArean）没有打开的面板（死亡面板）时，方向由战场的
+    /// ArenaInputController 读取（GetDirection），按键按下带着它们图标的开火按钮。
     /// </summary>
     public class JSHub : MonoBehaviour
     {
@@ -26,8 +28,12 @@ namespace JoyStick
             KeyCode.JoystickButton5,    //RB
         };
 
+        //战场中各键按下的开火按钮（OnClickFire.type，手柄版本画着 A/B/X/Y 的图标），LB 没有，RB 开炮
+        private static readonly int[] sArenaFireTypes = { ArenaGood.sJianSu, 3, ArenaGood.sChenMo, ArenaGood.sNingZhi, -1, ArenaGood.sAttack };
+
         private List<JSPanel> mPanels = new List<JSPanel>();
         private bool mAxisHeld = false;
+        private bool[] mArenaHeld = new bool[sButtonKeys.Length];
 
         void Awake()
         {
@@ -82,7 +88,7 @@ namespace JoyStick
 
         void Update()
         {
-            if (!sEnableJs || sInArean)
+            if (!sEnableJs)
             {
                 return;
             }
@@ -91,6 +97,10 @@ namespace JoyStick
             JSPanel Panel = GetCurrentPanel();
             if (Panel == null)
             {
+                if (sInArean)
+                {
+                    UpdateArenaButtons();
+                }
                 return;
             }
 
@@ -107,13 +117,10 @@ namespace JoyStick
                 Panel.OnButton(Button.B);
             }
 
-            float Horizontal = 0.0f;
-            float Vertical = 0.0f;
-            if (Input.GetKey(KeyCode.RightArrow)) Horizontal = 1.0f;
-            if (Input.GetKey(KeyCode.LeftArrow)) Horizontal = -1.0f;
-            // 手柄的纵轴向下为正：面板的层、格子从上往下排，向下移到下一个
-            if (Input.GetKey(KeyCode.UpArrow)) Vertical = -1.0f;
-            if (Input.GetKey(KeyCode.DownArrow)) Vertical = 1.0f;
+            Vector2 Direction = GetDirection();
+            float Horizontal = Direction.x;
+            // 面板的纵轴向下为正：面板的层、格子从上往下排，向下移到下一个
+            float Vertical = -Direction.y;
 
             // 方向按住不放只算一次
             bool bPressed = Mathf.Abs(Horizontal) >= AXIS_PRESS || Mathf.Abs(Vertical) >= AXIS_PRESS;
@@ -122,6 +129,46 @@ namespace JoyStick
                 Panel.OnAxis(Axis.DPAD, Horizontal, Vertical);
             }
             mAxisHeld = bPressed;
+        }
+
+        /// <summary>
+        /// 手柄的方向（D-pad）：x 向右、y 向上为正。
+        /// </summary>
+        public static Vector2 GetDirection()
+        {
+            Vector2 Direction = Vector2.zero;
+            if (Input.GetKey(KeyCode.RightArrow)) Direction.x = 1.0f;
+            if (Input.GetKey(KeyCode.LeftArrow)) Direction.x = -1.0f;
+            if (Input.GetKey(KeyCode.UpArrow)) Direction.y = 1.0f;
+            if (Input.GetKey(KeyCode.DownArrow)) Direction.y = -1.0f;
+            return Direction;
+        }
+
+        /// <summary>
+        /// 按键同手指按开火按钮一样：按下 OnPress(true)，松开 OnPress(false) 与 OnClick（按住开炮键连发，喷火按住才喷）。
+        /// </summary>
+        private void UpdateArenaButtons()
+        {
+            for (int i = 0; i < sButtonKeys.Length; i++)
+            {
+                bool bDown = Input.GetKey(sButtonKeys[i]);
+                if (bDown == mArenaHeld[i])
+                {
+                    continue;
+                }
+                mArenaHeld[i] = bDown;
+                foreach (OnClickFire Fire in ArenaGoodsController.sFireButtons)
+                {
+                    if (Fire != null && Fire.type == sArenaFireTypes[i] && Fire.gameObject.activeInHierarchy)
+                    {
+                        Fire.gameObject.SendMessage("OnPress", bDown, SendMessageOptions.DontRequireReceiver);
+                        if (!bDown)
+                        {
+                            Fire.OnClick();
+                        }
+                    }
+                }
+            }
         }
     }
 }

@@ -40,6 +40,7 @@ namespace UnityEngine
     public static class Input
     {
         private static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> s_LastKeys = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> s_NextKeys = new HashSet<KeyCode>();
         private static readonly List<Touch> s_Touches = new List<Touch>();
         private static readonly List<Touch> s_NextTouches = new List<Touch>();
@@ -51,9 +52,10 @@ namespace UnityEngine
             return s_Keys.Contains(key);
         }
 
+        /// <summary>A key held on from the frame before was not pressed again.</summary>
         public static bool GetKeyDown(KeyCode key)
         {
-            return s_Keys.Contains(key);
+            return s_Keys.Contains(key) && !s_LastKeys.Contains(key);
         }
 
         public static bool GetKeyUp(KeyCode key)
@@ -103,6 +105,8 @@ namespace UnityEngine
         {
             lock (s_Lock)
             {
+                s_LastKeys.Clear();
+                s_LastKeys.UnionWith(s_Keys);
                 s_Keys.Clear();
                 s_Keys.UnionWith(s_NextKeys);
                 s_NextKeys.Clear();
