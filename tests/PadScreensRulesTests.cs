@@ -219,5 +219,22 @@ namespace Tests
                 Assert.Empty(battle.Sent("stdItem\":1"));
             });
         }
+
+        [Fact]
+        public void TheSquadMenuDoesNotBefriendAFriendNorInviteWithoutARoomTeam()
+        {
+            mPad = PadScreens.Enter(PadScreens.SocialScreen());
+            PadScreens.Tips tips = new PadScreens.Tips();
+            mPad.Run("server depot TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"43\",\"szName\":\"Ann\",\"uLevel\":2}]}");
+            mPad.Scene.WaitFor(() => TankNetDataHolder.CheckIsInFriendList("43"));
+            string ann = PadScreens.ToAnn(mPad), menu = PadScreens.Team + "/ListMenu";
+            mPad.Keys(Pad.A);
+            PadScreens.Reach(mPad, menu + "/Firend", Pad.Down);
+            mPad.Keys(Pad.A, Pad.A);
+            PadScreens.Reach(mPad, menu + "/Team", Pad.Down);
+            mPad.Keys(Pad.A, Pad.Y);
+            Assert.Equal(new[] { "已经是好友了", "你不是队长或者需要创建一个队伍" }, tips.Said);
+            Assert.False(Got("TCM_FRIEND_APPEND") || Got("TCM_INVITE_FRIEND"));
+        }
     }
 }

@@ -151,7 +151,7 @@ namespace Tests
         /// The social screen (SocialPanel, the tab host SocialPanel with two OnClickSocialLeft tabs)
         /// on its squad page TeamPanel (TeamPanelController after its pad panel TeamNoramlPanel: the
         /// members MemberPanel, the chat Input and SendButton, the member menu ListMenu with
-        /// TemaMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
+        /// TemaMenuPanel and its OnClickTeamButton entries), opened by the function bar's first button (OnClickSocial) and closed by
         /// CenterAnchor/All/CloseButton (OnOpenNewPanel, back to the main screen).
         /// </summary>
         public static string[] SocialScreen()
@@ -169,6 +169,10 @@ namespace Tests
                 Link(Team + "/SendButton", "TankUnity.OnClickChatButton", "mMessage", Team + "/Input/Info"), "add " + Q(Team + "/Chat") + " TankUnity.SocialChatController",
                 "object " + Q(Team + "/ListMenu"), "add " + Q(Team + "/ListMenu") + " TankUnity.MenuController", "set " + Q(Team + "/ListMenu") + " TankUnity.MenuController mType 1" });
             s.AddRange(new[] { "Chat", "Detailed", "Firend", "Team", "Qingli", "ChangeCamp" }.Select(b => "add " + Q(Team + "/ListMenu/" + b) + " UIImageButton"));
+            // the menu's entries are OnClickTeamButton's private chat, detail, add friend, team invite, kick and hand-over
+            string[] menu = { "Chat 5", "Detailed 7", "Firend 4", "Team 6", "Qingli 13", "ChangeCamp 12" };
+            s.AddRange(menu.Select(m => "add " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton"));
+            s.AddRange(menu.Select(m => "set " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton mType " + m.Split(' ')[1]));
             s.AddRange(new[] { "prefab ui/Social/friendItem TankUnity.SocialFriendItem", "hide " + Q(Social), "hide " + Q(Team + "/ListMenu"),
                 "add " + Q(Team + "/ListMenu") + " JoyStick.Function.TemaMenuPanel", "add " + Q(Team) + " JoyStick.Function.TeamNoramlPanel",
                 "add " + Q(Team) + " TankUnity.TeamPanelController", Link(Team, "TankUnity.TeamPanelController", "mChatPanelController", Team + "/Chat"),
@@ -318,7 +322,7 @@ namespace Tests
             return pad;
         }
 
-        /// <summary>The player leaves: the team room, the squad, the mail and the crew the screens got are not the next player's.</summary>
+        /// <summary>The player leaves: the team room, the squad (a detail asked from its menu), the mail, the crew and the friends the screens got are not the next player's.</summary>
         public static void Leave(Pad pad)
         {
             if (pad != null)
@@ -326,6 +330,7 @@ namespace Tests
                 pad.Dispose();
             }
             TankNetDataHolder.s_InATeam = false;
+            FightTeamManager.IsFromFigthTeamOpen = false;
             TeamPanelController.Clear();
             TeamPanelTotalController.sConfig = null;
             TankNetDataHolder.sOfflineMsg.Clear();
@@ -333,6 +338,24 @@ namespace Tests
             TankNetDataHolder.sMessageCornertipsCount = 0;
             MembersDataPool.Destroy();
             TankNetDataHolder.sMemberItems = null;
+            TankNetDataHolder.sFriendsList = new List<PROTO_FRIEND.TCltFriendInfo>();
+        }
+
+        /// <summary>
+        /// Tom's squad with Ann (43) in it, the social screen opened on its squad page (Y, A) and
+        /// the pad down to Ann; returns her row.
+        /// </summary>
+        public static string ToAnn(Pad pad)
+        {
+            pad.Run("server depot TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}",
+                "server depot TSM_CORPS_UPDATE_ALL {\"id\":\"c1\",\"name\":\"Wolves\",\"number\":2,\"players\":[{\"id\":\"42\",\"name\":\"Tom\",\"corps_level\":1,\"level\":3},"
+                + "{\"id\":\"43\",\"name\":\"Ann\",\"corps_level\":2,\"level\":4}]}");
+            pad.Scene.WaitFor(() => TeamPanelController.sData != null);
+            pad.Keys(Pad.Y, Pad.A);
+            string members = Team + "/MemberPanel";
+            string ann = members + "/" + EngineHost.FindPath(members).GetComponentsInChildren<SocialFriendItem>().Single(i => i.GetName() == "Ann").name;
+            Reach(pad, ann, Pad.Down);
+            return ann;
         }
 
         /// <summary>
@@ -385,6 +408,11 @@ namespace Tests
         public void Dispose()
         {
             PadScreens.Leave(mPad);
+        }
+
+        private bool Got(string text)
+        {
+            return mPad.Scene.Received("depot", text);
         }
 
         [Fact]
@@ -461,6 +489,23 @@ namespace Tests
             Assert.False(PadScreens.Shown(PadScreens.Crew));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
             Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/MemberQuick"));
+        }
+
+        [Fact]
+        public void TheSquadMembersMenuShowsAMemberAndAddsHimAsAFriendWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.SocialScreen());
+            string menu = PadScreens.Team + "/ListMenu";
+            PadScreens.ToAnn(mPad);
+            // Ann's menu: her detail, then add her as a friend (the menu closes)
+            mPad.Keys(Pad.A);
+            PadScreens.Reach(mPad, menu + "/Detailed", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_DETAIL {\"szID\":\"43\"}"));
+            PadScreens.Reach(mPad, menu + "/Firend", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"43\"}"));
+            Assert.False(PadScreens.Shown(menu));
         }
 
         [Fact]
