@@ -236,5 +236,30 @@ namespace Tests
             Assert.Equal(new[] { "已经是好友了", "你不是队长或者需要创建一个队伍" }, tips.Said);
             Assert.False(Got("TCM_FRIEND_APPEND") || Got("TCM_INVITE_FRIEND"));
         }
+
+        [Fact]
+        public void TheOlderRecruitIsPaidWhileItCoolsDownAndTheEliteOneRefusedPastTheDaysTen()
+        {
+            mPad = PadScreens.Enter(PadScreens.CrewScreen());
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true)));
+            PadScreens.ToCrew(mPad);
+            mPad.Run(PadScreens.Recruits("\"UsedCount\":0,\"MaxCount\":5,\"TimeOut\":3725"));
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.MemberZhaoMuPanel);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":0}"));
+            GlobalConfig.bujiOne = 0;
+            try
+            {
+                mPad.Keys(Pad.Right);
+                Assert.True(Pad.Focused(PadScreens.Crew + "/ZhaoMu/Content/ZhaoMu2/ZhaoMuB2"));
+                mPad.Keys(Pad.A, Pad.Right, Pad.A);
+                mPad.Scene.WaitFor(() => Got("TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":2}"));
+                Assert.False(Got("RecruitType\":1"));
+            }
+            finally
+            {
+                GlobalConfig.bujiOne = 10;
+            }
+        }
     }
 }

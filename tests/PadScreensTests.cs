@@ -76,14 +76,15 @@ namespace Tests
         /// <summary>
         /// The older crew screen (OnMemberUpdate with the pad panel MembersUIPanel on MemberUI, opened
         /// by the main screen's MemberQuick): the list Center/MemberList, the team's seats Cur/Slot0..3,
-        /// the detail Center/MemberDetail (LevelUp, UnWear, wear), the level-up panel LevelUp
+        /// the detail Center/MemberDetail (LevelUp, UnWear, wear: OnClickMemberWear), the recruit panel ZhaoMu
+        /// (its pad panel, the buttons under Content with OnClickZhaoMu, Close), the level-up panel LevelUp
         /// (MemberLevelUpPanel before MemberLevelUp, as the panel takes the rebuilt list) with its
         /// confirms SelectPanel (Cancel, Select) and ConfirmPanel (Cancel, Sure, opened by
         /// LevelUpdate), and the close buttons (OnCloseRotateControl, the pads' B).
         /// </summary>
         public static string[] CrewScreen()
         {
-            const string U = Crew + "/LevelUp", D = Crew + "/Center/MemberDetail", T = "TankUnity.MemberLevelUp", O = "TankUnity.OnMemberUpdate";
+            const string U = Crew + "/LevelUp", D = Crew + "/Center/MemberDetail", Z = Crew + "/ZhaoMu/Content", T = "TankUnity.MemberLevelUp", O = "TankUnity.OnMemberUpdate";
             List<string> s = new List<string>();
             s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/MemberQuick", PadDepot.At(PadDepot.P), Crew));
             s.AddRange(new[] { "prefab ui/Member_UI/MemberItem TankUnity.TankMember", "prefab ui/Member_UI/MemberItem TankUnity.MemberDragableItem",
@@ -100,7 +101,8 @@ namespace Tests
             s.AddRange(new[] { "Icon", "Skill1Icon", "Skill2Icon", "Skill3Icon", "Quality" }.Select(n => "add " + Q(D + "/" + n) + " UISprite"));
             s.AddRange(new[] { "Att1", "Att2", "Career", "Name", "Level", "Skill1Des", "Skill2Des", "Skill3Des", "Skill1Name", "Skill2Name", "Skill3Name", "ExpValue" }.Select(n => "add " + Q(D + "/" + n) + " UILabel"));
             s.AddRange(new[] { "LevelName", "Skill", "Skill1BG", "Skill2BG", "Skill3BG" }.Select(n => "object " + Q(D + "/" + n)));
-            s.AddRange(new[] { "add " + Q(D + "/wear") + " UIImageButton", "add " + Q(D + "/UnWear") + " UIImageButton", "add " + Q(D) + " TankUnity.MemberDetail",
+            s.AddRange(new[] { "wear", "UnWear" }.SelectMany(b => new[] { "add " + Q(D + "/" + b) + " UIImageButton", "add " + Q(D + "/" + b) + " TankUnity.OnClickMemberWear" }));
+            s.AddRange(new[] { "add " + Q(D) + " TankUnity.MemberDetail",
                 Link(D, "TankUnity.MemberDetail", "m_WearButton", D + "/wear"), Link(D, "TankUnity.MemberDetail", "m_UnWearButton", D + "/UnWear") });
             s.AddRange(Switch(D + "/LevelUp", null, U));
             s.Add("add " + Q(U + "/UpdateMemberList/Table") + " UITable");
@@ -124,9 +126,18 @@ namespace Tests
             s.Add("add " + Q(Crew + "/Close") + " TankUnity.OnCloseRotateControl");
             s.AddRange(Switch(Crew + "/Close", Crew, PadDepot.At(PadDepot.P)));
             s.AddRange(new[] { "Result MemberResult", "Ten MemberResultTen", "ZhaoMu MemberZhaoMuPanel" }.Select(r => "add " + Q(Crew + "/" + r.Split(' ')[0]) + " TankUnity." + r.Split(' ')[1]));
+            string[] recruits = { "ZhaoMu1/ZhaoMuB1", "ZhaoMu2/ZhaoMuB2", "ZhaoMu3/ZhaoMu3" };
+            for (int i = 0; i < recruits.Length; i++)
+            {
+                s.Add("add " + Q(Z + "/" + recruits[i]) + " TankUnity.OnClickZhaoMu");
+                s.Add("set " + Q(Z + "/" + recruits[i]) + " TankUnity.OnClickZhaoMu m_Type " + (Click_ZhaoMu_Type)i);
+            }
+            s.Add(Link(Crew + "/ZhaoMu", "TankUnity.MemberZhaoMuPanel", "m_Context", Z));
+            s.AddRange(Switch(Z + "/Close", Crew + "/ZhaoMu", null));
             // the pad panels and the screen's script on the hidden screen, after the parts they use
             s.AddRange(new[] { Crew, U + "/SelectPanel", U + "/ConfirmPanel", U }.Select(h => "hide " + Q(h)));
-            s.AddRange(new[] { "add " + Q(U + "/SelectPanel") + " JoyStick.Function.MemberSelectPanel", "add " + Q(U + "/ConfirmPanel") + " JoyStick.Function.MemberPanel",
+            s.AddRange(new[] { "add " + Q(Crew + "/ZhaoMu") + " JoyStick.Function.MemberZhaoMuPanel",
+                "add " + Q(U + "/SelectPanel") + " JoyStick.Function.MemberSelectPanel", "add " + Q(U + "/ConfirmPanel") + " JoyStick.Function.MemberPanel",
                 "add " + Q(U) + " JoyStick.Function.MemberLevelUpPanel", "add " + Q(U) + " " + T });
             foreach (string[] f in new[] { new[] { "m_SelectPanel", "SelectPanel" }, new[] { "m_ClickSelect", "SelectPanel/Select" }, new[] { "m_List", "UpdateMemberList/Table" },
                 new[] { "m_Member", "Member" }, new[] { "m_ExpBar", "ExpBar" } })
@@ -338,6 +349,7 @@ namespace Tests
             TankNetDataHolder.sMessageCornertipsCount = 0;
             MembersDataPool.Destroy();
             TankNetDataHolder.sMemberItems = null;
+            OnMemberUpdate.s_ZhaoMuIndex = 0;
             TankNetDataHolder.sFriendsList = new List<PROTO_FRIEND.TCltFriendInfo>();
         }
 
@@ -356,6 +368,22 @@ namespace Tests
             string ann = members + "/" + EngineHost.FindPath(members).GetComponentsInChildren<SocialFriendItem>().Single(i => i.GetName() == "Ann").name;
             Reach(pad, ann, Pad.Down);
             return ann;
+        }
+
+        /// <summary>The older crew screen opened with the pad from the main screen, on its list's first row.</summary>
+        public static void ToCrew(Pad pad)
+        {
+            pad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
+            Reach(pad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
+            pad.Keys(Pad.A);
+            pad.Scene.WaitFor(() => Pad.Focused(Crew + "/Center/MemberList/0/BG"));
+        }
+
+        /// <summary>The room server's recruit prices and both free counts (normal: FREE), which open the older screen's recruit panel.</summary>
+        public static string[] Recruits(string free)
+        {
+            return new[] { "server depot TSM_MEMBER_RECRUIT_EXPENSE {\"Expense_0\":100,\"Expense_1\":280,\"Expense_2\":2520}",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0," + free + "}", "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":1,\"MaxCount\":1}" };
         }
 
         /// <summary>
@@ -489,6 +517,32 @@ namespace Tests
             Assert.False(PadScreens.Shown(PadScreens.Crew));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
             Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/MemberQuick"));
+        }
+
+        [Fact]
+        public void AMemberIsWornAndUnwornAndOneRecruitedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.CrewScreen());
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)));
+            PadScreens.ToCrew(mPad);
+            string detail = PadScreens.Crew + "/Center/MemberDetail";
+            // m2, not in the team: its detail's second button is wear
+            mPad.Keys(Pad.Down, Pad.Down, Pad.A, Pad.Right);
+            Assert.True(Pad.Focused(detail + "/wear"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":true}"));
+            mPad.Run("server depot TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":true}");
+            mPad.Scene.WaitFor(() => PadScreens.Shown(detail + "/UnWear"));
+            PadScreens.Reach(mPad, detail + "/UnWear", Pad.Right);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":false}"));
+
+            // the prices and free counts open the recruit panel on its first button: a free recruit
+            mPad.Run(PadScreens.Recruits("\"UsedCount\":1,\"MaxCount\":5"));
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.MemberZhaoMuPanel);
+            Assert.True(Pad.Focused(PadScreens.Crew + "/ZhaoMu/Content/ZhaoMu1/ZhaoMuB1"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":0}"));
         }
 
         [Fact]
