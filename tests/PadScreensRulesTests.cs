@@ -202,5 +202,64 @@ namespace Tests
             Assert.False(PadScreens.Shown(PadScreens.Gamer));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
         }
+
+        [Fact]
+        public void InBattleAHeldFireButtonFiresUntilLetGoAndLBHasNoButton()
+        {
+            PadScreens.Battle(battle =>
+            {
+                battle.Run("key " + Pad.LB, "frames 3");
+                // RB held two seconds: past the long press the gun fires again and again; let go, it stops
+                battle.Run("key " + Pad.RB + " 60");
+                battle.Until(() => battle.Sent("TCM_ARENA_ATTACK").Count >= 2);
+                battle.Run("frames 30");
+                int shots = battle.Sent("TCM_ARENA_ATTACK").Count;
+                battle.Run("frames 30");
+                Assert.Equal(shots, battle.Sent("TCM_ARENA_ATTACK").Count);
+                Assert.Empty(battle.Sent("stdItem\":1"));
+            });
+        }
+
+        [Fact]
+        public void TheSquadMenuDoesNotBefriendAFriendNorInviteWithoutARoomTeam()
+        {
+            mPad = PadScreens.Enter(PadScreens.SocialScreen());
+            PadScreens.Tips tips = new PadScreens.Tips();
+            mPad.Run("server depot TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"43\",\"szName\":\"Ann\",\"uLevel\":2}]}");
+            mPad.Scene.WaitFor(() => TankNetDataHolder.CheckIsInFriendList("43"));
+            string ann = PadScreens.ToAnn(mPad), menu = PadScreens.Team + "/ListMenu";
+            mPad.Keys(Pad.A);
+            PadScreens.Reach(mPad, menu + "/Firend", Pad.Down);
+            mPad.Keys(Pad.A, Pad.A);
+            PadScreens.Reach(mPad, menu + "/Team", Pad.Down);
+            mPad.Keys(Pad.A, Pad.Y);
+            Assert.Equal(new[] { "已经是好友了", "你不是队长或者需要创建一个队伍" }, tips.Said);
+            Assert.False(Got("TCM_FRIEND_APPEND") || Got("TCM_INVITE_FRIEND"));
+        }
+
+        [Fact]
+        public void TheOlderRecruitIsPaidWhileItCoolsDownAndTheEliteOneRefusedPastTheDaysTen()
+        {
+            mPad = PadScreens.Enter(PadScreens.CrewScreen());
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true)));
+            PadScreens.ToCrew(mPad);
+            mPad.Run(PadScreens.Recruits("\"UsedCount\":0,\"MaxCount\":5,\"TimeOut\":3725"));
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.MemberZhaoMuPanel);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":0}"));
+            GlobalConfig.bujiOne = 0;
+            try
+            {
+                mPad.Keys(Pad.Right);
+                Assert.True(Pad.Focused(PadScreens.Crew + "/ZhaoMu/Content/ZhaoMu2/ZhaoMuB2"));
+                mPad.Keys(Pad.A, Pad.Right, Pad.A);
+                mPad.Scene.WaitFor(() => Got("TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":2}"));
+                Assert.False(Got("RecruitType\":1"));
+            }
+            finally
+            {
+                GlobalConfig.bujiOne = 10;
+            }
+        }
     }
 }

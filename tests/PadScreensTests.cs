@@ -76,14 +76,15 @@ namespace Tests
         /// <summary>
         /// The older crew screen (OnMemberUpdate with the pad panel MembersUIPanel on MemberUI, opened
         /// by the main screen's MemberQuick): the list Center/MemberList, the team's seats Cur/Slot0..3,
-        /// the detail Center/MemberDetail (LevelUp, UnWear, wear), the level-up panel LevelUp
+        /// the detail Center/MemberDetail (LevelUp, UnWear, wear: OnClickMemberWear), the recruit panel ZhaoMu
+        /// (its pad panel, the buttons under Content with OnClickZhaoMu, Close), the level-up panel LevelUp
         /// (MemberLevelUpPanel before MemberLevelUp, as the panel takes the rebuilt list) with its
         /// confirms SelectPanel (Cancel, Select) and ConfirmPanel (Cancel, Sure, opened by
         /// LevelUpdate), and the close buttons (OnCloseRotateControl, the pads' B).
         /// </summary>
         public static string[] CrewScreen()
         {
-            const string U = Crew + "/LevelUp", D = Crew + "/Center/MemberDetail", T = "TankUnity.MemberLevelUp", O = "TankUnity.OnMemberUpdate";
+            const string U = Crew + "/LevelUp", D = Crew + "/Center/MemberDetail", Z = Crew + "/ZhaoMu/Content", T = "TankUnity.MemberLevelUp", O = "TankUnity.OnMemberUpdate";
             List<string> s = new List<string>();
             s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/MemberQuick", PadDepot.At(PadDepot.P), Crew));
             s.AddRange(new[] { "prefab ui/Member_UI/MemberItem TankUnity.TankMember", "prefab ui/Member_UI/MemberItem TankUnity.MemberDragableItem",
@@ -100,7 +101,8 @@ namespace Tests
             s.AddRange(new[] { "Icon", "Skill1Icon", "Skill2Icon", "Skill3Icon", "Quality" }.Select(n => "add " + Q(D + "/" + n) + " UISprite"));
             s.AddRange(new[] { "Att1", "Att2", "Career", "Name", "Level", "Skill1Des", "Skill2Des", "Skill3Des", "Skill1Name", "Skill2Name", "Skill3Name", "ExpValue" }.Select(n => "add " + Q(D + "/" + n) + " UILabel"));
             s.AddRange(new[] { "LevelName", "Skill", "Skill1BG", "Skill2BG", "Skill3BG" }.Select(n => "object " + Q(D + "/" + n)));
-            s.AddRange(new[] { "add " + Q(D + "/wear") + " UIImageButton", "add " + Q(D + "/UnWear") + " UIImageButton", "add " + Q(D) + " TankUnity.MemberDetail",
+            s.AddRange(new[] { "wear", "UnWear" }.SelectMany(b => new[] { "add " + Q(D + "/" + b) + " UIImageButton", "add " + Q(D + "/" + b) + " TankUnity.OnClickMemberWear" }));
+            s.AddRange(new[] { "add " + Q(D) + " TankUnity.MemberDetail",
                 Link(D, "TankUnity.MemberDetail", "m_WearButton", D + "/wear"), Link(D, "TankUnity.MemberDetail", "m_UnWearButton", D + "/UnWear") });
             s.AddRange(Switch(D + "/LevelUp", null, U));
             s.Add("add " + Q(U + "/UpdateMemberList/Table") + " UITable");
@@ -124,9 +126,18 @@ namespace Tests
             s.Add("add " + Q(Crew + "/Close") + " TankUnity.OnCloseRotateControl");
             s.AddRange(Switch(Crew + "/Close", Crew, PadDepot.At(PadDepot.P)));
             s.AddRange(new[] { "Result MemberResult", "Ten MemberResultTen", "ZhaoMu MemberZhaoMuPanel" }.Select(r => "add " + Q(Crew + "/" + r.Split(' ')[0]) + " TankUnity." + r.Split(' ')[1]));
+            string[] recruits = { "ZhaoMu1/ZhaoMuB1", "ZhaoMu2/ZhaoMuB2", "ZhaoMu3/ZhaoMu3" };
+            for (int i = 0; i < recruits.Length; i++)
+            {
+                s.Add("add " + Q(Z + "/" + recruits[i]) + " TankUnity.OnClickZhaoMu");
+                s.Add("set " + Q(Z + "/" + recruits[i]) + " TankUnity.OnClickZhaoMu m_Type " + (Click_ZhaoMu_Type)i);
+            }
+            s.Add(Link(Crew + "/ZhaoMu", "TankUnity.MemberZhaoMuPanel", "m_Context", Z));
+            s.AddRange(Switch(Z + "/Close", Crew + "/ZhaoMu", null));
             // the pad panels and the screen's script on the hidden screen, after the parts they use
             s.AddRange(new[] { Crew, U + "/SelectPanel", U + "/ConfirmPanel", U }.Select(h => "hide " + Q(h)));
-            s.AddRange(new[] { "add " + Q(U + "/SelectPanel") + " JoyStick.Function.MemberSelectPanel", "add " + Q(U + "/ConfirmPanel") + " JoyStick.Function.MemberPanel",
+            s.AddRange(new[] { "add " + Q(Crew + "/ZhaoMu") + " JoyStick.Function.MemberZhaoMuPanel",
+                "add " + Q(U + "/SelectPanel") + " JoyStick.Function.MemberSelectPanel", "add " + Q(U + "/ConfirmPanel") + " JoyStick.Function.MemberPanel",
                 "add " + Q(U) + " JoyStick.Function.MemberLevelUpPanel", "add " + Q(U) + " " + T });
             foreach (string[] f in new[] { new[] { "m_SelectPanel", "SelectPanel" }, new[] { "m_ClickSelect", "SelectPanel/Select" }, new[] { "m_List", "UpdateMemberList/Table" },
                 new[] { "m_Member", "Member" }, new[] { "m_ExpBar", "ExpBar" } })
@@ -151,7 +162,7 @@ namespace Tests
         /// The social screen (SocialPanel, the tab host SocialPanel with two OnClickSocialLeft tabs)
         /// on its squad page TeamPanel (TeamPanelController after its pad panel TeamNoramlPanel: the
         /// members MemberPanel, the chat Input and SendButton, the member menu ListMenu with
-        /// TemaMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
+        /// TemaMenuPanel and its OnClickTeamButton entries), opened by the function bar's first button (OnClickSocial) and closed by
         /// CenterAnchor/All/CloseButton (OnOpenNewPanel, back to the main screen).
         /// </summary>
         public static string[] SocialScreen()
@@ -169,6 +180,10 @@ namespace Tests
                 Link(Team + "/SendButton", "TankUnity.OnClickChatButton", "mMessage", Team + "/Input/Info"), "add " + Q(Team + "/Chat") + " TankUnity.SocialChatController",
                 "object " + Q(Team + "/ListMenu"), "add " + Q(Team + "/ListMenu") + " TankUnity.MenuController", "set " + Q(Team + "/ListMenu") + " TankUnity.MenuController mType 1" });
             s.AddRange(new[] { "Chat", "Detailed", "Firend", "Team", "Qingli", "ChangeCamp" }.Select(b => "add " + Q(Team + "/ListMenu/" + b) + " UIImageButton"));
+            // the menu's entries are OnClickTeamButton's private chat, detail, add friend, team invite, kick and hand-over
+            string[] menu = { "Chat 5", "Detailed 7", "Firend 4", "Team 6", "Qingli 13", "ChangeCamp 12" };
+            s.AddRange(menu.Select(m => "add " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton"));
+            s.AddRange(menu.Select(m => "set " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton mType " + m.Split(' ')[1]));
             s.AddRange(new[] { "prefab ui/Social/friendItem TankUnity.SocialFriendItem", "hide " + Q(Social), "hide " + Q(Team + "/ListMenu"),
                 "add " + Q(Team + "/ListMenu") + " JoyStick.Function.TemaMenuPanel", "add " + Q(Team) + " JoyStick.Function.TeamNoramlPanel",
                 "add " + Q(Team) + " TankUnity.TeamPanelController", Link(Team, "TankUnity.TeamPanelController", "mChatPanelController", Team + "/Chat"),
@@ -318,7 +333,7 @@ namespace Tests
             return pad;
         }
 
-        /// <summary>The player leaves: the team room, the squad, the mail and the crew the screens got are not the next player's.</summary>
+        /// <summary>The player leaves: the team room, the squad (a detail asked from its menu), the mail, the crew and the friends the screens got are not the next player's.</summary>
         public static void Leave(Pad pad)
         {
             if (pad != null)
@@ -326,6 +341,7 @@ namespace Tests
                 pad.Dispose();
             }
             TankNetDataHolder.s_InATeam = false;
+            FightTeamManager.IsFromFigthTeamOpen = false;
             TeamPanelController.Clear();
             TeamPanelTotalController.sConfig = null;
             TankNetDataHolder.sOfflineMsg.Clear();
@@ -333,6 +349,41 @@ namespace Tests
             TankNetDataHolder.sMessageCornertipsCount = 0;
             MembersDataPool.Destroy();
             TankNetDataHolder.sMemberItems = null;
+            OnMemberUpdate.s_ZhaoMuIndex = 0;
+            TankNetDataHolder.sFriendsList = new List<PROTO_FRIEND.TCltFriendInfo>();
+        }
+
+        /// <summary>
+        /// Tom's squad with Ann (43) in it, the social screen opened on its squad page (Y, A) and
+        /// the pad down to Ann; returns her row.
+        /// </summary>
+        public static string ToAnn(Pad pad)
+        {
+            pad.Run("server depot TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}",
+                "server depot TSM_CORPS_UPDATE_ALL {\"id\":\"c1\",\"name\":\"Wolves\",\"number\":2,\"players\":[{\"id\":\"42\",\"name\":\"Tom\",\"corps_level\":1,\"level\":3},"
+                + "{\"id\":\"43\",\"name\":\"Ann\",\"corps_level\":2,\"level\":4}]}");
+            pad.Scene.WaitFor(() => TeamPanelController.sData != null);
+            pad.Keys(Pad.Y, Pad.A);
+            string members = Team + "/MemberPanel";
+            string ann = members + "/" + EngineHost.FindPath(members).GetComponentsInChildren<SocialFriendItem>().Single(i => i.GetName() == "Ann").name;
+            Reach(pad, ann, Pad.Down);
+            return ann;
+        }
+
+        /// <summary>The older crew screen opened with the pad from the main screen, on its list's first row.</summary>
+        public static void ToCrew(Pad pad)
+        {
+            pad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
+            Reach(pad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
+            pad.Keys(Pad.A);
+            pad.Scene.WaitFor(() => Pad.Focused(Crew + "/Center/MemberList/0/BG"));
+        }
+
+        /// <summary>The room server's recruit prices and both free counts (normal: FREE), which open the older screen's recruit panel.</summary>
+        public static string[] Recruits(string free)
+        {
+            return new[] { "server depot TSM_MEMBER_RECRUIT_EXPENSE {\"Expense_0\":100,\"Expense_1\":280,\"Expense_2\":2520}",
+                "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0," + free + "}", "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":1,\"MaxCount\":1}" };
         }
 
         /// <summary>
@@ -346,6 +397,29 @@ namespace Tests
                 pad.Keys(move);
             }
             Assert.True(Pad.Focused(path));
+        }
+
+        /// <summary>Tom in the gamepad build's battle (its scene holds a hub too, the touch stick takes itself away), spawned.</summary>
+        public static void Battle(System.Action<BattleScene> play)
+        {
+            JSHub.sEnableJs = true;
+            BattleScene battle = null;
+            try
+            {
+                battle = new BattleScene();
+                battle.Run("add Pad JoyStick.JSHub");
+                battle.Spawn();
+                play(battle);
+            }
+            finally
+            {
+                JSHub.sEnableJs = false;
+                JSHub.sInArean = false;
+                if (battle != null)
+                {
+                    battle.Dispose();
+                }
+            }
         }
 
         public static bool Shown(string path)
@@ -362,6 +436,11 @@ namespace Tests
         public void Dispose()
         {
             PadScreens.Leave(mPad);
+        }
+
+        private bool Got(string text)
+        {
+            return mPad.Scene.Received("depot", text);
         }
 
         [Fact]
@@ -438,6 +517,49 @@ namespace Tests
             Assert.False(PadScreens.Shown(PadScreens.Crew));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
             Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/MemberQuick"));
+        }
+
+        [Fact]
+        public void AMemberIsWornAndUnwornAndOneRecruitedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.CrewScreen());
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)));
+            PadScreens.ToCrew(mPad);
+            string detail = PadScreens.Crew + "/Center/MemberDetail";
+            // m2, not in the team: its detail's second button is wear
+            mPad.Keys(Pad.Down, Pad.Down, Pad.A, Pad.Right);
+            Assert.True(Pad.Focused(detail + "/wear"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":true}"));
+            mPad.Run("server depot TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":true}");
+            mPad.Scene.WaitFor(() => PadScreens.Shown(detail + "/UnWear"));
+            PadScreens.Reach(mPad, detail + "/UnWear", Pad.Right);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_SELECT {\"Id\":\"m2\",\"Select\":false}"));
+
+            // the prices and free counts open the recruit panel on its first button: a free recruit
+            mPad.Run(PadScreens.Recruits("\"UsedCount\":1,\"MaxCount\":5"));
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.MemberZhaoMuPanel);
+            Assert.True(Pad.Focused(PadScreens.Crew + "/ZhaoMu/Content/ZhaoMu1/ZhaoMuB1"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":0}"));
+        }
+
+        [Fact]
+        public void TheSquadMembersMenuShowsAMemberAndAddsHimAsAFriendWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.SocialScreen());
+            string menu = PadScreens.Team + "/ListMenu";
+            PadScreens.ToAnn(mPad);
+            // Ann's menu: her detail, then add her as a friend (the menu closes)
+            mPad.Keys(Pad.A);
+            PadScreens.Reach(mPad, menu + "/Detailed", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_DETAIL {\"szID\":\"43\"}"));
+            PadScreens.Reach(mPad, menu + "/Firend", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"43\"}"));
+            Assert.False(PadScreens.Shown(menu));
         }
 
         [Fact]
@@ -548,16 +670,28 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTankIsDrivenAndFiredWithThePadInBattle()
+        {
+            PadScreens.Battle(battle =>
+            {
+                // the D-pad held up drives forward
+                battle.Run("key " + Pad.Up + " 20");
+                battle.Until(() => battle.Sent("TCM_ARENA_MOVE").Count >= 3);
+                List<string> moves = battle.Sent("TCM_ARENA_MOVE");
+                Assert.True(BattleScene.Number(moves.Last(), "pos_Y") > BattleScene.Number(moves.First(), "pos_Y") + 3);
+                // RB fires (at Ann, locked ahead), A uses the item whose button carries the A
+                battle.Run("key " + Pad.RB, "frames 1");
+                Assert.InRange(BattleScene.Number(battle.One("TCM_ARENA_ATTACK"), "Angle"), 4f, 7f);
+                battle.Run("key " + Pad.A, "frames 1");
+                battle.One("\"stdItem\":1001");
+            });
+        }
+
+        [Fact]
         public void TheDeathBoardIsWorkedWithThePadInBattle()
         {
-            // the gamepad build's battle scene holds its hub too
-            JSHub.sEnableJs = true;
-            BattleScene battle = null;
-            try
+            PadScreens.Battle(battle =>
             {
-                battle = new BattleScene();
-                battle.Run("add Pad JoyStick.JSHub");
-                battle.Spawn();
                 string dead = "UI Root (2D)/Camera/DeadUI(Clone)";
                 battle.Die(1);
                 battle.Until(() => battle.Text(dead + "/1_Center/3_Revive") == "1次");
@@ -570,15 +704,9 @@ namespace Tests
                 battle.Until(() => battle.Sent("[arena] 52:12").Count > 0);
                 battle.Run("server arena TSM_ARENA_RELIVE {\"Index\":0}");
                 battle.Until(() => !battle.Active(dead));
-            }
-            finally
-            {
-                JSHub.sEnableJs = false;
-                if (battle != null)
-                {
-                    battle.Dispose();
-                }
-            }
+                // the revive went out once
+                Assert.Single(battle.Sent("[arena] 52:12"));
+            });
         }
     }
 }
