@@ -329,6 +329,19 @@ namespace Tests
         }
 
         [Fact]
+        public void AMoveCarriesTheHullsHeading()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            // a finger left of the joystick's centre: the hull turns as Tom drives, the root stays
+            mBattle.Run("touch 100 160 20");
+            Transform tom = EngineHost.FindPath("PlayerTank_Tom").transform;
+            int hull = (int)tom.Find("tank_CheShen").eulerAngles.y;
+            Assert.InRange(hull, 5, 30);
+            mBattle.Until(() => mBattle.Sent("TCM_ARENA_MOVE").Any(m => BattleScene.Number(m, "Orientation") == (int)tom.eulerAngles.y * 1000 + hull));
+        }
+
+        [Fact]
         public void OtherPlayersMoveTurnAreHurtDieAndComeBack()
         {
             mBattle = new BattleScene();

@@ -75,7 +75,7 @@ namespace TankUnity
         {
             TCM_ARENA_MOVE lMsg = new TCM_ARENA_MOVE();
             lMsg.Destination = ToServerPosition(Controller.transform.position);
-            lMsg.Orientation = Controller.transform.eulerAngles.y;
+            lMsg.Orientation = PlayerController.GetCompressRotate(Controller);
             Send(SendType.Send_Arena, TankEnums.NetMsg_ArenaLogic, 0, lMsg);
         }
 
