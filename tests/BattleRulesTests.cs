@@ -121,6 +121,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ABuffAddedAgainCountsItsNewDurationAndShowsHowManyThereAre()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            string row = BattleScene.UI + "/Information/1_Center/Way_5/_Buffer_1/";
+            mBattle.Run("server arena TSM_HERO_ADDBUFF {\"buff\":{\"id\":1,\"stdid\":3,\"dura\":6000}}", "frames 40",
+                "server arena TSM_HERO_ADDBUFF {\"buff\":{\"id\":1,\"stdid\":3,\"dura\":3000}}");
+            mBattle.Until(() => mBattle.Text(row + "_Name") == "着火x2");
+            Assert.Equal("3s", mBattle.Text(row + "_Time"));
+        }
+
+        [Fact]
         public void ThePlayersOwnTankAndHpFollowOnlyTheMessagesMeantForHim()
         {
             mBattle = new BattleScene();

@@ -342,6 +342,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ABuffCountsItsSecondsDown()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            string row = BattleScene.UI + "/Information/1_Center/Way_5/_Buffer_1/";
+            mBattle.Run("server arena TSM_HERO_ADDBUFF {\"buff\":{\"id\":1,\"stdid\":3,\"dura\":6000}}");
+            mBattle.Until(() => mBattle.Text(row + "_Name") == "着火");
+            Assert.Equal("6s", mBattle.Text(row + "_Time"));
+            mBattle.Run("frames 31");
+            Assert.Equal("5s", mBattle.Text(row + "_Time"));
+        }
+
+        [Fact]
         public void OtherPlayersMoveTurnAreHurtDieAndComeBack()
         {
             mBattle = new BattleScene();

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// 状态剩余时间: counts a buff's remaining time (BufferSource.mDura, milliseconds) down on
+    /// 状态剩余时间: counts a buff's remaining time (BufferSource.mDura, seconds) down on
     /// its row's time label; a new duration from the server starts it again, and a removed buff
     /// stops it.
     /// </summary>
@@ -31,7 +31,7 @@ namespace TankUnity
         private void Restart()
         {
             mDura = mSource.mDura;
-            mLeft = mDura / 1000.0f;
+            mLeft = mDura;
             Show();
         }
 
