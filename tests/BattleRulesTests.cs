@@ -24,15 +24,16 @@ namespace Tests
             mBattle.Spawn();
             mBattle.Run("server arena PROTO_ARENA_ITEM.TSM_ITEM_PUBLIC_CD {\"cd\":2000}");
             mBattle.Until(() => Math.Abs(OnClickFire.mCommonCoolTotalTime - 2.2f) < 0.001f);
+            // the item's shot (TCM_ARENA_ATTACK: the item before the targets; a hit's TCM_ARENA_ATTACKOK has it too)
             mBattle.Run("tap " + FIGHT + "Item0");
-            mBattle.One("\"stdItem\":1001");
+            mBattle.One("\"stdItem\":1001,\"indexs\"");
             // the other item waits for the shared 2.2 s (in real time)
             mBattle.Run("tap " + FIGHT + "Item1", "frames 3");
             Assert.Empty(mBattle.Sent("\"stdItem\":1002"));
             float start = Time.realtimeSinceStartup;
             mBattle.Until(() => Time.realtimeSinceStartup - start > 2.3f);
             mBattle.Run("tap " + FIGHT + "Item1");
-            mBattle.One("\"stdItem\":1002");
+            mBattle.One("\"stdItem\":1002,\"indexs\"");
 
             // the last one used up: its button goes
             mBattle.Run("server arena PROTO_ARENA_ITEM.TSM_ITEM_UPDATE {\"ItemID\":1002,\"Count\":0}");
@@ -118,6 +119,20 @@ namespace Tests
             Assert.True(mBattle.Active(BattleScene.UI + "/Change"));
             mBattle.Run("server arena TSM_ARENA_BUYCOMMODITYOK {\"Index\":0,\"BufferID\":5,\"Camp\":1}");
             mBattle.Until(() => !mBattle.Active(BattleScene.UI + "/Change"));
+        }
+
+        [Fact]
+        public void AShotStoppedByATeammateReportsNoHit()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            // Bob is put between Tom and Ann
+            mBattle.Run("server arena TSM_ARENA_RESET_POSITION {\"Index\":2,\"Position\":{\"pos_X\":12,\"pos_Y\":45}}");
+            mBattle.Aim("RemoteTank_Bob");
+            mBattle.Run("tap " + BattleScene.FIRE);
+            Assert.Contains("\"indexs\":[]", mBattle.One("TCM_ARENA_ATTACK "));
+            mBattle.Run("frames 3");
+            Assert.Empty(mBattle.Sent("TCM_ARENA_ATTACKOK"));
         }
 
         [Fact]

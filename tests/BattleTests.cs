@@ -22,9 +22,9 @@ namespace Tests
         /// <summary>The battle scene's scripts and what its prefabs hold.</summary>
         public static readonly string[] SceneLines =
         {
-            "part tanks/10003/10003 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,-0.4,1",
-            "part tanks/12005/12005 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,-0.4,1",
-            "part tanks/20001/20001 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,-0.4,1",
+            "part tanks/10003/10003 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
+            "part tanks/12005/12005 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
+            "part tanks/20001/20001 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
             "prefab ui/Head_ui/HeadUI TankUnity.LabelFather",
             "prefab ui/Head_ui/HeadUI:Unit_Icons/Tank_Units/Unit_1 TankUnity.UnitIconUI",
             "prefab ui/Head_ui/HeadUI:Progress/Progress Bar UISlider",
@@ -210,6 +210,14 @@ namespace Tests
             Login.Run(lines);
         }
 
+        /// <summary>Tom's reticle is a sniper's (fight property 23, R, at 0.01: the shot goes where it points); runs until it holds the tank at PATH.</summary>
+        public void Aim(string path)
+        {
+            Run("server arena TSM_HERO_PROPCHANGE {\"props\":[{\"PropID\":23,\"Value\":100}]}");
+            Collimation reticle = EngineHost.FindPath("PlayerTank_Tom").GetComponent<ArenaPlayerController>().GetCollimation();
+            Until(() => reticle.GetTarget() == EngineHost.FindPath(path).transform);
+        }
+
         /// <summary>Tom dies and the server offers the revive: the free ones left, else its price of 20 gold.</summary>
         public void Die(int freeRelive)
         {
@@ -325,7 +333,7 @@ namespace Tests
 
             mBattle.Run("tap " + BattleScene.FIRE);
             // the turret turned to Ann, ahead and a little to the right: the shot goes her way
-            Assert.InRange(BattleScene.Number(mBattle.One("TCM_ARENA_ATTACK"), "Angle"), 4f, 7f);
+            Assert.InRange(BattleScene.Number(mBattle.One("TCM_ARENA_ATTACK "), "Angle"), 4f, 7f);
         }
 
         [Fact]
@@ -352,6 +360,20 @@ namespace Tests
             Assert.Equal("6s", mBattle.Text(row + "_Time"));
             mBattle.Run("frames 31");
             Assert.Equal("5s", mBattle.Text(row + "_Time"));
+        }
+
+        [Fact]
+        public void AShotOnAnEnemyIsReportedWithHisIndexAndTheServersDamageShows()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            // Ann ahead
+            mBattle.Aim("RemoteTank_Ann");
+            mBattle.Run("tap " + BattleScene.FIRE);
+            Assert.Contains("\"indexs\":[{\"index\":1}]", mBattle.One("TCM_ARENA_ATTACKOK"));
+            mBattle.Run("server arena TSM_ARENA_ATTACKDAMAGE {\"SourceIndex\":0,\"TargetIndex\":1,\"Damage\":300}");
+            // Ann's head pops the damage up
+            mBattle.Until(() => Heads()[0].Cast<Transform>().Any(t => t.name == "_Label_" && t.GetComponent<UILabel>().text == "-300"));
         }
 
         [Fact]
@@ -453,7 +475,7 @@ namespace Tests
 
             Assert.Equal("灭火器", mBattle.Text(BattleScene.UI + "/FightUI/Item1/Name"));
             mBattle.Run("tap " + BattleScene.UI + "/FightUI/Item0");
-            mBattle.One("\"stdItem\":1001");
+            mBattle.One("\"stdItem\":1001,\"indexs\"");
         }
 
         [Fact]

@@ -112,9 +112,14 @@ namespace UnityEngine
         public Vector3 point;
         public Collider collider;
 
+        /// <summary>The object of the rigidbody the collider belongs to, where there is one, else the collider's, as the engine gives it.</summary>
         public Transform transform
         {
-            get { return (object)collider == null ? null : collider.transform; }
+            get
+            {
+                Rigidbody body = (object)collider == null ? null : EngineHost.BodyOf(collider);
+                return (object)body != null ? body.transform : (object)collider == null ? null : collider.transform;
+            }
         }
     }
 
@@ -208,7 +213,7 @@ namespace UnityEngine
         private static readonly HashSet<KeyValuePair<Collider, Collider>> s_Touching = new HashSet<KeyValuePair<Collider, Collider>>();
 
         /// <summary>The rigidbody that moves the collider: on its object or a parent's.</summary>
-        private static Rigidbody BodyOf(Collider c)
+        internal static Rigidbody BodyOf(Collider c)
         {
             for (Transform t = c.transform; (object)t != null; t = t.parent)
             {
