@@ -17,6 +17,7 @@ namespace Tests
         private readonly StringWriter mOut = new StringWriter();
         private readonly Example.Start mStart;
         private readonly string mDataPath = Path.Combine(Path.GetTempPath(), "tank-core-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly string mOldPath = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 
         /// <summary>Records what reaches the bus as a processer and as an interface.</summary>
         private class Recorder : IMessageProcesser, IUIUpdate
@@ -48,7 +49,7 @@ namespace Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", null);
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", mOldPath);
             try
             {
                 Directory.Delete(mDataPath, true);
@@ -82,6 +83,8 @@ namespace Tests
             int depot = mStart.Server.Port("depot");
             mStart.Run("server login TSM_LOGIN_SVRLIST {\"roomsvrgroups\":[{\"roomsvrs\":[{\"id\":7,\"name\":\"S1\",\"estatus\":2,\"gateways\":[{\"ip\":\"127.0.0.1\",\"port\":" + depot + "}]}]}]}");
             WaitFor(() => GlobalNetDataHolder.sServerList != null && GlobalNetDataHolder.sServerList.Count == 1);
+            // the one server is the chosen one (no login screen here chose it; an earlier test's choice stays in the static)
+            GlobalNetDataHolder.sServerIndex = 0;
             mStart.Run("server login TSM_LOGIN_LOGINOK");
             WaitFor(() => Received("depot", "gateway handshake done"));
             mStart.Run("server depot TSM_ROOM_LOGIN2OK {\"loginuserkey\":\"k1\"}");

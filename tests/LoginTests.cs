@@ -21,6 +21,7 @@ namespace Tests
         public readonly StringWriter Out = new StringWriter();
         public Example.Start Start;
         private readonly string mDataPath = Path.Combine(Path.GetTempPath(), "tank-login-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly string mOldPath = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
         private readonly List<string> mSeen = new List<string>();
         private HttpListener mPages;
 
@@ -52,7 +53,7 @@ namespace Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", null);
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", mOldPath);
             Environment.SetEnvironmentVariable("TANK_NOTICE_URL", null);
             if (mPages != null)
             {

@@ -119,6 +119,8 @@ namespace Tests
         {
             SetUpConnection("Send_Arena", "arena");
             FramesUntil(() => mConnected == 1);
+            // the client's connect returns before the server has accepted it: it sends to the clients it has
+            ServerGot("arena", r => r.Text == "gateway handshake done");
 
             mServer.Send("arena", "TSM_ITEM_LIST", "{\"items\":[{\"ItemID\":7,\"Count\":2},{\"ItemID\":9,\"Count\":1}]}");
 
@@ -141,6 +143,7 @@ namespace Tests
 
             FramesUntil(() => mConnected == 2);
             Assert.Equal(1, mFailed);
+            ServerGot("login", r => r.Text == "gateway handshake done" && r != mServerGot.First(g => g.Text == r.Text));
             // the receiver went with the old connector: a message reaches the game once
             mServer.Send("login", "2:100", null);
             FramesUntil(() => mReceived.Count > 0);

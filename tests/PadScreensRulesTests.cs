@@ -211,11 +211,11 @@ namespace Tests
                 battle.Run("key " + Pad.LB, "frames 3");
                 // RB held two seconds: past the long press the gun fires again and again; let go, it stops
                 battle.Run("key " + Pad.RB + " 60");
-                battle.Until(() => battle.Sent("TCM_ARENA_ATTACK").Count >= 2);
+                battle.Until(() => battle.Sent("TCM_ARENA_ATTACK ").Count >= 2);
                 battle.Run("frames 30");
-                int shots = battle.Sent("TCM_ARENA_ATTACK").Count;
+                int shots = battle.Sent("TCM_ARENA_ATTACK ").Count;
                 battle.Run("frames 30");
-                Assert.Equal(shots, battle.Sent("TCM_ARENA_ATTACK").Count);
+                Assert.Equal(shots, battle.Sent("TCM_ARENA_ATTACK ").Count);
                 Assert.Empty(battle.Sent("stdItem\":1"));
             });
         }

@@ -681,9 +681,9 @@ namespace Tests
                 Assert.True(BattleScene.Number(moves.Last(), "pos_Y") > BattleScene.Number(moves.First(), "pos_Y") + 3);
                 // RB fires (at Ann, locked ahead), A uses the item whose button carries the A
                 battle.Run("key " + Pad.RB, "frames 1");
-                Assert.InRange(BattleScene.Number(battle.One("TCM_ARENA_ATTACK"), "Angle"), 4f, 7f);
+                Assert.InRange(BattleScene.Number(battle.One("TCM_ARENA_ATTACK "), "Angle"), 4f, 7f);
                 battle.Run("key " + Pad.A, "frames 1");
-                battle.One("\"stdItem\":1001");
+                battle.One("\"stdItem\":1001,\"indexs\"");
             });
         }
 
