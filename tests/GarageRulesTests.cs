@@ -185,6 +185,22 @@ namespace Tests
         }
 
         [Fact]
+        public void SellingTheCurrentTankInTheLastSlotMovesToTheFirst()
+        {
+            mGarage = new GarageScene(GarageScene.TankT1 + "," + GarageScene.TankT2 + ",{\"Id\":\"t3\",\"StdID\":30003}",
+                "{\"Id\":\"t1\",\"Position\":1},{\"Id\":\"t2\",\"Position\":2},{\"Id\":\"t3\",\"Position\":3}", slots: 3);
+            mGarage.AddDepotSummary();
+            string name = GarageScene.Cam + "/MainUI/MainUIPanel/TankInfoSimple/m_name_UILabel";
+            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank",
+                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"", "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"");
+            Assert.Equal("T-34", mGarage.Text(name));
+            mGarage.Server("TSM_TANK_DEL {\"Id\":\"t3\"}", () => mGarage.Text(name) == "M3斯图亚特");
+            mGarage.OpenRepair(true);
+            mGarage.Run("tap " + GarageScene.Cam + "/RepariUI/RepairPanel/Button\"");
+            mGarage.Sent("TCM_TANK_REPAIR {\"TankId\":\"t1\"}");
+        }
+
+        [Fact]
         public void CountdownsRunBySecond()
         {
             mGarage = new GarageScene();

@@ -857,6 +857,10 @@ namespace TankUnity
                             }
                             TankNetDataHolder.sTanks.RemoveAll((TCltTankInfo T) => T.Id == Data.Id);
                             TankNetDataHolder.sSelTanks.RemoveAll((TCltTankSelInfo T) => T.Id == Data.Id);
+                            if (TankNetDataHolder.sCurTankIndex >= TankNetDataHolder.sSelTanks.Count)
+                            {
+                                TankNetDataHolder.sCurTankIndex = 0;
+                            }
                             DepotMessage.UIDepotDataMaxTankLevel();
                             //研发所关掉这辆坦克的信息；车库换回第一辆坦克
                             DepotMessage.SendGameMessage((int)MiniGamer_Msg.STRENGTH_UI_IMPROVE_FINISH, Data.Id);
