@@ -384,6 +384,22 @@ namespace Tests
         }
 
         [Fact]
+        public void OneKeyStrengtheningAsksTheCostAndSends()
+        {
+            mGarage = new GarageScene();
+            string ui = GarageScene.Cam + "/StrengthenUI";
+            mGarage.AddStrength();
+            mGarage.Run("add " + ui + "/StrengthKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/StrengthKey\"",
+                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Middle/Strength_All\"");
+            mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
+            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/StrengthKey/mCost") == "12000");
+            // the confirm has no fields: it leaves as its head alone
+            mGarage.Run("tap " + ui + "/StrengthKey/BtnSubmit\"");
+            mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
+            Assert.False(mGarage.Active(ui + "/StrengthKey"));
+        }
+
+        [Fact]
         public void EvolvingRaisesTheTankTier()
         {
             mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]}," + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");

@@ -116,6 +116,11 @@ namespace TankUnity
                     break;
                 case MessageConst.GAME_DATA_UPDATE:
                     OnSettingChanged(Msg.mCmd, Msg.mObj);
+                    if (Msg.mCmd == (int)GameMessageEvent.UI_Strength_OneKey_OPen)
+                    {
+                        //一键强化的确认框打开了：向服务器询问费用（回复是 TSM_TANK_INTENSIFY_EXPENSE）
+                        GameManager.SendMessage(SendType.Send_Depot, new MessageObject(FAMILY_TANK, 10, new TCM_TANK_INTENSIFY_EXPENSE_ASK()));
+                    }
                     break;
                 case (int)GameMessageType.Game_Change_Scene:
                     //车库场景加载完：告诉服务器客户端准备好了，服务器随后发来玩家数据
@@ -972,6 +977,12 @@ namespace TankUnity
                         {
                             TankNetDataHolder.sOrnamentItems = new List<TCltOrnament>(Data.Ornaments);
                         }
+                    }
+                    break;
+                case 18:    //TSM_TANK_INTENSIFY_EXPENSE：一键强化的费用，显示在一键强化的确认框上
+                    if (Obj is TSM_TANK_INTENSIFY_EXPENSE)
+                    {
+                        DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Strength_OneKey_Update, ((TSM_TANK_INTENSIFY_EXPENSE)Obj).Expense);
                     }
                     break;
                 case 16:    //TSM_TANK_INTENSIFY_COOLDOWN

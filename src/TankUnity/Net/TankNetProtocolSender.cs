@@ -7,7 +7,7 @@ namespace TankUnity.Net
     /// <summary>
     /// 客户端发送协议表 (TankNetProtocolDefine.InitializeTankNetProtocolCM): builds the pack of a
     /// request from its pair and body. A pair with a class sends the body serialized as that
-    /// class; a pair without one sends the head alone.
+    /// class (the head alone when it serializes to nothing); a pair without one sends the head alone.
     /// </summary>
     public class TankNetProtocolSender : TankNetProtocolTable
     {
@@ -25,7 +25,9 @@ namespace TankUnity.Net
             Register(type, cmd, typeof(T));
             mPackers[Key(type, cmd)] = delegate(object obj)
             {
-                return NetPackSender.GetProtoPack<T>((byte)type, (byte)cmd, obj as T);
+                byte[] pack = NetPackSender.GetProtoPack<T>((byte)type, (byte)cmd, obj as T);
+                //字段全是默认值的消息序列化后没有字节：只发包头
+                return pack == null && obj is T ? NetPackSender.GetProtoPackHead((byte)type, (byte)cmd) : pack;
             };
         }
 
@@ -39,8 +41,8 @@ namespace TankUnity.Net
         }
 
         /// <summary>
-        /// Null when the pair is not registered, or when the body is not of the pair's class or
-        /// serializes to nothing.
+        /// Null when the pair is not registered, or when the body is not of the pair's class; a
+        /// body that serializes to nothing goes as the head alone.
         /// </summary>
         public byte[] GetSendPack(int type, int cmd, object obj)
         {

@@ -864,6 +864,14 @@ namespace PROTO_TANK
   {
     public TSM_TANK_INTENSIFY_EXPENSE() {}
 
+    private uint _Expense = default(uint);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Expense", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint Expense
+    {
+      get { return _Expense; }
+      set { _Expense = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
