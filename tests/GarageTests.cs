@@ -75,6 +75,10 @@ namespace Tests
             OnPaintUpdateDate.texture = null;
             OnPaintUpdateDate.render = null;
             UIStrength.mChooseUpdate = false;
+            OnClickPaintTag.sType = 0;
+            GlobalNetDataHolder.sRoomCodeVersion = string.Empty;
+            TankNetDataHolder.sAcvivityOpenByVip = false;
+            Array.Clear(DataManager.CurUseMember);
         }
 
         public void Dispose()
@@ -410,16 +414,21 @@ namespace Tests
             mGarage.Run("hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
                 "hide " + info + "/EvolutionPanel\"", "add " + info + "/EvolutionPanel\" TankUnity.TankEvolutionEnter",
                 "add " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\" TankUnity.TankEvolution",
-                "add " + info + "/mUpgradePanelButton\" TankUnity.TankEvolutionButton",
-                "link " + info + "/mUpgradePanelButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + info + "/EvolutionPanel\"");
+                "add " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton",
+                "link " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + info + "/EvolutionPanel\"",
+                "link " + info + "\" TankUnity.UITankInfo mUpgradePanelButton " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
             mGarage.OpenCard(2, 1);
-            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradePanelButton\"",
+            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradeButton\"",
                 "tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"", "tap " + GarageScene.Cam + "/SecondConfirm/ConfirmButton\"");
             mGarage.Sent("TCM_TANK_EVOLUTION {\"TankId\":\"t4\"}");
             mGarage.Server("TSM_TANK_EVOLUTION_UPDATE {\"TankId\":\"t4\",\"EvolutionLevel\":1}", () => mGarage.Active(info + "/EvolutionPanel/Contents/Right"));
             Assert.Equal("2阶", mGarage.Text(info + "/EvolutionPanel/Contents/Right/TableLevel"));
             Assert.Equal("IS-2[9a231b]+I[-]", mGarage.Text(info + "/m_MingCheng_UILabel"));
             Assert.Equal(1u, DataManager.GetTankInfo("t4").EvolutionLevel);
+            // the next tier wants alloy the player has not: the evolve button is off and a tap does not reach it
+            Assert.Equal("shengjie_disable", mGarage.Sprite(info + "/EvolutionPanel/Contents/Bottm/EvolutionButton/EvolutionButtonBackground"));
+            mGarage.Run("tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
+            Assert.False(mGarage.Active(GarageScene.Cam + "/SecondConfirm"));
         }
 
         [Fact]

@@ -80,13 +80,13 @@ namespace Tests
             mScene = new InviteScene();
             mScene.Open(InviteScene.Bob, InviteScene.Ann);
             mScene.Run("""server depot TSM_CHALLENGE_ROOM_READY_REPLY {"player_id":"7","state":1}""", """server depot TSM_CHALLENGE_ROOM_READY_REPLY {"player_id":"8","state":1}""", "frames 3");
+            // the start button is off (its collider too): a tap does not reach it
             mScene.Run(Tap(Buttons + "Button_StartGame"));
-            Assert.Equal("两边队伍人数相等才可以开始游戏", mScene.Tips[^1]);
             Assert.Equal("button_start_game_disable", mScene.Sprite(Start));
 
             mScene.Join(InviteScene.Cid);
             mScene.Run(Tap(Buttons + "Button_StartGame"));
-            Assert.Equal(2, mScene.Tips.Count);
+            Assert.Empty(mScene.Tips);
             mScene.Server("""TSM_CHALLENGE_ROOM_READY_REPLY {"player_id":"9","state":1}""", () => mScene.Sprite(Start) == "button_start_game_normal");
             mScene.Run(Tap(Buttons + "Button_StartGame"), "frames 2");
             mScene.Login.WaitFor(() => mScene.Received("[depot] 71:8"));

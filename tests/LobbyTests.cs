@@ -393,7 +393,8 @@ namespace Tests
         {
             mScene = Lobby.Enter();
             mScene.Run("server depot TSM_BLACK_MARKET_APPEAR {\"szAppear\":true,\"szType\":1}");
-            mScene.WaitFor(() => Lobby.Shown(Lobby.M + "/mBlackShopObject"));
+            // the merchant takes taps once its entrance has played
+            mScene.WaitFor(() => Lobby.Shown(Lobby.M + "/mBlackShopObject") && EngineHost.FindPath(Lobby.M + "/mBlackShopObject").GetComponent<BoxCollider>().enabled);
             mScene.Run("tap " + Lobby.M + "/mBlackShopObject");
             mScene.WaitFor(() => mScene.Received("depot", "72:1"));
             mScene.Run("server depot TSM_BLACK_MARKET_LIST {\"ItemInfo\":[{\"szGID\":\"g1\",\"szItemID\":\"1003\",\"szItemNum\":3,\"szPriceZuanshi\":15,\"szState\":2},"

@@ -92,10 +92,16 @@ public class UICamera : MonoBehaviour
     /// <summary>
     /// The host's tap on an object: a finger goes down on it and lifts. It gets OnPress(true), the
     /// selection, OnPress(false) and OnClick, with the camera, touch position and hit set as the
-    /// handlers read them; the lifted finger is in Input in the next frame.
+    /// handlers read them; the lifted finger is in Input in the next frame. A disabled collider is
+    /// not hit: the object gets nothing.
     /// </summary>
     public static void Tap(GameObject go)
     {
+        Collider hit = go.GetComponent<Collider>();
+        if (hit != null && !hit.enabled)
+        {
+            return;
+        }
         Press(go);
         sPressUI = false;
         Notify(go, "OnPress", false);
