@@ -342,6 +342,30 @@ namespace Tests
         }
 
         [Fact]
+        public void DevelopPanelShortcutsOpenTheBuyPanelAndTheVipActivity()
+        {
+            mGarage = new GarageScene(summoner: "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":10000,\"ResExp\":1000,\"SumDamage\":\"0\"}");
+            mGarage.AddResearch();
+            string bottom = GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/";
+            mGarage.Run("add " + bottom + "OpenBuyButton\" TankUnity.OnClickTankInfoOpenUI", "add " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI",
+                "set " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI mType 1", "hide " + GarageScene.Cam + "/BuyUI\"",
+                "server depot TSM_ROOM_SERVERID {\"version\":\"v1.2.4\"}");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "mOpenBuyUITrans", bottom + "OpenBuyButton");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "mOpenVipUITrans", bottom + "OpenVipButton");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "m_BuyUI", GarageScene.Cam + "/BuyUI");
+            mGarage.OpenCard(2, 0);
+            mGarage.Run("tap " + bottom + "OpenBuyButton\"");
+            // the research screen closes for the panel
+            Assert.True(mGarage.Active(GarageScene.Cam + "/BuyUI"));
+            Assert.False(mGarage.Active(GarageScene.Research));
+
+            mGarage.OpenCard(2, 0);
+            mGarage.Run("tap " + bottom + "OpenVipButton\"");
+            mGarage.Sent("60:2");
+            Assert.True(TankNetDataHolder.sAcvivityOpenByVip);
+        }
+
+        [Fact]
         public void GarageSlotsTakeATankBuyASlotAndSell()
         {
             mGarage = new GarageScene(GarageScene.TankT1 + "," + GarageScene.TankT2 + ",{\"Id\":\"t3\",\"StdID\":30003}");
