@@ -53,7 +53,13 @@ public class OnClickPaintTag : MonoBehaviour
     void OnClick()
     {
         SetSprite(true);
-
-
+        if (sOtherTag != null)
+        {
+            sOtherTag.GetComponent<OnClickPaintTag>().SetSprite(false);
+        }
+        //切换涂装/贴花：列表按这一类重新列出，购买和装上也按这一类发出
+        sType = mType;
+        TankUnity.OnPaintUpdateDate.sPaintItemData = null;
+        TankUnity.DepotMessage.UITankPaintDataInit();
     }
 }

@@ -274,6 +274,28 @@ namespace Tests
             Run("link " + Units + "/UnitBuyUI\" TankUnity.UnitBuyUI mItemNum " + Units + "/UnitBuyUI/ItemCost/Num\"", "frames 2");
         }
 
+        /// <summary>The paint screen with its price and buy panels, opened from the main screen (with the tank summary); its path.</summary>
+        public string OpenPaint()
+        {
+            AddDepotSummary();
+            string paint = Cam + "/PaintUI";
+            string item = "ui/Paint_ui/Item";
+            Run("prefab " + item + " TankUnity.PaintItem", "prefab " + item + " UIImageButton Buy", "prefab " + item + " TankUnity.OnClickPaintButton Buy",
+                "prefab " + item + " UISprite BuyGround", "prefab " + item + " UILabel Des", "prefab " + item + " UILabel PriceDes",
+                "prefab " + item + " TankUnity.PriceItem PriceButton", "prefab " + item + " UILabel PriceButton/Price",
+                "prefab " + item + " UILabel PriceButton/Time", "prefab " + item + " UISprite PriceButton/GoldType",
+                "prefab " + item + " UISprite PriceButton/Button", "prefab " + item + " UISprite PriceButton/Background",
+                "add " + Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
+                "add " + Cam + "/PaintBuyPanel/Des\" UILabel", "add " + Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
+                "add " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
+                "hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
+                "add " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting",
+                "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting CurUI " + Cam + "/MainUI\"",
+                "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting ChangeToUI " + paint + "\"",
+                "tap " + Cam + "/MainUI/MainUIPanel/PaintBtn\"");
+            return paint;
+        }
+
         /// <summary>The depot's main screen data (DepotUIDataUpdate) with the tank summary it refreshes.</summary>
         public void AddDepotSummary()
         {
@@ -477,25 +499,26 @@ namespace Tests
         }
 
         [Fact]
+        public void PartIconsFollowTheCurrentTank()
+        {
+            mGarage = new GarageScene();
+            string icons = GarageScene.Cam + "/MainUI/MainUIPanel/UnitIcons";
+            mGarage.Run("add " + icons + "/Bar\" TankUnity.UnitsIconsUI", "add " + icons + "/Icon0\" TankUnity.UnitIconUI", "add " + icons + "/Icon1\" TankUnity.UnitIconUI",
+                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager",
+                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + icons + "/Bar\"",
+                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank", "frames 2");
+            Assert.Equal("Lv.1", mGarage.Text(icons + "/Icon0/mLevel"));
+            // 二号坦克 wears no part: both of its slots are empty
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"");
+            Assert.Equal("2_+", mGarage.Sprite(icons + "/Icon0/mUnitIcon"));
+            Assert.Equal(string.Empty, mGarage.Text(icons + "/Icon0/mLevel"));
+        }
+
+        [Fact]
         public void PaintIsPreviewedBoughtAndPutOn()
         {
             mGarage = new GarageScene();
-            mGarage.AddDepotSummary();
-            string paint = GarageScene.Cam + "/PaintUI";
-            string item = "ui/Paint_ui/Item";
-            mGarage.Run("prefab " + item + " TankUnity.PaintItem", "prefab " + item + " UIImageButton Buy", "prefab " + item + " TankUnity.OnClickPaintButton Buy",
-                "prefab " + item + " UISprite BuyGround", "prefab " + item + " UILabel Des", "prefab " + item + " UILabel PriceDes",
-                "prefab " + item + " TankUnity.PriceItem PriceButton", "prefab " + item + " UILabel PriceButton/Price",
-                "prefab " + item + " UILabel PriceButton/Time", "prefab " + item + " UISprite PriceButton/GoldType",
-                "prefab " + item + " UISprite PriceButton/Button", "prefab " + item + " UISprite PriceButton/Background",
-                "add " + GarageScene.Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
-                "add " + GarageScene.Cam + "/PaintBuyPanel/Des\" UILabel", "add " + GarageScene.Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
-                "add " + GarageScene.Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + GarageScene.Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
-                "hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
-                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting",
-                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting CurUI " + GarageScene.Cam + "/MainUI\"",
-                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting ChangeToUI " + paint + "\"",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\"");
+            string paint = mGarage.OpenPaint();
             string row = paint + "/mCenter/ItemPanel/10001";
             Assert.Equal("8000", mGarage.Text(row + "/PriceButton/Price"));
             Assert.Equal("50000", mGarage.Text(paint + "/mCenter/Center/GoldValue"));
@@ -509,6 +532,27 @@ namespace Tests
             mGarage.Sent("TCM_TANK_SELECT_ORNAMENT {\"id\":\"t1\",\"OrnamentId\":2,\"Type\":0}");
             mGarage.Server("TSM_TANK_ORNAMENT_UPDATE {\"id\":\"t1\",\"Ornament\":2}", () => mGarage.Sprite(row + "/BuyGround") == "xiexia");
             Assert.Equal(2u, DataManager.GetTankInfo("t1").Coating);
+        }
+
+        [Fact]
+        public void DecalTabListsDecalsAndBuysOne()
+        {
+            mGarage = new GarageScene();
+            string paint = mGarage.OpenPaint();
+            string tabs = paint + "/mCenter/Tab";
+            mGarage.Run("add " + tabs + "/Paint/Background\" UISprite", "add " + tabs + "/Decal/Background\" UISprite",
+                "add " + tabs + "/Paint\" OnClickPaintTag", "add " + tabs + "/Decal\" OnClickPaintTag", "set " + tabs + "/Decal\" OnClickPaintTag mType 1",
+                "link " + tabs + "/Paint\" OnClickPaintTag sOtherTag " + tabs + "/Decal\"", "link " + tabs + "/Decal\" OnClickPaintTag sOtherTag " + tabs + "/Paint\"",
+                "tap " + tabs + "/Decal\"", "frames 1");
+            string row = paint + "/mCenter/ItemPanel/10000";
+            Assert.Equal("3000", mGarage.Text(row + "/PriceButton/Price"));
+            Assert.False(mGarage.Active(paint + "/mCenter/ItemPanel/10001"));
+            Assert.Equal("paint", mGarage.Sprite(tabs + "/Paint/Background"));
+
+            mGarage.Run("tap " + row + "\"", "tap " + row + "/Buy\"", "tap " + GarageScene.Cam + "/PaintBuyPanel/OK\"");
+            mGarage.Sent("TCM_TANK_BUY_ORNAMENT {\"ExpirationTime\":7,\"OrnamentId\":11,\"Type\":1}");
+            mGarage.Run("tap " + tabs + "/Paint\"", "frames 1");
+            Assert.Equal("8000", mGarage.Text(paint + "/mCenter/ItemPanel/10001/PriceButton/Price"));
         }
 
         [Fact]

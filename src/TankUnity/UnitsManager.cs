@@ -107,6 +107,13 @@ namespace TankUnity
           return;
         }
 
+        // 换了当前坦克（DataManager.SetCurTank）：图标换成这辆坦克的部件
+        if (Msg.mCmd == MessageConst.ROOM_ROLE_PACKE_PROPERTY_EVENT && TankNetDataHolder.GetCurTankInfo() != null)
+        {
+          UpdateUnitIconsMsg(TankNetDataHolder.GetCurTankInfo());
+          return;
+        }
+
         // 切换坦克
         if (Msg.mCmd == 131)
         {
