@@ -75,6 +75,10 @@ namespace Tests
             OnPaintUpdateDate.texture = null;
             OnPaintUpdateDate.render = null;
             UIStrength.mChooseUpdate = false;
+            OnClickPaintTag.sType = 0;
+            GlobalNetDataHolder.sRoomCodeVersion = string.Empty;
+            TankNetDataHolder.sAcvivityOpenByVip = false;
+            Array.Clear(DataManager.CurUseMember);
         }
 
         public void Dispose()
@@ -270,6 +274,28 @@ namespace Tests
             Run("link " + Units + "/UnitBuyUI\" TankUnity.UnitBuyUI mItemNum " + Units + "/UnitBuyUI/ItemCost/Num\"", "frames 2");
         }
 
+        /// <summary>The paint screen with its price and buy panels, opened from the main screen (with the tank summary); its path.</summary>
+        public string OpenPaint()
+        {
+            AddDepotSummary();
+            string paint = Cam + "/PaintUI";
+            string item = "ui/Paint_ui/Item";
+            Run("prefab " + item + " TankUnity.PaintItem", "prefab " + item + " UIImageButton Buy", "prefab " + item + " TankUnity.OnClickPaintButton Buy",
+                "prefab " + item + " UISprite BuyGround", "prefab " + item + " UILabel Des", "prefab " + item + " UILabel PriceDes",
+                "prefab " + item + " TankUnity.PriceItem PriceButton", "prefab " + item + " UILabel PriceButton/Price",
+                "prefab " + item + " UILabel PriceButton/Time", "prefab " + item + " UISprite PriceButton/GoldType",
+                "prefab " + item + " UISprite PriceButton/Button", "prefab " + item + " UISprite PriceButton/Background",
+                "add " + Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
+                "add " + Cam + "/PaintBuyPanel/Des\" UILabel", "add " + Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
+                "add " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
+                "hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
+                "add " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting",
+                "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting CurUI " + Cam + "/MainUI\"",
+                "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting ChangeToUI " + paint + "\"",
+                "tap " + Cam + "/MainUI/MainUIPanel/PaintBtn\"");
+            return paint;
+        }
+
         /// <summary>The depot's main screen data (DepotUIDataUpdate) with the tank summary it refreshes.</summary>
         public void AddDepotSummary()
         {
@@ -338,6 +364,30 @@ namespace Tests
         }
 
         [Fact]
+        public void DevelopPanelShortcutsOpenTheBuyPanelAndTheVipActivity()
+        {
+            mGarage = new GarageScene(summoner: "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":10000,\"ResExp\":1000,\"SumDamage\":\"0\"}");
+            mGarage.AddResearch();
+            string bottom = GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/";
+            mGarage.Run("add " + bottom + "OpenBuyButton\" TankUnity.OnClickTankInfoOpenUI", "add " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI",
+                "set " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI mType 1", "hide " + GarageScene.Cam + "/BuyUI\"",
+                "server depot TSM_ROOM_SERVERID {\"version\":\"v1.2.4\"}");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "mOpenBuyUITrans", bottom + "OpenBuyButton");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "mOpenVipUITrans", bottom + "OpenVipButton");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "m_BuyUI", GarageScene.Cam + "/BuyUI");
+            mGarage.OpenCard(2, 0);
+            mGarage.Run("tap " + bottom + "OpenBuyButton\"");
+            // the research screen closes for the panel
+            Assert.True(mGarage.Active(GarageScene.Cam + "/BuyUI"));
+            Assert.False(mGarage.Active(GarageScene.Research));
+
+            mGarage.OpenCard(2, 0);
+            mGarage.Run("tap " + bottom + "OpenVipButton\"");
+            mGarage.Sent("60:2");
+            Assert.True(TankNetDataHolder.sAcvivityOpenByVip);
+        }
+
+        [Fact]
         public void GarageSlotsTakeATankBuyASlotAndSell()
         {
             mGarage = new GarageScene(GarageScene.TankT1 + "," + GarageScene.TankT2 + ",{\"Id\":\"t3\",\"StdID\":30003}");
@@ -384,6 +434,22 @@ namespace Tests
         }
 
         [Fact]
+        public void OneKeyStrengtheningAsksTheCostAndSends()
+        {
+            mGarage = new GarageScene();
+            string ui = GarageScene.Cam + "/StrengthenUI";
+            mGarage.AddStrength();
+            mGarage.Run("add " + ui + "/StrengthKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/StrengthKey\"",
+                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Middle/Strength_All\"");
+            mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
+            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/StrengthKey/mCost") == "12000");
+            // the confirm has no fields: it leaves as its head alone
+            mGarage.Run("tap " + ui + "/StrengthKey/BtnSubmit\"");
+            mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
+            Assert.False(mGarage.Active(ui + "/StrengthKey"));
+        }
+
+        [Fact]
         public void EvolvingRaisesTheTankTier()
         {
             mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]}," + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
@@ -394,16 +460,21 @@ namespace Tests
             mGarage.Run("hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
                 "hide " + info + "/EvolutionPanel\"", "add " + info + "/EvolutionPanel\" TankUnity.TankEvolutionEnter",
                 "add " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\" TankUnity.TankEvolution",
-                "add " + info + "/mUpgradePanelButton\" TankUnity.TankEvolutionButton",
-                "link " + info + "/mUpgradePanelButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + info + "/EvolutionPanel\"");
+                "add " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton",
+                "link " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + info + "/EvolutionPanel\"",
+                "link " + info + "\" TankUnity.UITankInfo mUpgradePanelButton " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
             mGarage.OpenCard(2, 1);
-            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradePanelButton\"",
+            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradeButton\"",
                 "tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"", "tap " + GarageScene.Cam + "/SecondConfirm/ConfirmButton\"");
             mGarage.Sent("TCM_TANK_EVOLUTION {\"TankId\":\"t4\"}");
             mGarage.Server("TSM_TANK_EVOLUTION_UPDATE {\"TankId\":\"t4\",\"EvolutionLevel\":1}", () => mGarage.Active(info + "/EvolutionPanel/Contents/Right"));
             Assert.Equal("2阶", mGarage.Text(info + "/EvolutionPanel/Contents/Right/TableLevel"));
             Assert.Equal("IS-2[9a231b]+I[-]", mGarage.Text(info + "/m_MingCheng_UILabel"));
             Assert.Equal(1u, DataManager.GetTankInfo("t4").EvolutionLevel);
+            // the next tier wants alloy the player has not: the evolve button is off and a tap does not reach it
+            Assert.Equal("shengjie_disable", mGarage.Sprite(info + "/EvolutionPanel/Contents/Bottm/EvolutionButton/EvolutionButtonBackground"));
+            mGarage.Run("tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
+            Assert.False(mGarage.Active(GarageScene.Cam + "/SecondConfirm"));
         }
 
         [Fact]
@@ -428,25 +499,26 @@ namespace Tests
         }
 
         [Fact]
+        public void PartIconsFollowTheCurrentTank()
+        {
+            mGarage = new GarageScene();
+            string icons = GarageScene.Cam + "/MainUI/MainUIPanel/UnitIcons";
+            mGarage.Run("add " + icons + "/Bar\" TankUnity.UnitsIconsUI", "add " + icons + "/Icon0\" TankUnity.UnitIconUI", "add " + icons + "/Icon1\" TankUnity.UnitIconUI",
+                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager",
+                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + icons + "/Bar\"",
+                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank", "frames 2");
+            Assert.Equal("Lv.1", mGarage.Text(icons + "/Icon0/mLevel"));
+            // 二号坦克 wears no part: both of its slots are empty
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"");
+            Assert.Equal("2_+", mGarage.Sprite(icons + "/Icon0/mUnitIcon"));
+            Assert.Equal(string.Empty, mGarage.Text(icons + "/Icon0/mLevel"));
+        }
+
+        [Fact]
         public void PaintIsPreviewedBoughtAndPutOn()
         {
             mGarage = new GarageScene();
-            mGarage.AddDepotSummary();
-            string paint = GarageScene.Cam + "/PaintUI";
-            string item = "ui/Paint_ui/Item";
-            mGarage.Run("prefab " + item + " TankUnity.PaintItem", "prefab " + item + " UIImageButton Buy", "prefab " + item + " TankUnity.OnClickPaintButton Buy",
-                "prefab " + item + " UISprite BuyGround", "prefab " + item + " UILabel Des", "prefab " + item + " UILabel PriceDes",
-                "prefab " + item + " TankUnity.PriceItem PriceButton", "prefab " + item + " UILabel PriceButton/Price",
-                "prefab " + item + " UILabel PriceButton/Time", "prefab " + item + " UISprite PriceButton/GoldType",
-                "prefab " + item + " UISprite PriceButton/Button", "prefab " + item + " UISprite PriceButton/Background",
-                "add " + GarageScene.Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
-                "add " + GarageScene.Cam + "/PaintBuyPanel/Des\" UILabel", "add " + GarageScene.Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
-                "add " + GarageScene.Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + GarageScene.Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
-                "hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
-                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting",
-                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting CurUI " + GarageScene.Cam + "/MainUI\"",
-                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting ChangeToUI " + paint + "\"",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/PaintBtn\"");
+            string paint = mGarage.OpenPaint();
             string row = paint + "/mCenter/ItemPanel/10001";
             Assert.Equal("8000", mGarage.Text(row + "/PriceButton/Price"));
             Assert.Equal("50000", mGarage.Text(paint + "/mCenter/Center/GoldValue"));
@@ -460,6 +532,27 @@ namespace Tests
             mGarage.Sent("TCM_TANK_SELECT_ORNAMENT {\"id\":\"t1\",\"OrnamentId\":2,\"Type\":0}");
             mGarage.Server("TSM_TANK_ORNAMENT_UPDATE {\"id\":\"t1\",\"Ornament\":2}", () => mGarage.Sprite(row + "/BuyGround") == "xiexia");
             Assert.Equal(2u, DataManager.GetTankInfo("t1").Coating);
+        }
+
+        [Fact]
+        public void DecalTabListsDecalsAndBuysOne()
+        {
+            mGarage = new GarageScene();
+            string paint = mGarage.OpenPaint();
+            string tabs = paint + "/mCenter/Tab";
+            mGarage.Run("add " + tabs + "/Paint/Background\" UISprite", "add " + tabs + "/Decal/Background\" UISprite",
+                "add " + tabs + "/Paint\" OnClickPaintTag", "add " + tabs + "/Decal\" OnClickPaintTag", "set " + tabs + "/Decal\" OnClickPaintTag mType 1",
+                "link " + tabs + "/Paint\" OnClickPaintTag sOtherTag " + tabs + "/Decal\"", "link " + tabs + "/Decal\" OnClickPaintTag sOtherTag " + tabs + "/Paint\"",
+                "tap " + tabs + "/Decal\"", "frames 1");
+            string row = paint + "/mCenter/ItemPanel/10000";
+            Assert.Equal("3000", mGarage.Text(row + "/PriceButton/Price"));
+            Assert.False(mGarage.Active(paint + "/mCenter/ItemPanel/10001"));
+            Assert.Equal("paint", mGarage.Sprite(tabs + "/Paint/Background"));
+
+            mGarage.Run("tap " + row + "\"", "tap " + row + "/Buy\"", "tap " + GarageScene.Cam + "/PaintBuyPanel/OK\"");
+            mGarage.Sent("TCM_TANK_BUY_ORNAMENT {\"ExpirationTime\":7,\"OrnamentId\":11,\"Type\":1}");
+            mGarage.Run("tap " + tabs + "/Paint\"", "frames 1");
+            Assert.Equal("8000", mGarage.Text(paint + "/mCenter/ItemPanel/10001/PriceButton/Price"));
         }
 
         [Fact]
