@@ -463,6 +463,8 @@ namespace Tests
                 "add " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton",
                 "link " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + info + "/EvolutionPanel\"",
                 "link " + info + "\" TankUnity.UITankInfo mUpgradePanelButton " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
+            // a seated crew member's bonus (生命值 +20%) goes into the next tier's values
+            DataManager.CurUseMember[0] = "1_1";
             mGarage.OpenCard(2, 1);
             mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradeButton\"",
                 "tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"", "tap " + GarageScene.Cam + "/SecondConfirm/ConfirmButton\"");
