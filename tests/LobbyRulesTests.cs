@@ -145,6 +145,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosingTheSettingsKeepsTheMainScreenAGuideWentBackTo()
+        {
+            mScene = Lobby.Enter();
+            // a guide's step goes back to the main screen as to a panel (GuideStep6_Onclick, NewerGuideUI3)
+            PanelUIController.GetUI().GoToPanelUI(PanelUI.MainUI_6, false);
+            mScene.Run("add " + Lobby.C + "/SettingUI/Context/Close TankUnity.OnOpenNewPanel",
+                "tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2", "tap " + Lobby.C + "/SettingUI/Context/Close");
+            Assert.False(Lobby.Shown(Lobby.C + "/SettingUI/Context"));
+            Assert.True(Lobby.Shown(Lobby.P));
+        }
+
+        [Fact]
         public void TipsCancelWithoutSendingAndTheAssessPromptSendsItsCode()
         {
             mScene = Lobby.Enter();

@@ -100,7 +100,8 @@ namespace TankUnity
             {
                 return false;
             }
-            if (!mOpenPanels.Contains(Panel))
+            //主界面（引导回到主界面时）不算打开着的面板：关闭所有面板时它保持原样
+            if (Panel != PanelUI.MainUI_6 && !mOpenPanels.Contains(Panel))
             {
                 mOpenPanels.Add(Panel);
             }
