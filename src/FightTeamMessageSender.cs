@@ -71,7 +71,7 @@ public static class FightTeamMessageSender
     }
 
     /// <summary>
-    /// A member asked to leave (TSM_CORPS_MEMBER_DEL).
+    /// A member sent out of the team (TSM_CORPS_MEMBER_DEL).
     /// </summary>
     public static void SendKick(string Id)
     {
@@ -81,7 +81,7 @@ public static class FightTeamMessageSender
     }
 
     /// <summary>
-    /// The captaincy handed over (TSM_CORPS_MEMBER_TRANSFER).
+    /// The captaincy handed over to the member (TSM_CORPS_MEMBER_TRANSFER).
     /// </summary>
     public static void SendTransfer(string Id)
     {

@@ -1153,7 +1153,7 @@ namespace TankUnity
                         if (Data != null)
                         {
                             //全部删除删掉的是没有附件的邮件（未读的先从角标里减掉）
-                            TankNetDataHolder.sMessageCornertipsCount -= TankNetDataHolder.sOfflineMsg.RemoveAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => Mail.items.Count == 0 && !Mail.isopen);
+                            TankNetDataHolder.sMessageCornertipsCount -= TankNetDataHolder.sOfflineMsg.FindAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => Mail.items.Count == 0 && !Mail.isopen).Count;
                             TankNetDataHolder.sOfflineMsg.RemoveAll((PROTO_OFFLINEMSG.TOfflineMsg Mail) => Mail.items.Count == 0);
                             TankNetDataHolder.sCurOfflineMsgTotalCount = TankNetDataHolder.sOfflineMsg.Count;
                             GameManager.SendMessage(SendType.Send_Game, new MessageObject(MsgType, (int)GameManager.OffLineMessageNetRequest.Light_NetRecv_Delete_Success, (int)Data.count));
