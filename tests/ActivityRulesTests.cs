@@ -72,11 +72,11 @@ namespace Tests
         {
             mDepot = new ActivityDepot();
             mDepot.AddLeaguePanel();
-            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("LeagueUIPanel"));
-            mDepot.Run("hide @LeagueUIPanel");
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("TeamWarPanel"));
+            mDepot.Run("hide @TeamWarPanel");
             mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => TankNetDataHolder.sWaitToOpenLeagueRanking);
             mDepot.Run("frames 3");
-            Assert.False(mDepot.Shown("LeagueUIPanel"));
+            Assert.False(mDepot.Shown("TeamWarPanel"));
 
             // logging out makes it due again for the next login
             GameManager.Instance().GobackToLoginScene();

@@ -221,10 +221,10 @@ namespace Tests
 
         public const string TaskRows = "TaskPanel/CenterAnchor/Center/Content/TaskItem/";
 
-        /// <summary>The league panel (LeagueUIPanel_24), hidden, and its script listening on the league's button.</summary>
+        /// <summary>The league panel (LeagueUIPanel_24, the object TeamWarPanel), hidden, and its script listening on the league's button.</summary>
         public void AddLeaguePanel()
         {
-            Run("hide @LeagueUIPanel", "add @MainUI/League TankUnity.LeagueUIPanel", "frames 2");
+            Run("hide @TeamWarPanel", "add @MainUI/League TankUnity.LeagueUIPanel", "frames 2");
         }
 
         public const string Guide = "ConsumerGuide/GuidePanel/";
@@ -289,7 +289,7 @@ namespace Tests
         {
             mDepot = new ActivityDepot();
             mDepot.AddLeaguePanel();
-            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("LeagueUIPanel"));
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("TeamWarPanel"));
             Assert.Contains(318, mDepot.Commands);
         }
 

@@ -134,13 +134,13 @@ namespace Tests
             // refusing battle invites (setting 3) is known only from the server's settings
             Assert.True(GlobalConfig.IsSettingBool((int)GlobalConfig.Setting_Enum.Reject_Fight));
             mScene.Run("tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2");
-            Assert.True(EngineHost.FindPath(Lobby.C + "/SettingUI/Context/_Setting_Other/RefuseFight").GetComponent<UICheckbox>().isChecked);
+            Assert.True(EngineHost.FindPath(Lobby.C + "/UI_Setting/Anchor/_Setting_Other/RefuseFight").GetComponent<UICheckbox>().isChecked);
             // auto-repair on is setting 0 off
-            Assert.True(EngineHost.FindPath(Lobby.C + "/SettingUI/Context/_Setting_Other/Repairbox").GetComponent<UICheckbox>().isChecked);
-            mScene.Run("tap " + Lobby.C + "/SettingUI/Context/_Setting_Other/Repairbox");
+            Assert.True(EngineHost.FindPath(Lobby.C + "/UI_Setting/Anchor/_Setting_Other/Repairbox").GetComponent<UICheckbox>().isChecked);
+            mScene.Run("tap " + Lobby.C + "/UI_Setting/Anchor/_Setting_Other/Repairbox");
             Assert.True(GlobalConfig.IsSettingBool((int)GlobalConfig.Setting_Enum.Auto_Repair));
             mScene.WaitFor(() => mScene.Received("depot", "TCM_SETTING {\"Settings\":[{\"Id\":0,\"Value\":1}]}"));
-            mScene.Run("tap " + Lobby.C + "/SettingUI/Context/_Setting_Other/RefuseFight");
+            mScene.Run("tap " + Lobby.C + "/UI_Setting/Anchor/_Setting_Other/RefuseFight");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_SETTING {\"Settings\":[{\"Id\":3,\"Value\":0}]}"));
         }
 
@@ -150,9 +150,9 @@ namespace Tests
             mScene = Lobby.Enter();
             // a guide's step goes back to the main screen as to a panel (GuideStep6_Onclick, NewerGuideUI3)
             PanelUIController.GetUI().GoToPanelUI(PanelUI.MainUI_6, false);
-            mScene.Run("add " + Lobby.C + "/SettingUI/Context/Close TankUnity.OnOpenNewPanel",
-                "tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2", "tap " + Lobby.C + "/SettingUI/Context/Close");
-            Assert.False(Lobby.Shown(Lobby.C + "/SettingUI/Context"));
+            mScene.Run("add " + Lobby.C + "/UI_Setting/Anchor/Close TankUnity.OnOpenNewPanel",
+                "tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2", "tap " + Lobby.C + "/UI_Setting/Anchor/Close");
+            Assert.False(Lobby.Shown(Lobby.C + "/UI_Setting/Anchor"));
             Assert.True(Lobby.Shown(Lobby.P));
         }
 

@@ -206,8 +206,8 @@ namespace Tests
             s.Add("set " + P + "/BottomRightAnchor/List/AutoBuy UICheckbox startsChecked false");
             s.Add("add " + P + "/BottomRightAnchor/List/AutoBuy TankUnity.OnAutoBuy");
             s.Add("add " + P + "/BottomRightAnchor/List/Setting TankUnity.OnClickSetting");
-            s.AddRange(Button(C + "/SettingUI", "TankUnity.UISettings", "mContext", C + "/SettingUI/Context"));
-            s.Add("hide " + C + "/SettingUI/Context");
+            s.AddRange(Button(C + "/UI_Setting", "TankUnity.UISettings", "mContext", C + "/UI_Setting/Anchor"));
+            s.Add("hide " + C + "/UI_Setting/Anchor");
             s.Add("frames 3");
             return s;
         }
@@ -444,8 +444,8 @@ namespace Tests
             Assert.True(mScene.Received("depot", "\"ItemID\":\"i1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0"));
 
             mScene.Run("tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2",
-                "tap " + Lobby.C + "/SettingUI/Context/_Setting_Volume/Slider_1", "key RightArrow",
-                "tap " + Lobby.C + "/SettingUI/mRefuseTeambox", "tap " + Lobby.C + "/SettingUI/Context/_Setting_Other/Repairbox");
+                "tap " + Lobby.C + "/UI_Setting/Anchor/_Setting_Volume/Slider_1", "key RightArrow",
+                "tap " + Lobby.C + "/UI_Setting/mRefuseTeambox", "tap " + Lobby.C + "/UI_Setting/Anchor/_Setting_Other/Repairbox");
             Assert.Equal(0.625f, GlobalConfig.GetConfigFloat(GlobalConfig.Setting_Bg_Music_Volume));
             mScene.WaitFor(() => mScene.Received("depot", "41:0 PROTO_SETTING.TCM_SETTING {\"Settings\":[{\"Id\":0,\"Value\":1}]}"));
             Assert.True(mScene.Received("depot", "41:0 PROTO_SETTING.TCM_SETTING {\"Settings\":[{\"Id\":2,\"Value\":1}]}"));

@@ -99,17 +99,17 @@ namespace Tests
             mPad.EnterDepot(PadDepot.Scene().Concat(new[]
             {
                 "hide \"UI Root (2D)/Camera/RepariUI\"", "add \"UI Root (2D)/Camera/RepariUI/Close\" TankUnity.OnOpenNewPanel",
-                "hide \"UI Root (2D)/Camera/PackageUI\"", "add \"UI Root (2D)/Camera/RepariUI/Bag\" TankUnity.OnOpenNewPanel",
+                "hide \"UI Root (2D)/Camera/PackagePanel\"", "add \"UI Root (2D)/Camera/RepariUI/Bag\" TankUnity.OnOpenNewPanel",
                 "set \"UI Root (2D)/Camera/RepariUI/Bag\" TankUnity.OnOpenNewPanel m_Panel PackageUI_30",
             }).ToArray());
             MainUI.s_MainUI.ShowRepair();
             mPad.Run("frames 1", "tap \"UI Root (2D)/Camera/RepariUI/Bag\"");
-            Assert.True(Shown("UI Root (2D)/Camera/PackageUI"));
+            Assert.True(Shown("UI Root (2D)/Camera/PackagePanel"));
             Assert.False(Shown(PadDepot.At(PadDepot.P)));
 
             mPad.Run("tap \"UI Root (2D)/Camera/RepariUI/Close\"");
             Assert.False(Shown("UI Root (2D)/Camera/RepariUI"));
-            Assert.False(Shown("UI Root (2D)/Camera/PackageUI"));
+            Assert.False(Shown("UI Root (2D)/Camera/PackagePanel"));
             Assert.True(Shown(PadDepot.At(PadDepot.P)));
         }
 

@@ -93,7 +93,7 @@ namespace Tests
         public const string Top = P + "/TopLeftAnchor/LeftOffset";
         public const string TopRight = P + "/TopRightAnchor/RightOffset";
         public const string Oil = C + "/OilPanel";
-        public const string Settings = C + "/SettingUI/Context";
+        public const string Settings = C + "/UI_Setting/Anchor";
 
         /// <summary>A path of these without its quote, as EngineHost.FindPath takes it.</summary>
         public static string At(string path)
@@ -123,7 +123,7 @@ namespace Tests
                 "hide " + C + "/SecondConfirm\"", "add " + C + "/SecondConfirm/ConfirmButton\" TankUnity.OnClickSecondConfirmConfirm",
                 "add " + C + "/SecondConfirm/CancleButton\" TankUnity.OnBtnClose", "add " + C + "/SecondConfirm\" JoyStick.Depot.BuyOilConfirm",
                 // the settings, their check boxes plain objects (a hover sprite is a child the pad adds)
-                "add " + C + "/SettingUI\" TankUnity.UISettings", "link " + C + "/SettingUI\" TankUnity.UISettings mContext " + Settings + "\"",
+                "add " + C + "/UI_Setting\" TankUnity.UISettings", "link " + C + "/UI_Setting\" TankUnity.UISettings mContext " + Settings + "\"",
                 "hide " + Settings + "\"", "add " + Settings + "/Close\" TankUnity.OnOpenNewPanel",
             };
             foreach (string box in new[] { "_Setting_Volume/Checkbox_1", "_Setting_Volume/Checkbox_2", "_Setting_Volume/Checkbox_3",

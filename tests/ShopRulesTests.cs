@@ -146,14 +146,14 @@ namespace Tests
                 "server depot TSM_ITEM_PACK {\"UseItems\":[{\"ItemID\":\"u1\",\"StdItemId\":1001,\"Count\":2,\"Position\":3}]}");
             mScene.WaitFor(() => TankNetDataHolder.sShopItems.Count == 1 && TankNetDataHolder.sUseItems.Count == 1);
             mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2",
-                "drag \"" + Ui + "PackageUI/Shop/1000/Button\" \"" + Ui + "PackageUI/Use/1002/Button\"",
-                "tap \"" + Ui + "PackageUI/BuyPanel/Buy\"");
+                "drag \"" + Ui + "PackagePanel/Shop/1000/Button\" \"" + Ui + "PackagePanel/Use/1002/Button\"",
+                "tap \"" + Ui + "PackagePanel/BuyPanel/Buy\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":1,\"BuyPrice\":200,\"Index\":4,\"Pack\":1,\"Position\":2,\"StdItemId\":1002}"));
 
-            mScene.Run("drag \"" + Ui + "PackageUI/Use/1000/Button\" \"" + Ui + "PackageUI/Bag\"", "frames 3");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Use/1000/Button\" \"" + Ui + "PackagePanel/Bag\"", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_ITEM_MOVE"));
 
-            mScene.Run("drag \"" + Ui + "PackageUI/Use/1003/Button\" \"" + Ui + "PackageUI/Shop\"", "tap \"" + Ui + "PackageUI/SailPanel/Sail\"");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Use/1003/Button\" \"" + Ui + "PackagePanel/Shop\"", "tap \"" + Ui + "PackagePanel/SailPanel/Sail\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_SELL {\"ItemID\":\"u1\",\"Pack\":1,\"SellCount\":2}"));
         }
 

@@ -17,30 +17,30 @@ namespace Tests
         internal const string BagScene = @"add ""UI Root (2D)/Camera"" UICamera
 add ""UI Root (2D)/Camera/Main/BagBtn"" TankUnity.OnOpenNewPanel
 set ""UI Root (2D)/Camera/Main/BagBtn"" TankUnity.OnOpenNewPanel m_Panel PackageUI_30
-hide ""UI Root (2D)/Camera/PackageUI""
-add ""UI Root (2D)/Camera/PackageUI/DetailPanel"" TankUnity.PackageItemDetailpanel
-add ""UI Root (2D)/Camera/PackageUI/DetailPanel/Buy"" TankUnity.OnClickDetailBuy
-link ""UI Root (2D)/Camera/PackageUI/DetailPanel"" TankUnity.PackageItemDetailpanel m_Buy ""UI Root (2D)/Camera/PackageUI/DetailPanel/Buy""
-add ""UI Root (2D)/Camera/PackageUI/BuyPanel"" TankUnity.PackageBuyPanel
-add ""UI Root (2D)/Camera/PackageUI/BuyPanel/Plus"" TankUnity.OnClickSailCountButton
-set ""UI Root (2D)/Camera/PackageUI/BuyPanel/Plus"" TankUnity.OnClickSailCountButton m_SailType BUY
-add ""UI Root (2D)/Camera/PackageUI/BuyPanel/Buy"" TankUnity.OnClickBuyButton
-add ""UI Root (2D)/Camera/PackageUI/SailPanel"" TankUnity.PackageSailPanel
-add ""UI Root (2D)/Camera/PackageUI/SailPanel/Sail"" TankUnity.OnClickSailButton
-add ""UI Root (2D)/Camera/PackageUI/SailPanel/Minus"" TankUnity.OnClickSailCountButton
-set ""UI Root (2D)/Camera/PackageUI/SailPanel/Minus"" TankUnity.OnClickSailCountButton m_Type REMOVE
-object ""UI Root (2D)/Camera/PackageUI/Bag""
-add ""UI Root (2D)/Camera/PackageUI/Bag"" TankUnity.PackageContainer
-add ""UI Root (2D)/Camera/PackageUI/Bag"" BoxCollider
-object ""UI Root (2D)/Camera/PackageUI/Shop""
-add ""UI Root (2D)/Camera/PackageUI/Shop"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/PackageUI/Shop"" TankUnity.PackageContainer m_Type Shop
-add ""UI Root (2D)/Camera/PackageUI/Shop"" BoxCollider
-object ""UI Root (2D)/Camera/PackageUI/Use""
-add ""UI Root (2D)/Camera/PackageUI/Use"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/PackageUI/Use"" TankUnity.PackageContainer m_Type Use
-add ""UI Root (2D)/Camera/PackageUI"" TankUnity.OnPackageDataUpdate
-link ""UI Root (2D)/Camera/PackageUI"" TankUnity.OnPackageDataUpdate m_SailPanel ""UI Root (2D)/Camera/PackageUI/SailPanel""
+hide ""UI Root (2D)/Camera/PackagePanel""
+add ""UI Root (2D)/Camera/PackagePanel/DetailPanel"" TankUnity.PackageItemDetailpanel
+add ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Buy"" TankUnity.OnClickDetailBuy
+link ""UI Root (2D)/Camera/PackagePanel/DetailPanel"" TankUnity.PackageItemDetailpanel m_Buy ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Buy""
+add ""UI Root (2D)/Camera/PackagePanel/BuyPanel"" TankUnity.PackageBuyPanel
+add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Plus"" TankUnity.OnClickSailCountButton
+set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Plus"" TankUnity.OnClickSailCountButton m_SailType BUY
+add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Buy"" TankUnity.OnClickBuyButton
+add ""UI Root (2D)/Camera/PackagePanel/SailPanel"" TankUnity.PackageSailPanel
+add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Sail"" TankUnity.OnClickSailButton
+add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Minus"" TankUnity.OnClickSailCountButton
+set ""UI Root (2D)/Camera/PackagePanel/SailPanel/Minus"" TankUnity.OnClickSailCountButton m_Type REMOVE
+object ""UI Root (2D)/Camera/PackagePanel/Bag""
+add ""UI Root (2D)/Camera/PackagePanel/Bag"" TankUnity.PackageContainer
+add ""UI Root (2D)/Camera/PackagePanel/Bag"" BoxCollider
+object ""UI Root (2D)/Camera/PackagePanel/Shop""
+add ""UI Root (2D)/Camera/PackagePanel/Shop"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/PackagePanel/Shop"" TankUnity.PackageContainer m_Type Shop
+add ""UI Root (2D)/Camera/PackagePanel/Shop"" BoxCollider
+object ""UI Root (2D)/Camera/PackagePanel/Use""
+add ""UI Root (2D)/Camera/PackagePanel/Use"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/PackagePanel/Use"" TankUnity.PackageContainer m_Type Use
+add ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate
+link ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate m_SailPanel ""UI Root (2D)/Camera/PackagePanel/SailPanel""
 prefab ui/Package/PackageItem TankUnity.PackageItem
 prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
 prefab ui/Package/PackageItem TankUnity.PackDragReleaseItem Button";
@@ -185,20 +185,20 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             mScene.Run("server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"a2\",\"StdItemId\":1003,\"Count\":8}],\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1002,\"Count\":2,\"Position\":1}]}");
             mScene.WaitFor(() => TankNetDataHolder.sItems.Count == 2);
             mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2");
-            Assert.Equal("5", mScene.Text(Ui + "PackageUI/Bag/1000/m_Count"));
-            Assert.Equal("1002", EngineHost.FindPath(Ui + "PackageUI/Use/1001/m_Icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("5", mScene.Text(Ui + "PackagePanel/Bag/1000/m_Count"));
+            Assert.Equal("1002", EngineHost.FindPath(Ui + "PackagePanel/Use/1001/m_Icon").GetComponent<UISprite>().spriteName);
 
             // the repair kits onto the empty slot 0: as many as a battle carries
-            mScene.Run("drag \"" + Ui + "PackageUI/Bag/1000/Button\" \"" + Ui + "PackageUI/Use/1000/Button\"");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Bag/1000/Button\" \"" + Ui + "PackagePanel/Use/1000/Button\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0}"));
             mScene.Run("server depot TSM_ITEM_ADD {\"Pack\":1,\"Item\":{\"ItemID\":\"a4\",\"StdItemId\":1001,\"Count\":3,\"Position\":0}}");
-            mScene.WaitFor(() => mScene.Text(Ui + "PackageUI/Use/1000/m_Count") == "3");
+            mScene.WaitFor(() => mScene.Text(Ui + "PackagePanel/Use/1000/m_Count") == "3");
 
             // the shells dropped on the shop: sell all but one
-            mScene.Run("drag \"" + Ui + "PackageUI/Bag/1001/Button\" \"" + Ui + "PackageUI/Shop\"",
-                "tap \"" + Ui + "PackageUI/SailPanel/Minus\"");
-            Assert.Equal("1400", mScene.Text(Ui + "PackageUI/SailPanel/m_AllPrice"));
-            mScene.Run("tap \"" + Ui + "PackageUI/SailPanel/Sail\"");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Bag/1001/Button\" \"" + Ui + "PackagePanel/Shop\"",
+                "tap \"" + Ui + "PackagePanel/SailPanel/Minus\"");
+            Assert.Equal("1400", mScene.Text(Ui + "PackagePanel/SailPanel/m_AllPrice"));
+            mScene.Run("tap \"" + Ui + "PackagePanel/SailPanel/Sail\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_SELL {\"ItemID\":\"a2\",\"Pack\":0,\"SellCount\":7}"));
         }
 
@@ -209,21 +209,21 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             Script(mScene, @"add ""UI Root (2D)/Camera"" UICamera
 add ""UI Root (2D)/Camera/Main/DepotBtn"" TankUnity.OnOpenNewPanel
 set ""UI Root (2D)/Camera/Main/DepotBtn"" TankUnity.OnOpenNewPanel m_Panel DepotUI_39
-hide ""UI Root (2D)/Camera/DepotUI""
-add ""UI Root (2D)/Camera/DepotUI/DetailPanel"" TankUnity.PackageItemDetailpanel
-add ""UI Root (2D)/Camera/DepotUI/DetailPanel/m_useButton"" TankUnity.OnClickUseItem
-link ""UI Root (2D)/Camera/DepotUI/DetailPanel/m_useButton"" TankUnity.OnClickUseItem m_Input ""UI Root (2D)/Camera/DepotUI/DetailPanel/m_InputNum""
-add ""UI Root (2D)/Camera/DepotUI/SailPanel"" TankUnity.PackageSailPanel
-object ""UI Root (2D)/Camera/DepotUI/Items""
-add ""UI Root (2D)/Camera/DepotUI/Items"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/DepotUI/Items"" TankUnity.PackageContainer m_Type Depot
-object ""UI Root (2D)/Camera/DepotUI/Gift/List""
-add ""UI Root (2D)/Camera/DepotUI/Gift/List"" UITable
-add ""UI Root (2D)/Camera/DepotUI/Gift/List"" UIPanel
-add ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate
-link ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate m_SailPanel ""UI Root (2D)/Camera/DepotUI/SailPanel""
-link ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate m_ShopLibaoObject ""UI Root (2D)/Camera/DepotUI/Gift""
-link ""UI Root (2D)/Camera/DepotUI"" TankUnity.OnDepotDataUpdate m_ShopLibaoPanelObject ""UI Root (2D)/Camera/DepotUI/Gift/List""
+hide ""UI Root (2D)/Camera/DepotPanel""
+add ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel
+add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_useButton"" TankUnity.OnClickUseItem
+link ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_useButton"" TankUnity.OnClickUseItem m_Input ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_InputNum""
+add ""UI Root (2D)/Camera/DepotPanel/SailPanel"" TankUnity.PackageSailPanel
+object ""UI Root (2D)/Camera/DepotPanel/Items""
+add ""UI Root (2D)/Camera/DepotPanel/Items"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/DepotPanel/Items"" TankUnity.PackageContainer m_Type Depot
+object ""UI Root (2D)/Camera/DepotPanel/Gift/List""
+add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UITable
+add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UIPanel
+add ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate
+link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_SailPanel ""UI Root (2D)/Camera/DepotPanel/SailPanel""
+link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoObject ""UI Root (2D)/Camera/DepotPanel/Gift""
+link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoPanelObject ""UI Root (2D)/Camera/DepotPanel/Gift/List""
 prefab ui/Package/PackageItem TankUnity.PackageItem
 prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
 prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem
@@ -231,20 +231,20 @@ server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""C
             mScene.WaitFor(() => TankNetDataHolder.sItems.Count == 2);
             mScene.Run("tap \"" + Ui + "Main/DepotBtn\"", "frames 2");
             // the silver bags: detail, one more, use both
-            mScene.Run("tap \"" + Ui + "DepotUI/Items/1001/Button\"", "frames 1", "tap \"" + Ui + "DepotUI/DetailPanel/m_RightTrans\"");
-            Assert.Equal("金币袋", mScene.Text(Ui + "DepotUI/DetailPanel/m_DName"));
-            mScene.Run("tap \"" + Ui + "DepotUI/DetailPanel/m_useButton\"");
+            mScene.Run("tap \"" + Ui + "DepotPanel/Items/1001/Button\"", "frames 1", "tap \"" + Ui + "DepotPanel/DetailPanel/m_RightTrans\"");
+            Assert.Equal("金币袋", mScene.Text(Ui + "DepotPanel/DetailPanel/m_DName"));
+            mScene.Run("tap \"" + Ui + "DepotPanel/DetailPanel/m_useButton\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_USE {\"ItemID\":\"d2\",\"Num\":2,\"Pack\":0}"));
 
             // what they held, one row each; a row's detail
             mScene.Run("server depot TSM_GETITEM_LIST {\"GetItemList\":[{\"ID\":1001,\"Num\":2},{\"ID\":3001,\"Num\":5}]}",
                 "server depot PROTO_ITEM_PACK.TSM_ITEM_DEL {\"Pack\":0,\"ItemID\":\"d2\"}");
-            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotUI/Gift/List/1000001") != null);
-            Assert.Equal("修理包", mScene.Text(Ui + "DepotUI/Gift/List/1000000/Name"));
-            Assert.Equal("5", mScene.Text(Ui + "DepotUI/Gift/List/1000001/Count"));
-            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotUI/Items/1001") == null);
-            mScene.Run("tap \"" + Ui + "DepotUI/Gift/List/1000001\"");
-            Assert.Equal("合金零件", mScene.Text(Ui + "DepotUI/m_DetailName"));
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotPanel/Gift/List/1000001") != null);
+            Assert.Equal("修理包", mScene.Text(Ui + "DepotPanel/Gift/List/1000000/Name"));
+            Assert.Equal("5", mScene.Text(Ui + "DepotPanel/Gift/List/1000001/Count"));
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotPanel/Items/1001") == null);
+            mScene.Run("tap \"" + Ui + "DepotPanel/Gift/List/1000001\"");
+            Assert.Equal("合金零件", mScene.Text(Ui + "DepotPanel/m_DetailName"));
         }
 
         [Fact]
@@ -255,16 +255,16 @@ server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""C
             mScene.Run("server depot TSM_ROOM_SHOP_INIT {\"Items\":[{\"Index\":1,\"StdItemId\":1001,\"BuyPrice\":300},{\"Index\":2,\"StdItemId\":1003,\"BuyPrice\":500}]}");
             mScene.WaitFor(() => TankNetDataHolder.sShopItems.Count == 2);
             mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2",
-                "tap \"" + Ui + "PackageUI/Shop/1001/Button\"", "frames 1",
-                "tap \"" + Ui + "PackageUI/DetailPanel/Buy\"",
-                "tap \"" + Ui + "PackageUI/BuyPanel/Plus\"", "tap \"" + Ui + "PackageUI/BuyPanel/Plus\"");
-            Assert.Equal("1500", mScene.Text(Ui + "PackageUI/BuyPanel/m_AllPrice"));
-            mScene.Run("tap \"" + Ui + "PackageUI/BuyPanel/Buy\"");
+                "tap \"" + Ui + "PackagePanel/Shop/1001/Button\"", "frames 1",
+                "tap \"" + Ui + "PackagePanel/DetailPanel/Buy\"",
+                "tap \"" + Ui + "PackagePanel/BuyPanel/Plus\"", "tap \"" + Ui + "PackagePanel/BuyPanel/Plus\"");
+            Assert.Equal("1500", mScene.Text(Ui + "PackagePanel/BuyPanel/m_AllPrice"));
+            mScene.Run("tap \"" + Ui + "PackagePanel/BuyPanel/Buy\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":3,\"BuyPrice\":500,\"Index\":2,\"Pack\":0,\"Position\":0,\"StdItemId\":1003}"));
 
             mScene.Run("server depot TSM_ITEM_ADD {\"Pack\":0,\"Item\":{\"ItemID\":\"b1\",\"StdItemId\":1003,\"Count\":3}}");
-            mScene.WaitFor(() => EngineHost.FindPath(Ui + "PackageUI/Bag/1000") != null);
-            Assert.Equal("3", mScene.Text(Ui + "PackageUI/Bag/1000/m_Count"));
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "PackagePanel/Bag/1000") != null);
+            Assert.Equal("3", mScene.Text(Ui + "PackagePanel/Bag/1000/m_Count"));
         }
 
         [Fact]

@@ -30,12 +30,12 @@ namespace Tests
         /// <summary>A line entered in the chat's input and sent.</summary>
         private void Say(string text)
         {
-            mScene.Run(Type("ChatPanelUI/m_InputObject", text), Tap("ChatPanelUI/mCenter/SendButton"));
+            mScene.Run(Type("ChatPanel/m_InputObject", text), Tap("ChatPanel/mCenter/SendButton"));
         }
 
         private string ChatLine(int row)
         {
-            return mScene.Text("ChatPanelUI/baseObject/Content" + row + "/Msg");
+            return mScene.Text("ChatPanel/baseObject/Content" + row + "/Msg");
         }
 
         private void OpenSocial(string friends)
@@ -59,9 +59,9 @@ namespace Tests
             Assert.Equal(2, TankNetDataHolder.sMessageCornertipsCount);
 
             // reading m1 twice lowers the count once and tells the server once
-            mScene.Run(Tap("MainUI/MailButton"), Tap("MessageUI/baseObject/MsgItem1"), Tap("MessageUI/baseObject/MsgItem1"), Tap("MessageUI/baseObject/MsgItem1"));
+            mScene.Run(Tap("MainUI/MailButton"), Tap(SocialScene.MailList + "/MsgItem1"), Tap(SocialScene.MailList + "/MsgItem1"), Tap(SocialScene.MailList + "/MsgItem1"));
             Assert.Equal(1, TankNetDataHolder.sMessageCornertipsCount);
-            mScene.Run(Tap("MessageUI/baseObject/MsgItem1/Tween/StatusButton"));
+            mScene.Run(Tap(SocialScene.MailList + "/MsgItem1/Tween/StatusButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_GETITEM {"msgid":"m1","position":1}"""));
             Assert.Equal(1, mScene.Login.Count("depot", "TCM_SETOPEN"));
 
@@ -77,11 +77,11 @@ namespace Tests
         {
             mScene.Run(SocialScene.Mailbox);
             mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","items":[{"id":1001,"count":1,"position":0}]}]}""", () => TankNetDataHolder.sOfflineMsg.Count == 1);
-            mScene.Run(Tap("MainUI/MailButton"), Tap("MessageUI/mAllDelete"));
+            mScene.Run(Tap("MainUI/MailButton"), Tap(SocialScene.DeleteAll));
             Assert.Contains("成功删除0条消息", mScene.Tips);
 
             mScene.Server("""TSM_APPEND {"msg":{"id":"m2"}}""", () => TankNetDataHolder.sOfflineMsg.Count == 2);
-            mScene.Run(Tap("MessageUI/mAllDelete"));
+            mScene.Run(Tap(SocialScene.DeleteAll));
             mScene.Login.WaitFor(() => mScene.Received("45:4"));
             mScene.Server("""TSM_REMOVE {"count":1}""", () => mScene.Tips.Contains("成功删除1条消息"));
         }
@@ -98,7 +98,7 @@ namespace Tests
             Say("点击输入聊天内容");
             Assert.Equal("[FF0000]发送消息不能为空[-]", ChatLine(1));
 
-            mScene.Run(Tap("ChatPanelUI/m_ChannleButton"), Tap("ChatPanelUI/m_ChannleObject/Siliao"));
+            mScene.Run(Tap("ChatPanel/m_ChannleButton"), Tap("ChatPanel/m_ChannleObject/Siliao"));
             Say("no name here " + unique);
             Assert.Equal("[FF0000]请输入正确的私聊格式，例如 玩家名字：欢迎来到3D坦克争霸！[-]", ChatLine(2));
             Say("Bob:");
@@ -108,8 +108,8 @@ namespace Tests
             Assert.Equal(2, mScene.Login.Count("depot", "46:"));
 
             // the own private line back keeps "Bob:" in the input for the next one
-            mScene.Server("""TSM_CHAT {"Id":"7","Name":"Tom","Text":"hi","Type":2}""", () => mScene.Shown("ChatPanelUI/baseObject/Content4"));
-            Assert.Equal("Bob:", mScene.Text("ChatPanelUI/m_InputObject/Label"));
+            mScene.Server("""TSM_CHAT {"Id":"7","Name":"Tom","Text":"hi","Type":2}""", () => mScene.Shown("ChatPanel/baseObject/Content4"));
+            Assert.Equal("Bob:", mScene.Text("ChatPanel/m_InputObject/Label"));
         }
 
         [Fact]
@@ -119,18 +119,18 @@ namespace Tests
             mScene.Server("""TSM_FRIEND_LIST {"friends":[{"szID":"7","szName":"Bob","eType":2},{"szID":"11","szName":"Dan","eType":3}]}""", () => TankNetDataHolder.sFriendsList.Count == 2);
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"a","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Server("""TSM_CHAT {"Id":"11","Name":"Dan","Text":"b","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
-            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanelUI/baseObject/Content0/TextCollider10000"));
-            Assert.False(mScene.Shown("ChatPanelUI/m_UpPanle/GM"));
-            mScene.Run(Tap("ChatPanelUI/m_UpPanle/1JiaYouButton"));
+            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanel/baseObject/Content0/TextCollider10000"));
+            Assert.False(mScene.Shown("ChatPanel/m_UpPanle/GM"));
+            mScene.Run(Tap("ChatPanel/m_UpPanle/1JiaYouButton"));
             Assert.Contains("你与Bob已经是好友关系", mScene.Tips);
-            mScene.Run(Tap("ChatPanelUI/baseObject/Content1/TextCollider10001"), Tap("ChatPanelUI/m_UpPanle/1JiaYouButton"));
+            mScene.Run(Tap("ChatPanel/baseObject/Content1/TextCollider10001"), Tap("ChatPanel/m_UpPanle/1JiaYouButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_MOVE {"eType":2,"szID":"11"}"""));
             Assert.False(mScene.Received("TCM_FRIEND_APPEND"));
 
             // the room server's old versions keep the popup closed
             GlobalNetDataHolder.sRoomCodeVersion = "v1.0.1";
-            mScene.Run(Tap("ChatPanelUI/baseObject/Content0/TextCollider10000"));
-            Assert.False(mScene.Shown("ChatPanelUI/m_UpPanle"));
+            mScene.Run(Tap("ChatPanel/baseObject/Content0/TextCollider10000"));
+            Assert.False(mScene.Shown("ChatPanel/m_UpPanle"));
         }
 
         [Fact]
@@ -141,12 +141,12 @@ namespace Tests
             mScene.Run("hide \"" + Cam + "SocialPanel\"");
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"a","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Server("""TSM_CHAT {"Id":"8","Name":"Ann","Text":"b","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
-            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanelUI/baseObject/Content0/TextCollider10000"), Tap("ChatPanelUI/m_UpPanle/2SiliaoButton"));
+            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanel/baseObject/Content0/TextCollider10000"), Tap("ChatPanel/m_UpPanle/2SiliaoButton"));
             Assert.True(mScene.Shown("SocialPanel/mChatPanel"));
             Assert.Equal("Bob", TankNetDataHolder.sFriendKuaiJieList[0].mName);
 
             // Ann is no friend: the server is asked for a private chat instead
-            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanelUI/baseObject/Content1/TextCollider10001"), Tap("ChatPanelUI/m_UpPanle/2SiliaoButton"));
+            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanel/baseObject/Content1/TextCollider10001"), Tap("ChatPanel/m_UpPanle/2SiliaoButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_PRIVATE_CHAT {"szID":"8"}"""));
             Assert.Equal(1, mScene.Login.Count("depot", "TCM_FRIEND_PRIVATE_CHAT"));
         }

@@ -88,14 +88,20 @@ namespace Tests
             return (object)go != null && go.activeInHierarchy;
         }
 
-        /// <summary>The mailbox (MessageUI_23) and the main screen's mail button.</summary>
+        /// <summary>The mailbox's content (NewMessage's sNewMessageObject), its list and delete-all button, where the guide's mail step finds them.</summary>
+        public const string Mail = "MessageUINew/CenterAnchor", MailList = Mail + "/Center/Content/ContentBasePanel", DeleteAll = Mail + "/Center/Content/DeleteAllButton";
+
+        /// <summary>The mailbox (MessageUI_23, the object MessageUINew) and the main screen's mail button.</summary>
         public static readonly string[] Mailbox =
         {
-            "hide \"" + Cam + "MessageUI\"",
-            "add \"" + Cam + "MessageUI/CenterAnchor/DetailPanel\" TankUnity.ActivityAwardDetail",
-            "add \"" + Cam + "MessageUI\" TankUnity.NewMessage",
-            "add \"" + Cam + "MessageUI/mAllDelete\" TankUnity.OnNewMessageStatusButtonClick",
-            "set \"" + Cam + "MessageUI/mAllDelete\" TankUnity.OnNewMessageStatusButtonClick type 2",
+            "add \"" + Cam + Mail + "/DetailPanel\" TankUnity.ActivityAwardDetail",
+            "add \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick",
+            "set \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick type 2",
+            "add \"" + Cam + "MessageUINew\" TankUnity.NewMessage",
+            "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage sNewMessageObject \"" + Cam + Mail + "\"",
+            "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage baseObject \"" + Cam + MailList + "\"",
+            "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage mAllDelete \"" + Cam + DeleteAll + "\"",
+            "hide \"" + Cam + Mail + "\"",
             "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
             "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
             "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
@@ -103,36 +109,36 @@ namespace Tests
             "set \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
         };
 
-        /// <summary>The chat panel (ChatPanelUI_35): send button, channels, pages, rows, the popup over a name.</summary>
+        /// <summary>The chat panel (ChatPanel_35): send button, channels, pages, rows, the popup over a name.</summary>
         public static readonly string[] Chat =
         {
-            "hide \"" + Cam + "ChatPanelUI\"",
-            "add \"" + Cam + "ChatPanelUI\" TankUnity.OnChatMessageUpdate",
-            "link \"" + Cam + "ChatPanelUI\" TankUnity.OnChatMessageUpdate m_InputLabel \"" + Cam + "ChatPanelUI/m_InputObject/Label\"",
-            "add \"" + Cam + "ChatPanelUI/mCenter/SendButton\" TankUnity.OnClickSendMsg",
-            "link \"" + Cam + "ChatPanelUI/mCenter/SendButton\" TankUnity.OnClickSendMsg chatInputLabel \"" + Cam + "ChatPanelUI/m_InputObject/Label\"",
-            "add \"" + Cam + "ChatPanelUI/m_ChannleButton\" TankUnity.OnClickChannle",
-            "add \"" + Cam + "ChatPanelUI/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem",
-            "set \"" + Cam + "ChatPanelUI/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem itemIndex 1",
-            "add \"" + Cam + "ChatPanelUI/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian",
-            "set \"" + Cam + "ChatPanelUI/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian yemianIndex 1",
-            "object \"" + Cam + "ChatPanelUI/baseObject\"",
+            "hide \"" + Cam + "ChatPanel\"",
+            "add \"" + Cam + "ChatPanel\" TankUnity.OnChatMessageUpdate",
+            "link \"" + Cam + "ChatPanel\" TankUnity.OnChatMessageUpdate m_InputLabel \"" + Cam + "ChatPanel/m_InputObject/Label\"",
+            "add \"" + Cam + "ChatPanel/mCenter/SendButton\" TankUnity.OnClickSendMsg",
+            "link \"" + Cam + "ChatPanel/mCenter/SendButton\" TankUnity.OnClickSendMsg chatInputLabel \"" + Cam + "ChatPanel/m_InputObject/Label\"",
+            "add \"" + Cam + "ChatPanel/m_ChannleButton\" TankUnity.OnClickChannle",
+            "add \"" + Cam + "ChatPanel/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem",
+            "set \"" + Cam + "ChatPanel/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem itemIndex 1",
+            "add \"" + Cam + "ChatPanel/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian",
+            "set \"" + Cam + "ChatPanel/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian yemianIndex 1",
+            "object \"" + Cam + "ChatPanel/baseObject\"",
             "prefab ui/Chat_ui/Content TankUnity.ChatItem",
             "prefab ui/Chat_ui/Content TankUnity.OnClickChatName TextCollider",
             "add \"" + Cam + "MainUI/ChatButton\" TankUnity.OnClickOpenChatUI",
-            "add \"" + Cam + "ChatPanelUI/m_UpPanle/2SiliaoButton\" TankUnity.OnClickChatSelSiliao",
-            "add \"" + Cam + "ChatPanelUI/m_UpPanle/0YaoqingButton\" TankUnity.OnClickChatSelYaoqing",
-            "add \"" + Cam + "ChatPanelUI/m_UpPanle/1JiaYouButton\" TankUnity.OnClickChatPopItem",
-            "add \"" + Cam + "ChatPanelUI/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanelUI/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem type 3",
-            "add \"" + Cam + "ChatPanelUI/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanelUI/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem type 2",
-            "add \"" + Cam + "ChatPanelUI/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanelUI/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem type 6",
-            "add \"" + Cam + "ChatPanelUI/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanelUI/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem type 4",
-            "hide \"" + Cam + "ChatPanelUI/m_UpPanle\"",
-            "hide \"" + Cam + "ChatPanelUI/m_ChannleObject\"",
+            "add \"" + Cam + "ChatPanel/m_UpPanle/2SiliaoButton\" TankUnity.OnClickChatSelSiliao",
+            "add \"" + Cam + "ChatPanel/m_UpPanle/0YaoqingButton\" TankUnity.OnClickChatSelYaoqing",
+            "add \"" + Cam + "ChatPanel/m_UpPanle/1JiaYouButton\" TankUnity.OnClickChatPopItem",
+            "add \"" + Cam + "ChatPanel/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanel/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem type 3",
+            "add \"" + Cam + "ChatPanel/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanel/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem type 2",
+            "add \"" + Cam + "ChatPanel/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanel/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem type 6",
+            "add \"" + Cam + "ChatPanel/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem",
+            "set \"" + Cam + "ChatPanel/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem type 4",
+            "hide \"" + Cam + "ChatPanel/m_UpPanle\"",
+            "hide \"" + Cam + "ChatPanel/m_ChannleObject\"",
         };
 
         private const string All = "SocialPanel/CenterAnchor/All/";
@@ -228,21 +234,21 @@ namespace Tests
             mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","title":"Welcome","content":"Gifts","items":[{"id":1001,"count":2,"position":0},{"id":2001,"count":1,"position":1}]},{"id":"m2","title":"Notice","isopen":true}]}""",
                 () => TankNetDataHolder.sOfflineMsg.Count == 2);
             mScene.Run("tap \"" + SocialScene.Cam + "MainUI/MailButton\"");
-            Assert.Equal("[284D5A]标题:[-][3F4F5A]Notice[-]", mScene.Text("MessageUI/baseObject/MsgItem1/MsgTitleLabel"));
+            Assert.Equal("[284D5A]标题:[-][3F4F5A]Notice[-]", mScene.Text(SocialScene.MailList + "/MsgItem1/MsgTitleLabel"));
 
             // read the first mail and claim both attachments with its button
-            mScene.Run("tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0\"", "tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0/Tween/StatusButton\"");
-            Assert.Equal("2", mScene.Text("MessageUI/baseObject/MsgItem0/Tween/DaojuItemBasePanle/DaojuItem0/Count"));
+            mScene.Run("tap \"" + SocialScene.Cam + SocialScene.MailList + "/MsgItem0\"", "tap \"" + SocialScene.Cam + SocialScene.MailList + "/MsgItem0/Tween/StatusButton\"");
+            Assert.Equal("2", mScene.Text(SocialScene.MailList + "/MsgItem0/Tween/DaojuItemBasePanle/DaojuItem0/Count"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_GETITEM {"msgid":"m1","position":1}"""));
             Assert.True(mScene.Received("""TCM_SETOPEN {"msgid":"m1"}"""));
             mScene.Server("""TSM_REMOVEITEM {"msgid":"m1"}""", () => true);
             mScene.Server("""TSM_REMOVEITEM {"msgid":"m1"}""", () => mScene.Received("""TCM_REMOVE {"msgid":"m1"}"""));
             mScene.Server("45:2", () => TankNetDataHolder.sOfflineMsg.Count == 1);
-            Assert.Equal("[284D5A]标题:[-][3F4F5A]Notice[-]", mScene.Text("MessageUI/baseObject/MsgItem0/MsgTitleLabel"));
+            Assert.Equal("[284D5A]标题:[-][3F4F5A]Notice[-]", mScene.Text(SocialScene.MailList + "/MsgItem0/MsgTitleLabel"));
             Assert.Contains("消息已删除", mScene.Tips);
 
             // the mail without attachments: its button deletes it
-            mScene.Run("tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0\"", "tap \"" + SocialScene.Cam + "MessageUI/baseObject/MsgItem0/Tween/StatusButton\"");
+            mScene.Run("tap \"" + SocialScene.Cam + SocialScene.MailList + "/MsgItem0\"", "tap \"" + SocialScene.Cam + SocialScene.MailList + "/MsgItem0/Tween/StatusButton\"");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_REMOVE {"msgid":"m2"}"""));
         }
 
@@ -252,12 +258,12 @@ namespace Tests
             mScene.Run(SocialScene.Mailbox);
             mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","title":"Hello"},{"id":"m2","title":"Gift","items":[{"id":1001,"count":1,"position":0}]},{"id":"m3","title":"Notice","isopen":true}]}""",
                 () => TankNetDataHolder.sOfflineMsg.Count == 3);
-            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/MailButton\"", "tap \"" + SocialScene.Cam + "MessageUI/mAllDelete\"");
+            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/MailButton\"", "tap \"" + SocialScene.Cam + SocialScene.DeleteAll + "\"");
             mScene.Login.WaitFor(() => mScene.Received("45:4"));
             mScene.Server("""TSM_REMOVE {"count":2}""", () => mScene.Tips.Contains("成功删除2条消息"));
             Assert.Equal(new[] { "m2" }, TankNetDataHolder.sOfflineMsg.Select(m => m.id));
-            Assert.EndsWith("Gift[-]", mScene.Text("MessageUI/baseObject/MsgItem0/MsgTitleLabel"));
-            Assert.False(mScene.Shown("MessageUI/baseObject/MsgItem1"));
+            Assert.EndsWith("Gift[-]", mScene.Text(SocialScene.MailList + "/MsgItem0/MsgTitleLabel"));
+            Assert.False(mScene.Shown(SocialScene.MailList + "/MsgItem1"));
             Assert.Equal(1, TankNetDataHolder.sMessageCornertipsCount);
         }
 
@@ -267,21 +273,21 @@ namespace Tests
             mScene.Run(SocialScene.Chat);
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"hello all","Type":0,"Vip":3}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Run("tap \"" + SocialScene.Cam + "MainUI/ChatButton\"");
-            Assert.Equal("[A8FF00]Bob　　　:[-][AED95C]hello all[-]", mScene.Text("ChatPanelUI/baseObject/Content0/MsgInfo"));
+            Assert.Equal("[A8FF00]Bob　　　:[-][AED95C]hello all[-]", mScene.Text("ChatPanel/baseObject/Content0/MsgInfo"));
 
-            mScene.Run("type \"" + SocialScene.Cam + "ChatPanelUI/m_InputObject\" fuck this", "tap \"" + SocialScene.Cam + "ChatPanelUI/mCenter/SendButton\"");
+            mScene.Run("type \"" + SocialScene.Cam + "ChatPanel/m_InputObject\" fuck this", "tap \"" + SocialScene.Cam + "ChatPanel/mCenter/SendButton\"");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHAT_PUBLIC {"Text":"**** this"}"""));
 
-            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanelUI/m_ChannleButton\"", "tap \"" + SocialScene.Cam + "ChatPanelUI/m_ChannleObject/Siliao\"",
-                "type \"" + SocialScene.Cam + "ChatPanelUI/m_InputObject\" Bob:see you", "tap \"" + SocialScene.Cam + "ChatPanelUI/mCenter/SendButton\"");
+            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanel/m_ChannleButton\"", "tap \"" + SocialScene.Cam + "ChatPanel/m_ChannleObject/Siliao\"",
+                "type \"" + SocialScene.Cam + "ChatPanel/m_InputObject\" Bob:see you", "tap \"" + SocialScene.Cam + "ChatPanel/mCenter/SendButton\"");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHAT_PRIVATE_NAME {"Name":"Bob","Text":"see you"}"""));
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"bye","Type":1,"Vip":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
 
             // the private page holds the private line only
-            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanelUI/m_LeftBase/SiliaoTab\"");
-            Assert.Equal("[60CDFF][私聊][B8BAB7]Bob[-]对你说:bye[-]", mScene.Text("ChatPanelUI/baseObject/Content0/MsgInfo"));
-            Assert.Equal("", mScene.Text("ChatPanelUI/baseObject/Content0/Msg"));
-            Assert.Null(EngineHost.FindPath(SocialScene.Cam + "ChatPanelUI/baseObject/Content1"));
+            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanel/m_LeftBase/SiliaoTab\"");
+            Assert.Equal("[60CDFF][私聊][B8BAB7]Bob[-]对你说:bye[-]", mScene.Text("ChatPanel/baseObject/Content0/MsgInfo"));
+            Assert.Equal("", mScene.Text("ChatPanel/baseObject/Content0/Msg"));
+            Assert.Null(EngineHost.FindPath(SocialScene.Cam + "ChatPanel/baseObject/Content1"));
         }
 
         [Fact]
@@ -293,17 +299,17 @@ namespace Tests
             mScene.Server("""TSM_TANK_SELECT {"SelTanks":[{"Id":"t1"}]}""", () => TankNetDataHolder.GetCurTankInfo() != null);
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"hello","Type":0,"Vip":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Run("tap \"" + SocialScene.Cam + "MainUI/ChatButton\"");
-            string name = "tap \"" + SocialScene.Cam + "ChatPanelUI/baseObject/Content0/TextCollider10000\"";
-            string pop = "tap \"" + SocialScene.Cam + "ChatPanelUI/m_UpPanle/";
+            string name = "tap \"" + SocialScene.Cam + "ChatPanel/baseObject/Content0/TextCollider10000\"";
+            string pop = "tap \"" + SocialScene.Cam + "ChatPanel/m_UpPanle/";
             mScene.Run(name, pop + "1JiaYouButton\"", name, pop + "3TiaoZhanButton\"", name, pop + "4ZDYaoqingButton\"", name, pop + "GM/JinYan\"");
-            Assert.Equal("@禁言 Bob", EngineHost.FindPath(SocialScene.Cam + "ChatPanelUI/m_InputObject").GetComponent<UIInput>().text);
+            Assert.Equal("@禁言 Bob", EngineHost.FindPath(SocialScene.Cam + "ChatPanel/m_InputObject").GetComponent<UIInput>().text);
             mScene.Run(name, pop + "0YaoqingButton\"");
 
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHALLENGE_START {"player_id":"7","tank_id":"t1","map_id":0}"""));
             Assert.True(mScene.Received("""TCM_FRIEND_APPEND {"eType":2,"szID":"7"}"""));
             Assert.True(mScene.Received("""TCM_CHALLENGE_START {"player_id":"7","tank_id":"","map_id":0}"""));
             Assert.True(mScene.Received("""TCM_CORPS_COMMOND_MEMBER_ADD {"id":"7"}"""));
-            Assert.False(mScene.Shown("ChatPanelUI"));
+            Assert.False(mScene.Shown("ChatPanel"));
         }
 
         [Fact]

@@ -5,8 +5,9 @@ namespace TankUnity
 {
     /// <summary>
     /// 车库界面上各功能面板的开关。面板是 "UI Root (2D)/Camera" 下的物体，名字是 PanelUI 去掉
-    /// 编号后缀（StrengthenUI_1 → StrengthenUI）；活动、抽奖、任务面板用引导等脚本找它们的名字
-    /// （ActivityPanel、LotteryPanel、TaskPanel）。打开、关闭时 bMainUI 为 true 则同时隐藏、恢复主界面。
+    /// 编号后缀（StrengthenUI_1 → StrengthenUI）；别的脚本按另一个名字找的面板用那个名字
+    /// （ActivityPanel、LotteryPanel、TaskPanel、MessageUINew、ChatPanel、PackagePanel……）。
+    /// 打开、关闭时 bMainUI 为 true 则同时隐藏、恢复主界面。
     /// 强化（UIStrength）与配件（UnitsMainUI）界面打开时调它们的 Show。
     /// 主界面销毁（离开车库）时 OnDestroy 丢掉记录，下次进入车库重新开始。
     /// </summary>
@@ -42,6 +43,15 @@ namespace TankUnity
                 case PanelUI.ActivityUI_4: return "ActivityPanel";
                 case PanelUI.LotteryUI_12: return "LotteryPanel";
                 case PanelUI.TaskUIPanel_25: return "TaskPanel";
+                case PanelUI.MessageUI_23: return "MessageUINew";
+                case PanelUI.ChatPanelUI_35: return "ChatPanel";
+                case PanelUI.PackageUI_30: return "PackagePanel";
+                case PanelUI.GamerInfoUI_17: return "GamerInfoPanel";
+                case PanelUI.LeagueUIPanel_24: return "TeamWarPanel";
+                case PanelUI.DepotUI_39: return "DepotPanel";
+                case PanelUI.OilPanelUI_18: return "OilPanel";
+                case PanelUI.SettingUI_2: return "UI_Setting";
+                case PanelUI.ZhanbaoPanel_27: return "ZhanBaoPanel";
             }
             string Name = Panel.ToString();
             int Index = Name.LastIndexOf('_');
