@@ -230,12 +230,15 @@ namespace Tests
         public const string Guide = "ConsumerGuide/GuidePanel/";
 
         /// <summary>
-        /// Back in the depot from the guide's battle after step 5: the task, activity and lottery panels
-        /// shut, under the names the guide reads, the roulette module open, the buttons of steps 6 to 8
-        /// and the guide's overlay, which goes on at step 6.
+        /// Back in the depot from one of the guide's battles (after step 2 or 5): the main screen, the
+        /// mailbox, the task, activity and lottery panels shut, under the names the guide reads, the
+        /// roulette module open, the buttons of steps 3 and 6 to 8 and the guide's overlay, which goes
+        /// on at the step after FROM.
         /// </summary>
-        public void AddGuide()
+        public void AddGuide(ConsumerGuideType from = ConsumerGuideType.ConsumerGuideStep5_1)
         {
+            Run("tag \"Main Camera\" MainCamera", "add \"Main Camera\" Camera", "add @MainUI TankUnity.MainUI", "link @MainUI TankUnity.MainUI mBase @MainUI/MainUIPanel");
+            Scene.Run(SocialScene.Mailbox);
             AddTaskPanel();
             AddActivityWindow();
             AddLottery();
@@ -243,7 +246,7 @@ namespace Tests
                 "link @ActivityPanel TankUnity.OnActivityUIRefresh mContentOb @ActivityPanel/CenterAnchor/Center/Content",
                 "link @ActivityPanel TankUnity.OnActivityUIRefresh m_JunXianBaseObject @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem",
                 "add @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject TankUnity.OnClickLotteryButton");
-            string[] steps = { "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
+            string[] steps = { "3/OffsetMail1/Mail1 MailStep1", "3/OffsetMail2/Mail2 MailStep2", "3/OffsetMail3/Mail3 MailStep3", "3/OffsetMail3/Mail4 MailStep4", "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
                 "7/OffsetActivity1/Activity1 ActivityStep1", "7/OffsetActivity2/Activity2 ActivityStep2", "7/OffsetActivity3/Activity3 ActivityStep3",
                 "8/OffsetShooting1/Shooting1 ShootingStep1" };
             foreach (string s in steps)
@@ -251,7 +254,7 @@ namespace Tests
                 string n = s.Substring(0, 1), path = "@" + Guide + "Step" + s.Split(' ')[0] + "/Btn";
                 Run("add " + path + " TankUnity.GuideStep" + n + "_Onclick", "set " + path + " TankUnity.GuideStep" + n + "_Onclick m_CurStep" + n + "Type " + s.Split(' ')[1]);
             }
-            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep5_1;
+            ConsumerGuideManager.m_CurConsumerGuideType = from;
             Run("add @ConsumerGuide TankUnity.ConsumerGuideUI", "frames 2");
             Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
         }
@@ -402,6 +405,24 @@ namespace Tests
         }
 
         [Fact]
+        public void GuideOpensTheMailClaimsItsItemsAndGoesBackToTheMainScreen()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddGuide(ConsumerGuideType.ConsumerGuideStep2_1);
+            mDepot.Server("TSM_MSGLIST", "{\"msgs\":[{\"id\":\"m1\",\"title\":\"新兵奖励\",\"items\":[{\"id\":1001,\"count\":2,\"position\":0}]}]}",
+                () => TankNetDataHolder.sOfflineMsg.Count == 1);
+            string g = "tap @" + ActivityDepot.Guide + "Step3/";
+            mDepot.Run(g + "OffsetMail1/Mail1/Btn", "frames 2");
+            Assert.True(mDepot.Shown(SocialScene.MailList + "/MsgItem0") && !mDepot.Shown("MainUI/MainUIPanel"));
+            mDepot.Run(g + "OffsetMail2/Mail2/Btn", g + "OffsetMail3/Mail3/Btn");
+            mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 45:3 PROTO_OFFLINEMSG.TCM_GETITEM {\"msgid\":\"m1\",\"position\":0}"));
+            Assert.True(mDepot.Got("[depot] 45:5 PROTO_OFFLINEMSG.TCM_SETOPEN {\"msgid\":\"m1\"}"));
+            mDepot.Run(g + "OffsetMail3/Mail4/Btn", "frames 2");
+            Assert.True(mDepot.Shown("MainUI/MainUIPanel") && !mDepot.Shown(SocialScene.Mail));
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep4, ConsumerGuideManager.m_CurConsumerGuideType);
+        }
+
+        [Fact]
         public void GuideWalksTheTasksTheActivitiesAndTheLottery()
         {
             mDepot = new ActivityDepot();
@@ -409,12 +430,14 @@ namespace Tests
             string g = "tap @" + ActivityDepot.Guide;
             // step 6: the task panel opens instead of the main screen, the guide claims the first task and goes back
             mDepot.Run(g + "Step6/OffsetTask1/Task1/Btn");
-            Assert.True(mDepot.Shown("TaskPanel") && !mDepot.Shown("MainUI"));
+            Assert.True(mDepot.Shown("TaskPanel") && !mDepot.Shown("MainUI/MainUIPanel"));
             mDepot.Server("TSM_Task_INIT", ActivityDepot.Tasks, () => mDepot.Find(ActivityDepot.TaskRows + "TaskItem10000") != null);
             mDepot.Run(g + "Step6/OffsetTask2/Task2/Btn");
             mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 60:3 PROTO_TASK_INFO.TCM_TASK_DRAW {\"id\":102}"));
-            mDepot.Run(g + "Step6/OffsetTask3/Task3/Btn");
-            Assert.True(!mDepot.Shown("TaskPanel") && mDepot.Shown("MainUI"));
+            // the claim's reply changes the task badge while the panel is open: that does not pop it again
+            mDepot.Server("TSM_TASK_DRAW", "{\"id\":102,\"drawstatus\":1}", () => !mDepot.Shown(ActivityDepot.TaskRows + "TaskItem10000/Title/GetAwardButton"));
+            mDepot.Run(g + "Step6/OffsetTask3/Task3/Btn", "frames 5");
+            Assert.True(!mDepot.Shown("TaskPanel") && mDepot.Shown("MainUI/MainUIPanel"));
             Assert.Equal("达到特定的要求也会完成奖励，快来领取奖励吧。点击右上方的活动按钮。", mDepot.Text(ActivityDepot.Guide + "Center/Offset/Contents"));
 
             // step 7: the activities come, the window opens on the rank awards, the guide claims the first and closes it

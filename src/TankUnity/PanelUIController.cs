@@ -7,7 +7,8 @@ namespace TankUnity
     /// 车库界面上各功能面板的开关。面板是 "UI Root (2D)/Camera" 下的物体，名字是 PanelUI 去掉
     /// 编号后缀（StrengthenUI_1 → StrengthenUI）；别的脚本按另一个名字找的面板用那个名字
     /// （ActivityPanel、LotteryPanel、TaskPanel、MessageUINew、ChatPanel、PackagePanel……）。
-    /// 打开、关闭时 bMainUI 为 true 则同时隐藏、恢复主界面。
+    /// 打开、关闭时 bMainUI 为 true 则同时隐藏、恢复主界面；关闭主界面（MainUI_6）是隐藏它的内容
+    /// （MainUI.Hiden），主界面的 Show 再显示它。
     /// 强化（UIStrength）与配件（UnitsMainUI）界面打开时调它们的 Show。
     /// 主界面销毁（离开车库）时 OnDestroy 丢掉记录，下次进入车库重新开始。
     /// </summary>
@@ -130,6 +131,11 @@ namespace TankUnity
                 return;
             }
             mOpenPanels.Remove(Panel);
+            if (Panel == PanelUI.MainUI_6 && MainUI.s_MainUI)
+            {
+                MainUI.s_MainUI.Hiden();
+                return;
+            }
             if (Panel == PanelUI.MessageUI_23 && NewMessage.sNewMessageUI)
             {
                 NewMessage.sNewMessageUI.Hiden();

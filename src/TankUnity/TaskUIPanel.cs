@@ -3,7 +3,7 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// 任务界面的自动弹出：有新任务（小红点变化）时 SetAutoShow(true)；其他界面打开期间
+    /// 任务界面的自动弹出：有新任务（小红点变多）时 SetAutoShow(true)；其他界面打开期间
     /// （SetOtherUIAutoShowCountJia / Jian 成对调用）不弹，最后一个关闭后再等 AUTO_SHOW_DELAY 秒弹出。
     /// </summary>
     public class TaskUIPanel : MonoBehaviour
@@ -15,6 +15,7 @@ namespace TankUnity
         private bool mAutoShow = false;
         private int mOtherUICount = 0;
         private float mWaitTime = 0.0f;
+        private int mTaskCount = 0;
 
         void Awake()
         {
@@ -31,6 +32,14 @@ namespace TankUnity
 
         public void SetAutoShow(bool bAutoShow)
         {
+            //小红点变少是玩家在任务界面上领了奖，不是有新任务：不再弹出
+            int Count = TankNetDataHolder.sTaskCornertipsCount;
+            bool bFewer = Count < mTaskCount;
+            mTaskCount = Count;
+            if (bAutoShow && bFewer)
+            {
+                return;
+            }
             mAutoShow = bAutoShow;
         }
 
