@@ -92,6 +92,26 @@ namespace Tests
             "link " + UI + "/WatchWar TankUnity.WatchWarUI mLeft " + UI + "/WatchWar/Left",
             "link " + UI + "/WatchWar TankUnity.WatchWarUI mRight " + UI + "/WatchWar/Right",
             "hide " + UI + "/WatchWar/mContext",
+            "add " + UI + "/FightUI/DanJia/Panel UIPanel",
+            "add " + UI + "/FightUI/DanJia TankUnity.DanJiaControll",
+            "prefab ui/arena_ui/ZiDanItem TankUnity.DanJiaItem",
+            "add " + UI + "/FightUI/Penhuo/Label UILabel",
+            "add " + UI + "/FightUI/Penhuo TankUnity.PenHuoControll",
+            "add " + UI + "/Map TankUnity.OnClickMap",
+            "add " + UI + "/Information/1_Center/MutationText TankUnity.MutationTextUI",
+            "hide " + UI + "/Information/1_Center/MutationText",
+            "add " + UI + "/Information/1_Center/MutationMsg TankUnity.MutationMsgUI",
+            "hide " + UI + "/Information/1_Center/MutationMsg",
+            "add " + UI + "/Information/1_Center/MutationJiSha TankUnity.MutationJiShaUI",
+            "hide " + UI + "/Information/1_Center/MutationJiSha",
+            "link " + UI + "/Information TankUnity.UIInformation mMutationTextUI " + UI + "/Information/1_Center/MutationText",
+            "link " + UI + "/Information TankUnity.UIInformation mMutationMsgUI " + UI + "/Information/1_Center/MutationMsg",
+            "link " + UI + "/Information TankUnity.UIInformation mMutationJiShaUI " + UI + "/Information/1_Center/MutationJiSha",
+            "add " + FIRE + " BoxCollider",
+            "hide " + FIRE + "/sForbidenImg",
+            "hide " + UI + "/FightUI/Item0/sForbidenImg",
+            "hide " + UI + "/FightUI/Item1/sForbidenImg",
+            "add " + UI + "/FightUI TankUnity.WarRightUI",
             "add Main Camera Camera",
             "add Main Camera AudioSource",
             "set Main Camera GameObject tag MainCamera",
@@ -192,11 +212,11 @@ namespace Tests
             DepotMessage.isArenaReturn = false;
         }
 
-        /// <summary>The server places Tom at (10, 20), Ann ahead at (14, 70), Bob beside Tom; the battle starts with two items.</summary>
-        public void Spawn()
+        /// <summary>The server places Tom (on TANK) at (10, 20), Ann ahead at (14, 70), Bob beside Tom; the battle starts with two items.</summary>
+        public void Spawn(int tank = 10003)
         {
             Run("server arena TSM_ARENA_SELF_HERO {\"camp\":1,\"HeroIndex\":0,\"SummonerID\":\"42\",\"Position\":{\"pos_X\":10,\"pos_Y\":20}}",
-                "server arena TSM_ARENA_APPEAR {\"Index\":0,\"Name\":\"Tom\",\"Camp\":1,\"hp\":900,\"StdTankID\":10003,\"Shape_ID\":10003,\"Position\":{\"pos_X\":10,\"pos_Y\":20},\"props\":[{\"PropID\":0,\"Value\":1000}]}",
+                "server arena TSM_ARENA_APPEAR {\"Index\":0,\"Name\":\"Tom\",\"Camp\":1,\"hp\":900,\"StdTankID\":" + tank + ",\"Shape_ID\":" + tank + ",\"Position\":{\"pos_X\":10,\"pos_Y\":20},\"props\":[{\"PropID\":0,\"Value\":1000}]}",
                 "server arena TSM_ARENA_APPEAR {\"Index\":1,\"Name\":\"Ann\",\"Camp\":2,\"hp\":1400,\"StdTankID\":12005,\"Shape_ID\":12005,\"Position\":{\"pos_X\":14,\"pos_Y\":70},\"props\":[{\"PropID\":0,\"Value\":1400}]}",
                 "server arena TSM_ARENA_APPEAR {\"Index\":2,\"Name\":\"Bob\",\"Camp\":1,\"hp\":750,\"StdTankID\":20001,\"Shape_ID\":20001,\"Position\":{\"pos_X\":12,\"pos_Y\":22},\"props\":[{\"PropID\":0,\"Value\":750}]}");
             Login.WaitFor(() => (object)EngineHost.FindPath("RemoteTank_Bob") != null && (object)EngineHost.FindPath("Loading") == null);
@@ -558,6 +578,30 @@ namespace Tests
             mBattle.Until(() => mBattle.Active(panel + "Social/UpPanle"));
             mBattle.Run("tap " + panel + "Social/UpPanle/AddFriend");
             mBattle.Until(() => mBattle.Login.Received("depot", "TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"43\"}"));
+        }
+
+        [Fact]
+        public void TheClipTheMinimapAndTheMutantsHud()
+        {
+            mBattle = new BattleScene(2, 0);
+            // the Panzer II's gun is clip-fed: five rounds, the server says three are left
+            mBattle.Spawn(20001);
+            string fight = BattleScene.UI + "/FightUI/";
+            mBattle.Run("server arena TSM_ARENA_CURRCLIPCAPACITY {\"num\":3}");
+            mBattle.Until(() => !mBattle.Active(fight + "DanJia/Panel/Item3/Zidan"));
+            Assert.True(mBattle.Active(fight + "DanJia/Panel/Item2/Zidan"));
+            // a tap makes the minimap big: Tom's marker twice as far from its centre
+            mBattle.Run("tap " + BattleScene.UI + "/Map");
+            mBattle.Until(() => EngineHost.FindPath(BattleScene.UI + "/Map/MapSprite0").transform.localPosition.x == -5f);
+
+            // the mutation's countdown, then Tom turns mutant: his fire button is greyed and shoots nothing
+            mBattle.Run("server arena TSM_COMMON_COUNTDOWN {\"ID\":13,\"TimeCount\":10}",
+                "server arena TSM_REPORT_INIT {\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1}]}",
+                "server arena TSM_REPORT_UPDATE_PLAYER_CAMP {\"info\":[{\"SummonerID\":\"42\",\"IndexID\":0,\"camp\":1,\"Mutation\":1}]}");
+            mBattle.Until(() => mBattle.Active(BattleScene.FIRE + "/sForbidenImg"));
+            Assert.Equal("10", mBattle.Text(BattleScene.UI + "/Information/1_Center/MutationText/mTime"));
+            mBattle.Run("tap " + BattleScene.FIRE, "frames 3");
+            Assert.Empty(mBattle.Sent("TCM_ARENA_ATTACK "));
         }
     }
 }

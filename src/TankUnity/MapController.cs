@@ -103,7 +103,10 @@ namespace TankUnity
             MapSprite lSprite = NewSpriteObject(Index).GetComponent<MapSprite>();
             Register(Index, Camp, lSprite, Controller, lPartner);
             lSprite.Init(Controller, TankType, lPartner, Index);
-            lSprite.ChangeSize(mMapBig);
+            if (mMapBig)
+            {
+                lSprite.ChangeSize(false);
+            }
         }
 
         public void AddMapSpriteSelf(PlayerController Controller, int Camp, int TankType, int Index)
@@ -112,17 +115,23 @@ namespace TankUnity
             MapSprite lSprite = NewSpriteObject(Index).GetComponent<MapSprite>();
             Register(Index, Camp, lSprite, Controller, true);
             lSprite.InitSelfTank(Controller, TankType, true, transform, Index);
-            lSprite.ChangeSize(mMapBig);
+            if (mMapBig)
+            {
+                lSprite.ChangeSize(false);
+            }
         }
 
-        public void ChangeMapSize(int Big)
+        /// <summary>
+        /// OnClickMap has set mMapBig: 1 the small map, whose markers are halved (a MapSprite
+        /// starts so), 0 the big one.
+        /// </summary>
+        public void ChangeMapSize(int Small)
         {
-            mMapBig = Big != 0;
             foreach (MapSprite lSprite in mSprites.Values)
             {
                 if (lSprite != null)
                 {
-                    lSprite.ChangeSize(mMapBig);
+                    lSprite.ChangeSize(Small != 0);
                 }
             }
         }
