@@ -149,6 +149,21 @@ namespace Tests
             "hide UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Social TankUnity.OnZhaoBaoSocialRefresh",
             "object ShowZhanBaoTank",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/PaiHangButton TankUnity.ZhanBaoPaiHangInfo",
+            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_PaiHangPanel UI Root (2D)/Camera/ZhanBaoPanel/PaiHang",
+            "hide UI Root (2D)/Camera/ZhanBaoPanel/PaiHang",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_1 TankUnity.UnitIconUI",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_2 TankUnity.UnitIconUI",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_3 TankUnity.UnitIconUI",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_4 TankUnity.UnitIconUI",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons TankUnity.UnitsIconsUI",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI",
+            "link UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI mUnitIconUI UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons",
+            "hide UI Root (2D)/Camera/MoShiPanel",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel",
+            "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel UI Root (2D)/Camera/MoShiPanel",
+            "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel CloseZhanBaoPanel UI Root (2D)/Camera/ZhanBaoPanel",
+            "set UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel enbale true",
             "frames 3",
         };
 
@@ -602,6 +617,27 @@ namespace Tests
             Assert.Equal("10", mBattle.Text(BattleScene.UI + "/Information/1_Center/MutationText/mTime"));
             mBattle.Run("tap " + BattleScene.FIRE, "frames 3");
             Assert.Empty(mBattle.Sent("TCM_ARENA_ATTACK "));
+        }
+
+        [Fact]
+        public void TheReportShowsThePlayersPartsItsRankingPageAndLeavesForTheModePanel()
+        {
+            mBattle = new BattleScene(report: true);
+            string panel = "UI Root (2D)/Camera/ZhanBaoPanel";
+            string units = panel + "/Simple/Units/Icons/";
+            // three slots: part 1 at level 3, a part no table knows (its slot shows empty); the fourth is locked
+            mBattle.Run("server depot TSM_BATTLEREPORT {\"Rows\":[{\"Fields\":[{\"ID\":0,\"Value\":\"10003\"},{\"ID\":1,\"Value\":\"42\"},"
+                + "{\"ID\":25,\"Value\":\"3\"},{\"ID\":26,\"Value\":\"1\"},{\"ID\":27,\"Value\":\"3\"},{\"ID\":28,\"Value\":\"99\"}]}]}");
+            mBattle.Until(() => mBattle.Text(units + "Unit_1/mLevel") == "[4bd9ff]LV.3");
+            Assert.True(mBattle.Active(units + "Unit_2/mBgIcon"));
+            Assert.False(mBattle.Active(units + "Unit_2/mUnitIcon"));
+            Assert.False(mBattle.Active(units + "Unit_4/mBgIcon"));
+
+            mBattle.Run("tap " + panel + "/Simple/PaiHangButton");
+            mBattle.Until(() => mBattle.Active(panel + "/PaiHang"));
+            mBattle.Run("tap " + panel + "/CloseButton");
+            Assert.True(mBattle.Active("UI Root (2D)/Camera/MoShiPanel"));
+            Assert.False(mBattle.Active(panel));
         }
     }
 }
