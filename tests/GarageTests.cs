@@ -166,6 +166,23 @@ namespace Tests
             Link(Info, "OnTankInfoUIRefresh", "m_EvolutionButton", button);
         }
 
+        /// <summary>The evolution panel on the tank detail (InfoPanelUI), its button, close and material detail.</summary>
+        public void AddEvolution()
+        {
+            AddEvolutionButton();
+            string info = Cam + "/InfoPanelUI", panel = info + "/EvolutionPanel";
+            Run("hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
+                "hide " + panel + "\"", "add " + panel + "\" TankUnity.TankEvolutionEnter",
+                "add " + panel + "/Contents/Bottm/EvolutionButton\" TankUnity.TankEvolution",
+                "add " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton",
+                "link " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + panel + "\"",
+                "link " + info + "\" TankUnity.UITankInfo mUpgradePanelButton " + panel + "/Contents/Bottm/EvolutionButton\"",
+                "add " + panel + "/Contents/Close\" TankUnity.TankEvolutionClose",
+                "hide " + info + "/EvolutionDetail\"", "add " + info + "/EvolutionDetail\" TankUnity.ActivityAwardDetail",
+                "add " + panel + "/Contents/Bottm/Line4/Icon\" TankUnity.TankEvolutionDetailPanel");
+            Link(panel + "/Contents/Bottm/Line4/Icon", "TankEvolutionDetailPanel", "m_EvolutionDetailPanel", info + "/EvolutionDetail");
+        }
+
         /// <summary>The repair popup with its confirm button (joined to the popup when LINKED), opened from the main screen.</summary>
         public void OpenRepair(bool linked)
         {
@@ -209,6 +226,8 @@ namespace Tests
                 "add " + Dev + "/CenterAnchor/Bottom/BottomBase/DecButton\" TankUnity.OnClickDevelop",
                 "hide " + Info + "/CenterAnchor/Center/PutPosPanel\"",
                 "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CommitButton\" TankUnity.OnClickCkSelect",
+                "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CloseButton\" TankUnity.OnClickPutPosPanel",
+                "add " + Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\" TankUnity.OnClickResearchClose",
                 "add " + Info + "/showTankObject/Camera\" TankUnity.RenderTank",
                 "add " + Info + "/m_TankSellBtn\" TankUnity.OnClickResearchSellTank",
                 "add " + Info + "/CenterAnchor/TopRight/Close\" TankUnity.OnClickTankInfoClose",
@@ -285,7 +304,10 @@ namespace Tests
                 "prefab " + item + " TankUnity.PriceItem PriceButton", "prefab " + item + " UILabel PriceButton/Price",
                 "prefab " + item + " UILabel PriceButton/Time", "prefab " + item + " UISprite PriceButton/GoldType",
                 "prefab " + item + " UISprite PriceButton/Button", "prefab " + item + " UISprite PriceButton/Background",
-                "add " + Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
+                "prefab " + item + " Transform PriceButton/PanelShowPoint", "prefab ui/Paint_ui/PricePanelItem UILabel MoneyLabel",
+                "prefab ui/Paint_ui/PricePanelItem UILabel TimeLable", "prefab ui/Paint_ui/PricePanelItem UISprite MoneyType",
+                "prefab ui/Paint_ui/PricePanelItem TankUnity.PaintPriceItem",
+                "add " + Cam + "/PaintPricePanel/Bg\" UISprite", "add " + Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
                 "add " + Cam + "/PaintBuyPanel/Des\" UILabel", "add " + Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
                 "add " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
                 "hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
@@ -456,13 +478,7 @@ namespace Tests
             mGarage.AddDepotSummary();
             mGarage.AddResearch();
             string info = GarageScene.Cam + "/InfoPanelUI";
-            mGarage.AddEvolutionButton();
-            mGarage.Run("hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
-                "hide " + info + "/EvolutionPanel\"", "add " + info + "/EvolutionPanel\" TankUnity.TankEvolutionEnter",
-                "add " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\" TankUnity.TankEvolution",
-                "add " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton",
-                "link " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + info + "/EvolutionPanel\"",
-                "link " + info + "\" TankUnity.UITankInfo mUpgradePanelButton " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
+            mGarage.AddEvolution();
             // a seated crew member's bonus (生命值 +20%) goes into the next tier's values
             DataManager.CurUseMember[0] = "1_1";
             mGarage.OpenCard(2, 1);
@@ -477,6 +493,33 @@ namespace Tests
             Assert.Equal("shengjie_disable", mGarage.Sprite(info + "/EvolutionPanel/Contents/Bottm/EvolutionButton/EvolutionButtonBackground"));
             mGarage.Run("tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
             Assert.False(mGarage.Active(GarageScene.Cam + "/SecondConfirm"));
+        }
+
+        [Fact]
+        public void ClosesOfResearchSlotChooserAndEvolutionAndTheMaterialsDetail()
+        {
+            mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]}," + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
+            mGarage.AddDepotSummary();
+            mGarage.AddResearch();
+            mGarage.AddEvolution();
+            mGarage.OpenTree(2);
+            mGarage.Run("tap " + GarageScene.Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\"");
+            Assert.True(!mGarage.Active(GarageScene.Research) && mGarage.Active(GarageScene.Cam + "/MainUI"));
+
+            // IS-2's page: the slot chooser opens on a slot and is closed without a choice
+            mGarage.OpenCard(2, 1);
+            string put = GarageScene.Info + "/CenterAnchor/Center/PutPosPanel";
+            mGarage.Run("tap " + GarageScene.Info + "/CangKuBaseObject/CangKuItem1\"");
+            Assert.True(mGarage.Active(put));
+            mGarage.Run("tap " + put + "/Center/CloseButton\"");
+            Assert.False(mGarage.Active(put));
+
+            string info = GarageScene.Cam + "/InfoPanelUI", panel = info + "/EvolutionPanel";
+            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradeButton\"",
+                "tap " + panel + "/Contents/Bottm/Line4/Icon\"");
+            Assert.Equal("[0000ff]合金零件", mGarage.Text(info + "/EvolutionDetail/DName"));
+            mGarage.Run("tap " + panel + "/Contents/Close\"");
+            Assert.False(mGarage.Active(panel));
         }
 
         [Fact]
@@ -534,6 +577,23 @@ namespace Tests
             mGarage.Sent("TCM_TANK_SELECT_ORNAMENT {\"id\":\"t1\",\"OrnamentId\":2,\"Type\":0}");
             mGarage.Server("TSM_TANK_ORNAMENT_UPDATE {\"id\":\"t1\",\"Ornament\":2}", () => mGarage.Sprite(row + "/BuyGround") == "xiexia");
             Assert.Equal(2u, DataManager.GetTankInfo("t1").Coating);
+        }
+
+        [Fact]
+        public void APaintsOtherPriceIsChosenFromItsDropDown()
+        {
+            mGarage = new GarageScene();
+            string paint = mGarage.OpenPaint();
+            string row = paint + "/mCenter/ItemPanel/10001", list = GarageScene.Cam + "/PaintPricePanel";
+            mGarage.Run("tap " + row + "/PriceButton\"");
+            Assert.Equal("8000", mGarage.Text(list + "/Item0/MoneyLabel"));
+            Assert.Equal("永久", mGarage.Text(list + "/Item1/TimeLable"));
+            mGarage.Run("tap " + list + "/Item1\"");
+            Assert.False(mGarage.Active(list));
+            Assert.Equal("60", mGarage.Text(row + "/PriceButton/Price"));
+            Assert.Equal("Gold", mGarage.Sprite(row + "/PriceButton/GoldType"));
+            mGarage.Run("tap " + row + "/Buy\"", "tap " + GarageScene.Cam + "/PaintBuyPanel/OK\"");
+            mGarage.Sent("TCM_TANK_BUY_ORNAMENT {\"ExpirationTime\":0,\"OrnamentId\":2,\"Type\":0}");
         }
 
         [Fact]
