@@ -178,7 +178,7 @@ namespace Tests
         {
             const string S = "TankUnity.MembersSelectExpendUI";
             List<string> lines = new List<string> { "prefab ui/MemberItem100 TankUnity.MembersSelectBtn", "add Adv TankUnity.MembersAdvancedUI" };
-            lines.AddRange(new[] { "AdvancedBtn", "SelectExpendBtn" }.Select(b => "add Adv/mAdvancedObj/" + b + " TankUnity.AdvancedOnClickBtn"));
+            lines.AddRange(new[] { "AdvancedBtn", "SelectExpendBtn", "MebalTipsBtn" }.Select(b => "add Adv/mAdvancedObj/" + b + " TankUnity.AdvancedOnClickBtn"));
             lines.Add("add Adv/mMembersSelectObj/MembersSelectDetermineBtn TankUnity.AdvancedOnClickBtn");
             lines.Add("add AdvSel " + S);
             lines.Add("link AdvSel " + S + " mMembersSelectObj Adv/mMembersSelectObj");
@@ -186,6 +186,12 @@ namespace Tests
             lines.Add("hide Adv/mAdvancedObj");
             lines.Add("hide Adv/mMembersSelectObj");
             return lines.ToArray();
+        }
+
+        /// <summary>The skill and medal popup (MemberSkillDetail/CenterAnchor: DName, DDetail, DDetail2, Icon, Close).</summary>
+        public static string[] SkillDetail()
+        {
+            return new[] { "hide MemberSkillDetail/CenterAnchor", "add MemberSkillDetail TankUnity.MemberSkillDetail" };
         }
 
         /// <summary>The wash panel (Wash: rows Wash/mTopBase/SillItemN with XilianButton), its confirm (Wash/Second), spin and keep-or-give-up panels.</summary>
@@ -233,6 +239,9 @@ namespace Tests
             {
                 lines.Add("link Old/Screen TankUnity.OnMemberUpdate " + f[0] + " Old/" + f[1]);
             }
+            // the recruit results' cards: Old/Result/Member, Old/Ten/Member0..9
+            lines.AddRange(Add("Old/Result/Member", "TankUnity.TenResultMember", "Old/Result", "TankUnity.MemberResult", "m_Member"));
+            lines.AddRange(AddAll("Old/Ten/Member", 10, "TankUnity.TenResultMember", "Old/Ten", "TankUnity.MemberResultTen", "m_Members"));
             lines.Add("add MainUI/OldBtn TankUnity.OnClickChangeToPainting");
             lines.Add("link MainUI/OldBtn TankUnity.OnClickChangeToPainting ChangeToUI Old");
             return lines.ToArray();
@@ -375,6 +384,26 @@ namespace Tests
             mScene.Sent("TCM_MEMBER_SKILL_WASH_AFFIRM {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102}");
             Server("TSM_MEMBER_SKILL_UPDATE {\"Id\":\"m1\",\"Skill\":{\"Index\":1,\"SkillID\":102,\"SkillLevel\":1,\"SkillType\":1}}");
             mScene.Expect("Wash/mTopBase/SillItem1/Name", "[8FBE72]疾驰(主动)[-]");
+        }
+
+        [Fact]
+        public void TheMedalsDetailAndTheOlderScreensRecruitCards()
+        {
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Advance(), CrewScene.SkillDetail(), CrewScene.Older());
+            CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3));
+            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressJinJie", "frames 1", "tap Adv/mAdvancedObj/MebalTipsBtn");
+            mScene.Expect("MemberSkillDetail/CenterAnchor/DName", "勋章");
+            Assert.Equal("乘员进阶所需的勋章", mScene.Text("MemberSkillDetail/CenterAnchor/DDetail"));
+            mScene.Run("tap MemberSkillDetail/CenterAnchor/Close");
+            Assert.False(EngineHost.FindPath("MemberSkillDetail/CenterAnchor").activeSelf);
+
+            // two of a ten-recruit: two cards, the others hidden
+            mScene.Run("tap MainUI/OldBtn", "frames 2");
+            Server("TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("t0", 103) + "," + CrewScene.M("t1", 104) + "]}");
+            Server("TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":2,\"Id\":[\"t0\",\"t1\"]}");
+            mScene.Expect("Old/Ten/Member1/m_IName", "安娜");
+            Assert.Equal("Member103", EngineHost.FindPath("Old/Ten/Member0/m_Icon").GetComponent<UISprite>().spriteName);
+            Assert.False(EngineHost.FindPath("Old/Ten/Member2").activeSelf);
         }
 
         [Fact]
