@@ -66,8 +66,8 @@ namespace Tests
 
             mGarage.Run("tap " + GarageScene.Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/D\"");
             // 虎式: front tank owned, heavy tech still at level 1: waits for development
-            Assert.Equal("虎式", mGarage.Text(TreeCard(1) + "/NameLabel"));
-            Assert.True(mGarage.On(TreeCard(1) + "/daiDev"));
+            Assert.Equal("虎式", mGarage.Text(TreeCard(6) + "/NameLabel"));
+            Assert.True(mGarage.On(TreeCard(6) + "/daiDev"));
 
             mGarage.Run("tap " + GarageScene.Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/S\"");
             // IS-2's front tank (T-34) not owned: locked
@@ -101,7 +101,7 @@ namespace Tests
             }
             // the slot that costs more than the player has is offered in red
             mGarage.OpenCard(0, 0);
-            Assert.Equal("[9a231b]20000", mGarage.Text(GarageScene.Info + "/CangKuBaseObject/CangKuItem2/MoneyLabel"));
+            Assert.Equal("[9a231b]20000", mGarage.Text(GarageScene.Slots + "/CangKuItem2/MoneyLabel"));
         }
 
         [Fact]
@@ -123,7 +123,7 @@ namespace Tests
             mGarage.Run("tap " + GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/DecButton\"");
             mGarage.Server("TSM_TANK_ADD {\"Tank\":{\"Id\":\"t3\",\"StdID\":30003}}", () => mGarage.Active(GarageScene.Info));
             // no free slot: the placed tanks show where it could go
-            Assert.True(mGarage.On(GarageScene.Info + "/CangKuBaseObject/CangKuItem0/PutTips"));
+            Assert.True(mGarage.On(GarageScene.Slots + "/CangKuItem0/PutTips"));
             Assert.Equal(0, mGarage.Scene.Count("depot", "TCM_TANK_SELECT {"));
         }
 
@@ -181,7 +181,7 @@ namespace Tests
             mGarage.Server("TSM_TANK_DEL {\"Id\":\"t2\"}", () => TankNetDataHolder.sSelTanks.Count == 1);
             Assert.True(mGarage.Active(GarageScene.Info));
             Assert.Equal("T-34", mGarage.Text(GarageScene.Info + "/m_Info_MingCheng_UILabel"));
-            Assert.Equal("[cecece]将当前坦克放入该车位/n空余车位:1", mGarage.Text(GarageScene.Info + "/CangKuBaseObject/CangKuItem1/TipLabel"));
+            Assert.Equal("[cecece]将当前坦克放入该车位/n空余车位:1", mGarage.Text(GarageScene.Slots + "/CangKuItem1/TipLabel"));
         }
 
         [Fact]

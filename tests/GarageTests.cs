@@ -19,6 +19,10 @@ namespace Tests
         public const string Dev = Research + "/TankInfoDevUIPanel";
         public const string Info = Research + "/TankInfoUIPanel";
         public const string Units = Cam + "/UnitMainUI/mContext";
+        /// <summary>The garage slots (OnTankInfoUIRefresh's CangKuBaseObject), where the walk-through's step 9 finds them.</summary>
+        public const string Slots = Info + "/CenterAnchor/Bottom/FightTank/CangkuBase/CangkuBasePanel";
+        /// <summary>The main screen's part icons, where the walk-through's step 10 presses their button (Image Button).</summary>
+        public const string Icons = Cam + "/MainUI/MainUIPanel/BottomRightAnchor/RightObject/Below/Unit_Icons/Tank_Units";
 
         public const string Summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":50000,\"ResExp\":5000,\"SumDamage\":\"0\"}";
         public const string TankT1 = "{\"Id\":\"t1\",\"StdID\":10003,\"Durable\":30,\"DurableExpense\":500,\"PartsSlot\":2,\"Parts\":[{\"ID\":1,\"Level\":1,\"PutOn\":true},{\"ID\":3,\"Level\":0,\"PutOn\":false}]}";
@@ -150,6 +154,7 @@ namespace Tests
             string ui = Cam + "/StrengthenUI";
             Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "add " + ui + "/mContext/CenterAnchor/Item\" TankUnity.OnSelectGridBtn",
                 "add " + Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
+            AddLinked(ui, "UIStrength", "mCloseBtn", ui + "/mContext/CenterAnchor/Close", "UIPressed");
             foreach (string tab in new[] { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" })
             {
                 string at = ui + "/mContext/CenterAnchor/Tab/" + tab + "\"";
@@ -221,6 +226,7 @@ namespace Tests
             Link(Info, "OnTankInfoUIRefresh", "m_TankInfoUI", Info);
             Link(Info, "OnTankInfoUIRefresh", "m_ResearchUI", tree);
             Link(Info, "OnTankInfoUIRefresh", "m_PutPosObject", Info + "/CenterAnchor/Center/PutPosPanel");
+            Link(Info, "OnTankInfoUIRefresh", "CangKuBaseObject", Slots);
             Run("add " + Dev + "/showTankObject/Camera\" TankUnity.RenderTank",
                 "add " + Dev + "/m_StrengthButton\" TankUnity.OnClickTankInfoStrength",
                 "add " + Dev + "/CenterAnchor/Bottom/BottomBase/DecButton\" TankUnity.OnClickDevelop",
@@ -233,6 +239,22 @@ namespace Tests
                 "add " + Info + "/CenterAnchor/TopRight/Close\" TankUnity.OnClickTankInfoClose",
                 "add " + Cam + "/SecondConfirm/ConfirmButton\" TankUnity.OnClickSecondConfirmConfirm",
                 "hide " + Cam + "/SecondConfirm\"", "frames 2");
+        }
+
+        /// <summary>
+        /// The walk-through's overlay (ConsumerGuideUI beside the garage's screens) with the buttons of
+        /// steps 9 and 10.
+        /// </summary>
+        public void AddGuide()
+        {
+            string[] steps = { "9/OffsetKeji1/Keji1 KejiStep1", "9/OffsetKeji2/Keji2 KejiStep2", "9/OffsetKeji3/Keji3 KejiStep3",
+                "9/OffsetKeji4/Keji4 KejiStep4", "9/OffsetKeji5/Keji5 KejiStep5", "10/OffsetPart1/Part1 PartStep1" };
+            foreach (string step in steps)
+            {
+                string n = step.Split('/')[0], at = Cam + "/ConsumerGuide/GuidePanel/Step" + step.Split(' ')[0] + "/Btn\"";
+                Run("add " + at + " TankUnity.GuideStep" + n + "_Onclick", "set " + at + " TankUnity.GuideStep" + n + "_Onclick m_CurStep" + n + "Type " + step.Split(' ')[1]);
+            }
+            Run("add " + Cam + "/ConsumerGuide\" TankUnity.ConsumerGuideUI", "frames 2");
         }
 
         /// <summary>Research open on the country tab (0 M, 1 D, 2 S).</summary>
@@ -249,12 +271,13 @@ namespace Tests
             Run("tap " + Tree + "/Tank" + card + "\"");
         }
 
-        /// <summary>The parts screen with four bag and four worn grids, its side panels and buttons.</summary>
+        /// <summary>The parts screen (its script on the shown UnitMainUI, the content mContext hidden) with four bag and four worn grids, its side panels and buttons.</summary>
         public void AddParts()
         {
-            Run("add " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager",
+            Run("add " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager", "add " + Icons + "/Image Button\" TankUnity.UnitsIconsUI",
+                "link " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + Icons + "/Image Button\"",
                 "add " + Cam + "/MainUI/MainUIPanel/PartBtn\" TankUnity.UnitUI",
-                "hide " + Cam + "/UnitMainUI\"", "add " + Cam + "/UnitMainUI\" TankUnity.UnitsMainUI");
+                "hide " + Units + "\"", "add " + Cam + "/UnitMainUI\" TankUnity.UnitsMainUI");
             string main = Cam + "/UnitMainUI";
             string bag = "", body = "";
             for (int i = 0; i < 4; i++)
@@ -415,7 +438,7 @@ namespace Tests
             mGarage = new GarageScene(GarageScene.TankT1 + "," + GarageScene.TankT2 + ",{\"Id\":\"t3\",\"StdID\":30003}");
             mGarage.AddResearch();
             mGarage.OpenCard(2, 0);
-            string slots = GarageScene.Info + "/CangKuBaseObject";
+            string slots = GarageScene.Slots;
             Assert.Equal("限时:1小时", mGarage.Text(slots + "/CangKuItem1/Limit"));
             Assert.Equal("[cecece]20000", mGarage.Text(slots + "/CangKuItem2/MoneyLabel"));
 
@@ -509,7 +532,7 @@ namespace Tests
             // IS-2's page: the slot chooser opens on a slot and is closed without a choice
             mGarage.OpenCard(2, 1);
             string put = GarageScene.Info + "/CenterAnchor/Center/PutPosPanel";
-            mGarage.Run("tap " + GarageScene.Info + "/CangKuBaseObject/CangKuItem1\"");
+            mGarage.Run("tap " + GarageScene.Slots + "/CangKuItem1\"");
             Assert.True(mGarage.Active(put));
             mGarage.Run("tap " + put + "/Center/CloseButton\"");
             Assert.False(mGarage.Active(put));
@@ -544,13 +567,40 @@ namespace Tests
         }
 
         [Fact]
+        public void GuideDevelopsTheFirstLevelTwoTankPutsItInASlotAndOpensItsParts()
+        {
+            mGarage = new GarageScene();
+            PlayerPrefs.SetInt(GlobalConfig.Dev_Tank_Guide, 0);
+            mGarage.AddResearch();
+            mGarage.AddParts();
+            mGarage.AddStrength();
+            mGarage.AddGuide();
+            string g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/", ui = GarageScene.Cam + "/StrengthenUI";
+            // the six light parts at level 1 or more, the player's tanks at level 1: closing the strengthen screen starts step 9
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Close\"", "frames 2");
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep9, ConsumerGuideManager.m_CurConsumerGuideType);
+            mGarage.Run(g + "Step9/OffsetKeji1/Keji1/Btn\"", g + "Step9/OffsetKeji2/Keji2/Btn\"");
+            Assert.Equal("四号坦克", mGarage.Text(GarageScene.Tree + "/Tank5/NameLabel"));
+            mGarage.Run(g + "Step9/OffsetKeji3/Keji3/Btn\"");
+            mGarage.Sent("TCM_TANK_ADD {\"StdTankID\":21003}");
+            mGarage.Server("TSM_TANK_ADD {\"Tank\":{\"Id\":\"t3\",\"StdID\":21003}}", () => TankNetDataHolder.sTanks.Count == 3);
+            mGarage.Run(g + "Step9/OffsetKeji4/Keji4/Btn\"", g + "Step9/OffsetKeji5/Keji5/Btn\"");
+            mGarage.Sent("TCM_TANK_SELECT {\"id\":\"t3\",\"Position\":2}");
+            // back to the tree and out of research: step 10 shows the part icons
+            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/TopRight/Close\"", "tap " + GarageScene.Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\"", "frames 2");
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep10, ConsumerGuideManager.m_CurConsumerGuideType);
+            mGarage.Run(g + "Step10/OffsetPart1/Part1/Btn\"", "frames 2");
+            Assert.True(mGarage.Active(GarageScene.Units));
+        }
+
+        [Fact]
         public void PartIconsFollowTheCurrentTank()
         {
             mGarage = new GarageScene();
-            string icons = GarageScene.Cam + "/MainUI/MainUIPanel/UnitIcons";
-            mGarage.Run("add " + icons + "/Bar\" TankUnity.UnitsIconsUI", "add " + icons + "/Icon0\" TankUnity.UnitIconUI", "add " + icons + "/Icon1\" TankUnity.UnitIconUI",
+            string icons = GarageScene.Icons;
+            mGarage.Run("add " + icons + "/Image Button\" TankUnity.UnitsIconsUI", "add " + icons + "/Icon0\" TankUnity.UnitIconUI", "add " + icons + "/Icon1\" TankUnity.UnitIconUI",
                 "add " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager",
-                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + icons + "/Bar\"",
+                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + icons + "/Image Button\"",
                 "add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank", "frames 2");
             Assert.Equal("Lv.1", mGarage.Text(icons + "/Icon0/mLevel"));
             // 二号坦克 wears no part: both of its slots are empty
