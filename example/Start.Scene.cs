@@ -29,7 +29,8 @@ namespace Example
                 t++;
             }
             string path = string.Join(" ", a, 1, t - 1);
-            Component script = Existing(path).GetComponent(EngineHost.FindType(a[t]));
+            // PATH:[CHILD] is a prefab's object, as hide and prefab name it
+            Component script = (path.Contains(":") ? PrefabObject(path) : Existing(path)).GetComponent(EngineHost.FindType(a[t]));
             if (script == null)
             {
                 throw new ArgumentException("no " + a[t] + " at " + path);

@@ -47,6 +47,21 @@ prefab ui/Social/friendItem TankUnity.SocialFriendItem
 link Social TankUnity.TeamPanelTotalController mSurePanel Social/mTeamPanel/mSurePanel
 add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
 
+        /// <summary>The squad's batch invite (AddPanelController on Social/AddPanel) and the menu entry that opens it.</summary>
+        public const string INVITE = @"object Social/AddPanel
+hide Social/AddPanel
+add Social/AddPanel/MemberPanel UITable
+add Social/AddPanel/Button TankUnity.OnClickTeamButton
+set Social/AddPanel/Button TankUnity.OnClickTeamButton mType 15
+add Social/AddPanel/CloseButton TankUnity.OnClickTeamButton
+set Social/AddPanel/CloseButton TankUnity.OnClickTeamButton mType 16
+add Social/AddPanel TankUnity.AddPanelController
+link Social TankUnity.TeamPanelTotalController mAddPanel Social/AddPanel
+add Social/mTeamPanel/Menu/AddMember TankUnity.OnClickTeamButton
+set Social/mTeamPanel/Menu/AddMember TankUnity.OnClickTeamButton mType 11
+prefab ui/Social/friendItem UICheckbox Checkbox
+set ui/Social/friendItem:Checkbox UICheckbox startsChecked false";
+
         public const string CONFIG = "TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}";
 
         /// <summary>Tom (42) captains Wolves with Ann (43, online) and Bob (44, offline).</summary>
@@ -197,6 +212,26 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             mDepot.Server("TSM_CORPS_UPDATE_RANK {\"rank\":3}", () => mDepot.Text("Social/mTeamPanel/Info/Rank") == "3");
             Assert.Equal("4/20", mDepot.Text("Social/mTeamPanel/Info/Number"));
             Assert.Equal("1250", mDepot.Text("Social/mTeamPanel/Info/Score"));
+        }
+
+        [Fact]
+        public void SquadInvitesTheTickedOnlineFriends()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Run(CorpsDepot.INVITE);
+            mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"8\",\"szName\":\"Eve\",\"bOnline\":true},{\"szID\":\"9\",\"szName\":\"Max\",\"bOnline\":true},"
+                + "{\"szID\":\"10\",\"szName\":\"Cat\"}]}", () => TankNetDataHolder.sFriendsList.Count == 3);
+            mDepot.Run("tap Social/mTeamPanel/Menu/AddMember");
+            Assert.Equal("Max", mDepot.Text("Social/AddPanel/MemberPanel/Item1/Name"));
+            Assert.False(mDepot.Active("Social/AddPanel/MemberPanel/Item2"));
+            // nobody ticked: nothing goes out
+            mDepot.Run("tap Social/AddPanel/Button");
+            Assert.Contains("请勾选将要邀请的玩家", mDepot.Tips);
+            mDepot.Run("tap Social/AddPanel/MemberPanel/Item1/Checkbox\ntap Social/AddPanel/Button");
+            mDepot.Got("67:3 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_ADD {\"id\":\"9\"}");
+            Assert.Equal(1, mDepot.Scene.Count("depot", "TCM_CORPS_COMMOND_MEMBER_ADD"));
+            Assert.False(mDepot.Active("Social/AddPanel"));
         }
 
         [Fact]

@@ -30,12 +30,12 @@ namespace Tests
         /// <summary>A line entered in the chat's input and sent.</summary>
         private void Say(string text)
         {
-            mScene.Run(Type("ChatPanel/m_InputObject", text), Tap("ChatPanel/mCenter/SendButton"));
+            mScene.Run(Type(SocialScene.ChatInput, text), Tap(SocialScene.ChatSend));
         }
 
         private string ChatLine(int row)
         {
-            return mScene.Text("ChatPanel/baseObject/Content" + row + "/Msg");
+            return mScene.Text(SocialScene.ChatList + "/Content" + row + "/Msg");
         }
 
         private void OpenSocial(string friends)
@@ -98,7 +98,7 @@ namespace Tests
             Say("点击输入聊天内容");
             Assert.Equal("[FF0000]发送消息不能为空[-]", ChatLine(1));
 
-            mScene.Run(Tap("ChatPanel/m_ChannleButton"), Tap("ChatPanel/m_ChannleObject/Siliao"));
+            mScene.Run(Tap(SocialScene.ChatAll + "Bottom/Channle"), Tap(SocialScene.ChatAll + "Bottom/Channles/Siliao"));
             Say("no name here " + unique);
             Assert.Equal("[FF0000]请输入正确的私聊格式，例如 玩家名字：欢迎来到3D坦克争霸！[-]", ChatLine(2));
             Say("Bob:");
@@ -108,8 +108,8 @@ namespace Tests
             Assert.Equal(2, mScene.Login.Count("depot", "46:"));
 
             // the own private line back keeps "Bob:" in the input for the next one
-            mScene.Server("""TSM_CHAT {"Id":"7","Name":"Tom","Text":"hi","Type":2}""", () => mScene.Shown("ChatPanel/baseObject/Content4"));
-            Assert.Equal("Bob:", mScene.Text("ChatPanel/m_InputObject/Label"));
+            mScene.Server("""TSM_CHAT {"Id":"7","Name":"Tom","Text":"hi","Type":2}""", () => mScene.Shown(SocialScene.ChatList + "/Content4"));
+            Assert.Equal("Bob:", mScene.Text(SocialScene.ChatInput + "/Label"));
         }
 
         [Fact]
@@ -119,18 +119,18 @@ namespace Tests
             mScene.Server("""TSM_FRIEND_LIST {"friends":[{"szID":"7","szName":"Bob","eType":2},{"szID":"11","szName":"Dan","eType":3}]}""", () => TankNetDataHolder.sFriendsList.Count == 2);
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"a","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Server("""TSM_CHAT {"Id":"11","Name":"Dan","Text":"b","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
-            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanel/baseObject/Content0/TextCollider10000"));
-            Assert.False(mScene.Shown("ChatPanel/m_UpPanle/GM"));
-            mScene.Run(Tap("ChatPanel/m_UpPanle/1JiaYouButton"));
+            mScene.Run(Tap("MainUI/ChatButton"), Tap(SocialScene.ChatList + "/Content0/TextCollider10000"));
+            Assert.False(mScene.Shown(SocialScene.ChatPop + "/GM"));
+            mScene.Run(Tap(SocialScene.ChatPop + "/1JiaYouButton"));
             Assert.Contains("你与Bob已经是好友关系", mScene.Tips);
-            mScene.Run(Tap("ChatPanel/baseObject/Content1/TextCollider10001"), Tap("ChatPanel/m_UpPanle/1JiaYouButton"));
+            mScene.Run(Tap(SocialScene.ChatList + "/Content1/TextCollider10001"), Tap(SocialScene.ChatPop + "/1JiaYouButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_MOVE {"eType":2,"szID":"11"}"""));
             Assert.False(mScene.Received("TCM_FRIEND_APPEND"));
 
             // the room server's old versions keep the popup closed
             GlobalNetDataHolder.sRoomCodeVersion = "v1.0.1";
-            mScene.Run(Tap("ChatPanel/baseObject/Content0/TextCollider10000"));
-            Assert.False(mScene.Shown("ChatPanel/m_UpPanle"));
+            mScene.Run(Tap(SocialScene.ChatList + "/Content0/TextCollider10000"));
+            Assert.False(mScene.Shown(SocialScene.ChatPop));
         }
 
         [Fact]
@@ -141,12 +141,12 @@ namespace Tests
             mScene.Run("hide \"" + Cam + "SocialPanel\"");
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"a","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Server("""TSM_CHAT {"Id":"8","Name":"Ann","Text":"b","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
-            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanel/baseObject/Content0/TextCollider10000"), Tap("ChatPanel/m_UpPanle/2SiliaoButton"));
+            mScene.Run(Tap("MainUI/ChatButton"), Tap(SocialScene.ChatList + "/Content0/TextCollider10000"), Tap(SocialScene.ChatPop + "/2SiliaoButton"));
             Assert.True(mScene.Shown("SocialPanel/mChatPanel"));
             Assert.Equal("Bob", TankNetDataHolder.sFriendKuaiJieList[0].mName);
 
             // Ann is no friend: the server is asked for a private chat instead
-            mScene.Run(Tap("MainUI/ChatButton"), Tap("ChatPanel/baseObject/Content1/TextCollider10001"), Tap("ChatPanel/m_UpPanle/2SiliaoButton"));
+            mScene.Run(Tap("MainUI/ChatButton"), Tap(SocialScene.ChatList + "/Content1/TextCollider10001"), Tap(SocialScene.ChatPop + "/2SiliaoButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_PRIVATE_CHAT {"szID":"8"}"""));
             Assert.Equal(1, mScene.Login.Count("depot", "TCM_FRIEND_PRIVATE_CHAT"));
         }

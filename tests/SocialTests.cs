@@ -109,36 +109,54 @@ namespace Tests
             "set \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
         };
 
-        /// <summary>The chat panel (ChatPanel_35): send button, channels, pages, rows, the popup over a name.</summary>
+        /// <summary>The chat's parts where GhatPanel and UpPanle find them: input, send button, message list, the popup over a name.</summary>
+        public const string ChatAll = "ChatPanel/CenterAnchor/all/", ChatInput = ChatAll + "Bottom/Input", ChatSend = ChatAll + "Bottom/SendButton",
+            ChatList = ChatAll + "Center/Chat/MsgContentPanel/Base", ChatPop = ChatAll + "Center/UpPanle";
+
+        private static string At(string verb, string path, string rest)
+        {
+            return (verb + " \"" + Cam + path + "\" " + rest).TrimEnd();
+        }
+
+        /// <summary>The chat panel (ChatPanel_35, its content CenterAnchor): send and close buttons, channels, pages, rows, the popup over a name.</summary>
         public static readonly string[] Chat =
         {
-            "hide \"" + Cam + "ChatPanel\"",
-            "add \"" + Cam + "ChatPanel\" TankUnity.OnChatMessageUpdate",
-            "link \"" + Cam + "ChatPanel\" TankUnity.OnChatMessageUpdate m_InputLabel \"" + Cam + "ChatPanel/m_InputObject/Label\"",
-            "add \"" + Cam + "ChatPanel/mCenter/SendButton\" TankUnity.OnClickSendMsg",
-            "link \"" + Cam + "ChatPanel/mCenter/SendButton\" TankUnity.OnClickSendMsg chatInputLabel \"" + Cam + "ChatPanel/m_InputObject/Label\"",
-            "add \"" + Cam + "ChatPanel/m_ChannleButton\" TankUnity.OnClickChannle",
-            "add \"" + Cam + "ChatPanel/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem",
-            "set \"" + Cam + "ChatPanel/m_ChannleObject/Siliao\" TankUnity.OnClickChannleItem itemIndex 1",
-            "add \"" + Cam + "ChatPanel/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian",
-            "set \"" + Cam + "ChatPanel/m_LeftBase/SiliaoTab\" TankUnity.OnClickYeMian yemianIndex 1",
-            "object \"" + Cam + "ChatPanel/baseObject\"",
+            At("hide", "ChatPanel", ""),
+            At("add", "ChatPanel", "TankUnity.OnChatMessageUpdate"),
+            At("object", ChatList, ""),
+            At("add", ChatList, "UIPanel"),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate mCenter \"" + Cam + "ChatPanel/CenterAnchor\""),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_InputObject \"" + Cam + ChatInput + "\""),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_InputLabel \"" + Cam + ChatInput + "/Label\""),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate baseObject \"" + Cam + ChatList + "\""),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_UpPanle \"" + Cam + ChatPop + "\""),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_ChannleButton \"" + Cam + ChatAll + "Bottom/Channle\""),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_ChannleObject \"" + Cam + ChatAll + "Bottom/Channles\""),
+            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_LeftBase \"" + Cam + ChatAll + "Left\""),
+            At("add", ChatSend, "TankUnity.OnClickSendMsg"),
+            At("link", ChatSend, "TankUnity.OnClickSendMsg chatInputLabel \"" + Cam + ChatInput + "/Label\""),
+            At("add", ChatAll + "CloseButton", "TankUnity.OnClickCloseChatUI"),
+            At("add", ChatAll + "Bottom/Channle", "TankUnity.OnClickChannle"),
+            At("add", ChatAll + "Bottom/Channles/Siliao", "TankUnity.OnClickChannleItem"),
+            At("set", ChatAll + "Bottom/Channles/Siliao", "TankUnity.OnClickChannleItem itemIndex 1"),
+            At("add", ChatAll + "Left/SiliaoTab", "TankUnity.OnClickYeMian"),
+            At("set", ChatAll + "Left/SiliaoTab", "TankUnity.OnClickYeMian yemianIndex 1"),
             "prefab ui/Chat_ui/Content TankUnity.ChatItem",
             "prefab ui/Chat_ui/Content TankUnity.OnClickChatName TextCollider",
-            "add \"" + Cam + "MainUI/ChatButton\" TankUnity.OnClickOpenChatUI",
-            "add \"" + Cam + "ChatPanel/m_UpPanle/2SiliaoButton\" TankUnity.OnClickChatSelSiliao",
-            "add \"" + Cam + "ChatPanel/m_UpPanle/0YaoqingButton\" TankUnity.OnClickChatSelYaoqing",
-            "add \"" + Cam + "ChatPanel/m_UpPanle/1JiaYouButton\" TankUnity.OnClickChatPopItem",
-            "add \"" + Cam + "ChatPanel/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanel/m_UpPanle/3TiaoZhanButton\" TankUnity.OnClickChatPopItem type 3",
-            "add \"" + Cam + "ChatPanel/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanel/m_UpPanle/4ZDYaoqingButton\" TankUnity.OnClickChatPopItem type 2",
-            "add \"" + Cam + "ChatPanel/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanel/m_UpPanle/GM/JinYan\" TankUnity.OnClickChatPopItem type 6",
-            "add \"" + Cam + "ChatPanel/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem",
-            "set \"" + Cam + "ChatPanel/m_UpPanle/GM/TiRen\" TankUnity.OnClickChatPopItem type 4",
-            "hide \"" + Cam + "ChatPanel/m_UpPanle\"",
-            "hide \"" + Cam + "ChatPanel/m_ChannleObject\"",
+            At("add", "MainUI/ChatButton", "TankUnity.OnClickOpenChatUI"),
+            At("add", ChatPop + "/2SiliaoButton", "TankUnity.OnClickChatSelSiliao"),
+            At("add", ChatPop + "/0YaoqingButton", "TankUnity.OnClickChatSelYaoqing"),
+            At("add", ChatPop + "/1JiaYouButton", "TankUnity.OnClickChatPopItem"),
+            At("add", ChatPop + "/3TiaoZhanButton", "TankUnity.OnClickChatPopItem"),
+            At("set", ChatPop + "/3TiaoZhanButton", "TankUnity.OnClickChatPopItem type 3"),
+            At("add", ChatPop + "/4ZDYaoqingButton", "TankUnity.OnClickChatPopItem"),
+            At("set", ChatPop + "/4ZDYaoqingButton", "TankUnity.OnClickChatPopItem type 2"),
+            At("add", ChatPop + "/GM/JinYan", "TankUnity.OnClickChatPopItem"),
+            At("set", ChatPop + "/GM/JinYan", "TankUnity.OnClickChatPopItem type 6"),
+            At("add", ChatPop + "/GM/TiRen", "TankUnity.OnClickChatPopItem"),
+            At("set", ChatPop + "/GM/TiRen", "TankUnity.OnClickChatPopItem type 4"),
+            At("hide", ChatPop, ""),
+            At("hide", ChatAll + "Bottom/Channles", ""),
         };
 
         private const string All = "SocialPanel/CenterAnchor/All/";
@@ -152,6 +170,7 @@ namespace Tests
             "add \"" + Cam + All + "SearchPanel/friendItem\" TankUnity.SocialFriendItem",
             "add \"" + Cam + All + "SearchPanel\" TankUnity.OnSocialSearchFriendDetail",
             "add \"" + Cam + All + "SearchPanel/SearchButton\" TankUnity.OnClickSocialSearch",
+            "add \"" + Cam + All + "SearchPanel/CloseButton\" TankUnity.OnClickCloseSearchFriendDetail",
             "add \"" + Cam + All + "SearchPanel/AddButton\" TankUnity.OnClickSocialAddFriend",
             "set \"" + Cam + All + "SearchPanel/AddButton\" TankUnity.OnClickSocialAddFriend type 1",
             "hide \"" + Cam + All + "SearchPanel\"",
@@ -273,21 +292,35 @@ namespace Tests
             mScene.Run(SocialScene.Chat);
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"hello all","Type":0,"Vip":3}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Run("tap \"" + SocialScene.Cam + "MainUI/ChatButton\"");
-            Assert.Equal("[A8FF00]Bob　　　:[-][AED95C]hello all[-]", mScene.Text("ChatPanel/baseObject/Content0/MsgInfo"));
+            Assert.Equal("[A8FF00]Bob　　　:[-][AED95C]hello all[-]", mScene.Text(SocialScene.ChatList + "/Content0/MsgInfo"));
 
-            mScene.Run("type \"" + SocialScene.Cam + "ChatPanel/m_InputObject\" fuck this", "tap \"" + SocialScene.Cam + "ChatPanel/mCenter/SendButton\"");
+            mScene.Run("type \"" + SocialScene.Cam + SocialScene.ChatInput + "\" fuck this", "tap \"" + SocialScene.Cam + SocialScene.ChatSend + "\"");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHAT_PUBLIC {"Text":"**** this"}"""));
 
-            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanel/m_ChannleButton\"", "tap \"" + SocialScene.Cam + "ChatPanel/m_ChannleObject/Siliao\"",
-                "type \"" + SocialScene.Cam + "ChatPanel/m_InputObject\" Bob:see you", "tap \"" + SocialScene.Cam + "ChatPanel/mCenter/SendButton\"");
+            mScene.Run("tap \"" + SocialScene.Cam + SocialScene.ChatAll + "Bottom/Channle\"", "tap \"" + SocialScene.Cam + SocialScene.ChatAll + "Bottom/Channles/Siliao\"",
+                "type \"" + SocialScene.Cam + SocialScene.ChatInput + "\" Bob:see you", "tap \"" + SocialScene.Cam + SocialScene.ChatSend + "\"");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHAT_PRIVATE_NAME {"Name":"Bob","Text":"see you"}"""));
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"bye","Type":1,"Vip":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
 
             // the private page holds the private line only
-            mScene.Run("tap \"" + SocialScene.Cam + "ChatPanel/m_LeftBase/SiliaoTab\"");
-            Assert.Equal("[60CDFF][私聊][B8BAB7]Bob[-]对你说:bye[-]", mScene.Text("ChatPanel/baseObject/Content0/MsgInfo"));
-            Assert.Equal("", mScene.Text("ChatPanel/baseObject/Content0/Msg"));
-            Assert.Null(EngineHost.FindPath(SocialScene.Cam + "ChatPanel/baseObject/Content1"));
+            mScene.Run("tap \"" + SocialScene.Cam + SocialScene.ChatAll + "Left/SiliaoTab\"");
+            Assert.Equal("[60CDFF][私聊][B8BAB7]Bob[-]对你说:bye[-]", mScene.Text(SocialScene.ChatList + "/Content0/MsgInfo"));
+            Assert.Equal("", mScene.Text(SocialScene.ChatList + "/Content0/Msg"));
+            Assert.Null(EngineHost.FindPath(SocialScene.Cam + SocialScene.ChatList + "/Content1"));
+        }
+
+        [Fact]
+        public void TheChatAndTheFriendSearchCloseWithTheirButtons()
+        {
+            string tap = "tap \"" + SocialScene.Cam, all = "SocialPanel/CenterAnchor/All/";
+            mScene.Run(SocialScene.Chat.Concat(SocialScene.Social).ToArray());
+            mScene.Run(tap + "MainUI/ChatButton\"", tap + SocialScene.ChatAll + "CloseButton\"");
+            Assert.False(mScene.Shown("ChatPanel"));
+            mScene.Run(tap + "MainUI/SocialButton\"", tap + all + "SearchButton\"");
+            Assert.True(mScene.Shown(all + "SearchPanel"));
+            mScene.Run(tap + all + "SearchPanel/CloseButton\"");
+            Assert.False(mScene.Shown(all + "SearchPanel"));
+            Assert.True(mScene.Shown("SocialPanel"));
         }
 
         [Fact]
@@ -299,10 +332,10 @@ namespace Tests
             mScene.Server("""TSM_TANK_SELECT {"SelTanks":[{"Id":"t1"}]}""", () => TankNetDataHolder.GetCurTankInfo() != null);
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"hello","Type":0,"Vip":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Run("tap \"" + SocialScene.Cam + "MainUI/ChatButton\"");
-            string name = "tap \"" + SocialScene.Cam + "ChatPanel/baseObject/Content0/TextCollider10000\"";
-            string pop = "tap \"" + SocialScene.Cam + "ChatPanel/m_UpPanle/";
+            string name = "tap \"" + SocialScene.Cam + SocialScene.ChatList + "/Content0/TextCollider10000\"";
+            string pop = "tap \"" + SocialScene.Cam + SocialScene.ChatPop + "/";
             mScene.Run(name, pop + "1JiaYouButton\"", name, pop + "3TiaoZhanButton\"", name, pop + "4ZDYaoqingButton\"", name, pop + "GM/JinYan\"");
-            Assert.Equal("@禁言 Bob", EngineHost.FindPath(SocialScene.Cam + "ChatPanel/m_InputObject").GetComponent<UIInput>().text);
+            Assert.Equal("@禁言 Bob", EngineHost.FindPath(SocialScene.Cam + SocialScene.ChatInput).GetComponent<UIInput>().text);
             mScene.Run(name, pop + "0YaoqingButton\"");
 
             mScene.Login.WaitFor(() => mScene.Received("""TCM_CHALLENGE_START {"player_id":"7","tank_id":"t1","map_id":0}"""));
