@@ -155,14 +155,16 @@ namespace Tests
             return s.ToArray();
         }
 
-        public const string Social = C + "/SocialPanel", Team = Social + "/TeamPanel";
+        public const string Social = C + "/SocialPanel", Team = Social + "/TeamPanel", Friends = Social + "/CenterAnchor/All";
         public const string Fun = PadDepot.P + "/BottomRightAnchor/RightObject/FunPopPanel/FunPop";
 
         /// <summary>
         /// The social screen (SocialPanel, the tab host SocialPanel with two OnClickSocialLeft tabs)
         /// on its squad page TeamPanel (TeamPanelController after its pad panel TeamNoramlPanel: the
         /// members MemberPanel, the chat Input and SendButton, the member menu ListMenu with
-        /// TemaMenuPanel and its OnClickTeamButton entries), opened by the function bar's first button (OnClickSocial) and closed by
+        /// TemaMenuPanel and its OnClickTeamButton entries, the squad's menu Menu with TemaMenuPanel2, the
+        /// confirm box SurePanel with its pad panel), the batch invite AddPanel (pad TeamAddPanel), the
+        /// friend page's menu (pad FriendMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
         /// CenterAnchor/All/CloseButton (OnOpenNewPanel, back to the main screen).
         /// </summary>
         public static string[] SocialScreen()
@@ -184,10 +186,59 @@ namespace Tests
             string[] menu = { "Chat 5", "Detailed 7", "Firend 4", "Team 6", "Qingli 13", "ChangeCamp 12" };
             s.AddRange(menu.Select(m => "add " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton"));
             s.AddRange(menu.Select(m => "set " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton mType " + m.Split(' ')[1]));
-            s.AddRange(new[] { "prefab ui/Social/friendItem TankUnity.SocialFriendItem", "hide " + Q(Social), "hide " + Q(Team + "/ListMenu"),
-                "add " + Q(Team + "/ListMenu") + " JoyStick.Function.TemaMenuPanel", "add " + Q(Team) + " JoyStick.Function.TeamNoramlPanel",
+            // the squad's own menu Menu (MenuController mType 0, pad TemaMenuPanel2) opened by MenuButton (3): leave, quick chat, invite, dissolve
+            string[] own = { "MenuButton 3", "Menu/Exit 14", "Menu/CreateChatr 9", "Menu/AddMember 11", "Menu/Jiesan 8", "SurePanel/Sure 10", "SurePanel/ButtonClose 10" };
+            s.AddRange(own.SelectMany(m => new[] { "add " + Q(Team + "/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton",
+                "set " + Q(Team + "/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton mType " + m.Split(' ')[1] }));
+            s.Add("object " + Q(Social + "/AddPanel"));
+            s.AddRange(new[] { Social, Team + "/ListMenu", Team + "/Menu", Team + "/SurePanel", Social + "/AddPanel", Friends + "/0MenuPanle" }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(Team + "/Menu") + " TankUnity.MenuController", "add " + Q(Team + "/SurePanel") + " TankUnity.SurePanelController",
+                Link(Team + "/SurePanel", "TankUnity.SurePanelController", "mSure", Team + "/SurePanel/Sure") });
+            // the batch invite AddPanel: its rows' table, confirm Button (15), CloseButton (16)
+            s.AddRange(new[] { "add " + Q(Social + "/AddPanel/MemberPanel") + " UITable", "add " + Q(Social + "/AddPanel/MemberPanel") + " UIDraggablePanel",
+                "add " + Q(Social + "/AddPanel/Button") + " TankUnity.OnClickTeamButton", "set " + Q(Social + "/AddPanel/Button") + " TankUnity.OnClickTeamButton mType 15",
+                "add " + Q(Social + "/AddPanel/CloseButton") + " TankUnity.OnClickTeamButton", "set " + Q(Social + "/AddPanel/CloseButton") + " TankUnity.OnClickTeamButton mType 16",
+                "prefab ui/Social/friendItem UICheckbox Checkbox", "set ui/Social/friendItem:Checkbox UICheckbox startsChecked false" });
+            // the friend page's menu 0MenuPanle (pad FriendMenuPanel) opened by MenuButton
+            s.AddRange(Enumerable.Range(0, 4).Select(i => "add " + Q(Friends + "/0MenuPanle/menu" + i) + " TankUnity.OnClickSocialMenuItem"));
+            s.AddRange(new[] { "add " + Q(Friends + "/MenuButton") + " TankUnity.OnClickSocialMenu",
+                Link(Friends + "/MenuButton", "TankUnity.OnClickSocialMenu", "mSocialMenuPanel0", Friends + "/0MenuPanle"), "add " + Q(Social) + " TankUnity.OnSocialFriendUpdate",
+                Link(Social, "TankUnity.OnSocialFriendUpdate", "mMenuButton", Friends + "/MenuButton") });
+            s.AddRange(new[] { "prefab ui/Social/friendItem TankUnity.SocialFriendItem",
+                "add " + Q(Team + "/ListMenu") + " JoyStick.Function.TemaMenuPanel", "add " + Q(Team + "/Menu") + " JoyStick.Function.TemaMenuPanel2",
+                "add " + Q(Team + "/SurePanel") + " JoyStick.Function.SurePanel", "add " + Q(Friends + "/0MenuPanle") + " JoyStick.Function.FriendMenuPanel",
+                "add " + Q(Social + "/AddPanel") + " TankUnity.AddPanelController", "add " + Q(Social + "/AddPanel") + " JoyStick.Function.TeamAddPanel",
+                "add " + Q(Team) + " JoyStick.Function.TeamNoramlPanel",
                 "add " + Q(Team) + " TankUnity.TeamPanelController", Link(Team, "TankUnity.TeamPanelController", "mChatPanelController", Team + "/Chat"),
-                "add " + Q(Social) + " JoyStick.Function.SocialPanel" });
+                Link(Team, "TankUnity.TeamPanelController", "mSurePanel", Team + "/SurePanel"), "add " + Q(Social) + " TankUnity.TeamPanelTotalController",
+                Link(Social, "TankUnity.TeamPanelTotalController", "mTeamPanel", Team), Link(Social, "TankUnity.TeamPanelTotalController", "mSurePanel", Team + "/SurePanel"),
+                Link(Social, "TankUnity.TeamPanelTotalController", "mAddPanel", Social + "/AddPanel"), "add " + Q(Social) + " JoyStick.Function.SocialPanel" });
+            return s.ToArray();
+        }
+
+        public const string ChatPanel = C + "/ChatPanel", ChatAll = ChatPanel + "/CenterAnchor/all", ChatList = ChatAll + "/Center/Chat/MsgContentPanel/Base";
+
+        /// <summary>
+        /// The chat (README's chat lines, opened by the main screen's MsgPopButton) with the pad panels
+        /// GhatPanel on its content CenterAnchor and UpPanle on the popup over a name (whose
+        /// OnClickOtherPos the popup's pad closes it with).
+        /// </summary>
+        public static string[] ChatScreen()
+        {
+            const string T = "TankUnity.OnChatMessageUpdate", Pop = ChatAll + "/Center/UpPanle";
+            List<string> s = new List<string> { "hide " + Q(ChatPanel), "add " + Q(ChatPanel) + " " + T, "object " + Q(ChatList), "add " + Q(ChatList) + " UIPanel" };
+            foreach (string[] f in new[] { new[] { "mCenter", ChatPanel + "/CenterAnchor" }, new[] { "m_InputObject", ChatAll + "/Bottom/Input" },
+                new[] { "m_InputLabel", ChatAll + "/Bottom/Input/Label" }, new[] { "baseObject", ChatList }, new[] { "m_UpPanle", Pop } })
+            {
+                s.Add(Link(ChatPanel, T, f[0], f[1]));
+            }
+            s.AddRange(new[] { "add " + Q(ChatAll + "/Bottom/SendButton") + " TankUnity.OnClickSendMsg",
+                Link(ChatAll + "/Bottom/SendButton", "TankUnity.OnClickSendMsg", "chatInputLabel", ChatAll + "/Bottom/Input/Label"),
+                "add " + Q(ChatAll + "/CloseButton") + " TankUnity.OnClickCloseChatUI", "prefab ui/Chat_ui/Content TankUnity.ChatItem",
+                "prefab ui/Chat_ui/Content TankUnity.OnClickChatName TextCollider", "add " + Q(PadDepot.At(PadDepot.P) + "/LeftBottomAnchor/LeftBottomOffset/MsgPopButton") + " TankUnity.OnClickOpenChatUI",
+                "add " + Q(Pop + "/0YaoqingButton") + " TankUnity.OnClickChatSelYaoqing", "add " + Q(Pop + "/1JiaYouButton") + " TankUnity.OnClickChatPopItem",
+                "add " + Q(Pop) + " TankUnity.OnClickOtherPos", "hide " + Q(Pop), "add " + Q(Pop) + " JoyStick.Depot.Chat.UpPanle",
+                "add " + Q(ChatPanel + "/CenterAnchor") + " JoyStick.Depot.GhatPanel" });
             return s.ToArray();
         }
 
@@ -351,6 +402,9 @@ namespace Tests
             TankNetDataHolder.sMemberItems = null;
             OnMemberUpdate.s_ZhaoMuIndex = 0;
             TankNetDataHolder.sFriendsList = new List<PROTO_FRIEND.TCltFriendInfo>();
+            ChatMSGData.SafeFree();
+            AddPanelController.sAddPanelOpen = false;
+            SurePanelController.sSurePanelOpen = false;
         }
 
         /// <summary>
@@ -596,6 +650,73 @@ namespace Tests
             mPad.Keys(Pad.B);
             Assert.False(PadScreens.Shown(PadScreens.Social));
             Assert.IsType<JoyStick.Function.JFunUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheChatIsWorkedWithThePadANameAddedAsAFriendAndBClosesIt()
+        {
+            mPad = PadScreens.Enter(PadScreens.ChatScreen());
+            mPad.Run("server depot TSM_CHAT {\"Id\":\"7\",\"Name\":\"Bob\",\"Text\":\"hi\",\"Type\":0}", "server depot TSM_CHAT {\"Id\":\"8\",\"Name\":\"Eve\",\"Text\":\"up?\",\"Type\":0}");
+            mPad.Scene.WaitFor(() => ChatMSGData.m_ChatAllMsgList.Count == 2);
+            // the bottom row's chat button opens the chat on its input; A selects it, a line typed, down to send, A
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.P) + "/LeftBottomAnchor/LeftBottomOffset/MsgPopButton", Pad.Up);
+            mPad.Keys(Pad.A);
+            Assert.IsType<JoyStick.Depot.GhatPanel>(Pad.Top);
+            Assert.True(Pad.Focused(PadScreens.ChatAll + "/Bottom/Input"));
+            mPad.Keys(Pad.A);
+            mPad.Run("type \"" + PadScreens.ChatAll + "/Bottom/Input\" see you at 8");
+            mPad.Keys(Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_CHAT_PUBLIC {\"Text\":\"see you at 8\"}"));
+
+            // X does nothing here; right goes to the names, on the newest: Eve's popup, its second button adds her
+            mPad.Keys(Pad.X, Pad.Right);
+            Assert.True(Pad.Focused(PadScreens.ChatList + "/Content1/TextCollider10001"));
+            mPad.Keys(Pad.A, Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"8\"}"));
+            Assert.False(PadScreens.Shown(PadScreens.ChatAll + "/Center/UpPanle"));
+
+            // B is the close button: the main screen has the pad again
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.ChatPanel));
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheSquadsMenuInvitesATickedFriendAndDissolvesAndTheFriendMenuWorksWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.SocialScreen());
+            PadScreens.Tips tips = new PadScreens.Tips();
+            mPad.Run("server depot TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"8\",\"szName\":\"Eve\",\"eType\":2,\"bOnline\":true},{\"szID\":\"9\",\"szName\":\"Max\",\"eType\":2,\"bOnline\":true}]}");
+            PadScreens.ToAnn(mPad);
+            // right to the input, up to the menu button: the squad's menu, down to AddMember: the list on Eve
+            mPad.Keys(Pad.Right, Pad.Up, Pad.A);
+            Assert.IsType<JoyStick.Function.TemaMenuPanel2>(Pad.Top);
+            PadScreens.Reach(mPad, PadScreens.Team + "/Menu/AddMember", Pad.Down);
+            mPad.Keys(Pad.A);
+            string rows = PadScreens.Social + "/AddPanel/MemberPanel/";
+            Assert.True(Pad.Focused(rows + "Item0"));
+            // nothing ticked, the confirm refuses; A ticks Max
+            mPad.Keys(Pad.Up, Pad.A);
+            Assert.Equal(new[] { "请勾选将要邀请的玩家" }, tips.Said);
+            mPad.Keys(Pad.Up, Pad.A, Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_CORPS_COMMOND_MEMBER_ADD {\"id\":\"9\"}"));
+            Assert.False(PadScreens.Shown(PadScreens.Social + "/AddPanel"));
+
+            // the squad page has the pad back on its menu button: the menu's dissolve asks, A confirms
+            mPad.Keys(Pad.A, Pad.Up, Pad.A);
+            Assert.IsType<JoyStick.Function.SurePanel>(Pad.Top);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("[depot] 67:1"));
+            Assert.False(PadScreens.Shown(PadScreens.Team + "/SurePanel"));
+
+            // the friend page's menu (its rows have no pad panel: a finger opens it on Max): X does nothing, down, A deletes him
+            mPad.Run("tap \"" + PadScreens.Social + "/mFriendGrid/friendItem1\"", "tap \"" + PadScreens.Friends + "/MenuButton\"");
+            Assert.IsType<JoyStick.Function.FriendMenuPanel>(Pad.Top);
+            mPad.Keys(Pad.X, Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_REMOVE {\"szID\":\"9\"}"));
+            mPad.Run("tap \"" + PadScreens.Friends + "/MenuButton\"");
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Friends + "/0MenuPanle"));
         }
 
         [Fact]

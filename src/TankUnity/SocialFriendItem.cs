@@ -4,7 +4,8 @@ namespace TankUnity
 {
     /// <summary>
     /// 好友、战队成员列表中的一行（预制 ui/Social/friendItem）：子物体 Name、Level 是文字，
-    /// Checkbox 是邀请时的勾选框，Bg 是选中时的底图。战队成员行点击时打开成员菜单，好友行点击时选中这个好友。
+    /// Checkbox 是邀请时的勾选框，Bg 是选中时的底图。战队成员行点击时打开成员菜单，好友行点击时选中这个好友，
+    /// 邀请列表的行点击时勾选、取消勾选。
     /// </summary>
     public class SocialFriendItem : MonoBehaviour
     {
@@ -89,6 +90,15 @@ namespace TankUnity
             else if (mType == FriendItemType.CommonFriend)
             {
                 DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Social_ModifySelectFriend, this);
+            }
+            else if (mType == FriendItemType.TeamAddFriend)
+            {
+                //邀请列表的一行：点这一行同点它的勾选框（手柄的 A 按在行上）
+                Transform Check = transform.FindChild("Checkbox");
+                if (Check != null)
+                {
+                    Check.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+                }
             }
         }
     }

@@ -8,6 +8,8 @@ namespace JoyStick.Function
     {
         private UIDraggablePanel dragPanel;
         private UIScrollBar scrollBar;
+        private SocialPanel socialPanel;
+        private JSPanel backPanel;
 
         public TeamAddPanel()
         {
@@ -58,6 +60,9 @@ namespace JoyStick.Function
 
             if (panel != null)
             {
+                // The squad page that had the pad gets it back when the list closes (OnDisable).
+                socialPanel = panel;
+                backPanel = panel.GetActivedPanel();
                 panel.SetActivedPanel(this);
             }
             // The dragPanel null check doubles as a run-once flag for the lookups and the cancel
@@ -76,6 +81,10 @@ namespace JoyStick.Function
         {
             RemoveAllWidget();
             base.OnDisable();
+            if (socialPanel != null && socialPanel.GetActivedPanel() == this)
+            {
+                socialPanel.SetActivedPanel(backPanel);
+            }
         }
 
         public override void OnAxis(Axis axis, float horizontal, float vertical)
