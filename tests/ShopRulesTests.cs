@@ -145,15 +145,15 @@ namespace Tests
             mScene.Run("server depot TSM_ROOM_SHOP_INIT {\"Items\":[{\"Index\":4,\"StdItemId\":1002,\"BuyPrice\":200}]}",
                 "server depot TSM_ITEM_PACK {\"UseItems\":[{\"ItemID\":\"u1\",\"StdItemId\":1001,\"Count\":2,\"Position\":3}]}");
             mScene.WaitFor(() => TankNetDataHolder.sShopItems.Count == 1 && TankNetDataHolder.sUseItems.Count == 1);
-            mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2",
-                "drag \"" + Ui + "PackagePanel/Shop/1000/Button\" \"" + Ui + "PackagePanel/Use/1002/Button\"",
+            mScene.Run("tap \"" + ShopTests.Slots + "Image Button\"", "frames 2",
+                "drag \"" + Ui + "PackagePanel/TopRight/ShopContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/UseContainer/1002/Button\"",
                 "tap \"" + Ui + "PackagePanel/BuyPanel/Buy\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":1,\"BuyPrice\":200,\"Index\":4,\"Pack\":1,\"Position\":2,\"StdItemId\":1002}"));
 
-            mScene.Run("drag \"" + Ui + "PackagePanel/Use/1000/Button\" \"" + Ui + "PackagePanel/Bag\"", "frames 3");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Center/UseContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/PackageContainer\"", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_ITEM_MOVE"));
 
-            mScene.Run("drag \"" + Ui + "PackagePanel/Use/1003/Button\" \"" + Ui + "PackagePanel/Shop\"", "tap \"" + Ui + "PackagePanel/SailPanel/Sail\"");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Center/UseContainer/1003/Button\" \"" + Ui + "PackagePanel/TopRight/ShopContainer\"", "tap \"" + Ui + "PackagePanel/SailPanel/Sail\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_SELL {\"ItemID\":\"u1\",\"Pack\":1,\"SellCount\":2}"));
         }
 
@@ -243,12 +243,12 @@ namespace Tests
             mScene.Run("tap \"" + Ui + "MainUI/mBase/LiBaoBtn\"", "frames 1");
             Assert.False(EngineHost.FindPath(Ui + "ShopUI/m_ShopObject").activeSelf);
 
-            mScene.Run("tap \"" + Ui + "Main/BuyBtn\"");
+            mScene.Run("tap \"" + Ui + "MainUI/MainUIPanel/TopRightAnchor/RightOffset/Gold\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_BUSINESS"));
             mScene.Run("server depot TSM_BUSINESS {\"vecitem\":[{\"consumecodeid\":\"c6\",\"cumtor\":\"5001\",\"price\":\"6\"}]}");
             mScene.WaitFor(() => BuyPanelController.mDataRmb != null);
             mScene.Run("frames 2");
-            Assert.Null(EngineHost.FindPath(Ui + "BuyPanel/mItemPanel/Item0"));
+            Assert.Null(EngineHost.FindPath(Ui + "BuyPanel/ItemPanel1/Item0"));
         }
 
         /// <summary>A sold-out offer's detail has no buy button; with pages, a pack id no page lists is left out, the first pack is not.</summary>

@@ -12,47 +12,95 @@ namespace Tests
     public class ShopTests : IDisposable
     {
         internal const string Ui = "UI Root (2D)/Camera/";
+        internal const string Slots = Ui + "MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/";
+        internal const string Fun3 = Ui + "MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun3";
 
-        /// <summary>The bag screen (bag, shop and battle-slot lists, detail, buy and sell panels), opened by a main-screen button.</summary>
+        /// <summary>The bag screen (bag, shop and battle-slot lists, detail, buy and sell panels, their closes), opened by the main screen's battle-item slots.</summary>
         internal const string BagScene = @"add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/Main/BagBtn"" TankUnity.OnOpenNewPanel
-set ""UI Root (2D)/Camera/Main/BagBtn"" TankUnity.OnOpenNewPanel m_Panel PackageUI_30
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_1"" TankUnity.UnitIconUI
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_2"" TankUnity.UnitIconUI
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_3"" TankUnity.UnitIconUI
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_4"" TankUnity.UnitIconUI
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Image Button"" TankUnity.UnitsZBsUI
 hide ""UI Root (2D)/Camera/PackagePanel""
 add ""UI Root (2D)/Camera/PackagePanel/DetailPanel"" TankUnity.PackageItemDetailpanel
 add ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Buy"" TankUnity.OnClickDetailBuy
 link ""UI Root (2D)/Camera/PackagePanel/DetailPanel"" TankUnity.PackageItemDetailpanel m_Buy ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Buy""
+add ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Close"" TankUnity.OnClickDetailClose
 add ""UI Root (2D)/Camera/PackagePanel/BuyPanel"" TankUnity.PackageBuyPanel
-add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Plus"" TankUnity.OnClickSailCountButton
-set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Plus"" TankUnity.OnClickSailCountButton m_SailType BUY
+add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/ADD"" TankUnity.OnClickSailCountButton
+set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/ADD"" TankUnity.OnClickSailCountButton m_SailType BUY
 add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Buy"" TankUnity.OnClickBuyButton
+add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Close"" TankUnity.OnClickBuyClose
 add ""UI Root (2D)/Camera/PackagePanel/SailPanel"" TankUnity.PackageSailPanel
 add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Sail"" TankUnity.OnClickSailButton
+add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Close"" TankUnity.OnClickSailClose
+add ""UI Root (2D)/Camera/PackagePanel/Center/Close"" CloseAllPanel
 add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Minus"" TankUnity.OnClickSailCountButton
 set ""UI Root (2D)/Camera/PackagePanel/SailPanel/Minus"" TankUnity.OnClickSailCountButton m_Type REMOVE
-object ""UI Root (2D)/Camera/PackagePanel/Bag""
-add ""UI Root (2D)/Camera/PackagePanel/Bag"" TankUnity.PackageContainer
-add ""UI Root (2D)/Camera/PackagePanel/Bag"" BoxCollider
-object ""UI Root (2D)/Camera/PackagePanel/Shop""
-add ""UI Root (2D)/Camera/PackagePanel/Shop"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/PackagePanel/Shop"" TankUnity.PackageContainer m_Type Shop
-add ""UI Root (2D)/Camera/PackagePanel/Shop"" BoxCollider
-object ""UI Root (2D)/Camera/PackagePanel/Use""
-add ""UI Root (2D)/Camera/PackagePanel/Use"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/PackagePanel/Use"" TankUnity.PackageContainer m_Type Use
+object ""UI Root (2D)/Camera/PackagePanel/Center/PackageContainer""
+add ""UI Root (2D)/Camera/PackagePanel/Center/PackageContainer"" TankUnity.PackageContainer
+add ""UI Root (2D)/Camera/PackagePanel/Center/PackageContainer"" BoxCollider
+object ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer""
+add ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" TankUnity.PackageContainer m_Type Shop
+add ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" BoxCollider
+object ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer""
+add ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer"" TankUnity.PackageContainer m_Type Use
 add ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate
 link ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate m_SailPanel ""UI Root (2D)/Camera/PackagePanel/SailPanel""
 prefab ui/Package/PackageItem TankUnity.PackageItem
 prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
 prefab ui/Package/PackageItem TankUnity.PackDragReleaseItem Button";
 
-        /// <summary>The buy panel (hidden) and its toggle; the research screen's page record, which the toggle reads; the row prefab.</summary>
+        /// <summary>The storage (its list, an item's detail with use and sell, the sell dialog, the gift's contents, the closes), opened by the function bar's Fun3.</summary>
+        internal const string StorageScene = @"add ""UI Root (2D)/Camera"" UICamera
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun3"" TankUnity.OnOpenNewPanel
+set ""UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun3"" TankUnity.OnOpenNewPanel m_Panel DepotUI_39
+hide ""UI Root (2D)/Camera/DepotPanel""
+add ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel
+add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Use"" TankUnity.OnClickUseItem
+link ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Use"" TankUnity.OnClickUseItem m_Input ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_InputNum""
+link ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel m_useButton ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Use""
+add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/sail"" TankUnity.OnClickShowSail
+link ""UI Root (2D)/Camera/DepotPanel/DetailPanel/sail"" TankUnity.OnClickShowSail m_Input ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_InputNum""
+link ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel m_SailButton ""UI Root (2D)/Camera/DepotPanel/DetailPanel/sail""
+add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Close"" TankUnity.OnClickDetailClose
+add ""UI Root (2D)/Camera/DepotPanel/SailPanel"" TankUnity.PackageSailPanel
+add ""UI Root (2D)/Camera/DepotPanel/SailPanel/Cancel"" TankUnity.OnClickSailClose
+add ""UI Root (2D)/Camera/DepotPanel/SailPanel/Sail"" TankUnity.OnClickSailButton
+add ""UI Root (2D)/Camera/DepotPanel/SailPanel/REMOVE"" TankUnity.OnClickSailCountButton
+set ""UI Root (2D)/Camera/DepotPanel/SailPanel/REMOVE"" TankUnity.OnClickSailCountButton m_Type REMOVE
+add ""UI Root (2D)/Camera/DepotPanel/SailPanel/ADD"" TankUnity.OnClickSailCountButton
+object ""UI Root (2D)/Camera/DepotPanel/SailPanel/Input""
+add ""UI Root (2D)/Camera/DepotPanel/Center2/Close"" CloseAllPanel
+object ""UI Root (2D)/Camera/DepotPanel/Center2/DepotContainer""
+add ""UI Root (2D)/Camera/DepotPanel/Center2/DepotContainer"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/DepotPanel/Center2/DepotContainer"" TankUnity.PackageContainer m_Type Depot
+object ""UI Root (2D)/Camera/DepotPanel/Gift/List""
+add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UITable
+add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UIPanel
+add ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate
+link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_SailPanel ""UI Root (2D)/Camera/DepotPanel/SailPanel""
+link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoObject ""UI Root (2D)/Camera/DepotPanel/Gift""
+link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoPanelObject ""UI Root (2D)/Camera/DepotPanel/Gift/List""
+prefab ui/Package/PackageItem TankUnity.PackageItem
+prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
+prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem";
+
+        /// <summary>The buy panel (hidden), its toggle (the main screen's Gold) and close; the research screen's page record, which the toggle reads; the row prefab.</summary>
         internal const string BuyScene = @"add ""UI Root (2D)/Camera"" UICamera
 add ""UI Root (2D)/Camera/ResearchUI"" TankUnity.ResearchUI
 hide ""UI Root (2D)/Camera/BuyPanel""
 add ""UI Root (2D)/Camera/BuyPanel"" TankUnity.BuyPanelController
+link ""UI Root (2D)/Camera/BuyPanel"" TankUnity.BuyPanelController mItemPanel ""UI Root (2D)/Camera/BuyPanel/ItemPanel1""
+link ""UI Root (2D)/Camera/BuyPanel"" TankUnity.BuyPanelController mItemPanel1 ""UI Root (2D)/Camera/BuyPanel/ItemPanel""
 add ""UI Root (2D)/Camera/BuyTotal"" TankUnity.BuyPanelTotalController
 link ""UI Root (2D)/Camera/BuyTotal"" TankUnity.BuyPanelTotalController mBuyPanel ""UI Root (2D)/Camera/BuyPanel""
-add ""UI Root (2D)/Camera/Main/BuyBtn"" TankUnity.OnClickToBuyPanel
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/TopRightAnchor/RightOffset/Gold"" TankUnity.OnClickToBuyPanel
+add ""UI Root (2D)/Camera/BuyPanel/Close"" TankUnity.OnCloseRotateControl
+add ""UI Root (2D)/Camera/BuyPanel/Close"" TankUnity.OnClickToBuyPanel
 prefab ui/BuyPanel_ui/BuyPanleNewItem TankUnity.BuyItem
 prefab ui/BuyPanel_ui/BuyPanleNewItem TankUnity.OnClickBuyPanelButton Button
 prefab ui/BuyPanel_ui/BuyPanleNewItem UIImageButton Button
@@ -184,18 +232,18 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             Script(mScene, BagScene);
             mScene.Run("server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"a2\",\"StdItemId\":1003,\"Count\":8}],\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1002,\"Count\":2,\"Position\":1}]}");
             mScene.WaitFor(() => TankNetDataHolder.sItems.Count == 2);
-            mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2");
-            Assert.Equal("5", mScene.Text(Ui + "PackagePanel/Bag/1000/m_Count"));
-            Assert.Equal("1002", EngineHost.FindPath(Ui + "PackagePanel/Use/1001/m_Icon").GetComponent<UISprite>().spriteName);
+            mScene.Run("tap \"" + Slots + "Image Button\"", "frames 2");
+            Assert.Equal("5", mScene.Text(Ui + "PackagePanel/Center/PackageContainer/1000/m_Count"));
+            Assert.Equal("1002", EngineHost.FindPath(Ui + "PackagePanel/Center/UseContainer/1001/m_Icon").GetComponent<UISprite>().spriteName);
 
             // the repair kits onto the empty slot 0: as many as a battle carries
-            mScene.Run("drag \"" + Ui + "PackagePanel/Bag/1000/Button\" \"" + Ui + "PackagePanel/Use/1000/Button\"");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Center/PackageContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/UseContainer/1000/Button\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0}"));
             mScene.Run("server depot TSM_ITEM_ADD {\"Pack\":1,\"Item\":{\"ItemID\":\"a4\",\"StdItemId\":1001,\"Count\":3,\"Position\":0}}");
-            mScene.WaitFor(() => mScene.Text(Ui + "PackagePanel/Use/1000/m_Count") == "3");
+            mScene.WaitFor(() => mScene.Text(Ui + "PackagePanel/Center/UseContainer/1000/m_Count") == "3");
 
             // the shells dropped on the shop: sell all but one
-            mScene.Run("drag \"" + Ui + "PackagePanel/Bag/1001/Button\" \"" + Ui + "PackagePanel/Shop\"",
+            mScene.Run("drag \"" + Ui + "PackagePanel/Center/PackageContainer/1001/Button\" \"" + Ui + "PackagePanel/TopRight/ShopContainer\"",
                 "tap \"" + Ui + "PackagePanel/SailPanel/Minus\"");
             Assert.Equal("1400", mScene.Text(Ui + "PackagePanel/SailPanel/m_AllPrice"));
             mScene.Run("tap \"" + Ui + "PackagePanel/SailPanel/Sail\"");
@@ -203,37 +251,48 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
         }
 
         [Fact]
+        public void TheMainScreensSlotsShowTheCarriedItemsOpenTheBagAndItsPanelsClose()
+        {
+            mScene = InTheDepot("slots");
+            mScene.Run("server depot TSM_ROOM_SHOP_INIT {\"Items\":[{\"Index\":1,\"StdItemId\":1001,\"BuyPrice\":300}]}",
+                "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a2\",\"StdItemId\":1003,\"Count\":8}],\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1002,\"Count\":2,\"Position\":1}]}");
+            mScene.WaitFor(() => TankNetDataHolder.sUseItems.Count == 1);
+            Script(mScene, BagScene);
+            mScene.Run("frames 2");
+            Assert.Equal("s_1002", EngineHost.FindPath(Slots + "Unit_2/mUnitIcon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("2", mScene.Text(Slots + "Unit_2/mLevel"));
+            Assert.Equal("2_+", EngineHost.FindPath(Slots + "Unit_1/mUnitIcon").GetComponent<UISprite>().spriteName);
+
+            // a tap opens the bag; the detail, buy and sell panels close, nothing bought or sold
+            string bag = Ui + "PackagePanel/";
+            mScene.Run("tap \"" + Slots + "Image Button\"", "frames 2", "tap \"" + bag + "TopRight/ShopContainer/1000/Button\"", "frames 1");
+            Assert.True(EngineHost.FindPath(bag + "DetailPanel").activeSelf);
+            mScene.Run("tap \"" + bag + "DetailPanel/Close\"");
+            Assert.False(EngineHost.FindPath(bag + "DetailPanel").activeSelf);
+            mScene.Run("tap \"" + bag + "TopRight/ShopContainer/1000/Button\"", "frames 1", "tap \"" + bag + "DetailPanel/Buy\"");
+            Assert.True(EngineHost.FindPath(bag + "BuyPanel").activeSelf);
+            mScene.Run("tap \"" + bag + "BuyPanel/Close\"");
+            Assert.False(EngineHost.FindPath(bag + "BuyPanel").activeSelf);
+            mScene.Run("drag \"" + bag + "Center/PackageContainer/1000/Button\" \"" + bag + "TopRight/ShopContainer\"");
+            Assert.True(EngineHost.FindPath(bag + "SailPanel").activeSelf);
+            mScene.Run("tap \"" + bag + "SailPanel/Close\"", "tap \"" + bag + "Center/Close\"", "frames 2");
+            Assert.False(EngineHost.FindPath(bag + "SailPanel").activeSelf);
+            Assert.False(EngineHost.FindPath(Ui + "PackagePanel").activeSelf);
+            Assert.Equal(0, mScene.Count("depot", "TCM_ROOM_SHOP"));
+        }
+
+        [Fact]
         public void StorageUsesAnItemAndShowsWhatTheGiftHeld()
         {
             mScene = InTheDepot("storage");
-            Script(mScene, @"add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/Main/DepotBtn"" TankUnity.OnOpenNewPanel
-set ""UI Root (2D)/Camera/Main/DepotBtn"" TankUnity.OnOpenNewPanel m_Panel DepotUI_39
-hide ""UI Root (2D)/Camera/DepotPanel""
-add ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel
-add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_useButton"" TankUnity.OnClickUseItem
-link ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_useButton"" TankUnity.OnClickUseItem m_Input ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_InputNum""
-add ""UI Root (2D)/Camera/DepotPanel/SailPanel"" TankUnity.PackageSailPanel
-object ""UI Root (2D)/Camera/DepotPanel/Items""
-add ""UI Root (2D)/Camera/DepotPanel/Items"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/DepotPanel/Items"" TankUnity.PackageContainer m_Type Depot
-object ""UI Root (2D)/Camera/DepotPanel/Gift/List""
-add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UITable
-add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UIPanel
-add ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate
-link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_SailPanel ""UI Root (2D)/Camera/DepotPanel/SailPanel""
-link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoObject ""UI Root (2D)/Camera/DepotPanel/Gift""
-link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoPanelObject ""UI Root (2D)/Camera/DepotPanel/Gift/List""
-prefab ui/Package/PackageItem TankUnity.PackageItem
-prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
-prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem
-server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""Count"":4},{""ItemID"":""d2"",""StdItemId"":2002,""Count"":2}]}");
+            Script(mScene, StorageScene);
+            mScene.Run("server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"d1\",\"StdItemId\":2001,\"Count\":4},{\"ItemID\":\"d2\",\"StdItemId\":2002,\"Count\":2}]}");
             mScene.WaitFor(() => TankNetDataHolder.sItems.Count == 2);
-            mScene.Run("tap \"" + Ui + "Main/DepotBtn\"", "frames 2");
+            mScene.Run("tap \"" + Fun3 + "\"", "frames 2");
             // the silver bags: detail, one more, use both
-            mScene.Run("tap \"" + Ui + "DepotPanel/Items/1001/Button\"", "frames 1", "tap \"" + Ui + "DepotPanel/DetailPanel/m_RightTrans\"");
+            mScene.Run("tap \"" + Ui + "DepotPanel/Center2/DepotContainer/1001/Button\"", "frames 1", "tap \"" + Ui + "DepotPanel/DetailPanel/m_RightTrans\"");
             Assert.Equal("金币袋", mScene.Text(Ui + "DepotPanel/DetailPanel/m_DName"));
-            mScene.Run("tap \"" + Ui + "DepotPanel/DetailPanel/m_useButton\"");
+            mScene.Run("tap \"" + Ui + "DepotPanel/DetailPanel/Use\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_USE {\"ItemID\":\"d2\",\"Num\":2,\"Pack\":0}"));
 
             // what they held, one row each; a row's detail
@@ -242,7 +301,7 @@ server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""C
             mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotPanel/Gift/List/1000001") != null);
             Assert.Equal("修理包", mScene.Text(Ui + "DepotPanel/Gift/List/1000000/Name"));
             Assert.Equal("5", mScene.Text(Ui + "DepotPanel/Gift/List/1000001/Count"));
-            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotPanel/Items/1001") == null);
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "DepotPanel/Center2/DepotContainer/1001") == null);
             mScene.Run("tap \"" + Ui + "DepotPanel/Gift/List/1000001\"");
             Assert.Equal("合金零件", mScene.Text(Ui + "DepotPanel/m_DetailName"));
         }
@@ -254,17 +313,17 @@ server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""C
             Script(mScene, BagScene);
             mScene.Run("server depot TSM_ROOM_SHOP_INIT {\"Items\":[{\"Index\":1,\"StdItemId\":1001,\"BuyPrice\":300},{\"Index\":2,\"StdItemId\":1003,\"BuyPrice\":500}]}");
             mScene.WaitFor(() => TankNetDataHolder.sShopItems.Count == 2);
-            mScene.Run("tap \"" + Ui + "Main/BagBtn\"", "frames 2",
-                "tap \"" + Ui + "PackagePanel/Shop/1001/Button\"", "frames 1",
+            mScene.Run("tap \"" + Slots + "Image Button\"", "frames 2",
+                "tap \"" + Ui + "PackagePanel/TopRight/ShopContainer/1001/Button\"", "frames 1",
                 "tap \"" + Ui + "PackagePanel/DetailPanel/Buy\"",
-                "tap \"" + Ui + "PackagePanel/BuyPanel/Plus\"", "tap \"" + Ui + "PackagePanel/BuyPanel/Plus\"");
+                "tap \"" + Ui + "PackagePanel/BuyPanel/ADD\"", "tap \"" + Ui + "PackagePanel/BuyPanel/ADD\"");
             Assert.Equal("1500", mScene.Text(Ui + "PackagePanel/BuyPanel/m_AllPrice"));
             mScene.Run("tap \"" + Ui + "PackagePanel/BuyPanel/Buy\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":3,\"BuyPrice\":500,\"Index\":2,\"Pack\":0,\"Position\":0,\"StdItemId\":1003}"));
 
             mScene.Run("server depot TSM_ITEM_ADD {\"Pack\":0,\"Item\":{\"ItemID\":\"b1\",\"StdItemId\":1003,\"Count\":3}}");
-            mScene.WaitFor(() => EngineHost.FindPath(Ui + "PackagePanel/Bag/1000") != null);
-            Assert.Equal("3", mScene.Text(Ui + "PackagePanel/Bag/1000/m_Count"));
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "PackagePanel/Center/PackageContainer/1000") != null);
+            Assert.Equal("3", mScene.Text(Ui + "PackagePanel/Center/PackageContainer/1000/m_Count"));
         }
 
         [Fact]
@@ -276,22 +335,22 @@ server depot TSM_ITEM_PACK {""Items"":[{""ItemID"":""d1"",""StdItemId"":2001,""C
                 "server depot TSM_INITITEM_NEW {\"items\":[{\"itemId\":5001,\"count\":60,\"sortvalue\":1},{\"itemId\":5002,\"count\":300,\"give\":30,\"sortvalue\":2}]}",
                 "server depot TSM_GOLD_UPDATE {\"Gold\":120}");
             mScene.WaitFor(() => TankNetDataHolder.sGold == 120 && BuyPanelController.mInitItemNew != null);
-            mScene.Run("tap \"" + Ui + "Main/BuyBtn\"");
+            mScene.Run("tap \"" + Ui + "MainUI/MainUIPanel/TopRightAnchor/RightOffset/Gold\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_BUSINESS {\"businessid\":\"\"}"));
             mScene.Run("server depot TSM_BUSINESS {\"vecitem\":[{\"consumecodeid\":\"c6\",\"cumtor\":\"5001\",\"price\":\"6\"},{\"consumecodeid\":\"c30\",\"cumtor\":\"5002\",\"price\":\"30\"}]}");
-            mScene.WaitFor(() => EngineHost.FindPath(Ui + "BuyPanel/mItemPanel/Item2") != null);
-            Assert.Equal("大袋银币", mScene.Text(Ui + "BuyPanel/mItemPanel1/Item1/Name"));
-            Assert.Equal("300钻石", mScene.Text(Ui + "BuyPanel/mItemPanel/Item2/Name"));
+            mScene.WaitFor(() => EngineHost.FindPath(Ui + "BuyPanel/ItemPanel1/Item2") != null);
+            Assert.Equal("大袋银币", mScene.Text(Ui + "BuyPanel/ItemPanel/Item1/Name"));
+            Assert.Equal("300钻石", mScene.Text(Ui + "BuyPanel/ItemPanel1/Item2/Name"));
             mScene.Run("frames 1");
 
             // 60000 silver for 50 diamonds; the balances follow the server
-            mScene.Run("tap \"" + Ui + "BuyPanel/mItemPanel1/Item1/Button\"");
+            mScene.Run("tap \"" + Ui + "BuyPanel/ItemPanel/Item1/Button\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY_CURRENCY {\"id\":2}"));
             mScene.Run("server depot TSM_GOLD_UPDATE {\"Gold\":70}", "server depot TSM_ROOM_UPDATE_SILVER {\"Silver\":70000}");
             mScene.WaitFor(() => mScene.Text(Ui + "BuyPanel/Center/GoldValue") == "70000" && mScene.Text(Ui + "BuyPanel/Center/RmbValue") == "70");
 
             // 300 diamonds for 30 yuan: the platform is asked to pay and answers unpaid
-            mScene.Run("tap \"" + Ui + "BuyPanel/mItemPanel/Item2/Button\"");
+            mScene.Run("tap \"" + Ui + "BuyPanel/ItemPanel1/Item2/Button\"");
             Assert.Equal("c30", com.minolor.game.tank3D.Platform.s_ItemID);
             Assert.Equal("3000", com.minolor.game.tank3D.Platform.s_Price);
             Assert.Equal("300", com.minolor.game.tank3D.Platform.s_DiamondsCount);
