@@ -238,6 +238,45 @@ namespace Tests
         }
     }
 
+    /// <summary>
+    /// The bag and the storage of the gamepad build beside PadDepot's main screen: their screens' lines
+    /// (ShopTests.BagScene, opened by the main screen's battle-item slots; StorageScene, by the function bar's
+    /// Fun3) and the pad panels where they look for their lists and buttons: PackagePanel (Center/PackageContainer,
+    /// TopRight/ShopContainer, Center/UseContainer, Center/Close), the shop item's DetailPanel, the buy panel's
+    /// SailPanel (Remove, Input, ADD); DepotPanel (Center2/DepotContainer, Center2/Close), GoodsDetailPanel (sail,
+    /// Use), CangKuSailPanel; then the room server's items.
+    /// </summary>
+    internal static class PadBag
+    {
+        public const string B = PadDepot.C + "/PackagePanel", D = PadDepot.C + "/DepotPanel";
+
+        /// <summary>A screen's lines without its first (the UICamera PadDepot has).</summary>
+        public static IEnumerable<string> Lines(string script)
+        {
+            return script.Split('\n').Skip(1);
+        }
+
+        public static string[] Scene()
+        {
+            List<string> s = Lines(ShopTests.BagScene).Concat(Lines(ShopTests.StorageScene)).ToList();
+            foreach (string list in new[] { B + "/Center/PackageContainer\"", B + "/TopRight/ShopContainer\"", D + "/Center2/DepotContainer\"" })
+            {
+                s.AddRange(new[] { "UITable", "UIPanel", "UIDraggablePanel" }.Select(t => "add " + list + " " + t));
+            }
+            string remove = B + "/BuyPanel/Remove\" TankUnity.OnClickSailCountButton";
+            s.AddRange(new[]
+            {
+                "prefab ui/Package/PackageItem TankUnity.PackDragReleaseItem", "prefab ui/Package/PackageItem TankUnity.PackSailItem", "add " + remove, "set " + remove + " m_SailType BUY", "set " + remove + " m_Type REMOVE",
+                "object " + B + "/BuyPanel/Input\"", "add " + B + "/DetailPanel\" JoyStick.Function.DetailPanel", "add " + B + "/BuyPanel\" JoyStick.Function.SailPanel",
+                "add " + B + "\" JoyStick.Function.PackagePanel", "add " + D + "/DetailPanel\" JoyStick.Function.GoodsDetailPanel",
+                "add " + D + "/SailPanel\" JoyStick.Function.CangKuSailPanel", "add " + D + "\" JoyStick.Function.DepotPanel",
+                "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"d2\",\"StdItemId\":2002,\"Count\":2}],"
+                    + "\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1002,\"Count\":2,\"Position\":1}]}", "frames 3",
+            });
+            return s.ToArray();
+        }
+    }
+
     public class PadTests : IDisposable
     {
         private Pad mPad;
@@ -397,6 +436,36 @@ namespace Tests
             // B leaves the task; the list has the pad again
             mPad.Keys(Pad.B, Pad.Down);
             Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10001"));
+        }
+        [Fact]
+        public void TheBagAndTheStorageAreWorkedWithThePad()
+        {
+            ShopTests.Reset();
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadBag.Scene()).ToArray());
+            string bag = PadDepot.At(PadBag.B), storage = PadDepot.At(PadBag.D);
+            // down to the bottom row, right to the battle-item slots: A opens the bag on its first item; A puts it in slot 0
+            mPad.Keys(Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.Right, Pad.Right, Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.PackagePanel>(Pad.Top);
+            Assert.True(Pad.Focused(bag + "/Center/PackageContainer/1000"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0}"));
+            // X: the bag ignores it; B closes it
+            mPad.Keys(Pad.X);
+            Assert.IsType<JoyStick.Function.PackagePanel>(Pad.Top);
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(bag).activeSelf);
+            Assert.True(Pad.Focused(ShopTests.Slots + "Image Button"));
+
+            // Y: the function bar, right twice: the storage; right, A: the silver bags' detail on its sell button; right, A: use one
+            mPad.Keys(Pad.Y, Pad.Right, Pad.Right, Pad.A, Pad.Right, Pad.A);
+            Assert.IsType<JoyStick.Function.GoodsDetailPanel>(Pad.Top);
+            Assert.True(Pad.Focused(storage + "/DetailPanel/sail"));
+            mPad.Keys(Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ITEM_USE {\"ItemID\":\"d2\",\"Num\":1,\"Pack\":0}"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(storage).activeSelf);
+            ShopTests.Reset();
         }
     }
 }

@@ -84,10 +84,14 @@ namespace TankUnity
             }
         }
 
+        /// <summary>
+        /// The pad's way to the detail: shown first, as its pad panel clears its buttons when it
+        /// takes the focus, then filled (Refresh hands the pad panel the buttons it shows).
+        /// </summary>
         public void OpenDetail()
         {
-            PackageItemDetailpanel.s_curDetailPanel.Refresh(m_PackageItem.GetData(), m_PackageItem.m_type);
             PackageItemDetailpanel.s_curDetailPanel.gameObject.SetActive(true);
+            PackageItemDetailpanel.s_curDetailPanel.Refresh(m_PackageItem.GetData(), m_PackageItem.m_type);
 
         }
 

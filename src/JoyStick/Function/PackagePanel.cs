@@ -67,7 +67,31 @@ namespace JoyStick.Function
         {
             SetRightLayer();
             SetLeftLayer();
+            SetUseTab();
             SetActivedJSLayer(1);
+        }
+        /// <summary>
+        /// The carried slots join the tab on the first Update: the screen's Start lays them out,
+        /// after the panel's first focus.
+        /// </summary>
+        private void SetUseTab()
+        {
+            GameObject go = this.gameObject.transform.FindChild("Center/UseContainer").gameObject;
+            if (go != null)
+            {
+                Component[] array = go.gameObject.GetComponentsInChildren(typeof(TankUnity.PackageItem));
+                Array.Sort(array, new GameObjectNameSort());
+
+                foreach (Component c in array)
+                {
+                    JSButton js = new JSButton(c.gameObject);
+                    js.InitHoverSprite("BTN_Hover1", new Vector3(100, 100, 0), new Vector3(0, 40, -1));
+                    jsTab.addItem(js);
+                }
+                // The first carried slot is the default target for SetUseGoods.
+                jsTab.SetDefault(0);
+
+            }
         }
         public void OnClickBuy(JSWidget js)
         {
@@ -158,22 +182,6 @@ namespace JoyStick.Function
                 this.SetCancelWidget(new JSButton(GameObject.Find("UI Root (2D)/Camera/PackagePanel/Center/Close")));
                 this.jsTab = AddTab() as JSTab;
                 int defaultValue = -1;
-                go = this.gameObject.transform.FindChild("Center/UseContainer").gameObject;
-                if (go != null)
-                {
-                    Component[] array = go.gameObject.GetComponentsInChildren(typeof(TankUnity.PackageItem));
-                    Array.Sort(array, new GameObjectNameSort());
-
-                    foreach (Component c in array)
-                    {
-                        JSButton js = new JSButton(c.gameObject);
-                        js.InitHoverSprite("BTN_Hover1", new Vector3(100, 100, 0), new Vector3(0, 40, -1));
-                        jsTab.addItem(js);
-                    }
-                    // The first carried slot is the default target for SetUseGoods.
-                    jsTab.SetDefault(0);
-
-                }
                 this.setType(0);
             }
             if (BuyToPackage)
