@@ -145,8 +145,9 @@ namespace Tests
     }
 
     /// <summary>The gift-pack shop of the gamepad build beside PadDepot's main screen: its tabs, the packs' panel
-    /// (JoyStick.Function.TeGongpanel over SubPanel, its rows) and a pack's contents (LiBaopanel over its SubPanel and
-    /// Buy), opened from the main screen's gift-pack button; then two packs on the first tab.</summary>
+    /// (JoyStick.Function.TeGongpanel over SubPanel, its rows), a pack's contents (LiBaopanel over its SubPanel and
+    /// Buy) and an item's detail (ShopDetailPanel on m_DetailPanel), opened from the main screen's gift-pack button;
+    /// then two packs on the first tab.</summary>
     internal static class PadShop
     {
         public const string S = PadDepot.C + "/ShopUI";
@@ -168,6 +169,8 @@ namespace Tests
                 "link " + S + "\" TankUnity.ShopUIPanel m_ShopLibaoClose " + S + "/m_ShopLibaoObject/CloseButton\"",
                 "link " + S + "\" TankUnity.ShopUIPanel m_BuyButton " + S + "/m_ShopLibaoObject/Buy\"",
                 "add " + S + "/m_ShopObject\" JoyStick.Function.TeGongpanel", "add " + S + "/m_ShopLibaoObject\" JoyStick.Function.LiBaopanel",
+                // an item's detail (ShowDetail(PropData)) and its pad panel, which only B closes
+                "link " + S + "\" TankUnity.ShopUIPanel m_DetailName " + S + "/m_DetailPanel/Name\"", "hide " + S + "/m_DetailPanel\"", "add " + S + "/m_DetailPanel\" JoyStick.Function.ShopDetailPanel",
                 "prefab ui/TeamUI/ShopItem TankUnity.ShopMember", "prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem",
                 "server depot TSM_GIFTPACKAGESHOP_INFO_NEW {\"GiftPackageList\":[{\"giftpackageID\":11,\"giftpackageName\":\"新手礼包\",\"giftpackagePrice\":60,\"CurrencyType\":2,\"BuyTime\":2,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1001,\"itemNum\":5}]},"
                     + "{\"giftpackageID\":12,\"giftpackageName\":\"坦克礼包\",\"giftpackagePrice\":120,\"CurrencyType\":2,\"BuyTime\":1,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1002,\"itemNum\":3}]}]}",
@@ -203,7 +206,8 @@ namespace Tests
                 "add " + A + "\" JoyStick.Depot.ActivityPanel",
                 "server depot TSM_ACTIVE_INIT {\"vecType\":[{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":41,\"drawstatus\":4,\"imgid\":2,\"title\":\"下士\",\"vecitem\":[{\"itemid\":3001,\"itemcount\":5}]},"
                     + "{\"id\":42,\"drawstatus\":2,\"imgid\":3,\"title\":\"中士\"},{\"id\":43,\"drawstatus\":4,\"imgid\":4,\"title\":\"上士\"}]},"
-                    + "{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":51,\"title\":\"停服维护\",\"desc\":\"1,2,今晚停服\"},{\"id\":52,\"title\":\"新版本\",\"desc\":\"a,b,新坦克上线\"}]}]}",
+                    + "{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":51,\"title\":\"停服维护\",\"desc\":\"1,2,今晚停服\"},{\"id\":52,\"title\":\"新版本\",\"desc\":\"a,b,新坦克上线\"}]},"
+                    + "{\"type\":2,\"imgid\":2,\"vecInfo\":[{\"id\":21,\"title\":\"VIP特惠\"}]}]}",
                 "frames 3",
             };
         }
@@ -272,6 +276,40 @@ namespace Tests
                 "add " + D + "/SailPanel\" JoyStick.Function.CangKuSailPanel", "add " + D + "\" JoyStick.Function.DepotPanel",
                 "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"d2\",\"StdItemId\":2002,\"Count\":2}],"
                     + "\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1002,\"Count\":2,\"Position\":1}]}", "frames 3",
+            });
+            return s.ToArray();
+        }
+    }
+
+    /// <summary>
+    /// The buy panel and VIP of the gamepad build: the buy panel's lines (ShopTests.BuyScene, opened by the top bar's Gold)
+    /// with its pad panel BuyGold before its controller (ready when the controller fills the lists on enable) and
+    /// the lists ItemPanel, ItemPanel1 it scrolls; the activity window (PadActivity) with its VIP page active2:
+    /// VIPUIPanel and the pad's VipPanel over VIP_UI(Clone) (Vip, VipUI), the yes/no prompt (PanelYesNo) and the
+    /// refill/upgrade dialog UpGrade (VipUpGradeUI, OnBtnClose, VipUpGradePanel).
+    /// </summary>
+    internal static class PadVip
+    {
+        public const string V = PadActivity.A + "/mContentOb/active2", U = V + "/VIP_UI(Clone)";
+
+        public static string[] Scene()
+        {
+            const string Controller = "add " + PadDepot.C + "/BuyPanel\" TankUnity.BuyPanelController";
+            List<string> s = PadBag.Lines(ShopTests.BuyScene.Replace(Controller, "add " + PadDepot.C + "/BuyPanel\" JoyStick.Depot.BuyGold\n" + Controller)).ToList();
+            foreach (string list in new[] { "ItemPanel", "ItemPanel1" })
+            {
+                s.AddRange(new[] { "UIPanel", "UIDraggablePanel" }.Select(t => "add " + PadDepot.C + "/BuyPanel/" + list + "\" " + t));
+            }
+            s.AddRange(new[]
+            {
+                "hide " + V + "\"", "add " + U + "/Card\" TankUnity.VipItemUI", "add " + U + "/YesNo\" TankUnity.PanelYesUI", "add " + U + "\" TankUnity.Vip",
+                "link " + U + "\" TankUnity.Vip mVipItemPrefab " + U + "/Card\"", "link " + U + "\" TankUnity.Vip mPanelYesUI " + U + "/YesNo\"",
+                "add " + U + "\" TankUnity.VipUI", "link " + U + "\" TankUnity.Vip mVipUI " + U + "\"", "hide " + U + "/YesNo\"",
+                "hide " + V + "/UpGrade\"", "add " + V + "/UpGrade\" TankUnity.VipUpGradeUI", "add " + V + "/UpGrade/Close\" TankUnity.OnBtnClose",
+                "add " + V + "\" TankUnity.VIPUIPanel", "add " + U + "/YesNo\" JoyStick.Depot.Activity.PanelYesNo",
+                "add " + V + "/UpGrade\" JoyStick.Depot.Activity.VipUpGradePanel", "add " + V + "\" JoyStick.Depot.Activity.VipPanel",
+                "server depot TSM_ROOM_SHOP_CURRENCYPACK {\"packs\":[{\"id\":1,\"name\":\"小袋银币\",\"price\":10},{\"id\":2,\"name\":\"大袋银币\",\"price\":50}]}",
+                "server depot TSM_VIP_INFO {\"viplv\":0}", "frames 3",
             });
             return s.ToArray();
         }
@@ -385,6 +423,12 @@ namespace Tests
             Assert.IsType<JoyStick.Function.LiBaopanel>(Pad.Top);
             Assert.Equal("灭火器", Lobby.Text(contents + "/SubPanel/1000000/Name"));
             Assert.True(Pad.Focused(contents + "/Buy"));
+            // down: its item; A: the item's detail (ShopDetailPanel), which B closes; up: the buy button again
+            mPad.Keys(Pad.Down, Pad.A);
+            Assert.IsType<JoyStick.Function.ShopDetailPanel>(Pad.Top);
+            Assert.Equal("灭火器", Lobby.Text(PadDepot.At(PadShop.S) + "/m_DetailPanel/Name"));
+            mPad.Keys(Pad.B, Pad.Up);
+            Assert.IsType<JoyStick.Function.LiBaopanel>(Pad.Top);
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_GIFTPACKAGESHOP_BUY {\"giftpackageID\":12}"));
             // the contents closed with the purchase; B on the packs closes the shop
@@ -465,6 +509,41 @@ namespace Tests
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ITEM_USE {\"ItemID\":\"d2\",\"Num\":1,\"Pack\":0}"));
             mPad.Keys(Pad.B);
             Assert.False(EngineHost.FindPath(storage).activeSelf);
+            ShopTests.Reset();
+        }
+
+        [Fact]
+        public void TheBuyPanelAndVipAreWorkedWithThePad()
+        {
+            ShopTests.Reset();
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadActivity.Scene()).Concat(PadVip.Scene()).ToArray());
+            // right twice: Gold opens the buy panel on the silver packs; right, A buys the big bag; Y: ignored; B closes
+            mPad.Keys(Pad.Right, Pad.Right, Pad.A, Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROOM_SHOP_BUY_CURRENCY {\"id\":2}"));
+            mPad.Keys(Pad.Y);
+            Assert.IsType<JoyStick.Depot.BuyGold>(Pad.Top);
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadDepot.C) + "/BuyPanel").activeSelf);
+
+            // the activity window on a notice; RB: its VIP page; A: the yes/no prompt, A: yes
+            string top = PadDepot.At(PadVip.U) + "/2_Panel/1_Context/1_Top/", upgrade = PadDepot.At(PadVip.V) + "/UpGrade/2_Context/";
+            mPad.Run("server depot TSM_NoticeInit {\"id\":52}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.ActivityPanel);
+            mPad.Keys(Pad.RB, Pad.A);
+            Assert.IsType<JoyStick.Depot.Activity.PanelYesNo>(Pad.Top);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_VIP_OPERATION {\"operation\":1}"));
+
+            // VIP1: A opens the refill dialog, down to its button, A refills; down, A: the upgrade dialog on its button; X: ignored; A upgrades
+            mPad.Run("server depot TSM_VIP_INFO {\"viplv\":1,\"lefttime\":345600}");
+            mPad.Scene.WaitFor(() => Pad.Focused(top + "4_Full_Vip"));
+            mPad.Keys(Pad.A, Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_VIP_OPERATION {\"operation\":2}"));
+            mPad.Keys(Pad.Down, Pad.A);
+            Assert.True(Pad.Focused(upgrade + "3_BeVip"));
+            mPad.Keys(Pad.X, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_VIP_OPERATION {\"operation\":3}"));
             ShopTests.Reset();
         }
     }

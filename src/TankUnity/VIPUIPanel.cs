@@ -6,7 +6,8 @@ namespace TankUnity
     /// VIP 面板（VipOpenUI.mCenter）。OnClickVipBtn 的按钮只发游戏消息：打开 331（主界面的 335 由
     /// DepotUIDataUpdate 转来）、关闭 332、VIP 特权左翻 333、右翻 334。面板关着也要收到打开的消息，
     /// 所以它在 Awake 注册、销毁时才注销。面板里的 VipUI 和补满/升级对话框 VipUpGradeUI 自己只注销，
-    /// 打开面板时由这里注册。mActivityAwardDetail 是面板中奖励物品的详细（OnClickVipBtn 的 Close 关它）。
+    /// 面板显示时由这里注册（自己的打开消息，或手柄版活动界面的 VIP 页签显示它）。
+    /// mActivityAwardDetail 是面板中奖励物品的详细（OnClickVipBtn 的 Close 关它）。
     /// </summary>
     public class VIPUIPanel : MonoBehaviour, IUIUpdate
     {
@@ -27,6 +28,11 @@ namespace TankUnity
         {
             GameManager.UnRegisterUIUpdateObserver(this);
             mActivityAwardDetail = null;
+        }
+
+        void OnEnable()
+        {
+            OpenVIPUI(false);
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ namespace TankUnity
                 if (nOpType == 2)
                 {
                     //< 补满
-                    gameObject.SetActive(true); 
+                    // 按钮换好后才显示：手柄面板（VipUpGradePanel）显示时按当时显示着的按钮取焦点
                     if (mFullVip)
                     {
                         mFullVip.gameObject.SetActive(true); 
@@ -175,6 +175,7 @@ namespace TankUnity
                     {
                         mTitle.text = "[f4b620]" + Str.L("VIP补满"); 
                     }
+                    gameObject.SetActive(true); 
                 }
                 else if (nOpType == 3)
                 {
@@ -183,7 +184,6 @@ namespace TankUnity
 						activityPanel.EnableObject(false);
 					}
                     //< 升级
-                    gameObject.SetActive(true); 
                     if (mFullVip)
                     {
                         mFullVip.gameObject.SetActive(false); 
@@ -208,6 +208,7 @@ namespace TankUnity
                     {
                         mTitle.text = "[f4b620]" + Str.L("VIP升级"); 
                     }
+                    gameObject.SetActive(true); 
                 }
             }
         }
