@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TankUnity;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -155,6 +157,22 @@ namespace Tests
             mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}",
                 () => mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
             Assert.NotEqual("Bea", mDepot.Text("RoleInfoDialog/MingChengObject/MingChengLable"));
+        }
+
+        [Fact]
+        public void ALateCountOrScoreAfterTheDissolveLeavesTheSquadPageAlone()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Server("67:21", () => TeamPanelController.sData == null);
+            List<string> errors = new List<string>();
+            Action<string, LogType> logged = (text, type) => { if (type == LogType.Error) errors.Add(text); };
+            Debug.LogWritten += logged;
+            mDepot.Run("server depot TSM_CORPS_UPDATE_POINT {\"point\":88}\nserver depot TSM_CORPS_UPDATE_NUMBER {\"number\":3}");
+            mDepot.Server(CorpsDepot.CONFIG.Replace(":20}", ":30}"), () => TeamPanelTotalController.sConfig.limit_number == 30);
+            Debug.LogWritten -= logged;
+            Assert.Empty(errors);
+            Assert.True(mDepot.Active("Social/mNotTeamPanel"));
         }
 
         [Fact]

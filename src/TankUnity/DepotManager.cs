@@ -1200,10 +1200,10 @@ namespace TankUnity
                     UpdateUIInfo.sZhanDuiNameSeted = false;
                     TeamPanelTotalController.OpenPanel();
                     break;
-                //人数、积分、排名：战队界面的标签也跟着改（273 的 1、2、3）
-                case 1: FightTeamManager.Update_Number(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_NUMBER); DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 1); break;
-                case 2: FightTeamManager.Updata_Point(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_POINT); DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 2); break;
-                case 3: FightTeamManager.Updata_Rank(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_RANK); DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 3); break;
+                //人数、积分、排名：战队界面的标签也跟着改（273 的 1、2、3）；没有战队（已解散）时管理器不收，界面也不改
+                case 1: FightTeamManager.Update_Number(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_NUMBER); if (FightTeamManager.Corps_Update_All_Obj != null) DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 1); break;
+                case 2: FightTeamManager.Updata_Point(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_POINT); if (FightTeamManager.Corps_Update_All_Obj != null) DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 2); break;
+                case 3: FightTeamManager.Updata_Rank(Obj as PROTO_CORPS.TSM_CORPS_UPDATE_RANK); if (FightTeamManager.Corps_Update_All_Obj != null) DepotMessage.SendGameMessage((int)GameMessageEvent.UI_Update_Team, 3); break;
                 case 14:
                     {
                         PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_GAME_STATE Data = Obj as PROTO_CORPS.TSM_CORPS_UPDATE_MEMBER_GAME_STATE;
