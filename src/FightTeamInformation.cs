@@ -177,10 +177,15 @@ public class FightTeamInformation : MonoBehaviour, IFightTeamDataInterface
     }
 
     /// <summary>
-    /// 含有屏蔽字的公告不发；修改成功后 FightTeamManager 关掉对话框。
+    /// 空白或含有屏蔽字的公告不发；修改成功后 FightTeamManager 关掉对话框。
     /// </summary>
     private void SendAnnouncement(string Text)
     {
+        if (Text.Trim().Length == 0)
+        {
+            DepotMessage.SendGameMessage(211, FightTeamlanguage.GetResource("qingshurugonggaoxinxi"));
+            return;
+        }
         if (TrieFilter.Instance().Replace(Text, '*') != Text)
         {
             DepotMessage.SendGameMessage(211, FightTeamlanguage.GetResource("feifagonggao"));

@@ -131,8 +131,9 @@ namespace Tests
             Assert.Equal("[a0b9cd]确定将队员Bob踢出战队？", mDepot.Text("FightTeamMessageBox/Message1"));
             mDepot.Run("tap FightTeamMessageBox/Cancel\nframes 5");
             Assert.False(mDepot.Scene.Received("depot", "67:4"));
-            // an announcement with a filtered word is not sent; one the server refuses keeps the dialog
-            mDepot.Run("tap TeamInformation/AnnouncementButton\ntype AnnouncementDialog/Input 操你\ntap AnnouncementDialog/Confirm\nframes 5");
+            // a blank announcement or one with a filtered word is not sent; one the server refuses keeps the dialog
+            mDepot.Run("tap TeamInformation/AnnouncementButton\ntap AnnouncementDialog/Confirm\ntype AnnouncementDialog/Input 操你\ntap AnnouncementDialog/Confirm\nframes 5");
+            Assert.Contains("请输入公告信息", mDepot.Tips);
             Assert.Contains("公告内容含有非法字符,请重新输入", mDepot.Tips);
             Assert.False(mDepot.Scene.Received("depot", "67:12"));
             mDepot.Server("TSM_CORPS_COMMOND_MESSAGE {\"message\":\"x\",\"result\":1}", () => mDepot.Tips.Contains("修改公告失败"));
