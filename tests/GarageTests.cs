@@ -452,7 +452,8 @@ namespace Tests
         [Fact]
         public void EvolvingRaisesTheTankTier()
         {
-            mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]}," + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
+            mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]},{\"Id\":\"t5\",\"StdID\":22003,\"IntensifyStar\":90,\"Parts\":[]},"
+                + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
             mGarage.AddDepotSummary();
             mGarage.AddResearch();
             string info = GarageScene.Cam + "/InfoPanelUI";
@@ -477,6 +478,13 @@ namespace Tests
             Assert.Equal("shengjie_disable", mGarage.Sprite(info + "/EvolutionPanel/Contents/Bottm/EvolutionButton/EvolutionButtonBackground"));
             mGarage.Run("tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
             Assert.False(mGarage.Active(GarageScene.Cam + "/SecondConfirm"));
+            // its page keeps the entry hidden; the second tank (虎式, tier 0) can afford its tier I and evolves
+            mGarage.OpenCard(2, 1);
+            Assert.False(mGarage.Active(GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton"));
+            mGarage.OpenCard(1, 1);
+            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradeButton\"",
+                "tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"", "tap " + GarageScene.Cam + "/SecondConfirm/ConfirmButton\"");
+            mGarage.Sent("TCM_TANK_EVOLUTION {\"TankId\":\"t5\"}");
         }
 
         [Fact]

@@ -2207,10 +2207,10 @@ namespace TankUnity
 
         public static bool CheckEvolutionCondition(uint m_CurTankEvolutionStdId, int m_CurTankEvolutionLevel)
         {
-            // The next level is the stored current level plus one. Exp is checked first, then the
+            // The next level is the given current level plus one. Exp is checked first, then the
             // currency chosen by mIsOpenValue (5, 6 or 7; any other value fails), then the
             // material count, then the star level.
-            int NextLevel = CurTankEvolutionLevel + 1;
+            int NextLevel = m_CurTankEvolutionLevel + 1;
             DataTankEvolution data = GetDataTankEvolution(m_CurTankEvolutionStdId.ToString(), NextLevel);
             uint UseItemCount = 0;
             if (data != null)
@@ -2331,8 +2331,9 @@ namespace TankUnity
             string key = mStdId + "+" + 1;
             if (s_TankEvolution.ContainsKey(key))
             {
-                // The std id is passed where GetCurTankEvolutionLevel compares against tank Id.
-                mCurEvolution = GetCurTankEvolutionLevel(mStdId.ToString());
+                // The tier of the first owned tank with this std id, as CheckMoreThan4Start reads its stars.
+                PROTO_TANK.TCltTankInfo tank = TankNetDataHolder.sTanks.Find(t => t.StdID == mStdId);
+                mCurEvolution = tank == null ? 0 : (int)tank.EvolutionLevel;
                 if (!CheckMoreThan4Start(mStdId)) 
                 {
                     return false;
