@@ -277,6 +277,19 @@ namespace Tests
         }
 
         [Fact]
+        public void MyLeaguesCurrentRewardOfSeveralItemsFillsTheCurrentSlot()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Run("add League/RealPanel TankUnity.LeagueUIPanel\nadd League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nframes 2");
+            mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":11}", () => true);
+            mDepot.Run("server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}");
+            mDepot.Got("68:13 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ID {\"order\":11}");
+            string slot = "League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn/Background";
+            mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":11,\"item\":[{\"id\":1001,\"number\":3},{\"id\":2001,\"number\":1}]}",
+                () => GameObject.Find(slot).GetComponent<UISprite>().spriteName == "Packs");
+        }
+
+        [Fact]
         public void LineUpAndLookUpRefusals()
         {
             mDepot = new CorpsDepot();

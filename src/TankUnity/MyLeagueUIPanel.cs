@@ -1430,8 +1430,8 @@ namespace TankUnity
             else if (m_GiftID.item.Count > 1)
             {
                 // A gift with several items shows a generic pack icon and hides the count label.
-                // Here the order is compared with the raw count, not with CountCurStage of it.
-                if (m_CurStageCount == m_CurStageCount1)
+                // Its order is matched as the single-item gift's is.
+                if (CountCurStage(m_CurStageCount) == m_CurStageCount1)
                 {
                     DefaultJiangLiDisplay(DangQianJiangLi, "Packs");
                     m_GiftIDCur = m_GiftID;
