@@ -255,13 +255,16 @@ namespace Tests
             mScene.Run("server depot TSM_ROOM_UPDATE_SILVER {\"Silver\":4200}", "server depot TSM_GOLD_UPDATE {\"Gold\":90}",
                 "server depot TSM_ROOM_UPDATE_LEVEL {\"Level\":4,\"Rank_Name\":\"Corporal\",\"upgrade_exp\":800}",
                 "server depot TSM_ROOM_UPDATE_KILLCOUNT {\"KillCount\":25,\"OneKillCount\":6}",
-                "server depot TSM_VIP_INFO {\"viplv\":0}");
+                "server depot TSM_ROOM_UPDATE_LASTFIGHTTIME {\"LastFightTime\":\"05-02 21:30\"}", "server depot TSM_VIP_INFO {\"viplv\":0}");
             mScene.WaitFor(() => TankNetDataHolder.sVipLv == 0 && Lobby.Text(Lobby.Info + "/KillCount") == "25");
             Assert.Equal("Corporal", Lobby.Text(Lobby.Info + "/RankName"));
             Assert.Equal("120/800", Lobby.Text(Lobby.Info + "/Exp"));
             Assert.Equal("25", Lobby.Text(Lobby.Info + "/KillCount"));
             mScene.Run("tap " + Lobby.Info + "/Back");
             Assert.Equal("4200", Lobby.Text(Lobby.D + "/m_SiverValue_UILabel"));
+            // reopened, the record keeps the last fight's time the server updated
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head");
+            Assert.Equal("05-02 21:30", Lobby.Text(Lobby.Info + "/LastFightTime"));
             Assert.Equal("90", Lobby.Text(Lobby.D + "/m_GoldValue_UILabel"));
             Assert.Equal("200", EngineHost.FindPath(Lobby.D + "/mRankLogo").GetComponent<UISprite>().spriteName);
             Assert.Equal("vip_grey", EngineHost.FindPath(Lobby.D + "/mVipSprite").GetComponent<UISprite>().spriteName);

@@ -622,6 +622,7 @@ namespace TankUnity
                     }
                     else if (Msg.mCmd == 36)
                     {
+                        m_LastFightTime = (string)Msg.mObj;
                         if (GameInfoUI.mIns)
                         {
                             string a_LastFightTime = (string)Msg.mObj;
