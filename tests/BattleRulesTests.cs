@@ -148,6 +148,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AnEnemysBuffTakenOffAndGivenAgainShowsAgain()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            Func<bool> burning = () => EngineHost.FindPath("RemoteTank_Ann").GetComponentsInChildren<Transform>().Any(t => t.name == "fx_fire(Clone)");
+            mBattle.Run("server arena TSM_VIEW_ADDBUFF {\"objid\":1,\"buff\":{\"id\":9,\"stdid\":3}}");
+            mBattle.Until(burning);
+            mBattle.Run("server arena TSM_VIEW_DELBUFF {\"objid\":1,\"id\":9}");
+            mBattle.Until(() => !burning());
+            mBattle.Run("server arena TSM_VIEW_ADDBUFF {\"objid\":1,\"buff\":{\"id\":9,\"stdid\":3}}");
+            mBattle.Until(burning);
+        }
+
+        [Fact]
         public void ThePlayersOwnTankAndHpFollowOnlyTheMessagesMeantForHim()
         {
             mBattle = new BattleScene();

@@ -170,6 +170,7 @@ namespace TankUnity
                 {
                     BufferIndexer lPair = mBuffers[BufferID];
                     lPair.mController.ShowBufferParticles(lPair.mPartileTemplate, false, true, BufferID);
+                    mBuffers.Remove(BufferID);
 
                     //新甘蓝
                     int _ganranLevel = 0;
@@ -189,8 +190,7 @@ namespace TankUnity
                     }
                     else
                     {
-                        // For any other Std this returns before Remove, so the entry stays in
-                        // mBuffers and a later enable with the same ID is skipped.
+                        // Any other Std has no infection effect to hide.
                         return;
                     }
 
@@ -200,7 +200,6 @@ namespace TankUnity
                     }
 
 
-                    mBuffers.Remove(BufferID);
                 }
             }
         }
