@@ -162,6 +162,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ACancelledCaptureBarOrCountdownStaysCancelled()
+        {
+            mBattle = new BattleScene();
+            string way = BattleScene.UI + "/Information/1_Center/Way_2/Text", camp = BattleScene.UI + "/Information/0_Top/Camp_UI";
+            mBattle.Run("add " + way + "/Label UILabel", "link " + BattleScene.UI + "/Information TankUnity.UIInformation mWay_2_Text " + way);
+            mBattle.Spawn();
+            // a late pause of the cancelled capture bar does not bring it back
+            mBattle.Run("server arena TSM_COMMON_COUNTDOWN {\"ID\":6,\"TimeCount\":20,\"TimeTotal\":30}", "server arena TSM_COMMON_CANCEL {\"ID\":6}",
+                "server arena TSM_COMMON_TIME_PAUSE {\"ID\":6}", "server arena TSM_COMMON_COUNTDOWN {\"ID\":10,\"Msg\":\"(TIME)\",\"TimeCount\":10,\"TimeTotal\":10}");
+            mBattle.Until(() => mBattle.Text(way + "/Label") == "10");
+            Assert.False(mBattle.Active(camp));
+            // the cancelled countdown does not write over the next notice; a new capture shows its bar
+            mBattle.Run("server arena TSM_COMMON_CANCEL {\"ID\":10}", "server arena TSM_COMMON_COUNTDOWN {\"ID\":11,\"Msg\":\"开战！\",\"TimeCount\":3,\"TimeTotal\":3}",
+                "server arena TSM_COMMON_COUNTDOWN {\"ID\":6,\"TimeCount\":25,\"TimeTotal\":30}");
+            mBattle.Until(() => mBattle.Active(camp + "/3_camp_time"));
+            float start = Time.realtimeSinceStartup;
+            mBattle.Until(() => Time.realtimeSinceStartup - start > 1.2f);
+            Assert.Equal("开战！", mBattle.Text(way + "/Label"));
+        }
+
+        [Fact]
         public void ThePlayersOwnTankAndHpFollowOnlyTheMessagesMeantForHim()
         {
             mBattle = new BattleScene();

@@ -970,7 +970,7 @@ namespace TankUnity
                 tween.gameObject.SetActive(false);
                 mCampUI.SetActive(false);
                 tween.Clear();
-                mTweenUIs.Remove(tween);
+                mTweenUIs.Remove(mID);
 
                 return;
             }
@@ -1021,10 +1021,11 @@ namespace TankUnity
                     mCampUI.SetActive(true);
 
                     // The first capture start creates the progress tween with the elapsed time
-                    // (TimeTotal - TimeCount). A later start for the same ID resumes the stored
-                    // tween instead of creating another.
+                    // (TimeTotal - TimeCount) and shows it (a cancel hid it). A later start for the
+                    // same ID resumes the stored tween instead of creating another.
                     mTween = TweenScroll.Begin(mCampTimeUI, null, TimeTotal, TimeTotal - TimeCount, mSliderUI);
                     mTweenUIs.Add(mID, mTween);
+                    mTween.gameObject.SetActive(true);
                 }
                 else
                 {
@@ -1046,6 +1047,7 @@ namespace TankUnity
 
                     mTween = TweenScroll.Begin(mCampTimeUI, null, TimeTotal, TimeTotal - TimeCount, mSliderUI);
                     mTweenUIs.Add(mID, mTween);
+                    mTween.gameObject.SetActive(true);
                 }
                 else
                 {
@@ -1190,6 +1192,12 @@ namespace TankUnity
                 }
             }
             Transform mT = (Transform)mHash[mId];
+            // 取消的倒计时停下，不再写到复用这个标签的下一条提示上
+            TweenTimer mTimer = mT.GetComponentInChildren<TweenTimer>();
+            if (mTimer != null)
+            {
+                mTimer.enabled = false;
+            }
             mT.gameObject.SetActive(false);
             mHash.Remove(mId);
             mList.Remove(mT);
