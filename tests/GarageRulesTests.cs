@@ -75,7 +75,8 @@ namespace Tests
 
             mGarage.Run("tap " + gold);
             Assert.Equal("KV-2", mGarage.Text(TreeCard(0) + "/NameLabel"));
-            Assert.False(mGarage.Active(TreeCard(1)));
+            Assert.Equal("T-34-85", mGarage.Text(TreeCard(1) + "/NameLabel"));
+            Assert.False(mGarage.Active(TreeCard(2)));
             Assert.Equal(5, PlayerPrefs.GetInt(GlobalConfig.Research_LastTime));
         }
 

@@ -78,6 +78,7 @@ namespace Tests
             OnClickPaintTag.sType = 0;
             GlobalNetDataHolder.sRoomCodeVersion = string.Empty;
             TankNetDataHolder.sAcvivityOpenByVip = false;
+            TankNetDataHolder.sActivityOpenByShouchong = false;
             Array.Clear(DataManager.CurUseMember);
         }
 
@@ -385,6 +386,23 @@ namespace Tests
             mGarage.Run("tap " + bottom + "OpenVipButton\"");
             mGarage.Sent("60:2");
             Assert.True(TankNetDataHolder.sAcvivityOpenByVip);
+        }
+
+        [Fact]
+        public void TheFirstRechargeTanksActivityButtonClosesResearchAndAsksForTheActivities()
+        {
+            mGarage = new GarageScene(GarageScene.TankT1 + ",{\"Id\":\"t5\",\"StdID\":22003}");
+            mGarage.AddResearch();
+            string bottom = GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/", gold = GarageScene.Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/G\"";
+            mGarage.Run("add " + bottom + "ActiveButton\" TankUnity.OnClickTankInfoGoActive", "add " + gold + " TankUnity.OnClickTankCoutry");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "m_GoActiveButton", bottom + "ActiveButton");
+            // T-34-85 (65), given only by the first recharge, once a level-4 tank is owned
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/ResearchBtn\"", "tap " + gold, "tap " + GarageScene.Tree + "/Tank1\"");
+            Assert.Equal("获取条件", mGarage.Text(GarageScene.Dev + "/m_DevTitle"));
+            mGarage.Run("tap " + bottom + "ActiveButton\"");
+            mGarage.Sent("60:2");
+            Assert.False(mGarage.Active(GarageScene.Research));
+            Assert.True(TankNetDataHolder.sActivityOpenByShouchong);
         }
 
         [Fact]
