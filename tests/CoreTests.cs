@@ -40,6 +40,8 @@ namespace Tests
         {
             Directory.CreateDirectory(mDataPath);
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", mDataPath);
+            // a new player: no tech cooldown left counting by an earlier garage (its 1002/145 each second)
+            TankNetDataHolder.sTankCoolDown = null;
             mStart = new Example.Start(mOut);
             mStart.Boot();
             EngineHost.FrameMilliseconds = 5;
@@ -89,6 +91,7 @@ namespace Tests
             WaitFor(() => Received("depot", "gateway handshake done"));
             mStart.Run("server depot TSM_ROOM_LOGIN2OK {\"loginuserkey\":\"k1\"}");
             WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
+            TankNetDataHolder.sPlayer = null;
             mStart.Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\"}}");
             WaitFor(() => TankNetDataHolder.sPlayer != null && TankNetDataHolder.sPlayer.Name == "Tom");
         }
