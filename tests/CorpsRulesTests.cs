@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TankUnity;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -129,8 +131,9 @@ namespace Tests
             Assert.Equal("[a0b9cd]确定将队员Bob踢出战队？", mDepot.Text("FightTeamMessageBox/Message1"));
             mDepot.Run("tap FightTeamMessageBox/Cancel\nframes 5");
             Assert.False(mDepot.Scene.Received("depot", "67:4"));
-            // an announcement with a filtered word is not sent; one the server refuses keeps the dialog
-            mDepot.Run("tap TeamInformation/AnnouncementButton\ntype AnnouncementDialog/Input 操你\ntap AnnouncementDialog/Confirm\nframes 5");
+            // a blank announcement or one with a filtered word is not sent; one the server refuses keeps the dialog
+            mDepot.Run("tap TeamInformation/AnnouncementButton\ntap AnnouncementDialog/Confirm\ntype AnnouncementDialog/Input 操你\ntap AnnouncementDialog/Confirm\nframes 5");
+            Assert.Contains("请输入公告信息", mDepot.Tips);
             Assert.Contains("公告内容含有非法字符,请重新输入", mDepot.Tips);
             Assert.False(mDepot.Scene.Received("depot", "67:12"));
             mDepot.Server("TSM_CORPS_COMMOND_MESSAGE {\"message\":\"x\",\"result\":1}", () => mDepot.Tips.Contains("修改公告失败"));
@@ -155,6 +158,22 @@ namespace Tests
             mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}",
                 () => mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
             Assert.NotEqual("Bea", mDepot.Text("RoleInfoDialog/MingChengObject/MingChengLable"));
+        }
+
+        [Fact]
+        public void ALateCountOrScoreAfterTheDissolveLeavesTheSquadPageAlone()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.SquadOfWolves();
+            mDepot.Server("67:21", () => TeamPanelController.sData == null);
+            List<string> errors = new List<string>();
+            Action<string, LogType> logged = (text, type) => { if (type == LogType.Error) errors.Add(text); };
+            Debug.LogWritten += logged;
+            mDepot.Run("server depot TSM_CORPS_UPDATE_POINT {\"point\":88}\nserver depot TSM_CORPS_UPDATE_NUMBER {\"number\":3}");
+            mDepot.Server(CorpsDepot.CONFIG.Replace(":20}", ":30}"), () => TeamPanelTotalController.sConfig.limit_number == 30);
+            Debug.LogWritten -= logged;
+            Assert.Empty(errors);
+            Assert.True(mDepot.Active("Social/mNotTeamPanel"));
         }
 
         [Fact]
@@ -255,6 +274,19 @@ namespace Tests
                 () => !mDepot.Active("L/RealPanel/LeagueTeam/NoAward"));
             Assert.True(mDepot.Active("L/RealPanel/LeagueTeam/Award"));
             mDepot.Got("68:14 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ORDER {\"rank\":4}");
+        }
+
+        [Fact]
+        public void MyLeaguesCurrentRewardOfSeveralItemsFillsTheCurrentSlot()
+        {
+            mDepot = new CorpsDepot();
+            mDepot.Run("add League/RealPanel TankUnity.LeagueUIPanel\nadd League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nframes 2");
+            mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":11}", () => true);
+            mDepot.Run("server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}");
+            mDepot.Got("68:13 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ID {\"order\":11}");
+            string slot = "League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn/Background";
+            mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":11,\"item\":[{\"id\":1001,\"number\":3},{\"id\":2001,\"number\":1}]}",
+                () => GameObject.Find(slot).GetComponent<UISprite>().spriteName == "Packs");
         }
 
         [Fact]

@@ -82,6 +82,7 @@ namespace Tests
             OnClickPaintTag.sType = 0;
             GlobalNetDataHolder.sRoomCodeVersion = string.Empty;
             TankNetDataHolder.sAcvivityOpenByVip = false;
+            TankNetDataHolder.sActivityOpenByShouchong = false;
             Array.Clear(DataManager.CurUseMember);
         }
 
@@ -433,6 +434,23 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFirstRechargeTanksActivityButtonClosesResearchAndAsksForTheActivities()
+        {
+            mGarage = new GarageScene(GarageScene.TankT1 + ",{\"Id\":\"t5\",\"StdID\":22003}");
+            mGarage.AddResearch();
+            string bottom = GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/", gold = GarageScene.Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/G\"";
+            mGarage.Run("add " + bottom + "ActiveButton\" TankUnity.OnClickTankInfoGoActive", "add " + gold + " TankUnity.OnClickTankCoutry");
+            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "m_GoActiveButton", bottom + "ActiveButton");
+            // T-34-85 (65), given only by the first recharge, once a level-4 tank is owned
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/ResearchBtn\"", "tap " + gold, "tap " + GarageScene.Tree + "/Tank1\"");
+            Assert.Equal("获取条件", mGarage.Text(GarageScene.Dev + "/m_DevTitle"));
+            mGarage.Run("tap " + bottom + "ActiveButton\"");
+            mGarage.Sent("60:2");
+            Assert.False(mGarage.Active(GarageScene.Research));
+            Assert.True(TankNetDataHolder.sActivityOpenByShouchong);
+        }
+
+        [Fact]
         public void GarageSlotsTakeATankBuyASlotAndSell()
         {
             mGarage = new GarageScene(GarageScene.TankT1 + "," + GarageScene.TankT2 + ",{\"Id\":\"t3\",\"StdID\":30003}");
@@ -497,7 +515,8 @@ namespace Tests
         [Fact]
         public void EvolvingRaisesTheTankTier()
         {
-            mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]}," + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
+            mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]},{\"Id\":\"t5\",\"StdID\":22003,\"IntensifyStar\":90,\"Parts\":[]},"
+                + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
             mGarage.AddDepotSummary();
             mGarage.AddResearch();
             string info = GarageScene.Cam + "/InfoPanelUI";
@@ -516,6 +535,13 @@ namespace Tests
             Assert.Equal("shengjie_disable", mGarage.Sprite(info + "/EvolutionPanel/Contents/Bottm/EvolutionButton/EvolutionButtonBackground"));
             mGarage.Run("tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
             Assert.False(mGarage.Active(GarageScene.Cam + "/SecondConfirm"));
+            // its page keeps the entry hidden; the second tank (虎式, tier 0) can afford its tier I and evolves
+            mGarage.OpenCard(2, 1);
+            Assert.False(mGarage.Active(GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton"));
+            mGarage.OpenCard(1, 6);
+            mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton\"", "tap " + info + "/mUpgradeButton\"",
+                "tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"", "tap " + GarageScene.Cam + "/SecondConfirm/ConfirmButton\"");
+            mGarage.Sent("TCM_TANK_EVOLUTION {\"TankId\":\"t5\"}");
         }
 
         [Fact]
