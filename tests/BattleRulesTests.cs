@@ -198,12 +198,12 @@ namespace Tests
             string panel = "UI Root (2D)/Camera/ZhanBaoPanel/";
             mBattle.Run("server depot TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"44\",\"eType\":2}]}",
                 "server depot TSM_BATTLEREPORT {\"Rows\":[{\"Fields\":[{\"ID\":0,\"Value\":\"20001\"},{\"ID\":1,\"Value\":\"44\"},{\"ID\":2,\"Value\":\"Bob\"}]}]}");
-            mBattle.Until(() => (object)EngineHost.FindPath(panel + "ListPanel/Grid/ZhanBaoItem_0") != null);
+            mBattle.Until(() => (object)EngineHost.FindPath(panel + "ZhanBaoList/ZhanBaoListPanel/Grid/ZhanBaoItem_0") != null);
             Assert.Equal("", mBattle.Text(panel + "Simple/Field_2"));
             Assert.Null((object)EngineHost.FindPath("ShowZhanBaoTank/CurZhanBaoTank"));
 
-            mBattle.Run("tap " + panel + "ListButton", "frames 2", "tap " + panel + "ListPanel/Grid/ZhanBaoItem_0/AddFriend", "frames 2",
-                "tap " + panel + "Social/UpPanle/AddFriend", "frames 5");
+            mBattle.Run("tap " + panel + "ListButton", "frames 2", "tap " + panel + "ZhanBaoList/ZhanBaoListPanel/Grid/ZhanBaoItem_0/AddFriend", "frames 2",
+                "tap " + panel + "Social/UpPanle/2JiaYouButton", "frames 5");
             Assert.Empty(mBattle.Login.Seen("depot", "TCM_FRIEND_APPEND"));
             Assert.False(mBattle.Active(panel + "Social/UpPanle"));
         }

@@ -125,33 +125,40 @@ namespace Tests
             "part tanks/10003/10003 tank_CheShen/tank_PaoTa/FX_D001",
             "part tanks/12005/12005 tank_CheShen/tank_PaoTa/FX_D001",
             "add UI Root (2D)/Camera/MainUI TankUnity.DepotUIDataUpdate",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Row/Field_2 UILabel",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Row TankUnity.ZhanBaoGeRenInfo",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Row/AddFriend TankUnity.OnClickZhaoBaoItemAddFriend",
-            "hide UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Row",
-            "object UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Grid",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Grid UIGrid",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/Field_2 UILabel",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row TankUnity.ZhanBaoGeRenInfo",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/AddFriend TankUnity.OnClickZhaoBaoItemAddFriend",
+            "hide UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel UIDraggablePanel",
+            "object UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid UIGrid",
+            "set UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid UIGrid maxPerLine 1",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Scrol UIScrollBar",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/GeRenXinXiButton TankUnity.ZhanBaoGeRenInfo",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Field_2 UILabel",
             "add UI Root (2D)/Camera/ZhanBaoPanel/GeRen/Field_3 UILabel",
             "add UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI",
             "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_SimplePanel UI Root (2D)/Camera/ZhanBaoPanel/Simple",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListPanel UI Root (2D)/Camera/ZhanBaoPanel/ListPanel",
+            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListPanel UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList",
             "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_GeRenPanel UI Root (2D)/Camera/ZhanBaoPanel/GeRen",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListItem UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Row",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListGrid UI Root (2D)/Camera/ZhanBaoPanel/ListPanel/Grid",
-            "hide UI Root (2D)/Camera/ZhanBaoPanel/ListPanel",
+            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListItem UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row",
+            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListGrid UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid",
+            "hide UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList",
             "hide UI Root (2D)/Camera/ZhanBaoPanel/GeRen",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ListButton OnClickZhanBaoInfo",
             "link UI Root (2D)/Camera/ZhanBaoPanel/ListButton OnClickZhanBaoInfo ZhanBaoPanel UI Root (2D)/Camera/ZhanBaoPanel",
             "set UI Root (2D)/Camera/ZhanBaoPanel/ListButton OnClickZhanBaoInfo type 1",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/AddFriend TankUnity.OnZhaobaoClickPopItem",
-            "set UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/AddFriend TankUnity.OnZhaobaoClickPopItem type 2",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/1SiliaoButton TankUnity.OnZhaobaoClickPopItem",
+            "set UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/1SiliaoButton TankUnity.OnZhaobaoClickPopItem type 1",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/2JiaYouButton TankUnity.OnZhaobaoClickPopItem",
+            "set UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/2JiaYouButton TankUnity.OnZhaobaoClickPopItem type 2",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/3ZDYaoqingButton TankUnity.OnZhaobaoClickPopItem",
+            "set UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/3ZDYaoqingButton TankUnity.OnZhaobaoClickPopItem type 3",
             "hide UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Social TankUnity.OnZhaoBaoSocialRefresh",
             "object ShowZhanBaoTank",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/PaiHangButton TankUnity.ZhanBaoPaiHangInfo",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_PaiHangPanel UI Root (2D)/Camera/ZhanBaoPanel/PaiHang",
-            "hide UI Root (2D)/Camera/ZhanBaoPanel/PaiHang",
+            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_PaiHangPanel UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_1 TankUnity.UnitIconUI",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_2 TankUnity.UnitIconUI",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_3 TankUnity.UnitIconUI",
@@ -164,6 +171,9 @@ namespace Tests
             "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel UI Root (2D)/Camera/MoShiPanel",
             "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel CloseZhanBaoPanel UI Root (2D)/Camera/ZhanBaoPanel",
             "set UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel enbale true",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList JoyStick.Function.ZhanBaoListPanel",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle JoyStick.Function.ZhanBaoMenuPanel",
+            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple JoyStick.Function.ZhanBaoPanel",
             "frames 3",
         };
 
@@ -180,6 +190,11 @@ namespace Tests
             {
                 Run("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003,\"Coating\":3}]}", "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}");
                 Login.WaitFor(() => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 1);
+                if (JoyStick.JSHub.sEnableJs)
+                {
+                    // the gamepad build's depot holds its hub before the report's pad panels
+                    Run("add Pad JoyStick.JSHub");
+                }
                 Run(ReportLines);
                 return;
             }
@@ -585,14 +600,14 @@ namespace Tests
             Assert.NotNull(EngineHost.FindPath("ShowZhanBaoTank/CurZhanBaoTank"));
 
             mBattle.Run("tap " + panel + "ListButton", "frames 2");
-            Assert.Equal("Ann", mBattle.Text(panel + "ListPanel/Grid/ZhanBaoItem_1/Field_2"));
-            mBattle.Run("tap " + panel + "ListPanel/Grid/ZhanBaoItem_1");
-            mBattle.Until(() => mBattle.Text(panel + "GeRen/Field_3") == "1");
-
-            mBattle.Run("tap " + panel + "ListPanel/Grid/ZhanBaoItem_1/AddFriend");
+            Assert.Equal("Ann", mBattle.Text(panel + "ZhanBaoList/ZhanBaoListPanel/Grid/ZhanBaoItem_1/Field_2"));
+            mBattle.Run("tap " + panel + "ZhanBaoList/ZhanBaoListPanel/Grid/ZhanBaoItem_1/AddFriend");
             mBattle.Until(() => mBattle.Active(panel + "Social/UpPanle"));
-            mBattle.Run("tap " + panel + "Social/UpPanle/AddFriend");
+            mBattle.Run("tap " + panel + "Social/UpPanle/2JiaYouButton");
             mBattle.Until(() => mBattle.Login.Received("depot", "TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"43\"}"));
+
+            mBattle.Run("tap " + panel + "ZhanBaoList/ZhanBaoListPanel/Grid/ZhanBaoItem_1");
+            mBattle.Until(() => mBattle.Text(panel + "GeRen/Field_3") == "1");
         }
 
         [Fact]
@@ -634,7 +649,7 @@ namespace Tests
             Assert.False(mBattle.Active(units + "Unit_4/mBgIcon"));
 
             mBattle.Run("tap " + panel + "/Simple/PaiHangButton");
-            mBattle.Until(() => mBattle.Active(panel + "/PaiHang"));
+            mBattle.Until(() => mBattle.Active(panel + "/ZhanBaoList"));
             mBattle.Run("tap " + panel + "/CloseButton");
             Assert.True(mBattle.Active("UI Root (2D)/Camera/MoShiPanel"));
             Assert.False(mBattle.Active(panel));
