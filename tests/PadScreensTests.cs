@@ -453,16 +453,19 @@ namespace Tests
             Assert.True(Pad.Focused(path));
         }
 
-        /// <summary>Tom in the gamepad build's battle (its scene holds a hub too, the touch stick takes itself away), spawned.</summary>
-        public static void Battle(System.Action<BattleScene> play)
+        /// <summary>Tom in the gamepad build's battle (its scene holds a hub too, the touch stick takes itself away), spawned; or (report) back in its depot with the battle report panel.</summary>
+        public static void Battle(System.Action<BattleScene> play, bool report = false)
         {
             JSHub.sEnableJs = true;
             BattleScene battle = null;
             try
             {
-                battle = new BattleScene();
-                battle.Run("add Pad JoyStick.JSHub");
-                battle.Spawn();
+                battle = new BattleScene(report: report);
+                if (!report)
+                {
+                    battle.Run("add Pad JoyStick.JSHub");
+                    battle.Spawn();
+                }
                 play(battle);
             }
             finally
@@ -806,6 +809,35 @@ namespace Tests
                 battle.Run("key " + Pad.A, "frames 1");
                 battle.One("\"stdItem\":1001,\"indexs\"");
             });
+        }
+
+        [Fact]
+        public void TheBattleReportIsWorkedWithThePadAFriendAskedAndBClosesIt()
+        {
+            PadScreens.Battle(battle =>
+            {
+                string panel = "UI Root (2D)/Camera/ZhanBaoPanel/", rows = panel + "ZhanBaoList/ZhanBaoListPanel/Grid/";
+                System.Action<string[]> keys = k => battle.Run(k.SelectMany(key => new[] { "key " + key, "frames 1" }).ToArray());
+                battle.Run("server depot TSM_BATTLEREPORT {\"Rows\":[{\"Fields\":[{\"ID\":0,\"Value\":\"10003\"},{\"ID\":1,\"Value\":\"42\"},{\"ID\":2,\"Value\":\"Tom\"}]},"
+                    + "{\"Fields\":[{\"ID\":0,\"Value\":\"12005\"},{\"ID\":1,\"Value\":\"43\"},{\"ID\":2,\"Value\":\"Ann\"},{\"ID\":3,\"Value\":\"1\"}]}]}");
+                battle.Until(() => battle.Text(panel + "Simple/Field_2") == "Tom");
+                // A on the ranking opens the list on the first row; Ann's add-friend (down, right), A: her menu
+                keys(new[] { Pad.A });
+                Assert.True(Pad.Focused(rows + "ZhanBaoItem_0"));
+                keys(new[] { Pad.Down, Pad.Right, Pad.A });
+                Assert.True(Pad.Focused(panel + "Social/UpPanle/1SiliaoButton"));
+                keys(new[] { Pad.Down, Pad.A });
+                battle.Until(() => battle.Login.Received("depot", "TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"43\"}"));
+                // right on the personal-info button (no column beside it) is ignored
+                keys(new[] { Pad.Down, Pad.Right });
+                Assert.True(Pad.Focused(panel + "ZhanBaoList/GeRenXinXiButton"));
+                // Ann's row: her lines; B closes the report for the mode panel
+                keys(new[] { Pad.Up, Pad.Left, Pad.A });
+                battle.Until(() => battle.Text(panel + "GeRen/Field_3") == "1");
+                keys(new[] { Pad.B });
+                Assert.True(battle.Active("UI Root (2D)/Camera/MoShiPanel"));
+                Assert.False(battle.Active(panel));
+            }, true);
         }
 
         [Fact]

@@ -143,6 +143,8 @@ namespace TankUnity
                 lItem.name = "ZhanBaoItem_" + i;
                 lItem.transform.parent = m_ListGrid.transform;
                 lItem.transform.localScale = Vector3.one;
+                //表格没启动前（列表还没打开过）Reposition 要等它的 Start，手柄面板打开列表时就按行的高低排行：行先放到自己的一行
+                lItem.transform.localPosition = new Vector3(0f, -m_ListGrid.cellHeight * i, 0f);
                 lItem.SetActive(true);
                 ZhanBaoGeRenInfo lInfo = lItem.GetComponent<ZhanBaoGeRenInfo>();
                 if (lInfo != null)
