@@ -228,32 +228,22 @@ namespace Tests
         {
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
-            string scene = "add L/RealPanel/LeagueTeam/NoRank TankUnity.LeagueTeamNoRankInfo\nadd L/RealPanel/LeagueTeam/NoAward TankUnity.LeagueTeamNoAwardInfo\n"
-                + "add L/RealPanel/LeagueTeam/Award TankUnity.LeagueTeamAwardInfo\nadd L/RealPanel/LeagueTeam/NoJion TankUnity.LeagueTeamNoJionInfo\n"
-                + "add L/RealPanel/LeagueTeam/Normal TankUnity.LeagueTeamSimpleInfo\nadd L/RealPanel/LeagueTeam/Top TankUnity.LeagueTeamRankingPanel\n"
-                + "add L/RealPanel/LeagueTeam/Mine TankUnity.LeagueTeamRankingPanel\nadd L/RealPanel/LeagueTeam/TeamPanel TankUnity.LeagueTeamUIPanel\n"
-                + "add L/RealPanel/LeagueTeam/TeamInfo TankUnity.LeagueTeamInfoPanel\nadd L/RealPanel/LeagueTeam TankUnity.LeagueTeamUI\nadd L/RealPanel TankUnity.LeagueUIPanel\n"
-                + "link L/RealPanel TankUnity.LeagueUIPanel m_LeagueTeamUI L/RealPanel/LeagueTeam";
-            foreach (string f in new[] { "NoRank m_NoRankInfo", "NoAward m_NoAwardInfo", "Award m_AwardInfo", "NoJion m_NoJionInfo", "Normal m_NormalInfo",
-                "Top m_TopRankingPanel", "Mine m_MyRankingPanel", "TeamPanel m_TeamPanel", "TeamInfo m_TeamInfoPanel" })
-            {
-                scene += "\nlink L/RealPanel/LeagueTeam TankUnity.LeagueTeamUI " + f.Split(' ')[1] + " L/RealPanel/LeagueTeam/" + f.Split(' ')[0];
-            }
-            mDepot.Run(scene + "\nframes 2");
+            string p = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/";
+            mDepot.Run("add \"" + CorpsDepot.LEAGUE + "\" TankUnity.LeagueUIPanel\n" + string.Join("\n", CorpsDepot.LeagueTeamPage()) + "\nframes 2");
             mDepot.Server("TSM_CORPS_UPDATE_LEAGUE_CONFIG {\"number_limit\":100,\"corps_rank_limit\":10}", () => DepotMessage.LeagueCorpsRankLimit == 10);
             mDepot.Server("TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":1}]}", () => LeagueTeamUI.RankInfoCount == 1);
             // placed below the rewarded places
             mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":1,\"rank\":12,\"member_point\":50,\"corps_point\":200,\"count\":5}",
-                () => mDepot.Text("L/RealPanel/LeagueTeam/NoRank/m_Rank") == "第12名");
-            Assert.Equal("贡献比例25%", mDepot.Text("L/RealPanel/LeagueTeam/NoRank/m_Pre"));
+                () => mDepot.Text(p + "NoRankingPanel/m_Rank") == "第12名");
+            Assert.Equal("贡献比例25%", mDepot.Text(p + "NoRankingPanel/m_Pre"));
             // a rewarded place, but too few battles
             mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":1,\"rank\":4,\"member_point\":50,\"corps_point\":200,\"count\":2}",
-                () => mDepot.Text("L/RealPanel/LeagueTeam/NoAward/m_Proportion2") == "你的战队贡献比例为25%，无战队奖励。");
-            Assert.False(mDepot.Active("L/RealPanel/LeagueTeam/NoRank"));
+                () => mDepot.Text(p + "NoAwardPanel/m_Proportion2") == "你的战队贡献比例为25%，无战队奖励。");
+            Assert.False(mDepot.Active(p + "NoRankingPanel"));
             // enough battles: the reward of the place is asked for
             mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":1,\"rank\":4,\"member_point\":50,\"corps_point\":200,\"count\":3}",
-                () => !mDepot.Active("L/RealPanel/LeagueTeam/NoAward"));
-            Assert.True(mDepot.Active("L/RealPanel/LeagueTeam/Award"));
+                () => !mDepot.Active(p + "NoAwardPanel"));
+            Assert.True(mDepot.Active(p + "AwardPanel"));
             mDepot.Got("68:14 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ORDER {\"rank\":4}");
         }
 

@@ -145,6 +145,42 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             Run("tap Main/1_Fun9_zhandui");
         }
 
+        public const string LEAGUE = "UI Root (2D)/Camera/TeamWarPanel", LEAGUE_TEAM = LEAGUE + "/RealPanel/LeagueTeam";
+
+        /// <summary>
+        /// The league's team page LeagueTeamUI on LEAGUE_TEAM (the league's LeagueUIPanel links it): under
+        /// TeamPanel last week's panels, this season's NormalPanel with the reward tiers JiangLi (rows
+        /// ui/ZhanBao/LeagueTeamJiangLi), the ranking RankingPanel (rows UIGril/0, 1), my team's
+        /// MyRankingPanel, NoTeamPanel and the buttons, hidden as the scene keeps them; a team's detail
+        /// TeamMemberInfoPanel (rows ui/ZhanBao/TeamMemberItem in TeamRankingPanel/UIGrid, UpdateBtn, Close).
+        /// </summary>
+        public static string[] LeagueTeamPage()
+        {
+            const string T = "TankUnity.LeagueTeamUI", P = LEAGUE_TEAM + "/TeamPanel/", D = LEAGUE_TEAM + "/TeamMemberInfoPanel";
+            List<string> s = new List<string> { "add \"" + P + "NormalPanel/JiangLi\" TankUnity.LeagueTeamJiangLi", "prefab ui/ZhanBao/LeagueTeamJiangLi TankUnity.LeagueAwardStep",
+                "add \"" + P + "RankingPanel/UIGril/0\" TankUnity.LeagueRankItem", "add \"" + P + "RankingPanel/UIGril/1\" TankUnity.LeagueRankItem",
+                "add \"" + P + "MyRankingPanel/MyTeamItem1001\" TankUnity.LeagueRankItem", "add \"" + D + "/TeamRankingPanel/UIGrid\" UIGrid",
+                "add \"" + D + "/Close\" TankUnity.OnClickCloseTeamInfoBtn", "add \"" + D + "\" TankUnity.LeagueTeamMemberInfoPanel",
+                "link \"" + D + "\" TankUnity.LeagueTeamMemberInfoPanel m_Grid \"" + D + "/TeamRankingPanel/UIGrid\"", "prefab ui/ZhanBao/TeamMemberItem TankUnity.LeaguePlayerItem" };
+            // PATH TYPE FIELD: the page's parts under LeagueTeam and the fields of LeagueTeamUI that hold them
+            string[] parts = { "TeamPanel/NoRankingPanel LeagueTeamNoRankInfo m_NoRankInfo", "TeamPanel/NoAwardPanel LeagueTeamNoAwardInfo m_NoAwardInfo",
+                "TeamPanel/AwardPanel LeagueTeamAwardInfo m_AwardInfo", "TeamPanel/NoJionPanel LeagueTeamNoJionInfo m_NoJionInfo", "TeamPanel/NormalPanel LeagueTeamSimpleInfo m_NormalInfo",
+                "TeamPanel/RankingPanel LeagueTeamRankingPanel m_TopRankingPanel", "TeamPanel/MyRankingPanel LeagueTeamRankingPanel m_MyRankingPanel",
+                "TeamPanel LeagueTeamUIPanel m_TeamPanel", "TeamInfoPanel LeagueTeamInfoPanel m_TeamInfoPanel" };
+            s.AddRange(parts.Select(t => "add \"" + LEAGUE_TEAM + "/" + t.Split(' ')[0] + "\" TankUnity." + t.Split(' ')[1]));
+            s.AddRange(new[] { "link \"" + P + "NormalPanel\" TankUnity.LeagueTeamSimpleInfo mJiangLi \"" + P + "NormalPanel/JiangLi\"",
+                "set \"" + P + "MyRankingPanel\" TankUnity.LeagueTeamRankingPanel m_bIsMyRank true" });
+            s.AddRange(new[] { "TeamPanel/NoRankingPanel", "TeamPanel/NoAwardPanel", "TeamPanel/AwardPanel", "TeamPanel/NoJionPanel", "TeamPanel/NormalPanel",
+                "TeamPanel/MyRankingPanel", "TeamPanel/NoTeamPanel", "TeamPanel/BackBtn", "TeamInfoPanel", "TeamMemberInfoPanel" }.Select(h => "hide \"" + LEAGUE_TEAM + "/" + h + "\""));
+            s.Add("add \"" + LEAGUE_TEAM + "\" " + T);
+            string[] buttons = { "TeamPanel/NoTeamPanel x m_NoTeamPanel", "TeamPanel/AwardPanel/ReceiveAwardsBtn x m_GetAwardBtn", "TeamPanel/NoAwardPanel/TeamInfoBtn x m_GetAwardBtn2",
+                "TeamPanel/NoRankingPanel/DetemineBtn x m_GetAwardBtn3", "TeamPanel/RankingBtn x m_MyRankBtn", "TeamPanel/BackBtn x m_BackToTeamBtn",
+                "TeamMemberInfoPanel x m_TeamMemberInfoPanel", "TeamMemberInfoPanel/UpdateBtn x m_UpdateBtn" };
+            s.AddRange(parts.Concat(buttons).Select(t => "link \"" + LEAGUE_TEAM + "\" " + T + " " + t.Split(' ')[2] + " \"" + LEAGUE_TEAM + "/" + t.Split(' ')[0] + "\""));
+            s.Add("link \"" + LEAGUE + "\" TankUnity.LeagueUIPanel m_LeagueTeamUI \"" + LEAGUE_TEAM + "\"");
+            return s.ToArray();
+        }
+
         /// <summary>The squad screen with Wolves on it.</summary>
         public void SquadOfWolves()
         {
@@ -370,7 +406,8 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
                 () => TankNetDataHolder.sTanks.Count == 4);
             string scene = "prefab ui/Challenge/ChallengeRankItem TankUnity.ChallengeRankItem\nprefab ui/Challenge/ChallengeSelTankItem TankUnity.ChallengeSelTankItem\n"
                 + "prefab ui/Challenge/ChallengePlayerInfoTankItem TankUnity.ChallengePlayerInfoTankItem\n"
-                + "prefab ui/Challenge/ChallengeRankAwardItem TankUnity.ChallengeRankAwardItem";
+                + "prefab ui/Challenge/ChallengeRankAwardItem TankUnity.ChallengeRankAwardItem\nprefab ui/Challenge/ChallengeRankAwardItem TankUnity.ChallengeAwardItemClick Award1\n"
+                + "add Challenge/AwardDetail TankUnity.ActivityAwardDetail\nhide Challenge/AwardDetail";
             for (int i = 0; i < 5; i++)
             {
                 scene += "\nadd Challenge/mSelectedPanel/Slot" + i + " TankUnity.ChallengeHaveSelTankItem";
@@ -393,6 +430,44 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             mDepot.Server("PROTO_CLIENT_CHALLENGE.TSM_CONFIG {\"Awards\":[{\"BeginIndx\":2,\"EndIndx\":10,\"Items\":[{\"Id\":1001,\"Count\":3}]}]}",
                 () => mDepot.Active("Challenge/mAwardGrid/Item0"));
             Assert.Equal("第2-10名", mDepot.Text("Challenge/mAwardGrid/Item0/Rank"));
+            // a reward's icon shows the item's detail
+            mDepot.Run("tap Challenge/mAwardGrid/Item0/Award1");
+            Assert.Equal("战斗中恢复生命值", mDepot.Text("Challenge/AwardDetail/DDetail"));
+        }
+
+        [Fact]
+        public void LeagueTeamPageShowsTheRewardTiersAndATeamsDetail()
+        {
+            mDepot = new CorpsDepot();
+            string tab = CorpsDepot.LEAGUE + "/RealPanel/ButtonObject/LeagueTeam", p = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/", d = CorpsDepot.LEAGUE_TEAM + "/TeamMemberInfoPanel";
+            mDepot.Run("add \"" + tab + "\" TankUnity.OnClickLeagueBtn\nadd \"" + CorpsDepot.LEAGUE + "\" TankUnity.LeagueUIPanel\nlink \"" + CorpsDepot.LEAGUE
+                + "\" TankUnity.LeagueUIPanel m_RealPanel \"" + CorpsDepot.LEAGUE + "/RealPanel\"\n" + string.Join("\n", CorpsDepot.LeagueTeamPage()));
+            mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
+            mDepot.Server(CorpsDepot.WOLVES, () => TeamPanelController.sData != null);
+            // the tab asks for the ranking; a row tapped before it came holds no team and asks nothing
+            mDepot.Run("tap \"" + tab + "\"\ntap \"" + p + "RankingPanel/UIGril/1\"");
+            mDepot.Got("68:5");
+            mDepot.Server("TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1},{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}",
+                () => mDepot.Text(p + "RankingPanel/UIGril/0/m_TeamName") == "Bears");
+            mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":0}", () => mDepot.Scene.Received("depot", "68:16"));
+            // this season's reward tiers; the one without a place (-1) has no row
+            mDepot.Server("TSM_CORPS_RANKING_CORPS_GIFT_LIST {\"item_list\":[{\"rank\":1,\"item\":[{\"id\":3001,\"number\":5},{\"id\":2002,\"number\":2}]},"
+                + "{\"rank\":-1,\"item\":[{\"id\":1001,\"number\":1}]},{\"rank\":2,\"item\":[{\"id\":3001,\"number\":3}]}]}", () => mDepot.Active(p + "NormalPanel/JiangLi/UIGril"));
+            Transform tiers = EngineHost.FindPath(p + "NormalPanel/JiangLi/UIGril").transform;
+            Assert.Equal(new[] { "No.1 x5 x2", "No.2 x3" }, tiers.Cast<Transform>().Select(t => string.Join(" ", t.GetComponentsInChildren<UILabel>().Select(l => l.text).Where(l => l != ""))));
+            Assert.False(mDepot.Scene.Received("depot", "68:7"));
+
+            // Bears' row: the team's detail; Update asks again, Close brings the ranking back
+            mDepot.Run("tap \"" + p + "RankingPanel/UIGril/0\"");
+            mDepot.Got("68:7 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_INFO_BY_ID {\"id\":\"c9\"}");
+            mDepot.Server("TSM_CORPS_INFO_BY_ID {\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1,\"total_point\":1500,\"players\":[{\"name\":\"Max\",\"level\":5,\"point\":800,"
+                + "\"league_state\":4,\"stage\":14,\"stage_order\":3}]}", () => mDepot.Active(d));
+            Assert.Equal("Max 2级银杯 第3名", string.Join(" ", new[] { "m_PlayerName", "m_LeagueLevelLabel", "m_LeagueRankLabel" }.Select(l => mDepot.Text(d + "/TeamRankingPanel/UIGrid/10000/" + l))));
+            Assert.False(mDepot.Active(p));
+            mDepot.Run("tap \"" + d + "/UpdateBtn\"\ntap \"" + d + "/Close\"");
+            mDepot.WaitFor(() => mDepot.Scene.Count("depot", "68:7 ") == 2);
+            Assert.False(mDepot.Active(d));
+            Assert.True(mDepot.Active(p + "RankingPanel/UIGril/0"));
         }
 
         [Fact]

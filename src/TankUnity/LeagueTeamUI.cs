@@ -394,6 +394,8 @@ namespace TankUnity
 			uIEventListener.onClick = OnClickCloseInfo;
 			uIEventListener = UIEventListener.Get(m_ExitAwardBn);
 			uIEventListener.onClick = OnClickExitAwardBn;
+			uIEventListener = UIEventListener.Get(m_UpdateBtn);
+			uIEventListener.onClick = OnClickUpdateRememberInfo;
 		}
 
 		public void OnClickCloseTeamInfo(GameObject g)

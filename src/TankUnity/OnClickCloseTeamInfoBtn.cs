@@ -3,20 +3,21 @@ using UnityEngine;
 namespace TankUnity
 {
     /// <summary>
-    /// Closes the league's team detail panel (LeagueTeamMemberInfoPanel) the button is in.
+    /// Closes the league's team detail (LeagueTeamMemberInfoPanel) the button is in: the league's
+    /// team page (LeagueTeamUI) hides it and shows its team ranking again.
     /// </summary>
     public class OnClickCloseTeamInfoBtn : MonoBehaviour
     {
         void OnClick()
         {
             Transform lPanel = transform;
-            while (lPanel != null && lPanel.GetComponent<LeagueTeamMemberInfoPanel>() == null)
+            while (lPanel != null && lPanel.GetComponent<LeagueTeamUI>() == null)
             {
                 lPanel = lPanel.parent;
             }
             if (lPanel != null)
             {
-                lPanel.gameObject.SetActive(false);
+                lPanel.GetComponent<LeagueTeamUI>().OnClickCloseTeamInfo(gameObject);
             }
         }
     }

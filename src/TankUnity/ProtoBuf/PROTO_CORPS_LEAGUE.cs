@@ -311,10 +311,10 @@ namespace PROTO_CORPS_LEAGUE
     {
       get { return _item; }
     }
-    private uint _rank = default(uint);
+    private int _rank = default(int);
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(default(uint))]
-    public uint rank
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int rank
     {
       get { return _rank; }
       set { _rank = value; }
