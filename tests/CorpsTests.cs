@@ -399,6 +399,35 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
         }
 
         [Fact]
+        public void TeamRoomOpensFromTheMainScreenListsTanksByNationAndClosesItsInvitePanel()
+        {
+            mDepot = new CorpsDepot();
+            const string M = "UI Root (2D)/Camera/MainUI", R = PadScreens.Room;
+            mDepot.Run("add MainCamera Camera\nset MainCamera Camera tag MainCamera\nadd \"" + M + "\" TankUnity.MainUI\nlink \"" + M + "\" TankUnity.MainUI mBase \"" + M + "/MainUIPanel\"\n"
+                + string.Join("\n", PadScreens.TeamLobby()));
+            mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005},{\"Id\":\"t2\",\"StdID\":10003},{\"Id\":\"t3\",\"StdID\":22003}]}", () => TankNetDataHolder.sTanks.Count == 3);
+            // back in the depot in a team: the team comes while the room is hidden; the main screen's view-team button shows it
+            mDepot.Run("server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}\n" + PadScreens.Members(22003, 12005));
+            mDepot.WaitFor(() => TeamUIPanel.s_TeamMemberCount == 2);
+            mDepot.Run("tap \"" + M + "/MainUIPanel/BottomAnchor/ButtomOffset/ViewTeam\"");
+            Assert.Equal("Max", mDepot.Text(R + "/SubPanel/Slot0/m_PlayerName"));
+            // the tank list: the leader's level and one below of the first nation, then of the second; back
+            Func<string[]> tanks = () => EngineHost.FindPath(R + "/SelectPanel/TankPanel").GetComponentsInChildren<TankSelectItem>().Select(t => t.m_TankName.text).ToArray();
+            mDepot.Run("tap \"" + R + "/Team/ChangeTank\"\nframes 1");
+            Assert.Equal(new[] { "M4谢尔曼" }, tanks());
+            mDepot.Run("tap \"" + R + "/SelectPanel/ButtonTable/1\"");
+            Assert.Equal(new[] { "虎式" }, tanks());
+            mDepot.Run("tap \"" + R + "/SelectPanel/Back\"");
+            Assert.False(mDepot.Active(R + "/SelectPanel"));
+            // an empty seat: the invite panel; its team tab without a squad shows the tip; the close brings the room's panel back
+            mDepot.Run("tap \"" + R + "/SubPanel/Slot2\"\nframes 1\ntap \"" + R + "/FriendPanel/ButtonTable/FightTeam\"");
+            Assert.True(mDepot.Active(R + "/FriendPanel/NTTip"));
+            mDepot.Run("tap \"" + R + "/FriendPanel/Close\"");
+            Assert.False(mDepot.Active(R + "/FriendPanel"));
+            Assert.True(mDepot.Active(R + "/Team"));
+        }
+
+        [Fact]
         public void ChallengeLineUpRankingsAndRewards()
         {
             mDepot = new CorpsDepot();

@@ -237,14 +237,42 @@ namespace Tests
                 s.Add("add " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady");
                 s.Add("set " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady m_Index " + i);
             }
-            s.AddRange(Enumerable.Range(0, 7).Select(i => "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember"));
+            s.AddRange(Enumerable.Range(0, 7).SelectMany(i => new[] { "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember",
+                Link(Room + "/SubPanel/Slot" + i, "TankUnity.TeamMember", "m_Close", Room + "/SubPanel/Slot" + i + "/Normal/Close"), "hide " + Q(Room + "/SubPanel/Slot" + i + "/Normal/Close") }));
             s.Add("prefab ui/TeamUI/TeamChat TankUnity.TeamChat");
-            s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room }.Select(h => "hide " + Q(h)));
+            // the tank list SelectPanel (Team/ChangeTank opens it): the nation tabs, one radio group of check boxes with OnActiveTankTable, the list TankPanel, Back
+            s.AddRange(Switch(R + "ChangeTank", Room + "/Team", Room + "/SelectPanel"));
+            for (int i = 0; i < 3; i++)
+            {
+                string tab = Room + "/SelectPanel/ButtonTable/" + i;
+                s.AddRange(new[] { "add " + Q(tab) + " UICheckbox", Link(tab, "UICheckbox", "radioButtonRoot", Room + "/SelectPanel/ButtonTable"), "set " + Q(tab) + " UICheckbox startsChecked " + (i == 0 ? "true" : "false"),
+                    "add " + Q(tab) + " TankUnity.OnActiveTankTable", "set " + Q(tab) + " TankUnity.OnActiveTankTable m_Index " + i });
+            }
+            s.AddRange(new[] { "add " + Q(Room + "/SelectPanel/Back") + " TankUnity.OnClickChangeTank", "prefab ui/TeamUI/TankSelectItem TankUnity.TankSelectItem" });
+            // the invite panel FriendPanel: its tabs FightTeam and Friend (check boxes sending InitFight, InitFriend to the lobby), the lists, AskButton, Close
+            foreach (string tab in new[] { "FightTeam InitFight false", "Friend InitFriend true" })
+            {
+                string t = Room + "/FriendPanel/ButtonTable/" + tab.Split(' ')[0];
+                s.AddRange(new[] { "add " + Q(t) + " UICheckbox", Link(t, "UICheckbox", "radioButtonRoot", Room + "/FriendPanel/ButtonTable"), Link(t, "UICheckbox", "eventReceiver", Lobby),
+                    "set " + Q(t) + " UICheckbox functionName " + tab.Split(' ')[1], "set " + Q(t) + " UICheckbox startsChecked " + tab.Split(' ')[2] });
+            }
+            s.AddRange(new[] { "add " + Q(Room + "/FriendPanel/FriendPanel") + " UITable", "add " + Q(Room + "/FriendPanel/FightPanel") + " UITable",
+                "add " + Q(Room + "/FriendPanel/AskButton") + " TankUnity.OnClickSendAskFriend", "add " + Q(Room + "/FriendPanel/Close") + " TankUnity.OnClickCloseFriend",
+                "prefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem" });
+            // the main screen's view-team button (MainUI's TeamButton2, shown in a team)
+            s.AddRange(new[] { "add " + Q(PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/ViewTeam") + " TankUnity.OnClickViewTeam",
+                Link(PadDepot.At(PadDepot.M), "TankUnity.MainUI", "TeamButton2", PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/ViewTeam") });
+            s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room + "/SelectPanel", Room + "/FriendPanel", Room }.Select(h => "hide " + Q(h)));
             s.AddRange(new[] { "add " + Q(Lobby + "/FriendTip") + " JoyStick.Function.InviteTipPanel", "add " + Q(Lobby + "/QuitTip") + " JoyStick.Function.ExitTipPanel",
+                "add " + Q(Room + "/SelectPanel") + " JoyStick.Function.ChangeTankPanel", "add " + Q(Room + "/FriendPanel") + " JoyStick.Function.FriendYaoQingPanel",
                 "add " + Q(Room) + " JoyStick.Function.ZuDuiPanel", "add " + Q(Lobby) + " " + T, Link(Lobby, T, "m_RealPanel", Room),
                 Link(Lobby, T, "m_FriendTip", Lobby + "/FriendTip"), Link(Lobby, T, "m_QuitTip", Lobby + "/QuitTip"), Link(Lobby, T, "m_StartButton", R + "StartGame"),
                 Link(Lobby, T, "m_PrepareButton", R + "StartPre"), Link(Lobby, T, "m_CancelButton", R + "CancelP"),
                 "link " + Q(Lobby) + " " + T + " m_FModes " + R + "ModePanel/ModeI1," + R + "ModePanel/ModeI2",
+                Link(Lobby, T, "m_GamePanel", Room + "/Team"), Link(Lobby, T, "m_SelectPanel", Room + "/SelectPanel"), Link(Lobby, T, "m_SubSelectPanel", Room + "/SelectPanel/TankPanel"),
+                Link(Lobby, T, "m_UseTank", Room + "/SelectPanel/UseTank"), Link(Lobby, T, "m_Repair", Room + "/SelectPanel/Repaier"), Link(Lobby, T, "m_FriendPanel", Room + "/FriendPanel"),
+                Link(Lobby, T, "m_SubFriendPanel", Room + "/FriendPanel/FriendPanel"), Link(Lobby, T, "m_SubFightPanel", Room + "/FriendPanel/FightPanel"),
+                Link(Lobby, T, "m_NFTip", Room + "/FriendPanel/NFTip"), Link(Lobby, T, "m_NTTip", Room + "/FriendPanel/NTTip"),
                 "link " + Q(Lobby) + " " + T + " m_Members " + string.Join(",", Enumerable.Range(0, 7).Select(i => Room + "/SubPanel/Slot" + i)) });
             return s.ToArray();
         }
@@ -624,6 +652,45 @@ namespace Tests
             Assert.Equal("确定要退出队伍吗？", mPad.Scene.Text(PadScreens.Lobby + "/QuitTip/m_Tip"));
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 64:5"));
+        }
+
+        [Fact]
+        public void TheTeamRoomsTankListAndInvitePanelAreWorkedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.TeamLobby());
+            string list = PadScreens.Room + "/SelectPanel/", invite = PadScreens.Room + "/FriendPanel";
+            mPad.Run("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005,\"Durable\":90},{\"Id\":\"t3\",\"StdID\":22003,\"Durable\":90}]}",
+                "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0}]}", "server depot TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"50\",\"szName\":\"Eve\",\"uLevel\":2,\"bOnline\":true}]}",
+                "server depot PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.InviteTipPanel);
+            mPad.Keys(Pad.A);
+            mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}", PadScreens.Members(22003, 12005));
+            mPad.Scene.WaitFor(() => TeamUIPanel.s_LeaderTank != null);
+            // down, right: the room's change-tank button; A opens the list on the first nation, down to its tank
+            mPad.Keys(Pad.Down, Pad.Right, Pad.A, Pad.Down);
+            Assert.IsType<JoyStick.Function.ChangeTankPanel>(Pad.Top);
+            Assert.True(Pad.Focused(list + "TankPanel/20000"));
+            // X: the list has no X button; RB: the next nation's tanks (the leader's level: the Tiger)
+            mPad.Keys(Pad.X);
+            Assert.True(Pad.Focused(list + "TankPanel/20000"));
+            mPad.Keys(Pad.RB);
+            Assert.Equal(new[] { "虎式" }, EngineHost.FindPath(list + "TankPanel").GetComponentsInChildren<TankSelectItem>().Select(t => t.m_TankName.text));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(list));
+            Assert.IsType<JoyStick.Function.ZuDuiPanel>(Pad.Top);
+
+            // left to the seats, down to the empty third: A opens the invite panel on the friends; A ticks Eve, right, A asks her
+            mPad.Keys(Pad.Left, Pad.Down, Pad.A);
+            Assert.IsType<JoyStick.Function.FriendYaoQingPanel>(Pad.Top);
+            Assert.True(Pad.Focused(invite + "/FriendPanel/10000"));
+            mPad.Keys(Pad.A, Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_INVITE_FRIEND {\"friendID\":[\"50\"]}"));
+            Assert.False(PadScreens.Shown(invite));
+            // again: B closes it, the room's panel is back
+            mPad.Keys(Pad.A, Pad.B);
+            Assert.False(PadScreens.Shown(invite));
+            Assert.True(PadScreens.Shown(PadScreens.Room + "/Team"));
+            Assert.IsType<JoyStick.Function.ZuDuiPanel>(Pad.Top);
         }
 
         [Fact]

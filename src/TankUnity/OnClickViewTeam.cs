@@ -15,7 +15,7 @@ namespace TankUnity
 		void OnClick()
 		{
 			MainUI.s_MainUI.Hiden();
-			TeamUIPanel.s_TeamUIPanel.m_RealPanel.SetActive(true);
+			TeamUIPanel.s_TeamUIPanel.Show();
 		}
 	}
 }
