@@ -314,6 +314,18 @@ namespace Tests
                 "add " + Q(Mine + "/MyLeagueInfoPanel") + " JoyStick.Depot.League.MyLeague", "add " + Q(Mine + "/MyLeaguePanel") + " JoyStick.Depot.League.MyLeaguePanel",
                 "add " + Q(Mine) + " TankUnity.MyLeagueUIPanel", "add " + Q(League) + " JoyStick.Depot.TeamWarPanel",
                 "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueUIPanel", Link(C + "/TeamWarPanel", "TankUnity.LeagueUIPanel", "m_RealPanel", League) });
+            // the team page (its ranking's pad TeamPanel, MyTeamRanking, NoTeam, the detail's TeamMemberInfo), my league's own ranking
+            // (MyRanking, asked by WoDePaiHangBtn) and NoMyLeague, the top players (LeagueRefresh's rows, SeniorPlayers)
+            const string P = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/";
+            s.AddRange(CorpsDepot.LeagueTeamPage());
+            s.AddRange(new[] { "add " + Q(P + "RankingPanel") + " JoyStick.Depot.League.TeamPanel", "add " + Q(P + "MyRankingPanel") + " JoyStick.Depot.League.MyTeamRanking",
+                "add " + Q(P + "NoTeamPanel") + " JoyStick.Depot.League.NoTeam", "add " + Q(CorpsDepot.LEAGUE_TEAM + "/TeamMemberInfoPanel") + " JoyStick.Depot.League.TeamMemberInfo",
+                "add " + Q(Mine + "/MyLeaguePanel/WoDePaiHangBtn") + " TankUnity.OnClickLeagueBtn", "add " + Q(League + "/SeniorPlayersPanel/RoleInfoPanel") + " TankUnity.OnSocialRoleInfoDetail",
+                "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueRefresh", Link(C + "/TeamWarPanel", "TankUnity.LeagueRefresh", "m_Gril", League + "/SeniorPlayersPanel/SeniorPlayersInfoPanel/UIGril") });
+            s.AddRange(new[] { CorpsDepot.LEAGUE_TEAM, Mine + "/MyLeaguePanel/MyRankingPanel", Mine + "/MyLeaguePanel/MyLeagueReturnBtn", Mine + "/MyLeaguePanel/NoMyLeaguePanel",
+                League + "/SeniorPlayersPanel" }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(Mine + "/MyLeaguePanel/MyRankingPanel") + " JoyStick.Depot.League.MyRanking",
+                "add " + Q(Mine + "/MyLeaguePanel/NoMyLeaguePanel") + " JoyStick.Depot.League.NoMyLeague", "add " + Q(League + "/SeniorPlayersPanel") + " JoyStick.Depot.League.SeniorPlayers" });
             return s.ToArray();
         }
 
@@ -734,6 +746,64 @@ namespace Tests
             mPad.Keys(Pad.B, Pad.B);
             Assert.False(PadScreens.Shown(PadScreens.League));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheLeaguesTeamPageTopPlayersAndOwnRankingAreWorkedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.LeagueScreen());
+            string team = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/", detail = CorpsDepot.LEAGUE_TEAM + "/TeamMemberInfoPanel";
+            mPad.Run("server depot " + CorpsDepot.CONFIG, "server depot " + CorpsDepot.WOLVES);
+            mPad.Scene.WaitFor(() => TeamPanelController.sData != null);
+            // the league, LB twice: the team page, the pad on its ranking's first team
+            mPad.Keys(Pad.Down);
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", Pad.Left);
+            mPad.Keys(Pad.A, Pad.LB, Pad.LB);
+            mPad.Run("server depot TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1},{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}",
+                "server depot TSM_CORPS_RANKING_INFO_LW {\"gift_state\":0}");
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+            // A: Bears' detail on its first player; Y: nothing here; B closes it and the ranking has the pad again
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_CORPS_GET_INFO_BY_ID {\"id\":\"c9\"}"));
+            mPad.Run("server depot TSM_CORPS_INFO_BY_ID {\"id\":\"c9\",\"name\":\"Bears\",\"players\":[{\"name\":\"Max\",\"level\":5},{\"name\":\"Eve\",\"level\":2}]}");
+            mPad.Scene.WaitFor(() => Pad.Focused(detail + "/TeamRankingPanel/UIGrid/10000"));
+            mPad.Keys(Pad.Y, Pad.B);
+            Assert.False(PadScreens.Shown(detail));
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+            // left to the buttons: my team's rank, its row, its back button back to the ranking
+            mPad.Keys(Pad.Left);
+            PadScreens.Reach(mPad, team + "RankingBtn", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("[depot] 68:3"));
+            mPad.Run("server depot TSM_CORPS_RANKING_INFO:3 {\"corps\":[{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}");
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "MyRankingPanel/MyTeamItem1001"));
+            mPad.Keys(Pad.Left);
+            PadScreens.Reach(mPad, team + "BackBtn", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+
+            // RB: the top players, whose list comes after the page has opened; down to Bea, A asks for her
+            mPad.Keys(Pad.RB);
+            mPad.Run("frames 10", "server depot TSM_CORPS_RANKING_MEMBER_TOP20 {\"member\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2}]}");
+            string top = PadScreens.League + "/SeniorPlayersPanel/SeniorPlayersInfoPanel/UIGril/JiangBeiPanelItem_";
+            mPad.Scene.WaitFor(() => Pad.Focused(top + "0"));
+            mPad.Keys(Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_DETAIL {\"szID\":\"71\"}"));
+
+            // RB, RB: my league; left, down to my ranking: A asks it, A on its first player opens the player's popup
+            mPad.Keys(Pad.RB, Pad.RB);
+            mPad.Run("server depot TSM_CORPS_MEMBER_RANKING_INFO:0 {\"league_count\":5,\"stage\":14,\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1}]}",
+                "server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0}");
+            mPad.Scene.WaitFor(() => Pad.Focused(PadScreens.Mine + "/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0"));
+            mPad.Keys(Pad.Left);
+            PadScreens.Reach(mPad, PadScreens.Mine + "/MyLeaguePanel/WoDePaiHangBtn", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("[depot] 68:2"));
+            mPad.Run("server depot TSM_CORPS_MEMBER_RANKING_INFO:2 {\"league_count\":5,\"stage\":14,\"players\":[{\"id\":\"41\",\"name\":\"Zed\",\"rank\":30}]}");
+            mPad.Scene.WaitFor(() => Pad.Focused(PadScreens.Mine + "/MyLeaguePanel/MyRankingPanel/UIGril/LeagueRankingItem0"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_DETAIL {\"szID\":\"41\"}"));
+            Assert.True(PadScreens.Shown(PadScreens.League + "/SeePlayerInfoPanel"));
         }
 
         [Fact]

@@ -149,6 +149,12 @@ namespace TankUnity
 					}
 				}
 			}
+			// 手柄：新的行到了，顶级玩家页重新取得焦点，把它们收进来
+			if (null != JoyStick.Depot.League.SeniorPlayers.mSeniorPlayers && JoyStick.Depot.League.SeniorPlayers.mSeniorPlayers.gameObject.activeInHierarchy)
+			{
+				JoyStick.Depot.League.SeniorPlayers.mSeniorPlayers.OnLostFocus();
+				JoyStick.Depot.League.SeniorPlayers.mSeniorPlayers.OnFocus();
+			}
 		}
 
 
