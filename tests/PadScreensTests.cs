@@ -288,14 +288,42 @@ namespace Tests
                 s.Add("add " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady");
                 s.Add("set " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady m_Index " + i);
             }
-            s.AddRange(Enumerable.Range(0, 7).Select(i => "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember"));
+            s.AddRange(Enumerable.Range(0, 7).SelectMany(i => new[] { "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember",
+                Link(Room + "/SubPanel/Slot" + i, "TankUnity.TeamMember", "m_Close", Room + "/SubPanel/Slot" + i + "/Normal/Close"), "hide " + Q(Room + "/SubPanel/Slot" + i + "/Normal/Close") }));
             s.Add("prefab ui/TeamUI/TeamChat TankUnity.TeamChat");
-            s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room }.Select(h => "hide " + Q(h)));
+            // the tank list SelectPanel (Team/ChangeTank opens it): the nation tabs, one radio group of check boxes with OnActiveTankTable, the list TankPanel, Back
+            s.AddRange(Switch(R + "ChangeTank", Room + "/Team", Room + "/SelectPanel"));
+            for (int i = 0; i < 3; i++)
+            {
+                string tab = Room + "/SelectPanel/ButtonTable/" + i;
+                s.AddRange(new[] { "add " + Q(tab) + " UICheckbox", Link(tab, "UICheckbox", "radioButtonRoot", Room + "/SelectPanel/ButtonTable"), "set " + Q(tab) + " UICheckbox startsChecked " + (i == 0 ? "true" : "false"),
+                    "add " + Q(tab) + " TankUnity.OnActiveTankTable", "set " + Q(tab) + " TankUnity.OnActiveTankTable m_Index " + i });
+            }
+            s.AddRange(new[] { "add " + Q(Room + "/SelectPanel/Back") + " TankUnity.OnClickChangeTank", "prefab ui/TeamUI/TankSelectItem TankUnity.TankSelectItem" });
+            // the invite panel FriendPanel: its tabs FightTeam and Friend (check boxes sending InitFight, InitFriend to the lobby), the lists, AskButton, Close
+            foreach (string tab in new[] { "FightTeam InitFight false", "Friend InitFriend true" })
+            {
+                string t = Room + "/FriendPanel/ButtonTable/" + tab.Split(' ')[0];
+                s.AddRange(new[] { "add " + Q(t) + " UICheckbox", Link(t, "UICheckbox", "radioButtonRoot", Room + "/FriendPanel/ButtonTable"), Link(t, "UICheckbox", "eventReceiver", Lobby),
+                    "set " + Q(t) + " UICheckbox functionName " + tab.Split(' ')[1], "set " + Q(t) + " UICheckbox startsChecked " + tab.Split(' ')[2] });
+            }
+            s.AddRange(new[] { "add " + Q(Room + "/FriendPanel/FriendPanel") + " UITable", "add " + Q(Room + "/FriendPanel/FightPanel") + " UITable",
+                "add " + Q(Room + "/FriendPanel/AskButton") + " TankUnity.OnClickSendAskFriend", "add " + Q(Room + "/FriendPanel/Close") + " TankUnity.OnClickCloseFriend",
+                "prefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem" });
+            // the main screen's view-team button (MainUI's TeamButton2, shown in a team)
+            s.AddRange(new[] { "add " + Q(PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/ViewTeam") + " TankUnity.OnClickViewTeam",
+                Link(PadDepot.At(PadDepot.M), "TankUnity.MainUI", "TeamButton2", PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/ViewTeam") });
+            s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room + "/SelectPanel", Room + "/FriendPanel", Room }.Select(h => "hide " + Q(h)));
             s.AddRange(new[] { "add " + Q(Lobby + "/FriendTip") + " JoyStick.Function.InviteTipPanel", "add " + Q(Lobby + "/QuitTip") + " JoyStick.Function.ExitTipPanel",
+                "add " + Q(Room + "/SelectPanel") + " JoyStick.Function.ChangeTankPanel", "add " + Q(Room + "/FriendPanel") + " JoyStick.Function.FriendYaoQingPanel",
                 "add " + Q(Room) + " JoyStick.Function.ZuDuiPanel", "add " + Q(Lobby) + " " + T, Link(Lobby, T, "m_RealPanel", Room),
                 Link(Lobby, T, "m_FriendTip", Lobby + "/FriendTip"), Link(Lobby, T, "m_QuitTip", Lobby + "/QuitTip"), Link(Lobby, T, "m_StartButton", R + "StartGame"),
                 Link(Lobby, T, "m_PrepareButton", R + "StartPre"), Link(Lobby, T, "m_CancelButton", R + "CancelP"),
                 "link " + Q(Lobby) + " " + T + " m_FModes " + R + "ModePanel/ModeI1," + R + "ModePanel/ModeI2",
+                Link(Lobby, T, "m_GamePanel", Room + "/Team"), Link(Lobby, T, "m_SelectPanel", Room + "/SelectPanel"), Link(Lobby, T, "m_SubSelectPanel", Room + "/SelectPanel/TankPanel"),
+                Link(Lobby, T, "m_UseTank", Room + "/SelectPanel/UseTank"), Link(Lobby, T, "m_Repair", Room + "/SelectPanel/Repaier"), Link(Lobby, T, "m_FriendPanel", Room + "/FriendPanel"),
+                Link(Lobby, T, "m_SubFriendPanel", Room + "/FriendPanel/FriendPanel"), Link(Lobby, T, "m_SubFightPanel", Room + "/FriendPanel/FightPanel"),
+                Link(Lobby, T, "m_NFTip", Room + "/FriendPanel/NFTip"), Link(Lobby, T, "m_NTTip", Room + "/FriendPanel/NTTip"),
                 "link " + Q(Lobby) + " " + T + " m_Members " + string.Join(",", Enumerable.Range(0, 7).Select(i => Room + "/SubPanel/Slot" + i)) });
             return s.ToArray();
         }
@@ -337,6 +365,18 @@ namespace Tests
                 "add " + Q(Mine + "/MyLeagueInfoPanel") + " JoyStick.Depot.League.MyLeague", "add " + Q(Mine + "/MyLeaguePanel") + " JoyStick.Depot.League.MyLeaguePanel",
                 "add " + Q(Mine) + " TankUnity.MyLeagueUIPanel", "add " + Q(League) + " JoyStick.Depot.TeamWarPanel",
                 "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueUIPanel", Link(C + "/TeamWarPanel", "TankUnity.LeagueUIPanel", "m_RealPanel", League) });
+            // the team page (its ranking's pad TeamPanel, MyTeamRanking, NoTeam, the detail's TeamMemberInfo), my league's own ranking
+            // (MyRanking, asked by WoDePaiHangBtn) and NoMyLeague, the top players (LeagueRefresh's rows, SeniorPlayers)
+            const string P = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/";
+            s.AddRange(CorpsDepot.LeagueTeamPage());
+            s.AddRange(new[] { "add " + Q(P + "RankingPanel") + " JoyStick.Depot.League.TeamPanel", "add " + Q(P + "MyRankingPanel") + " JoyStick.Depot.League.MyTeamRanking",
+                "add " + Q(P + "NoTeamPanel") + " JoyStick.Depot.League.NoTeam", "add " + Q(CorpsDepot.LEAGUE_TEAM + "/TeamMemberInfoPanel") + " JoyStick.Depot.League.TeamMemberInfo",
+                "add " + Q(Mine + "/MyLeaguePanel/WoDePaiHangBtn") + " TankUnity.OnClickLeagueBtn", "add " + Q(League + "/SeniorPlayersPanel/RoleInfoPanel") + " TankUnity.OnSocialRoleInfoDetail",
+                "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueRefresh", Link(C + "/TeamWarPanel", "TankUnity.LeagueRefresh", "m_Gril", League + "/SeniorPlayersPanel/SeniorPlayersInfoPanel/UIGril") });
+            s.AddRange(new[] { CorpsDepot.LEAGUE_TEAM, Mine + "/MyLeaguePanel/MyRankingPanel", Mine + "/MyLeaguePanel/MyLeagueReturnBtn", Mine + "/MyLeaguePanel/NoMyLeaguePanel",
+                League + "/SeniorPlayersPanel" }.Select(h => "hide " + Q(h)));
+            s.AddRange(new[] { "add " + Q(Mine + "/MyLeaguePanel/MyRankingPanel") + " JoyStick.Depot.League.MyRanking",
+                "add " + Q(Mine + "/MyLeaguePanel/NoMyLeaguePanel") + " JoyStick.Depot.League.NoMyLeague", "add " + Q(League + "/SeniorPlayersPanel") + " JoyStick.Depot.League.SeniorPlayers" });
             return s.ToArray();
         }
 
@@ -751,6 +791,45 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTeamRoomsTankListAndInvitePanelAreWorkedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.TeamLobby());
+            string list = PadScreens.Room + "/SelectPanel/", invite = PadScreens.Room + "/FriendPanel";
+            mPad.Run("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005,\"Durable\":90},{\"Id\":\"t3\",\"StdID\":22003,\"Durable\":90}]}",
+                "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0}]}", "server depot TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"50\",\"szName\":\"Eve\",\"uLevel\":2,\"bOnline\":true}]}",
+                "server depot PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.InviteTipPanel);
+            mPad.Keys(Pad.A);
+            mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}", PadScreens.Members(22003, 12005));
+            mPad.Scene.WaitFor(() => TeamUIPanel.s_LeaderTank != null);
+            // down, right: the room's change-tank button; A opens the list on the first nation, down to its tank
+            mPad.Keys(Pad.Down, Pad.Right, Pad.A, Pad.Down);
+            Assert.IsType<JoyStick.Function.ChangeTankPanel>(Pad.Top);
+            Assert.True(Pad.Focused(list + "TankPanel/20000"));
+            // X: the list has no X button; RB: the next nation's tanks (the leader's level: the Tiger)
+            mPad.Keys(Pad.X);
+            Assert.True(Pad.Focused(list + "TankPanel/20000"));
+            mPad.Keys(Pad.RB);
+            Assert.Equal(new[] { "虎式" }, EngineHost.FindPath(list + "TankPanel").GetComponentsInChildren<TankSelectItem>().Select(t => t.m_TankName.text));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(list));
+            Assert.IsType<JoyStick.Function.ZuDuiPanel>(Pad.Top);
+
+            // left to the seats, down to the empty third: A opens the invite panel on the friends; A ticks Eve, right, A asks her
+            mPad.Keys(Pad.Left, Pad.Down, Pad.A);
+            Assert.IsType<JoyStick.Function.FriendYaoQingPanel>(Pad.Top);
+            Assert.True(Pad.Focused(invite + "/FriendPanel/10000"));
+            mPad.Keys(Pad.A, Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_INVITE_FRIEND {\"friendID\":[\"50\"]}"));
+            Assert.False(PadScreens.Shown(invite));
+            // again: B closes it, the room's panel is back
+            mPad.Keys(Pad.A, Pad.B);
+            Assert.False(PadScreens.Shown(invite));
+            Assert.True(PadScreens.Shown(PadScreens.Room + "/Team"));
+            Assert.IsType<JoyStick.Function.ZuDuiPanel>(Pad.Top);
+        }
+
+        [Fact]
         public void TheLeagueIsWorkedWithThePadItsRankInfoOpenedAndAPlayerSeen()
         {
             mPad = PadScreens.Enter(PadScreens.LeagueScreen());
@@ -791,6 +870,64 @@ namespace Tests
             mPad.Keys(Pad.B, Pad.B);
             Assert.False(PadScreens.Shown(PadScreens.League));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void TheLeaguesTeamPageTopPlayersAndOwnRankingAreWorkedWithThePad()
+        {
+            mPad = PadScreens.Enter(PadScreens.LeagueScreen());
+            string team = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/", detail = CorpsDepot.LEAGUE_TEAM + "/TeamMemberInfoPanel";
+            mPad.Run("server depot " + CorpsDepot.CONFIG, "server depot " + CorpsDepot.WOLVES);
+            mPad.Scene.WaitFor(() => TeamPanelController.sData != null);
+            // the league, LB twice: the team page, the pad on its ranking's first team
+            mPad.Keys(Pad.Down);
+            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", Pad.Left);
+            mPad.Keys(Pad.A, Pad.LB, Pad.LB);
+            mPad.Run("server depot TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1},{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}",
+                "server depot TSM_CORPS_RANKING_INFO_LW {\"gift_state\":0}");
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+            // A: Bears' detail on its first player; Y: nothing here; B closes it and the ranking has the pad again
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_CORPS_GET_INFO_BY_ID {\"id\":\"c9\"}"));
+            mPad.Run("server depot TSM_CORPS_INFO_BY_ID {\"id\":\"c9\",\"name\":\"Bears\",\"players\":[{\"name\":\"Max\",\"level\":5},{\"name\":\"Eve\",\"level\":2}]}");
+            mPad.Scene.WaitFor(() => Pad.Focused(detail + "/TeamRankingPanel/UIGrid/10000"));
+            mPad.Keys(Pad.Y, Pad.B);
+            Assert.False(PadScreens.Shown(detail));
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+            // left to the buttons: my team's rank, its row, its back button back to the ranking
+            mPad.Keys(Pad.Left);
+            PadScreens.Reach(mPad, team + "RankingBtn", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("[depot] 68:3"));
+            mPad.Run("server depot TSM_CORPS_RANKING_INFO:3 {\"corps\":[{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}");
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "MyRankingPanel/MyTeamItem1001"));
+            mPad.Keys(Pad.Left);
+            PadScreens.Reach(mPad, team + "BackBtn", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+
+            // RB: the top players, whose list comes after the page has opened; down to Bea, A asks for her
+            mPad.Keys(Pad.RB);
+            mPad.Run("frames 10", "server depot TSM_CORPS_RANKING_MEMBER_TOP20 {\"member\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2}]}");
+            string top = PadScreens.League + "/SeniorPlayersPanel/SeniorPlayersInfoPanel/UIGril/JiangBeiPanelItem_";
+            mPad.Scene.WaitFor(() => Pad.Focused(top + "0"));
+            mPad.Keys(Pad.Down, Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_DETAIL {\"szID\":\"71\"}"));
+
+            // RB, RB: my league; left, down to my ranking: A asks it, A on its first player opens the player's popup
+            mPad.Keys(Pad.RB, Pad.RB);
+            mPad.Run("server depot TSM_CORPS_MEMBER_RANKING_INFO:0 {\"league_count\":5,\"stage\":14,\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1}]}",
+                "server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0}");
+            mPad.Scene.WaitFor(() => Pad.Focused(PadScreens.Mine + "/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0"));
+            mPad.Keys(Pad.Left);
+            PadScreens.Reach(mPad, PadScreens.Mine + "/MyLeaguePanel/WoDePaiHangBtn", Pad.Down);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("[depot] 68:2"));
+            mPad.Run("server depot TSM_CORPS_MEMBER_RANKING_INFO:2 {\"league_count\":5,\"stage\":14,\"players\":[{\"id\":\"41\",\"name\":\"Zed\",\"rank\":30}]}");
+            mPad.Scene.WaitFor(() => Pad.Focused(PadScreens.Mine + "/MyLeaguePanel/MyRankingPanel/UIGril/LeagueRankingItem0"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => Got("TCM_FRIEND_DETAIL {\"szID\":\"41\"}"));
+            Assert.True(PadScreens.Shown(PadScreens.League + "/SeePlayerInfoPanel"));
         }
 
         [Fact]
