@@ -110,5 +110,12 @@ namespace Example
             string[] xyz = text.Split(',');
             return new Vector3(float.Parse(xyz[0], CultureInfo.InvariantCulture), float.Parse(xyz[1], CultureInfo.InvariantCulture), float.Parse(xyz[2], CultureInfo.InvariantCulture));
         }
+
+        /// <summary>x,y,z,w: a panel's clip range (centre, size) as a scene saves it.</summary>
+        private static Vector4 Vector4Of(string text)
+        {
+            Vector3 xyz = Vector(text);
+            return new Vector4(xyz.x, xyz.y, xyz.z, float.Parse(text.Split(',')[3], CultureInfo.InvariantCulture));
+        }
     }
 }

@@ -48,7 +48,7 @@ namespace Example
 
         /// <summary>
         /// set PATH TYPE MEMBER VALUE: the field or property MEMBER of the component TYPE at PATH holds
-        /// VALUE (a number, a name of the member's enum, true or false, x,y,z or a text), as a scene
+        /// VALUE (a number, a name of the member's enum, true or false, x,y,z or x,y,z,w or a text), as a scene
         /// saves it (an orthographic interface camera, say); TYPE GameObject: the object's own (its layer).
         /// </summary>
         private void Set(string[] a)
@@ -74,7 +74,7 @@ namespace Example
                 throw new ArgumentException("no member " + a[t + 1] + " in " + a[t]);
             }
             object value = type.IsEnum ? Enum.Parse(type, text) : type == typeof(Vector3) ? Vector(text)
-                : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+                : type == typeof(Vector4) ? Vector4Of(text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             if (field != null)
             {
                 field.SetValue(c, value);

@@ -212,16 +212,16 @@ namespace Tests
             GameManager.LoadDatasFromDisk();
             mScene.Run("add UI/MainUI TankUnity.MainUI",
                 "link UI/MainUI TankUnity.MainUI m_CreateRoleCenter UI/CreateRole",
-                "add UI/CreateRole/Input UIInput", "add UI/CreateRole/Create TankUnity.OnClickCreateRole",
-                "link UI/CreateRole/Create TankUnity.OnClickCreateRole m_NameLabel UI/CreateRole/Input/label",
+                "add UI/CreateRole/Panel/Input UIInput", "add UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole",
+                "link UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole m_NameLabel UI/CreateRole/Panel/Input/label",
                 "add UI/ChangeName/Input UIInput", "add UI/ChangeName/Close OnCloseChangeNamePanel",
                 "link UI/ChangeName/Close OnCloseChangeNamePanel m_CloseObject UI/ChangeName",
                 "add UI/ChangeName/QueRen TankUnity.OnClickChangeQueRen",
                 "link UI/ChangeName/QueRen TankUnity.OnClickChangeQueRen m_NameInput UI/ChangeName/Input");
 
-            mScene.Run("type UI/CreateRole/Input  ", "tap UI/CreateRole/Create");
+            mScene.Run("type UI/CreateRole/Panel/Input  ", "tap UI/CreateRole/Panel/Create");
             Assert.Equal("请输入角色名", ErrorText());
-            mScene.Run("type UI/CreateRole/Input 傻逼王", "tap UI/CreateRole/Create");
+            mScene.Run("type UI/CreateRole/Panel/Input 傻逼王", "tap UI/CreateRole/Panel/Create");
             Assert.Equal("角色名包含非法字符!", ErrorText());
             mScene.Run("type UI/ChangeName/Input", "tap UI/ChangeName/QueRen");
             Assert.Equal("请输入新的名字", ErrorText());

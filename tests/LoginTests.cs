@@ -288,10 +288,10 @@ namespace Tests
         {
             mScene = new LoginScene();
             mScene.LogIn("dave");
-            mScene.Run("add UI/CreateRole/Input UIInput",
-                "add UI/CreateRole/Create TankUnity.OnClickCreateRole",
-                "link UI/CreateRole/Create TankUnity.OnClickCreateRole m_NameLabel UI/CreateRole/Input/label",
-                "type UI/CreateRole/Input 坦克王", "tap UI/CreateRole/Create");
+            mScene.Run("add UI/CreateRole/Panel/Input UIInput",
+                "add UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole",
+                "link UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole m_NameLabel UI/CreateRole/Panel/Input/label",
+                "type UI/CreateRole/Panel/Input 坦克王", "tap UI/CreateRole/Panel/Create");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_CREATESUMMONER {\"Name\":\"\\u5766\\u514B\\u738B\"}"));
 
             mScene.Run("server depot TSM_ROOM_CREATESUMMONFAIL {\"errmsg\":\"名字已被使用\"}");

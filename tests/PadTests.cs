@@ -21,12 +21,12 @@ namespace Tests
 
         public readonly LoginScene Scene;
 
-        /// <summary>A fresh player in the login scene of the gamepad build.</summary>
-        public Pad()
+        /// <summary>A fresh player in the login scene of the gamepad build (the announcement's PAGES served, as LoginScene).</summary>
+        public Pad(Dictionary<string, string> pages = null)
         {
             JSHub.sEnableJs = false;
             JSHub.sInArean = false;
-            Scene = new LoginScene();
+            Scene = new LoginScene(pages);
             Scene.Run("add Pad JoyStick.JSHub");
         }
 
@@ -238,6 +238,44 @@ namespace Tests
         }
     }
 
+    /// <summary>The login screen of the gamepad build (README's gamepad login lines): LogoUI with the version check
+    /// ResCheckUI, whose update dialog m_CheckResDialog is ResPanel (update OnClickOpenUrl, close OnBtnClose), the
+    /// announcement UILoginNotice whose page shows mUINotice (pad NoticeUI: its text 0_Html a UIDraggablePanel, close
+    /// OnBtnClose); and the depot's create-role screen (MainUI.m_CreateRoleCenter, pad CreateRoleUI: Panel/Input,
+    /// random name, create).</summary>
+    internal static class PadLogin
+    {
+        public const string L = "\"UI Root (2D)/Camera/Anchor-Center/Panel";
+        public const string Res = L + "/ResPanel", Notice = L + "/Notice/mUINotice", Role = PadDepot.C + "/CreateRole";
+
+        public static string[] Scene()
+        {
+            return new[]
+            {
+                "add " + L + "/LogoUI/LoginBtn\" TankUnity.UILoginBtn", "add " + L + "/LogoUI/Login-Button\" TankUnity.OnLoginAction",
+                "add " + L + "/LogoUI\" TankUnity.ResCheckUI", "link " + L + "/LogoUI\" TankUnity.ResCheckUI m_LogoInButton2 " + L + "/LogoUI/Login-Button\"",
+                "link " + L + "/LogoUI\" TankUnity.ResCheckUI m_CheckResDialog " + Res + "\"", "hide " + Res + "\"",
+                "add " + Res + "/Update\" TankUnity.OnClickOpenUrl", "add " + Res + "/Close\" TankUnity.OnBtnClose", "add " + Res + "\" JoyStick.Login.ResPanel",
+                "add " + L + "/Notice\" TankUnity.UILoginNotice", "hide " + Notice + "\"", "add " + Notice + "/0_Html\" UIDraggablePanel",
+                "set " + Notice + "/0_Html\" UIDraggablePanel scale 0,1,0", "set " + Notice + "/0_Html\" UIPanel clipRange 0,40,400,60",
+                "add " + Notice + "/0_Html/2_Com/0_Text\" UILabel", "set " + Notice + "/0_Html/2_Com/0_Text\" UnityEngine.Transform localScale 20,20,1",
+                "add " + Notice + "/Close\" TankUnity.OnBtnClose", "add " + Notice + "\" JoyStick.Login.NoticeUI", "add " + L + "/LogoUI\" JoyStick.Login.LogoUI",
+            };
+        }
+
+        public static string[] CreateRole()
+        {
+            string p = Role + "/Panel";
+            return new[]
+            {
+                "hide " + Role + "\"", "link " + PadDepot.M + "\" TankUnity.MainUI m_CreateRoleCenter " + Role + "\"", "add " + p + "/Input\" UIInput",
+                "add " + p + "/RamName\" TankUnity.OnClickRamName", "link " + p + "/RamName\" TankUnity.OnClickRamName NameLable " + p + "/Input/label\"",
+                "add " + p + "/Create\" TankUnity.OnClickCreateRole", "link " + p + "/Create\" TankUnity.OnClickCreateRole m_NameLabel " + p + "/Input/label\"",
+                "add " + Role + "\" JoyStick.Depot.CreateRoleUI",
+            };
+        }
+    }
+
     public class PadTests : IDisposable
     {
         private Pad mPad;
@@ -397,6 +435,52 @@ namespace Tests
             // B leaves the task; the list has the pad again
             mPad.Keys(Pad.B, Pad.Down);
             Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10001"));
+        }
+
+        [Fact]
+        public void TheAnnouncementTheUpdateDialogAndANewPlayersNameAreWorkedWithThePad()
+        {
+            mPad = new Pad(new Dictionary<string, string> { { "notice.html", "<html><body><p>停服维护</p><p>a</p><p>b</p><p>c</p><p>d</p><p>e</p></body></html>" } });
+            Lobby.Reset();
+            mPad.Run(PadLogin.Scene());
+            // the announcement takes the pad: down scrolls its text, X is ignored, B closes it
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Login.NoticeUI);
+            mPad.Keys(Pad.Down, Pad.X);
+            Assert.Equal(15f, EngineHost.FindPath(PadDepot.At(PadLogin.Notice) + "/0_Html").transform.localPosition.y);
+            mPad.Keys(Pad.B);
+            Assert.IsType<JoyStick.Login.LogoUI>(Pad.Top);
+
+            // an update is offered: the dialog opens on its update button, right and A close it
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("login", "gateway handshake done"));
+            mPad.Run("server login TSM_LOGIN_READY");
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("login", "TCM_LOGIN_VERSION"));
+            mPad.Run("server login TSM_LOGIN_VERSION {\"result\":1,\"tip\":\"1.7\",\"url\":\"http://127.0.0.1/t.apk\"}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Login.ResPanel && Pad.Focused(PadDepot.At(PadLogin.Res) + "/Update"));
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadLogin.Res)).activeSelf);
+
+            // A on the enter button; the room server has no commander for him: the create-role screen
+            mPad.Run("server login TSM_LOGIN_SVRLIST " + mPad.Scene.ServerList("S1:2"), "platform account newbie");
+            mPad.Scene.WaitFor(() => GlobalNetDataHolder.sServerList != null);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "gateway handshake done"));
+            mPad.Run("server depot TSM_ROOM_READY");
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROOM_LOGIN2"));
+            mPad.Run("server depot TSM_ROOM_LOGIN2OK {\"loginuserkey\":\"k1\"}");
+            mPad.Scene.WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
+            mPad.Run("add Loading TankUnity.AsynLoadScene");
+            mPad.Scene.WaitFor(() => Application.loadedLevelName == LoginManager.DEPOT_SCENE);
+            mPad.Run(new[] { "add Pad JoyStick.JSHub" }.Concat(PadDepot.Scene()).Concat(PadLogin.CreateRole()).Concat(new[] { "server depot TSM_ROOM_MESSAGE" }).ToArray());
+            string role = PadDepot.At(PadLogin.Role) + "/Panel/";
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.CreateRoleUI && Pad.Focused(role + "Input"));
+            // B is ignored; right to the random name, A draws another, right to create, A sends it
+            mPad.Keys(Pad.B, Pad.Right, Pad.A, Pad.Right, Pad.A);
+            string name = Lobby.Text(role + "Input/label");
+            Assert.Contains("_", name);
+            mPad.Scene.WaitFor(() => mPad.Scene.Count("depot", "TCM_ROOM_CREATESUMMONER") == 1);
+            mPad.Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + Lobby.Player + "}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadLogin.Role)).activeSelf);
         }
     }
 }

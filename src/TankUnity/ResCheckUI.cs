@@ -58,6 +58,12 @@ namespace TankUnity
 
         public void ShowDialog()
         {
+            // 手柄版本显示场景里的更新对话框（m_CheckResDialog，手柄面板 ResPanel），否则由平台显示
+            if (JoyStick.JSHub.sEnableJs && m_CheckResDialog)
+            {
+                m_CheckResDialog.SetActive(true);
+                return;
+            }
             // The update screen receives "1" when the update is forced and "0" when it is
             // optional.
             PlatformManager.OpenUpdateUrl(ResCheckUI.s_updateTip, ResCheckUI.s_NeedForce ? "1" : "0");
