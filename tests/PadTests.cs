@@ -276,6 +276,37 @@ namespace Tests
         }
     }
 
+    /// <summary>Beside PadDepot's main screen: the quick battle's match panel PiPeiPanel (pad KaiSuZhanDouPiPeiPanel, its
+    /// cancel OnClickPiPeiCancel) opened by the main screen's PanelPlay (the pad's X: OnClickPlayGame mode 1), and the
+    /// guide screen GuidePanelUI laid out as a confirm (pad TipSurePanel: ButtonClose the guide's back, ButtonSure its
+    /// teach-me) opened by the settings' Btn_Guide.</summary>
+    internal static class PadMatch
+    {
+        public const string PiPei = PadDepot.M + "/PiPeiPanel", Guide = PadDepot.C + "/GuidePanelUI";
+
+        public static string[] Scene()
+        {
+            string d = PadDepot.P + "/Depot\" TankUnity.DepotUIDataUpdate ", play = PadDepot.P + "/BottomAnchor/ButtomOffset/PanelPlay\"";
+            List<string> s = new List<string> { "add " + PiPei + "/Cancel\" TankUnity.OnClickPiPeiCancel" };
+            foreach (string[] f in new[] { new[] { "m_BattleLevelObj", "/BattleLevel" }, new[] { "m_TimeCount", "/GuJiShiJianTable" }, new[] { "m_PiPeiLable", "/XunZhaoBiSaiTable" } })
+            {
+                s.Add("link " + PiPei + "/Cancel\" TankUnity.OnClickPiPeiCancel " + f[0] + " " + PiPei + f[1] + "\"");
+            }
+            s.AddRange(new[]
+            {
+                "hide " + PiPei + "\"", "add " + PiPei + "\" JoyStick.Depot.KaiSuZhanDouPiPeiPanel", "link " + d + "m_PiPeiObject " + PiPei + "\"",
+                "link " + d + "m_BattleLevelObj " + PiPei + "/BattleLevel\"", "link " + d + "m_BattleLevel " + PiPei + "/BattleLevel/Num\"",
+                "link " + d + "m_ModeType " + PiPei + "/ModeType\"", "link " + d + "m_LevelStart " + string.Join(",", Enumerable.Range(1, 7).Select(i => PadDepot.At(PiPei) + "/BattleLevel/Star" + i)),
+                "add " + play + " TankUnity.OnClickPlayGame", "set " + play + " TankUnity.OnClickPlayGame m_ModeType 1",
+                "add " + play + " TankUnity.OnClickChangeToPainting", "link " + play + " TankUnity.OnClickChangeToPainting ChangeToUI " + PiPei + "\"",
+                "link " + PadDepot.C + "/UI_Setting\" TankUnity.UISettings mGuidePanel " + Guide + "\"", "add " + PadDepot.C + "/GuideCtrl\" TankUnity.GuidePanelController",
+                "hide " + Guide + "\"", "add " + Guide + "/ButtonClose\" TankUnity.OnClickGuideClose", "add " + Guide + "/ButtonSure\" TankUnity.OnClickGuide",
+                "add " + Guide + "\" JoyStick.Function.TipSurePanel",
+            });
+            return s.ToArray();
+        }
+    }
+
     public class PadTests : IDisposable
     {
         private Pad mPad;
@@ -481,6 +512,37 @@ namespace Tests
             mPad.Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + Lobby.Player + "}");
             mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI);
             Assert.False(EngineHost.FindPath(PadDepot.At(PadLogin.Role)).activeSelf);
+        }
+
+        [Fact]
+        public void TheQuickBattlesMatchIsCancelledAndTheGuidesConfirmAnsweredWithThePad()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadMatch.Scene()).ToArray());
+            // X: the quick battle asks for a match in mode 1, the match panel takes the pad
+            mPad.Keys(Pad.X);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROOM_MATCH_ENTER {\"mapid\":0,\"Mode\":1"));
+            mPad.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.KaiSuZhanDouPiPeiPanel && Lobby.Text(PadDepot.At(PadMatch.PiPei) + "/ModeType") == "占旗模式");
+            // A is ignored (the panel has no button but its cancel); B cancels
+            mPad.Keys(Pad.A);
+            Assert.Equal("", Lobby.Text(PadDepot.At(PadMatch.PiPei) + "/XunZhaoBiSaiTable"));
+            mPad.Keys(Pad.B);
+            Assert.Equal("撤销匹配中", Lobby.Text(PadDepot.At(PadMatch.PiPei) + "/XunZhaoBiSaiTable"));
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "25:2"));
+            mPad.Run("server depot 25:101");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI && !EngineHost.FindPath(PadDepot.At(PadMatch.PiPei)).activeSelf);
+
+            // the settings (left wraps to their button), down to their buttons' row: A on the guide opens the guide's confirm
+            mPad.Keys(Pad.Left, Pad.A, Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.A);
+            string guide = PadDepot.At(PadMatch.Guide);
+            Assert.IsType<JoyStick.Function.TipSurePanel>(Pad.Top);
+            Assert.True(Pad.Focused(guide + "/ButtonClose"));
+            // right to the sure button, A: the guide closes and the walk-through starts at its first step
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.False(EngineHost.FindPath(guide).activeSelf);
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep1, ConsumerGuideManager.m_CurConsumerGuideType);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
         }
     }
 }
