@@ -21,12 +21,12 @@ namespace Tests
 
         public readonly LoginScene Scene;
 
-        /// <summary>A fresh player in the login scene of the gamepad build.</summary>
-        public Pad()
+        /// <summary>A fresh player in the login scene of the gamepad build (the announcement's PAGES served, as LoginScene).</summary>
+        public Pad(Dictionary<string, string> pages = null)
         {
             JSHub.sEnableJs = false;
             JSHub.sInArean = false;
-            Scene = new LoginScene();
+            Scene = new LoginScene(pages);
             Scene.Run("add Pad JoyStick.JSHub");
         }
 
@@ -315,6 +315,75 @@ namespace Tests
         }
     }
 
+    /// <summary>The login screen of the gamepad build (README's gamepad login lines): LogoUI with the version check
+    /// ResCheckUI, whose update dialog m_CheckResDialog is ResPanel (update OnClickOpenUrl, close OnBtnClose), the
+    /// announcement UILoginNotice whose page shows mUINotice (pad NoticeUI: its text 0_Html a UIDraggablePanel, close
+    /// OnBtnClose); and the depot's create-role screen (MainUI.m_CreateRoleCenter, pad CreateRoleUI: Panel/Input,
+    /// random name, create).</summary>
+    internal static class PadLogin
+    {
+        public const string L = "\"UI Root (2D)/Camera/Anchor-Center/Panel";
+        public const string Res = L + "/ResPanel", Notice = L + "/Notice/mUINotice", Role = PadDepot.C + "/CreateRole";
+
+        public static string[] Scene()
+        {
+            return new[]
+            {
+                "add " + L + "/LogoUI/LoginBtn\" TankUnity.UILoginBtn", "add " + L + "/LogoUI/Login-Button\" TankUnity.OnLoginAction",
+                "add " + L + "/LogoUI\" TankUnity.ResCheckUI", "link " + L + "/LogoUI\" TankUnity.ResCheckUI m_LogoInButton2 " + L + "/LogoUI/Login-Button\"",
+                "link " + L + "/LogoUI\" TankUnity.ResCheckUI m_CheckResDialog " + Res + "\"", "hide " + Res + "\"",
+                "add " + Res + "/Update\" TankUnity.OnClickOpenUrl", "add " + Res + "/Close\" TankUnity.OnBtnClose", "add " + Res + "\" JoyStick.Login.ResPanel",
+                "add " + L + "/Notice\" TankUnity.UILoginNotice", "hide " + Notice + "\"", "add " + Notice + "/0_Html\" UIDraggablePanel",
+                "set " + Notice + "/0_Html\" UIDraggablePanel scale 0,1,0", "set " + Notice + "/0_Html\" UIPanel clipRange 0,40,400,60",
+                "add " + Notice + "/0_Html/2_Com/0_Text\" UILabel", "set " + Notice + "/0_Html/2_Com/0_Text\" UnityEngine.Transform localScale 20,20,1",
+                "add " + Notice + "/Close\" TankUnity.OnBtnClose", "add " + Notice + "\" JoyStick.Login.NoticeUI", "add " + L + "/LogoUI\" JoyStick.Login.LogoUI",
+            };
+        }
+
+        public static string[] CreateRole()
+        {
+            string p = Role + "/Panel";
+            return new[]
+            {
+                "hide " + Role + "\"", "link " + PadDepot.M + "\" TankUnity.MainUI m_CreateRoleCenter " + Role + "\"", "add " + p + "/Input\" UIInput",
+                "add " + p + "/RamName\" TankUnity.OnClickRamName", "link " + p + "/RamName\" TankUnity.OnClickRamName NameLable " + p + "/Input/label\"",
+                "add " + p + "/Create\" TankUnity.OnClickCreateRole", "link " + p + "/Create\" TankUnity.OnClickCreateRole m_NameLabel " + p + "/Input/label\"",
+                "add " + Role + "\" JoyStick.Depot.CreateRoleUI",
+            };
+        }
+    }
+
+    /// <summary>Beside PadDepot's main screen: the quick battle's match panel PiPeiPanel (pad KaiSuZhanDouPiPeiPanel, its
+    /// cancel OnClickPiPeiCancel) opened by the main screen's PanelPlay (the pad's X: OnClickPlayGame mode 1), and the
+    /// guide screen GuidePanelUI laid out as a confirm (pad TipSurePanel: ButtonClose the guide's back, ButtonSure its
+    /// teach-me) opened by the settings' Btn_Guide.</summary>
+    internal static class PadMatch
+    {
+        public const string PiPei = PadDepot.M + "/PiPeiPanel", Guide = PadDepot.C + "/GuidePanelUI";
+
+        public static string[] Scene()
+        {
+            string d = PadDepot.P + "/Depot\" TankUnity.DepotUIDataUpdate ", play = PadDepot.P + "/BottomAnchor/ButtomOffset/PanelPlay\"";
+            List<string> s = new List<string> { "add " + PiPei + "/Cancel\" TankUnity.OnClickPiPeiCancel" };
+            foreach (string[] f in new[] { new[] { "m_BattleLevelObj", "/BattleLevel" }, new[] { "m_TimeCount", "/GuJiShiJianTable" }, new[] { "m_PiPeiLable", "/XunZhaoBiSaiTable" } })
+            {
+                s.Add("link " + PiPei + "/Cancel\" TankUnity.OnClickPiPeiCancel " + f[0] + " " + PiPei + f[1] + "\"");
+            }
+            s.AddRange(new[]
+            {
+                "hide " + PiPei + "\"", "add " + PiPei + "\" JoyStick.Depot.KaiSuZhanDouPiPeiPanel", "link " + d + "m_PiPeiObject " + PiPei + "\"",
+                "link " + d + "m_BattleLevelObj " + PiPei + "/BattleLevel\"", "link " + d + "m_BattleLevel " + PiPei + "/BattleLevel/Num\"",
+                "link " + d + "m_ModeType " + PiPei + "/ModeType\"", "link " + d + "m_LevelStart " + string.Join(",", Enumerable.Range(1, 7).Select(i => PadDepot.At(PiPei) + "/BattleLevel/Star" + i)),
+                "add " + play + " TankUnity.OnClickPlayGame", "set " + play + " TankUnity.OnClickPlayGame m_ModeType 1",
+                "add " + play + " TankUnity.OnClickChangeToPainting", "link " + play + " TankUnity.OnClickChangeToPainting ChangeToUI " + PiPei + "\"",
+                "link " + PadDepot.C + "/UI_Setting\" TankUnity.UISettings mGuidePanel " + Guide + "\"", "add " + PadDepot.C + "/GuideCtrl\" TankUnity.GuidePanelController",
+                "hide " + Guide + "\"", "add " + Guide + "/ButtonClose\" TankUnity.OnClickGuideClose", "add " + Guide + "/ButtonSure\" TankUnity.OnClickGuide",
+                "add " + Guide + "\" JoyStick.Function.TipSurePanel",
+            });
+            return s.ToArray();
+        }
+    }
+
     public class PadTests : IDisposable
     {
         private Pad mPad;
@@ -545,6 +614,83 @@ namespace Tests
             mPad.Keys(Pad.X, Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_VIP_OPERATION {\"operation\":3}"));
             ShopTests.Reset();
+        }
+
+        [Fact]
+        public void TheAnnouncementTheUpdateDialogAndANewPlayersNameAreWorkedWithThePad()
+        {
+            mPad = new Pad(new Dictionary<string, string> { { "notice.html", "<html><body><p>停服维护</p><p>a</p><p>b</p><p>c</p><p>d</p><p>e</p></body></html>" } });
+            Lobby.Reset();
+            mPad.Run(PadLogin.Scene());
+            // the announcement takes the pad: down scrolls its text, X is ignored, B closes it
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Login.NoticeUI);
+            mPad.Keys(Pad.Down, Pad.X);
+            Assert.Equal(15f, EngineHost.FindPath(PadDepot.At(PadLogin.Notice) + "/0_Html").transform.localPosition.y);
+            mPad.Keys(Pad.B);
+            Assert.IsType<JoyStick.Login.LogoUI>(Pad.Top);
+
+            // an update is offered: the dialog opens on its update button, right and A close it
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("login", "gateway handshake done"));
+            mPad.Run("server login TSM_LOGIN_READY");
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("login", "TCM_LOGIN_VERSION"));
+            mPad.Run("server login TSM_LOGIN_VERSION {\"result\":1,\"tip\":\"1.7\",\"url\":\"http://127.0.0.1/t.apk\"}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Login.ResPanel && Pad.Focused(PadDepot.At(PadLogin.Res) + "/Update"));
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadLogin.Res)).activeSelf);
+
+            // A on the enter button; the room server has no commander for him: the create-role screen
+            mPad.Run("server login TSM_LOGIN_SVRLIST " + mPad.Scene.ServerList("S1:2"), "platform account newbie");
+            mPad.Scene.WaitFor(() => GlobalNetDataHolder.sServerList != null);
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "gateway handshake done"));
+            mPad.Run("server depot TSM_ROOM_READY");
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROOM_LOGIN2"));
+            mPad.Run("server depot TSM_ROOM_LOGIN2OK {\"loginuserkey\":\"k1\"}");
+            mPad.Scene.WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
+            mPad.Run("add Loading TankUnity.AsynLoadScene");
+            mPad.Scene.WaitFor(() => Application.loadedLevelName == LoginManager.DEPOT_SCENE);
+            mPad.Run(new[] { "add Pad JoyStick.JSHub" }.Concat(PadDepot.Scene()).Concat(PadLogin.CreateRole()).Concat(new[] { "server depot TSM_ROOM_MESSAGE" }).ToArray());
+            string role = PadDepot.At(PadLogin.Role) + "/Panel/";
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.CreateRoleUI && Pad.Focused(role + "Input"));
+            // B is ignored; right to the random name, A draws another, right to create, A sends it
+            mPad.Keys(Pad.B, Pad.Right, Pad.A, Pad.Right, Pad.A);
+            string name = Lobby.Text(role + "Input/label");
+            Assert.Contains("_", name);
+            mPad.Scene.WaitFor(() => mPad.Scene.Count("depot", "TCM_ROOM_CREATESUMMONER") == 1);
+            mPad.Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + Lobby.Player + "}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadLogin.Role)).activeSelf);
+        }
+
+        [Fact]
+        public void TheQuickBattlesMatchIsCancelledAndTheGuidesConfirmAnsweredWithThePad()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadMatch.Scene()).ToArray());
+            // X: the quick battle asks for a match in mode 1, the match panel takes the pad
+            mPad.Keys(Pad.X);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROOM_MATCH_ENTER {\"mapid\":0,\"Mode\":1"));
+            mPad.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.KaiSuZhanDouPiPeiPanel && Lobby.Text(PadDepot.At(PadMatch.PiPei) + "/ModeType") == "占旗模式");
+            // A is ignored (the panel has no button but its cancel); B cancels
+            mPad.Keys(Pad.A);
+            Assert.Equal("", Lobby.Text(PadDepot.At(PadMatch.PiPei) + "/XunZhaoBiSaiTable"));
+            mPad.Keys(Pad.B);
+            Assert.Equal("撤销匹配中", Lobby.Text(PadDepot.At(PadMatch.PiPei) + "/XunZhaoBiSaiTable"));
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "25:2"));
+            mPad.Run("server depot 25:101");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI && !EngineHost.FindPath(PadDepot.At(PadMatch.PiPei)).activeSelf);
+
+            // the settings (left wraps to their button), down to their buttons' row: A on the guide opens the guide's confirm
+            mPad.Keys(Pad.Left, Pad.A, Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.A);
+            string guide = PadDepot.At(PadMatch.Guide);
+            Assert.IsType<JoyStick.Function.TipSurePanel>(Pad.Top);
+            Assert.True(Pad.Focused(guide + "/ButtonClose"));
+            // right to the sure button, A: the guide closes and the walk-through starts at its first step
+            mPad.Keys(Pad.Right, Pad.A);
+            Assert.False(EngineHost.FindPath(guide).activeSelf);
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep1, ConsumerGuideManager.m_CurConsumerGuideType);
+            Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
         }
     }
 }
