@@ -138,6 +138,7 @@ namespace Tests
                 "add @ActivityPanel TankUnity.OnActivityUIRefresh",
                 "link @ActivityPanel TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail @ActivityPanel/Detail",
                 "link @ActivityPanel TankUnity.OnActivityUIRefresh s_UcAcitvityDetail @ActivityPanel/UCDetail",
+                "link @ActivityPanel TankUnity.OnActivityUIRefresh m_AwardBaseObject @ActivityPanel/mContentOb/active1/Items",
                 "add @ActivityPanel/mContentOb/active1/Rechange TankUnity.OnClickActivityRecharge",
                 "add @ActivityPanel/mContentOb/active3/Content/AddFuleButton TankUnity.OnClickActivityAddFule",
                 "add @ActivityPanel/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange",

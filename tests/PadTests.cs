@@ -211,7 +211,8 @@ namespace Tests
 
     /// <summary>The task window of the gamepad build beside PadDepot's main screen: hidden until the main screen's task
     /// button (its bottom row's second) opens it, the task list OnTaskUIRefresh and its pad panel
-    /// JoyStick.Function.TaskPanel on its CenterAnchor, the close button, the row prefabs.</summary>
+    /// JoyStick.Function.TaskPanel on its CenterAnchor, the close button, the row prefabs, the award detail (hidden,
+    /// JoyStick.Function.TaskDetaiLPanel).</summary>
     internal static class PadTasks
     {
         public const string T = PadDepot.C + "/TaskPanel";
@@ -227,13 +228,39 @@ namespace Tests
             return new[]
             {
                 "add " + task + " TankUnity.OnOpenNewPanel", "set " + task + " TankUnity.OnOpenNewPanel m_Panel TaskUIPanel_25",
-                "hide " + T + "\"", "add " + T + "/Detail\" TankUnity.ActivityAwardDetail",
+                "hide " + T + "\"", "add " + T + "/Detail\" TankUnity.ActivityAwardDetail", "hide " + T + "/Detail\"", "add " + T + "/Detail\" JoyStick.Function.TaskDetaiLPanel",
                 "add " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh",
                 "link " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh m_TaskBaseObject " + T + "/CenterAnchor/Center/Content/TaskItem\"",
                 "link " + T + "/CenterAnchor\" TankUnity.OnTaskUIRefresh s_AcitivityAwardDetail " + T + "/Detail\"",
                 "add " + T + "/CenterAnchor/Close\" TankUnity.OnClickTaskClose", "add " + T + "/CenterAnchor\" JoyStick.Function.TaskPanel",
                 "prefab ui/Task_UI/taskItem TankUnity.TaskItem", "prefab ui/Task_UI/taskItem TankUnity.OnClickTaskGetAward Title/GetAwardButton",
                 "prefab ui/Task_UI/taskAwardItem TankUnity.TaskAwardItem", "frames 2",
+            };
+        }
+    }
+
+    /// <summary>The activity window's other pages beside PadActivity's, hidden as the scene keeps them: the first recharge
+    /// active1 (its award list and Rechange, RechangePanel), the fuel active3 (AddFule), the gift code active6 (GiftPanel), the
+    /// award detail (MessageDetailPanel); then the room server's list with the first recharge, the fuel and the code.</summary>
+    internal static class PadActivityPages
+    {
+        public static string[] Scene()
+        {
+            const string A = PadActivity.A, P = A + "/mContentOb/";
+            return new[]
+            {
+                "link " + A + "\" TankUnity.OnActivityUIRefresh m_AwardBaseObject " + P + "active1/Items\"",
+                "add " + P + "active1/Rechange\" TankUnity.OnClickActivityRecharge", "add " + P + "active3/Content/AddFuleButton\" TankUnity.OnClickActivityAddFule",
+                "add " + P + "active6/Content/Input\" UIInput", "add " + P + "active6/Content/Exchange\" TankUnity.OnClickActivityExchange",
+                "link " + P + "active6/Content/Exchange\" TankUnity.OnClickActivityExchange mInput " + P + "active6/Content/Input\"",
+                "add " + A + "/Detail/Close\" TankUnity.OnClickActivityDetailClose",
+                "hide " + P + "active1\"", "hide " + P + "active3\"", "hide " + P + "active6\"", "hide " + A + "/Detail\"",
+                "add " + P + "active1\" JoyStick.Depot.Activity.RechangePanel", "add " + P + "active3\" JoyStick.Function.AddFule",
+                "add " + P + "active6\" JoyStick.Depot.Activity.GiftPanel", "add " + A + "/Detail\" JoyStick.Depot.MessageDetailPanel",
+                "server depot TSM_ACTIVE_INIT {\"vecType\":[{\"type\":1,\"imgid\":1,\"vecInfo\":[{\"id\":11,\"drawstatus\":4,\"vecitem\":[{\"itemid\":2001,\"itemcount\":2},{\"itemid\":2002,\"itemcount\":1}]}]},"
+                    + "{\"type\":3,\"imgid\":3,\"vecInfo\":[{\"id\":31,\"drawstatus\":4,\"desc\":\"12:00 补给\",\"havetime\":600}]},"
+                    + "{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":52,\"title\":\"新版本\",\"desc\":\"a,b,新坦克上线\"}]},{\"type\":6,\"imgid\":6,\"vecInfo\":[{\"id\":61,\"title\":\"礼包兑换\",\"desc\":\"输入礼包码\"}]}]}",
+                "frames 3",
             };
         }
     }
@@ -378,6 +405,37 @@ namespace Tests
         }
 
         [Fact]
+        public void TheActivityWindowsFuelFirstRechargeAwardDetailAndGiftCodeAreWorkedWithThePad()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadActivity.Scene()).Concat(PadActivityPages.Scene()).ToArray());
+            string page = PadDepot.At(PadActivity.A) + "/mContentOb/", detail = PadDepot.At(PadActivity.A) + "/Detail";
+            mPad.Run("server depot TSM_NoticeInit {\"id\":52}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.ActivityPanel && Pad.Focused(page + "active5/Items/NoticeItem0"));
+            // LB: the fuel, A claims it; LB: the first recharge on its button, A claims it
+            mPad.Keys(Pad.LB, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ACTIVE_DRAW {\"id\":31,\"type\":3}"));
+            mPad.Keys(Pad.LB);
+            Assert.True(Pad.Focused(page + "active1/Rechange"));
+            mPad.Keys(Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ACTIVE_DRAW {\"id\":11,\"type\":1}"));
+
+            // left to the second award, A: its detail; X is no key of the detail's, B closes it
+            mPad.Keys(Pad.Left, Pad.A, Pad.X);
+            Assert.IsType<JoyStick.Depot.MessageDetailPanel>(Pad.Top);
+            Assert.Equal("[0000ff]金币袋", Lobby.Text(detail + "/DName"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(detail).activeSelf);
+            Assert.True(Pad.Focused(page + "active1/Items/AwardItem1"));
+
+            // LB wraps to the gift code: A on the field, the code typed, right to exchange, A sends it
+            mPad.Keys(Pad.LB, Pad.A);
+            mPad.Run("type \"" + page + "active6/Content/Input\" AB12");
+            mPad.Keys(Pad.Right, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_GIFT_DRAW {\"code\":\"AB12\"}"));
+        }
+
+        [Fact]
         public void TheTaskWindowIsOpenedAndAFinishedTaskClaimedWithThePad()
         {
             mPad = new Pad();
@@ -394,6 +452,12 @@ namespace Tests
             Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10000/Title/GetAwardButton"));
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_TASK_DRAW {\"id\":102}"));
+            // down to its award, A: the award's detail; A is no key of the detail's, B closes it
+            mPad.Keys(Pad.Down, Pad.A, Pad.A);
+            Assert.IsType<JoyStick.Function.TaskDetaiLPanel>(Pad.Top);
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(PadDepot.At(PadTasks.T) + "/Detail").activeSelf);
+            Assert.IsType<JoyStick.Function.TaskPanel>(Pad.Top);
             // B leaves the task; the list has the pad again
             mPad.Keys(Pad.B, Pad.Down);
             Assert.True(Pad.Focused(PadTasks.Rows + "TaskItem10001"));
