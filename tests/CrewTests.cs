@@ -134,7 +134,7 @@ namespace Tests
             return lines.ToArray();
         }
 
-        /// <summary>The recruit screen (Recruit/mCenter/ZhaoMu1..3, tap Buy) and its results (Result).</summary>
+        /// <summary>The recruit screen (Recruit/mCenter/ZhaoMu1..3, tap Buy) and its results (Result: each layout's Back).</summary>
         public static string[] Recruit()
         {
             const string T = "TankUnity.MemberZhaoMuMainUI", I = "TankUnity.MemberZhaomuItemUI", R = "TankUnity.MemberZhaoMuResult";
@@ -155,8 +155,12 @@ namespace Tests
             lines.AddRange(Add("Result/mCenterNoBestOne/Grid", "TankUnity.MemberGridUI", "Result", R, "mGridUI"));
             lines.AddRange(AddAll("Result/mCenterNoBestOne/Skill", 6, "TankUnity.MemberSkillUI", "Result", R, "mNoBestSkills"));
             lines.AddRange(Add("Result/mCenterNoBestOne/Back", "TankUnity.UIPressed", "Result", R, "mNoBestBack"));
+            lines.AddRange(Add("Result/mCenterBestTen/Back", "TankUnity.UIPressed", "Result", R, "mBestBack"));
             lines.Add("hide Result/mCenterBestTen");
             lines.Add("hide Result/mCenterNoBestOne");
+            // the gamepad build's: each layout's Back
+            lines.Add("add Result/mCenterBestTen JoyStick.Function.MemberResultPanel2");
+            lines.Add("add Result/mCenterNoBestOne JoyStick.Function.MemberResultPanel2");
             return lines.ToArray();
         }
 
