@@ -54,8 +54,6 @@ namespace Tests
         {
             mGarage = new GarageScene(tech: new[] { 3, 3, 1 });
             mGarage.AddResearch();
-            string gold = GarageScene.Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/G\"";
-            mGarage.Run("add " + gold + " TankUnity.OnClickTankCoutry");
             mGarage.OpenTree(0);
             // owned and in a slot
             Assert.True(mGarage.On(TreeCard(0) + "/isPos"));
@@ -73,9 +71,10 @@ namespace Tests
             // IS-2's front tank (T-34) not owned: locked
             Assert.True(mGarage.On(TreeCard(1) + "/Meng"));
 
-            mGarage.Run("tap " + gold);
-            Assert.Equal("KV-2", mGarage.Text(TreeCard(0) + "/NameLabel"));
-            Assert.False(mGarage.Active(TreeCard(1)));
+            // the gold tanks' tab: their page GX, the tree's page hidden
+            mGarage.Run("tap " + GarageScene.Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/GX\"");
+            Assert.Equal("KV-2", mGarage.Text(GarageScene.Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/GX/GXPanel/Tank0/NameLabel"));
+            Assert.False(mGarage.Active(TreeCard(0)));
             Assert.Equal(5, PlayerPrefs.GetInt(GlobalConfig.Research_LastTime));
         }
 
@@ -222,7 +221,7 @@ namespace Tests
         {
             mGarage = new GarageScene(summoner: "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":1000,\"SumDamage\":\"0\"}");
             mGarage.AddParts();
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/PartBtn\"", "tap " + GarageScene.Units + "/Bag/Grid1\"");
+            mGarage.Run("tap " + GarageScene.Fun + "/Fun10\"", "tap " + GarageScene.Units + "/Bag/Grid1\"");
             Assert.Equal("[a4a4a4]消耗金币：[9a231b]1000[-]/3000", mGarage.Text(GarageScene.Units + "/UnitBuyUI/mMoneyLabel"));
 
             mGarage.Run("tap " + GarageScene.Units + "/Body/Wear2\"");
@@ -247,7 +246,7 @@ namespace Tests
             mGarage.Run("tap " + middle + "/Strength_All\"");
             Assert.Equal("当前科技等级已满,您需要研发更高轻坦的来解锁此科技等级", mGarage.Text(GarageScene.Cam + "/ErrorPanel"));
 
-            mGarage.Run("tap " + ui + "/mContext/CenterAnchor/Tab/TANK_HEIGHT\"", "tap " + middle + "/Strength_All\"");
+            mGarage.Run("tap " + ui + "/mContext/CenterAnchor/Left/Tab/Tab2\"", "tap " + middle + "/Strength_All\"");
             Assert.Equal("请研发一辆重坦克或者中坦克，才可以解锁此科技等级", mGarage.Text(GarageScene.Cam + "/ErrorPanel"));
         }
 

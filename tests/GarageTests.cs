@@ -28,15 +28,23 @@ namespace Tests
         public const string TankT1 = "{\"Id\":\"t1\",\"StdID\":10003,\"Durable\":30,\"DurableExpense\":500,\"PartsSlot\":2,\"Parts\":[{\"ID\":1,\"Level\":1,\"PutOn\":true},{\"ID\":3,\"Level\":0,\"PutOn\":false}]}";
         public const string TankT2 = "{\"Id\":\"t2\",\"StdID\":20001,\"Durable\":100,\"ExpirationTime\":4000,\"Parts\":[]}";
 
-        public readonly LoginScene Scene;
+        /// <summary>The main screen's function bar (JFunUI, Y on the main screen's pad): Fun10 is the parts button.</summary>
+        public const string Fun = Cam + "/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop";
 
-        /// <summary>The player in the depot; TANKS and SEL (JSON lists) as the room server sends them.</summary>
+        public readonly LoginScene Scene;
+        private readonly bool mPad;
+
+        /// <summary>
+        /// The player in the depot; TANKS and SEL (JSON lists) as the room server sends them. PAD: the gamepad
+        /// build, whose depot scene holds a JSHub and the main screen's pad panel; the screens get theirs.
+        /// </summary>
         public GarageScene(string tanks = TankT1 + "," + TankT2, string sel = "{\"Id\":\"t1\",\"Position\":1},{\"Id\":\"t2\",\"Position\":2}",
-            string summoner = Summoner, int slots = 2, int[] tech = null)
+            string summoner = Summoner, int slots = 2, int[] tech = null, bool pad = false)
         {
             Reset();
+            mPad = pad;
             Scene = new LoginScene();
-            Scene.EnterDepot("alice", summoner);
+            Scene.EnterDepot("alice", summoner, pad ? new[] { "add Pad JoyStick.JSHub" } : new string[0]);
             List<string> parts = new List<string>();
             for (int i = 0; i < 18; i++)
             {
@@ -55,6 +63,25 @@ namespace Tests
                 "prefab tanks/10003/10003 MeshFilter tank_CheShen", "prefab tanks/20001/20001 MeshFilter tank_CheShen",
                 "prefab tanks/32004/32004 MeshFilter tank_CheShen",
                 "add " + Cam + "/MainUI\" TankUnity.MainUI");
+            Pad("add " + Cam + "/MainUI/MainUIPanel\" JoyStick.Depot.DepotUI");
+        }
+
+        /// <summary>The lines of the gamepad build only (its pad panels).</summary>
+        private void Pad(params string[] lines)
+        {
+            if (mPad)
+            {
+                Run(lines);
+            }
+        }
+
+        /// <summary>Presses the pad's buttons and directions in turn, a frame each and a frame released.</summary>
+        public void Keys(params string[] keys)
+        {
+            foreach (string key in keys)
+            {
+                Run("key " + key, "frames 1");
+            }
         }
 
         /// <summary>What earlier players left in the game's statics.</summary>
@@ -88,6 +115,7 @@ namespace Tests
         public void Dispose()
         {
             Scene.Dispose();
+            JoyStick.JSHub.sEnableJs = false;
         }
 
         /// <summary>The lines in order; a frame passes after each tap, as between a player's taps.</summary>
@@ -148,19 +176,30 @@ namespace Tests
             Link(owner, type, field, target);
         }
 
-        /// <summary>The strengthen screen: a tab a tank class, the grid template, its button on the main screen.</summary>
+        /// <summary>
+        /// The strengthen screen: a tab a tank class (Left/Tab/Tab0..2), the grid template, its close, the one-key
+        /// panel StrengthKey (Context/Button_Submit, BtnCancel), the speed-up confirm ErrorPanel (Button, Close), its
+        /// button on the main screen; with the pad, StrengthenPanel on mContext and the two panels' pad panels.
+        /// </summary>
         public void AddStrength()
         {
-            string ui = Cam + "/StrengthenUI";
-            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "add " + ui + "/mContext/CenterAnchor/Item\" TankUnity.OnSelectGridBtn",
+            string ui = Cam + "/StrengthenUI", c = ui + "/mContext/CenterAnchor", key = ui + "/StrengthKey";
+            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "add " + c + "/Item\" TankUnity.OnSelectGridBtn",
                 "add " + Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
-            AddLinked(ui, "UIStrength", "mCloseBtn", ui + "/mContext/CenterAnchor/Close", "UIPressed");
-            foreach (string tab in new[] { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" })
+            AddLinked(ui, "UIStrength", "mCloseBtn", c + "/Close", "UIPressed");
+            string[] tabs = { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" };
+            for (int i = 0; i < tabs.Length; i++)
             {
-                string at = ui + "/mContext/CenterAnchor/Tab/" + tab + "\"";
-                Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tab,
+                string at = c + "/Left/Tab/Tab" + i + "\"";
+                Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tabs[i],
                     "set " + at + " UISprite spriteName tab_Up", "add " + at + " TankUnity.TipStrengthShow");
             }
+            AddLinked(ui, "UIStrength", "mStrengthKeyUI", key, "UIStrengthKey");
+            AddLinked(key, "UIStrengthKey", "mBtnSubmit", key + "/Context/Button_Submit", "UIPressed");
+            Run("add " + c + "/Close\" TankUnity.OnCloseRotateControl", "add " + key + "/BtnCancel\" TankUnity.OnBtnClose",
+                "hide " + c + "/ErrorPanel\"", "add " + c + "/ErrorPanel/Close\" TankUnity.OnBtnClose");
+            Pad("add " + ui + "/mContext\" JoyStick.Function.StrengthenPanel", "add " + key + "\" JoyStick.Function.StrengthenKeyPanel",
+                "add " + c + "/ErrorPanel\" JoyStick.Function.StrengthenErrorpanel");
         }
 
         /// <summary>The tank info page's evolution button (shown when the tank can evolve).</summary>
@@ -202,7 +241,10 @@ namespace Tests
             Run("tap " + Cam + "/MainUI/MainUIPanel/RepairBtn\"");
         }
 
-        /// <summary>The research screen: its three pages, the country tabs, the cards and slots, the confirm dialog.</summary>
+        /// <summary>
+        /// The research screen: its three pages, the country and gold tabs, the cards and slots, the confirm dialog; with the
+        /// pad, the tree's ResearchUIPanel (tabs, B its close), its pages' CommonPanel and GXPanel, the develop page's panel.
+        /// </summary>
         public void AddResearch()
         {
             Run("add " + Cam + "/MainUI/MainUIPanel/ResearchBtn\" TankUnity.OnClickResearch",
@@ -211,12 +253,13 @@ namespace Tests
                 "object " + Tree + "\"", "prefab ui/Research_ui/SearchTank TankUnity.OnSearchTankItem",
                 "prefab ui/Research_ui/CangkuTank TankUnity.OnClickCangKuTankItem",
                 "add " + Research + "/ResearchUIPanel\" TankUnity.OnResearchUIRefresh");
-            string[] tabs = { "M", "D", "S" };
+            // the country tabs top down, then the gold tanks' (no country: 5), whose cards go on the page GX
+            string[] tabs = { "M", "D", "S", "GX" };
             for (int i = 0; i < tabs.Length; i++)
             {
                 string tab = Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + tabs[i] + "\"";
                 Run("add " + tab + " TankUnity.OnClickTankCoutry", "set " + tab + " TankUnity.OnClickTankCoutry coutry " + i,
-                    "set " + tab + " TankUnity.OnClickTankCoutry isCounty true");
+                    "set " + tab + " TankUnity.OnClickTankCoutry isCounty " + (i < 3), "set " + tab + " Transform localPosition 0," + (100 - 100 * i) + ",0");
             }
             string tree = Research + "/ResearchUIPanel";
             Run("add " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh", "add " + Info + "\" TankUnity.OnTankInfoUIRefresh");
@@ -227,18 +270,29 @@ namespace Tests
             Link(Info, "OnTankInfoUIRefresh", "m_ResearchUI", tree);
             Link(Info, "OnTankInfoUIRefresh", "m_PutPosObject", Info + "/CenterAnchor/Center/PutPosPanel");
             Link(Info, "OnTankInfoUIRefresh", "CangKuBaseObject", Slots);
-            Run("add " + Dev + "/showTankObject/Camera\" TankUnity.RenderTank",
-                "add " + Dev + "/m_StrengthButton\" TankUnity.OnClickTankInfoStrength",
-                "add " + Dev + "/CenterAnchor/Bottom/BottomBase/DecButton\" TankUnity.OnClickDevelop",
+            // the develop page's bottom buttons, shown as they apply
+            string bottom = Dev + "/CenterAnchor/Bottom/BottomBase/";
+            Run("add " + bottom + "StrengthButton\" TankUnity.OnClickTankInfoStrength", "add " + bottom + "DecButton\" TankUnity.OnClickDevelop");
+            string[] buttons = { "m_StrengthButton StrengthButton", "m_DevButton DecButton", "m_GoActiveButton ActiveButton",
+                "mOpenBuyUITrans OpenBuyButton", "mOpenVipUITrans OpenVipButton", "mOpenZBUITrans OpenZBButton" };
+            foreach (string b in buttons)
+            {
+                Link(Dev, "OnTankInfoDevUIRefresh", b.Split(' ')[0], bottom + b.Split(' ')[1]);
+            }
+            Run("add " + Dev + "/showTankObject/Camera\" TankUnity.RenderTank", "add " + Dev + "/CenterAnchor/TopRight/Close\" TankUnity.OnClickTankInfoClose",
                 "hide " + Info + "/CenterAnchor/Center/PutPosPanel\"",
                 "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CommitButton\" TankUnity.OnClickCkSelect",
                 "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CloseButton\" TankUnity.OnClickPutPosPanel",
                 "add " + Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\" TankUnity.OnClickResearchClose",
+                "add " + Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\" TankUnity.OnCloseRotateControl",
                 "add " + Info + "/showTankObject/Camera\" TankUnity.RenderTank",
                 "add " + Info + "/m_TankSellBtn\" TankUnity.OnClickResearchSellTank",
                 "add " + Info + "/CenterAnchor/TopRight/Close\" TankUnity.OnClickTankInfoClose",
                 "add " + Cam + "/SecondConfirm/ConfirmButton\" TankUnity.OnClickSecondConfirmConfirm",
-                "hide " + Cam + "/SecondConfirm\"", "frames 2");
+                "hide " + Cam + "/SecondConfirm\"");
+            Pad("add " + tree + "\" JoyStick.Function.ResearchUIPanel", "add " + Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common\" JoyStick.Function.CommonPanel",
+                "add " + Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/GX\" JoyStick.Function.GXPanel", "add " + Dev + "\" JoyStick.Function.TankInfoDevUIPanel");
+            Run("frames 2");
         }
 
         /// <summary>
@@ -271,12 +325,16 @@ namespace Tests
             Run("tap " + Tree + "/Tank" + card + "\"");
         }
 
-        /// <summary>The parts screen (its script on the shown UnitMainUI, the content mContext hidden) with four bag and four worn grids, its side panels and buttons.</summary>
+        /// <summary>
+        /// The parts screen (its script on the shown UnitMainUI, the content mContext hidden) with four bag and four worn
+        /// grids, its side panels and buttons, opened by the function bar's Fun10; with the pad, PeiJianPanel on mContext
+        /// and PanelYesNo on the strengthen confirm (Btn_Yes, Btn_No).
+        /// </summary>
         public void AddParts()
         {
             Run("add " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager", "add " + Icons + "/Image Button\" TankUnity.UnitsIconsUI",
                 "link " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + Icons + "/Image Button\"",
-                "add " + Cam + "/MainUI/MainUIPanel/PartBtn\" TankUnity.UnitUI",
+                "add " + Fun + "/Fun10\" TankUnity.UnitUI", "link " + Fun + "/Fun10\" TankUnity.UnitUI mBgUI " + Fun + "/Fun10/Background\"",
                 "hide " + Units + "\"", "add " + Cam + "/UnitMainUI\" TankUnity.UnitsMainUI");
             string main = Cam + "/UnitMainUI";
             string bag = "", body = "";
@@ -303,8 +361,8 @@ namespace Tests
             AddLinked(Units + "/UnitTakeOffUI", "UnitTakeOffUI", "onStrength", Units + "/UnitTakeOffUI/onStrength", "UIPressed");
             AddLinked(main, "UnitsMainUI", "mPanelYesUI", Units + "/PanelYes", "PanelYesUI");
             AddLinked(main, "UnitsMainUI", "mUnitYesOrNoUI", Units + "/YesOrNo", "UnitYesOrNoUI");
-            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mYesPress", Units + "/YesOrNo/Yes", "UIPressed");
-            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mNoPress", Units + "/YesOrNo/No", "UIPressed");
+            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mYesPress", Units + "/YesOrNo/Btn_Yes", "UIPressed");
+            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mNoPress", Units + "/YesOrNo/Btn_No", "UIPressed");
             foreach (string b in new[] { "mPrePage", "mNextPage", "mCloseBtn" })
             {
                 AddLinked(main, "UnitsMainUI", b, Units + "/" + b, "UIPressed");
@@ -313,10 +371,15 @@ namespace Tests
             {
                 Run("link " + Units + "/UnitTakeOffUI\" TankUnity.UnitTakeOffUI mNowAttr" + i + " " + Units + "/UnitTakeOffUI/Attr" + i + "/Now\"");
             }
-            Run("link " + Units + "/UnitBuyUI\" TankUnity.UnitBuyUI mItemNum " + Units + "/UnitBuyUI/ItemCost/Num\"", "frames 2");
+            Run("link " + Units + "/UnitBuyUI\" TankUnity.UnitBuyUI mItemNum " + Units + "/UnitBuyUI/ItemCost/Num\"");
+            Pad("add " + Units + "/YesOrNo\" JoyStick.Depot.Activity.PanelYesNo", "add " + Units + "\" JoyStick.Function.PeiJianPanel");
+            Run("frames 2");
         }
 
-        /// <summary>The paint screen with its price and buy panels, opened from the main screen (with the tank summary); its path.</summary>
+        /// <summary>
+        /// The paint screen with its price and buy panels (OK and its cancel QuXiao; with the pad, PaintBuyPanelUI, B the
+        /// second button), opened from the main screen (with the tank summary); its path.
+        /// </summary>
         public string OpenPaint()
         {
             AddDepotSummary();
@@ -333,7 +396,9 @@ namespace Tests
                 "add " + Cam + "/PaintPricePanel/Bg\" UISprite", "add " + Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
                 "add " + Cam + "/PaintBuyPanel/Des\" UILabel", "add " + Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
                 "add " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
-                "hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
+                "add " + Cam + "/PaintBuyPanel/QuXiao\" TankUnity.OnClickPaintButton", "set " + Cam + "/PaintBuyPanel/QuXiao\" TankUnity.OnClickPaintButton mtype 3");
+            Pad("add " + Cam + "/PaintBuyPanel\" JoyStick.Function.PaintBuyPanelUI");
+            Run("hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
                 "add " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting",
                 "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting CurUI " + Cam + "/MainUI\"",
                 "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting ChangeToUI " + paint + "\"",
@@ -417,8 +482,6 @@ namespace Tests
             mGarage.Run("add " + bottom + "OpenBuyButton\" TankUnity.OnClickTankInfoOpenUI", "add " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI",
                 "set " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI mType 1", "hide " + GarageScene.Cam + "/BuyUI\"",
                 "server depot TSM_ROOM_SERVERID {\"version\":\"v1.2.4\"}");
-            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "mOpenBuyUITrans", bottom + "OpenBuyButton");
-            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "mOpenVipUITrans", bottom + "OpenVipButton");
             mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "m_BuyUI", GarageScene.Cam + "/BuyUI");
             mGarage.OpenCard(2, 0);
             mGarage.Run("tap " + bottom + "OpenBuyButton\"");
@@ -465,7 +528,7 @@ namespace Tests
             mGarage = new GarageScene();
             string ui = GarageScene.Cam + "/StrengthenUI";
             mGarage.AddStrength();
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Tab/TANK_MIDDLE\"");
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Left/Tab/Tab1\"");
             string middle = ui + "/mContext/CenterAnchor/Middle";
             Assert.Equal("当前科技等级: 1/10", mGarage.Text(middle + "/0_Select/2_leve"));
             Assert.Equal("[97ed00]所需金币: 50000/4000", mGarage.Text(middle + "/3_Middle/2_NeedRmb"));
@@ -484,12 +547,11 @@ namespace Tests
             mGarage = new GarageScene();
             string ui = GarageScene.Cam + "/StrengthenUI";
             mGarage.AddStrength();
-            mGarage.Run("add " + ui + "/StrengthKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/StrengthKey\"",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Middle/Strength_All\"");
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Middle/Strength_All\"");
             mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
             mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/StrengthKey/mCost") == "12000");
             // the confirm has no fields: it leaves as its head alone
-            mGarage.Run("tap " + ui + "/StrengthKey/BtnSubmit\"");
+            mGarage.Run("tap " + ui + "/StrengthKey/Context/Button_Submit\"");
             mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
             Assert.False(mGarage.Active(ui + "/StrengthKey"));
         }
@@ -550,7 +612,7 @@ namespace Tests
         {
             mGarage = new GarageScene();
             mGarage.AddParts();
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/PartBtn\"", "tap " + GarageScene.Units + "/Bag/Grid1\"");
+            mGarage.Run("tap " + GarageScene.Fun + "/Fun10\"", "tap " + GarageScene.Units + "/Bag/Grid1\"");
             Assert.Equal("[a4a4a4]附加装甲", mGarage.Text(GarageScene.Units + "/UnitBuyUI/mSelectName"));
             mGarage.Run("tap " + GarageScene.Units + "/UnitBuyUI/mBtnBuy\"");
             mGarage.Sent("TCM_TANK_PARTS_BUY {\"PartsID\":2,\"TankId\":\"t1\"}");
@@ -707,6 +769,104 @@ namespace Tests
             Assert.False(mGarage.Active(repair));
             mGarage.Server("TSM_TANK_DURABLE_UPDATE {\"Id\":\"t1\",\"Durable\":100}", () => DataManager.GetTankInfo("t1").Durable == 100);
             Assert.Equal(0u, DataManager.GetTankInfo("t1").DurableExpense);
+        }
+        /// <summary>A path of the garage scene without its quote, as the pad's focus check takes it.</summary>
+        private static string At(string path)
+        {
+            return path.Trim('"');
+        }
+
+        [Fact]
+        public void TheResearchTreeIsWorkedWithThePadAndATankDeveloped()
+        {
+            mGarage = new GarageScene(pad: true);
+            mGarage.AddResearch();
+            string gold = GarageScene.Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/GX/GXPanel";
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/ResearchBtn\"", "frames 1");
+            // LB from the M tree: the last tab, the gold tanks' page
+            mGarage.Keys(Pad.LB);
+            Assert.Equal("KV-2", mGarage.Text(gold + "/Tank0/NameLabel"));
+            Assert.True(Pad.Focused(At(gold + "/Tank0")));
+            // RB round to M, RB: the D tree; X: the tree ignores it; down, right, down, right: 四号坦克
+            mGarage.Keys(Pad.RB, Pad.RB, Pad.X, Pad.Down, Pad.Right, Pad.Down, Pad.Right);
+            Assert.Equal("四号坦克", mGarage.Text(GarageScene.Tree + "/Tank5/NameLabel"));
+            Assert.True(Pad.Focused(At(GarageScene.Tree + "/Tank5")));
+            // A: its develop page, on the develop button; A develops it
+            mGarage.Keys(Pad.A);
+            Assert.True(Pad.Focused(At(GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/DecButton")));
+            mGarage.Keys(Pad.A);
+            mGarage.Sent("TCM_TANK_ADD {\"StdTankID\":21003}");
+        }
+
+        [Fact]
+        public void StrengtheningWithThePadSpeedsUpTheCooldownAndStrengthensAllAtOnce()
+        {
+            mGarage = new GarageScene(pad: true);
+            string ui = GarageScene.Cam + "/StrengthenUI", middle = ui + "/mContext/CenterAnchor/Middle";
+            mGarage.AddStrength();
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"");
+            // RB: the medium tanks; down: 炮管 (the focus chooses it); A: its buttons; right: GradeUp; A
+            mGarage.Keys(Pad.RB, Pad.Down, Pad.A, Pad.Right, Pad.A);
+            mGarage.Sent("TCM_TANK_INTENSIFY {\"id\":7}");
+            // cooling down: the speed-up button takes GradeUp's place under the focus
+            mGarage.Server("TSM_TANK_INTENSIFY_COOLDOWN {\"CoolDowns\":[{},{\"ExpirationTime\":1200,\"Slive\":1000},{}]}", () => mGarage.Active(middle + "/SpeedUp_Money"));
+            Assert.True(Pad.Focused(At(middle + "/SpeedUp_Money")));
+            // A: its confirm; X: the confirm ignores it; A: speed up; B closes the confirm
+            mGarage.Keys(Pad.A, Pad.X, Pad.A);
+            mGarage.Sent("TCM_TANK_INTENSIFY_COOLDOWN_RESET {\"TankType\":1}");
+            // left: Strength_All, A: the one-key panel asks the cost; A submits
+            mGarage.Keys(Pad.B, Pad.Left, Pad.A);
+            mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
+            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/StrengthKey/mCost") == "12000");
+            mGarage.Keys(Pad.A);
+            mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
+            // B: back to the parts, B closes the screen
+            mGarage.Keys(Pad.B, Pad.B);
+            Assert.False(mGarage.Active(ui));
+        }
+
+        [Fact]
+        public void PartsAreBoughtWornStrengthenedAndTakenOffWithThePad()
+        {
+            mGarage = new GarageScene(pad: true);
+            mGarage.AddParts();
+            string units = GarageScene.Units;
+            // Y: the main screen's function bar; left, round to Fun10 (the parts); A opens them on the first bag grid
+            mGarage.Keys(Pad.Y, Pad.Left, Pad.A);
+            Assert.True(Pad.Focused(At(units + "/Bag/Grid0")));
+            // right: 附加装甲, not bought; A: its buy panel; up: the buy button; A
+            mGarage.Keys(Pad.Right, Pad.A, Pad.Up, Pad.A);
+            mGarage.Sent("TCM_TANK_PARTS_BUY {\"PartsID\":2,\"TankId\":\"t1\"}");
+            mGarage.Server("TSM_TANK_PARTS_CHG {\"TankId\":\"t1\",\"Parts\":{\"ID\":2,\"Open\":true}}", () => Pad.Focused(At(units + "/UnitWearSellUI/mBtnWear")));
+            mGarage.Keys(Pad.A);
+            mGarage.Sent("TCM_TANK_PARTS_PUTON {\"PartsID\":2,\"TankId\":\"t1\"}");
+            mGarage.Server("TSM_TANK_PARTS_CHG {\"TankId\":\"t1\",\"Parts\":{\"ID\":2,\"Open\":true,\"PutOn\":true}}", () => Pad.Focused(At(units + "/UnitTakeOffUI/onTakOff")));
+            // right: strengthen; A: its confirm; X: the confirm ignores it; A: yes
+            mGarage.Keys(Pad.Right, Pad.A, Pad.X, Pad.A);
+            mGarage.Sent("TCM_TANK_PARTS_INTENSIFY {\"PartsID\":2,\"TankId\":\"t1\"}");
+            mGarage.Keys(Pad.Left, Pad.A);
+            mGarage.Sent("TCM_TANK_PARTS_PUTOFF {\"PartsID\":2,\"TankId\":\"t1\"}");
+            // B closes the screen: the function bar it was opened from has the keys again
+            mGarage.Keys(Pad.B);
+            Assert.False(mGarage.Active(units));
+            Assert.IsType<JoyStick.Function.JFunUI>(Pad.Top);
+        }
+
+        [Fact]
+        public void APaintIsBoughtWithTheBuyPanelsPad()
+        {
+            mGarage = new GarageScene(pad: true);
+            string row = mGarage.OpenPaint() + "/mCenter/ItemPanel/10001", buy = GarageScene.Cam + "/PaintBuyPanel";
+            // the paint screen's rows have no pad panel in the build: a finger picks the row and its buy button
+            mGarage.Run("tap " + row + "\"", "tap " + row + "/Buy\"");
+            Assert.True(Pad.Focused(At(buy + "/OK")));
+            // X: the panel ignores it; B: its cancel closes it, nothing bought
+            mGarage.Keys(Pad.X, Pad.B);
+            Assert.False(mGarage.Active(buy));
+            mGarage.Run("tap " + row + "/Buy\"");
+            mGarage.Keys(Pad.A);
+            mGarage.Sent("TCM_TANK_BUY_ORNAMENT {\"ExpirationTime\":7,\"OrnamentId\":2,\"Type\":0}");
+            Assert.Equal(1, mGarage.Scene.Count("depot", "TCM_TANK_BUY_ORNAMENT"));
         }
     }
 }

@@ -10,6 +10,8 @@ namespace TankUnity
     /// 国家 0、1、2 是 M、D、S 系的普通坦克，5 是金色（限时、活动）坦克；选过的国家记在
     /// GlobalConfig.Research_LastTime。卡片的状态：0 已拥有，1 可研发，2 待研发（前置坦克已有，
     /// 经验、金币或部件科技等级不够；金色坦克是研发等级不够），-1 未解锁（前置坦克都没有）。
+    /// 金色坦克的卡片放在另一页 CenterAnchor/TopLeft/Content/GX 的 GXPanel 下；每次刷新只显示放卡片的那一页
+    /// （页重新显示时，手柄版本页上的面板 CommonPanel、GXPanel 重新收集卡片）。
     /// </summary>
     public class OnResearchUIRefresh : MonoBehaviour, IUIUpdate
     {
@@ -25,11 +27,15 @@ namespace TankUnity
         private int mCountry = -1;
         private GameObjectPool mPool;
         private Transform mItemParent;
+        private Transform mCommonPage;
+        private Transform mGoldPage;
 
         void Awake()
         {
             GameManager.RegisterUIUpdateObserver(this);
             mPool = PoolManager.Instance().GetPool(PoolIndex.ResearchTankItemPool);
+            mCommonPage = transform.FindChild("CenterAnchor/TopLeft/Content/Common");
+            mGoldPage = transform.FindChild("CenterAnchor/TopLeft/Content/GX");
             mItemParent = transform.FindChild("CenterAnchor/TopLeft/Content/Common/DPanel/Common");
         }
 
@@ -142,6 +148,10 @@ namespace TankUnity
                     Tanks.Add(Data);
                 }
             }
+            Transform Page = Country == COUNTRY_GOLD && mGoldPage != null ? mGoldPage : mCommonPage;
+            Transform Parent = Page == mGoldPage ? mGoldPage.FindChild("GXPanel") : mItemParent;
+            SetPageActive(mCommonPage, false);
+            SetPageActive(mGoldPage, false);
             Tanks.Sort((DataResearchData a, DataResearchData b) => a.m_TankLevel != b.m_TankLevel ? a.m_TankLevel - b.m_TankLevel : a.m_TankId - b.m_TankId);
 
             //同一等级的坦克排在一列
@@ -158,7 +168,7 @@ namespace TankUnity
                 }
                 GameObject Item = mPool.NPop("ui/Research_ui/SearchTank");
                 Item.name = "Tank" + i;
-                Item.transform.parent = mItemParent;
+                Item.transform.parent = Parent;
                 Item.transform.localPosition = new Vector3(Column * ITEM_W, -Row * ITEM_H, -1);
                 Item.transform.localScale = Vector3.one;
                 Row++;
@@ -169,6 +179,15 @@ namespace TankUnity
                 }
             }
             mPool.NPut(-1);
+            SetPageActive(Page, true);
+        }
+
+        private static void SetPageActive(Transform Page, bool bActive)
+        {
+            if (Page != null)
+            {
+                Page.gameObject.SetActive(bActive);
+            }
         }
     }
 }

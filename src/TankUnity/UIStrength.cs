@@ -929,8 +929,8 @@ namespace TankUnity
                 UpdateSixGridsTip(CurSelectedTab);
                 UpdateGradeUpTip(mGradeUpBtn.gameObject);
 
-                // Shows the remaining time. With no cooldown it shows 0, and the joystick refresh
-                // after it only runs in that case.
+                // Shows the remaining time, 0 with no cooldown; then the joystick refresh reads the
+                // buttons shown now (GradeUp or a speed-up button).
                 if (bDepotCD)
                 {
                     uint iMillDay = tChoosedTankCoolDown.ExpirationTime / 24 / 3600;
@@ -944,7 +944,6 @@ namespace TankUnity
                     string sMillSecond = iMillSecond > 9 ? string.Empty + iMillSecond : iMillSecond > 0 ? "0" + iMillSecond : "00";
 
                     mCurCoolTimeLabel.text = "[9a231b]" + Str.L("当前冷却时间") + ": " + sMillDay + sMillHour + sMillMinute + sMillSecond + Str.L("秒");
-                    return;
                 }
                 else
                 {

@@ -6,7 +6,7 @@ namespace JoyStick.Function
     /// <summary>
     /// 配件界面（UnitsMainUI）的手柄操作：第 0 层是打开着的侧面板（购买、装备、卸下）的按钮，
     /// 第 1 层是背包里显示的格子，第 2 层是坦克身上的格子。界面刷新格子后调 SetGrid，
-    /// 选中格子、换了侧面板后调 SetSecondPanel。
+    /// 选中格子、换了侧面板后调 SetSecondPanel；重建的层取得焦点时，焦点落在新的层上（打开时在背包的第一格）。
     /// </summary>
     public class PeiJianPanel : JSPanel
     {
@@ -71,6 +71,10 @@ namespace JoyStick.Function
                 AddButton(body, main.mWearGrids[i], new Vector3(91, 91, 0));
             }
             setType(1);
+            if (!widgets.Contains(activedJSLayer))
+            {
+                SetActivedJSLayer(1);
+            }
         }
 
         /// <summary>
@@ -83,6 +87,7 @@ namespace JoyStick.Function
             {
                 return;
             }
+            bool bFocused = GetCurrentLayerIndex() == 0;
             if (GetAllLayerCount() > 0)
             {
                 RemoveLayerByIndex(0);
@@ -102,6 +107,10 @@ namespace JoyStick.Function
             {
                 AddButton(layer, main.mUnitTakeOffUI.onTakOff, scale);
                 AddButton(layer, main.mUnitTakeOffUI.onStrength, scale);
+            }
+            if (bFocused)
+            {
+                SetActivedJSLayer(0);
             }
         }
     }
