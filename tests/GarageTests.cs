@@ -152,12 +152,13 @@ namespace Tests
         public void AddStrength()
         {
             string ui = Cam + "/StrengthenUI";
-            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "add " + ui + "/mContext/CenterAnchor/Item\" TankUnity.OnSelectGridBtn",
+            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "link " + ui + "\" TankUnity.UIStrength mContext " + ui + "/Context\"",
+                "add " + ui + "/Context/CenterAnchor/Item\" TankUnity.OnSelectGridBtn",
                 "add " + Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
-            AddLinked(ui, "UIStrength", "mCloseBtn", ui + "/mContext/CenterAnchor/Close", "UIPressed");
+            AddLinked(ui, "UIStrength", "mCloseBtn", ui + "/Context/CenterAnchor/Close", "UIPressed");
             foreach (string tab in new[] { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" })
             {
-                string at = ui + "/mContext/CenterAnchor/Tab/" + tab + "\"";
+                string at = ui + "/Context/CenterAnchor/Tab/" + tab + "\"";
                 Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tab,
                     "set " + at + " UISprite spriteName tab_Up", "add " + at + " TankUnity.TipStrengthShow");
             }
@@ -243,10 +244,16 @@ namespace Tests
 
         /// <summary>
         /// The walk-through's overlay (ConsumerGuideUI beside the garage's screens) with the buttons of
-        /// steps 9 and 10.
+        /// steps 2, 9 and 10 and the battle button of step 2_1.
         /// </summary>
         public void AddGuide()
         {
+            Run("add " + Cam + "/ConsumerGuide/GuidePanel/Step1/PanelPlay\" TankUnity.GuideStep1_Onclick");
+            for (int i = 1; i <= 6; i++)
+            {
+                string at = Cam + "/ConsumerGuide/GuidePanel/Step2/OffsetStep" + i + "/KeJiStep" + i + "/Btn\"";
+                Run("add " + at + " TankUnity.GuideStep2_Onclick", "set " + at + " TankUnity.GuideStep2_Onclick m_CurStep2Type KejiStep" + i);
+            }
             string[] steps = { "9/OffsetKeji1/Keji1 KejiStep1", "9/OffsetKeji2/Keji2 KejiStep2", "9/OffsetKeji3/Keji3 KejiStep3",
                 "9/OffsetKeji4/Keji4 KejiStep4", "9/OffsetKeji5/Keji5 KejiStep5", "10/OffsetPart1/Part1 PartStep1" };
             foreach (string step in steps)
@@ -465,8 +472,8 @@ namespace Tests
             mGarage = new GarageScene();
             string ui = GarageScene.Cam + "/StrengthenUI";
             mGarage.AddStrength();
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Tab/TANK_MIDDLE\"");
-            string middle = ui + "/mContext/CenterAnchor/Middle";
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/Context/CenterAnchor/Tab/TANK_MIDDLE\"");
+            string middle = ui + "/Context/CenterAnchor/Middle";
             Assert.Equal("当前科技等级: 1/10", mGarage.Text(middle + "/0_Select/2_leve"));
             Assert.Equal("[97ed00]所需金币: 50000/4000", mGarage.Text(middle + "/3_Middle/2_NeedRmb"));
 
@@ -484,14 +491,14 @@ namespace Tests
             mGarage = new GarageScene();
             string ui = GarageScene.Cam + "/StrengthenUI";
             mGarage.AddStrength();
-            mGarage.Run("add " + ui + "/StrengthKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/StrengthKey\"",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Middle/Strength_All\"");
+            mGarage.Run("add " + ui + "/Context/StrengthenUIKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/Context/StrengthenUIKey\"",
+                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/Context/CenterAnchor/Middle/Strength_All\"");
             mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
-            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/StrengthKey/mCost") == "12000");
+            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/Context/StrengthenUIKey/mCost") == "12000");
             // the confirm has no fields: it leaves as its head alone
-            mGarage.Run("tap " + ui + "/StrengthKey/BtnSubmit\"");
+            mGarage.Run("tap " + ui + "/Context/StrengthenUIKey/BtnSubmit\"");
             mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
-            Assert.False(mGarage.Active(ui + "/StrengthKey"));
+            Assert.False(mGarage.Active(ui + "/Context/StrengthenUIKey"));
         }
 
         [Fact]
@@ -577,7 +584,7 @@ namespace Tests
             mGarage.AddGuide();
             string g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/", ui = GarageScene.Cam + "/StrengthenUI";
             // the six light parts at level 1 or more, the player's tanks at level 1: closing the strengthen screen starts step 9
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Close\"", "frames 2");
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/Context/CenterAnchor/Close\"", "frames 2");
             Assert.Equal(ConsumerGuideType.ConsumerGuideStep9, ConsumerGuideManager.m_CurConsumerGuideType);
             mGarage.Run(g + "Step9/OffsetKeji1/Keji1/Btn\"", g + "Step9/OffsetKeji2/Keji2/Btn\"");
             Assert.Equal("四号坦克", mGarage.Text(GarageScene.Tree + "/Tank5/NameLabel"));
@@ -591,6 +598,27 @@ namespace Tests
             Assert.Equal(ConsumerGuideType.ConsumerGuideStep10, ConsumerGuideManager.m_CurConsumerGuideType);
             mGarage.Run(g + "Step10/OffsetPart1/Part1/Btn\"", "frames 2");
             Assert.True(mGarage.Active(GarageScene.Units));
+        }
+
+        [Fact]
+        public void GuideStrengthensTheTurretAndOneKeyTheGunThenGoesToItsBattle()
+        {
+            mGarage = new GarageScene(tech: new[] { 0, 1, 1 });
+            mGarage.AddStrength();
+            string ui = GarageScene.Cam + "/StrengthenUI", g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/Step2/OffsetStep";
+            mGarage.Run("add " + ui + "/Context/StrengthenUIKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/Context/StrengthenUIKey\"");
+            // back from the walk-through's first battle: step 2
+            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep1;
+            mGarage.AddGuide();
+            mGarage.Run(g + "1/KeJiStep1/Btn\"", g + "2/KeJiStep2/Btn\"");
+            mGarage.Sent("TCM_TANK_INTENSIFY {\"id\":0}");
+            mGarage.Run(g + "3/KeJiStep3/Btn\"", g + "4/KeJiStep4/Btn\"");
+            Assert.Equal("炮管", mGarage.Text(ui + "/Context/CenterAnchor/Middle/0_Select/1_name"));
+            mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
+            mGarage.Run(g + "5/KeJiStep5/Btn\"", g + "6/KeJiStep6/Btn\"", "frames 2");
+            mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep2_1, ConsumerGuideManager.m_CurConsumerGuideType);
+            Assert.True(!mGarage.Active(ui) && mGarage.Active(GarageScene.Cam + "/ConsumerGuide/GuidePanel/Step1/PanelPlay"));
         }
 
         [Fact]
