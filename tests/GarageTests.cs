@@ -178,14 +178,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// The strengthen screen: a tab a tank class (Left/Tab/Tab0..2), the grid template, its close, the one-key
-        /// panel StrengthKey (Context/Button_Submit, BtnCancel), the speed-up confirm ErrorPanel (Button, Close), its
-        /// button on the main screen; with the pad, StrengthenPanel on mContext and the two panels' pad panels.
+        /// The strengthen screen, its content Context (linked as mContext, where the walk-through's step 2 finds it): a
+        /// tab a tank class (Left/Tab/Tab0..2), the grid template, its close, the one-key panel Context/StrengthenUIKey
+        /// (Context/Button_Submit, BtnCancel), the speed-up confirm ErrorPanel (Button, Close), its button on the main
+        /// screen; with the pad, StrengthenPanel on Context and the two panels' pad panels.
         /// </summary>
         public void AddStrength()
         {
-            string ui = Cam + "/StrengthenUI", c = ui + "/mContext/CenterAnchor", key = ui + "/StrengthKey";
-            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "add " + c + "/Item\" TankUnity.OnSelectGridBtn",
+            string ui = Cam + "/StrengthenUI", c = ui + "/Context/CenterAnchor", key = ui + "/Context/StrengthenUIKey";
+            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "link " + ui + "\" TankUnity.UIStrength mContext " + ui + "/Context\"",
+                "add " + c + "/Item\" TankUnity.OnSelectGridBtn",
                 "add " + Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
             AddLinked(ui, "UIStrength", "mCloseBtn", c + "/Close", "UIPressed");
             string[] tabs = { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" };
@@ -199,7 +201,7 @@ namespace Tests
             AddLinked(key, "UIStrengthKey", "mBtnSubmit", key + "/Context/Button_Submit", "UIPressed");
             Run("add " + c + "/Close\" TankUnity.OnCloseRotateControl", "add " + key + "/BtnCancel\" TankUnity.OnBtnClose",
                 "hide " + c + "/ErrorPanel\"", "add " + c + "/ErrorPanel/Close\" TankUnity.OnBtnClose");
-            Pad("add " + ui + "/mContext\" JoyStick.Function.StrengthenPanel", "add " + key + "\" JoyStick.Function.StrengthenKeyPanel",
+            Pad("add " + ui + "/Context\" JoyStick.Function.StrengthenPanel", "add " + key + "\" JoyStick.Function.StrengthenKeyPanel",
                 "add " + c + "/ErrorPanel\" JoyStick.Function.StrengthenErrorpanel");
         }
 
@@ -298,10 +300,16 @@ namespace Tests
 
         /// <summary>
         /// The walk-through's overlay (ConsumerGuideUI beside the garage's screens) with the buttons of
-        /// steps 9 and 10.
+        /// steps 2, 9 and 10 and the battle button of step 2_1.
         /// </summary>
         public void AddGuide()
         {
+            Run("add " + Cam + "/ConsumerGuide/GuidePanel/Step1/PanelPlay\" TankUnity.GuideStep1_Onclick");
+            for (int i = 1; i <= 6; i++)
+            {
+                string at = Cam + "/ConsumerGuide/GuidePanel/Step2/OffsetStep" + i + "/KeJiStep" + i + "/Btn\"";
+                Run("add " + at + " TankUnity.GuideStep2_Onclick", "set " + at + " TankUnity.GuideStep2_Onclick m_CurStep2Type KejiStep" + i);
+            }
             string[] steps = { "9/OffsetKeji1/Keji1 KejiStep1", "9/OffsetKeji2/Keji2 KejiStep2", "9/OffsetKeji3/Keji3 KejiStep3",
                 "9/OffsetKeji4/Keji4 KejiStep4", "9/OffsetKeji5/Keji5 KejiStep5", "10/OffsetPart1/Part1 PartStep1" };
             foreach (string step in steps)
@@ -546,8 +554,8 @@ namespace Tests
             mGarage = new GarageScene();
             string ui = GarageScene.Cam + "/StrengthenUI";
             mGarage.AddStrength();
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Left/Tab/Tab1\"");
-            string middle = ui + "/mContext/CenterAnchor/Middle";
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/Context/CenterAnchor/Left/Tab/Tab1\"");
+            string middle = ui + "/Context/CenterAnchor/Middle";
             Assert.Equal("当前科技等级: 1/10", mGarage.Text(middle + "/0_Select/2_leve"));
             Assert.Equal("[97ed00]所需金币: 50000/4000", mGarage.Text(middle + "/3_Middle/2_NeedRmb"));
 
@@ -565,13 +573,13 @@ namespace Tests
             mGarage = new GarageScene();
             string ui = GarageScene.Cam + "/StrengthenUI";
             mGarage.AddStrength();
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Middle/Strength_All\"");
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/Context/CenterAnchor/Middle/Strength_All\"");
             mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
-            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/StrengthKey/mCost") == "12000");
+            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/Context/StrengthenUIKey/mCost") == "12000");
             // the confirm has no fields: it leaves as its head alone
-            mGarage.Run("tap " + ui + "/StrengthKey/Context/Button_Submit\"");
+            mGarage.Run("tap " + ui + "/Context/StrengthenUIKey/Context/Button_Submit\"");
             mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
-            Assert.False(mGarage.Active(ui + "/StrengthKey"));
+            Assert.False(mGarage.Active(ui + "/Context/StrengthenUIKey"));
         }
 
         [Fact]
@@ -665,7 +673,7 @@ namespace Tests
             mGarage.AddGuide();
             string g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/", ui = GarageScene.Cam + "/StrengthenUI";
             // the six light parts at level 1 or more, the player's tanks at level 1: closing the strengthen screen starts step 9
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/mContext/CenterAnchor/Close\"", "frames 2");
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"", "tap " + ui + "/Context/CenterAnchor/Close\"", "frames 2");
             Assert.Equal(ConsumerGuideType.ConsumerGuideStep9, ConsumerGuideManager.m_CurConsumerGuideType);
             mGarage.Run(g + "Step9/OffsetKeji1/Keji1/Btn\"", g + "Step9/OffsetKeji2/Keji2/Btn\"");
             Assert.Equal("四号坦克", mGarage.Text(GarageScene.Tree + "/Tank5/NameLabel"));
@@ -679,6 +687,27 @@ namespace Tests
             Assert.Equal(ConsumerGuideType.ConsumerGuideStep10, ConsumerGuideManager.m_CurConsumerGuideType);
             mGarage.Run(g + "Step10/OffsetPart1/Part1/Btn\"", "frames 2");
             Assert.True(mGarage.Active(GarageScene.Units));
+        }
+
+        [Fact]
+        public void GuideStrengthensTheTurretAndOneKeyTheGunThenGoesToItsBattle()
+        {
+            mGarage = new GarageScene(tech: new[] { 0, 1, 1 });
+            mGarage.AddStrength();
+            string ui = GarageScene.Cam + "/StrengthenUI", g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/Step2/OffsetStep";
+            mGarage.Run("add " + ui + "/Context/StrengthenUIKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/Context/StrengthenUIKey\"");
+            // back from the walk-through's first battle: step 2
+            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep1;
+            mGarage.AddGuide();
+            mGarage.Run(g + "1/KeJiStep1/Btn\"", g + "2/KeJiStep2/Btn\"");
+            mGarage.Sent("TCM_TANK_INTENSIFY {\"id\":0}");
+            mGarage.Run(g + "3/KeJiStep3/Btn\"", g + "4/KeJiStep4/Btn\"");
+            Assert.Equal("炮管", mGarage.Text(ui + "/Context/CenterAnchor/Middle/0_Select/1_name"));
+            mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
+            mGarage.Run(g + "5/KeJiStep5/Btn\"", g + "6/KeJiStep6/Btn\"", "frames 2");
+            mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep2_1, ConsumerGuideManager.m_CurConsumerGuideType);
+            Assert.True(!mGarage.Active(ui) && mGarage.Active(GarageScene.Cam + "/ConsumerGuide/GuidePanel/Step1/PanelPlay"));
         }
 
         [Fact]
@@ -828,7 +857,7 @@ namespace Tests
         public void StrengtheningWithThePadSpeedsUpTheCooldownAndStrengthensAllAtOnce()
         {
             mGarage = new GarageScene(pad: true);
-            string ui = GarageScene.Cam + "/StrengthenUI", middle = ui + "/mContext/CenterAnchor/Middle";
+            string ui = GarageScene.Cam + "/StrengthenUI", middle = ui + "/Context/CenterAnchor/Middle";
             mGarage.AddStrength();
             mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/StrengthBtn\"");
             // RB: the medium tanks; down: 炮管 (the focus chooses it); A: its buttons; right: GradeUp; A
@@ -843,7 +872,7 @@ namespace Tests
             // left: Strength_All, A: the one-key panel asks the cost; A submits
             mGarage.Keys(Pad.B, Pad.Left, Pad.A);
             mGarage.Sent("35:10 PROTO_TANK.TCM_TANK_INTENSIFY_EXPENSE_ASK");
-            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/StrengthKey/mCost") == "12000");
+            mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/Context/StrengthenUIKey/mCost") == "12000");
             mGarage.Keys(Pad.A);
             mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
             // B: back to the parts, B closes the screen
