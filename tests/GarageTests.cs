@@ -682,11 +682,14 @@ namespace Tests
             mGarage.Server("TSM_TANK_ADD {\"Tank\":{\"Id\":\"t3\",\"StdID\":21003}}", () => TankNetDataHolder.sTanks.Count == 3);
             mGarage.Run(g + "Step9/OffsetKeji4/Keji4/Btn\"", g + "Step9/OffsetKeji5/Keji5/Btn\"");
             mGarage.Sent("TCM_TANK_SELECT {\"id\":\"t3\",\"Position\":2}");
+            mGarage.Run("server depot TSM_TANK_SELECT_REMOVE {\"Id\":\"t2\"}");
+            mGarage.Server("TSM_TANK_SELECT_APPEND {\"tank1\":{\"Id\":\"t3\",\"Position\":2}}", () => TankNetDataHolder.sSelTanks.Exists(t => t.Id == "t3"));
             // back to the tree and out of research: step 10 shows the part icons
             mGarage.Run("tap " + GarageScene.Info + "/CenterAnchor/TopRight/Close\"", "tap " + GarageScene.Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\"", "frames 2");
             Assert.Equal(ConsumerGuideType.ConsumerGuideStep10, ConsumerGuideManager.m_CurConsumerGuideType);
             mGarage.Run(g + "Step10/OffsetPart1/Part1/Btn\"", "frames 2");
             Assert.True(mGarage.Active(GarageScene.Units));
+            Assert.Equal("[a4a4a4]强化炮管", mGarage.Text(GarageScene.Units + "/UnitBuyUI/mSelectName"));
         }
 
         [Fact]
