@@ -29,25 +29,12 @@ namespace Tests
         /// </summary>
         public static string[] Mailbox()
         {
-            const string T = "TankUnity.NewMessage", M = C + "/MessageUINew";
             return new[]
             {
                 "add " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel",
                 "set " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
-                "add " + Q(Mail + "/DetailPanel") + " TankUnity.ActivityAwardDetail",
-                "add " + Q(Mail + "/Center/Content/DeleteAllButton") + " TankUnity.OnNewMessageStatusButtonClick",
-                "set " + Q(Mail + "/Center/Content/DeleteAllButton") + " TankUnity.OnNewMessageStatusButtonClick type 2",
                 "add " + Q(Mail + "/Close") + " TankUnity.OnClickNewMessageClose",
-                "add " + Q(M) + " " + T,
-                "link " + Q(M) + " " + T + " sNewMessageObject " + Q(Mail),
-                "link " + Q(M) + " " + T + " baseObject " + Q(MailList),
-                "link " + Q(M) + " " + T + " mAllDelete " + Q(Mail + "/Center/Content/DeleteAllButton"),
-                "add " + Q(Mail) + " JoyStick.Depot.Message",
-                "hide " + Q(Mail),
-                "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
-                "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
-                "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
-            };
+            }.Concat(SocialScene.MailScreen("add " + Q(Mail) + " JoyStick.Depot.Message")).ToArray();
         }
 
         public const string Crew = C + "/MemberUI";
@@ -225,19 +212,10 @@ namespace Tests
         /// </summary>
         public static string[] ChatScreen()
         {
-            const string T = "TankUnity.OnChatMessageUpdate", Pop = ChatAll + "/Center/UpPanle";
-            List<string> s = new List<string> { "hide " + Q(ChatPanel), "add " + Q(ChatPanel) + " " + T, "object " + Q(ChatList), "add " + Q(ChatList) + " UIPanel" };
-            foreach (string[] f in new[] { new[] { "mCenter", ChatPanel + "/CenterAnchor" }, new[] { "m_InputObject", ChatAll + "/Bottom/Input" },
-                new[] { "m_InputLabel", ChatAll + "/Bottom/Input/Label" }, new[] { "baseObject", ChatList }, new[] { "m_UpPanle", Pop } })
-            {
-                s.Add(Link(ChatPanel, T, f[0], f[1]));
-            }
-            s.AddRange(new[] { "add " + Q(ChatAll + "/Bottom/SendButton") + " TankUnity.OnClickSendMsg",
-                Link(ChatAll + "/Bottom/SendButton", "TankUnity.OnClickSendMsg", "chatInputLabel", ChatAll + "/Bottom/Input/Label"),
-                "add " + Q(ChatAll + "/CloseButton") + " TankUnity.OnClickCloseChatUI", "prefab ui/Chat_ui/Content TankUnity.ChatItem",
-                "prefab ui/Chat_ui/Content TankUnity.OnClickChatName TextCollider", "add " + Q(PadDepot.At(PadDepot.P) + "/LeftBottomAnchor/LeftBottomOffset/MsgPopButton") + " TankUnity.OnClickOpenChatUI",
-                "add " + Q(Pop + "/0YaoqingButton") + " TankUnity.OnClickChatSelYaoqing", "add " + Q(Pop + "/1JiaYouButton") + " TankUnity.OnClickChatPopItem",
-                "add " + Q(Pop) + " TankUnity.OnClickOtherPos", "hide " + Q(Pop), "add " + Q(Pop) + " JoyStick.Depot.Chat.UpPanle",
+            const string Pop = ChatAll + "/Center/UpPanle";
+            List<string> s = SocialScene.Chat.Where(l => !l.Contains("MainUI/ChatButton")).ToList();
+            s.AddRange(new[] { "add " + Q(PadDepot.At(PadDepot.P) + "/LeftBottomAnchor/LeftBottomOffset/MsgPopButton") + " TankUnity.OnClickOpenChatUI",
+                "add " + Q(Pop) + " TankUnity.OnClickOtherPos", "add " + Q(Pop) + " JoyStick.Depot.Chat.UpPanle",
                 "add " + Q(ChatPanel + "/CenterAnchor") + " JoyStick.Depot.GhatPanel" });
             return s.ToArray();
         }

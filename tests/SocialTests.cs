@@ -91,23 +91,39 @@ namespace Tests
         /// <summary>The mailbox's content (NewMessage's sNewMessageObject), its list and delete-all button, where the guide's mail step finds them.</summary>
         public const string Mail = "MessageUINew/CenterAnchor", MailList = Mail + "/Center/Content/ContentBasePanel", DeleteAll = Mail + "/Center/Content/DeleteAllButton";
 
-        /// <summary>The mailbox (MessageUI_23, the object MessageUINew) and the main screen's mail button.</summary>
-        public static readonly string[] Mailbox =
+        /// <summary>
+        /// The mailbox (MessageUI_23, the object MessageUINew), with LINES (a pad panel on its content)
+        /// added before the content is hidden.
+        /// </summary>
+        public static string[] MailScreen(params string[] lines)
         {
-            "add \"" + Cam + Mail + "/DetailPanel\" TankUnity.ActivityAwardDetail",
-            "add \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick",
-            "set \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick type 2",
-            "add \"" + Cam + "MessageUINew\" TankUnity.NewMessage",
-            "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage sNewMessageObject \"" + Cam + Mail + "\"",
-            "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage baseObject \"" + Cam + MailList + "\"",
-            "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage mAllDelete \"" + Cam + DeleteAll + "\"",
-            "hide \"" + Cam + Mail + "\"",
-            "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
-            "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
-            "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
+            List<string> s = new List<string>
+            {
+                "add \"" + Cam + Mail + "/DetailPanel\" TankUnity.ActivityAwardDetail",
+                "add \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick",
+                "set \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick type 2",
+                "add \"" + Cam + "MessageUINew\" TankUnity.NewMessage",
+                "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage sNewMessageObject \"" + Cam + Mail + "\"",
+                "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage baseObject \"" + Cam + MailList + "\"",
+                "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage mAllDelete \"" + Cam + DeleteAll + "\"",
+            };
+            s.AddRange(lines);
+            s.AddRange(new[]
+            {
+                "hide \"" + Cam + Mail + "\"",
+                "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
+                "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
+                "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
+            });
+            return s.ToArray();
+        }
+
+        /// <summary>The mailbox and the main screen's mail button.</summary>
+        public static readonly string[] Mailbox = MailScreen().Concat(new[]
+        {
             "add \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel",
             "set \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
-        };
+        }).ToArray();
 
         /// <summary>The chat's parts where GhatPanel and UpPanle find them: input, send button, message list, the popup over a name.</summary>
         public const string ChatAll = "ChatPanel/CenterAnchor/all/", ChatInput = ChatAll + "Bottom/Input", ChatSend = ChatAll + "Bottom/SendButton",
