@@ -183,6 +183,7 @@ namespace Tests
             "hide \"" + Cam + "SocialPanel\"",
             "add \"" + Cam + "SocialUI\" TankUnity.SocialUIPanel",
             "add \"" + Cam + "MainUI/SocialButton\" TankUnity.OnClickSocial",
+            "add \"" + Cam + All + "CloseButton\" TankUnity.OnClickSocialClose",
             "add \"" + Cam + All + "SearchPanel/friendItem\" TankUnity.SocialFriendItem",
             "add \"" + Cam + All + "SearchPanel\" TankUnity.OnSocialSearchFriendDetail",
             "add \"" + Cam + All + "SearchPanel/SearchButton\" TankUnity.OnClickSocialSearch",
@@ -330,6 +331,8 @@ namespace Tests
         {
             string tap = "tap \"" + SocialScene.Cam, all = "SocialPanel/CenterAnchor/All/";
             mScene.Run(SocialScene.Chat.Concat(SocialScene.Social).ToArray());
+            mScene.Run("tag \"Main Camera\" MainCamera", "add \"Main Camera\" Camera", "add \"" + SocialScene.Cam + "MainUI\" TankUnity.MainUI",
+                "link \"" + SocialScene.Cam + "MainUI\" TankUnity.MainUI mBase \"" + SocialScene.Cam + "MainUI/MainUIPanel\"", "frames 1");
             mScene.Run(tap + "MainUI/ChatButton\"", tap + SocialScene.ChatAll + "CloseButton\"");
             Assert.False(mScene.Shown("ChatPanel"));
             mScene.Run(tap + "MainUI/SocialButton\"", tap + all + "SearchButton\"");
@@ -337,6 +340,11 @@ namespace Tests
             mScene.Run(tap + all + "SearchPanel/CloseButton\"");
             Assert.False(mScene.Shown(all + "SearchPanel"));
             Assert.True(mScene.Shown("SocialPanel"));
+            Assert.False(mScene.Shown("MainUI/MainUIPanel"));
+            // the social screen's own close brings back the main screen its opener hid
+            mScene.Run(tap + all + "CloseButton\"");
+            Assert.False(mScene.Shown("SocialPanel"));
+            Assert.True(mScene.Shown("MainUI/MainUIPanel"));
         }
 
         [Fact]

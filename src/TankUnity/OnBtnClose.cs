@@ -25,6 +25,11 @@ namespace TankUnity
             if (mainUI != null)
             {
                 mainUI.SetActive(true);
+                MainUI lMain = mainUI.GetComponent<MainUI>();
+                if (lMain != null)
+                {
+                    lMain.Show();
+                }
             }
             if (m_RotateControl && Camera.main != null)
             {

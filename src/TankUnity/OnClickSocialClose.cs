@@ -23,6 +23,8 @@ namespace TankUnity
 			}
 			
 			mOpenUi.gameObject.SetActive(true);
+			// 打开面板时主界面隐藏的是它的内容（MainUI.Hiden），由它的 Show 再显示
+			mOpenUi.GetComponent<MainUI>().Show();
 			mCloseUi.gameObject.SetActive(false);
 			// Closing resets the team unread count and the open flag so badges start fresh.
 			TeamPanelController.sChatCount = 0;
