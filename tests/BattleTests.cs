@@ -654,5 +654,21 @@ namespace Tests
             Assert.True(mBattle.Active("UI Root (2D)/Camera/MoShiPanel"));
             Assert.False(mBattle.Active(panel));
         }
+
+        [Fact]
+        public void TheReportsExitToResearchShowsTheResearchTree()
+        {
+            mBattle = new BattleScene(report: true);
+            string research = "UI Root (2D)/Camera/ResearchUINew";
+            // research as the garage holds it, its pages saved hidden and never opened this session
+            mBattle.Run("hide " + research + "/ResearchUIPanel", "hide " + research + "/TankInfoDevUIPanel", "hide " + research + "/TankInfoUIPanel",
+                "add " + research + " TankUnity.ResearchUI", "object " + research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common/DPanel/Common",
+                "prefab ui/Research_ui/SearchTank TankUnity.OnSearchTankItem", "add " + research + "/ResearchUIPanel TankUnity.OnResearchUIRefresh",
+                "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel " + research,
+                "server depot TSM_BATTLEREPORT {\"Rows\":[{\"Fields\":[{\"ID\":0,\"Value\":\"10003\"},{\"ID\":1,\"Value\":\"42\"}]}]}");
+            mBattle.Until(() => mBattle.Active("UI Root (2D)/Camera/ZhanBaoPanel/Simple"));
+            mBattle.Run("tap UI Root (2D)/Camera/ZhanBaoPanel/CloseButton");
+            Assert.True(mBattle.Active(research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common/DPanel/Common/Tank0"));
+        }
     }
 }

@@ -7,8 +7,9 @@ namespace TankUnity
     /// （研发面板，1）、TankInfoUIPanel（坦克信息与车库，2），每次显示一页，并把该页要显示的坦克交给它
     /// （本地消息：研究树刷新、UI_Depot_Refresh_TankDev 带 sData、UI_Depot_Refresh_TankInfo 带战车ID）。
     /// 查看按钮打开 m_TankViewUI，在那里单独显示一辆坦克。
+    /// 别的界面打开研发所并刷新研究树（战报的返回按钮 OnClickZhanBaoOpenPanel）时还没有显示哪一页，就显示研究树。
     /// </summary>
-    public class ResearchUI : MonoBehaviour
+    public class ResearchUI : MonoBehaviour, IUIUpdate
     {
         public static ResearchUI sResearchUI = null;
 
@@ -31,13 +32,24 @@ namespace TankUnity
         void Awake()
         {
             sResearchUI = this;
+            GameManager.RegisterUIUpdateObserver(this);
         }
 
         void OnDestroy()
         {
+            GameManager.UnRegisterUIUpdateObserver(this);
             if (sResearchUI == this)
             {
                 sResearchUI = null;
+            }
+        }
+
+        public void UpdateUI(MessageObject Msg)
+        {
+            if (Msg.mType == MessageConst.GAME_DATA_UPDATE && Msg.mCmd == MessageConst.ROOM_RESEARCH_REFRESH
+                && mUIIndex < 0 && gameObject.activeInHierarchy)
+            {
+                Show(0);
             }
         }
 
