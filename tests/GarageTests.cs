@@ -878,9 +878,15 @@ namespace Tests
             mGarage.Server("TSM_TANK_INTENSIFY_EXPENSE {\"Expense\":12000}", () => mGarage.Text(ui + "/Context/StrengthenUIKey/mCost") == "12000");
             mGarage.Keys(Pad.A);
             mGarage.Sent("35:11 PROTO_TANK.TCM_TANK_INTENSIFY_ONEKEY");
-            // B: back to the parts, B closes the screen
+            // B: back to the parts, B closes the screen; the class's cooldown goes on counting without it
             mGarage.Keys(Pad.B, Pad.B);
             Assert.False(mGarage.Active(ui));
+            List<string> errors = new List<string>();
+            Action<string, LogType> logged = (text, type) => { if (type == LogType.Error) errors.Add(text); };
+            Debug.LogWritten += logged;
+            mGarage.Run("frames 70");
+            Debug.LogWritten -= logged;
+            Assert.Empty(errors);
         }
 
         [Fact]

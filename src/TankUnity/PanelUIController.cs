@@ -147,6 +147,12 @@ namespace TankUnity
             GameObject Obj = FindPanel(Panel);
             if (Obj != null)
             {
+                //强化界面的消息按内容是否显示处理（它隐藏的是内容）
+                UIStrength Strength = Obj.GetComponent<UIStrength>();
+                if (Strength != null)
+                {
+                    Strength.Hiden();
+                }
                 Obj.SetActive(false);
             }
             if (bMainUI && MainUI.s_MainUI)
