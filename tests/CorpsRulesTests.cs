@@ -161,7 +161,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ALateCountOrScoreAfterTheDissolveLeavesTheSquadPageAlone()
+        public void AfterTheDissolveALateScoreLeavesTheSquadPageAloneAndANewTeamShowsItsOwnMembers()
         {
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
@@ -171,9 +171,13 @@ namespace Tests
             Debug.LogWritten += logged;
             mDepot.Run("server depot TSM_CORPS_UPDATE_POINT {\"point\":88}\nserver depot TSM_CORPS_UPDATE_NUMBER {\"number\":3}");
             mDepot.Server(CorpsDepot.CONFIG.Replace(":20}", ":30}"), () => TeamPanelTotalController.sConfig.limit_number == 30);
+            Assert.True(mDepot.Active("Social/mNotTeamPanel"));
+            // another team takes him in: its page lists its own members
+            mDepot.Server("TSM_CORPS_UPDATE_ALL {\"id\":\"c2\",\"name\":\"Bears\",\"number\":2,\"players\":[{\"id\":\"42\",\"name\":\"Tom\",\"corps_level\":2,\"level\":3},"
+                + "{\"id\":\"45\",\"name\":\"Otto\",\"corps_level\":1,\"level\":6}]}", () => mDepot.Active("Social/mTeamPanel"));
             Debug.LogWritten -= logged;
             Assert.Empty(errors);
-            Assert.True(mDepot.Active("Social/mNotTeamPanel"));
+            Assert.Equal(new[] { "Otto", "Tom" }, TeamPanelController.sItem.Where(r => r.gameObject.activeSelf).Select(r => r.transform.FindChild("Name").GetComponent<UILabel>().text).OrderBy(n => n));
         }
 
         [Fact]

@@ -1218,7 +1218,12 @@ namespace TankUnity
                 case 21:    //战队解散（没有消息体）
                     FightTeamManager.Corps_DissLove();
                     TeamPanelController.DestoryTeam();
-                    TeamPanelController.Clear();
+                    //解散后没有战队：清空队伍数据与聊天（聊天列表留着给下一个战队，同 MemberQuit）
+                    TeamPanelController.sData = null;
+                    if (TeamPanelController.sChatDataList != null)
+                    {
+                        TeamPanelController.sChatDataList.Clear();
+                    }
                     UpdateUIInfo.sZhanDuiNameSeted = false;
                     TeamPanelTotalController.OpenPanel();
                     break;
