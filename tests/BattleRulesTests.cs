@@ -183,6 +183,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ACancelledNoticesDisplayTimeLeavesTheCountdownThatTakesItsLabel()
+        {
+            mBattle = new BattleScene();
+            string way = BattleScene.UI + "/Information/1_Center/Way_2/Text";
+            mBattle.Run("add " + way + "/Label UILabel", "link " + BattleScene.UI + "/Information TankUnity.UIInformation mWay_2_Text " + way);
+            mBattle.Spawn();
+            // the fight start (shown 1 s) is cancelled at once; an 8 s countdown takes its label
+            mBattle.Run("server arena TSM_COMMON_COUNTDOWN {\"ID\":11,\"Msg\":\"开战！\",\"TimeCount\":1,\"TimeTotal\":1}", "server arena TSM_COMMON_CANCEL {\"ID\":11}",
+                "server arena TSM_COMMON_COUNTDOWN {\"ID\":10,\"Msg\":\"(TIME)\",\"TimeCount\":8,\"TimeTotal\":8}");
+            mBattle.Until(() => mBattle.Text(way + "/Label") == "8");
+            mBattle.Run("frames 60");
+            Assert.True(mBattle.Active(way));
+        }
+
+        [Fact]
         public void ThePlayersOwnTankAndHpFollowOnlyTheMessagesMeantForHim()
         {
             mBattle = new BattleScene();

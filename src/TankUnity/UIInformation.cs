@@ -1192,11 +1192,10 @@ namespace TankUnity
                 }
             }
             Transform mT = (Transform)mHash[mId];
-            // 取消的倒计时停下，不再写到复用这个标签的下一条提示上
-            TweenTimer mTimer = mT.GetComponentInChildren<TweenTimer>();
-            if (mTimer != null)
+            // 取消的提示的计时（倒计时、显示时长）停下，不再作用到复用这个标签的下一条提示上
+            foreach (UITweener mTween in mT.GetComponentsInChildren<UITweener>())
             {
-                mTimer.enabled = false;
+                mTween.enabled = false;
             }
             mT.gameObject.SetActive(false);
             mHash.Remove(mId);
