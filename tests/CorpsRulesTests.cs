@@ -271,7 +271,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MyLeaguesCurrentRewardOfSeveralItemsFillsTheCurrentSlot()
+        public void MyLeaguesCurrentRewardOfSeveralItemsFillsTheCurrentSlotAndShowsEachItemsDetail()
         {
             mDepot = new CorpsDepot();
             mDepot.Run("add League/RealPanel TankUnity.LeagueUIPanel\nadd League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nframes 2");
@@ -281,6 +281,14 @@ namespace Tests
             string slot = "League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn/Background";
             mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":11,\"item\":[{\"id\":1001,\"number\":3},{\"id\":2001,\"number\":1}]}",
                 () => GameObject.Find(slot).GetComponent<UISprite>().spriteName == "Packs");
+            // the slot opens the reward's items (AwardPanel beside MyLeague); an item's tap shows that item's detail
+            string award = "League/RealPanel/AwardPanel/AwardProps";
+            mDepot.Run("add League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn TankUnity.OnClickLeagueBtn\n"
+                + string.Concat(Enumerable.Range(0, 2).Select(i => "add " + award + i + "/PropsBtn UIImageButton\nadd " + award + i + "/PropsBtn LeagueGiftID\n"
+                    + "add " + award + i + "/PropsBtn TankUnity.OnClickLeagueBtn\nadd " + award + i + "/PropsBtn/Label UILabel\n"))
+                + "add League/RealPanel/MyLeague/DetailPanel/DName UILabel\nhide League/RealPanel/MyLeague/DetailPanel\n"
+                + "tap League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn\ntap " + award + "1/PropsBtn");
+            Assert.Equal("经验卡", mDepot.Text("League/RealPanel/MyLeague/DetailPanel/DName"));
         }
 
         [Fact]

@@ -590,7 +590,7 @@ namespace TankUnity
         {
             if (m_GiftIDCur != null)
             {
-                string[] m_CurData = (string[])DataManager.s_ItemData[m_GiftIDCur.item[0].id + ""];
+                string[] m_CurData = (string[])DataManager.s_ItemData[m_ID];
                 DetailPanelDisplay(m_CurData, true);
             }
         }
