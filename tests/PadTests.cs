@@ -319,12 +319,12 @@ namespace Tests
     /// <summary>The login screen of the gamepad build (README's gamepad login lines): LogoUI with the version check
     /// ResCheckUI, whose update dialog m_CheckResDialog is ResPanel (update OnClickOpenUrl, close OnBtnClose), the
     /// announcement UILoginNotice whose page shows mUINotice (pad NoticeUI: its text 0_Html a UIDraggablePanel, close
-    /// OnBtnClose); and the depot's create-role screen (MainUI.m_CreateRoleCenter, pad CreateRoleUI: Panel/Input,
-    /// random name, create).</summary>
+    /// OnBtnClose), the hidden sign-in error popup ErrorPanel (its Button with OnCloseRotateControl and OnBtnClose); and
+    /// the depot's create-role screen (MainUI.m_CreateRoleCenter, pad CreateRoleUI: Panel/Input, random name, create).</summary>
     internal static class PadLogin
     {
         public const string L = "\"UI Root (2D)/Camera/Anchor-Center/Panel";
-        public const string Res = L + "/ResPanel", Notice = L + "/Notice/mUINotice", Role = PadDepot.C + "/CreateRole";
+        public const string Res = L + "/ResPanel", Notice = L + "/Notice/mUINotice", Role = PadDepot.C + "/CreateRole", Error = L + "/ErrorPanel";
 
         public static string[] Scene()
         {
@@ -338,6 +338,7 @@ namespace Tests
                 "set " + Notice + "/0_Html\" UIDraggablePanel scale 0,1,0", "set " + Notice + "/0_Html\" UIPanel clipRange 0,40,400,60",
                 "add " + Notice + "/0_Html/2_Com/0_Text\" UILabel", "set " + Notice + "/0_Html/2_Com/0_Text\" UnityEngine.Transform localScale 20,20,1",
                 "add " + Notice + "/Close\" TankUnity.OnBtnClose", "add " + Notice + "\" JoyStick.Login.NoticeUI", "add " + L + "/LogoUI\" JoyStick.Login.LogoUI",
+                "hide " + Error + "\"", "add " + Error + "/Button\" TankUnity.OnCloseRotateControl", "add " + Error + "/Button\" TankUnity.OnBtnClose", "add " + Error + "\" JoyStick.Login.ErrorPanel",
             };
         }
 
@@ -724,6 +725,28 @@ namespace Tests
             mPad.Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + Lobby.Player + "}");
             mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI);
             Assert.False(EngineHost.FindPath(PadDepot.At(PadLogin.Role)).activeSelf);
+        }
+
+        [Fact]
+        public void AFailedSignInShowsWhyOnTheErrorPopupWhichAOrBCloses()
+        {
+            mPad = new Pad();
+            mPad.Run(PadLogin.Scene());
+            mPad.Scene.PassTheGate("S1:2");
+            string error = PadDepot.At(PadLogin.Error);
+            // no account on the platform: A on the enter button, the sign-in fails; the popup shows why and takes the pad
+            foreach (string close in new[] { Pad.A, Pad.B })
+            {
+                int links = mPad.Scene.Count("depot", "gateway handshake done");
+                mPad.Keys(Pad.A);
+                mPad.Scene.WaitFor(() => mPad.Scene.Count("depot", "gateway handshake done") > links);
+                mPad.Run("server depot TSM_ROOM_READY");
+                mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Login.ErrorPanel);
+                Assert.Equal("not signed in", mPad.Scene.Text(error + "/Label"));
+                mPad.Keys(close);
+                Assert.False(EngineHost.FindPath(error).activeSelf);
+                Assert.IsType<JoyStick.Login.LogoUI>(Pad.Top);
+            }
         }
 
         [Fact]

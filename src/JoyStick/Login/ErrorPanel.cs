@@ -6,8 +6,15 @@ namespace JoyStick.Login
 {
     public class ErrorPanel : JSPanel
     {
-        //手柄模式下登录界面的错误框（触屏模式下这个组件会移除自己，为 null）
-        public static ErrorPanel s_ErrorPanel = null;
+        //手柄模式下登录界面的错误框（触屏模式下为 null）。场景把它存为隐藏，Awake 要到显示时才运行，所以找隐藏的这一个
+        public static ErrorPanel s_ErrorPanel
+        {
+            get
+            {
+                UnityEngine.Object[] list = UnityEngine.Resources.FindObjectsOfTypeAll(typeof(ErrorPanel));
+                return JSHub.sEnableJs && list.Length > 0 ? (ErrorPanel)list[0] : null;
+            }
+        }
 
         public ErrorPanel()
         {
@@ -24,22 +31,13 @@ namespace JoyStick.Login
                 UnityEngine.Object.Destroy(this);
                 return;
             }
-            s_ErrorPanel = this;
             JSLayer layer = AddLayer();
             layer.AddButton(typeof(OnCloseRotateControl)).InitHoverSprite("BTN_Hover1", new UnityEngine.Vector3(200, 75), new UnityEngine.Vector3(0, 0, -5));
 			SetCancelButton (typeof(OnCloseRotateControl));
         }
 
-        void OnDestroy()
-        {
-            if (s_ErrorPanel == this)
-            {
-                s_ErrorPanel = null;
-            }
-        }
-
         /// <summary>
-        /// 显示错误信息（子物体 Label），关闭按钮隐藏它。
+        /// 显示错误信息（子物体 Label），关闭按钮（A 或 B）隐藏它。
         /// </summary>
         public void Show(string Msg)
         {
