@@ -647,6 +647,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBagsLbAndRbOnlyChooseTheBattleSlotThatAOnAnItemCarriesItTo()
+        {
+            ShopTests.Reset();
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadBag.Scene()).ToArray());
+            mPad.Keys(Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.Right, Pad.Right, Pad.Right, Pad.A);
+            // RB over the full slot 1 to the empty slot 2, LB, RB: nothing is sent; A carries the item to slot 2
+            mPad.Keys(Pad.RB, Pad.RB, Pad.LB, Pad.RB, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ITEM_MOVE"));
+            mPad.Run("frames 5");
+            Assert.EndsWith("TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":2}",
+                Assert.Single(mPad.Scene.Seen("depot", "TCM_ITEM_MOVE")));
+            ShopTests.Reset();
+        }
+
+        [Fact]
         public void TheBuyPanelAndVipAreWorkedWithThePad()
         {
             ShopTests.Reset();

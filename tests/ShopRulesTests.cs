@@ -146,14 +146,14 @@ namespace Tests
                 "server depot TSM_ITEM_PACK {\"UseItems\":[{\"ItemID\":\"u1\",\"StdItemId\":1001,\"Count\":2,\"Position\":3}]}");
             mScene.WaitFor(() => TankNetDataHolder.sShopItems.Count == 1 && TankNetDataHolder.sUseItems.Count == 1);
             mScene.Run("tap \"" + ShopTests.Slots + "Image Button\"", "frames 2",
-                "drag \"" + Ui + "PackagePanel/TopRight/ShopContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/UseContainer/1002/Button\"",
+                "drag \"" + Ui + "PackagePanel/TopRight/ShopContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/UseContainer/Grid/1002/Button\"",
                 "tap \"" + Ui + "PackagePanel/BuyPanel/Buy\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":1,\"BuyPrice\":200,\"Index\":4,\"Pack\":1,\"Position\":2,\"StdItemId\":1002}"));
 
-            mScene.Run("drag \"" + Ui + "PackagePanel/Center/UseContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/PackageContainer\"", "frames 3");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Center/UseContainer/Grid/1000/Button\" \"" + Ui + "PackagePanel/Center/PackageContainer\"", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_ITEM_MOVE"));
 
-            mScene.Run("drag \"" + Ui + "PackagePanel/Center/UseContainer/1003/Button\" \"" + Ui + "PackagePanel/TopRight/ShopContainer\"", "tap \"" + Ui + "PackagePanel/SailPanel/Sail\"");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Center/UseContainer/Grid/1003/Button\" \"" + Ui + "PackagePanel/TopRight/ShopContainer\"", "tap \"" + Ui + "PackagePanel/SailPanel/Sail\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_SELL {\"ItemID\":\"u1\",\"Pack\":1,\"SellCount\":2}"));
         }
 

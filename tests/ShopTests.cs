@@ -45,9 +45,9 @@ object ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer""
 add ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" TankUnity.PackageContainer
 set ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" TankUnity.PackageContainer m_Type Shop
 add ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" BoxCollider
-object ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer""
-add ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer"" TankUnity.PackageContainer m_Type Use
+object ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer/Grid""
+add ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer/Grid"" TankUnity.PackageContainer
+set ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer/Grid"" TankUnity.PackageContainer m_Type Use
 add ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate
 link ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate m_SailPanel ""UI Root (2D)/Camera/PackagePanel/SailPanel""
 prefab ui/Package/PackageItem TankUnity.PackageItem
@@ -234,13 +234,13 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             mScene.WaitFor(() => TankNetDataHolder.sItems.Count == 2);
             mScene.Run("tap \"" + Slots + "Image Button\"", "frames 2");
             Assert.Equal("5", mScene.Text(Ui + "PackagePanel/Center/PackageContainer/1000/m_Count"));
-            Assert.Equal("1002", EngineHost.FindPath(Ui + "PackagePanel/Center/UseContainer/1001/m_Icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("1002", EngineHost.FindPath(Ui + "PackagePanel/Center/UseContainer/Grid/1001/m_Icon").GetComponent<UISprite>().spriteName);
 
             // the repair kits onto the empty slot 0: as many as a battle carries
-            mScene.Run("drag \"" + Ui + "PackagePanel/Center/PackageContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/UseContainer/1000/Button\"");
+            mScene.Run("drag \"" + Ui + "PackagePanel/Center/PackageContainer/1000/Button\" \"" + Ui + "PackagePanel/Center/UseContainer/Grid/1000/Button\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0}"));
             mScene.Run("server depot TSM_ITEM_ADD {\"Pack\":1,\"Item\":{\"ItemID\":\"a4\",\"StdItemId\":1001,\"Count\":3,\"Position\":0}}");
-            mScene.WaitFor(() => mScene.Text(Ui + "PackagePanel/Center/UseContainer/1000/m_Count") == "3");
+            mScene.WaitFor(() => mScene.Text(Ui + "PackagePanel/Center/UseContainer/Grid/1000/m_Count") == "3");
 
             // the shells dropped on the shop: sell all but one
             mScene.Run("drag \"" + Ui + "PackagePanel/Center/PackageContainer/1001/Button\" \"" + Ui + "PackagePanel/TopRight/ShopContainer\"",
