@@ -72,11 +72,11 @@ namespace Tests
         {
             mDepot = new ActivityDepot();
             mDepot.AddLeaguePanel();
-            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("TeamWarPanel"));
-            mDepot.Run("hide @TeamWarPanel");
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("TeamWarPanel/RealPanel"));
+            mDepot.Run("hide @TeamWarPanel/RealPanel");
             mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => TankNetDataHolder.sWaitToOpenLeagueRanking);
             mDepot.Run("frames 3");
-            Assert.False(mDepot.Shown("TeamWarPanel"));
+            Assert.False(mDepot.Shown("TeamWarPanel/RealPanel"));
 
             // logging out makes it due again for the next login
             GameManager.Instance().GobackToLoginScene();

@@ -59,7 +59,9 @@ namespace Tests
                 "server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003},{\"Id\":\"t2\",\"StdID\":12005}]}",
                 "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0},{\"Id\":\"t2\",\"Position\":1}]}");
             Scene.WaitFor(() => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 2);
-            Run("add @MainUI/DepotData TankUnity.DepotUIDataUpdate", "add @MainUI/TaskAuto TankUnity.TaskUIPanel", "frames 2");
+            Scene.Run(Lobby.TankSummary(Lobby.D + "/TankInfo").ToArray());
+            Run("add @MainUI/DepotData TankUnity.DepotUIDataUpdate",
+                "link @MainUI/DepotData TankUnity.DepotUIDataUpdate m_TankInfoSimple @MainUI/DepotData/TankInfo", "add @MainUI/TaskAuto TankUnity.TaskUIPanel", "frames 2");
             GameManager.RegisterUIUpdateObserver(this);
             Debug.LogWritten += Logged;
         }
@@ -222,19 +224,19 @@ namespace Tests
 
         public const string TaskRows = "TaskPanel/CenterAnchor/Center/Content/TaskItem/";
 
-        /// <summary>The league panel (LeagueUIPanel_24, the object TeamWarPanel), hidden, and its script listening on the league's button.</summary>
+        /// <summary>The league (LeagueUIPanel on TeamWarPanel, listening; LeagueUIPanel_24 opens its content RealPanel, hidden).</summary>
         public void AddLeaguePanel()
         {
-            Run("hide @TeamWarPanel", "add @MainUI/League TankUnity.LeagueUIPanel", "frames 2");
+            Run("hide @TeamWarPanel/RealPanel", "add @TeamWarPanel TankUnity.LeagueUIPanel", "link @TeamWarPanel TankUnity.LeagueUIPanel m_RealPanel @TeamWarPanel/RealPanel", "frames 2");
         }
 
         public const string Guide = "ConsumerGuide/GuidePanel/";
 
         /// <summary>
         /// Back in the depot from one of the guide's battles (after step 2 or 5): the main screen, the
-        /// mailbox, the task, activity and lottery panels shut, under the names the guide reads, the
-        /// roulette module open, the buttons of steps 3 and 6 to 8 and the guide's overlay, which goes
-        /// on at the step after FROM.
+        /// mailbox, the task, activity and lottery panels and the mode panel shut, under the names the guide
+        /// reads, the tank arrow step 5 presses, the roulette module open, the buttons of steps 1 and 3 to 8
+        /// and the guide's overlay, which goes on at the step after FROM.
         /// </summary>
         public void AddGuide(ConsumerGuideType from = ConsumerGuideType.ConsumerGuideStep5_1)
         {
@@ -246,10 +248,12 @@ namespace Tests
             Run("hide @TaskPanel", "hide @LotteryPanel",
                 "link @ActivityPanel TankUnity.OnActivityUIRefresh mContentOb @ActivityPanel/CenterAnchor/Center/Content",
                 "link @ActivityPanel TankUnity.OnActivityUIRefresh m_JunXianBaseObject @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem",
-                "add @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject TankUnity.OnClickLotteryButton");
-            string[] steps = { "3/OffsetMail1/Mail1 MailStep1", "3/OffsetMail2/Mail2 MailStep2", "3/OffsetMail3/Mail3 MailStep3", "3/OffsetMail3/Mail4 MailStep4", "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
+                "add @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject TankUnity.OnClickLotteryButton",
+                "hide @ModelPanelUI", "add @MainUI/MainUIPanel/CenterAnchor/Center/RightB TankUnity.OnClickCurTank", "add @" + Guide + "Step1/PanelPlay TankUnity.GuideStep1_Onclick");
+            IEnumerable<string> steps = Enumerable.Range(1, 10).Select(i => "4/OffsetMember" + i + "/Member MemberStep" + i).Concat(new[] { "5/OffsetChangeTank/ChangeTank1 ChangeTank1",
+                "3/OffsetMail1/Mail1 MailStep1", "3/OffsetMail2/Mail2 MailStep2", "3/OffsetMail3/Mail3 MailStep3", "3/OffsetMail3/Mail4 MailStep4", "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
                 "7/OffsetActivity1/Activity1 ActivityStep1", "7/OffsetActivity2/Activity2 ActivityStep2", "7/OffsetActivity3/Activity3 ActivityStep3",
-                "8/OffsetShooting1/Shooting1 ShootingStep1" };
+                "8/OffsetShooting1/Shooting1 ShootingStep1" });
             foreach (string s in steps)
             {
                 string n = s.Substring(0, 1), path = "@" + Guide + "Step" + s.Split(' ')[0] + "/Btn";
@@ -289,11 +293,26 @@ namespace Tests
         }
 
         [Fact]
+        public void GuideStep5ShowsTheNextTankAndItsBattleButtonOpensTheModePanel()
+        {
+            mDepot = new ActivityDepot();
+            mDepot.AddGuide();
+            // the crew's step 4 done: step 5's button presses the tank arrow, then the battle's button opens the mode panel
+            ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep5;
+            DepotMessage.SendGameMessage(351);
+            mDepot.Run("tap @" + ActivityDepot.Guide + "Step5/OffsetChangeTank/ChangeTank1/Btn", "frames 2");
+            Assert.Equal(1, TankNetDataHolder.GetCurTankIndex());
+            Assert.Equal(ConsumerGuideType.ConsumerGuideStep5_1, ConsumerGuideManager.m_CurConsumerGuideType);
+            mDepot.Run("tap @" + ActivityDepot.Guide + "Step1/PanelPlay", "frames 2");
+            Assert.True(mDepot.Shown("ModelPanelUI") && !mDepot.Shown("MainUI/MainUIPanel"));
+        }
+
+        [Fact]
         public void DailyLeaguePanelOpensAfterTheActivityList()
         {
             mDepot = new ActivityDepot();
             mDepot.AddLeaguePanel();
-            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("TeamWarPanel"));
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities, () => mDepot.Shown("TeamWarPanel/RealPanel"));
             Assert.Contains(318, mDepot.Commands);
         }
 

@@ -25,6 +25,7 @@ namespace Tests
             "part tanks/10003/10003 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
             "part tanks/12005/12005 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
             "part tanks/20001/20001 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
+            "part tanks/30003/30003 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
             "prefab ui/Head_ui/HeadUI TankUnity.LabelFather",
             "prefab ui/Head_ui/HeadUI:Unit_Icons/Tank_Units/Unit_1 TankUnity.UnitIconUI",
             "prefab ui/Head_ui/HeadUI:Progress/Progress Bar UISlider",
@@ -74,12 +75,14 @@ namespace Tests
             "add " + UI + "/FightUI/Item0/Name UILabel",
             "add " + UI + "/FightUI/Item0/CommonCoolTime UISprite",
             "add " + UI + "/FightUI/Item0 TankUnity.OnClickFire",
+            "add " + UI + "/FightUI/Item0 BoxCollider",
             "add " + UI + "/FightUI/Item1/Icon UISprite",
             "add " + UI + "/FightUI/Item1/Foreground UISprite",
             "add " + UI + "/FightUI/Item1/Label UILabel",
             "add " + UI + "/FightUI/Item1/Name UILabel",
             "add " + UI + "/FightUI/Item1/CommonCoolTime UISprite",
             "add " + UI + "/FightUI/Item1 TankUnity.OnClickFire",
+            "add " + UI + "/FightUI/Item1 BoxCollider",
             "set " + UI + "/FightUI/Item1 TankUnity.OnClickFire type 1",
             "add Voice USpeeker",
             "add " + UI + "/Speek/Talking/Name UILabel",
@@ -119,12 +122,13 @@ namespace Tests
 
         public readonly LoginScene Login;
 
-        /// <summary>The depot's battle report panel: its rows, the list, a player's lines, the player pop-up.</summary>
-        public static readonly string[] ReportLines =
+        /// <summary>The depot's battle report panel: its rows, the list, a player's lines, the player pop-up; the main screen's data script beside it with its tank summary.</summary>
+        public static readonly string[] ReportLines = Lobby.TankSummary(Lobby.D + "/TankInfo").Concat(new[]
         {
             "part tanks/10003/10003 tank_CheShen/tank_PaoTa/FX_D001",
             "part tanks/12005/12005 tank_CheShen/tank_PaoTa/FX_D001",
-            "add UI Root (2D)/Camera/MainUI TankUnity.DepotUIDataUpdate",
+            "add UI Root (2D)/Camera/MainUI/DepotData TankUnity.DepotUIDataUpdate",
+            "link UI Root (2D)/Camera/MainUI/DepotData TankUnity.DepotUIDataUpdate m_TankInfoSimple UI Root (2D)/Camera/MainUI/DepotData/TankInfo",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/Field_2 UILabel",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row TankUnity.ZhanBaoGeRenInfo",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/AddFriend TankUnity.OnClickZhaoBaoItemAddFriend",
@@ -166,16 +170,16 @@ namespace Tests
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons TankUnity.UnitsIconsUI",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI",
             "link UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI mUnitIconUI UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons",
-            "hide UI Root (2D)/Camera/MoShiPanel",
+            "hide UI Root (2D)/Camera/ModelPanelUI",
             "add UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel",
-            "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel UI Root (2D)/Camera/MoShiPanel",
+            "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel UI Root (2D)/Camera/ModelPanelUI",
             "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel CloseZhanBaoPanel UI Root (2D)/Camera/ZhanBaoPanel",
             "set UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel enbale true",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList JoyStick.Function.ZhanBaoListPanel",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle JoyStick.Function.ZhanBaoMenuPanel",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple JoyStick.Function.ZhanBaoPanel",
             "frames 3",
-        };
+        }).ToArray();
 
         /// <summary>
         /// Tom in a battle of this map mode and battle type, the battle scene loaded; or (report)
@@ -624,14 +628,26 @@ namespace Tests
             mBattle.Run("tap " + BattleScene.UI + "/Map");
             mBattle.Until(() => EngineHost.FindPath(BattleScene.UI + "/Map/MapSprite0").transform.localPosition.x == -5f);
 
-            // the mutation's countdown, then Tom turns mutant: his fire button is greyed and shoots nothing
+            // the mutation's countdown, then Tom turns mutant: his fire and item buttons are greyed and shoot nothing
             mBattle.Run("server arena TSM_COMMON_COUNTDOWN {\"ID\":13,\"TimeCount\":10}",
                 "server arena TSM_REPORT_INIT {\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1}]}",
                 "server arena TSM_REPORT_UPDATE_PLAYER_CAMP {\"info\":[{\"SummonerID\":\"42\",\"IndexID\":0,\"camp\":1,\"Mutation\":1}]}");
             mBattle.Until(() => mBattle.Active(BattleScene.FIRE + "/sForbidenImg"));
             Assert.Equal("10", mBattle.Text(BattleScene.UI + "/Information/1_Center/MutationText/mTime"));
-            mBattle.Run("tap " + BattleScene.FIRE, "frames 3");
+            mBattle.Run("tap " + BattleScene.FIRE, "tap " + fight + "Item0", "frames 3");
             Assert.Empty(mBattle.Sent("TCM_ARENA_ATTACK "));
+        }
+
+        [Fact]
+        public void TheFlameTankIsDrivenAndItsFuelGaugeFollowsTheServer()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn(30003);
+            mBattle.Run("touch 100 160 20");
+            mBattle.Until(() => mBattle.Sent("TCM_ARENA_MOVE").Count >= 2);
+            string fuel = BattleScene.UI + "/FightUI/Penhuo/Label";
+            mBattle.Run("server arena TSM_ARENA_CURRCLIPCAPACITY {\"num\":3}");
+            mBattle.Until(() => mBattle.Text(fuel) == "3/5");
         }
 
         [Fact]
@@ -651,7 +667,7 @@ namespace Tests
             mBattle.Run("tap " + panel + "/Simple/PaiHangButton");
             mBattle.Until(() => mBattle.Active(panel + "/ZhanBaoList"));
             mBattle.Run("tap " + panel + "/CloseButton");
-            Assert.True(mBattle.Active("UI Root (2D)/Camera/MoShiPanel"));
+            Assert.True(mBattle.Active("UI Root (2D)/Camera/ModelPanelUI"));
             Assert.False(mBattle.Active(panel));
         }
     }

@@ -270,7 +270,7 @@ namespace Tests
         public void MyLeaguesCurrentRewardOfSeveralItemsFillsTheCurrentSlot()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run("add League/RealPanel TankUnity.LeagueUIPanel\nadd League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nframes 2");
+            mDepot.Run("add League TankUnity.LeagueUIPanel\nadd League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nframes 2");
             mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":11}", () => true);
             mDepot.Run("server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}");
             mDepot.Got("68:13 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ID {\"order\":11}");

@@ -165,18 +165,20 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
         /// <summary>
         /// The league's team page LeagueTeamUI on LEAGUE_TEAM (the league's LeagueUIPanel links it): under
         /// TeamPanel last week's panels, this season's NormalPanel with the reward tiers JiangLi (rows
-        /// ui/ZhanBao/LeagueTeamJiangLi), the ranking RankingPanel (rows UIGril/0, 1), my team's
-        /// MyRankingPanel, NoTeamPanel and the buttons, hidden as the scene keeps them; a team's detail
+        /// ui/ZhanBao/LeagueTeamJiangLi), the ranking RankingPanel (rows UIGril/0..49), my team's
+        /// MyRankingPanel (MyTeamItem1001..1005), NoTeamPanel and the buttons, hidden as the scene keeps them; a team's detail
         /// TeamMemberInfoPanel (rows ui/ZhanBao/TeamMemberItem in TeamRankingPanel/UIGrid, UpdateBtn, Close).
         /// </summary>
         public static string[] LeagueTeamPage()
         {
             const string T = "TankUnity.LeagueTeamUI", P = LEAGUE_TEAM + "/TeamPanel/", D = LEAGUE_TEAM + "/TeamMemberInfoPanel";
             List<string> s = new List<string> { "add \"" + P + "NormalPanel/JiangLi\" TankUnity.LeagueTeamJiangLi", "prefab ui/ZhanBao/LeagueTeamJiangLi TankUnity.LeagueAwardStep",
-                "add \"" + P + "RankingPanel/UIGril/0\" TankUnity.LeagueRankItem", "add \"" + P + "RankingPanel/UIGril/1\" TankUnity.LeagueRankItem",
-                "add \"" + P + "MyRankingPanel/MyTeamItem1001\" TankUnity.LeagueRankItem", "add \"" + D + "/TeamRankingPanel/UIGrid\" UIGrid",
+                "add \"" + D + "/TeamRankingPanel/UIGrid\" UIGrid",
                 "add \"" + D + "/Close\" TankUnity.OnClickCloseTeamInfoBtn", "add \"" + D + "\" TankUnity.LeagueTeamMemberInfoPanel",
                 "link \"" + D + "\" TankUnity.LeagueTeamMemberInfoPanel m_Grid \"" + D + "/TeamRankingPanel/UIGrid\"", "prefab ui/ZhanBao/TeamMemberItem TankUnity.LeaguePlayerItem" };
+            // the ranking's fifty rows and my team's five, as LeagueTeamRankingPanel finds them
+            s.AddRange(Enumerable.Range(0, 50).Select(i => "add \"" + P + "RankingPanel/UIGril/" + i + "\" TankUnity.LeagueRankItem"));
+            s.AddRange(Enumerable.Range(1, 5).Select(i => "add \"" + P + "MyRankingPanel/MyTeamItem100" + i + "\" TankUnity.LeagueRankItem"));
             // PATH TYPE FIELD: the page's parts under LeagueTeam and the fields of LeagueTeamUI that hold them
             string[] parts = { "TeamPanel/NoRankingPanel LeagueTeamNoRankInfo m_NoRankInfo", "TeamPanel/NoAwardPanel LeagueTeamNoAwardInfo m_NoAwardInfo",
                 "TeamPanel/AwardPanel LeagueTeamAwardInfo m_AwardInfo", "TeamPanel/NoJionPanel LeagueTeamNoJionInfo m_NoJionInfo", "TeamPanel/NormalPanel LeagueTeamSimpleInfo m_NormalInfo",
@@ -511,8 +513,10 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             // the tab asks for the ranking; a row tapped before it came holds no team and asks nothing
             mDepot.Run("tap \"" + tab + "\"\ntap \"" + p + "RankingPanel/UIGril/1\"");
             mDepot.Got("68:5");
-            mDepot.Server("TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1},{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}",
+            mDepot.Server("TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1},{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2},{\"id\":\"c5\",\"name\":\"Foxes\",\"rank\":3}]}",
                 () => mDepot.Text(p + "RankingPanel/UIGril/0/m_TeamName") == "Bears");
+            Assert.Equal("Foxes", mDepot.Text(p + "RankingPanel/UIGril/2/m_TeamName"));
+            Assert.False(mDepot.Active(p + "RankingPanel/UIGril/3"));
             mDepot.Server("TSM_CORPS_RANKING_INFO_LW {\"gift_state\":0}", () => mDepot.Scene.Received("depot", "68:16"));
             // this season's reward tiers; the one without a place (-1) has no row
             mDepot.Server("TSM_CORPS_RANKING_CORPS_GIFT_LIST {\"item_list\":[{\"rank\":1,\"item\":[{\"id\":3001,\"number\":5},{\"id\":2002,\"number\":2}]},"
@@ -539,7 +543,7 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
         {
             mDepot = new CorpsDepot();
             mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
-            mDepot.Run("add League/RealPanel/MyLeague/MyLeaguePanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd League/RealPanel TankUnity.LeagueUIPanel\n"
+            mDepot.Run("add League/RealPanel/MyLeague/MyLeaguePanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd League TankUnity.LeagueUIPanel\n"
                 + "add League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nprefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn\n"
                 + "add League/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd League TankUnity.LeagueRefresh\n"
                 + "add League/RealPanel/ButtonObject/SeniorPlayersPanel TankUnity.OnClickLeagueBtn\nframes 2");

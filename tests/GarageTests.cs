@@ -424,8 +424,8 @@ namespace Tests
             {
                 AddLinked(simple, "UITankInfoSimple", bar, simple + "/" + bar, "UIProBar");
             }
-            Run("add " + Cam + "/MainUI\" TankUnity.DepotUIDataUpdate",
-                "link " + Cam + "/MainUI\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + simple + "\"", "frames 2");
+            Run("add " + Cam + "/MainUI/DepotData\" TankUnity.DepotUIDataUpdate",
+                "link " + Cam + "/MainUI/DepotData\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + simple + "\"", "frames 2");
         }
     }
 
@@ -670,6 +670,9 @@ namespace Tests
             mGarage.AddResearch();
             mGarage.AddParts();
             mGarage.AddStrength();
+            // the main screen's data beside its panel (MainUI.mBase), which goes off and on as research opens and closes
+            mGarage.AddDepotSummary();
+            mGarage.Run("link " + GarageScene.Cam + "/MainUI\" TankUnity.MainUI mBase " + GarageScene.Cam + "/MainUI/MainUIPanel\"");
             mGarage.AddGuide();
             string g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/", ui = GarageScene.Cam + "/StrengthenUI";
             // the six light parts at level 1 or more, the player's tanks at level 1: closing the strengthen screen starts step 9

@@ -91,14 +91,14 @@ namespace Tests
             mScene = Lobby.Enter(player: "{\"Name\":\"Ann\",\"Level\":1,\"SummonerID\":\"43\",\"Rank_Name\":\"Recruit\",\"SumDamage\":\"0\"}");
             mScene.Run("tap " + Lobby.M + "/StartButton");
             // custom modes open at rank 3, 6 and 9
-            Assert.True(Lobby.Shown(Lobby.C + "/MoShiPanel/ZiDingYiMoShi_Black"));
-            Assert.False(Lobby.Shown(Lobby.C + "/MoShiPanel/ZiDingYiMoShi"));
+            Assert.True(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiDingYiMoShi_Black"));
+            Assert.False(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiDingYiMoShi"));
             // the biochemical mode below rank 2 is refused once, with the reason
-            mScene.Run("tap " + Lobby.C + "/MoShiPanel/Mode3", "frames 3");
+            mScene.Run("tap " + Lobby.C + "/ModelPanelUI/Mode3", "frames 3");
             Assert.Equal("达到1星二等兵(军阶2级)开放此功能", Lobby.Text(Lobby.C + "/ErrorPanel"));
             Assert.False(mScene.Received("depot", "25:1"));
 
-            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/MoShiPanel/Mode1");
+            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/ModelPanelUI/Mode1");
             mScene.WaitFor(() => mScene.Received("depot", "\"Mode\":1"));
             mScene.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
             mScene.WaitFor(() => Lobby.Text(Lobby.PiPei + "/GuJiShiJianTable") == "倒计时：00:30");

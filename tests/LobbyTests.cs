@@ -10,17 +10,17 @@ namespace Tests
 {
     /// <summary>
     /// The depot's main screen as a run builds it: the camera and the tank models, MainUI with its
-    /// panel and DepotUIDataUpdate, the panels beside it (fuel, record, match), the dialogs, the
-    /// black market, the settings; then the room server's data for a logged-in player.
+    /// panel and, beside it, DepotUIDataUpdate and the match panel; the fuel and record panels, the
+    /// dialogs, the black market, the settings; then the room server's data for a logged-in player.
     /// </summary>
     internal static class Lobby
     {
         public const string C = "UI Root (2D)/Camera";
         public const string M = C + "/MainUI";
         public const string P = M + "/MainUIPanel";
-        public const string D = P + "/Depot";
-        public const string Oil = M + "/OilPanel";
-        public const string Info = M + "/GamerInfoPanel";
+        public const string D = M + "/DepotData";
+        public const string Oil = C + "/OilPanel";
+        public const string Info = C + "/GamerInfoPanel";
         public const string PiPei = M + "/PiPeiPanel";
         public const string Shop = C + "/BlackShopUI";
 
@@ -108,6 +108,19 @@ namespace Tests
             }
         }
 
+        /// <summary>The tank summary at TANK (a UITankInfoSimple with its bars and stars) that DepotUIDataUpdate's m_TankInfoSimple refreshes.</summary>
+        public static IEnumerable<string> TankSummary(string tank)
+        {
+            yield return "add \"" + tank + "\" TankUnity.UITankInfoSimple";
+            foreach (string bar in new[] { "m_FightPowerBar UIProBar", "m_DefeneBar UIProBar", "m_AttackBar UIProBar", "m_HpBar UIProBar", "m_SpeedBar UIProBar",
+                "m_FightSpeedBar UIProBar", "m_StartBar UIProStart" })
+            {
+                string at = tank + "/" + bar.Split(' ')[0];
+                yield return "add \"" + at + "\" TankUnity." + bar.Split(' ')[1];
+                yield return "link \"" + tank + "\" TankUnity.UITankInfoSimple " + bar.Split(' ')[0] + " \"" + at + "\"";
+            }
+        }
+
         public static IEnumerable<string> Scene()
         {
             List<string> s = new List<string>
@@ -124,15 +137,8 @@ namespace Tests
                 s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_PaoTa");
             }
             string tank = D + "/TankInfo";
-            s.Add("add " + tank + " TankUnity.UITankInfoSimple");
-            foreach (string bar in new[] { "m_FightPowerBar", "m_DefeneBar", "m_AttackBar", "m_HpBar", "m_SpeedBar", "m_FightSpeedBar" })
-            {
-                s.Add("add " + tank + "/" + bar + " TankUnity.UIProBar");
-                s.AddRange(Link(tank, "TankUnity.UITankInfoSimple", bar, tank + "/" + bar));
-            }
-            s.Add("add " + tank + "/m_StartBar TankUnity.UIProStart");
-            s.AddRange(Link(tank, "TankUnity.UITankInfoSimple", "m_StartBar", tank + "/m_StartBar"));
-            // the fuel panel, the record panel and the match panel beside the main panel, hidden
+            s.AddRange(TankSummary(tank));
+            // the fuel and record panels under the camera and the match panel beside the main panel, hidden
             s.Add("hide " + Oil);
             s.AddRange(Button(Oil, "TankUnity.OilPaneUI"));
             s.AddRange(Button(Oil, "TankUnity.OnOilUIRefresh", "m_Content", Oil + "/Content"));
@@ -163,16 +169,16 @@ namespace Tests
                 "mFunBtn_Up", P + "/BottomRightAnchor/Up", "mFunctionList", P + "/BottomRightAnchor/List"));
             s.Add("add " + P + "/LeftBottomAnchor/ChatSend TankUnity.OnClickChatButton");
             // the mode panel
-            s.Add("hide " + C + "/MoShiPanel");
-            s.Add("add " + C + "/MoShiPanel TankUnity.OnEnableZiXuanMoShi");
-            s.AddRange(Button(M + "/StartButton", "TankUnity.OnClickChangeToPainting", "ChangeToUI", C + "/MoShiPanel"));
-            s.AddRange(Button(C + "/MoShiPanel/Close", "TankUnity.OnCloseRotateControl"));
+            s.Add("hide " + C + "/ModelPanelUI");
+            s.Add("add " + C + "/ModelPanelUI TankUnity.OnEnableZiXuanMoShi");
+            s.AddRange(Button(M + "/StartButton", "TankUnity.OnClickChangeToPainting", "ChangeToUI", C + "/ModelPanelUI"));
+            s.AddRange(Button(C + "/ModelPanelUI/Close", "TankUnity.OnCloseRotateControl"));
             foreach (int mode in new[] { 1, 3 })
             {
-                string b = C + "/MoShiPanel/Mode" + mode;
+                string b = C + "/ModelPanelUI/Mode" + mode;
                 s.Add("add " + b + " TankUnity.OnClickPlayGame");
                 s.Add("set " + b + " TankUnity.OnClickPlayGame m_ModeType " + mode);
-                s.AddRange(Button(b, "TankUnity.OnClickChangeToPainting", "CurUI", C + "/MoShiPanel", "ChangeToUI", PiPei));
+                s.AddRange(Button(b, "TankUnity.OnClickChangeToPainting", "CurUI", C + "/ModelPanelUI", "ChangeToUI", PiPei));
             }
             // dialogs
             s.AddRange(Button(C + "/SecondConfirm/ConfirmButton", "TankUnity.OnClickSecondConfirmConfirm"));
@@ -350,7 +356,7 @@ namespace Tests
         public void MatchmakingSendsTheModeCountsDownCancelsAndOpensTheBattleLink()
         {
             mScene = Lobby.Enter();
-            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/MoShiPanel/Mode1");
+            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/ModelPanelUI/Mode1");
             mScene.WaitFor(() => mScene.Received("depot", "25:1 PROTO_MATCH.TCM_ROOM_MATCH_ENTER {\"mapid\":0,\"Mode\":1,\"TankID\":\"t1\"}"));
             mScene.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
             mScene.WaitFor(() => Lobby.Text(Lobby.PiPei + "/GuJiShiJianTable") == "倒计时：00:30");
@@ -364,7 +370,7 @@ namespace Tests
             mScene.Run("server depot 25:101");
             mScene.WaitFor(() => !Lobby.Shown(Lobby.PiPei));
 
-            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/MoShiPanel/Mode3",
+            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/ModelPanelUI/Mode3",
                 "server depot TSM_ROOM_MATCH_START {\"address\":\"127.0.0.1\",\"port\":" + mScene.Start.Server.Port("arena") + "}");
             mScene.WaitFor(() => mScene.Received("arena", "gateway handshake done"));
         }

@@ -971,7 +971,7 @@ namespace Tests
                 keys(new[] { Pad.Up, Pad.Left, Pad.A });
                 battle.Until(() => battle.Text(panel + "GeRen/Field_3") == "1");
                 keys(new[] { Pad.B });
-                Assert.True(battle.Active("UI Root (2D)/Camera/MoShiPanel"));
+                Assert.True(battle.Active("UI Root (2D)/Camera/ModelPanelUI"));
                 Assert.False(battle.Active(panel));
             }, true);
         }

@@ -103,13 +103,13 @@ namespace Tests
 
         public static string[] Scene()
         {
-            List<string> s = new List<string>
+            List<string> s = new List<string>(Lobby.TankSummary(Lobby.D + "/TankInfo"))
             {
                 "tag \"Main Camera\" MainCamera", "add \"Main Camera\" UnityEngine.Camera", "add " + C + "\" UICamera",
                 "add " + M + "\" TankUnity.MainUI", "link " + M + "\" TankUnity.MainUI mBase " + P + "\"",
-                "add " + P + "/Depot\" TankUnity.DepotUIDataUpdate", "add " + M + "/TaskAuto\" TankUnity.TaskUIPanel", "add " + P + "/Depot/TankInfo\" TankUnity.UITankInfoSimple",
-                "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + P + "/Depot/TankInfo\"",
-                "link " + P + "/Depot\" TankUnity.DepotUIDataUpdate mOilItemSprites F/1,F/2,F/3,F/4,F/5,F/6",
+                "add " + M + "/DepotData\" TankUnity.DepotUIDataUpdate", "add " + M + "/TaskAuto\" TankUnity.TaskUIPanel",
+                "link " + M + "/DepotData\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + M + "/DepotData/TankInfo\"",
+                "link " + M + "/DepotData\" TankUnity.DepotUIDataUpdate mOilItemSprites F/1,F/2,F/3,F/4,F/5,F/6",
                 "add " + Top + "/Oil\" TankUnity.OnClickOil", "link " + Top + "/Oil\" TankUnity.OnClickOil m_MainUI " + P + "\"",
                 "link " + Top + "/Oil\" TankUnity.OnClickOil m_OilUI " + Oil + "\"",
                 "add " + TopRight + "/Setting\" TankUnity.OnClickSetting",
@@ -390,7 +390,7 @@ namespace Tests
 
         public static string[] Scene()
         {
-            string d = PadDepot.P + "/Depot\" TankUnity.DepotUIDataUpdate ", play = PadDepot.P + "/BottomAnchor/ButtomOffset/PanelPlay\"";
+            string d = PadDepot.M + "/DepotData\" TankUnity.DepotUIDataUpdate ", play = PadDepot.P + "/BottomAnchor/ButtomOffset/PanelPlay\"";
             List<string> s = new List<string> { "add " + PiPei + "/Cancel\" TankUnity.OnClickPiPeiCancel" };
             foreach (string[] f in new[] { new[] { "m_BattleLevelObj", "/BattleLevel" }, new[] { "m_TimeCount", "/GuJiShiJianTable" }, new[] { "m_PiPeiLable", "/XunZhaoBiSaiTable" } })
             {

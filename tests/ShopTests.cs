@@ -145,12 +145,14 @@ prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem";
         /// message into the open message); the VIP opener and its panel: the VIP screen with its
         /// level card and yes/no prompt, the refill/upgrade dialog, the arrows and the close button.
         /// </summary>
-        internal const string VipScene = @"server depot TSM_TANK_SELECT {""SelTanks"":[{""Id"":""t1"",""Position"":0}]}
+        internal static readonly string VipScene = string.Join("\n", Lobby.TankSummary(Lobby.D + "/TankInfo")) + @"
+server depot TSM_TANK_SELECT {""SelTanks"":[{""Id"":""t1"",""Position"":0}]}
 frames 2
 add ""Main Camera"" Camera
 tag ""Main Camera"" MainCamera
 add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/MainUI"" TankUnity.DepotUIDataUpdate
+add ""UI Root (2D)/Camera/MainUI/DepotData"" TankUnity.DepotUIDataUpdate
+link ""UI Root (2D)/Camera/MainUI/DepotData"" TankUnity.DepotUIDataUpdate m_TankInfoSimple ""UI Root (2D)/Camera/MainUI/DepotData/TankInfo""
 add ""UI Root (2D)/Camera/MainUI/MainVIPBtn"" TankUnity.OnClickVipBtn
 add ""UI Root (2D)/Camera/VIPPanel/mDetailPanel"" TankUnity.ActivityAwardDetail
 add ""UI Root (2D)/Camera/VIPPanel/VIP_UI/Card"" TankUnity.VipItemUI

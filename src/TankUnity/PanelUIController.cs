@@ -48,7 +48,8 @@ namespace TankUnity
                 case PanelUI.ChatPanelUI_35: return "ChatPanel";
                 case PanelUI.PackageUI_30: return "PackagePanel";
                 case PanelUI.GamerInfoUI_17: return "GamerInfoPanel";
-                case PanelUI.LeagueUIPanel_24: return "TeamWarPanel";
+                //联赛的 LeagueUIPanel 在一直显示的 TeamWarPanel 上，打开联赛是显示它的内容（LeagueUIPanel.Show）
+                case PanelUI.LeagueUIPanel_24: return "TeamWarPanel/RealPanel";
                 case PanelUI.DepotUI_39: return "DepotPanel";
                 case PanelUI.OilPanelUI_18: return "OilPanel";
                 case PanelUI.SettingUI_2: return "UI_Setting";
