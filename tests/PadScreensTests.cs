@@ -884,7 +884,8 @@ namespace Tests
             mPad.Keys(Pad.A, Pad.LB, Pad.LB);
             mPad.Run("server depot TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1},{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}",
                 "server depot TSM_CORPS_RANKING_INFO_LW {\"gift_state\":0}");
-            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+            // the rows shown before the ranking came had the pad first: it is on Bears once the page, filled, has collected them again
+            mPad.Scene.WaitFor(() => Got("[depot] 68:16") && mPad.Scene.Text(team + "RankingPanel/UIGril/0/m_TeamName") == "Bears" && Pad.Focused(team + "RankingPanel/UIGril/0"));
             // A: Bears' detail on its first player; Y: nothing here; B closes it and the ranking has the pad again
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => Got("TCM_CORPS_GET_INFO_BY_ID {\"id\":\"c9\"}"));
