@@ -152,14 +152,14 @@ namespace Tests
         /// TemaMenuPanel and its OnClickTeamButton entries, the squad's menu Menu with TemaMenuPanel2, the
         /// confirm box SurePanel with its pad panel), the batch invite AddPanel (pad TeamAddPanel), the
         /// friend page's menu (pad FriendMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
-        /// CenterAnchor/All/CloseButton (OnOpenNewPanel, back to the main screen).
+        /// CenterAnchor/All/CloseButton (OnClickSocialClose, back to the main screen).
         /// </summary>
         public static string[] SocialScreen()
         {
             List<string> s = new List<string>
             {
                 "add " + Q(C + "/SocialUI") + " TankUnity.SocialUIPanel", "add " + Q(PadDepot.At(Fun) + "/Fun1") + " TankUnity.OnClickSocial",
-                "add " + Q(Social + "/CenterAnchor/All/CloseButton") + " TankUnity.OnOpenNewPanel",
+                "add " + Q(Social + "/CenterAnchor/All/CloseButton") + " TankUnity.OnClickSocialClose",
                 "add " + Q(Social + "/Tabs/Tab0") + " TankUnity.OnClickSocialLeft", "add " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft",
                 "set " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft mType 1",
             };
