@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TankUnity;
 using UnityEngine;
 using Xunit;
@@ -419,11 +420,7 @@ namespace Tests
         public void AddDepotSummary()
         {
             string simple = Cam + "/MainUI/MainUIPanel/TankInfoSimple";
-            Run("add " + simple + "\" TankUnity.UITankInfoSimple");
-            foreach (string bar in new[] { "m_FightPowerBar", "m_DefeneBar", "m_AttackBar", "m_HpBar", "m_SpeedBar", "m_FightSpeedBar" })
-            {
-                AddLinked(simple, "UITankInfoSimple", bar, simple + "/" + bar, "UIProBar");
-            }
+            Run(Lobby.TankSummary(simple.TrimStart('"')).ToArray());
             Run("add " + Cam + "/MainUI/DepotData\" TankUnity.DepotUIDataUpdate",
                 "link " + Cam + "/MainUI/DepotData\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + simple + "\"", "frames 2");
         }
