@@ -221,6 +221,19 @@ namespace Tests
         }
 
         [Fact]
+        public void InBattleAMutantsGreyedButtonsAreNotPressedByThePad()
+        {
+            PadScreens.Battle(battle =>
+            {
+                battle.Run("server arena TSM_REPORT_INIT {\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1}]}",
+                    "server arena TSM_REPORT_UPDATE_PLAYER_CAMP {\"info\":[{\"SummonerID\":\"42\",\"IndexID\":0,\"camp\":1,\"Mutation\":1}]}");
+                battle.Until(() => battle.Active(BattleScene.FIRE + "/sForbidenImg"));
+                battle.Run("key " + Pad.RB, "frames 1", "key " + Pad.A, "frames 3");
+                Assert.Empty(battle.Sent("TCM_ARENA_ATTACK "));
+            });
+        }
+
+        [Fact]
         public void TheSquadMenuDoesNotBefriendAFriendNorInviteWithoutARoomTeam()
         {
             mPad = PadScreens.Enter(PadScreens.SocialScreen());

@@ -34,6 +34,7 @@ namespace JoyStick
         private List<JSPanel> mPanels = new List<JSPanel>();
         private bool mAxisHeld = false;
         private bool[] mArenaHeld = new bool[sButtonKeys.Length];
+        private List<OnClickFire> mArenaPressed = new List<OnClickFire>();
 
         void Awake()
         {
@@ -145,7 +146,7 @@ namespace JoyStick
         }
 
         /// <summary>
-        /// 按键同手指按开火按钮一样：按下 OnPress(true)，松开 OnPress(false) 与 OnClick（按住开炮键连发，喷火按住才喷）。
+        /// 按键同手指按开火按钮一样：按下 OnPress(true)，松开 OnPress(false) 与 OnClick（按住开炮键连发，喷火按住才喷）；碰撞体关着的按钮不接按下，也不接点击。
         /// </summary>
         private void UpdateArenaButtons()
         {
@@ -159,13 +160,25 @@ namespace JoyStick
                 mArenaHeld[i] = bDown;
                 foreach (OnClickFire Fire in ArenaGoodsController.sFireButtons)
                 {
-                    if (Fire != null && Fire.type == sArenaFireTypes[i] && Fire.gameObject.activeInHierarchy)
+                    if (Fire == null || Fire.type != sArenaFireTypes[i] || !Fire.gameObject.activeInHierarchy)
                     {
-                        Fire.gameObject.SendMessage("OnPress", bDown, SendMessageOptions.DontRequireReceiver);
-                        if (!bDown)
-                        {
-                            Fire.OnClick();
-                        }
+                        continue;
+                    }
+                    // 手指点不到的按钮（碰撞体关着，如变异后禁用的按钮）手柄也按不到；松开只给按下过的按钮
+                    Collider Hit = Fire.GetComponent<Collider>();
+                    bool bHit = Hit == null || Hit.enabled;
+                    if (bDown ? !bHit : !mArenaPressed.Remove(Fire))
+                    {
+                        continue;
+                    }
+                    if (bDown)
+                    {
+                        mArenaPressed.Add(Fire);
+                    }
+                    Fire.gameObject.SendMessage("OnPress", bDown, SendMessageOptions.DontRequireReceiver);
+                    if (!bDown && bHit)
+                    {
+                        Fire.OnClick();
                     }
                 }
             }

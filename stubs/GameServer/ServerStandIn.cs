@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using TankUnity.Net;
 
 namespace GameServer
@@ -85,10 +86,13 @@ namespace GameServer
             return Link(link).Heartbeats;
         }
 
+        /// <summary>How long Send waits for a client when the link has none yet.</summary>
+        public static readonly TimeSpan CLIENT_WAIT = TimeSpan.FromSeconds(5);
+
         /// <summary>
         /// Sends the server message CLASS (a class name, namespace optional, or TYPE:CMD for a
-        /// pack without body) with the fields of JSON to every client on the link; returns the
-        /// number of clients.
+        /// pack without body) with the fields of JSON to every client on the link, waiting up to
+        /// CLIENT_WAIT for one when there is none; returns the number of clients.
         /// </summary>
         public int Send(string link, string className, string json)
         {
@@ -96,7 +100,15 @@ namespace GameServer
             int type, cmd;
             Type protocol = MessageText.FindServerMessage(className, out type, out cmd);
             object body = protocol == null ? null : MessageText.FromJson(json, protocol);
-            int sent = target.Send(Packs.Pack(type, cmd, body));
+            byte[] pack = Packs.Pack(type, cmd, body);
+            int sent = target.Send(pack);
+            // a client on its way (its connect not accepted yet on a busy machine) is waited for
+            DateTime end = DateTime.UtcNow + CLIENT_WAIT;
+            while (sent == 0 && DateTime.UtcNow < end)
+            {
+                Thread.Sleep(10);
+                sent = target.Send(pack);
+            }
             if (sent == 0)
             {
                 throw new InvalidOperationException("no client on " + link);
@@ -219,12 +231,13 @@ namespace GameServer
                 // stopped
                 return;
             }
+            Add(-1, -1, null, "connected");
+            // a Send waiting for this client goes after the gateway's first pack
             lock (mSessions)
             {
                 mSessions.Add(session);
+                session.Start();
             }
-            Add(-1, -1, null, "connected");
-            session.Start();
         }
 
         internal void Add(int type, int cmd, object message, string text)
