@@ -166,7 +166,6 @@ namespace Tests
         {
             mBattle = new BattleScene();
             string way = BattleScene.UI + "/Information/1_Center/Way_2/Text", camp = BattleScene.UI + "/Information/0_Top/Camp_UI";
-            mBattle.Run("add " + way + "/Label UILabel", "link " + BattleScene.UI + "/Information TankUnity.UIInformation mWay_2_Text " + way);
             mBattle.Spawn();
             // a late pause of the cancelled capture bar does not bring it back
             mBattle.Run("server arena TSM_COMMON_COUNTDOWN {\"ID\":6,\"TimeCount\":20,\"TimeTotal\":30}", "server arena TSM_COMMON_CANCEL {\"ID\":6}",
@@ -187,7 +186,6 @@ namespace Tests
         {
             mBattle = new BattleScene();
             string way = BattleScene.UI + "/Information/1_Center/Way_2/Text";
-            mBattle.Run("add " + way + "/Label UILabel", "link " + BattleScene.UI + "/Information TankUnity.UIInformation mWay_2_Text " + way);
             mBattle.Spawn();
             // the fight start (shown 1 s) is cancelled at once; an 8 s countdown takes its label
             mBattle.Run("server arena TSM_COMMON_COUNTDOWN {\"ID\":11,\"Msg\":\"开战！\",\"TimeCount\":1,\"TimeTotal\":1}", "server arena TSM_COMMON_CANCEL {\"ID\":11}",

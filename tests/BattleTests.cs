@@ -110,6 +110,10 @@ namespace Tests
             "link " + UI + "/Information TankUnity.UIInformation mMutationTextUI " + UI + "/Information/1_Center/MutationText",
             "link " + UI + "/Information TankUnity.UIInformation mMutationMsgUI " + UI + "/Information/1_Center/MutationMsg",
             "link " + UI + "/Information TankUnity.UIInformation mMutationJiShaUI " + UI + "/Information/1_Center/MutationJiSha",
+            "add " + UI + "/Information/1_Center/Way_1/Text/Label UILabel",
+            "link " + UI + "/Information TankUnity.UIInformation mWay_1_Text " + UI + "/Information/1_Center/Way_1/Text",
+            "add " + UI + "/Information/1_Center/Way_2/Text/Label UILabel",
+            "link " + UI + "/Information TankUnity.UIInformation mWay_2_Text " + UI + "/Information/1_Center/Way_2/Text",
             "add " + FIRE + " BoxCollider",
             "hide " + FIRE + "/sForbidenImg",
             "hide " + UI + "/FightUI/Item0/sForbidenImg",
@@ -122,13 +126,9 @@ namespace Tests
 
         public readonly LoginScene Login;
 
-        /// <summary>The depot's battle report panel: its rows, the list, a player's lines, the player pop-up; the main screen's data script beside it with its tank summary.</summary>
-        public static readonly string[] ReportLines = Lobby.TankSummary(Lobby.D + "/TankInfo").Concat(new[]
+        /// <summary>The depot's battle report panel beside the main screen (Lobby.Scene, whose DepotUIDataUpdate hands the report on): its rows, the list, a player's lines, the player pop-up.</summary>
+        public static readonly string[] ReportLines =
         {
-            "part tanks/10003/10003 tank_CheShen/tank_PaoTa/FX_D001",
-            "part tanks/12005/12005 tank_CheShen/tank_PaoTa/FX_D001",
-            "add UI Root (2D)/Camera/MainUI/DepotData TankUnity.DepotUIDataUpdate",
-            "link UI Root (2D)/Camera/MainUI/DepotData TankUnity.DepotUIDataUpdate m_TankInfoSimple UI Root (2D)/Camera/MainUI/DepotData/TankInfo",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/Field_2 UILabel",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row TankUnity.ZhanBaoGeRenInfo",
             "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/AddFriend TankUnity.OnClickZhaoBaoItemAddFriend",
@@ -170,7 +170,6 @@ namespace Tests
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons TankUnity.UnitsIconsUI",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI",
             "link UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI mUnitIconUI UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons",
-            "hide UI Root (2D)/Camera/ModelPanelUI",
             "add UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel",
             "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel UI Root (2D)/Camera/ModelPanelUI",
             "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel CloseZhanBaoPanel UI Root (2D)/Camera/ZhanBaoPanel",
@@ -179,7 +178,7 @@ namespace Tests
             "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle JoyStick.Function.ZhanBaoMenuPanel",
             "add UI Root (2D)/Camera/ZhanBaoPanel/Simple JoyStick.Function.ZhanBaoPanel",
             "frames 3",
-        }).ToArray();
+        };
 
         /// <summary>
         /// Tom in a battle of this map mode and battle type, the battle scene loaded; or (report)
@@ -194,6 +193,7 @@ namespace Tests
             {
                 Run("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003,\"Coating\":3}]}", "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}");
                 Login.WaitFor(() => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 1);
+                Run(Lobby.Scene().ToArray());
                 if (JoyStick.JSHub.sEnableJs)
                 {
                     // the gamepad build's depot holds its hub before the report's pad panels
@@ -464,6 +464,7 @@ namespace Tests
                 "server arena TSM_REPORT_INIT {\"CampReport\":[{\"CampID\":1,\"Fields\":[{\"ID\":3,\"Value\":0}]},{\"CampID\":2,\"Fields\":[{\"ID\":3,\"Value\":0}]}],"
                 + "\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1},{\"SummonerID\":\"43\",\"SummonerName\":\"Ann\",\"CampID\":2}]}",
                 "server arena TSM_COMMON_MESSAGE {\"MsgType\":2,\"Msg\":\"Tom[level:3]击败了[level:5]Ann\"}",
+                "server arena TSM_COMMON_MESSAGE {\"MsgType\":1,\"Msg\":\"占领敌方据点\"}",
                 "server arena TSM_REPORT_CAMP_UPDATE {\"CampID\":1,\"Fields\":[{\"ID\":3,\"Value\":1}]}",
                 "server arena TSM_ARENA_ATTACK {\"SourceInex\":1,\"attackType\":0,\"Angle\":185,\"Position\":{\"pos_X\":10,\"pos_Y\":20},\"indexs\":[{\"index\":4294967295}]}",
                 "server arena TSM_ARENA_ATTACKDAMAGE {\"SourceIndex\":1,\"TargetIndex\":0,\"Damage\":80}");
@@ -471,6 +472,8 @@ namespace Tests
             Assert.Equal("820/1000", mBattle.Text(BattleScene.UI + "/Hero/anchor/Progress/_Hp"));
             Assert.Equal("[ff0500]-80", mBattle.Text(BattleScene.UI + "/Hero/anchor/_Damage"));
             Assert.Equal("[ff0000]Ann", mBattle.Text(info + "1_Center/Way_1/_Sp/_Text_right"));
+            // the task notice on its template
+            Assert.Equal("占领敌方据点", mBattle.Text(info + "1_Center/Way_1/Text/Label"));
             Assert.Equal("201", EngineHost.FindPath(info + "1_Center/Way_1/_Sp/_img_right").GetComponent<UISprite>().spriteName);
             Assert.Equal("enemy_light_tank", EngineHost.FindPath(BattleScene.UI + "/Map/MapSprite1").GetComponent<UISprite>().spriteName);
             // Ann's shell reaches Tom: the arrow points to her

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TankUnity;
 using UnityEngine;
 using Xunit;
@@ -8,7 +9,7 @@ namespace Tests
 {
     /// <summary>
     /// A logged-in player (Tom, 42) in the depot with three tanks (t1 selected), two online friends
-    /// (Bob 7, Ann 8) and the invitation fight's root as the run adds it (README's invitation section).
+    /// (Bob 7, Ann 8), the main screen and the invitation fight's root as the run adds it (README's invitation section).
     /// The tips the screens send (1002/211) are kept in Tips.
     /// </summary>
     internal class InviteScene : IDisposable
@@ -23,12 +24,12 @@ namespace Tests
         public readonly LoginScene Login;
         public readonly List<string> Tips = new List<string>();
 
-        /// <summary>The scene's room: its pages hidden, the tabs' checkboxes, the rows' prefabs, the main screen.</summary>
+        /// <summary>The scene's room after the main screen (Lobby.Scene): its tank's part, its pages hidden, the tabs' checkboxes, the rows' prefabs.</summary>
         public static readonly string[] Setup = RoomSetup();
 
         private static string[] RoomSetup()
         {
-            List<string> lines = new List<string> { "add \"Main Camera\" Camera", "tag \"Main Camera\" MainCamera", "add \"UI Root (2D)/Camera/MainUI\" TankUnity.MainUI" };
+            List<string> lines = new List<string> { "prefab tanks/20001/20001 UnityEngine.MeshFilter tank_CheShen" };
             foreach (string page in new[] { "RoomPanel", "Friend", "InvitationChat", "InvitationChangeTank", "ChangeMapPanel", "NotifyPanel" })
             {
                 lines.Add("hide \"" + Room + page + "\"");
@@ -72,6 +73,7 @@ namespace Tests
                 Run("""server depot TSM_TANK_SELECT {"SelTanks":[{"Id":"t1"}]}""");
             }
             Login.WaitFor(() => TankNetDataHolder.sFriendsList.Count == 2 && (!selectTank || TankNetDataHolder.GetCurTankInfo() != null));
+            Run(Lobby.Scene().ToArray());
             Run(Setup);
         }
 

@@ -64,23 +64,23 @@ namespace Tests
         public void FuelIsRefusedWithNoPurchasesLeftAndThePanelWaitsForAPurchase()
         {
             mScene = Lobby.Enter();
-            mScene.Run("tap " + Lobby.P + "/BottomAnchor/OilAdd", "frames 1");
+            mScene.Run("tap " + Lobby.OilButton, "frames 1");
             // a reply that changes nothing keeps the panel open
             mScene.Run("server depot TSM_GOLD_UPDATE {\"Gold\":10}");
             mScene.WaitFor(() => TankNetDataHolder.sGold == 10);
             mScene.Run("frames 3");
             Assert.True(Lobby.Shown(Lobby.Oil));
-            mScene.Run("tap " + Lobby.Oil + "/Close");
+            mScene.Run("tap " + Lobby.Oil + "/CenterAnchor/RightTop/CloseButton");
             Assert.False(Lobby.Shown(Lobby.Oil));
             Assert.True(Lobby.Shown(Lobby.P));
 
             // more diamonds than the player has: the price turns red (the server refuses, see the gold tip)
-            mScene.Run("tap " + Lobby.P + "/BottomAnchor/OilAdd", "frames 1");
+            mScene.Run("tap " + Lobby.OilButton, "frames 1");
             Assert.Equal(new Color(154f / 255f, 35f / 255f, 27f / 255f, 1f), EngineHost.FindPath(Lobby.Oil + "/Content/OilPriceValue").GetComponent<UILabel>().color);
 
             mScene.Run("server depot TSM_FUELSHOP_INFO {\"point\":2,\"price\":20,\"remain\":0,\"total\":5}");
             mScene.WaitFor(() => TankNetDataHolder.sOilShopInfo.remain == 0);
-            mScene.Run("tap " + Lobby.Oil + "/Buy");
+            mScene.Run("tap " + Lobby.Oil + "/CenterAnchor/Buy");
             Assert.Equal("今日购买次数已用尽", Lobby.Text(Lobby.C + "/ErrorPanel/Label"));
             Assert.False(Lobby.Shown(Lobby.C + "/SecondConfirm"));
         }
@@ -89,7 +89,7 @@ namespace Tests
         public void ModesFollowTheRankAndACancelWithoutAnswerClosesAfterTenSeconds()
         {
             mScene = Lobby.Enter(player: "{\"Name\":\"Ann\",\"Level\":1,\"SummonerID\":\"43\",\"Rank_Name\":\"Recruit\",\"SumDamage\":\"0\"}");
-            mScene.Run("tap " + Lobby.M + "/StartButton");
+            mScene.Run("tap " + Lobby.Play);
             // custom modes open at rank 3, 6 and 9
             Assert.True(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiDingYiMoShi_Black"));
             Assert.False(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiDingYiMoShi"));
@@ -98,7 +98,7 @@ namespace Tests
             Assert.Equal("达到1星二等兵(军阶2级)开放此功能", Lobby.Text(Lobby.C + "/ErrorPanel"));
             Assert.False(mScene.Received("depot", "25:1"));
 
-            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/ModelPanelUI/Mode1");
+            mScene.Run("tap " + Lobby.Play, "tap " + Lobby.C + "/ModelPanelUI/Mode1");
             mScene.WaitFor(() => mScene.Received("depot", "\"Mode\":1"));
             mScene.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
             mScene.WaitFor(() => Lobby.Text(Lobby.PiPei + "/GuJiShiJianTable") == "倒计时：00:30");
@@ -133,7 +133,7 @@ namespace Tests
             mScene = Lobby.Enter();
             // refusing battle invites (setting 3) is known only from the server's settings
             Assert.True(GlobalConfig.IsSettingBool((int)GlobalConfig.Setting_Enum.Reject_Fight));
-            mScene.Run("tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2");
+            mScene.Run("tap " + Lobby.Setting, "frames 2");
             Assert.True(EngineHost.FindPath(Lobby.C + "/UI_Setting/Anchor/_Setting_Other/RefuseFight").GetComponent<UICheckbox>().isChecked);
             // auto-repair on is setting 0 off
             Assert.True(EngineHost.FindPath(Lobby.C + "/UI_Setting/Anchor/_Setting_Other/Repairbox").GetComponent<UICheckbox>().isChecked);
@@ -150,8 +150,7 @@ namespace Tests
             mScene = Lobby.Enter();
             // a guide's step goes back to the main screen as to a panel (GuideStep6_Onclick, NewerGuideUI3)
             PanelUIController.GetUI().GoToPanelUI(PanelUI.MainUI_6, false);
-            mScene.Run("add " + Lobby.C + "/UI_Setting/Anchor/Close TankUnity.OnOpenNewPanel",
-                "tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2", "tap " + Lobby.C + "/UI_Setting/Anchor/Close");
+            mScene.Run("tap " + Lobby.Setting, "frames 2", "tap " + Lobby.C + "/UI_Setting/Anchor/Close");
             Assert.False(Lobby.Shown(Lobby.C + "/UI_Setting/Anchor"));
             Assert.True(Lobby.Shown(Lobby.P));
         }

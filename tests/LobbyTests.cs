@@ -23,6 +23,9 @@ namespace Tests
         public const string Info = C + "/GamerInfoPanel";
         public const string PiPei = M + "/PiPeiPanel";
         public const string Shop = C + "/BlackShopUI";
+        public const string Play = P + "/BottomAnchor/ButtomOffset/MoShiPlay";
+        public const string OilButton = P + "/TopLeftAnchor/LeftOffset/Oil";
+        public const string Setting = P + "/TopRightAnchor/RightOffset/Setting";
 
         public const string Player = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Exp\":120,\"upgrade_exp\":500,\"Silver\":5000,\"Fuel\":4,"
             + "\"Rank_Name\":\"Private\",\"SumFightCount\":10,\"WinningCount\":6,\"SumDamage\":\"12345\",\"KillCount\":20}";
@@ -127,7 +130,7 @@ namespace Tests
             {
                 "tag Main Camera MainCamera", "add Main Camera UnityEngine.Camera", "add " + C + " UICamera",
                 "prefab ui/Depot_ui/MessageItem UILabel Back/Label",
-                "add " + C + "/TaskUIPanel TankUnity.TaskUIPanel", "hide " + C + "/TaskUIPanel",
+                "add " + M + "/TaskAuto TankUnity.TaskUIPanel",
                 "add " + M + " TankUnity.MainUI", "link " + M + " TankUnity.MainUI mBase " + P,
                 "hide " + M + "/InvitFightButton", "hide " + M + "/TeamButton2",
             };
@@ -142,11 +145,11 @@ namespace Tests
             s.Add("hide " + Oil);
             s.AddRange(Button(Oil, "TankUnity.OilPaneUI"));
             s.AddRange(Button(Oil, "TankUnity.OnOilUIRefresh", "m_Content", Oil + "/Content"));
-            s.AddRange(Button(Oil + "/Buy", "TankUnity.OnClickOilBuy"));
-            s.AddRange(Button(Oil + "/Close", "TankUnity.OnClickOilClose"));
+            s.AddRange(Button(Oil + "/CenterAnchor/Buy", "TankUnity.OnClickOilBuy"));
+            s.AddRange(Button(Oil + "/CenterAnchor/RightTop/CloseButton", "TankUnity.OnClickOilClose"));
             s.Add("hide " + Info);
             s.AddRange(Button(Info, "TankUnity.GameInfoUI"));
-            s.AddRange(Button(Info + "/Back", "TankUnity.OnClickChangeToPainting", "CurUI", Info, "ChangeToUI", P));
+            s.AddRange(Button(Info + "/CloseButton", "TankUnity.OnClickChangeToPainting", "CurUI", Info, "ChangeToUI", P));
             s.AddRange(Button(PiPei + "/Cancel", "TankUnity.OnClickPiPeiCancel", "m_BattleLevelObj", PiPei + "/BattleLevel",
                 "m_TimeCount", PiPei + "/GuJiShiJianTable", "m_PiPeiLable", PiPei + "/XunZhaoBiSaiTable"));
             s.Add("hide " + PiPei);
@@ -156,7 +159,7 @@ namespace Tests
             s.AddRange(Link(D, "TankUnity.DepotUIDataUpdate", "mOilItemSprites", string.Join(",", Enumerable.Range(1, 6).Select(i => D + "/m_OilItemBase/Oil" + i))));
             s.AddRange(Link(D, "TankUnity.DepotUIDataUpdate", "m_LevelStart", string.Join(",", Enumerable.Range(1, 7).Select(i => PiPei + "/BattleLevel/Star" + i))));
             s.AddRange(Button(P + "/TopLeftAnchor/Head", "TankUnity.OnClickChangeToPainting", "CurUI", P, "ChangeToUI", Info));
-            s.AddRange(Button(P + "/BottomAnchor/OilAdd", "TankUnity.OnClickOil", "m_MainUI", P, "m_OilUI", Oil));
+            s.AddRange(Button(OilButton, "TankUnity.OnClickOil", "m_MainUI", P, "m_OilUI", Oil));
             s.AddRange(Button(P + "/CenterAnchor/CenterOffset/LeftB", "TankUnity.OnClickCurTank"));
             s.Add("set " + P + "/CenterAnchor/CenterOffset/LeftB TankUnity.OnClickCurTank m_Step -1");
             s.AddRange(Button(P + "/CenterAnchor/CenterOffset/RightB", "TankUnity.OnClickCurTank"));
@@ -171,8 +174,10 @@ namespace Tests
             // the mode panel
             s.Add("hide " + C + "/ModelPanelUI");
             s.Add("add " + C + "/ModelPanelUI TankUnity.OnEnableZiXuanMoShi");
-            s.AddRange(Button(M + "/StartButton", "TankUnity.OnClickChangeToPainting", "ChangeToUI", C + "/ModelPanelUI"));
+            s.AddRange(Button(Play, "TankUnity.OnClickChangeToPainting", "ChangeToUI", C + "/ModelPanelUI"));
+            s.AddRange(Link(M, "TankUnity.MainUI", "StartButton2", Play));
             s.AddRange(Button(C + "/ModelPanelUI/Close", "TankUnity.OnCloseRotateControl"));
+            s.AddRange(Button(C + "/ModelPanelUI/Close", "TankUnity.OnClickChangeToPainting", "CurUI", C + "/ModelPanelUI", "ChangeToUI", P));
             foreach (int mode in new[] { 1, 3 })
             {
                 string b = C + "/ModelPanelUI/Mode" + mode;
@@ -211,9 +216,13 @@ namespace Tests
             s.Add("add " + P + "/BottomRightAnchor/List/AutoBuy UICheckbox");
             s.Add("set " + P + "/BottomRightAnchor/List/AutoBuy UICheckbox startsChecked false");
             s.Add("add " + P + "/BottomRightAnchor/List/AutoBuy TankUnity.OnAutoBuy");
-            s.Add("add " + P + "/BottomRightAnchor/List/Setting TankUnity.OnClickSetting");
+            s.Add("add " + Setting + " TankUnity.OnClickSetting");
             s.AddRange(Button(C + "/UI_Setting", "TankUnity.UISettings", "mContext", C + "/UI_Setting/Anchor"));
+            s.Add("add " + C + "/UI_Setting/Anchor/Close TankUnity.OnOpenNewPanel");
             s.Add("hide " + C + "/UI_Setting/Anchor");
+            // the league's button (the league's screen is its section's)
+            s.Add("add " + P + "/TopRightAnchor/RightOffset/TeamLeagueBtn TankUnity.OnOpenNewPanel");
+            s.Add("set " + P + "/TopRightAnchor/RightOffset/TeamLeagueBtn TankUnity.OnOpenNewPanel m_Panel LeagueUIPanel_24");
             s.Add("frames 3");
             return s;
         }
@@ -266,7 +275,7 @@ namespace Tests
             Assert.Equal("Corporal", Lobby.Text(Lobby.Info + "/RankName"));
             Assert.Equal("120/800", Lobby.Text(Lobby.Info + "/Exp"));
             Assert.Equal("25", Lobby.Text(Lobby.Info + "/KillCount"));
-            mScene.Run("tap " + Lobby.Info + "/Back");
+            mScene.Run("tap " + Lobby.Info + "/CloseButton");
             Assert.Equal("4200", Lobby.Text(Lobby.D + "/m_SiverValue_UILabel"));
             // reopened, the record keeps the last fight's time the server updated
             mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head");
@@ -332,7 +341,7 @@ namespace Tests
             mScene.Run("frames 31");
             Assert.NotEqual(before, Lobby.Text(Lobby.D + "/m_OilRefreshTime"));
 
-            mScene.Run("tap " + Lobby.P + "/BottomAnchor/OilAdd", "frames 1", "tap " + Lobby.Oil + "/Buy");
+            mScene.Run("tap " + Lobby.OilButton, "frames 1", "tap " + Lobby.Oil + "/CenterAnchor/Buy");
             Assert.Equal("X2桶", Lobby.Text(Lobby.Oil + "/Content/OilNum"));
             Assert.Equal("你确定花20钻石购买燃油?", Lobby.Text(Lobby.C + "/SecondConfirm/Detail"));
             mScene.Run("tap " + Lobby.C + "/SecondConfirm/ConfirmButton");
@@ -356,7 +365,7 @@ namespace Tests
         public void MatchmakingSendsTheModeCountsDownCancelsAndOpensTheBattleLink()
         {
             mScene = Lobby.Enter();
-            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/ModelPanelUI/Mode1");
+            mScene.Run("tap " + Lobby.Play, "tap " + Lobby.C + "/ModelPanelUI/Mode1");
             mScene.WaitFor(() => mScene.Received("depot", "25:1 PROTO_MATCH.TCM_ROOM_MATCH_ENTER {\"mapid\":0,\"Mode\":1,\"TankID\":\"t1\"}"));
             mScene.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
             mScene.WaitFor(() => Lobby.Text(Lobby.PiPei + "/GuJiShiJianTable") == "倒计时：00:30");
@@ -370,7 +379,7 @@ namespace Tests
             mScene.Run("server depot 25:101");
             mScene.WaitFor(() => !Lobby.Shown(Lobby.PiPei));
 
-            mScene.Run("tap " + Lobby.M + "/StartButton", "tap " + Lobby.C + "/ModelPanelUI/Mode3",
+            mScene.Run("tap " + Lobby.Play, "tap " + Lobby.C + "/ModelPanelUI/Mode3",
                 "server depot TSM_ROOM_MATCH_START {\"address\":\"127.0.0.1\",\"port\":" + mScene.Start.Server.Port("arena") + "}");
             mScene.WaitFor(() => mScene.Received("arena", "gateway handshake done"));
         }
@@ -383,7 +392,7 @@ namespace Tests
             Assert.Equal("activity_left_up", EngineHost.FindPath(Lobby.P + "/LeftAnchor/ActivityBtn").GetComponent<UISprite>().spriteName);
             Assert.Equal(new Vector3(100, -130, -5), EngineHost.FindPath(Lobby.P + "/LeftAnchor/ActivityStrip").transform.localPosition);
             Assert.Equal(new Vector3(0, -88, 0), EngineHost.FindPath(Lobby.P + "/BottomRightAnchor/FuncTop").transform.localPosition);
-            Assert.True(Lobby.Shown(Lobby.M + "/StartButton"));
+            Assert.True(Lobby.Shown(Lobby.Play));
             Assert.False(Lobby.Shown(Lobby.M + "/TeamButton2"));
 
             Transform tank = GameObject.Find("ShowCurTank/CurTank").transform;
@@ -452,7 +461,7 @@ namespace Tests
             mScene.WaitFor(() => mScene.Received("depot", "{\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"i2\",\"MoveCount\":2,\"ToPack\":1,\"ToPosition\":1}"));
             Assert.True(mScene.Received("depot", "\"ItemID\":\"i1\",\"MoveCount\":3,\"ToPack\":1,\"ToPosition\":0"));
 
-            mScene.Run("tap " + Lobby.P + "/BottomRightAnchor/List/Setting", "frames 2",
+            mScene.Run("tap " + Lobby.Setting, "frames 2",
                 "tap " + Lobby.C + "/UI_Setting/Anchor/_Setting_Volume/Slider_1", "key RightArrow",
                 "tap " + Lobby.C + "/UI_Setting/mRefuseTeambox", "tap " + Lobby.C + "/UI_Setting/Anchor/_Setting_Other/Repairbox");
             Assert.Equal(0.625f, GlobalConfig.GetConfigFloat(GlobalConfig.Setting_Bg_Music_Volume));

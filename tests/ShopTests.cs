@@ -15,7 +15,7 @@ namespace Tests
         internal const string Slots = Ui + "MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/";
         internal const string Fun3 = Ui + "MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun3";
 
-        /// <summary>The bag screen (bag, shop and battle-slot lists, detail, buy and sell panels, their closes), opened by the main screen's battle-item slots.</summary>
+        /// <summary>The bag screen (bag, shop and battle-slot lists, detail, buy panel with its count buttons, sell panel, their closes), opened by the main screen's battle-item slots; README's bag example without its first line (the UICamera the main screen has).</summary>
         internal const string BagScene = @"add ""UI Root (2D)/Camera"" UICamera
 add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_1"" TankUnity.UnitIconUI
 add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_2"" TankUnity.UnitIconUI
@@ -30,6 +30,9 @@ add ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Close"" TankUnity.OnClickDeta
 add ""UI Root (2D)/Camera/PackagePanel/BuyPanel"" TankUnity.PackageBuyPanel
 add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/ADD"" TankUnity.OnClickSailCountButton
 set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/ADD"" TankUnity.OnClickSailCountButton m_SailType BUY
+add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Remove"" TankUnity.OnClickSailCountButton
+set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Remove"" TankUnity.OnClickSailCountButton m_SailType BUY
+set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Remove"" TankUnity.OnClickSailCountButton m_Type REMOVE
 add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Buy"" TankUnity.OnClickBuyButton
 add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Close"" TankUnity.OnClickBuyClose
 add ""UI Root (2D)/Camera/PackagePanel/SailPanel"" TankUnity.PackageSailPanel
@@ -318,7 +321,8 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             mScene.Run("tap \"" + Slots + "Image Button\"", "frames 2",
                 "tap \"" + Ui + "PackagePanel/TopRight/ShopContainer/1001/Button\"", "frames 1",
                 "tap \"" + Ui + "PackagePanel/DetailPanel/Buy\"",
-                "tap \"" + Ui + "PackagePanel/BuyPanel/ADD\"", "tap \"" + Ui + "PackagePanel/BuyPanel/ADD\"");
+                "tap \"" + Ui + "PackagePanel/BuyPanel/ADD\"", "tap \"" + Ui + "PackagePanel/BuyPanel/ADD\"",
+                "tap \"" + Ui + "PackagePanel/BuyPanel/ADD\"", "tap \"" + Ui + "PackagePanel/BuyPanel/Remove\"");
             Assert.Equal("1500", mScene.Text(Ui + "PackagePanel/BuyPanel/m_AllPrice"));
             mScene.Run("tap \"" + Ui + "PackagePanel/BuyPanel/Buy\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":3,\"BuyPrice\":500,\"Index\":2,\"Pack\":0,\"Position\":0,\"StdItemId\":1003}"));
