@@ -31,17 +31,17 @@ namespace Tests
         {
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
-            Button("Social/mTeamPanel/ListMenu/Detailed", 7);
-            Button("Social/mTeamPanel/ListMenu/Chat", 5);
-            Button("Social/mTeamPanel/ListMenu/Team", 6);
-            Button("Social/mTeamPanel/Quit", 14);
+            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed", 7);
+            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Chat", 5);
+            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Team", 6);
+            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit", 14);
             // nobody chosen yet
-            mDepot.Run("tap Social/mTeamPanel/ListMenu/Detailed");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed");
             Assert.Contains("请选择将要查看的玩家", mDepot.Tips);
             // the captain cannot leave, a friend needs no private-chat request, a room invite needs a room team
             mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"43\",\"szName\":\"Ann\",\"uLevel\":2}]}", () => TankNetDataHolder.CheckIsInFriendList("43"));
-            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Chat\ntap Social/mTeamPanel/MemberPanel/Item2\n"
-                + "tap Social/mTeamPanel/ListMenu/Team\ntap Social/mTeamPanel/Quit\ntap Social/mTeamPanel/mSurePanel/mSure\nframes 5");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Chat\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\n"
+                + "tap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Team\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel/mSure\nframes 5");
             Assert.Contains("你不是队长或者需要创建一个队伍", mDepot.Tips);
             Assert.Contains("战队队长无法退出战队", mDepot.Tips);
             Assert.False(mDepot.Scene.Received("depot", "63:11"));
@@ -52,21 +52,19 @@ namespace Tests
         public void LeavingTakesTwoPressesAndCancelSendsNothing()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run(CorpsDepot.SQUAD_SCREEN);
-            mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
-            mDepot.Server(CorpsDepot.WOLVES.Replace("\"name\":\"Tom\",\"corps_level\":1", "\"name\":\"Tom\",\"corps_level\":2")
-                .Replace("\"name\":\"Ann\",\"corps_level\":2", "\"name\":\"Ann\",\"corps_level\":1"), () => mDepot.Active("Social/mTeamPanel/MemberPanel/Item0"));
-            Button("Social/mTeamPanel/Quit", 14);
-            mDepot.Run("tap Social/mTeamPanel/Quit");
+            mDepot.SquadOfWolves(CorpsDepot.WOLVES.Replace("\"name\":\"Tom\",\"corps_level\":1", "\"name\":\"Tom\",\"corps_level\":2")
+                .Replace("\"name\":\"Ann\",\"corps_level\":2", "\"name\":\"Ann\",\"corps_level\":1"));
+            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit", 14);
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit");
             Assert.True(SurePanelController.sSurePanelOpen);
-            Assert.Equal("退出战队将无法参加战队排行活动,你确定要退出战队吗？", mDepot.Text("Social/mTeamPanel/mSurePanel/mContent"));
-            mDepot.Run("tap Social/mTeamPanel/mSurePanel/mCancel");
+            Assert.Equal("退出战队将无法参加战队排行活动,你确定要退出战队吗？", mDepot.Text("UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel/mContent"));
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel/mCancel");
             Assert.False(SurePanelController.sSurePanelOpen);
-            Assert.False(mDepot.Active("Social/mTeamPanel/mSurePanel"));
+            Assert.False(mDepot.Active("UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel"));
             // the second press, while the panel is open, acts
-            mDepot.Run("tap Social/mTeamPanel/Quit\ntap Social/mTeamPanel/Quit");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit");
             mDepot.Got("67:2");
-            Assert.False(mDepot.Active("Social/mTeamPanel/mSurePanel"));
+            Assert.False(mDepot.Active("UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel"));
         }
 
         [Fact]
@@ -84,7 +82,7 @@ namespace Tests
             mDepot.Server("TSM_CORPS_MEMBER_DEL {\"id\":\"42\"}", () => TeamPanelController.sData == null);
             Assert.Null(FightTeamManager.Corps_Update_All_Obj);
             Assert.Contains("你已被请离Wolves战队", mDepot.Tips);
-            mDepot.WaitFor(() => mDepot.Active("Social/mNotTeamPanel"));
+            mDepot.WaitFor(() => mDepot.Active("UI Root (2D)/Camera/SocialPanel/mNotTeamPanel"));
         }
 
         [Fact]
@@ -150,8 +148,8 @@ namespace Tests
             mDepot.SquadOfWolves();
             mDepot.Run("prefab ui/FightTeam/RoleInfoDialog TankUnity.OnSocialRoleInfoDetail\nadd League/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\n"
                 + "add League TankUnity.LeagueRefresh");
-            Button("Social/mTeamPanel/ListMenu/Detailed", 7);
-            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Detailed");
+            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed", 7);
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed");
             mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"43\",\"szName\":\"Ann\",\"unLevel\":2}", () => mDepot.Active("RoleInfoDialog"));
             Assert.NotEqual("Ann", mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable"));
             // details nobody in the squad asked for go to the other screens
@@ -171,10 +169,10 @@ namespace Tests
             Debug.LogWritten += logged;
             mDepot.Run("server depot TSM_CORPS_UPDATE_POINT {\"point\":88}\nserver depot TSM_CORPS_UPDATE_NUMBER {\"number\":3}");
             mDepot.Server(CorpsDepot.CONFIG.Replace(":20}", ":30}"), () => TeamPanelTotalController.sConfig.limit_number == 30);
-            Assert.True(mDepot.Active("Social/mNotTeamPanel"));
+            Assert.True(mDepot.Active("UI Root (2D)/Camera/SocialPanel/mNotTeamPanel"));
             // another team takes him in: its page lists its own members
             mDepot.Server("TSM_CORPS_UPDATE_ALL {\"id\":\"c2\",\"name\":\"Bears\",\"number\":2,\"players\":[{\"id\":\"42\",\"name\":\"Tom\",\"corps_level\":2,\"level\":3},"
-                + "{\"id\":\"45\",\"name\":\"Otto\",\"corps_level\":1,\"level\":6}]}", () => mDepot.Active("Social/mTeamPanel"));
+                + "{\"id\":\"45\",\"name\":\"Otto\",\"corps_level\":1,\"level\":6}]}", () => mDepot.Active("UI Root (2D)/Camera/SocialPanel/TeamPanel"));
             Debug.LogWritten -= logged;
             Assert.Empty(errors);
             Assert.Equal(new[] { "Otto", "Tom" }, TeamPanelController.sItem.Where(r => r.gameObject.activeSelf).Select(r => r.transform.FindChild("Name").GetComponent<UILabel>().text).OrderBy(n => n));

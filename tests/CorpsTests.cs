@@ -29,36 +29,43 @@ namespace Tests
             }
         }
 
+        /// <summary>The squad screen (README's lines): the social screen SocialPanel, hidden, its opener OnClickSocial on the function bar's Fun1 (OPEN), its squad page TeamPanel.</summary>
         public const string SQUAD_SCREEN = @"add Main TankUnity.UpdateUIInfo
-hide Social/mTeamPanel
-add Social TankUnity.TeamPanelTotalController
-add Social/mTeamPanel/TeamName UILabel
-add Social/mTeamPanel/Info/Name UILabel
-add Social/mTeamPanel/Info/Number UILabel
-add Social/mTeamPanel/Info/Score UILabel
-add Social/mTeamPanel/Info/Rank UILabel
-add Social/mTeamPanel/MemberPanel UITable
-add Social/mTeamPanel TankUnity.TeamPanelController
-add Social/mTeamPanel/Chat TankUnity.SocialChatController
-link Social/mTeamPanel TankUnity.TeamPanelController mChatPanelController Social/mTeamPanel/Chat
-add Social/mTeamPanel/ListMenu TankUnity.MenuController
-set Social/mTeamPanel/ListMenu TankUnity.MenuController mType 1
+hide ""UI Root (2D)/Camera/SocialPanel""
+add ""UI Root (2D)/Camera/SocialUI"" TankUnity.SocialUIPanel
+add ""UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun1"" TankUnity.OnClickSocial
+add ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController
+link ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController mTeamPanel ""UI Root (2D)/Camera/SocialPanel/TeamPanel""
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/TeamName"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Name"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Number"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Score"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Rank"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel"" UITable
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel"" TankUnity.TeamPanelController
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat"" TankUnity.SocialChatController
+link ""UI Root (2D)/Camera/SocialPanel/TeamPanel"" TankUnity.TeamPanelController mChatPanelController ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat""
 prefab ui/Social/friendItem TankUnity.SocialFriendItem
-link Social TankUnity.TeamPanelTotalController mSurePanel Social/mTeamPanel/mSurePanel
-add Social/mTeamPanel/mSurePanel TankUnity.SurePanelController";
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu"" TankUnity.MenuController
+set ""UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu"" TankUnity.MenuController mType 1
+link ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController mSurePanel ""UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel""
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel"" TankUnity.SurePanelController";
 
-        /// <summary>The squad's batch invite (AddPanelController on Social/AddPanel) and the menu entry that opens it.</summary>
-        public const string INVITE = @"object Social/AddPanel
-hide Social/AddPanel
-add Social/AddPanel/MemberPanel UITable
-add Social/AddPanel/Button TankUnity.OnClickTeamButton
-set Social/AddPanel/Button TankUnity.OnClickTeamButton mType 15
-add Social/AddPanel/CloseButton TankUnity.OnClickTeamButton
-set Social/AddPanel/CloseButton TankUnity.OnClickTeamButton mType 16
-add Social/AddPanel TankUnity.AddPanelController
-link Social TankUnity.TeamPanelTotalController mAddPanel Social/AddPanel
-add Social/mTeamPanel/Menu/AddMember TankUnity.OnClickTeamButton
-set Social/mTeamPanel/Menu/AddMember TankUnity.OnClickTeamButton mType 11
+        /// <summary>The squad page and the tap that opens the social screen on it.</summary>
+        public const string SQUAD = "UI Root (2D)/Camera/SocialPanel/", OPEN = "tap UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun1";
+
+        /// <summary>The squad's batch invite (AddPanelController on SocialPanel/AddPanel) and the menu entry that opens it.</summary>
+        public const string INVITE = @"object ""UI Root (2D)/Camera/SocialPanel/AddPanel""
+hide ""UI Root (2D)/Camera/SocialPanel/AddPanel""
+add ""UI Root (2D)/Camera/SocialPanel/AddPanel/MemberPanel"" UITable
+add ""UI Root (2D)/Camera/SocialPanel/AddPanel/Button"" TankUnity.OnClickTeamButton
+set ""UI Root (2D)/Camera/SocialPanel/AddPanel/Button"" TankUnity.OnClickTeamButton mType 15
+add ""UI Root (2D)/Camera/SocialPanel/AddPanel/CloseButton"" TankUnity.OnClickTeamButton
+set ""UI Root (2D)/Camera/SocialPanel/AddPanel/CloseButton"" TankUnity.OnClickTeamButton mType 16
+add ""UI Root (2D)/Camera/SocialPanel/AddPanel"" TankUnity.AddPanelController
+link ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController mAddPanel ""UI Root (2D)/Camera/SocialPanel/AddPanel""
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Menu/AddMember"" TankUnity.OnClickTeamButton
+set ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Menu/AddMember"" TankUnity.OnClickTeamButton mType 11
 prefab ui/Social/friendItem UICheckbox Checkbox
 set ui/Social/friendItem:Checkbox UICheckbox startsChecked false";
 
@@ -198,12 +205,14 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             return s.ToArray();
         }
 
-        /// <summary>The squad screen with Wolves on it.</summary>
-        public void SquadOfWolves()
+        /// <summary>The squad screen with Wolves (or TEAM) on it, opened.</summary>
+        public void SquadOfWolves(string team = WOLVES)
         {
             Run(SQUAD_SCREEN);
             Server(CONFIG, () => TeamPanelTotalController.sConfig != null);
-            Server(WOLVES, () => Active("Social/mTeamPanel/MemberPanel/Item0"));
+            Server(team, () => TeamPanelController.sData != null);
+            Run(OPEN);
+            WaitFor(() => Active(SQUAD + "TeamPanel/MemberPanel/Item0"));
         }
     }
 
@@ -223,7 +232,7 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
             mDepot.WaitFor(() => mDepot.Text("Main/mZhanDuiName") == "Wolves");
-            Assert.Equal("3/20", mDepot.Text("Social/mTeamPanel/Info/Number"));
+            Assert.Equal("3/20", mDepot.Text("UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Number"));
             Assert.Same(FightTeamManager.Corps_Update_All_Obj, TeamPanelController.sData);
             Assert.Equal(FightTeamAuthority.FT_Authority.FTA_Captain, FightTeamManager.CurrentAuthority);
 
@@ -237,7 +246,7 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             mDepot.Server("67:21", () => TeamPanelController.sData == null);
             Assert.Null(FightTeamManager.Corps_Update_All_Obj);
             Assert.Contains("战队已经解散", mDepot.Tips);
-            mDepot.WaitFor(() => mDepot.Active("Social/mNotTeamPanel") && !mDepot.Active("Social/mTeamPanel"));
+            mDepot.WaitFor(() => mDepot.Active("UI Root (2D)/Camera/SocialPanel/mNotTeamPanel") && !mDepot.Active("UI Root (2D)/Camera/SocialPanel/TeamPanel"));
             mDepot.WaitFor(() => mDepot.Text("Main/mZhanDuiName") == "无战队");
         }
 
@@ -247,9 +256,9 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
             mDepot.Run("server depot TSM_CORPS_UPDATE_NUMBER {\"number\":4}\nserver depot TSM_CORPS_UPDATE_POINT {\"point\":1250}");
-            mDepot.Server("TSM_CORPS_UPDATE_RANK {\"rank\":3}", () => mDepot.Text("Social/mTeamPanel/Info/Rank") == "3");
-            Assert.Equal("4/20", mDepot.Text("Social/mTeamPanel/Info/Number"));
-            Assert.Equal("1250", mDepot.Text("Social/mTeamPanel/Info/Score"));
+            mDepot.Server("TSM_CORPS_UPDATE_RANK {\"rank\":3}", () => mDepot.Text("UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Rank") == "3");
+            Assert.Equal("4/20", mDepot.Text("UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Number"));
+            Assert.Equal("1250", mDepot.Text("UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Score"));
         }
 
         [Fact]
@@ -260,16 +269,16 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             mDepot.Run(CorpsDepot.INVITE);
             mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"8\",\"szName\":\"Eve\",\"bOnline\":true},{\"szID\":\"9\",\"szName\":\"Max\",\"bOnline\":true},"
                 + "{\"szID\":\"10\",\"szName\":\"Cat\"}]}", () => TankNetDataHolder.sFriendsList.Count == 3);
-            mDepot.Run("tap Social/mTeamPanel/Menu/AddMember");
-            Assert.Equal("Max", mDepot.Text("Social/AddPanel/MemberPanel/Item1/Name"));
-            Assert.False(mDepot.Active("Social/AddPanel/MemberPanel/Item2"));
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/Menu/AddMember");
+            Assert.Equal("Max", mDepot.Text("UI Root (2D)/Camera/SocialPanel/AddPanel/MemberPanel/Item1/Name"));
+            Assert.False(mDepot.Active("UI Root (2D)/Camera/SocialPanel/AddPanel/MemberPanel/Item2"));
             // nobody ticked: nothing goes out
-            mDepot.Run("tap Social/AddPanel/Button");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/AddPanel/Button");
             Assert.Contains("请勾选将要邀请的玩家", mDepot.Tips);
-            mDepot.Run("tap Social/AddPanel/MemberPanel/Item1/Checkbox\ntap Social/AddPanel/Button");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/AddPanel/MemberPanel/Item1/Checkbox\ntap UI Root (2D)/Camera/SocialPanel/AddPanel/Button");
             mDepot.Got("67:3 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_ADD {\"id\":\"9\"}");
             Assert.Equal(1, mDepot.Scene.Count("depot", "TCM_CORPS_COMMOND_MEMBER_ADD"));
-            Assert.False(mDepot.Active("Social/AddPanel"));
+            Assert.False(mDepot.Active("UI Root (2D)/Camera/SocialPanel/AddPanel"));
         }
 
         [Fact]
@@ -312,10 +321,10 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             mDepot.Got("TCM_CORPS_COMMOND_CORPS_LIST {\"page\":2");
             mDepot.Got("67:11 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPLY {\"id\":\"c2\"}");
 
-            mDepot.Run("add Social/mNotTeamPanel/Conditions UILabel\nadd Social/mCreatePanel/Input/Name UILabel\nadd Social TankUnity.TeamPanelTotalController\n"
-                + "add Social/mCreatePanel TankUnity.TeamCreatePanelController\nadd Social/mCreatePanel/Input UIInput\n"
-                + "link Social/mCreatePanel/Input UIInput label Social/mCreatePanel/Input/Name\nadd Social/mCreatePanel/OkButton TankUnity.OnClickTeamButton\n"
-                + "set Social/mCreatePanel/OkButton TankUnity.OnClickTeamButton mType 2\ntype Social/mCreatePanel/Input Lions\ntap Social/mCreatePanel/OkButton");
+            mDepot.Run("add UI Root (2D)/Camera/SocialPanel/mNotTeamPanel/Conditions UILabel\nadd UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input/Name UILabel\nadd UI Root (2D)/Camera/SocialPanel TankUnity.TeamPanelTotalController\n"
+                + "add UI Root (2D)/Camera/SocialPanel/mCreatePanel TankUnity.TeamCreatePanelController\nadd UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input UIInput\n"
+                + "link UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input UIInput label UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input/Name\nadd UI Root (2D)/Camera/SocialPanel/mCreatePanel/OkButton TankUnity.OnClickTeamButton\n"
+                + "set UI Root (2D)/Camera/SocialPanel/mCreatePanel/OkButton TankUnity.OnClickTeamButton mType 2\ntype \"UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input\" Lions\ntap UI Root (2D)/Camera/SocialPanel/mCreatePanel/OkButton");
             mDepot.Got("67:0 PROTO_CORPS.TCM_CORPS_COMMOND_CREATE {\"name\":\"Lions\"}");
         }
 
@@ -328,22 +337,22 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
             foreach (string button in new[] { "Detailed 7", "Firend 4", "Chat 5", "Qingli 13", "ChangeCamp 12" })
             {
                 string[] b = button.Split(' ');
-                mDepot.Run("add Social/mTeamPanel/ListMenu/" + b[0] + " TankUnity.OnClickTeamButton\nset Social/mTeamPanel/ListMenu/" + b[0]
+                mDepot.Run("add UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/" + b[0] + " TankUnity.OnClickTeamButton\nset UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/" + b[0]
                     + " TankUnity.OnClickTeamButton mType " + b[1]);
             }
-            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Detailed");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed");
             mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"43\"}");
             mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"43\",\"szName\":\"Ann\",\"unLevel\":2}", () => mDepot.Active("RoleInfoDialog"));
             Assert.Equal("Ann", mDepot.Text("RoleInfoDialog/MingChengObject/MingChengLable"));
 
-            mDepot.Run("tap Social/mTeamPanel/ListMenu/Firend\ntap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/Chat");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Firend\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Chat");
             mDepot.Got("63:2 PROTO_FRIEND.TCM_FRIEND_APPEND {\"eType\":2,\"szID\":\"43\"}");
             mDepot.Got("63:11 PROTO_FRIEND.TCM_FRIEND_PRIVATE_CHAT {\"szID\":\"43\"}");
 
-            mDepot.Run("tap Social/mTeamPanel/MemberPanel/Item3\ntap Social/mTeamPanel/ListMenu/Qingli");
-            Assert.Contains("Bob", mDepot.Text("Social/mTeamPanel/mSurePanel/mContent"));
-            mDepot.Run("tap Social/mTeamPanel/mSurePanel/mSure\ntap Social/mTeamPanel/MemberPanel/Item2\ntap Social/mTeamPanel/ListMenu/ChangeCamp\n"
-                + "tap Social/mTeamPanel/mSurePanel/mSure");
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item3\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Qingli");
+            Assert.Contains("Bob", mDepot.Text("UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel/mContent"));
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel/mSure\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/ChangeCamp\n"
+                + "tap UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel/mSure");
             mDepot.Got("67:4 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_DEL {\"id\":\"44\"}");
             mDepot.Got("67:5 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_TRANSFER {\"id\":\"43\"}");
 
