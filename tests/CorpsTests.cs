@@ -43,6 +43,14 @@ add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Score"" UILabel
 add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Rank"" UILabel
 add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel"" UITable
 add ""UI Root (2D)/Camera/SocialPanel/TeamPanel"" TankUnity.TeamPanelController
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Self"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Info"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/ChatSprite"" UISprite
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Other"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Info1"" UILabel
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/ChatSprite1"" UISprite
+add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/HiddenSprite"" UISprite
+hide ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate""
 add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat"" TankUnity.SocialChatController
 link ""UI Root (2D)/Camera/SocialPanel/TeamPanel"" TankUnity.TeamPanelController mChatPanelController ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat""
 prefab ui/Social/friendItem TankUnity.SocialFriendItem

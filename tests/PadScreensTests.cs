@@ -148,7 +148,7 @@ namespace Tests
         /// <summary>
         /// The social screen (SocialPanel, the tab host SocialPanel with two OnClickSocialLeft tabs)
         /// on its squad page TeamPanel (TeamPanelController after its pad panel TeamNoramlPanel: the
-        /// members MemberPanel, the chat Input and SendButton, the member menu ListMenu with
+        /// members MemberPanel, the chat Chat (its row template mTemplate), Input and SendButton, the member menu ListMenu with
         /// TemaMenuPanel and its OnClickTeamButton entries, the squad's menu Menu with TemaMenuPanel2, the
         /// confirm box SurePanel with its pad panel), the batch invite AddPanel (pad TeamAddPanel), the
         /// friend page's menu (pad FriendMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
@@ -164,6 +164,9 @@ namespace Tests
                 "set " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft mType 1",
             };
             s.AddRange(new[] { "TeamName", "Info/Name", "Info/Number", "Info/Score", "Info/Rank", "Input/Info" }.Select(l => "add " + Q(Team + "/" + l) + " UILabel"));
+            // the chat's row template, hidden, with the parts SocialChat finds by name (README's squad lines)
+            s.AddRange(new[] { "Self UILabel", "Info UILabel", "ChatSprite UISprite", "Other UILabel", "Info1 UILabel", "ChatSprite1 UISprite", "HiddenSprite UISprite" }
+                .Select(p => "add " + Q(Team + "/Chat/mTemplate/" + p.Split(' ')[0]) + " " + p.Split(' ')[1]).Concat(new[] { "hide " + Q(Team + "/Chat/mTemplate") }));
             s.AddRange(new[] { "add " + Q(Team + "/MemberPanel") + " UITable", "add " + Q(Team + "/Input") + " UIInput", Link(Team + "/Input", "UIInput", "label", Team + "/Input/Info"),
                 "add " + Q(Team + "/SendButton") + " UIImageButton", "add " + Q(Team + "/SendButton") + " TankUnity.OnClickChatButton",
                 Link(Team + "/SendButton", "TankUnity.OnClickChatButton", "mMessage", Team + "/Input/Info"), "add " + Q(Team + "/Chat") + " TankUnity.SocialChatController",

@@ -224,7 +224,7 @@ namespace Tests
         public void TeamChatRefusesEmptyLinesAndThePlaceholder()
         {
             mScene.Run(SocialScene.Team);
-            mScene.Run(Tap("MainUI/SocialButton"), Type("SocialPanel/TeamPanel/Input", ""), Tap("SocialPanel/TeamPanel/SendButton"),
+            mScene.Run(CorpsDepot.OPEN, Type("SocialPanel/TeamPanel/Input", ""), Tap("SocialPanel/TeamPanel/SendButton"),
                 Type("SocialPanel/TeamPanel/Input", "点击输入聊天内容"), Tap("SocialPanel/TeamPanel/SendButton"), "frames 5");
             Assert.Equal(2, mScene.Tips.FindAll(t => t == "不能发送空内容").Count);
             Assert.False(mScene.Received("TCM_CORPS_CHAT"));

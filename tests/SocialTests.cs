@@ -228,29 +228,13 @@ namespace Tests
             "prefab ui/TeamUI/SocialChat UISprite HiddenSprite",
         };
 
-        private const string Tpl = "SocialPanel/TeamPanel/ChatPanel/mTemplate";
-
-        /// <summary>The team page of the social screen: chat rows (the template row hidden) and its send button.</summary>
-        public static readonly string[] Team =
+        /// <summary>The team page of the social screen: README's squad lines (CorpsDepot.SQUAD_SCREEN: the chat's row template hidden,
+        /// the opener on the function bar's Fun1) and its send button.</summary>
+        public static readonly string[] Team = CorpsDepot.SQUAD_SCREEN.Split('\n').Concat(new[]
         {
-            "hide \"" + Cam + "SocialPanel\"",
-            "add \"" + Cam + "SocialUI\" TankUnity.SocialUIPanel",
-            "add \"" + Cam + "MainUI/SocialButton\" TankUnity.OnClickSocial",
-            "add \"" + Cam + Tpl + "\" TankUnity.SocialChat",
-            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mSelf \"" + Cam + Tpl + "/Self\"",
-            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mInfo \"" + Cam + Tpl + "/Info\"",
-            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mChatSprite \"" + Cam + Tpl + "/ChatSprite\"",
-            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mOther \"" + Cam + Tpl + "/Other\"",
-            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mInfo1 \"" + Cam + Tpl + "/Info1\"",
-            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mChatSprite1 \"" + Cam + Tpl + "/ChatSprite1\"",
-            "link \"" + Cam + Tpl + "\" TankUnity.SocialChat mHiddenSprite \"" + Cam + Tpl + "/HiddenSprite\"",
-            "hide \"" + Cam + Tpl + "\"",
-            "add \"" + Cam + "SocialPanel/TeamPanel/ChatPanel\" TankUnity.SocialChatController",
-            "add \"" + Cam + "SocialPanel/TeamPanel\" TankUnity.TeamPanelController",
-            "link \"" + Cam + "SocialPanel/TeamPanel\" TankUnity.TeamPanelController mChatPanelController \"" + Cam + "SocialPanel/TeamPanel/ChatPanel\"",
             "add \"" + Cam + "SocialPanel/TeamPanel/SendButton\" TankUnity.OnClickChatButton",
             "link \"" + Cam + "SocialPanel/TeamPanel/SendButton\" TankUnity.OnClickChatButton mMessage \"" + Cam + "SocialPanel/TeamPanel/Input/Info\"",
-        };
+        }).ToArray();
     }
 
     /// <summary>The social jobs from the start: mail, chat, players in chat, team chat, friends, player cards.</summary>
@@ -374,13 +358,13 @@ namespace Tests
         {
             mScene.Run(SocialScene.Team);
             mScene.Server("""TSM_CORPS_CHAT {"id":"7","name":"Bob","chatText":"gather at 8"}""", () => TeamPanelController.sChatDataList != null && TeamPanelController.sChatDataList.Count == 1);
-            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/SocialButton\"",
+            mScene.Run(CorpsDepot.OPEN,
                 "type \"" + SocialScene.Cam + "SocialPanel/TeamPanel/Input\" on my way " + Guid.NewGuid().ToString("N").Substring(0, 4),
                 "tap \"" + SocialScene.Cam + "SocialPanel/TeamPanel/SendButton\"");
             mScene.Login.WaitFor(() => mScene.Received("TCM_CORPS_CHAT {\"chatText\":\"on my way"));
-            mScene.Server("""TSM_CORPS_CHAT {"id":"42","name":"Tom","chatText":"on my way"}""", () => mScene.Shown("SocialPanel/TeamPanel/ChatPanel/mTable/1001"));
-            Assert.Equal("gather at 8", mScene.Text("SocialPanel/TeamPanel/ChatPanel/mTable/1000/Info1"));
-            Assert.Equal("on my way", mScene.Text("SocialPanel/TeamPanel/ChatPanel/mTable/1001/Info"));
+            mScene.Server("""TSM_CORPS_CHAT {"id":"42","name":"Tom","chatText":"on my way"}""", () => mScene.Shown("SocialPanel/TeamPanel/Chat/mTable/1001"));
+            Assert.Equal("gather at 8", mScene.Text("SocialPanel/TeamPanel/Chat/mTable/1000/Info1"));
+            Assert.Equal("on my way", mScene.Text("SocialPanel/TeamPanel/Chat/mTable/1001/Info"));
         }
 
         [Fact]
