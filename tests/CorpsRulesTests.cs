@@ -272,21 +272,19 @@ namespace Tests
         public void MyLeaguesCurrentRewardOfSeveralItemsFillsTheCurrentSlotAndShowsEachItemsDetail()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run("add League TankUnity.LeagueUIPanel\nadd League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nframes 2");
+            mDepot.Run(CorpsDepot.MY_LEAGUE + "\nframes 2");
             mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":11}", () => true);
             mDepot.Run("server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}");
             mDepot.Got("68:13 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ID {\"order\":11}");
-            string slot = "League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn/Background";
+            string mine = CorpsDepot.LEAGUE + "/RealPanel/MyLeague/", slot = mine + "MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn";
             mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":11,\"item\":[{\"id\":1001,\"number\":3},{\"id\":2001,\"number\":1}]}",
-                () => GameObject.Find(slot).GetComponent<UISprite>().spriteName == "Packs");
+                () => GameObject.Find(slot + "/Background").GetComponent<UISprite>().spriteName == "Packs");
+            // the next league's reward of one item shows on its own button
+            mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":10,\"item\":[{\"id\":3001,\"number\":5}]}",
+                () => mDepot.Text(mine + "MyLeaguePanel/XiaYiJiLianSaiPanel/XiaYiJi/DaoJu/Label") == "x5");
             // the slot opens the reward's items (AwardPanel beside MyLeague); an item's tap shows that item's detail
-            string award = "League/RealPanel/AwardPanel/AwardProps";
-            mDepot.Run("add League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn TankUnity.OnClickLeagueBtn\n"
-                + string.Concat(Enumerable.Range(0, 2).Select(i => "add " + award + i + "/PropsBtn UIImageButton\nadd " + award + i + "/PropsBtn LeagueGiftID\n"
-                    + "add " + award + i + "/PropsBtn TankUnity.OnClickLeagueBtn\nadd " + award + i + "/PropsBtn/Label UILabel\n"))
-                + "add League/RealPanel/MyLeague/DetailPanel/DName UILabel\nhide League/RealPanel/MyLeague/DetailPanel\n"
-                + "tap League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn\ntap " + award + "1/PropsBtn");
-            Assert.Equal("经验卡", mDepot.Text("League/RealPanel/MyLeague/DetailPanel/DName"));
+            mDepot.Run("tap " + slot + "\ntap " + CorpsDepot.LEAGUE + "/RealPanel/AwardPanel/AwardProps1/PropsBtn");
+            Assert.Equal("经验卡", mDepot.Text(mine + "DetailPanel/DName"));
         }
 
         [Fact]

@@ -177,6 +177,20 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
 
         public const string LEAGUE = "UI Root (2D)/Camera/TeamWarPanel", LEAGUE_TEAM = LEAGUE + "/RealPanel/LeagueTeam";
 
+        /// <summary>My league (README's lines): LeagueUIPanel on LEAGUE, MyLeagueUIPanel on its RealPanel/MyLeague with the current and next
+        /// rewards' buttons, the item detail DetailPanel and the rewards' panel AwardPanel beside it (two slots), both hidden.</summary>
+        public const string MY_LEAGUE = @"add ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel
+link ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel m_RealPanel ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn"" TankUnity.OnClickLeagueBtn
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/XiaYiJiLianSaiPanel/XiaYiJi/DaoJu"" TankUnity.OnClickLeagueBtn
+hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/DetailPanel""
+hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel""
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps0/PropsBtn"" LeagueGiftID
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps0/PropsBtn"" TankUnity.OnClickLeagueBtn
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps1/PropsBtn"" LeagueGiftID
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps1/PropsBtn"" TankUnity.OnClickLeagueBtn
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUIPanel";
+
         /// <summary>
         /// The league's team page LeagueTeamUI on LEAGUE_TEAM (the league's LeagueUIPanel links it): under
         /// TeamPanel last week's panels, this season's NormalPanel with the reward tiers JiangLi (rows
@@ -560,29 +574,29 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
         {
             mDepot = new CorpsDepot();
             mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
-            mDepot.Run("add League/RealPanel/MyLeague/MyLeaguePanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd League TankUnity.LeagueUIPanel\n"
-                + "add League/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nprefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn\n"
-                + "add League/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd League TankUnity.LeagueRefresh\n"
-                + "add League/RealPanel/ButtonObject/SeniorPlayersPanel TankUnity.OnClickLeagueBtn\nframes 2");
+            mDepot.Run("add UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd UI Root (2D)/Camera/TeamWarPanel TankUnity.LeagueUIPanel\n"
+                + "add UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nprefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn\n"
+                + "add UI Root (2D)/Camera/TeamWarPanel/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd UI Root (2D)/Camera/TeamWarPanel TankUnity.LeagueRefresh\n"
+                + "add UI Root (2D)/Camera/TeamWarPanel/RealPanel/ButtonObject/SeniorPlayersPanel TankUnity.OnClickLeagueBtn\nframes 2");
             // my league: the open tab asks for its data; the server's answers fill it
             mDepot.Got("68:11");
             mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":14,\"point_floor\":400,\"point_ceil\":600,"
                 + "\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990}]}", () => true);
             mDepot.Server("TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":15}",
-                () => mDepot.Active("League/RealPanel/MyLeague/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0"));
-            Assert.Equal("2级银杯联赛 400-600", mDepot.Text("League/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/LianSai/Label"));
-            mDepot.Run("tap League/RealPanel/MyLeague/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0");
+                () => mDepot.Active("UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0"));
+            Assert.Equal("2级银杯联赛 400-600", mDepot.Text("UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/LianSai/Label"));
+            mDepot.Run("tap UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0");
             mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"70\"}");
 
             // the top-20 players and one player's profile
-            mDepot.Run("tap League/RealPanel/ButtonObject/SeniorPlayersPanel");
+            mDepot.Run("tap UI Root (2D)/Camera/TeamWarPanel/RealPanel/ButtonObject/SeniorPlayersPanel");
             mDepot.Got("68:15");
             mDepot.Server("TSM_CORPS_RANKING_MEMBER_TOP20 {\"member\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2}]}",
-                () => mDepot.Active("League/m_Gril/JiangBeiPanelItem_1"));
-            mDepot.Run("tap League/m_Gril/JiangBeiPanelItem_1");
+                () => mDepot.Active("UI Root (2D)/Camera/TeamWarPanel/m_Gril/JiangBeiPanelItem_1"));
+            mDepot.Run("tap UI Root (2D)/Camera/TeamWarPanel/m_Gril/JiangBeiPanelItem_1");
             mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"71\"}");
             mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}",
-                () => mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
+                () => mDepot.Text("UI Root (2D)/Camera/TeamWarPanel/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
         }
 
         [Fact]
