@@ -317,7 +317,7 @@ namespace Tests
     }
 
     /// <summary>The login screen of the gamepad build (README's gamepad login lines): LogoUI with the version check
-    /// ResCheckUI, whose update dialog m_CheckResDialog is ResPanel (update OnClickOpenUrl, close OnBtnClose), the
+    /// ResCheckUI and the server list (OnClickServerList on its button, OnReceiveServerList, its grid with the pad's ServerList), whose update dialog m_CheckResDialog is ResPanel (update OnClickOpenUrl, close OnBtnClose), the
     /// announcement UILoginNotice whose page shows mUINotice (pad NoticeUI: its text 0_Html a UIDraggablePanel, close
     /// OnBtnClose), the hidden sign-in error popup ErrorPanel (its Button with OnCloseRotateControl and OnBtnClose); and
     /// the depot's create-role screen (MainUI.m_CreateRoleCenter, pad CreateRoleUI: Panel/Input, random name, create).</summary>
@@ -325,6 +325,7 @@ namespace Tests
     {
         public const string L = "\"UI Root (2D)/Camera/Anchor-Center/Panel";
         public const string Res = L + "/ResPanel", Notice = L + "/Notice/mUINotice", Role = PadDepot.C + "/CreateRole", Error = L + "/ErrorPanel";
+        public const string List = L + "/LogoUI/ServerListUI/ServerList";
 
         public static string[] Scene()
         {
@@ -332,7 +333,13 @@ namespace Tests
             {
                 "add " + L + "/LogoUI/LoginBtn\" TankUnity.UILoginBtn", "add " + L + "/LogoUI/Login-Button\" TankUnity.OnLoginAction",
                 "add " + L + "/LogoUI\" TankUnity.ResCheckUI", "link " + L + "/LogoUI\" TankUnity.ResCheckUI m_LogoInButton2 " + L + "/LogoUI/Login-Button\"",
-                "link " + L + "/LogoUI\" TankUnity.ResCheckUI m_CheckResDialog " + Res + "\"", "hide " + Res + "\"",
+                "link " + L + "/LogoUI\" TankUnity.ResCheckUI m_CheckResDialog " + Res + "\"",
+                // the server list: its button opens the grid, which the pad's ServerList takes while it is shown
+                "object " + List + "/UIGrid\"", "add " + L + "/LogoUI/ServerListUI/Image Button\" TankUnity.OnClickServerList",
+                "link " + L + "/LogoUI/ServerListUI/Image Button\" TankUnity.OnClickServerList m_ServerList " + List + "/UIGrid\"", "hide " + List + "/UIGrid\"",
+                "prefab ui/Scence_ServersSelect_ui/SeverListItem TankUnity.OnClickServerList", "add " + List + "\" TankUnity.OnReceiveServerList",
+                "link " + List + "\" TankUnity.OnReceiveServerList m_UIGridObject " + List + "/UIGrid\"", "add " + List + "/UIGrid\" UIGrid",
+                "add " + List + "/UIGrid\" JoyStick.Login.ServerList", "hide " + Res + "\"",
                 "add " + Res + "/Update\" TankUnity.OnClickOpenUrl", "add " + Res + "/Close\" TankUnity.OnBtnClose", "add " + Res + "\" JoyStick.Login.ResPanel",
                 "add " + L + "/Notice\" TankUnity.UILoginNotice", "hide " + Notice + "\"", "add " + Notice + "/0_Html\" UIDraggablePanel",
                 "set " + Notice + "/0_Html\" UIDraggablePanel scale 0,1,0", "set " + Notice + "/0_Html\" UIPanel clipRange 0,40,400,60",
@@ -428,15 +435,7 @@ namespace Tests
         {
             mPad = new Pad();
             string list = Logo + "/ServerListUI/ServerList";
-            mPad.Run("object " + list + "/UIGrid",
-                "add " + Logo + "/LoginBtn TankUnity.UILoginBtn", "add " + Logo + "/Login-Button TankUnity.OnLoginAction",
-                "add \"" + Logo + "/ServerListUI/Image Button\" TankUnity.OnClickServerList",
-                "link \"" + Logo + "/ServerListUI/Image Button\" TankUnity.OnClickServerList m_ServerList " + list + "/UIGrid",
-                "hide " + list + "/UIGrid", "prefab ui/Scence_ServersSelect_ui/SeverListItem TankUnity.OnClickServerList",
-                "add " + list + " TankUnity.OnReceiveServerList",
-                "link " + list + " TankUnity.OnReceiveServerList m_UIGridObject " + list + "/UIGrid",
-                "add " + list + "/UIGrid UIGrid", "add " + list + "/UIGrid JoyStick.Login.ServerList",
-                "add " + Logo + " JoyStick.Login.LogoUI");
+            mPad.Run(PadLogin.Scene());
             mPad.Scene.PassTheGate("S1:2", "S2:3");
             // the enter button has the focus; right goes to the server list's button, A opens the list
             Assert.True(Pad.Focused(Logo + "/Login-Button"));
