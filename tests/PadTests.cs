@@ -662,6 +662,23 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBagsShopItemIsBoughtWithThePadItsCountRaisedOnTheBuyPanel()
+        {
+            ShopTests.Reset();
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadBag.Scene()).Concat(new[] { "server depot TSM_ROOM_SHOP_INIT {\"Items\":[{\"Index\":1,\"StdItemId\":1001,\"BuyPrice\":300}]}", "frames 3" }).ToArray());
+            string buy = PadDepot.At(PadBag.B) + "/BuyPanel";
+            // the battle-item slots open the bag; right to the shop's repair kit, A its detail, A its Buy: the buy panel on its Buy
+            mPad.Keys(Pad.Down, Pad.Down, Pad.Down, Pad.Down, Pad.Right, Pad.Right, Pad.Right, Pad.A, Pad.Right, Pad.A, Pad.A);
+            Assert.IsType<JoyStick.Function.SailPanel>(Pad.Top);
+            Assert.True(Pad.Focused(buy + "/Buy"));
+            // down to the count's row, right twice to ADD: A raises the count; up to Buy, A buys two
+            mPad.Keys(Pad.Down, Pad.Right, Pad.Right, Pad.A, Pad.Up, Pad.A);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROOM_SHOP_BUY {\"BuyCount\":2"));
+            ShopTests.Reset();
+        }
+
+        [Fact]
         public void TheBuyPanelAndVipAreWorkedWithThePad()
         {
             ShopTests.Reset();
