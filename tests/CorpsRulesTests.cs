@@ -272,7 +272,8 @@ namespace Tests
         public void MyLeaguesCurrentRewardOfSeveralItemsFillsTheCurrentSlotAndShowsEachItemsDetail()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run(CorpsDepot.MY_LEAGUE + "\nframes 2");
+            // the league, saved hidden, opened by the main screen's button
+            mDepot.Run(string.Join("\n", Lobby.Scene()) + "\n" + CorpsDepot.MY_LEAGUE + "\nframes 2\ntap " + Lobby.P + "/TopRightAnchor/RightOffset/TeamLeagueBtn");
             mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":11}", () => true);
             mDepot.Run("server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}");
             mDepot.Got("68:13 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ID {\"order\":11}");
@@ -285,6 +286,10 @@ namespace Tests
             // the slot opens the reward's items (AwardPanel beside MyLeague); an item's tap shows that item's detail
             mDepot.Run("tap " + slot + "\ntap " + CorpsDepot.LEAGUE + "/RealPanel/AwardPanel/AwardProps1/PropsBtn");
             Assert.Equal("经验卡", mDepot.Text(mine + "DetailPanel/DName"));
+            // its close goes back to the main screen
+            mDepot.Run("tap " + CorpsDepot.LEAGUE + "/RealPanel/Close");
+            Assert.False(mDepot.Active(CorpsDepot.LEAGUE + "/RealPanel"));
+            Assert.True(mDepot.Active(Lobby.P));
         }
 
         [Fact]

@@ -181,6 +181,8 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
         /// rewards' buttons, the item detail DetailPanel and the rewards' panel AwardPanel beside it (two slots), both hidden.</summary>
         public const string MY_LEAGUE = @"add ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel
 link ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel m_RealPanel ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
+hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/Close"" TankUnity.LeagueOnCloseBtn
 add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn"" TankUnity.OnClickLeagueBtn
 add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/XiaYiJiLianSaiPanel/XiaYiJi/DaoJu"" TankUnity.OnClickLeagueBtn
 hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/DetailPanel""

@@ -268,10 +268,9 @@ namespace Tests
             {
                 s.AddRange(new[] { "UITable", "UIPanel", "UIDraggablePanel" }.Select(t => "add " + list + " " + t));
             }
-            string remove = B + "/BuyPanel/Remove\" TankUnity.OnClickSailCountButton";
             s.AddRange(new[]
             {
-                "prefab ui/Package/PackageItem TankUnity.PackDragReleaseItem", "prefab ui/Package/PackageItem TankUnity.PackSailItem", "add " + remove, "set " + remove + " m_SailType BUY", "set " + remove + " m_Type REMOVE",
+                "prefab ui/Package/PackageItem TankUnity.PackDragReleaseItem", "prefab ui/Package/PackageItem TankUnity.PackSailItem",
                 "object " + B + "/BuyPanel/Input\"", "add " + B + "/DetailPanel\" JoyStick.Function.DetailPanel", "add " + B + "/BuyPanel\" JoyStick.Function.SailPanel",
                 "add " + B + "\" JoyStick.Function.PackagePanel", "add " + D + "/DetailPanel\" JoyStick.Function.GoodsDetailPanel",
                 "add " + D + "/SailPanel\" JoyStick.Function.CangKuSailPanel", "add " + D + "\" JoyStick.Function.DepotPanel",
