@@ -177,8 +177,9 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
 
         public const string LEAGUE = "UI Root (2D)/Camera/TeamWarPanel", LEAGUE_TEAM = LEAGUE + "/RealPanel/LeagueTeam";
 
-        /// <summary>My league (README's lines): LeagueUIPanel on LEAGUE, MyLeagueUIPanel on its RealPanel/MyLeague with the current and next
-        /// rewards' buttons, the item detail DetailPanel and the rewards' panel AwardPanel beside it (two slots), both hidden.</summary>
+        /// <summary>My league (README's lines): LeagueUIPanel on LEAGUE, its content RealPanel saved hidden with its close LeagueOnCloseBtn,
+        /// MyLeagueUIPanel on RealPanel/MyLeague with the current and next rewards' buttons, the item detail DetailPanel and the rewards'
+        /// panel AwardPanel beside it (two slots), both hidden.</summary>
         public const string MY_LEAGUE = @"add ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel
 link ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel m_RealPanel ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
 hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
