@@ -70,11 +70,17 @@ namespace Example
 
         /// <summary>
         /// hold PATH N: a finger held on the object at PATH (which may hold spaces) for N frames:
-        /// it gets OnPress(true), the frames run, then OnPress(false) and OnClick, as NGUI sends them.
+        /// it gets OnPress(true), the frames run, then OnPress(false) and OnClick, as NGUI sends them
+        /// (nothing when its collider is off, as tap: the interface does not hit it).
         /// </summary>
         private void Hold(string[] a)
         {
             GameObject go = Existing(string.Join(" ", a, 1, a.Length - 2));
+            Collider hit = go.GetComponent<Collider>();
+            if (hit != null && !hit.enabled)
+            {
+                return;
+            }
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             for (int i = int.Parse(a[a.Length - 1], CultureInfo.InvariantCulture); i > 0; i--)
             {

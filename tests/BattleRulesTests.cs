@@ -42,6 +42,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AnItemButtonEmptiedByOneListAndFilledByTheNextShowsItsItem()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            mBattle.Run("server arena TSM_ITEM_LIST {\"items\":[{\"ItemID\":1001,\"Count\":2}]}");
+            mBattle.Until(() => !mBattle.Active(FIGHT + "Item1"));
+            mBattle.Run("server arena TSM_ITEM_LIST {\"items\":[{\"ItemID\":1002,\"Count\":2},{\"ItemID\":1001,\"Count\":6}]}");
+            mBattle.Until(() => mBattle.Active(FIGHT + "Item1"));
+            Assert.True(mBattle.Active(FIGHT + "Item1/Icon") && mBattle.Active(FIGHT + "Item1/Foreground"));
+            Assert.Equal("1001", EngineHost.FindPath(FIGHT + "Item1/Icon").GetComponent<UISprite>().spriteName);
+            Assert.True(mBattle.Active(FIGHT + "Item1/Label") && mBattle.Active(FIGHT + "Item1/Name"));
+            Assert.Equal("6", mBattle.Text(FIGHT + "Item1/Label"));
+            Assert.Equal("修理包", mBattle.Text(FIGHT + "Item1/Name"));
+        }
+
+        [Fact]
         public void TheCommanderSkillWaitsForItsCooldownAlsoOneRunningOnTheServer()
         {
             mBattle = new BattleScene();
@@ -193,6 +209,19 @@ namespace Tests
             mBattle.Until(() => mBattle.Text(way + "/Label") == "8");
             mBattle.Run("frames 60");
             Assert.True(mBattle.Active(way));
+        }
+
+        [Fact]
+        public void TwoTaskNoticesShownAtOnceStandOneAboveTheOther()
+        {
+            mBattle = new BattleScene();
+            string way = BattleScene.UI + "/Information/1_Center/Way_1";
+            mBattle.Spawn();
+            mBattle.Run("server arena TSM_COMMON_MESSAGE {\"MsgType\":1,\"Msg\":\"占领敌方据点\"}", "server arena TSM_COMMON_MESSAGE {\"MsgType\":1,\"Msg\":\"守住己方据点\"}");
+            Transform[] shown = null;
+            mBattle.Until(() => (shown = EngineHost.FindPath(way).GetComponentsInChildren<UILabel>().Where(l => l.text.Contains("据点"))
+                .Select(l => l.transform.parent).ToArray()).Length == 2);
+            Assert.NotEqual(shown[0].localPosition, shown[1].localPosition);
         }
 
         [Fact]

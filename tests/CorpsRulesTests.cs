@@ -286,7 +286,10 @@ namespace Tests
             // the slot opens the reward's items (AwardPanel beside MyLeague); an item's tap shows that item's detail
             mDepot.Run("tap " + slot + "\ntap " + CorpsDepot.LEAGUE + "/RealPanel/AwardPanel/AwardProps1/PropsBtn");
             Assert.Equal("经验卡", mDepot.Text(mine + "DetailPanel/DName"));
-            // its close goes back to the main screen
+            // the detail's close hides it
+            mDepot.Run("tap " + mine + "DetailPanel/DetailCloseBtn");
+            Assert.False(mDepot.Active(mine + "DetailPanel"));
+            // the league's close goes back to the main screen
             mDepot.Run("tap " + CorpsDepot.LEAGUE + "/RealPanel/Close");
             Assert.False(mDepot.Active(CorpsDepot.LEAGUE + "/RealPanel"));
             Assert.True(mDepot.Active(Lobby.P));

@@ -178,7 +178,7 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
         public const string LEAGUE = "UI Root (2D)/Camera/TeamWarPanel", LEAGUE_TEAM = LEAGUE + "/RealPanel/LeagueTeam";
 
         /// <summary>My league (README's lines): LeagueUIPanel on LEAGUE, its content RealPanel saved hidden with its close LeagueOnCloseBtn,
-        /// MyLeagueUIPanel on RealPanel/MyLeague with the current and next rewards' buttons, the item detail DetailPanel and the rewards'
+        /// MyLeagueUIPanel on RealPanel/MyLeague with the current and next rewards' buttons, the item detail DetailPanel (its close DetailCloseBtn) and the rewards'
         /// panel AwardPanel beside it (two slots), both hidden.</summary>
         public const string MY_LEAGUE = @"add ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel
 link ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel m_RealPanel ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
@@ -186,6 +186,7 @@ hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
 add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/Close"" TankUnity.LeagueOnCloseBtn
 add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn"" TankUnity.OnClickLeagueBtn
 add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/XiaYiJiLianSaiPanel/XiaYiJi/DaoJu"" TankUnity.OnClickLeagueBtn
+add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/DetailPanel/DetailCloseBtn"" TankUnity.OnClickLeagueBtn
 hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/DetailPanel""
 hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel""
 add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps0/PropsBtn"" LeagueGiftID

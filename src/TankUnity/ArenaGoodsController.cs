@@ -86,6 +86,14 @@ namespace TankUnity
                 lGood.count = (int)lItem.Count;
                 lGood.cooltime = OnClickFire.mCommonCoolTotalTime;
                 lButton.gameObject.SetActive(true);
+                // a button DeleteIcon emptied shows its icon, count, name and cooldown mark again
+                foreach (UnityEngine.Transform lPart in lButton.GetComponentsInChildren<UnityEngine.Transform>(true))
+                {
+                    if (lPart.name == "Icon" || lPart.name == "Label" || lPart.name == "Name" || lPart.name == "Foreground")
+                    {
+                        lPart.gameObject.SetActive(true);
+                    }
+                }
                 lButton.good = lGood;
                 lButton.enable = true;
                 lButton.SetIcon(lGood.resID.ToString(), lGood.count, ItemName(lItem.ItemID));

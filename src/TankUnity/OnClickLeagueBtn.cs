@@ -7,7 +7,7 @@ namespace TankUnity
     /// 页签 LeagueTeam（战队排行）、MyLeague（我的联赛）、SeniorPlayersPanel（顶级玩家，68/15）、
     /// MyLeagueInfoPanel（总览）；我的联赛中的 WoDePaiHangBtn（我的排行，68/2）、AwardPropsBtn
     /// （领取奖励，68/9）、DangQianJiangLiBtn（当前奖励）、DaoJu（下一级奖励）、PropsBtn（奖励中的
-    /// 一件，LeagueGiftID）；排行行 LeagueRankingItemN（看这名玩家，Id 标签）与顶级玩家行
+    /// 一件，LeagueGiftID）、DetailCloseBtn（关上物品详情 DetailPanel）；排行行 LeagueRankingItemN（看这名玩家，Id 标签）与顶级玩家行
     /// JiangBeiPanelItem_N（LeagueRefresh 建的第 N 行）。
     /// </summary>
     public class OnClickLeagueBtn : MonoBehaviour
@@ -68,6 +68,9 @@ namespace TankUnity
                     break;
                 case "PropsBtn":
                     DepotMessage.UI_League_Ranking_GiftInfoDisplay(GetComponent<LeagueGiftID>().m_GiftID);
+                    break;
+                case "DetailCloseBtn":
+                    DepotMessage.UI_League_Ranking_GiftPanelClose();
                     break;
             }
         }

@@ -1149,12 +1149,8 @@ namespace TankUnity
         /// </summary>
         private void AddTabel(int mId, UILabel label, Hashtable mHash, List<Transform> mList)
         {
-            if (mId > 0)
+            if (mId > 0 && !mHash.ContainsKey(mId))
             {
-                if (mHash.ContainsKey(mId))
-                {
-                    return;
-                }
                 mHash.Add(mId, label.transform.parent);
             }
             // The item is still added to the list and re-laid out even when the ID was already
