@@ -27,6 +27,7 @@ namespace Example
             mCommands["tap"] = Tap;
             mCommands["show"] = Show;
             mCommands["quit"] = a => Quit();
+            mCommands["script"] = Script;
             // the device sends the app to the background and back
             mCommands["pause"] = a => { EngineHost.SendToAll("OnApplicationFocus", false); EngineHost.SendToAll("OnApplicationPause", true); };
             mCommands["resume"] = a => { EngineHost.SendToAll("OnApplicationPause", false); EngineHost.SendToAll("OnApplicationFocus", true); };
@@ -74,6 +75,15 @@ namespace Example
         public void Run(string script)
         {
             Run(new StringReader(script));
+        }
+
+        /// <summary>script PATH: the commands of the script file at PATH (a screen's lines under example/scenes), carried out here.</summary>
+        private void Script(string[] a)
+        {
+            using (StreamReader file = new StreamReader(Rest(a, 1)))
+            {
+                Run(file);
+            }
         }
 
         public void Execute(string line)

@@ -90,15 +90,13 @@ namespace Tests
         {
             mScene = Lobby.Enter(player: "{\"Name\":\"Ann\",\"Level\":1,\"SummonerID\":\"43\",\"Rank_Name\":\"Recruit\",\"SumDamage\":\"0\"}");
             mScene.Run("tap " + Lobby.Play);
+            // the mode panel takes the main screen's place
+            Assert.False(Lobby.Shown(Lobby.P));
             // custom modes open at rank 3, 6 and 9
             Assert.True(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiDingYiMoShi_Black"));
             Assert.False(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiDingYiMoShi"));
-            // the biochemical mode below rank 2 is refused once, with the reason
-            mScene.Run("tap " + Lobby.C + "/ModelPanelUI/Mode3", "frames 3");
-            Assert.Equal("达到1星二等兵(军阶2级)开放此功能", Lobby.Text(Lobby.C + "/ErrorPanel"));
-            Assert.False(mScene.Received("depot", "25:1"));
 
-            mScene.Run("tap " + Lobby.Play, "tap " + Lobby.C + "/ModelPanelUI/Mode1");
+            mScene.Run("tap " + Lobby.C + "/ModelPanelUI/Mode1");
             mScene.WaitFor(() => mScene.Received("depot", "\"Mode\":1"));
             mScene.Run("server depot TSM_ROOM_MATCH_ENTER {\"waittime\":30}");
             mScene.WaitFor(() => Lobby.Text(Lobby.PiPei + "/GuJiShiJianTable") == "倒计时：00:30");
@@ -107,6 +105,11 @@ namespace Tests
             mScene.Run("frames 60");
             Assert.False(Lobby.Shown(Lobby.PiPei));
             Assert.True(Lobby.Shown(Lobby.P));
+
+            // the biochemical mode below rank 2 is refused once, with the reason
+            mScene.Run("tap " + Lobby.Play, "tap " + Lobby.C + "/ModelPanelUI/Mode3", "frames 3");
+            Assert.Equal("达到1星二等兵(军阶2级)开放此功能", Lobby.Text(Lobby.C + "/ErrorPanel"));
+            Assert.Equal(1, mScene.Count("depot", "25:1"));
         }
 
         [Fact]

@@ -97,20 +97,6 @@ namespace Tests
             };
         }
 
-        private static IEnumerable<string> Link(string path, string type, string field, string target)
-        {
-            yield return "link " + path + " " + type + " " + field + " " + target;
-        }
-
-        private static IEnumerable<string> Button(string path, string type, params string[] links)
-        {
-            yield return "add " + path + " " + type;
-            for (int i = 0; i + 1 < links.Length; i += 2)
-            {
-                yield return "link " + path + " " + type + " " + links[i] + " " + links[i + 1];
-            }
-        }
-
         /// <summary>The tank summary at TANK (a UITankInfoSimple with its bars and stars) that DepotUIDataUpdate's m_TankInfoSimple refreshes.</summary>
         public static IEnumerable<string> TankSummary(string tank)
         {
@@ -124,107 +110,10 @@ namespace Tests
             }
         }
 
+        /// <summary>The main screen's lines (example/scenes/main.txt), its scripts then started.</summary>
         public static IEnumerable<string> Scene()
         {
-            List<string> s = new List<string>
-            {
-                "tag Main Camera MainCamera", "add Main Camera UnityEngine.Camera", "add " + C + " UICamera",
-                "prefab ui/Depot_ui/MessageItem UILabel Back/Label",
-                "add " + M + "/TaskAuto TankUnity.TaskUIPanel",
-                "add " + M + " TankUnity.MainUI", "link " + M + " TankUnity.MainUI mBase " + P,
-                "hide " + M + "/InvitFightButton", "hide " + M + "/TeamButton2",
-            };
-            foreach (string t in new[] { "10003", "12005" })
-            {
-                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_CheShen");
-                s.Add("prefab tanks/" + t + "/" + t + " UnityEngine.MeshFilter tank_PaoTa");
-            }
-            string tank = D + "/TankInfo";
-            s.AddRange(TankSummary(tank));
-            // the fuel and record panels under the camera and the match panel beside the main panel, hidden
-            s.Add("hide " + Oil);
-            s.AddRange(Button(Oil, "TankUnity.OilPaneUI"));
-            s.AddRange(Button(Oil, "TankUnity.OnOilUIRefresh", "m_Content", Oil + "/Content"));
-            s.AddRange(Button(Oil + "/CenterAnchor/Buy", "TankUnity.OnClickOilBuy"));
-            s.AddRange(Button(Oil + "/CenterAnchor/RightTop/CloseButton", "TankUnity.OnClickOilClose"));
-            s.Add("hide " + Info);
-            s.AddRange(Button(Info, "TankUnity.GameInfoUI"));
-            s.AddRange(Button(Info + "/CloseButton", "TankUnity.OnClickChangeToPainting", "CurUI", Info, "ChangeToUI", P));
-            s.AddRange(Button(PiPei + "/Cancel", "TankUnity.OnClickPiPeiCancel", "m_BattleLevelObj", PiPei + "/BattleLevel",
-                "m_TimeCount", PiPei + "/GuJiShiJianTable", "m_PiPeiLable", PiPei + "/XunZhaoBiSaiTable"));
-            s.Add("hide " + PiPei);
-            // the main screen's script and its buttons
-            s.AddRange(Button(D, "TankUnity.DepotUIDataUpdate", "m_TankInfoSimple", tank, "m_PiPeiObject", PiPei,
-                "m_BattleLevelObj", PiPei + "/BattleLevel", "m_BattleLevel", PiPei + "/BattleLevel/Num", "m_ModeType", PiPei + "/ModeType"));
-            s.AddRange(Link(D, "TankUnity.DepotUIDataUpdate", "mOilItemSprites", string.Join(",", Enumerable.Range(1, 6).Select(i => D + "/m_OilItemBase/Oil" + i))));
-            s.AddRange(Link(D, "TankUnity.DepotUIDataUpdate", "m_LevelStart", string.Join(",", Enumerable.Range(1, 7).Select(i => PiPei + "/BattleLevel/Star" + i))));
-            s.AddRange(Button(P + "/TopLeftAnchor/Head", "TankUnity.OnClickChangeToPainting", "CurUI", P, "ChangeToUI", Info));
-            s.AddRange(Button(OilButton, "TankUnity.OnClickOil", "m_MainUI", P, "m_OilUI", Oil));
-            s.AddRange(Button(P + "/CenterAnchor/CenterOffset/LeftB", "TankUnity.OnClickCurTank"));
-            s.Add("set " + P + "/CenterAnchor/CenterOffset/LeftB TankUnity.OnClickCurTank m_Step -1");
-            s.AddRange(Button(P + "/CenterAnchor/CenterOffset/RightB", "TankUnity.OnClickCurTank"));
-            s.AddRange(Link(M, "TankUnity.MainUI", "Left", P + "/CenterAnchor/CenterOffset/LeftB"));
-            s.AddRange(Link(M, "TankUnity.MainUI", "Right", P + "/CenterAnchor/CenterOffset/RightB"));
-            s.Add("add " + P + "/LeftAnchor/ActivityBtn TankUnity.UIPressed");
-            s.AddRange(Button(P + "/LeftAnchor", "TankUnity.FuncAnchorMoving", "mFunc_AnchorGm", P + "/LeftAnchor/ActivityStrip", "mFunc_Btn", P + "/LeftAnchor/ActivityBtn"));
-            s.Add("add " + P + "/BottomRightAnchor/Up TankUnity.UIPressed");
-            s.AddRange(Button(P + "/BottomRightAnchor", "TankUnity.FunctionBottomRightUI", "mFuncTopGm", P + "/BottomRightAnchor/FuncTop",
-                "mFunBtn_Up", P + "/BottomRightAnchor/Up", "mFunctionList", P + "/BottomRightAnchor/List"));
-            s.Add("add " + P + "/LeftBottomAnchor/ChatSend TankUnity.OnClickChatButton");
-            // the mode panel
-            s.Add("hide " + C + "/ModelPanelUI");
-            s.Add("add " + C + "/ModelPanelUI TankUnity.OnEnableZiXuanMoShi");
-            s.AddRange(Button(Play, "TankUnity.OnClickChangeToPainting", "ChangeToUI", C + "/ModelPanelUI"));
-            s.AddRange(Link(M, "TankUnity.MainUI", "StartButton2", Play));
-            s.AddRange(Button(C + "/ModelPanelUI/Close", "TankUnity.OnCloseRotateControl"));
-            s.AddRange(Button(C + "/ModelPanelUI/Close", "TankUnity.OnClickChangeToPainting", "CurUI", C + "/ModelPanelUI", "ChangeToUI", P));
-            foreach (int mode in new[] { 1, 3 })
-            {
-                string b = C + "/ModelPanelUI/Mode" + mode;
-                s.Add("add " + b + " TankUnity.OnClickPlayGame");
-                s.Add("set " + b + " TankUnity.OnClickPlayGame m_ModeType " + mode);
-                s.AddRange(Button(b, "TankUnity.OnClickChangeToPainting", "CurUI", C + "/ModelPanelUI", "ChangeToUI", PiPei));
-            }
-            // dialogs
-            s.AddRange(Button(C + "/SecondConfirm/ConfirmButton", "TankUnity.OnClickSecondConfirmConfirm"));
-            s.Add("hide " + C + "/SecondConfirm");
-            s.AddRange(Button(C + "/MessageTips", "TankUnity.DepotMessageController", "mMiddle", C + "/MessageTips/Middle"));
-            s.Add("add " + C + "/TipRoot/Tip TankUnity.UITip");
-            s.Add("add " + C + "/TipRoot/Tip TankUnity.TipPanel");
-            s.AddRange(Button(C + "/TipRoot/Tip/Sure", "TankUnity.OnClickTipSure", "m_Tip", C + "/TipRoot/Tip"));
-            s.AddRange(Button(C + "/TipRoot/Tip/Cancel", "TankUnity.OnClickTipCanel", "m_Tip", C + "/TipRoot/Tip"));
-            s.AddRange(Button(C + "/TipRoot", "TankUnity.UITipPanel", "mTipPanel", C + "/TipRoot/Tip"));
-            s.AddRange(Button(C + "/BuyRoot", "TankUnity.BuyPanelTotalController", "mBuyPanel", C + "/BuyPanel"));
-            s.Add("hide " + C + "/BuyPanel");
-            s.Add("add " + C + "/Notice TankUnity.ScrollMessageController");
-            s.Add("add " + C + "/ZhanBaoPanel/Share TankUnity.OnClickXuanYao");
-            // the sign-in panel and the team chat
-            s.Add("add " + C + "/TeamChatUI TankUnity.TeamChatPanel");
-            s.Add("hide " + C + "/TeamChatUI");
-            s.Add("hide " + C + "/SeqLoginUI");
-            s.Add("add " + C + "/SeqLoginUI TankUnity.SeqLoginUI");
-            s.Add("add " + C + "/SeqLoginUI/Close TankUnity.OnClickSeqLoginClose");
-            // the black market
-            s.Add("prefab ui/BlackShop_UI/BlackShopItem TankUnity.BlackShopItem");
-            s.Add("add " + Shop + "/Detail TankUnity.BlackShopItemDetail");
-            s.AddRange(Button(Shop, "TankUnity.BlackShopUI", "mBlackShop", Shop, "mBlackShopItemDetailObject", Shop + "/Detail",
-                "mItemBaseObject", Shop + "/Items", "mRefreshButton", Shop + "/Refresh", "mCloseButton", Shop + "/Close", "mDetailClose", Shop + "/Detail/Close"));
-            s.Add("hide " + Shop);
-            s.Add("add " + M + "/mBlackShopObject TankUnity.OnClickBlackShop");
-            s.Add("hide " + M + "/mBlackShopObject");
-            // auto-buy and the settings
-            s.Add("add " + P + "/BottomRightAnchor/List/AutoBuy UICheckbox");
-            s.Add("set " + P + "/BottomRightAnchor/List/AutoBuy UICheckbox startsChecked false");
-            s.Add("add " + P + "/BottomRightAnchor/List/AutoBuy TankUnity.OnAutoBuy");
-            s.Add("add " + Setting + " TankUnity.OnClickSetting");
-            s.AddRange(Button(C + "/UI_Setting", "TankUnity.UISettings", "mContext", C + "/UI_Setting/Anchor"));
-            s.Add("add " + C + "/UI_Setting/Anchor/Close TankUnity.OnOpenNewPanel");
-            s.Add("hide " + C + "/UI_Setting/Anchor");
-            // the league's button (the league's screen is its section's)
-            s.Add("add " + P + "/TopRightAnchor/RightOffset/TeamLeagueBtn TankUnity.OnOpenNewPanel");
-            s.Add("set " + P + "/TopRightAnchor/RightOffset/TeamLeagueBtn TankUnity.OnOpenNewPanel m_Panel LeagueUIPanel_24");
-            s.Add("frames 3");
-            return s;
+            return Scenes.Lines("main").Concat(new[] { "frames 3" });
         }
 
         public static string Text(string path)
