@@ -11,7 +11,7 @@ namespace Tests
     /// <summary>
     /// A logged-in player (Tom, 42) in the depot whom the room server sends to the arena stand-in:
     /// the arena login, the loading scene and the battle scene the run builds, as the README's
-    /// battle section does. Spawn brings Tom (camp 1), Ann (enemy) and Bob (teammate) in.
+    /// battle section does (example/scenes/battle-loading.txt, battle.txt). Spawn brings Tom (camp 1), Ann (enemy) and Bob (teammate) in.
     /// </summary>
     internal class BattleScene : IDisposable
     {
@@ -19,170 +19,11 @@ namespace Tests
         public const string UI = "UI Root (2D)/Camera/Anchor";
         public const string FIRE = UI + "/FightUI/FightUI/BottomRightAnchor/NormalFire";
 
-        /// <summary>The battle scene's scripts and what its prefabs hold.</summary>
-        public static readonly string[] SceneLines =
-        {
-            "part tanks/10003/10003 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
-            "part tanks/12005/12005 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
-            "part tanks/20001/20001 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
-            "part tanks/30003/30003 tank_CheShen/tank_PaoTa/Cam_D001 tank_CheShen/tank_PaoTa/FX_D001@90,0,0@0,1,1",
-            "prefab ui/Head_ui/HeadUI TankUnity.LabelFather",
-            "prefab ui/Head_ui/HeadUI:Unit_Icons/Tank_Units/Unit_1 TankUnity.UnitIconUI",
-            "prefab ui/Head_ui/HeadUI:Progress/Progress Bar UISlider",
-            "prefab ui/Head_ui/HeadUI:Progress/ProgressSlider UISlider",
-            "prefab ui/arena_ui/DeadUI TankUnity.UIDead",
-            "prefab ui/arena_ui/DeadUI:mItem TankUnity.UIDeadItem",
-            "prefab ui/arena_ui/DeadUI:1_Center/2_Rmb TankUnity.UIPressed",
-            "prefab ui/arena_ui/DeadUI:1_Center/3_Revive TankUnity.UIPressed",
-            "hide ui/arena_ui/DeadUI:",
-            "add UI Root (2D)/Camera UICamera",
-            "add " + UI + "/Map TankUnity.MapController",
-            "add " + FIRE + "/Foreground UISprite",
-            "add " + FIRE + " TankUnity.OnClickFire",
-            "set " + FIRE + " TankUnity.OnClickFire type 4",
-            "add " + UI + "/Hero/anchor/Unit_Icons/Tank_Units/Unit_1 TankUnity.UnitIconUI",
-            "add " + UI + "/Hero/anchor/Unit_Icons/Tank_Units/Unit_2 TankUnity.UnitIconUI",
-            "add " + UI + "/Hero/anchor/Unit_Icons/Tank_Units/Unit_3 TankUnity.UnitIconUI",
-            "add " + UI + "/Hero/anchor/Unit_Icons/Tank_Units/Unit_4 TankUnity.UnitIconUI",
-            "add " + UI + "/Hero/anchor/Tips TankUnity.LabelFather",
-            "add " + UI + "/Hero TankUnity.UIHero",
-            "link " + UI + "/Hero TankUnity.UIHero mLabelFather " + UI + "/Hero/anchor/Tips",
-            "add " + UI + "/Information TankUnity.UIInformation",
-            "add Terrain BoxCollider",
-            "set Terrain GameObject layer 11",
-            "set Terrain BoxCollider size 2000,1,2000",
-            "set Terrain BoxCollider center 0,-0.5,0",
-            "add Plane TankUnity.AirPlane",
-            "hide Plane",
-            "add Scenery/Tree TankUnity.ObjDestory",
-            "set Scenery/Tree TankUnity.ObjDestory mID 7",
-            "add " + UI + "/Change/Btn1 TankUnity.UIPressed",
-            "add " + UI + "/Change/Btn1 TankUnity.UnitGridUI",
-            "add " + UI + "/Change/Btn2 TankUnity.UIPressed",
-            "add " + UI + "/Change/Btn2 TankUnity.UnitGridUI",
-            "add " + UI + "/Change/Btn3 TankUnity.UIPressed",
-            "add " + UI + "/Change/Btn3 TankUnity.UnitGridUI",
-            "add " + UI + "/Change TankUnity.ArenaChangeUI",
-            "link " + UI + "/Change TankUnity.ArenaChangeUI mBtn1 " + UI + "/Change/Btn1",
-            "link " + UI + "/Change TankUnity.ArenaChangeUI mBtn2 " + UI + "/Change/Btn2",
-            "link " + UI + "/Change TankUnity.ArenaChangeUI mBtn3 " + UI + "/Change/Btn3",
-            "add " + UI + "/FightUI/Commander/Icon UISprite",
-            "add " + UI + "/FightUI/Commander/Foreground UISprite",
-            "add " + UI + "/FightUI/Commander OnClickCommander",
-            "add " + UI + "/FightUI/Item0/Icon UISprite",
-            "add " + UI + "/FightUI/Item0/Foreground UISprite",
-            "add " + UI + "/FightUI/Item0/Label UILabel",
-            "add " + UI + "/FightUI/Item0/Name UILabel",
-            "add " + UI + "/FightUI/Item0/CommonCoolTime UISprite",
-            "add " + UI + "/FightUI/Item0 TankUnity.OnClickFire",
-            "add " + UI + "/FightUI/Item0 BoxCollider",
-            "add " + UI + "/FightUI/Item1/Icon UISprite",
-            "add " + UI + "/FightUI/Item1/Foreground UISprite",
-            "add " + UI + "/FightUI/Item1/Label UILabel",
-            "add " + UI + "/FightUI/Item1/Name UILabel",
-            "add " + UI + "/FightUI/Item1/CommonCoolTime UISprite",
-            "add " + UI + "/FightUI/Item1 TankUnity.OnClickFire",
-            "add " + UI + "/FightUI/Item1 BoxCollider",
-            "set " + UI + "/FightUI/Item1 TankUnity.OnClickFire type 1",
-            "add Voice USpeeker",
-            "add " + UI + "/Speek/Talking/Name UILabel",
-            "hide " + UI + "/Speek/Talking",
-            "add " + UI + "/Speek TankUnity.SpeekUI",
-            "link " + UI + "/Speek TankUnity.SpeekUI mPlayer " + UI + "/Speek/Talking/Name",
-            "add " + UI + "/WatchWar/Left TankUnity.UIPressed",
-            "add " + UI + "/WatchWar/Right TankUnity.UIPressed",
-            "add " + UI + "/WatchWar TankUnity.WatchWarUI",
-            "link " + UI + "/WatchWar TankUnity.WatchWarUI mLeft " + UI + "/WatchWar/Left",
-            "link " + UI + "/WatchWar TankUnity.WatchWarUI mRight " + UI + "/WatchWar/Right",
-            "hide " + UI + "/WatchWar/mContext",
-            "add " + UI + "/FightUI/DanJia/Panel UIPanel",
-            "add " + UI + "/FightUI/DanJia TankUnity.DanJiaControll",
-            "prefab ui/arena_ui/ZiDanItem TankUnity.DanJiaItem",
-            "add " + UI + "/FightUI/Penhuo/Label UILabel",
-            "add " + UI + "/FightUI/Penhuo TankUnity.PenHuoControll",
-            "add " + UI + "/Map TankUnity.OnClickMap",
-            "add " + UI + "/Information/1_Center/MutationText TankUnity.MutationTextUI",
-            "hide " + UI + "/Information/1_Center/MutationText",
-            "add " + UI + "/Information/1_Center/MutationMsg TankUnity.MutationMsgUI",
-            "hide " + UI + "/Information/1_Center/MutationMsg",
-            "add " + UI + "/Information/1_Center/MutationJiSha TankUnity.MutationJiShaUI",
-            "hide " + UI + "/Information/1_Center/MutationJiSha",
-            "link " + UI + "/Information TankUnity.UIInformation mMutationTextUI " + UI + "/Information/1_Center/MutationText",
-            "link " + UI + "/Information TankUnity.UIInformation mMutationMsgUI " + UI + "/Information/1_Center/MutationMsg",
-            "link " + UI + "/Information TankUnity.UIInformation mMutationJiShaUI " + UI + "/Information/1_Center/MutationJiSha",
-            "add " + UI + "/Information/1_Center/Way_1/Text/Label UILabel",
-            "link " + UI + "/Information TankUnity.UIInformation mWay_1_Text " + UI + "/Information/1_Center/Way_1/Text",
-            "add " + UI + "/Information/1_Center/Way_2/Text/Label UILabel",
-            "link " + UI + "/Information TankUnity.UIInformation mWay_2_Text " + UI + "/Information/1_Center/Way_2/Text",
-            "add " + FIRE + " BoxCollider",
-            "hide " + FIRE + "/sForbidenImg",
-            "hide " + UI + "/FightUI/Item0/sForbidenImg",
-            "hide " + UI + "/FightUI/Item1/sForbidenImg",
-            "add " + UI + "/FightUI TankUnity.WarRightUI",
-            "add Main Camera Camera",
-            "add Main Camera AudioSource",
-            "set Main Camera GameObject tag MainCamera",
-        };
-
         public readonly LoginScene Login;
-
-        /// <summary>The depot's battle report panel beside the main screen (Lobby.Scene, whose DepotUIDataUpdate hands the report on): its rows, the list, a player's lines, the player pop-up.</summary>
-        public static readonly string[] ReportLines =
-        {
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/Field_2 UILabel",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row TankUnity.ZhanBaoGeRenInfo",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row/AddFriend TankUnity.OnClickZhaoBaoItemAddFriend",
-            "hide UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel UIDraggablePanel",
-            "object UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid UIGrid",
-            "set UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid UIGrid maxPerLine 1",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Scrol UIScrollBar",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/GeRenXinXiButton TankUnity.ZhanBaoGeRenInfo",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Field_2 UILabel",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/GeRen/Field_3 UILabel",
-            "add UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_SimplePanel UI Root (2D)/Camera/ZhanBaoPanel/Simple",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListPanel UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_GeRenPanel UI Root (2D)/Camera/ZhanBaoPanel/GeRen",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListItem UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/Row",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_ListGrid UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList/ZhanBaoListPanel/Grid",
-            "hide UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList",
-            "hide UI Root (2D)/Camera/ZhanBaoPanel/GeRen",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ListButton OnClickZhanBaoInfo",
-            "link UI Root (2D)/Camera/ZhanBaoPanel/ListButton OnClickZhanBaoInfo ZhanBaoPanel UI Root (2D)/Camera/ZhanBaoPanel",
-            "set UI Root (2D)/Camera/ZhanBaoPanel/ListButton OnClickZhanBaoInfo type 1",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/1SiliaoButton TankUnity.OnZhaobaoClickPopItem",
-            "set UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/1SiliaoButton TankUnity.OnZhaobaoClickPopItem type 1",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/2JiaYouButton TankUnity.OnZhaobaoClickPopItem",
-            "set UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/2JiaYouButton TankUnity.OnZhaobaoClickPopItem type 2",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/3ZDYaoqingButton TankUnity.OnZhaobaoClickPopItem",
-            "set UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle/3ZDYaoqingButton TankUnity.OnZhaobaoClickPopItem type 3",
-            "hide UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Social TankUnity.OnZhaoBaoSocialRefresh",
-            "object ShowZhanBaoTank",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/PaiHangButton TankUnity.ZhanBaoPaiHangInfo",
-            "link UI Root (2D)/Camera/ZhanBaoPanel TankUnity.ZhanBaoPanelUI m_PaiHangPanel UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_1 TankUnity.UnitIconUI",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_2 TankUnity.UnitIconUI",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_3 TankUnity.UnitIconUI",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons/Unit_4 TankUnity.UnitIconUI",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons TankUnity.UnitsIconsUI",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI",
-            "link UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units TankUnity.UnitZhanbaoUI mUnitIconUI UI Root (2D)/Camera/ZhanBaoPanel/Simple/Units/Icons",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel",
-            "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel UI Root (2D)/Camera/ModelPanelUI",
-            "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel CloseZhanBaoPanel UI Root (2D)/Camera/ZhanBaoPanel",
-            "set UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel enbale true",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/ZhanBaoList JoyStick.Function.ZhanBaoListPanel",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Social/UpPanle JoyStick.Function.ZhanBaoMenuPanel",
-            "add UI Root (2D)/Camera/ZhanBaoPanel/Simple JoyStick.Function.ZhanBaoPanel",
-            "frames 3",
-        };
 
         /// <summary>
         /// Tom in a battle of this map mode and battle type, the battle scene loaded; or (report)
-        /// Tom with a tank in the depot, its battle report panel built.
+        /// Tom with a tank in the depot, its battle report panel built (report.txt).
         /// </summary>
         public BattleScene(int mode = 1, int battleType = 1, bool report = false)
         {
@@ -199,7 +40,9 @@ namespace Tests
                     // the gamepad build's depot holds its hub before the report's pad panels
                     Run("add Pad JoyStick.JSHub");
                 }
-                Run(ReportLines);
+                // beside the main screen, whose DepotUIDataUpdate hands the report on
+                Run(Scenes.Lines("report"));
+                Run("frames 3");
                 return;
             }
             Run("server depot TSM_ROOM_MATCH_START {\"address\":\"127.0.0.1\",\"port\":" + Login.Start.Server.Port("arena") + "}");
@@ -211,15 +54,9 @@ namespace Tests
                 + "{\"Index\":1,\"Name\":\"Ann\",\"Camp\":2,\"StdTankID\":12005,\"Level\":5},"
                 + "{\"Index\":2,\"Name\":\"Bob\",\"Camp\":1,\"StdTankID\":20001,\"Level\":4}]}");
             Login.WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
-            Run("add " + LOAD + "/Left TankUnity.LoadingTankInfo", "add " + LOAD + "/Right TankUnity.LoadingTankInfo",
-                "hide " + LOAD + "/Left", "hide " + LOAD + "/Right",
-                "add " + LOAD + " TankUnity.WarEncounterUI",
-                "link " + LOAD + " TankUnity.WarEncounterUI mLeftModel " + LOAD + "/Left",
-                "link " + LOAD + " TankUnity.WarEncounterUI mRightModel " + LOAD + "/Right",
-                "add Loading TankUnity.AsynLoadScene",
-                "link Loading TankUnity.AsynLoadScene mArenaLoadingExt " + LOAD);
+            Run(Scenes.Lines("battle-loading"));
             Login.WaitFor(() => Application.loadedLevelName == "scene001");
-            Run(SceneLines);
+            Run(Scenes.Lines("battle"));
         }
 
         /// <summary>The battle's statics that outlive a scene (a new player starts without them).</summary>

@@ -160,7 +160,6 @@ namespace Tests
         {
             const string Back = "UI Root (2D)/Camera/MainUI/InvitFightButton";
             mScene = new InviteScene();
-            mScene.Run("add \"" + Back + "\" OnClickInvitFight");
             mScene.Open(InviteScene.Bob);
             mScene.Run(Tap(Room + "RoomPanel/CloseButton"));
             Assert.False(mScene.Shown(Room + "RoomPanel"));

@@ -9,7 +9,7 @@ namespace Tests
 {
     /// <summary>
     /// A logged-in player (Tom, 42) in the depot with three tanks (t1 selected), two online friends
-    /// (Bob 7, Ann 8), the main screen and the invitation fight's root as the run adds it (README's invitation section).
+    /// (Bob 7, Ann 8), the main screen and the invitation fight's room as the run adds it (example/scenes/invitation.txt).
     /// The tips the screens send (1002/211) are kept in Tips.
     /// </summary>
     internal class InviteScene : IDisposable
@@ -23,36 +23,6 @@ namespace Tests
         public const string Cid = """{"player_id":"9","player_name":"Cid","type":1,"tank_id":12005,"player_level":4}""";
         public readonly LoginScene Login;
         public readonly List<string> Tips = new List<string>();
-
-        /// <summary>The scene's room after the main screen (Lobby.Scene): its tank's part, its pages hidden, the tabs' checkboxes, the rows' prefabs.</summary>
-        public static readonly string[] Setup = RoomSetup();
-
-        private static string[] RoomSetup()
-        {
-            List<string> lines = new List<string> { "prefab tanks/20001/20001 UnityEngine.MeshFilter tank_CheShen" };
-            foreach (string page in new[] { "RoomPanel", "Friend", "InvitationChat", "InvitationChangeTank", "ChangeMapPanel", "NotifyPanel" })
-            {
-                lines.Add("hide \"" + Room + page + "\"");
-            }
-            foreach (string tab in new[] { "InvitationChangeTank/ButtonTable/D", "InvitationChangeTank/ButtonTable/M", "InvitationChangeTank/ButtonTable/S", "Friend/ButtonTable/Friend", "Friend/ButtonTable/FightTeam" })
-            {
-                string path = "\"" + Room + tab + "\"";
-                lines.Add("add " + path + " UICheckbox");
-                lines.Add("link " + path + " UICheckbox eventReceiver " + path);
-                lines.Add("link " + path + " UICheckbox radioButtonRoot \"" + Room + tab.Substring(0, tab.LastIndexOf('/')) + "\"");
-                if (!tab.EndsWith("/D") && !tab.EndsWith("/Friend"))
-                {
-                    lines.Add("set " + path + " UICheckbox startsChecked false");
-                }
-            }
-            lines.Add("add \"" + Room + "InvitationChat/Input\" UIInput");
-            lines.Add("link \"" + Room + "InvitationChat/Input\" UIInput label \"" + Room + "InvitationChat/Input/Label\"");
-            lines.Add("prefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem");
-            lines.Add("prefab ui/TeamUI/TankSelectItem TankUnity.TankSelectItem");
-            lines.Add("add \"UI Root (2D)/Camera/InvitationFight\" InvitationFightSceneManager");
-            lines.Add("frames 2");
-            return lines.ToArray();
-        }
 
         public InviteScene(bool selectTank = true)
         {
@@ -74,7 +44,8 @@ namespace Tests
             }
             Login.WaitFor(() => TankNetDataHolder.sFriendsList.Count == 2 && (!selectTank || TankNetDataHolder.GetCurTankInfo() != null));
             Run(Lobby.Scene().ToArray());
-            Run(Setup);
+            Run(Scenes.Lines("invitation"));
+            Run("frames 2");
         }
 
         /// <summary>The room's queue of invitations not shown yet (InvitationFightMainScene.s_InviteList).</summary>
