@@ -240,7 +240,7 @@ namespace Tests
             ShopTests.Script(mScene, ShopTests.BuyScene.Substring(ShopTests.BuyScene.IndexOf('\n') + 1));
             mScene.Run("server depot TSM_ROOM_SERVERID {\"version\":\"v1.0.3\"}");
             mScene.WaitFor(() => GlobalNetDataHolder.IsRoomOldVersion());
-            mScene.Run("tap \"" + Ui + "MainUI/mBase/LiBaoBtn\"", "frames 1");
+            mScene.Run("tap \"" + ShopTests.LiBao + "\"", "frames 1");
             Assert.False(EngineHost.FindPath(Ui + "ShopUI/m_ShopObject").activeSelf);
 
             mScene.Run("tap \"" + Ui + "MainUI/MainUIPanel/TopRightAnchor/RightOffset/Gold\"");
@@ -259,7 +259,7 @@ namespace Tests
             ShopTests.Script(mScene, ShopTests.GiftScene);
             mScene.Run("server depot TSM_GIFTPACKAGESHOP_INFO {\"GiftPackageList\":[{\"giftpackageID\":22,\"giftpackageName\":\"特惠补给箱\",\"BuyTime\":3,\"BuyedTime\":3}]}");
             mScene.WaitFor(() => ShopUIPanel.s_ShopInfo != null);
-            mScene.Run("tap \"" + Ui + "MainUI/mBase/LiBaoBtn\"", "frames 2", "tap \"" + Ui + "ShopUI/m_ShopPanelObject/1000000\"");
+            mScene.Run("tap \"" + ShopTests.LiBao + "\"", "frames 2", "tap \"" + Ui + "ShopUI/m_ShopPanelObject/1000000\"");
             Assert.True(EngineHost.FindPath(Ui + "ShopUI/m_DetailPanel").activeSelf);
             Assert.False(EngineHost.FindPath(Ui + "ShopUI/m_DetailBuyButton").activeSelf);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using TankUnity;
 using UnityEngine;
 using Xunit;
@@ -13,168 +14,27 @@ namespace Tests
     {
         internal const string Ui = "UI Root (2D)/Camera/";
         internal const string Slots = Ui + "MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/";
+        internal const string LiBao = Ui + "MainUI/MainUIPanel/TopRightAnchor/RightOffset/LiBaoObject";
         internal const string Fun3 = Ui + "MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun3";
 
-        /// <summary>The bag screen (bag, shop and battle-slot lists, detail, buy panel with its count buttons, sell panel, their closes), opened by the main screen's battle-item slots; README's bag example without its first line (the UICamera the main screen has).</summary>
-        internal const string BagScene = @"add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_1"" TankUnity.UnitIconUI
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_2"" TankUnity.UnitIconUI
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_3"" TankUnity.UnitIconUI
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Unit_4"" TankUnity.UnitIconUI
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/CenterAnchor/CenterOffset/Unit_ZBs/Tank_Units/Image Button"" TankUnity.UnitsZBsUI
-hide ""UI Root (2D)/Camera/PackagePanel""
-add ""UI Root (2D)/Camera/PackagePanel/DetailPanel"" TankUnity.PackageItemDetailpanel
-add ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Buy"" TankUnity.OnClickDetailBuy
-link ""UI Root (2D)/Camera/PackagePanel/DetailPanel"" TankUnity.PackageItemDetailpanel m_Buy ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Buy""
-add ""UI Root (2D)/Camera/PackagePanel/DetailPanel/Close"" TankUnity.OnClickDetailClose
-add ""UI Root (2D)/Camera/PackagePanel/BuyPanel"" TankUnity.PackageBuyPanel
-add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/ADD"" TankUnity.OnClickSailCountButton
-set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/ADD"" TankUnity.OnClickSailCountButton m_SailType BUY
-add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Remove"" TankUnity.OnClickSailCountButton
-set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Remove"" TankUnity.OnClickSailCountButton m_SailType BUY
-set ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Remove"" TankUnity.OnClickSailCountButton m_Type REMOVE
-add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Buy"" TankUnity.OnClickBuyButton
-add ""UI Root (2D)/Camera/PackagePanel/BuyPanel/Close"" TankUnity.OnClickBuyClose
-add ""UI Root (2D)/Camera/PackagePanel/SailPanel"" TankUnity.PackageSailPanel
-add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Sail"" TankUnity.OnClickSailButton
-add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Close"" TankUnity.OnClickSailClose
-add ""UI Root (2D)/Camera/PackagePanel/Center/Close"" CloseAllPanel
-add ""UI Root (2D)/Camera/PackagePanel/SailPanel/Minus"" TankUnity.OnClickSailCountButton
-set ""UI Root (2D)/Camera/PackagePanel/SailPanel/Minus"" TankUnity.OnClickSailCountButton m_Type REMOVE
-object ""UI Root (2D)/Camera/PackagePanel/Center/PackageContainer""
-add ""UI Root (2D)/Camera/PackagePanel/Center/PackageContainer"" TankUnity.PackageContainer
-add ""UI Root (2D)/Camera/PackagePanel/Center/PackageContainer"" BoxCollider
-object ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer""
-add ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" TankUnity.PackageContainer m_Type Shop
-add ""UI Root (2D)/Camera/PackagePanel/TopRight/ShopContainer"" BoxCollider
-object ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer/Grid""
-add ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer/Grid"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/PackagePanel/Center/UseContainer/Grid"" TankUnity.PackageContainer m_Type Use
-add ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate
-link ""UI Root (2D)/Camera/PackagePanel"" TankUnity.OnPackageDataUpdate m_SailPanel ""UI Root (2D)/Camera/PackagePanel/SailPanel""
-prefab ui/Package/PackageItem TankUnity.PackageItem
-prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
-prefab ui/Package/PackageItem TankUnity.PackDragReleaseItem Button";
+        /// <summary>The bag screen (bag, shop and battle-slot lists, detail, buy panel with its count buttons, sell panel, their closes), opened by the main screen's battle-item slots: example/scenes/bag.txt, README's bag lines.</summary>
+        internal static readonly string BagScene = string.Join("\n", Scenes.Lines("bag"));
 
-        /// <summary>The storage (its list, an item's detail with use and sell, the sell dialog, the gift's contents, the closes), opened by the function bar's Fun3.</summary>
-        internal const string StorageScene = @"add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun3"" TankUnity.OnOpenNewPanel
-set ""UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun3"" TankUnity.OnOpenNewPanel m_Panel DepotUI_39
-hide ""UI Root (2D)/Camera/DepotPanel""
-add ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel
-add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Use"" TankUnity.OnClickUseItem
-link ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Use"" TankUnity.OnClickUseItem m_Input ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_InputNum""
-link ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel m_useButton ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Use""
-add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/sail"" TankUnity.OnClickShowSail
-link ""UI Root (2D)/Camera/DepotPanel/DetailPanel/sail"" TankUnity.OnClickShowSail m_Input ""UI Root (2D)/Camera/DepotPanel/DetailPanel/m_InputNum""
-link ""UI Root (2D)/Camera/DepotPanel/DetailPanel"" TankUnity.PackageItemDetailpanel m_SailButton ""UI Root (2D)/Camera/DepotPanel/DetailPanel/sail""
-add ""UI Root (2D)/Camera/DepotPanel/DetailPanel/Close"" TankUnity.OnClickDetailClose
-add ""UI Root (2D)/Camera/DepotPanel/SailPanel"" TankUnity.PackageSailPanel
-add ""UI Root (2D)/Camera/DepotPanel/SailPanel/Cancel"" TankUnity.OnClickSailClose
-add ""UI Root (2D)/Camera/DepotPanel/SailPanel/Sail"" TankUnity.OnClickSailButton
-add ""UI Root (2D)/Camera/DepotPanel/SailPanel/REMOVE"" TankUnity.OnClickSailCountButton
-set ""UI Root (2D)/Camera/DepotPanel/SailPanel/REMOVE"" TankUnity.OnClickSailCountButton m_Type REMOVE
-add ""UI Root (2D)/Camera/DepotPanel/SailPanel/ADD"" TankUnity.OnClickSailCountButton
-object ""UI Root (2D)/Camera/DepotPanel/SailPanel/Input""
-add ""UI Root (2D)/Camera/DepotPanel/Center2/Close"" CloseAllPanel
-object ""UI Root (2D)/Camera/DepotPanel/Center2/DepotContainer""
-add ""UI Root (2D)/Camera/DepotPanel/Center2/DepotContainer"" TankUnity.PackageContainer
-set ""UI Root (2D)/Camera/DepotPanel/Center2/DepotContainer"" TankUnity.PackageContainer m_Type Depot
-object ""UI Root (2D)/Camera/DepotPanel/Gift/List""
-add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UITable
-add ""UI Root (2D)/Camera/DepotPanel/Gift/List"" UIPanel
-add ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate
-link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_SailPanel ""UI Root (2D)/Camera/DepotPanel/SailPanel""
-link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoObject ""UI Root (2D)/Camera/DepotPanel/Gift""
-link ""UI Root (2D)/Camera/DepotPanel"" TankUnity.OnDepotDataUpdate m_ShopLibaoPanelObject ""UI Root (2D)/Camera/DepotPanel/Gift/List""
-prefab ui/Package/PackageItem TankUnity.PackageItem
-prefab ui/Package/PackageItem TankUnity.PackDragableItem Button
-prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem";
+        /// <summary>The storage (its list, an item's detail with use and sell, the sell dialog, the gift's contents, the closes), opened by the function bar's Fun3: example/scenes/storage.txt.</summary>
+        internal static readonly string StorageScene = string.Join("\n", Scenes.Lines("storage"));
 
-        /// <summary>The buy panel (hidden), its toggle (the main screen's Gold) and close; the research screen's page record, which the toggle reads; the row prefab.</summary>
-        internal const string BuyScene = @"add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/ResearchUI"" TankUnity.ResearchUI
-hide ""UI Root (2D)/Camera/BuyPanel""
-add ""UI Root (2D)/Camera/BuyPanel"" TankUnity.BuyPanelController
-link ""UI Root (2D)/Camera/BuyPanel"" TankUnity.BuyPanelController mItemPanel ""UI Root (2D)/Camera/BuyPanel/ItemPanel1""
-link ""UI Root (2D)/Camera/BuyPanel"" TankUnity.BuyPanelController mItemPanel1 ""UI Root (2D)/Camera/BuyPanel/ItemPanel""
-add ""UI Root (2D)/Camera/BuyTotal"" TankUnity.BuyPanelTotalController
-link ""UI Root (2D)/Camera/BuyTotal"" TankUnity.BuyPanelTotalController mBuyPanel ""UI Root (2D)/Camera/BuyPanel""
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/TopRightAnchor/RightOffset/Gold"" TankUnity.OnClickToBuyPanel
-add ""UI Root (2D)/Camera/BuyPanel/Close"" TankUnity.OnCloseRotateControl
-add ""UI Root (2D)/Camera/BuyPanel/Close"" TankUnity.OnClickToBuyPanel
-prefab ui/BuyPanel_ui/BuyPanleNewItem TankUnity.BuyItem
-prefab ui/BuyPanel_ui/BuyPanleNewItem TankUnity.OnClickBuyPanelButton Button
-prefab ui/BuyPanel_ui/BuyPanleNewItem UIImageButton Button
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel Name
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel Price
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Icon
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Type
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Sprite
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite SellWell
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite DisCountSprite
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel DisCount
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite ZengsongSprite
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel godTips
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel godTitle
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel BuyAfterTips
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel Limit
-prefab ui/BuyPanel_ui/BuyPanleNewItem UILabel NewTips
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Bg
-prefab ui/BuyPanel_ui/BuyPanleNewItem UISprite Background";
+        /// <summary>The buy panel's controller and lists, its toggle (the main screen's Gold) and close; the research screen's page record, which the toggle reads; the row prefab: example/scenes/buypanel.txt.</summary>
+        internal static readonly string BuyScene = string.Join("\n", Scenes.Lines("buypanel"));
 
-        /// <summary>The main camera and screen with the gift-pack button; the gift-pack shop with its four tabs; its row prefabs.</summary>
-        internal const string GiftScene = @"add ""Main Camera"" Camera
-tag ""Main Camera"" MainCamera
-add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/MainUI"" TankUnity.MainUI
-add ""UI Root (2D)/Camera/MainUI/mBase/LiBaoBtn"" TankUnity.OnClickShowLiBao
-add ""UI Root (2D)/Camera/ShopUI/HuodongButtonObj"" TankUnity.OnActiveShopTable
-set ""UI Root (2D)/Camera/ShopUI/HuodongButtonObj"" TankUnity.OnActiveShopTable m_Index 1
-add ""UI Root (2D)/Camera/ShopUI/ZuanShiButtonObj"" TankUnity.OnActiveShopTable
-set ""UI Root (2D)/Camera/ShopUI/ZuanShiButtonObj"" TankUnity.OnActiveShopTable m_Index 2
-add ""UI Root (2D)/Camera/ShopUI/JinBiButtonObj"" TankUnity.OnActiveShopTable
-set ""UI Root (2D)/Camera/ShopUI/JinBiButtonObj"" TankUnity.OnActiveShopTable m_Index 3
-add ""UI Root (2D)/Camera/ShopUI/HeJinButtonObj"" TankUnity.OnActiveShopTable
-set ""UI Root (2D)/Camera/ShopUI/HeJinButtonObj"" TankUnity.OnActiveShopTable m_Index 4
-hide ""UI Root (2D)/Camera/ShopUI/m_ShopObject""
-add ""UI Root (2D)/Camera/ShopUI"" TankUnity.ShopUIPanel
-prefab ui/TeamUI/ShopItem TankUnity.ShopMember
-prefab ui/TeamUI/ShopDetailItem TankUnity.ShopLibaoItem";
+        /// <summary>The gift-pack shop with its four tabs, opened by the main screen's LiBaoObject; its row prefabs: example/scenes/giftshop.txt.</summary>
+        internal static readonly string GiftScene = string.Join("\n", Scenes.Lines("giftshop"));
 
         /// <summary>
-        /// The player's tank selection and the main screen (DepotUIDataUpdate turns its VIP button's
-        /// message into the open message); the VIP opener and its panel: the VIP screen with its
-        /// level card and yes/no prompt, the refill/upgrade dialog, the arrows and the close button.
+        /// The VIP opener on the main screen (DepotUIDataUpdate turns its message into the open message) and its
+        /// panel: the VIP screen with its level card and yes/no prompt, the refill/upgrade dialog, the arrows and
+        /// the close button: example/scenes/vip.txt.
         /// </summary>
-        internal static readonly string VipScene = string.Join("\n", Lobby.TankSummary(Lobby.D + "/TankInfo")) + @"
-server depot TSM_TANK_SELECT {""SelTanks"":[{""Id"":""t1"",""Position"":0}]}
-frames 2
-add ""Main Camera"" Camera
-tag ""Main Camera"" MainCamera
-add ""UI Root (2D)/Camera"" UICamera
-add ""UI Root (2D)/Camera/MainUI/DepotData"" TankUnity.DepotUIDataUpdate
-link ""UI Root (2D)/Camera/MainUI/DepotData"" TankUnity.DepotUIDataUpdate m_TankInfoSimple ""UI Root (2D)/Camera/MainUI/DepotData/TankInfo""
-add ""UI Root (2D)/Camera/MainUI/MainVIPBtn"" TankUnity.OnClickVipBtn
-add ""UI Root (2D)/Camera/VIPPanel/mDetailPanel"" TankUnity.ActivityAwardDetail
-add ""UI Root (2D)/Camera/VIPPanel/VIP_UI/Card"" TankUnity.VipItemUI
-add ""UI Root (2D)/Camera/VIPPanel/VIP_UI/YesNo"" TankUnity.PanelYesUI
-add ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip
-link ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip mVipItemPrefab ""UI Root (2D)/Camera/VIPPanel/VIP_UI/Card""
-link ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip mPanelYesUI ""UI Root (2D)/Camera/VIPPanel/VIP_UI/YesNo""
-add ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.VipUI
-link ""UI Root (2D)/Camera/VIPPanel/VIP_UI"" TankUnity.Vip mVipUI ""UI Root (2D)/Camera/VIPPanel/VIP_UI""
-hide ""UI Root (2D)/Camera/VIPPanel/VIP_UI/YesNo""
-hide ""UI Root (2D)/Camera/VIPPanel/UpGrade""
-add ""UI Root (2D)/Camera/VIPPanel/UpGrade"" TankUnity.VipUpGradeUI
-add ""UI Root (2D)/Camera/VIPPanel/CloseBtn"" TankUnity.OnClickVipBtn
-add ""UI Root (2D)/Camera/VIPPanel/LeftBtn"" TankUnity.OnClickVipBtn
-add ""UI Root (2D)/Camera/VIPPanel/RightBtn"" TankUnity.OnClickVipBtn
-add ""UI Root (2D)/Camera/VIPPanel"" TankUnity.VIPUIPanel
-hide ""UI Root (2D)/Camera/VIPPanel""
-add ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI
-link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/Camera/VIPPanel""";
+        internal static readonly string VipScene = string.Join("\n", Scenes.Lines("vip"));
 
         internal const string VipSummoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"SumDamage\":\"0\"}";
 
@@ -208,12 +68,13 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             TankNetDataHolder.sShopItems = new System.Collections.Generic.List<PROTO_ITEM_PACK.TCltShopItem>();
         }
 
-        /// <summary>A player in the depot, with the shared state put back.</summary>
+        /// <summary>A player in the depot on its main screen (example/scenes/main.txt), with the shared state put back.</summary>
         internal static LoginScene InTheDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000}")
         {
             Reset();
+            Lobby.Reset();
             LoginScene scene = new LoginScene();
-            scene.EnterDepot(account, summoner);
+            scene.EnterDepot(account, summoner, Lobby.Scene().ToArray());
             return scene;
         }
 
@@ -372,7 +233,7 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             mScene.Run("server depot TSM_GIFTPACKAGESHOP_INFO_NEW {\"GiftPackageList\":[{\"giftpackageID\":11,\"giftpackageName\":\"新手礼包\",\"giftpackagePrice\":60,\"CurrencyType\":2,\"BuyTime\":2,\"RefreshCycle\":2,\"ItemList1\":[{\"itemID\":1001,\"itemNum\":5}],\"ItemList2\":[{\"itemID\":3001,\"itemNum\":10}]},{\"giftpackageID\":13,\"giftpackageName\":\"银币礼包\",\"giftpackagePrice\":9000,\"CurrencyType\":1,\"BuyTime\":5,\"RefreshCycle\":1}]}",
                 "server depot TSM_GIFTPACKAGESHOP_PAGE {\"PageList\":[{\"pageID\":1,\"items\":[11]},{\"pageID\":3,\"items\":[13]}]}");
             mScene.WaitFor(() => ShopUIPanel.s_Page != null);
-            mScene.Run("tap \"" + Ui + "MainUI/mBase/LiBaoBtn\"", "frames 2");
+            mScene.Run("tap \"" + LiBao + "\"", "frames 2");
             Assert.Equal("新手礼包", mScene.Text(Ui + "ShopUI/m_ShopPanelObject/1000000/m_ItemName"));
             Assert.Equal("每周限购0/2份", mScene.Text(Ui + "ShopUI/m_ShopPanelObject/1000000/m_BuyCount"));
             mScene.Run("tap \"" + Ui + "ShopUI/JinBiButtonObj\"", "frames 1");
@@ -393,7 +254,7 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             Script(mScene, GiftScene);
             mScene.Run("server depot TSM_GIFTPACKAGESHOP_INFO {\"GiftPackageList\":[{\"giftpackageID\":21,\"giftpackageName\":\"特惠涂装\",\"giftpackagePrice\":100,\"CurrencyType\":2,\"BuyTime\":1,\"RefreshCycle\":1,\"giftpackageDescription\":\"限时特惠\"}]}");
             mScene.WaitFor(() => ShopUIPanel.s_ShopInfo != null);
-            mScene.Run("tap \"" + Ui + "MainUI/mBase/LiBaoBtn\"", "frames 2", "tap \"" + Ui + "ShopUI/m_ShopPanelObject/1000000\"");
+            mScene.Run("tap \"" + LiBao + "\"", "frames 2", "tap \"" + Ui + "ShopUI/m_ShopPanelObject/1000000\"");
             Assert.Equal("限时特惠", mScene.Text(Ui + "ShopUI/m_Details"));
             mScene.Run("tap \"" + Ui + "ShopUI/m_DetailBuyButton\"");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_GIFTPACKAGESHOP_BUY {\"giftpackageID\":21}"));
@@ -442,8 +303,7 @@ link ""UI Root (2D)/Camera/VIPOpen"" TankUnity.VipOpenUI mCenter ""UI Root (2D)/
             // auto-buy on, slot 0 remembers the repair kits
             PackageBuyPanel.s_autoBuy = true;
             PlayerPrefs.SetInt(GlobalConfig.Key_Auto_BuyItem + "1", 1001);
-            mScene.Run("add \"Main Camera\" Camera", "tag \"Main Camera\" MainCamera", "add \"" + Ui + "MainUI\" TankUnity.MainUI",
-                "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"a2\",\"StdItemId\":1003,\"Count\":2}],\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1001,\"Count\":1,\"Position\":0}]}");
+            mScene.Run("server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"a1\",\"StdItemId\":1001,\"Count\":5},{\"ItemID\":\"a2\",\"StdItemId\":1003,\"Count\":2}],\"UseItems\":[{\"ItemID\":\"a3\",\"StdItemId\":1001,\"Count\":1,\"Position\":0}]}");
             // slot 0 topped up to the kits' limit of 3; slot 1 takes the next item not in a slot
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a1\",\"MoveCount\":2,\"ToPack\":1,\"ToPosition\":0}"));
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ITEM_MOVE {\"FromPack\":0,\"FromPosition\":0,\"ItemID\":\"a2\",\"MoveCount\":2,\"ToPack\":1,\"ToPosition\":1}"));
