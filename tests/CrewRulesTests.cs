@@ -45,11 +45,7 @@ namespace Tests
         [Fact]
         public void RosterRepliesChangeTheOneSharedList()
         {
-            mScene = CrewScene.Enter();
-            mScene.Run("add MainUI/Crew/Slot0 TankUnity.UnitGridUI", "add MainUI/Crew/Slot1 TankUnity.UnitGridUI",
-                "add MainUI/Crew/Slot2 TankUnity.UnitGridUI", "add MainUI/Crew/Slot3 TankUnity.UnitGridUI",
-                "add MainUI/Crew TankUnity.DepotMemberMainUI",
-                "link MainUI/Crew TankUnity.DepotMemberMainUI mGridUIs MainUI/Crew/Slot0 MainUI/Crew/Slot1 MainUI/Crew/Slot2 MainUI/Crew/Slot3");
+            mScene = CrewScene.Enter(CrewScene.MainUI());
             mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true, 2), CrewScene.M("m2", 102), CrewScene.M("m3", 103)));
             mScene.WaitFor(() => TankNetDataHolder.sMemberItems != null);
             Assert.Same(MembersDataPool.Pool().sMemberItems, TankNetDataHolder.sMemberItems);
@@ -59,14 +55,14 @@ namespace Tests
             mScene.Run("server depot TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m9\",\"Select\":true}",
                 "server depot TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m2\",\"Select\":true}");
             mScene.WaitFor(() => DataManager.CurUseMember[1] == "2_1");
-            Assert.Equal("Member102", Script<UnitGridUI>("MainUI/Crew/Slot2").mIcon.spriteName);
+            Assert.Equal("Member102", Script<UnitGridUI>(CrewScene.Bar + "/Slot2").mIcon.spriteName);
 
             // the ids the server removes are strings like the roster's
             mScene.Run("server depot TSM_MEMBER_DEL {\"Id\":[\"m3\",\"m1\"]}");
             mScene.WaitFor(() => TankNetDataHolder.sMemberItems.Count == 1);
             Assert.Equal("m2", TankNetDataHolder.sMemberItems[0].Id);
             mScene.WaitFor(() => DataManager.CurUseMember[0] == null);
-            Assert.Equal("icon_member_0", Script<UnitGridUI>("MainUI/Crew/Slot1").mIcon.spriteName);
+            Assert.Equal("icon_member_0", Script<UnitGridUI>(CrewScene.Bar + "/Slot1").mIcon.spriteName);
         }
 
         [Fact]
@@ -78,17 +74,17 @@ namespace Tests
             mScene.WaitFor(() => MembersDataPool.Pool().sMemberItems.Count == 4);
 
             // seat 1 holds the type-0 members only: the seated one, the new one, the other
-            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mExchangeBtn");
-            Assert.Equal("m1", Script<MemberItemUI>("Choose/mCenter/List/Item1").mId);
-            Assert.Equal("n1", Script<MemberItemUI>("Choose/mCenter/List/Item2").mId);
-            Assert.True(Script<MemberItemUI>("Choose/mCenter/List/Item2").mNew.gameObject.activeSelf);
-            Assert.Equal("m5", Script<MemberItemUI>("Choose/mCenter/List/Item1(Clone)").mId);
-            Assert.True(EngineHost.FindPath("Choose/mCenter/List/mChooseMark").activeSelf);
+            mScene.Run("tap " + CrewScene.Seat(1) + "/Bg", "tap " + CrewScene.Right + "/mExchangeBtn");
+            Assert.Equal("m1", Script<MemberItemUI>(CrewScene.List + "/1_Item").mId);
+            Assert.Equal("n1", Script<MemberItemUI>(CrewScene.List + "/2_Item").mId);
+            Assert.True(Script<MemberItemUI>(CrewScene.List + "/2_Item").mNew.gameObject.activeSelf);
+            Assert.Equal("m5", Script<MemberItemUI>(CrewScene.List + "/1_Item(Clone)").mId);
+            Assert.True(EngineHost.FindPath(CrewScene.List + "/mChooseMark").activeSelf);
 
             // the seated card asks nothing; another card takes the seat
-            mScene.Run("tap Choose/mCenter/List/Item1", "frames 3");
+            mScene.Run("tap " + CrewScene.List + "/1_Item", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
-            mScene.Run("tap Crew/mCenter/Right/mExchangeBtn", "tap Choose/mCenter/List/Item1(Clone)");
+            mScene.Run("tap " + CrewScene.Right + "/mExchangeBtn", "tap " + CrewScene.List + "/1_Item(Clone)");
             mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m5\",\"Select\":true}");
         }
 
@@ -97,15 +93,15 @@ namespace Tests
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Recruit());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true));
-            mScene.Run("tap Crew/mCenter/Add",
+            mScene.Run("tap " + CrewScene.Main + "/Add",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":1,\"MaxCount\":5}",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":2,\"MaxCount\":5,\"TimeOut\":3725}",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":1,\"UsedCount\":0,\"MaxCount\":1}");
             // the free normal recruit shown, then used: uses are left but it cools down, and the recruit is paid
-            mScene.Expect("Recruit/mCenter/ZhaoMu1/mCoolTimeGroup/Label", "01:02:05后免费招募");
-            mScene.Expect("Recruit/mCenter/ZhaoMu2/mFreeCountGroup/Label", "1/1");
-            Assert.False(EngineHost.FindPath("Recruit/mCenter/ZhaoMu1/mFreeCountGroup").activeSelf);
-            mScene.Run("tap Recruit/mCenter/ZhaoMu1/Buy", "tap Recruit/mCenter/ZhaoMu2/Buy");
+            mScene.Expect(CrewScene.ZhaoMu(1) + "/mCoolTimeGroup/Label", "01:02:05后免费招募");
+            mScene.Expect(CrewScene.ZhaoMu(2) + "/mFreeCountGroup/Label", "1/1");
+            Assert.False(EngineHost.FindPath(CrewScene.ZhaoMu(1) + "/mFreeCountGroup").activeSelf);
+            mScene.Run("tap " + CrewScene.ZhaoMu(1) + "/Buy", "tap " + CrewScene.ZhaoMu(2) + "/Buy");
             mScene.Sent("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":1}");
             Assert.True(mScene.Received("depot", "TCM_MEMBER_RECRUIT {\"Free\":false,\"RecruitType\":0}"));
 
@@ -116,14 +112,14 @@ namespace Tests
                 "server depot TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":1,\"Id\":[\"n2\"]}");
             mScene.WaitFor(() => GlobalConfig.bujiOne == 0);
             Assert.Equal(0, PlayerPrefs.GetInt(GlobalConfig.buji_time_one_num));
-            mScene.Run("tap Result/mCenterNoBestOne/Back", "tap Recruit/mCenter/ZhaoMu2/Buy", "frames 3");
+            mScene.Run("tap " + CrewScene.ResultAt + "/mCenterNoBestOne/Back", "tap " + CrewScene.ZhaoMu(2) + "/Buy", "frames 3");
             Assert.Equal(1, mScene.Count("depot", "RecruitType\":1"));
-            Assert.Equal("每日最多10次", Text("UICam/ErrorPanel"));
+            Assert.Equal("每日最多10次", Text(CrewScene.C + "/ErrorPanel"));
 
             GlobalConfig.bujiTen = 0;
-            mScene.Run("tap Recruit/mCenter/ZhaoMu3/Buy", "frames 3");
+            mScene.Run("tap " + CrewScene.ZhaoMu(3) + "/Buy", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "RecruitType\":2"));
-            Assert.Equal("每日最多2次", Text("UICam/ErrorPanel"));
+            Assert.Equal("每日最多2次", Text(CrewScene.C + "/ErrorPanel"));
         }
 
         [Fact]
@@ -133,20 +129,20 @@ namespace Tests
             Screen screen = new Screen();
             GameManager.RegisterUIUpdateObserver(screen);
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 3), CrewScene.M("m2", 102, true, 2));
-            mScene.Run("tap Crew/mCenter/Seat1/Bg");
-            Assert.Equal("1_GradeUp_Grey", Script<UIImageButton>("Crew/mCenter/Right/mPressGradeUp").normalSprite);
-            mScene.Run("tap Crew/mCenter/Right/mPressGradeUp", "frames 3");
+            mScene.Run("tap " + CrewScene.Seat(1) + "/Bg");
+            Assert.Equal("1_GradeUp_Grey", Script<UIImageButton>(CrewScene.Right + "/mPressGradeUp").normalSprite);
+            mScene.Run("tap " + CrewScene.Right + "/mPressGradeUp", "frames 3");
             Assert.Equal(new object[] { "该成员已满级，不用再升级了" }, screen.Labels);
-            Assert.False(EngineHost.FindPath("Level/mCenter").activeSelf);
+            Assert.False(EngineHost.FindPath(CrewScene.LevelAt + "/mCenter").activeSelf);
             Assert.Equal(0, mScene.Count("depot", "DEVOUR"));
 
             // one level below the top opens the screen
-            mScene.Run("tap Crew/mCenter/Seat2/Bg", "tap Crew/mCenter/Right/mPressGradeUp");
-            Assert.Equal("0_btn_level_up", Script<UIImageButton>("Crew/mCenter/Right/mPressGradeUp").normalSprite);
-            Assert.True(EngineHost.FindPath("Level/mCenter").activeSelf);
+            mScene.Run("tap " + CrewScene.Seat(2) + "/Bg", "tap " + CrewScene.Right + "/mPressGradeUp");
+            Assert.Equal("0_btn_level_up", Script<UIImageButton>(CrewScene.Right + "/mPressGradeUp").normalSprite);
+            Assert.True(EngineHost.FindPath(CrewScene.LevelAt + "/mCenter").activeSelf);
             // levelled up to the top: no next row, the bar keeps the top level's own
             mScene.Run("server depot TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m2\",\"Level\":3,\"Exp\":50}");
-            mScene.Expect("Level/mSlider", "50/300");
+            mScene.Expect(CrewScene.LevelAt + "/mSlider", "50/300");
             GameManager.UnRegisterUIUpdateObserver(screen);
         }
 
@@ -157,26 +153,26 @@ namespace Tests
             // the roster is sorted by quality for the grids: m1 (seated), m2, m3, m6 (drivers, blue), m4 (commander, blue)
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m3", 103), CrewScene.M("m4", 104),
                 CrewScene.M("m6", 103, false, 2), CrewScene.M("m2", 102));
-            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressGradeUp",
+            mScene.Run("tap " + CrewScene.Seat(1) + "/Bg", "tap " + CrewScene.Right + "/mPressGradeUp",
                 "server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\",\"Expense\":500}");
             mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\"}");
 
             // the blue button takes both drivers but not the commander; each is counted when its price comes
-            mScene.Run("tap Level/mCenter/Color2");
+            mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/Color2");
             mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\"}");
             Assert.True(mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\"}"));
             Assert.False(mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m4\"}"));
             mScene.Run("server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\",\"Expense\":500,\"Exp\":50}",
                 "server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\",\"Expense\":500,\"Exp\":100}");
-            mScene.Expect("Level/mSlider", "150/200");
-            Assert.Equal("[c1c1c1]1000", Text("Level/mRmbLabel"));
+            mScene.Expect(CrewScene.LevelAt + "/mSlider", "150/200");
+            Assert.Equal("[c1c1c1]1000", Text(CrewScene.LevelAt + "/mRmbLabel"));
 
             // unticking one takes its copper and experience off
             int m3 = MembersDataPool.Pool().sMemberItems.FindIndex(m => m.Id == "m3");
-            mScene.Run("tap Level/mCenter/Grids/" + m3);
-            Assert.Equal("100/200", Text("Level/mSlider"));
-            Assert.Equal("[c1c1c1]500", Text("Level/mRmbLabel"));
-            mScene.Run("tap Level/mCenter/GradeUp");
+            mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/Grids/" + m3);
+            Assert.Equal("100/200", Text(CrewScene.LevelAt + "/mSlider"));
+            Assert.Equal("[c1c1c1]500", Text(CrewScene.LevelAt + "/mRmbLabel"));
+            mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/GradeUp");
             mScene.Sent("TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m6\"]}");
         }
 
@@ -186,20 +182,20 @@ namespace Tests
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Advance());
             // 古德里安 (the best quality): the screen and the picker show his badge
             CrewScene.Open(mScene, CrewScene.M("m1", 102, true, 3), CrewScene.M("m5", 102), CrewScene.M("m8", 102, false, 3), CrewScene.M("m3", 103));
-            mScene.Run("tap Crew/mCenter/Seat2/Bg", "tap Crew/mCenter/Right/mPressJinJie", "tap Adv/mAdvancedObj/SelectExpendBtn");
-            Assert.Equal("0_best", Script<UISprite>("Adv/mAdvancedMember_Quality").spriteName);
+            mScene.Run("tap " + CrewScene.Seat(2) + "/Bg", "tap " + CrewScene.Right + "/mPressJinJie", "tap " + CrewScene.AdvAt + "/MembersAdvanced/SelectExpendBtn");
+            Assert.Equal("0_best", Script<UISprite>(CrewScene.AdvAt + "/mAdvancedMember_Quality").spriteName);
             // the spares are the member's own kind, not himself; the first is picked
-            Assert.Equal(2, EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect").transform.childCount);
-            Assert.True(EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect/MemberItem1000m5/Select").activeSelf);
+            Assert.Equal(2, EngineHost.FindPath(CrewScene.AdvAt + "/MembersSelect/Grid").transform.childCount);
+            Assert.True(EngineHost.FindPath(CrewScene.AdvAt + "/MembersSelect/Grid/MemberItem1000m5/Select").activeSelf);
 
             // one is needed: a second pick is refused until the first is let go
-            mScene.Run("tap Adv/mMembersSelectObj/MembersSelect/MemberItem1000m8");
-            Assert.False(EngineHost.FindPath("Adv/mMembersSelectObj/MembersSelect/MemberItem1000m8/Select").activeSelf);
-            mScene.Run("tap Adv/mMembersSelectObj/MembersSelect/MemberItem1000m5", "tap Adv/mMembersSelectObj/MembersSelect/MemberItem1000m8");
+            mScene.Run("tap " + CrewScene.AdvAt + "/MembersSelect/Grid/MemberItem1000m8");
+            Assert.False(EngineHost.FindPath(CrewScene.AdvAt + "/MembersSelect/Grid/MemberItem1000m8/Select").activeSelf);
+            mScene.Run("tap " + CrewScene.AdvAt + "/MembersSelect/Grid/MemberItem1000m5", "tap " + CrewScene.AdvAt + "/MembersSelect/Grid/MemberItem1000m8");
             Assert.Equal(new[] { "m8" }, MembersAdvancedUI.mSelectMembersID);
 
-            mScene.Run("tap Adv/mMembersSelectObj/MembersSelectDetermineBtn", "tap Adv/mAdvancedObj/AdvancedBtn");
-            Assert.Equal("3级", Text("Adv/mMemberExpendObj/Member1/Level"));
+            mScene.Run("tap " + CrewScene.AdvAt + "/MembersSelect/MembersSelectDetermineBtn", "tap " + CrewScene.AdvAt + "/MembersAdvanced/AdvancedBtn");
+            Assert.Equal("3级", Text(CrewScene.AdvAt + "/mMemberExpendObj/Member1/Level"));
             mScene.Sent("TCM_MEMBER_JOINUP {\"Id0\":\"m1\",\"Id1\":[\"m8\"]}");
         }
 
@@ -208,29 +204,29 @@ namespace Tests
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Wash());
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true, 2, 1, CrewScene.Passive + "," + CrewScene.Active));
-            mScene.Run("tap Crew/mCenter/Seat1/Bg", "tap Crew/mCenter/Right/mPressXiLian", "frames 1");
-            Assert.False(EngineHost.FindPath("Wash/mTopBase/SillItem0/XilianButton").activeSelf);
-            Assert.True(EngineHost.FindPath("Wash/mTopBase/SillItem1/XilianButton").activeSelf);
+            mScene.Run("tap " + CrewScene.Seat(1) + "/Bg", "tap " + CrewScene.Right + "/mPressXiLian", "frames 1");
+            Assert.False(EngineHost.FindPath(CrewScene.WashAt + "/mTopBase/SillItem0/XilianButton").activeSelf);
+            Assert.True(EngineHost.FindPath(CrewScene.WashAt + "/mTopBase/SillItem1/XilianButton").activeSelf);
             // the candidates leave out a skill the member has
-            Assert.Equal(2, EngineHost.FindPath("Wash/mBottomBase").transform.childCount);
+            Assert.Equal(2, EngineHost.FindPath(CrewScene.WashAt + "/mBottomBase").transform.childCount);
 
             // cancelling the confirm sends nothing
-            mScene.Run("tap Wash/mTopBase/SillItem1/XilianButton", "frames 1", "tap Wash/Second/mCancle", "frames 3");
+            mScene.Run("tap " + CrewScene.WashAt + "/mTopBase/SillItem1/XilianButton", "frames 1", "tap " + CrewScene.WashAt + "/Second/mCancle", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "WASH"));
 
             // giving the new skill up asks nothing but uses a wash of the day
-            mScene.Run("tap Wash/mTopBase/SillItem1/XilianButton", "frames 1", "tap Wash/Second/mConfirm",
+            mScene.Run("tap " + CrewScene.WashAt + "/mTopBase/SillItem1/XilianButton", "frames 1", "tap " + CrewScene.WashAt + "/Second/mConfirm",
                 "server depot TSM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102,\"SkillId3\":[101,102],\"SkillLV\":1}");
-            mScene.WaitFor(() => EngineHost.FindPath("Wash/Change").activeSelf);
-            mScene.Run("frames 1", "tap Wash/Change/mGiveUpButton", "frames 3");
+            mScene.WaitFor(() => EngineHost.FindPath(CrewScene.WashAt + "/Change").activeSelf);
+            mScene.Run("frames 1", "tap " + CrewScene.WashAt + "/Change/mGiveUpButton", "frames 3");
             Assert.Equal(9, GlobalConfig.skillOne);
             Assert.Equal(1, mScene.Count("depot", "WASH"));
 
             // none left today: refused before the confirm
             GlobalConfig.skillOne = 0;
-            mScene.Run("tap Wash/mTopBase/SillItem1/XilianButton", "frames 1");
-            Assert.Equal("每日最多10次", Text("UICam/ErrorPanel"));
-            Assert.False(EngineHost.FindPath("Wash/Second").activeSelf);
+            mScene.Run("tap " + CrewScene.WashAt + "/mTopBase/SillItem1/XilianButton", "frames 1");
+            Assert.Equal("每日最多10次", Text(CrewScene.C + "/ErrorPanel"));
+            Assert.False(EngineHost.FindPath(CrewScene.WashAt + "/Second").activeSelf);
         }
 
         [Fact]
@@ -240,22 +236,22 @@ namespace Tests
             // the roster is in before the screen opens: its cards are made then and are awake for the taps
             mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2)));
             mScene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
-            mScene.Run("frames 3", "tap MainUI/OldBtn", "frames 2");
+            mScene.Run("frames 3", "tap " + CrewScene.OldBtn, "frames 2");
 
             // a team member dragged less than 20 up stays
-            mScene.Run("drag Old/Cur/Slot0 0 10", "frames 3");
+            mScene.Run("drag \"" + CrewScene.OldAt + "/Cur/Slot0\" 0 10", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
             // a card dropped on its own list is no move
-            mScene.Run("drag Old/List/201970001 Old/List", "frames 3");
+            mScene.Run("drag \"" + CrewScene.OldAt + "/Center/MemberList/201970001\" \"" + CrewScene.OldAt + "/Center/MemberList\"", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "TCM_MEMBER_SELECT"));
 
             // the member in the detail is consumed: the detail closes, the card goes; a recruit's card comes
-            mScene.Run("tap Old/List/201970001", "server depot TSM_MEMBER_DEL {\"Id\":[\"m2\"]}");
-            mScene.WaitFor(() => !EngineHost.FindPath("Old/Detail").activeSelf);
-            Assert.Null(Script<MemberDetail>("Old/Detail").m_Data);
+            mScene.Run("tap " + CrewScene.OldAt + "/Center/MemberList/201970001", "server depot TSM_MEMBER_DEL {\"Id\":[\"m2\"]}");
+            mScene.WaitFor(() => !EngineHost.FindPath(CrewScene.OldAt + "/Center/MemberDetail").activeSelf);
+            Assert.Null(Script<MemberDetail>(CrewScene.OldAt + "/Center/MemberDetail").m_Data);
             mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "]}");
-            mScene.WaitFor(() => EngineHost.FindPath("Old/List").GetComponent<MemberContainer>().GetData("n1") != null);
-            Assert.Null(EngineHost.FindPath("Old/List").GetComponent<MemberContainer>().GetData("m2"));
+            mScene.WaitFor(() => EngineHost.FindPath(CrewScene.OldAt + "/Center/MemberList").GetComponent<MemberContainer>().GetData("n1") != null);
+            Assert.Null(EngineHost.FindPath(CrewScene.OldAt + "/Center/MemberList").GetComponent<MemberContainer>().GetData("m2"));
         }
     }
 }
