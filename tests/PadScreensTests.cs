@@ -627,20 +627,20 @@ namespace Tests
         public void TheRecruitResultGoesBackToTheRecruitScreenWithThePad()
         {
             mPad = PadScreens.Enter(new[] { "add MainUI/CrewBtn TankUnity.OpenMemberMainUI" }, CrewScene.MainUI(), CrewScene.Recruit());
-            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true)), "frames 3", "tap MainUI/CrewBtn", "tap Crew/mCenter/Add",
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true)), "frames 3", "tap MainUI/CrewBtn", "tap " + CrewScene.Main + "/Add",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":1,\"MaxCount\":5}");
-            mPad.Scene.Expect("Recruit/mCenter/ZhaoMu1/mFreeCountGroup/Label", "4/5");
-            mPad.Run("tap Recruit/mCenter/ZhaoMu1/Buy");
+            mPad.Scene.Expect(CrewScene.ZhaoMu(1) + "/mFreeCountGroup/Label", "4/5");
+            mPad.Run("tap " + CrewScene.ZhaoMu(1) + "/Buy");
             mPad.Scene.WaitFor(() => Got("TCM_MEMBER_RECRUIT {\"Free\":true,\"RecruitType\":0}"));
             mPad.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "]}", "server depot TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":0,\"Id\":[\"n1\"]}");
             // the result takes the pad on its Back; X is no key of the result's, A goes back to the recruit screen
             mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.MemberResultPanel2);
-            Assert.True(Pad.Focused("Result/mCenterNoBestOne/Back"));
+            Assert.True(Pad.Focused(CrewScene.ResultAt + "/mCenterNoBestOne/Back"));
             mPad.Keys(Pad.X);
-            Assert.True(PadScreens.Shown("Result/mCenterNoBestOne"));
+            Assert.True(PadScreens.Shown(CrewScene.ResultAt + "/mCenterNoBestOne"));
             mPad.Keys(Pad.A);
-            Assert.False(PadScreens.Shown("Result/mCenterNoBestOne"));
-            Assert.True(PadScreens.Shown("Recruit/mCenter"));
+            Assert.False(PadScreens.Shown(CrewScene.ResultAt + "/mCenterNoBestOne"));
+            Assert.True(PadScreens.Shown(CrewScene.RecruitAt));
             Assert.IsNotType<JoyStick.Function.MemberResultPanel2>(Pad.Top);
         }
 

@@ -295,7 +295,9 @@ namespace Tests
         public static string[] Scene()
         {
             const string Controller = "add " + PadDepot.C + "/BuyPanel\" TankUnity.BuyPanelController";
-            List<string> s = PadBag.Lines(ShopTests.BuyScene.Replace(Controller, "add " + PadDepot.C + "/BuyPanel\" JoyStick.Depot.BuyGold\n" + Controller)).ToList();
+            List<string> s = new List<string> { "add " + PadDepot.C + "/BuyRoot\" TankUnity.BuyPanelTotalController",
+                "link " + PadDepot.C + "/BuyRoot\" TankUnity.BuyPanelTotalController mBuyPanel " + PadDepot.C + "/BuyPanel\"", "hide " + PadDepot.C + "/BuyPanel\"" };
+            s.AddRange(PadBag.Lines(ShopTests.BuyScene.Replace(Controller, "add " + PadDepot.C + "/BuyPanel\" JoyStick.Depot.BuyGold\n" + Controller)));
             foreach (string list in new[] { "ItemPanel", "ItemPanel1" })
             {
                 s.AddRange(new[] { "UIPanel", "UIDraggablePanel" }.Select(t => "add " + PadDepot.C + "/BuyPanel/" + list + "\" " + t));
