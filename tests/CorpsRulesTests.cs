@@ -21,20 +21,11 @@ namespace Tests
             mDepot.Dispose();
         }
 
-        private void Button(string path, int type)
-        {
-            mDepot.Run("add " + path + " TankUnity.OnClickTeamButton\nset " + path + " TankUnity.OnClickTeamButton mType " + type);
-        }
-
         [Fact]
         public void SquadMenuRefusesWhatThePlayerMayNotDo()
         {
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
-            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed", 7);
-            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Chat", 5);
-            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Team", 6);
-            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit", 14);
             // nobody chosen yet
             mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed");
             Assert.Contains("请选择将要查看的玩家", mDepot.Tips);
@@ -54,7 +45,6 @@ namespace Tests
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves(CorpsDepot.WOLVES.Replace("\"name\":\"Tom\",\"corps_level\":1", "\"name\":\"Tom\",\"corps_level\":2")
                 .Replace("\"name\":\"Ann\",\"corps_level\":2", "\"name\":\"Ann\",\"corps_level\":1"));
-            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit", 14);
             mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/Quit");
             Assert.True(SurePanelController.sSurePanelOpen);
             Assert.Equal("退出战队将无法参加战队排行活动,你确定要退出战队吗？", mDepot.Text("UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel/mContent"));
@@ -145,17 +135,16 @@ namespace Tests
         public void PlayerDetailsGoToTheDialogOnlyWhenTheSquadAskedForThem()
         {
             mDepot = new CorpsDepot();
+            const string league = CorpsDepot.LEAGUE + "/RealPanel/SeniorPlayersPanel/RoleInfoPanel", card = league + "/MingChengObject/MingChengLable", dialog = "UI Root (2D)/Camera/RoleInfoDialog";
+            mDepot.Run(string.Join("\n", Lobby.Scene()) + "\n" + CorpsDepot.MY_LEAGUE);
             mDepot.SquadOfWolves();
-            mDepot.Run("prefab ui/FightTeam/RoleInfoDialog TankUnity.OnSocialRoleInfoDetail\nadd League/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\n"
-                + "add League TankUnity.LeagueRefresh");
-            Button("UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed", 7);
             mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed");
-            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"43\",\"szName\":\"Ann\",\"unLevel\":2}", () => mDepot.Active("RoleInfoDialog"));
-            Assert.NotEqual("Ann", mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable"));
-            // details nobody in the squad asked for go to the other screens
-            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}",
-                () => mDepot.Text("League/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
-            Assert.NotEqual("Bea", mDepot.Text("RoleInfoDialog/MingChengObject/MingChengLable"));
+            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"43\",\"szName\":\"Ann\",\"unLevel\":2}", () => mDepot.Active(dialog));
+            // the squad closed, the league opened: details nobody in the squad asked for go to the other screens
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/CenterAnchor/All/CloseButton\ntap " + Lobby.P + "/TopRightAnchor/RightOffset/TeamLeagueBtn");
+            Assert.False(mDepot.Active(league));
+            mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}", () => mDepot.Active(league) && mDepot.Text(card) == "Bea");
+            Assert.NotEqual("Bea", mDepot.Text(dialog + "/MingChengObject/MingChengLable"));
         }
 
         [Fact]
@@ -182,36 +171,35 @@ namespace Tests
         public void AnInvitationToATeamIsAskedAndAccepted()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run("add Tip TankUnity.TipSurePanelController");
-            mDepot.Run("hide Tip/mTipPanel");
-            Button("Tip/mTipPanel/Yes", 18);
-            mDepot.Server("TSM_CORPS_INVITE_FRIEND {\"CaptainID\":77,\"CaptainName\":\"Max\",\"CorpsName\":\"Bears\"}", () => mDepot.Active("Tip/mTipPanel"));
-            Assert.Equal("Max邀请你加入Bears", mDepot.Text("Tip/mTipPanel/Des"));
-            mDepot.Run("tap Tip/mTipPanel/Yes");
+            const string tip = "UI Root (2D)/Camera/TeamInviteTip/mTipPanel";
+            mDepot.Run(CorpsDepot.TEAM_SCREEN);
+            mDepot.Server("TSM_CORPS_INVITE_FRIEND {\"CaptainID\":77,\"CaptainName\":\"Max\",\"CorpsName\":\"Bears\"}", () => mDepot.Active(tip));
+            Assert.Equal("Max邀请你加入Bears", mDepot.Text(tip + "/Des"));
+            mDepot.Run("tap " + tip + "/Yes");
             mDepot.Got("67:7 PROTO_CORPS.TCM_CORPS_ACCEPT_INVITE {\"whoID\":77}");
-            Assert.False(mDepot.Active("Tip/mTipPanel"));
+            Assert.False(mDepot.Active(tip));
         }
 
         [Fact]
         public void SearchPagesTypesAndJoinByRank()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run("prefab ui/FightTeam/SearchItem TankUnity.SearchItem\nadd Search TankUnity.SearchUI\n"
-                + "add Search/CanJoin TankUnity.OnActiveFactionTable\nset Search/CanJoin TankUnity.OnActiveFactionTable m_index 1");
+            mDepot.Run(CorpsDepot.TEAM_SCREEN + "\ntap Main/1_Fun9_zhandui\ntap TeamMain/SearchButton");
             mDepot.Server(CorpsDepot.CONFIG, () => FightTeamManager.Corps_Update_Config_Obj != null);
+            mDepot.Got("67:10 PROTO_CORPS.TCM_CORPS_COMMOND_CORPS_LIST {\"page\":1");
             mDepot.Server("TSM_CORPS_COMMOND_CORPS_LIST {\"page\":1,\"corps\":[{\"id\":\"c2\",\"name\":\"Bears\",\"rank\":2,\"type\":0},{\"id\":\"c5\",\"name\":\"Elks\",\"rank\":5,\"type\":1}]}",
-                () => mDepot.Active("Search/Grid/SearchItem1"));
+                () => mDepot.Active("TeamSerach/Grid/SearchItem1"));
             // the join button beside a rank joins the team of that rank
-            mDepot.Run("add Search/Grid/SearchItem1/JoinButton TankUnity.DepotFactionButton\ntap Search/Grid/SearchItem1/JoinButton");
+            mDepot.Run("tap TeamSerach/Grid/SearchItem1/JoinButton");
             mDepot.Got("67:11 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPLY {\"id\":\"c5\"}");
             // no page before the first; the other tab asks for the teams one can join
-            mDepot.Run("add Search/LastPageButton TankUnity.DepotFactionButton\ntap Search/LastPageButton\ntap Search/CanJoin\nframes 5");
+            mDepot.Run("tap TeamSerach/LastPageButton\ntap TeamSerach/CanJoin\nframes 5");
             mDepot.Got("67:17 PROTO_CORPS.TCM_CORPS_COMMOND_CORPS_LIST_CANJOIN {\"page\":1}");
-            Assert.False(mDepot.Scene.Received("depot", "67:10"));
+            Assert.Equal(1, mDepot.Scene.Count("depot", "67:10"));
             mDepot.Server("TSM_CORPS_COMMOND_CORPS_LIST_CANJOIN {\"page\":1,\"corps\":[{\"id\":\"c9\",\"name\":\"Yaks\",\"rank\":9}]}",
-                () => mDepot.Text("Search/Grid/SearchItem0/FactionName") == "Yaks");
-            Assert.Equal("", mDepot.Text("Search/Grid/SearchItem0/FactionRankings"));
-            Assert.False(mDepot.Active("Search/Grid/SearchItem1"));
+                () => mDepot.Text("TeamSerach/Grid/SearchItem0/FactionName") == "Yaks");
+            Assert.Equal("", mDepot.Text("TeamSerach/Grid/SearchItem0/FactionRankings"));
+            Assert.False(mDepot.Active("TeamSerach/Grid/SearchItem1"));
         }
 
         [Fact]
@@ -219,10 +207,8 @@ namespace Tests
         {
             mDepot = new CorpsDepot();
             mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
-            mDepot.Run("add Create/Input/Name UILabel\nadd Create TankUnity.TeamCreatePanelController\nadd Create/Input UIInput\n"
-                + "link Create/Input UIInput label Create/Input/Name");
-            Button("Create/Ok", 2);
-            mDepot.Run("tap Create/Ok\ntype Create/Input 操你\ntap Create/Ok\nframes 5");
+            const string create = "UI Root (2D)/Camera/SocialPanel/mCreatePanel";
+            mDepot.Run(CorpsDepot.SQUAD_SCREEN + "\n" + CorpsDepot.OPEN + "\ntap UI Root (2D)/Camera/SocialPanel/mNotTeamPanel/CreateButton\ntap " + create + "/OkButton\ntype \"" + create + "/Input\" 操你\ntap " + create + "/OkButton\nframes 5");
             Assert.Contains("战队名称包含非法字符!", mDepot.Tips);
             Assert.False(mDepot.Scene.Received("depot", "67:0"));
         }
@@ -232,7 +218,7 @@ namespace Tests
         {
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
-            mDepot.Run("prefab ui/FightTeam/TeamSetting FightTeamSetting");
+            mDepot.Run(CorpsDepot.TEAM_SCREEN);
             FightTeamSceneManager.OpenScene(FightTeamSceneType.TeamSetting);
             // the arrows stop at the ends
             mDepot.Run("tap TeamSetting/LeftButton\ntap TeamSetting/Confirm");
@@ -248,9 +234,11 @@ namespace Tests
         public void LeagueTeamRewardFollowsLastWeeksPlaceAndBattles()
         {
             mDepot = new CorpsDepot();
-            mDepot.SquadOfWolves();
             string p = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/";
-            mDepot.Run("add \"" + CorpsDepot.LEAGUE + "\" TankUnity.LeagueUIPanel\n" + string.Join("\n", CorpsDepot.LeagueTeamPage()) + "\nframes 2");
+            mDepot.Run(string.Join("\n", Lobby.Scene()) + "\n" + CorpsDepot.MY_LEAGUE + "\n" + string.Join("\n", CorpsDepot.LeagueTeamPage()));
+            mDepot.SquadOfWolves();
+            // the squad closed, the league opened
+            mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/CenterAnchor/All/CloseButton\ntap " + Lobby.P + "/TopRightAnchor/RightOffset/TeamLeagueBtn\nframes 2");
             mDepot.Server("TSM_CORPS_UPDATE_LEAGUE_CONFIG {\"number_limit\":100,\"corps_rank_limit\":10}", () => DepotMessage.LeagueCorpsRankLimit == 10);
             mDepot.Server("TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":1}]}", () => LeagueTeamUI.RankInfoCount == 1);
             // placed below the rewarded places
@@ -301,23 +289,18 @@ namespace Tests
             mDepot = new CorpsDepot();
             // a non-leader may ready only with a tank within one level below the leader's
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":32004}]}", () => TankNetDataHolder.sTanks.Count == 1);
-            string scene = "add MainCamera Camera\nset MainCamera Camera tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/FriendTip TankUnity.TeamTip\nadd Team TankUnity.TeamUIPanel\n"
-                + "link Team TankUnity.TeamUIPanel m_FriendTip Team/FriendTip\nadd Team/Ready TankUnity.OnClickStartOrReady\nset Team/Ready TankUnity.OnClickStartOrReady m_Index 1";
-            for (int i = 0; i < 7; i++)
-            {
-                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember";
-            }
-            scene += "\nlink Team TankUnity.TeamUIPanel m_Members Team/Slot0 Team/Slot1 Team/Slot2 Team/Slot3 Team/Slot4 Team/Slot5 Team/Slot6";
-            mDepot.Run(scene);
+            mDepot.Run(string.Join("\n", Lobby.Scene().Concat(PadScreens.TeamLobby())));
+            // in a team: the room comes while it is hidden, the main screen's view-team button shows it
             mDepot.Server("PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"9\",\"Captain\":1,\"Ready\":1,\"Tank\":12005},"
-                + "{\"Pos\":1,\"PlayerID\":\"42\",\"Ready\":0,\"Tank\":32004}]}", () => mDepot.Tips.Contains("您当前选择的坦克等级高于队长的坦克，请重新选择。"));
-            mDepot.Run("tap Team/Ready\nframes 5");
+                + "{\"Pos\":1,\"PlayerID\":\"42\",\"Ready\":0,\"Tank\":32004}]}", () => TeamUIPanel.s_TeamMemberCount == 2);
+            mDepot.Run("tap \"" + Lobby.P + "/BottomAnchor/ButtomOffset/ViewTeam\"");
+            mDepot.WaitFor(() => mDepot.Tips.Contains("您当前选择的坦克等级高于队长的坦克，请重新选择。"));
+            mDepot.Run("tap \"" + PadScreens.Room + "/Team/StartPre\"\nframes 5");
             Assert.Contains("当前选择的坦克等级高于队长的坦克，请重新选择.", mDepot.Tips);
             Assert.False(mDepot.Scene.Received("depot", "64:6"));
 
             // a name to look up must be given; an unknown one is said so
-            mDepot.Run("add Ranking TankUnity.RankingPanel\nadd Ranking/Find TankUnity.OnClickSendAccept\nadd Ranking/Find/Input UIInput\n"
-                + "link Ranking/Find TankUnity.OnClickSendAccept m_Input Ranking/Find/Input\ntap Ranking/Find\nframes 5");
+            mDepot.Run(string.Join("\n", Scenes.Lines("ranking")) + "\ntap Ranking/Find\nframes 5");
             Assert.False(mDepot.Scene.Received("depot", "47:2"));
             mDepot.Server("TSM_RANK_ERR", () => mDepot.Tips.Contains("没有找到该玩家的排名"));
         }

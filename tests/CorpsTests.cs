@@ -29,53 +29,12 @@ namespace Tests
             }
         }
 
-        /// <summary>The squad screen (README's lines): the social screen SocialPanel, hidden, its opener OnClickSocial on the function bar's Fun1 (OPEN), its squad page TeamPanel.</summary>
-        public const string SQUAD_SCREEN = @"add Main TankUnity.UpdateUIInfo
-hide ""UI Root (2D)/Camera/SocialPanel""
-add ""UI Root (2D)/Camera/SocialUI"" TankUnity.SocialUIPanel
-add ""UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun1"" TankUnity.OnClickSocial
-add ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController
-link ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController mTeamPanel ""UI Root (2D)/Camera/SocialPanel/TeamPanel""
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/TeamName"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Name"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Number"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Score"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Info/Rank"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel"" UITable
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel"" TankUnity.TeamPanelController
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Self"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Info"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/ChatSprite"" UISprite
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Other"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/Info1"" UILabel
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/ChatSprite1"" UISprite
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate/HiddenSprite"" UISprite
-hide ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat/mTemplate""
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat"" TankUnity.SocialChatController
-link ""UI Root (2D)/Camera/SocialPanel/TeamPanel"" TankUnity.TeamPanelController mChatPanelController ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Chat""
-prefab ui/Social/friendItem TankUnity.SocialFriendItem
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu"" TankUnity.MenuController
-set ""UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu"" TankUnity.MenuController mType 1
-link ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController mSurePanel ""UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel""
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/mSurePanel"" TankUnity.SurePanelController";
+        /// <summary>The squad screen: the social screen SocialPanel of example/scenes/social.txt, hidden, its opener OnClickSocial on the function bar's Fun1 (OPEN),
+        /// its squad page TeamPanel with its menus, the batch invite AddPanel and the create panel.</summary>
+        public static readonly string SQUAD_SCREEN = string.Join("\n", Scenes.Lines("social"));
 
         /// <summary>The squad page and the tap that opens the social screen on it.</summary>
         public const string SQUAD = "UI Root (2D)/Camera/SocialPanel/", OPEN = "tap UI Root (2D)/Camera/MainUI/MainUIPanel/BottomRightAnchor/RightObject/FunPopPanel/FunPop/Fun1";
-
-        /// <summary>The squad's batch invite (AddPanelController on SocialPanel/AddPanel) and the menu entry that opens it.</summary>
-        public const string INVITE = @"object ""UI Root (2D)/Camera/SocialPanel/AddPanel""
-hide ""UI Root (2D)/Camera/SocialPanel/AddPanel""
-add ""UI Root (2D)/Camera/SocialPanel/AddPanel/MemberPanel"" UITable
-add ""UI Root (2D)/Camera/SocialPanel/AddPanel/Button"" TankUnity.OnClickTeamButton
-set ""UI Root (2D)/Camera/SocialPanel/AddPanel/Button"" TankUnity.OnClickTeamButton mType 15
-add ""UI Root (2D)/Camera/SocialPanel/AddPanel/CloseButton"" TankUnity.OnClickTeamButton
-set ""UI Root (2D)/Camera/SocialPanel/AddPanel/CloseButton"" TankUnity.OnClickTeamButton mType 16
-add ""UI Root (2D)/Camera/SocialPanel/AddPanel"" TankUnity.AddPanelController
-link ""UI Root (2D)/Camera/SocialPanel"" TankUnity.TeamPanelTotalController mAddPanel ""UI Root (2D)/Camera/SocialPanel/AddPanel""
-add ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Menu/AddMember"" TankUnity.OnClickTeamButton
-set ""UI Root (2D)/Camera/SocialPanel/TeamPanel/Menu/AddMember"" TankUnity.OnClickTeamButton mType 11
-prefab ui/Social/friendItem UICheckbox Checkbox
-set ui/Social/friendItem:Checkbox UICheckbox startsChecked false";
 
         public const string CONFIG = "TSM_CORPS_UPDATE_CONFIG {\"limit_count\":3,\"limit_gold\":1000,\"limit_level\":5,\"limit_number\":20}";
 
@@ -158,14 +117,8 @@ set ui/Social/friendItem:Checkbox UICheckbox startsChecked false";
             return (object)go != null && go.activeInHierarchy;
         }
 
-        /// <summary>The team button and the fight team's screens it opens (README's fight-team lines).</summary>
-        public const string TEAM_SCREEN = @"add Main/1_Fun9_zhandui TankUnity.DepotFactionButton
-prefab ui/FightTeam/TeamInformation FightTeamInformation
-hide ui/FightTeam/MemberInfoItem:Captain
-hide ui/FightTeam/MemberInfoItem:ViceCaptain
-prefab ui/FightTeam/FightTeamMessageBox FightTeamMessageBox
-prefab ui/FightTeam/RequestJoinTeam FightTeamRequestJoin
-prefab ui/FightTeam/TeamSetting FightTeamSetting";
+        /// <summary>The team button and the fight team's screens it opens, the search and the team invitation's tip (example/scenes/fightteam.txt).</summary>
+        public static readonly string TEAM_SCREEN = string.Join("\n", Scenes.Lines("fightteam"));
 
         /// <summary>The team's information screen, opened by the team button, with TEAM (TSM_CORPS_UPDATE_ALL) on it.</summary>
         public void TeamScreen(string team)
@@ -177,58 +130,19 @@ prefab ui/FightTeam/TeamSetting FightTeamSetting";
 
         public const string LEAGUE = "UI Root (2D)/Camera/TeamWarPanel", LEAGUE_TEAM = LEAGUE + "/RealPanel/LeagueTeam";
 
-        /// <summary>My league (README's lines): LeagueUIPanel on LEAGUE, its content RealPanel saved hidden with its close LeagueOnCloseBtn,
-        /// MyLeagueUIPanel on RealPanel/MyLeague with the current and next rewards' buttons, the item detail DetailPanel (its close DetailCloseBtn) and the rewards'
-        /// panel AwardPanel beside it (two slots), both hidden.</summary>
-        public const string MY_LEAGUE = @"add ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel
-link ""UI Root (2D)/Camera/TeamWarPanel"" TankUnity.LeagueUIPanel m_RealPanel ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
-hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel""
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/Close"" TankUnity.LeagueOnCloseBtn
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn"" TankUnity.OnClickLeagueBtn
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/XiaYiJiLianSaiPanel/XiaYiJi/DaoJu"" TankUnity.OnClickLeagueBtn
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/DetailPanel/DetailCloseBtn"" TankUnity.OnClickLeagueBtn
-hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/DetailPanel""
-hide ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel""
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps0/PropsBtn"" LeagueGiftID
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps0/PropsBtn"" TankUnity.OnClickLeagueBtn
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps1/PropsBtn"" LeagueGiftID
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/AwardPanel/AwardProps1/PropsBtn"" TankUnity.OnClickLeagueBtn
-add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUIPanel";
+        /// <summary>The league (example/scenes/league.txt): LeagueUIPanel on LEAGUE, its content RealPanel saved hidden (the main screen's TeamLeagueBtn opens it) with its
+        /// close LeagueOnCloseBtn and tabs, my league MyLeagueUIPanel on RealPanel/MyLeague with the current and next rewards' buttons, the item detail DetailPanel
+        /// (its close DetailCloseBtn) and the rewards' panel AwardPanel beside it (two slots), both hidden, the top players LeagueRefresh.</summary>
+        public static readonly string MY_LEAGUE = string.Join("\n", Scenes.Lines("league"));
 
         /// <summary>
-        /// The league's team page LeagueTeamUI on LEAGUE_TEAM (the league's LeagueUIPanel links it): under
-        /// TeamPanel last week's panels, this season's NormalPanel with the reward tiers JiangLi (rows
-        /// ui/ZhanBao/LeagueTeamJiangLi), the ranking RankingPanel (rows UIGril/0..49), my team's
-        /// MyRankingPanel (MyTeamItem1001..1005), NoTeamPanel and the buttons, hidden as the scene keeps them; a team's detail
-        /// TeamMemberInfoPanel (rows ui/ZhanBao/TeamMemberItem in TeamRankingPanel/UIGrid, UpdateBtn, Close).
+        /// The league's team page LeagueTeamUI on LEAGUE_TEAM (example/scenes/leagueteam.txt, after the league's lines, whose LeagueUIPanel links it): under
+        /// TeamPanel last week's panels, this season's NormalPanel with the reward tiers JiangLi, the ranking RankingPanel (rows UIGril/0..49), my team's
+        /// MyRankingPanel, NoTeamPanel and the buttons, hidden as the scene keeps them; a team's detail TeamMemberInfoPanel (UpdateBtn, Close).
         /// </summary>
         public static string[] LeagueTeamPage()
         {
-            const string T = "TankUnity.LeagueTeamUI", P = LEAGUE_TEAM + "/TeamPanel/", D = LEAGUE_TEAM + "/TeamMemberInfoPanel";
-            List<string> s = new List<string> { "add \"" + P + "NormalPanel/JiangLi\" TankUnity.LeagueTeamJiangLi", "prefab ui/ZhanBao/LeagueTeamJiangLi TankUnity.LeagueAwardStep",
-                "add \"" + D + "/TeamRankingPanel/UIGrid\" UIGrid",
-                "add \"" + D + "/Close\" TankUnity.OnClickCloseTeamInfoBtn", "add \"" + D + "\" TankUnity.LeagueTeamMemberInfoPanel",
-                "link \"" + D + "\" TankUnity.LeagueTeamMemberInfoPanel m_Grid \"" + D + "/TeamRankingPanel/UIGrid\"", "prefab ui/ZhanBao/TeamMemberItem TankUnity.LeaguePlayerItem" };
-            // the ranking's fifty rows and my team's five, as LeagueTeamRankingPanel finds them
-            s.AddRange(Enumerable.Range(0, 50).Select(i => "add \"" + P + "RankingPanel/UIGril/" + i + "\" TankUnity.LeagueRankItem"));
-            s.AddRange(Enumerable.Range(1, 5).Select(i => "add \"" + P + "MyRankingPanel/MyTeamItem100" + i + "\" TankUnity.LeagueRankItem"));
-            // PATH TYPE FIELD: the page's parts under LeagueTeam and the fields of LeagueTeamUI that hold them
-            string[] parts = { "TeamPanel/NoRankingPanel LeagueTeamNoRankInfo m_NoRankInfo", "TeamPanel/NoAwardPanel LeagueTeamNoAwardInfo m_NoAwardInfo",
-                "TeamPanel/AwardPanel LeagueTeamAwardInfo m_AwardInfo", "TeamPanel/NoJionPanel LeagueTeamNoJionInfo m_NoJionInfo", "TeamPanel/NormalPanel LeagueTeamSimpleInfo m_NormalInfo",
-                "TeamPanel/RankingPanel LeagueTeamRankingPanel m_TopRankingPanel", "TeamPanel/MyRankingPanel LeagueTeamRankingPanel m_MyRankingPanel",
-                "TeamPanel LeagueTeamUIPanel m_TeamPanel", "TeamInfoPanel LeagueTeamInfoPanel m_TeamInfoPanel" };
-            s.AddRange(parts.Select(t => "add \"" + LEAGUE_TEAM + "/" + t.Split(' ')[0] + "\" TankUnity." + t.Split(' ')[1]));
-            s.AddRange(new[] { "link \"" + P + "NormalPanel\" TankUnity.LeagueTeamSimpleInfo mJiangLi \"" + P + "NormalPanel/JiangLi\"",
-                "set \"" + P + "MyRankingPanel\" TankUnity.LeagueTeamRankingPanel m_bIsMyRank true" });
-            s.AddRange(new[] { "TeamPanel/NoRankingPanel", "TeamPanel/NoAwardPanel", "TeamPanel/AwardPanel", "TeamPanel/NoJionPanel", "TeamPanel/NormalPanel",
-                "TeamPanel/MyRankingPanel", "TeamPanel/NoTeamPanel", "TeamPanel/BackBtn", "TeamInfoPanel", "TeamMemberInfoPanel" }.Select(h => "hide \"" + LEAGUE_TEAM + "/" + h + "\""));
-            s.Add("add \"" + LEAGUE_TEAM + "\" " + T);
-            string[] buttons = { "TeamPanel/NoTeamPanel x m_NoTeamPanel", "TeamPanel/AwardPanel/ReceiveAwardsBtn x m_GetAwardBtn", "TeamPanel/NoAwardPanel/TeamInfoBtn x m_GetAwardBtn2",
-                "TeamPanel/NoRankingPanel/DetemineBtn x m_GetAwardBtn3", "TeamPanel/RankingBtn x m_MyRankBtn", "TeamPanel/BackBtn x m_BackToTeamBtn",
-                "TeamMemberInfoPanel x m_TeamMemberInfoPanel", "TeamMemberInfoPanel/UpdateBtn x m_UpdateBtn" };
-            s.AddRange(parts.Concat(buttons).Select(t => "link \"" + LEAGUE_TEAM + "\" " + T + " " + t.Split(' ')[2] + " \"" + LEAGUE_TEAM + "/" + t.Split(' ')[0] + "\""));
-            s.Add("link \"" + LEAGUE + "\" TankUnity.LeagueUIPanel m_LeagueTeamUI \"" + LEAGUE_TEAM + "\"");
-            return s.ToArray();
+            return Scenes.Lines("leagueteam");
         }
 
         /// <summary>The squad screen with Wolves (or TEAM) on it, opened.</summary>
@@ -292,7 +206,6 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
         {
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
-            mDepot.Run(CorpsDepot.INVITE);
             mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"8\",\"szName\":\"Eve\",\"bOnline\":true},{\"szID\":\"9\",\"szName\":\"Max\",\"bOnline\":true},"
                 + "{\"szID\":\"10\",\"szName\":\"Cat\"}]}", () => TankNetDataHolder.sFriendsList.Count == 3);
             mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/Menu/AddMember");
@@ -332,9 +245,7 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
         public void SearchTeamsPageJoinAndCreate()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run("add Main/1_Fun9_zhandui TankUnity.DepotFactionButton\nprefab ui/FightTeam/TeamSerach TankUnity.SearchUI\n"
-                + "prefab ui/FightTeam/SearchItem TankUnity.SearchItem\ntap Main/1_Fun9_zhandui\nadd TeamMain/SearchButton TankUnity.DepotFactionButton\n"
-                + "tap TeamMain/SearchButton");
+            mDepot.Run(CorpsDepot.TEAM_SCREEN + "\ntap Main/1_Fun9_zhandui\ntap TeamMain/SearchButton");
             mDepot.Server(CorpsDepot.CONFIG, () => FightTeamManager.Corps_Update_Config_Obj != null);
             mDepot.Got("67:10 PROTO_CORPS.TCM_CORPS_COMMOND_CORPS_LIST {\"page\":1");
             mDepot.Server("TSM_CORPS_COMMOND_CORPS_LIST {\"page\":1,\"corps\":[{\"id\":\"c2\",\"name\":\"Bears\",\"rank\":2,\"type\":1,\"count\":8},"
@@ -343,14 +254,12 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
             // a team that takes no one has no join button
             Assert.False(mDepot.Active("TeamSerach/Grid/SearchItem1/JoinButton"));
 
-            mDepot.Run("add TeamSerach/NextPageButton TankUnity.DepotFactionButton\ntap TeamSerach/NextPageButton\ntap TeamSerach/Grid/SearchItem0/JoinButton");
+            mDepot.Run("tap TeamSerach/NextPageButton\ntap TeamSerach/Grid/SearchItem0/JoinButton");
             mDepot.Got("TCM_CORPS_COMMOND_CORPS_LIST {\"page\":2");
             mDepot.Got("67:11 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPLY {\"id\":\"c2\"}");
 
-            mDepot.Run("add UI Root (2D)/Camera/SocialPanel/mNotTeamPanel/Conditions UILabel\nadd UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input/Name UILabel\nadd UI Root (2D)/Camera/SocialPanel TankUnity.TeamPanelTotalController\n"
-                + "add UI Root (2D)/Camera/SocialPanel/mCreatePanel TankUnity.TeamCreatePanelController\nadd UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input UIInput\n"
-                + "link UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input UIInput label UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input/Name\nadd UI Root (2D)/Camera/SocialPanel/mCreatePanel/OkButton TankUnity.OnClickTeamButton\n"
-                + "set UI Root (2D)/Camera/SocialPanel/mCreatePanel/OkButton TankUnity.OnClickTeamButton mType 2\ntype \"UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input\" Lions\ntap UI Root (2D)/Camera/SocialPanel/mCreatePanel/OkButton");
+            // the social screen without a squad: its create button opens the create panel
+            mDepot.Run(CorpsDepot.SQUAD_SCREEN + "\n" + CorpsDepot.OPEN + "\ntap UI Root (2D)/Camera/SocialPanel/mNotTeamPanel/CreateButton\ntype \"UI Root (2D)/Camera/SocialPanel/mCreatePanel/Input\" Lions\ntap UI Root (2D)/Camera/SocialPanel/mCreatePanel/OkButton");
             mDepot.Got("67:0 PROTO_CORPS.TCM_CORPS_COMMOND_CREATE {\"name\":\"Lions\"}");
         }
 
@@ -359,13 +268,6 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
         {
             mDepot = new CorpsDepot();
             mDepot.SquadOfWolves();
-            mDepot.Run("prefab ui/FightTeam/RoleInfoDialog TankUnity.OnSocialRoleInfoDetail");
-            foreach (string button in new[] { "Detailed 7", "Firend 4", "Chat 5", "Qingli 13", "ChangeCamp 12" })
-            {
-                string[] b = button.Split(' ');
-                mDepot.Run("add UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/" + b[0] + " TankUnity.OnClickTeamButton\nset UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/" + b[0]
-                    + " TankUnity.OnClickTeamButton mType " + b[1]);
-            }
             mDepot.Run("tap UI Root (2D)/Camera/SocialPanel/TeamPanel/MemberPanel/Item2\ntap UI Root (2D)/Camera/SocialPanel/TeamPanel/ListMenu/Detailed");
             mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"43\"}");
             mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"43\",\"szName\":\"Ann\",\"unLevel\":2}", () => mDepot.Active("RoleInfoDialog"));
@@ -422,50 +324,39 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
         public void TeamLobbyForGroupMatchmaking()
         {
             mDepot = new CorpsDepot();
-            string scene = "add MainCamera Camera\nset MainCamera Camera tag MainCamera\nadd Main TankUnity.MainUI\nadd Team/QuitTip TankUnity.TeamTip\n"
-                + "add Team/FriendTip TankUnity.TeamTip\nadd Team TankUnity.TeamUIPanel\nlink Team TankUnity.TeamUIPanel m_QuitTip Team/QuitTip\n"
-                + "link Team TankUnity.TeamUIPanel m_FriendTip Team/FriendTip\nprefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem\n"
-                + "add Main/TeamButton TankUnity.OnClickCreateTeam\nadd Team/m_StartButton TankUnity.OnClickStartOrReady";
-            for (int i = 0; i < 7; i++)
-            {
-                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember";
-            }
-            scene += "\nlink Team TankUnity.TeamUIPanel m_Members Team/Slot0 Team/Slot1 Team/Slot2 Team/Slot3 Team/Slot4 Team/Slot5 Team/Slot6";
+            const string L = PadScreens.Lobby, S = PadScreens.Room + "/SubPanel/", T = PadScreens.Room + "/Team/", F = PadScreens.Room + "/FriendPanel/";
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005}]}", () => TankNetDataHolder.sTanks.Count == 1);
             mDepot.Server("TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", () => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 1);
             mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"50\",\"szName\":\"Eve\",\"uLevel\":2,\"bOnline\":true}]}", () => TankNetDataHolder.sFriendsList.Count == 1);
-            mDepot.Run(scene + "\nframes 2\ntap Main/TeamButton");
+            mDepot.Run(string.Join("\n", Lobby.Scene().Concat(PadScreens.TeamLobby())) + "\nframes 2\ntap \"" + Lobby.M + "/TeamButton\"");
             mDepot.Got("64:1 PROTO_CUSTOMTEAM.TCM_CREATE_CUSTOMTEAM {\"maxNum\":7,\"mode\":0,\"Tank\":\"t1\"}");
             mDepot.Server("PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"42\",\"PlayerName\":\"Tom\",\"Captain\":1,\"Ready\":1,\"Tank\":12005}]}",
                 () => TeamUIPanel.s_isTeamLeader);
-            Assert.Equal("Tom", mDepot.Text("Team/Slot0/m_PlayerName"));
+            Assert.Equal("Tom", mDepot.Text(S + "Slot0/m_PlayerName"));
 
             // invite a friend from an empty slot
-            mDepot.Run("tap Team/Slot1\nadd Team/m_FriendPanel/FriendTab UICheckbox\nlink Team/m_FriendPanel/FriendTab UICheckbox eventReceiver Team\n"
-                + "set Team/m_FriendPanel/FriendTab UICheckbox functionName InitFriend\nframes 1\ntap Team/m_FriendPanel/FriendTab\n"
-                + "tap Team/m_SubFriendPanel/10015/m_Selected\nadd Team/m_FriendPanel/Send TankUnity.OnClickSendAskFriend\ntap Team/m_FriendPanel/Send");
+            mDepot.Run("tap \"" + S + "Slot1\"\nframes 1\ntap \"" + F + "FriendPanel/10015/m_Selected\"\ntap \"" + F + "AskButton\"");
             mDepot.Got("64:2 PROTO_CUSTOMTEAM.TCM_INVITE_FRIEND {\"friendID\":[\"50\"]}");
 
             // the leader starts only when everyone is ready
             mDepot.Server("TSM_ADD_MENBER {\"Menber\":{\"Pos\":1,\"PlayerID\":\"50\",\"PlayerName\":\"Eve\",\"Ready\":0,\"Tank\":12005}}",
                 () => TeamUIPanel.s_TeamMemberCount == 2);
-            mDepot.Run("tap Team/m_StartButton");
+            mDepot.Run("tap \"" + T + "StartGame\"");
             Assert.Equal("无法开始匹配,玩家[ff0000]Eve[-]还没有准备就绪", mDepot.Text("UI Root (2D)/Camera/ErrorPanel/Label"));
-            mDepot.Server("TSM_UPDATE_MENBER {\"Pos\":1,\"PlayerID\":\"50\",\"Ready\":1,\"Tank\":12005}", () => !mDepot.Active("Team/Slot1/m_Mark"));
-            mDepot.Run("tap Team/m_StartButton");
+            mDepot.Server("TSM_UPDATE_MENBER {\"Pos\":1,\"PlayerID\":\"50\",\"Ready\":1,\"Tank\":12005}", () => !mDepot.Active(S + "Slot1/m_Mark"));
+            mDepot.Run("tap \"" + T + "StartGame\"");
             mDepot.Got("64:12");
 
             // the leader's tap on Eve's slot shows its close button, which asks to kick her
-            mDepot.Run("add Team/Slot1/m_Close TankUnity.OnClickExitOrKick\nadd Team/QuitTip/Yes TankUnity.OnClickRealExitOrKick\ntap Team/Slot1\ntap Team/Slot1/m_Close");
-            Assert.Equal("确定要将该队员踢出队伍吗？", mDepot.Text("Team/QuitTip/m_Tip"));
-            mDepot.Run("tap Team/QuitTip/Yes");
+            mDepot.Run("tap \"" + S + "Slot1\"\ntap \"" + S + "Slot1/Normal/Close\"");
+            Assert.Equal("确定要将该队员踢出队伍吗？", mDepot.Text(L + "/QuitTip/m_Tip"));
+            mDepot.Run("tap \"" + L + "/QuitTip/Yes\"");
             mDepot.Got("64:13 PROTO_CUSTOMTEAM.TCM_EXPEL_MENBER {\"menberID\":\"50\"}");
 
             // an invitation turned down, then the team left
-            mDepot.Server("PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}", () => mDepot.Active("Team/FriendTip"));
-            Assert.Equal("[ffff00]Max[-]邀请你加入他的队伍,是否同意？", mDepot.Text("Team/FriendTip/m_Tip"));
-            mDepot.Run("add Team/FriendTip/No TankUnity.OnClickRejectInvite\ntap Team/FriendTip/No\nadd Team/m_Close TankUnity.OnClickExitOrKick\n"
-                + "tap Team/m_Close\ntap Team/QuitTip/Yes");
+            mDepot.Server("PROTO_CUSTOMTEAM.TSM_INVITE_FRIEND {\"whoID\":77,\"whoName\":\"Max\"}", () => mDepot.Active(L + "/FriendTip"));
+            Assert.Equal("[ffff00]Max[-]邀请你加入他的队伍,是否同意？", mDepot.Text(L + "/FriendTip/m_Tip"));
+            mDepot.Run("tap \"" + L + "/FriendTip/No\"\ntap \"" + T + "ExitGame\"\ntap \"" + L + "/QuitTip/Yes\"");
             mDepot.Got("64:4 PROTO_CUSTOMTEAM.TCM_DECLINE_INVITE {\"whoID\":77}");
             mDepot.Got("64:5");
         }
@@ -474,9 +365,8 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
         public void TeamRoomOpensFromTheMainScreenListsTanksByNationAndClosesItsInvitePanel()
         {
             mDepot = new CorpsDepot();
-            const string M = "UI Root (2D)/Camera/MainUI", R = PadScreens.Room;
-            mDepot.Run("add MainCamera Camera\nset MainCamera Camera tag MainCamera\nadd \"" + M + "\" TankUnity.MainUI\nlink \"" + M + "\" TankUnity.MainUI mBase \"" + M + "/MainUIPanel\"\n"
-                + string.Join("\n", PadScreens.TeamLobby()));
+            const string M = Lobby.M, R = PadScreens.Room;
+            mDepot.Run(string.Join("\n", Lobby.Scene().Concat(PadScreens.TeamLobby())));
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005},{\"Id\":\"t2\",\"StdID\":10003},{\"Id\":\"t3\",\"StdID\":22003}]}", () => TankNetDataHolder.sTanks.Count == 3);
             // back in the depot in a team: the team comes while the room is hidden; the main screen's view-team button shows it
             mDepot.Run("server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}\n" + PadScreens.Members(22003, 12005));
@@ -505,15 +395,7 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
             mDepot = new CorpsDepot();
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005},{\"Id\":\"t2\",\"StdID\":22003},{\"Id\":\"t3\",\"StdID\":32004},{\"Id\":\"t4\",\"StdID\":33002}]}",
                 () => TankNetDataHolder.sTanks.Count == 4);
-            string scene = "prefab ui/Challenge/ChallengeRankItem TankUnity.ChallengeRankItem\nprefab ui/Challenge/ChallengeSelTankItem TankUnity.ChallengeSelTankItem\n"
-                + "prefab ui/Challenge/ChallengePlayerInfoTankItem TankUnity.ChallengePlayerInfoTankItem\n"
-                + "prefab ui/Challenge/ChallengeRankAwardItem TankUnity.ChallengeRankAwardItem\nprefab ui/Challenge/ChallengeRankAwardItem TankUnity.ChallengeAwardItemClick Award1\n"
-                + "add Challenge/AwardDetail TankUnity.ActivityAwardDetail\nhide Challenge/AwardDetail";
-            for (int i = 0; i < 5; i++)
-            {
-                scene += "\nadd Challenge/mSelectedPanel/Slot" + i + " TankUnity.ChallengeHaveSelTankItem";
-            }
-            mDepot.Run(scene + "\nadd Challenge TankUnity.ChallengeUIPanel\nframes 2");
+            mDepot.Run(string.Join("\n", Scenes.Lines("challenge")) + "\nframes 2");
             // three heavy tanks: the third is refused until one is taken out
             mDepot.Run("tap Challenge/mTankGrid/Item1\ntap Challenge/mTankGrid/Item2\ntap Challenge/mTankGrid/Item3");
             Assert.Equal(new uint[] { 22003, 32004 }, ChallengeUIPanel.sSelectTank.Tanks);
@@ -541,12 +423,11 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
         {
             mDepot = new CorpsDepot();
             string tab = CorpsDepot.LEAGUE + "/RealPanel/ButtonObject/LeagueTeam", p = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/", d = CorpsDepot.LEAGUE_TEAM + "/TeamMemberInfoPanel";
-            mDepot.Run("add \"" + tab + "\" TankUnity.OnClickLeagueBtn\nadd \"" + CorpsDepot.LEAGUE + "\" TankUnity.LeagueUIPanel\nlink \"" + CorpsDepot.LEAGUE
-                + "\" TankUnity.LeagueUIPanel m_RealPanel \"" + CorpsDepot.LEAGUE + "/RealPanel\"\n" + string.Join("\n", CorpsDepot.LeagueTeamPage()));
+            mDepot.Run(string.Join("\n", Lobby.Scene()) + "\n" + CorpsDepot.MY_LEAGUE + "\n" + string.Join("\n", CorpsDepot.LeagueTeamPage()));
             mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
             mDepot.Server(CorpsDepot.WOLVES, () => TeamPanelController.sData != null);
-            // the tab asks for the ranking; a row tapped before it came holds no team and asks nothing
-            mDepot.Run("tap \"" + tab + "\"\ntap \"" + p + "RankingPanel/UIGril/1\"");
+            // the league opened, the tab asks for the ranking; a row tapped before it came holds no team and asks nothing
+            mDepot.Run("tap \"" + Lobby.P + "/TopRightAnchor/RightOffset/TeamLeagueBtn\"\ntap \"" + tab + "\"\ntap \"" + p + "RankingPanel/UIGril/1\"");
             mDepot.Got("68:5");
             mDepot.Server("TSM_CORPS_RANKING_INFO:1 {\"corps\":[{\"id\":\"c9\",\"name\":\"Bears\",\"rank\":1},{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2},{\"id\":\"c5\",\"name\":\"Foxes\",\"rank\":3}]}",
                 () => mDepot.Text(p + "RankingPanel/UIGril/0/m_TeamName") == "Bears");
@@ -578,11 +459,8 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
         {
             mDepot = new CorpsDepot();
             mDepot.Server(CorpsDepot.CONFIG, () => TeamPanelTotalController.sConfig != null);
-            mDepot.Run("add UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague/MyLeaguePanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd UI Root (2D)/Camera/TeamWarPanel TankUnity.LeagueUIPanel\n"
-                + "add UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague TankUnity.MyLeagueUIPanel\nprefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn\n"
-                + "add UI Root (2D)/Camera/TeamWarPanel/RealPanel/SeniorPlayersPanel/RoleInfoPanel TankUnity.OnSocialRoleInfoDetail\nadd UI Root (2D)/Camera/TeamWarPanel TankUnity.LeagueRefresh\n"
-                + "add UI Root (2D)/Camera/TeamWarPanel/RealPanel/ButtonObject/SeniorPlayersPanel TankUnity.OnClickLeagueBtn\nframes 2");
-            // my league: the open tab asks for its data; the server's answers fill it
+            mDepot.Run(string.Join("\n", Lobby.Scene()) + "\n" + CorpsDepot.MY_LEAGUE + "\nframes 2\ntap " + Lobby.P + "/TopRightAnchor/RightOffset/TeamLeagueBtn");
+            // my league: the league opened on it asks for its data; the server's answers fill it
             mDepot.Got("68:11");
             mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":14,\"point_floor\":400,\"point_ceil\":600,"
                 + "\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990}]}", () => true);
@@ -596,19 +474,18 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
             mDepot.Run("tap UI Root (2D)/Camera/TeamWarPanel/RealPanel/ButtonObject/SeniorPlayersPanel");
             mDepot.Got("68:15");
             mDepot.Server("TSM_CORPS_RANKING_MEMBER_TOP20 {\"member\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2}]}",
-                () => mDepot.Active("UI Root (2D)/Camera/TeamWarPanel/m_Gril/JiangBeiPanelItem_1"));
-            mDepot.Run("tap UI Root (2D)/Camera/TeamWarPanel/m_Gril/JiangBeiPanelItem_1");
+                () => mDepot.Active("UI Root (2D)/Camera/TeamWarPanel/RealPanel/SeniorPlayersPanel/SeniorPlayersInfoPanel/UIGril/JiangBeiPanelItem_1"));
+            mDepot.Run("tap UI Root (2D)/Camera/TeamWarPanel/RealPanel/SeniorPlayersPanel/SeniorPlayersInfoPanel/UIGril/JiangBeiPanelItem_1");
             mDepot.Got("63:8 PROTO_FRIEND.TCM_FRIEND_DETAIL {\"szID\":\"71\"}");
             mDepot.Server("TSM_FRIEND_DETAIL {\"szID\":\"71\",\"szName\":\"Bea\",\"unLevel\":3}",
-                () => mDepot.Text("UI Root (2D)/Camera/TeamWarPanel/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
+                () => mDepot.Active(CorpsDepot.LEAGUE + "/RealPanel/SeniorPlayersPanel/RoleInfoPanel") && mDepot.Text(CorpsDepot.LEAGUE + "/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable") == "Bea");
         }
 
         [Fact]
         public void PvpRankingAndARankLookedUpByName()
         {
             mDepot = new CorpsDepot();
-            mDepot.Run("prefab ui/RankUI/BattleRankItem TankUnity.BattleRankItem\nprefab ui/RankUI/BattleRankAwardItem TankUnity.BattleRankAwardItem\n"
-                + "add Rank TankUnity.RankUIPanel\nadd Rank/Level TankUnity.BattleLevelNum");
+            mDepot.Run(string.Join("\n", Scenes.Lines("pvpranking")));
             mDepot.Got("73:3");
             mDepot.Server("TSM_RANK_BATTLE_POINT_RESULT {\"rows\":[{\"id\":\"80\",\"name\":\"Gus\",\"index\":1,\"point\":3100},{\"id\":\"81\",\"name\":\"Hal\",\"index\":4,\"point\":1900}]}",
                 () => mDepot.Active("Rank/mRankGrid/Item1"));
@@ -617,9 +494,7 @@ add ""UI Root (2D)/Camera/TeamWarPanel/RealPanel/MyLeague"" TankUnity.MyLeagueUI
                 () => mDepot.Active("Rank/mAwardGrid/Item1"));
             Assert.Equal("[C1C1C1]第4-10名[-]", mDepot.Text("Rank/mAwardGrid/Item1/Rank"));
 
-            mDepot.Run("add Ranking/Tab1 UILabel\nadd Ranking/Tab2 UILabel\nadd Ranking TankUnity.RankingPanel\nadd Ranking/Find TankUnity.OnClickSendAccept\n"
-                + "add Ranking/Find/Input UIInput\nlink Ranking/Find TankUnity.OnClickSendAccept m_Input Ranking/Find/Input\n"
-                + "tap Ranking/Tab2\ntype Ranking/Find/Input Hal\ntap Ranking/Find");
+            mDepot.Run(string.Join("\n", Scenes.Lines("ranking")) + "\ntap Ranking/Tab2\ntype Ranking/Find/Input Hal\ntap Ranking/Find");
             mDepot.Got("47:2 PROTO_RANKING.TCM_RANK_ASK_OTHER {\"Name\":\"Hal\",\"RankingType\":1}");
             mDepot.Server("TSM_RANK_RESULT {\"Name\":\"Hal\",\"Index\":4,\"Value\":1900}", () => mDepot.Text("Ranking/mResult") == "Hal 第4名 1900");
         }

@@ -245,68 +245,15 @@ namespace Tests
         public const string Lobby = C + "/TeamUI", Room = Lobby + "/RealPanel";
 
         /// <summary>
-        /// The team lobby (TeamUIPanel on TeamUI, its room RealPanel with the pad panel ZuDuiPanel:
-        /// the seven seats SubPanel/Slot0..6, the mode buttons, leave, chat input, the start, ready
-        /// and cancel-ready buttons (Team/StartGame, StartPre, CancelP: a member's room shows ready),
-        /// the close button OnClickCloseTeam; the room's chat rows ui/TeamUI/TeamChat), the invitation tip FriendTip (InviteTipPanel: Yes, No)
-        /// and the leave tip QuitTip (ExitTipPanel: Yes, No).
+        /// The team lobby of example/scenes/teamlobby.txt (TeamUIPanel on TeamUI, its room RealPanel with the pad panel ZuDuiPanel:
+        /// the seven seats SubPanel/Slot0..6 with their kick buttons, the mode buttons, leave, chat input, the start, ready
+        /// and cancel-ready buttons (Team/StartGame, StartPre, CancelP: a member's room shows ready), the tank list, the invite panel,
+        /// the close button OnClickCloseTeam), the invitation tip FriendTip (InviteTipPanel: Yes, No) and the leave tip QuitTip
+        /// (ExitTipPanel: Yes, No), the main screen's create-team and view-team buttons.
         /// </summary>
         public static string[] TeamLobby()
         {
-            const string T = "TankUnity.TeamUIPanel", R = Room + "/Team/";
-            List<string> s = new List<string>
-            {
-                "add " + Q(Lobby + "/FriendTip") + " TankUnity.TeamTip", "add " + Q(Lobby + "/FriendTip/Yes") + " TankUnity.OnClickAcceptInvite",
-                "add " + Q(Lobby + "/FriendTip/No") + " TankUnity.OnClickRejectInvite", "add " + Q(Lobby + "/QuitTip") + " TankUnity.TeamTip",
-                "add " + Q(Lobby + "/QuitTip/Yes") + " TankUnity.OnClickRealExitOrKick", "add " + Q(Lobby + "/QuitTip/No") + " TankUnity.OnClickCloseExitPanel",
-                "add " + Q(R + "ModePanel/ModeI1") + " TankUnity.OnClickModeTank", "add " + Q(R + "ModePanel/ModeI2") + " TankUnity.OnClickModeTank",
-                "set " + Q(R + "ModePanel/ModeI2") + " TankUnity.OnClickModeTank m_Mode 1", "add " + Q(R + "ExitGame") + " TankUnity.OnClickExitOrKick",
-                "add " + Q(R + "Input") + " UIInput", "add " + Q(Room + "/Close") + " TankUnity.OnClickCloseTeam",
-            };
-            string[] buttons = { "StartGame", "StartPre", "CancelP" };
-            for (int i = 0; i < buttons.Length; i++)
-            {
-                s.Add("add " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady");
-                s.Add("set " + Q(R + buttons[i]) + " TankUnity.OnClickStartOrReady m_Index " + i);
-            }
-            s.AddRange(Enumerable.Range(0, 7).SelectMany(i => new[] { "add " + Q(Room + "/SubPanel/Slot" + i) + " TankUnity.TeamMember",
-                Link(Room + "/SubPanel/Slot" + i, "TankUnity.TeamMember", "m_Close", Room + "/SubPanel/Slot" + i + "/Normal/Close"), "hide " + Q(Room + "/SubPanel/Slot" + i + "/Normal/Close") }));
-            s.Add("prefab ui/TeamUI/TeamChat TankUnity.TeamChat");
-            // the tank list SelectPanel (Team/ChangeTank opens it): the nation tabs, one radio group of check boxes with OnActiveTankTable, the list TankPanel, Back
-            s.AddRange(Switch(R + "ChangeTank", Room + "/Team", Room + "/SelectPanel"));
-            for (int i = 0; i < 3; i++)
-            {
-                string tab = Room + "/SelectPanel/ButtonTable/" + i;
-                s.AddRange(new[] { "add " + Q(tab) + " UICheckbox", Link(tab, "UICheckbox", "radioButtonRoot", Room + "/SelectPanel/ButtonTable"), "set " + Q(tab) + " UICheckbox startsChecked " + (i == 0 ? "true" : "false"),
-                    "add " + Q(tab) + " TankUnity.OnActiveTankTable", "set " + Q(tab) + " TankUnity.OnActiveTankTable m_Index " + i });
-            }
-            s.AddRange(new[] { "add " + Q(Room + "/SelectPanel/Back") + " TankUnity.OnClickChangeTank", "prefab ui/TeamUI/TankSelectItem TankUnity.TankSelectItem" });
-            // the invite panel FriendPanel: its tabs FightTeam and Friend (check boxes sending InitFight, InitFriend to the lobby), the lists, AskButton, Close
-            foreach (string tab in new[] { "FightTeam InitFight false", "Friend InitFriend true" })
-            {
-                string t = Room + "/FriendPanel/ButtonTable/" + tab.Split(' ')[0];
-                s.AddRange(new[] { "add " + Q(t) + " UICheckbox", Link(t, "UICheckbox", "radioButtonRoot", Room + "/FriendPanel/ButtonTable"), Link(t, "UICheckbox", "eventReceiver", Lobby),
-                    "set " + Q(t) + " UICheckbox functionName " + tab.Split(' ')[1], "set " + Q(t) + " UICheckbox startsChecked " + tab.Split(' ')[2] });
-            }
-            s.AddRange(new[] { "add " + Q(Room + "/FriendPanel/FriendPanel") + " UITable", "add " + Q(Room + "/FriendPanel/FightPanel") + " UITable",
-                "add " + Q(Room + "/FriendPanel/AskButton") + " TankUnity.OnClickSendAskFriend", "add " + Q(Room + "/FriendPanel/Close") + " TankUnity.OnClickCloseFriend",
-                "prefab ui/TeamUI/TfriendItem TankUnity.TankFriendItem" });
-            // the main screen's view-team button (MainUI's TeamButton2, shown in a team)
-            s.AddRange(new[] { "add " + Q(PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/ViewTeam") + " TankUnity.OnClickViewTeam",
-                Link(PadDepot.At(PadDepot.M), "TankUnity.MainUI", "TeamButton2", PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/ViewTeam") });
-            s.AddRange(new[] { Lobby + "/FriendTip", Lobby + "/QuitTip", R + "StartGame", R + "CancelP", Room + "/SelectPanel", Room + "/FriendPanel", Room }.Select(h => "hide " + Q(h)));
-            s.AddRange(new[] { "add " + Q(Lobby + "/FriendTip") + " JoyStick.Function.InviteTipPanel", "add " + Q(Lobby + "/QuitTip") + " JoyStick.Function.ExitTipPanel",
-                "add " + Q(Room + "/SelectPanel") + " JoyStick.Function.ChangeTankPanel", "add " + Q(Room + "/FriendPanel") + " JoyStick.Function.FriendYaoQingPanel",
-                "add " + Q(Room) + " JoyStick.Function.ZuDuiPanel", "add " + Q(Lobby) + " " + T, Link(Lobby, T, "m_RealPanel", Room),
-                Link(Lobby, T, "m_FriendTip", Lobby + "/FriendTip"), Link(Lobby, T, "m_QuitTip", Lobby + "/QuitTip"), Link(Lobby, T, "m_StartButton", R + "StartGame"),
-                Link(Lobby, T, "m_PrepareButton", R + "StartPre"), Link(Lobby, T, "m_CancelButton", R + "CancelP"),
-                "link " + Q(Lobby) + " " + T + " m_FModes " + R + "ModePanel/ModeI1," + R + "ModePanel/ModeI2",
-                Link(Lobby, T, "m_GamePanel", Room + "/Team"), Link(Lobby, T, "m_SelectPanel", Room + "/SelectPanel"), Link(Lobby, T, "m_SubSelectPanel", Room + "/SelectPanel/TankPanel"),
-                Link(Lobby, T, "m_UseTank", Room + "/SelectPanel/UseTank"), Link(Lobby, T, "m_Repair", Room + "/SelectPanel/Repaier"), Link(Lobby, T, "m_FriendPanel", Room + "/FriendPanel"),
-                Link(Lobby, T, "m_SubFriendPanel", Room + "/FriendPanel/FriendPanel"), Link(Lobby, T, "m_SubFightPanel", Room + "/FriendPanel/FightPanel"),
-                Link(Lobby, T, "m_NFTip", Room + "/FriendPanel/NFTip"), Link(Lobby, T, "m_NTTip", Room + "/FriendPanel/NTTip"),
-                "link " + Q(Lobby) + " " + T + " m_Members " + string.Join(",", Enumerable.Range(0, 7).Select(i => Room + "/SubPanel/Slot" + i)) });
-            return s.ToArray();
+            return Scenes.Lines("teamlobby");
         }
 
         /// <summary>The custom team's members as the room server lists them: the leader Max (77) and Tom (42), each with a tank model.</summary>

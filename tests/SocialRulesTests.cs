@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using TankUnity;
 using UnityEngine;
 using Xunit;
@@ -42,7 +43,7 @@ namespace Tests
         {
             mScene.Run(SocialScene.Social);
             mScene.Server("TSM_FRIEND_LIST {\"friends\":[" + friends + "]}", () => TankNetDataHolder.sFriendsList.Count > 0);
-            mScene.Run(Tap("MainUI/SocialButton"));
+            mScene.Run(CorpsDepot.OPEN);
         }
 
         [Fact]
@@ -59,7 +60,7 @@ namespace Tests
             Assert.Equal(2, TankNetDataHolder.sMessageCornertipsCount);
 
             // reading m1 twice lowers the count once and tells the server once
-            mScene.Run(Tap("MainUI/MailButton"), Tap(SocialScene.MailList + "/MsgItem1"), Tap(SocialScene.MailList + "/MsgItem1"), Tap(SocialScene.MailList + "/MsgItem1"));
+            mScene.Run(Tap(SocialScene.MailButton), Tap(SocialScene.MailList + "/MsgItem1"), Tap(SocialScene.MailList + "/MsgItem1"), Tap(SocialScene.MailList + "/MsgItem1"));
             Assert.Equal(1, TankNetDataHolder.sMessageCornertipsCount);
             mScene.Run(Tap(SocialScene.MailList + "/MsgItem1/Tween/StatusButton"));
             mScene.Login.WaitFor(() => mScene.Received("""TCM_GETITEM {"msgid":"m1","position":1}"""));
@@ -77,7 +78,7 @@ namespace Tests
         {
             mScene.Run(SocialScene.Mailbox);
             mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","items":[{"id":1001,"count":1,"position":0}]}]}""", () => TankNetDataHolder.sOfflineMsg.Count == 1);
-            mScene.Run(Tap("MainUI/MailButton"), Tap(SocialScene.DeleteAll));
+            mScene.Run(Tap(SocialScene.MailButton), Tap(SocialScene.DeleteAll));
             Assert.Contains("成功删除0条消息", mScene.Tips);
 
             mScene.Server("""TSM_APPEND {"msg":{"id":"m2"}}""", () => TankNetDataHolder.sOfflineMsg.Count == 2);
@@ -136,9 +137,9 @@ namespace Tests
         [Fact]
         public void PrivateChatWithAFriendOpensHisChatOnTheSocialScreen()
         {
-            mScene.Run(SocialScene.Chat);
+            mScene.Run(Lobby.Scene().Concat(SocialScene.Chat).ToArray());
             OpenSocial("""{"szID":"7","szName":"Bob","eType":2}""");
-            mScene.Run("hide \"" + Cam + "SocialPanel\"");
+            mScene.Run(Tap(All + "CloseButton"));
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Bob","Text":"a","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 1);
             mScene.Server("""TSM_CHAT {"Id":"8","Name":"Ann","Text":"b","Type":0}""", () => ChatMSGData.m_ChatAllMsgList.Count == 2);
             mScene.Run(Tap("MainUI/ChatButton"), Tap(SocialScene.ChatList + "/Content0/TextCollider10000"), Tap(SocialScene.ChatPop + "/2SiliaoButton"));
@@ -223,7 +224,7 @@ namespace Tests
         [Fact]
         public void TeamChatRefusesEmptyLinesAndThePlaceholder()
         {
-            mScene.Run(SocialScene.Team);
+            mScene.Run(SocialScene.Social);
             mScene.Run(CorpsDepot.OPEN, Type("SocialPanel/TeamPanel/Input", ""), Tap("SocialPanel/TeamPanel/SendButton"),
                 Type("SocialPanel/TeamPanel/Input", "点击输入聊天内容"), Tap("SocialPanel/TeamPanel/SendButton"), "frames 5");
             Assert.Equal(2, mScene.Tips.FindAll(t => t == "不能发送空内容").Count);

@@ -88,153 +88,34 @@ namespace Tests
             return (object)go != null && go.activeInHierarchy;
         }
 
-        /// <summary>The mailbox's content (NewMessage's sNewMessageObject), its list and delete-all button, where the guide's mail step finds them.</summary>
-        public const string Mail = "MessageUINew/CenterAnchor", MailList = Mail + "/Center/Content/ContentBasePanel", DeleteAll = Mail + "/Center/Content/DeleteAllButton";
+        /// <summary>The mailbox's content (NewMessage's sNewMessageObject), its list and delete-all button, where the guide's mail step finds them; the main screen's Message button opening it.</summary>
+        public const string Mail = "MessageUINew/CenterAnchor", MailList = Mail + "/Center/Content/ContentBasePanel", DeleteAll = Mail + "/Center/Content/DeleteAllButton",
+            MailButton = "MainUI/MainUIPanel/TopRightAnchor/RightOffset/Message";
 
         /// <summary>
-        /// The mailbox (MessageUI_23, the object MessageUINew), with LINES (a pad panel on its content)
-        /// added before the content is hidden.
+        /// The mailbox (MessageUI_23, the object MessageUINew) of example/scenes/mail.txt without its opener and close, with LINES
+        /// (a pad panel on its content) added before the content is hidden.
         /// </summary>
         public static string[] MailScreen(params string[] lines)
         {
-            List<string> s = new List<string>
-            {
-                "add \"" + Cam + Mail + "/DetailPanel\" TankUnity.ActivityAwardDetail",
-                "add \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick",
-                "set \"" + Cam + DeleteAll + "\" TankUnity.OnNewMessageStatusButtonClick type 2",
-                "add \"" + Cam + "MessageUINew\" TankUnity.NewMessage",
-                "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage sNewMessageObject \"" + Cam + Mail + "\"",
-                "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage baseObject \"" + Cam + MailList + "\"",
-                "link \"" + Cam + "MessageUINew\" TankUnity.NewMessage mAllDelete \"" + Cam + DeleteAll + "\"",
-            };
-            s.AddRange(lines);
-            s.AddRange(new[]
-            {
-                "hide \"" + Cam + Mail + "\"",
-                "prefab ui/Message_ui/NewMsgItem TankUnity.NewMessageItem",
-                "prefab ui/Message_ui/NewMsgItem TankUnity.OnNewMessageStatusButtonClick Tween/StatusButton",
-                "prefab ui/Message_ui/NewDaojuItem TankUnity.NewMessageAwardItem",
-            });
+            List<string> s = Scenes.Lines("mail").Where(l => !l.Contains(MailButton) && !l.Contains(Mail + "/Close")).ToList();
+            s.InsertRange(s.IndexOf("hide \"" + Cam + Mail + "\""), lines);
             return s.ToArray();
         }
 
-        /// <summary>The mailbox and the main screen's mail button.</summary>
-        public static readonly string[] Mailbox = MailScreen().Concat(new[]
-        {
-            "add \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel",
-            "set \"" + Cam + "MainUI/MailButton\" TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
-        }).ToArray();
+        /// <summary>The mailbox, opened by the main screen's Message button and closed by its Close (example/scenes/mail.txt).</summary>
+        public static readonly string[] Mailbox = Scenes.Lines("mail");
 
         /// <summary>The chat's parts where GhatPanel and UpPanle find them: input, send button, message list, the popup over a name.</summary>
         public const string ChatAll = "ChatPanel/CenterAnchor/all/", ChatInput = ChatAll + "Bottom/Input", ChatSend = ChatAll + "Bottom/SendButton",
             ChatList = ChatAll + "Center/Chat/MsgContentPanel/Base", ChatPop = ChatAll + "Center/UpPanle";
 
-        private static string At(string verb, string path, string rest)
-        {
-            return (verb + " \"" + Cam + path + "\" " + rest).TrimEnd();
-        }
+        /// <summary>The chat panel (ChatPanel_35, its content CenterAnchor) of example/scenes/chat.txt: send and close buttons, channels, pages, rows, the popup over a name.</summary>
+        public static readonly string[] Chat = Scenes.Lines("chat");
 
-        /// <summary>The chat panel (ChatPanel_35, its content CenterAnchor): send and close buttons, channels, pages, rows, the popup over a name.</summary>
-        public static readonly string[] Chat =
-        {
-            At("hide", "ChatPanel", ""),
-            At("add", "ChatPanel", "TankUnity.OnChatMessageUpdate"),
-            At("object", ChatList, ""),
-            At("add", ChatList, "UIPanel"),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate mCenter \"" + Cam + "ChatPanel/CenterAnchor\""),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_InputObject \"" + Cam + ChatInput + "\""),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_InputLabel \"" + Cam + ChatInput + "/Label\""),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate baseObject \"" + Cam + ChatList + "\""),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_UpPanle \"" + Cam + ChatPop + "\""),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_ChannleButton \"" + Cam + ChatAll + "Bottom/Channle\""),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_ChannleObject \"" + Cam + ChatAll + "Bottom/Channles\""),
-            At("link", "ChatPanel", "TankUnity.OnChatMessageUpdate m_LeftBase \"" + Cam + ChatAll + "Left\""),
-            At("add", ChatSend, "TankUnity.OnClickSendMsg"),
-            At("link", ChatSend, "TankUnity.OnClickSendMsg chatInputLabel \"" + Cam + ChatInput + "/Label\""),
-            At("add", ChatAll + "CloseButton", "TankUnity.OnClickCloseChatUI"),
-            At("add", ChatAll + "Bottom/Channle", "TankUnity.OnClickChannle"),
-            At("add", ChatAll + "Bottom/Channles/Siliao", "TankUnity.OnClickChannleItem"),
-            At("set", ChatAll + "Bottom/Channles/Siliao", "TankUnity.OnClickChannleItem itemIndex 1"),
-            At("add", ChatAll + "Left/SiliaoTab", "TankUnity.OnClickYeMian"),
-            At("set", ChatAll + "Left/SiliaoTab", "TankUnity.OnClickYeMian yemianIndex 1"),
-            "prefab ui/Chat_ui/Content TankUnity.ChatItem",
-            "prefab ui/Chat_ui/Content TankUnity.OnClickChatName TextCollider",
-            At("add", "MainUI/ChatButton", "TankUnity.OnClickOpenChatUI"),
-            At("add", ChatPop + "/2SiliaoButton", "TankUnity.OnClickChatSelSiliao"),
-            At("add", ChatPop + "/0YaoqingButton", "TankUnity.OnClickChatSelYaoqing"),
-            At("add", ChatPop + "/1JiaYouButton", "TankUnity.OnClickChatPopItem"),
-            At("add", ChatPop + "/3TiaoZhanButton", "TankUnity.OnClickChatPopItem"),
-            At("set", ChatPop + "/3TiaoZhanButton", "TankUnity.OnClickChatPopItem type 3"),
-            At("add", ChatPop + "/4ZDYaoqingButton", "TankUnity.OnClickChatPopItem"),
-            At("set", ChatPop + "/4ZDYaoqingButton", "TankUnity.OnClickChatPopItem type 2"),
-            At("add", ChatPop + "/GM/JinYan", "TankUnity.OnClickChatPopItem"),
-            At("set", ChatPop + "/GM/JinYan", "TankUnity.OnClickChatPopItem type 6"),
-            At("add", ChatPop + "/GM/TiRen", "TankUnity.OnClickChatPopItem"),
-            At("set", ChatPop + "/GM/TiRen", "TankUnity.OnClickChatPopItem type 4"),
-            At("hide", ChatPop, ""),
-            At("hide", ChatAll + "Bottom/Channles", ""),
-        };
-
-        private const string All = "SocialPanel/CenterAnchor/All/";
-
-        /// <summary>The social screen (SocialPanel_26): friend page, search, card, menu, quick chat, friend chat.</summary>
-        public static readonly string[] Social =
-        {
-            "hide \"" + Cam + "SocialPanel\"",
-            "add \"" + Cam + "SocialUI\" TankUnity.SocialUIPanel",
-            "add \"" + Cam + "MainUI/SocialButton\" TankUnity.OnClickSocial",
-            "add \"" + Cam + All + "CloseButton\" TankUnity.OnClickSocialClose",
-            "add \"" + Cam + All + "SearchPanel/friendItem\" TankUnity.SocialFriendItem",
-            "add \"" + Cam + All + "SearchPanel\" TankUnity.OnSocialSearchFriendDetail",
-            "add \"" + Cam + All + "SearchPanel/SearchButton\" TankUnity.OnClickSocialSearch",
-            "add \"" + Cam + All + "SearchPanel/CloseButton\" TankUnity.OnClickCloseSearchFriendDetail",
-            "add \"" + Cam + All + "SearchPanel/AddButton\" TankUnity.OnClickSocialAddFriend",
-            "set \"" + Cam + All + "SearchPanel/AddButton\" TankUnity.OnClickSocialAddFriend type 1",
-            "hide \"" + Cam + All + "SearchPanel\"",
-            "add \"" + Cam + All + "SearchButton\" TankUnity.OnClickSocialAddFriend",
-            "add \"" + Cam + All + "RoleInfoPanel\" TankUnity.OnSocialRoleInfoDetail",
-            "hide \"" + Cam + All + "RoleInfoPanel\"",
-            "add \"" + Cam + All + "MenuButton\" TankUnity.OnClickSocialMenu",
-            "link \"" + Cam + All + "MenuButton\" TankUnity.OnClickSocialMenu mSocialMenuPanel0 \"" + Cam + All + "0MenuPanle\"",
-            "add \"" + Cam + All + "0MenuPanle/menu0\" TankUnity.OnClickSocialMenuItem",
-            "add \"" + Cam + All + "0MenuPanle/menu1\" TankUnity.OnClickSocialMenuItem",
-            "add \"" + Cam + All + "0MenuPanle/menu2\" TankUnity.OnClickSocialMenuItem",
-            "add \"" + Cam + All + "0MenuPanle/menu3\" TankUnity.OnClickSocialMenuItem",
-            "hide \"" + Cam + All + "0MenuPanle\"",
-            "add \"" + Cam + All + "FriendTab\" TankUnity.OnClickSocialFriend",
-            "set \"" + Cam + All + "FriendTab\" TankUnity.OnClickSocialFriend mType 2",
-            "add \"" + Cam + All + "BlackTab\" TankUnity.OnClickSocialFriend",
-            "set \"" + Cam + All + "BlackTab\" TankUnity.OnClickSocialFriend mType 3",
-            "add \"" + Cam + All + "KuaiJie/0\" TankUnity.SocialKuaiJieChatItem",
-            "add \"" + Cam + All + "KuaiJie/1\" TankUnity.SocialKuaiJieChatItem",
-            "add \"" + Cam + All + "KuaiJie/2\" TankUnity.SocialKuaiJieChatItem",
-            "add \"" + Cam + All + "KuaiJie\" TankUnity.OnSocialKuaiJieChatUpdate",
-            "add \"" + Cam + "SocialPanel/mChatPanel/SendButton\" TankUnity.OnClickSocialSendMsg",
-            "link \"" + Cam + "SocialPanel/mChatPanel/SendButton\" TankUnity.OnClickSocialSendMsg mInput \"" + Cam + "SocialPanel/mChatPanel/Input\"",
-            "add \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate",
-            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mSearchPanel \"" + Cam + All + "SearchPanel\"",
-            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mRoleInfoPanel \"" + Cam + All + "RoleInfoPanel\"",
-            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mMenuButton \"" + Cam + All + "MenuButton\"",
-            "link \"" + Cam + "SocialPanel\" TankUnity.OnSocialFriendUpdate mChatTable \"" + Cam + "SocialPanel/mChatPanel/Table\"",
-            "hide \"" + Cam + "SocialPanel/mChatPanel\"",
-            "prefab ui/Social/friendItem TankUnity.SocialFriendItem",
-            "prefab ui/TeamUI/SocialChat TankUnity.SocialChat",
-            "prefab ui/TeamUI/SocialChat UILabel Self",
-            "prefab ui/TeamUI/SocialChat UILabel Info",
-            "prefab ui/TeamUI/SocialChat UISprite ChatSprite",
-            "prefab ui/TeamUI/SocialChat UILabel Other",
-            "prefab ui/TeamUI/SocialChat UILabel Info1",
-            "prefab ui/TeamUI/SocialChat UISprite ChatSprite1",
-            "prefab ui/TeamUI/SocialChat UISprite HiddenSprite",
-        };
-
-        /// <summary>The team page of the social screen: README's squad lines (CorpsDepot.SQUAD_SCREEN: the chat's row template hidden,
-        /// the opener on the function bar's Fun1) and its send button.</summary>
-        public static readonly string[] Team = CorpsDepot.SQUAD_SCREEN.Split('\n').Concat(new[]
-        {
-            "add \"" + Cam + "SocialPanel/TeamPanel/SendButton\" TankUnity.OnClickChatButton",
-            "link \"" + Cam + "SocialPanel/TeamPanel/SendButton\" TankUnity.OnClickChatButton mMessage \"" + Cam + "SocialPanel/TeamPanel/Input/Info\"",
-        }).ToArray();
+        /// <summary>The social screen (SocialPanel_26) of example/scenes/social.txt: friend page, search, card, menu, quick chat, friend chat, the squad page TeamPanel
+        /// with its chat's send button, the batch invite; opened by the function bar's Fun1 (CorpsDepot.OPEN), closed by its CloseButton.</summary>
+        public static readonly string[] Social = Scenes.Lines("social");
     }
 
     /// <summary>The social jobs from the start: mail, chat, players in chat, team chat, friends, player cards.</summary>
@@ -253,7 +134,7 @@ namespace Tests
             mScene.Run(SocialScene.Mailbox);
             mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","title":"Welcome","content":"Gifts","items":[{"id":1001,"count":2,"position":0},{"id":2001,"count":1,"position":1}]},{"id":"m2","title":"Notice","isopen":true}]}""",
                 () => TankNetDataHolder.sOfflineMsg.Count == 2);
-            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/MailButton\"");
+            mScene.Run("tap \"" + SocialScene.Cam + SocialScene.MailButton + "\"");
             Assert.Equal("[284D5A]标题:[-][3F4F5A]Notice[-]", mScene.Text(SocialScene.MailList + "/MsgItem1/MsgTitleLabel"));
 
             // read the first mail and claim both attachments with its button
@@ -278,7 +159,7 @@ namespace Tests
             mScene.Run(SocialScene.Mailbox);
             mScene.Server("""TSM_MSGLIST {"msgs":[{"id":"m1","title":"Hello"},{"id":"m2","title":"Gift","items":[{"id":1001,"count":1,"position":0}]},{"id":"m3","title":"Notice","isopen":true}]}""",
                 () => TankNetDataHolder.sOfflineMsg.Count == 3);
-            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/MailButton\"", "tap \"" + SocialScene.Cam + SocialScene.DeleteAll + "\"");
+            mScene.Run("tap \"" + SocialScene.Cam + SocialScene.MailButton + "\"", "tap \"" + SocialScene.Cam + SocialScene.DeleteAll + "\"");
             mScene.Login.WaitFor(() => mScene.Received("45:4"));
             mScene.Server("""TSM_REMOVE {"count":2}""", () => mScene.Tips.Contains("成功删除2条消息"));
             Assert.Equal(new[] { "m2" }, TankNetDataHolder.sOfflineMsg.Select(m => m.id));
@@ -314,12 +195,10 @@ namespace Tests
         public void TheChatAndTheFriendSearchCloseWithTheirButtons()
         {
             string tap = "tap \"" + SocialScene.Cam, all = "SocialPanel/CenterAnchor/All/";
-            mScene.Run(SocialScene.Chat.Concat(SocialScene.Social).ToArray());
-            mScene.Run("tag \"Main Camera\" MainCamera", "add \"Main Camera\" Camera", "add \"" + SocialScene.Cam + "MainUI\" TankUnity.MainUI",
-                "link \"" + SocialScene.Cam + "MainUI\" TankUnity.MainUI mBase \"" + SocialScene.Cam + "MainUI/MainUIPanel\"", "frames 1");
+            mScene.Run(Lobby.Scene().Concat(SocialScene.Chat).Concat(SocialScene.Social).ToArray());
             mScene.Run(tap + "MainUI/ChatButton\"", tap + SocialScene.ChatAll + "CloseButton\"");
             Assert.False(mScene.Shown("ChatPanel"));
-            mScene.Run(tap + "MainUI/SocialButton\"", tap + all + "SearchButton\"");
+            mScene.Run(CorpsDepot.OPEN, tap + all + "SearchButton\"");
             Assert.True(mScene.Shown(all + "SearchPanel"));
             mScene.Run(tap + all + "SearchPanel/CloseButton\"");
             Assert.False(mScene.Shown(all + "SearchPanel"));
@@ -356,7 +235,7 @@ namespace Tests
         [Fact]
         public void TeamChatSendsAndShowsTheLines()
         {
-            mScene.Run(SocialScene.Team);
+            mScene.Run(SocialScene.Social);
             mScene.Server("""TSM_CORPS_CHAT {"id":"7","name":"Bob","chatText":"gather at 8"}""", () => TeamPanelController.sChatDataList != null && TeamPanelController.sChatDataList.Count == 1);
             mScene.Run(CorpsDepot.OPEN,
                 "type \"" + SocialScene.Cam + "SocialPanel/TeamPanel/Input\" on my way " + Guid.NewGuid().ToString("N").Substring(0, 4),
@@ -373,7 +252,7 @@ namespace Tests
             string all = "tap \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/";
             mScene.Run(SocialScene.Social);
             mScene.Server("""TSM_FRIEND_LIST {"friends":[{"szID":"7","szName":"Bob","eType":2},{"szID":"9","szName":"Cat","eType":2}]}""", () => TankNetDataHolder.sFriendsList.Count == 2);
-            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/SocialButton\"");
+            mScene.Run(CorpsDepot.OPEN);
             Assert.Equal("Cat", mScene.Text("SocialPanel/mFriendGrid/friendItem1/Name"));
 
             // delete Cat from the menu
@@ -402,24 +281,22 @@ namespace Tests
         [Fact]
         public void PlayerCardFromTheFriendMenuAndTheLeague()
         {
-            mScene.Run(SocialScene.Social);
-            mScene.Run("add \"" + SocialScene.Cam + "LeagueUI/RealPanel/SeniorPlayersPanel/RoleInfoPanel\" TankUnity.OnSocialRoleInfoDetail",
-                "add \"" + SocialScene.Cam + "LeagueUI\" TankUnity.LeagueRefresh");
+            mScene.Run(Lobby.Scene().Concat(SocialScene.Social).Concat(Scenes.Lines("league")).ToArray());
             mScene.Server("""TSM_FRIEND_LIST {"friends":[{"szID":"7","szName":"Bob","eType":2}]}""", () => TankNetDataHolder.sFriendsList.Count == 1);
-            mScene.Run("tap \"" + SocialScene.Cam + "MainUI/SocialButton\"", "tap \"" + SocialScene.Cam + "SocialPanel/mFriendGrid/friendItem0\"",
+            mScene.Run(CorpsDepot.OPEN, "tap \"" + SocialScene.Cam + "SocialPanel/mFriendGrid/friendItem0\"",
                 "tap \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/MenuButton\"", "tap \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/0MenuPanle/menu0\"");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_DETAIL {"szID":"7"}"""));
             mScene.Server("""TSM_FRIEND_DETAIL {"szID":"7","szName":"Bob","CorpsName":"Wolves","unLevel":3,"unFightCount":80,"unWinningCount":37}""", () => mScene.Shown("SocialPanel/CenterAnchor/All/RoleInfoPanel"));
             Assert.Equal("Wolves", mScene.Text("SocialPanel/CenterAnchor/All/RoleInfoPanel/MingChengObject/ZhanDuiLable"));
             Assert.Equal("46.2%", mScene.Text("SocialPanel/CenterAnchor/All/RoleInfoPanel/Contents/ShengLvObject/ShengLvLable"));
 
-            // the league's second player
-            mScene.Run("hide \"" + SocialScene.Cam + "SocialPanel\"");
-            mScene.Server("""TSM_CORPS_RANKING_MEMBER_TOP20 {"member":[{"id":"7","name":"Bob","rank":1},{"id":"9","name":"Cat","rank":2}]}""", () => mScene.Shown("LeagueUI/m_Gril/JiangBeiPanelItem_1"));
-            mScene.Run("tap \"" + SocialScene.Cam + "LeagueUI/m_Gril/JiangBeiPanelItem_1\"");
+            // the league's second player: the social screen closed, the league opened
+            const string senior = "TeamWarPanel/RealPanel/SeniorPlayersPanel/";
+            mScene.Run("tap \"" + SocialScene.Cam + "SocialPanel/CenterAnchor/All/CloseButton\"", "tap \"" + Lobby.P + "/TopRightAnchor/RightOffset/TeamLeagueBtn\"");
+            mScene.Server("""TSM_CORPS_RANKING_MEMBER_TOP20 {"member":[{"id":"7","name":"Bob","rank":1},{"id":"9","name":"Cat","rank":2}]}""", () => mScene.Shown(senior + "SeniorPlayersInfoPanel/UIGril/JiangBeiPanelItem_1"));
+            mScene.Run("tap \"" + SocialScene.Cam + senior + "SeniorPlayersInfoPanel/UIGril/JiangBeiPanelItem_1\"");
             mScene.Login.WaitFor(() => mScene.Received("""TCM_FRIEND_DETAIL {"szID":"9"}"""));
-            mScene.Server("""TSM_FRIEND_DETAIL {"szID":"9","szName":"Cat","unLevel":5}""", () => mScene.Shown("LeagueUI/RealPanel/SeniorPlayersPanel/RoleInfoPanel"));
-            Assert.Equal("Cat", mScene.Text("LeagueUI/RealPanel/SeniorPlayersPanel/RoleInfoPanel/MingChengObject/MingChengLable"));
+            mScene.Server("""TSM_FRIEND_DETAIL {"szID":"9","szName":"Cat","unLevel":5}""", () => mScene.Shown(senior + "RoleInfoPanel") && mScene.Text(senior + "RoleInfoPanel/MingChengObject/MingChengLable") == "Cat");
         }
     }
 }
