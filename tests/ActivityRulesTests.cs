@@ -30,13 +30,13 @@ namespace Tests
             Assert.Equal(4, TankNetDataHolder.sActivityCornertipsCount);
 
             mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem0");
-            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
+            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityPanel/CenterAnchor/Center/Content/active1/Rechange/Background"));
             mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":1,\"id\":11,\"drawstatus\":2,\"error\":\"还没有充值\"}", () => mDepot.Tips.Contains("还没有充值"));
-            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
+            Assert.Equal("ACanGetUp", mDepot.Sprite("ActivityPanel/CenterAnchor/Center/Content/active1/Rechange/Background"));
             Assert.Equal(4, TankNetDataHolder.sActivityCornertipsCount);
 
             mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":1,\"id\":11,\"drawstatus\":5}", () => TankNetDataHolder.sActivityCornertipsCount == 3);
-            Assert.Equal("AHaveGetBlack3", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
+            Assert.Equal("AHaveGetBlack3", mDepot.Sprite("ActivityPanel/CenterAnchor/Center/Content/active1/Rechange/Background"));
             Assert.True(TankNetDataHolder.sBShouChongGetAwardSuccees);
         }
 
@@ -45,14 +45,13 @@ namespace Tests
         {
             mDepot = new ActivityDepot();
             mDepot.AddActivityWindow();
-            mDepot.Run("add @BuyPanelRoot TankUnity.BuyPanelTotalController", "hide @BuyPanelRoot/mBuyPanel");
             mDepot.Server("TSM_ACTIVE_INIT", "{\"vecType\":[{\"type\":1,\"imgid\":1,\"vecInfo\":[{\"id\":11,\"drawstatus\":2}]},{\"type\":4,\"imgid\":4,\"vecInfo\":[{\"id\":42,\"drawstatus\":2,\"title\":\"中士\"}]},{\"type\":5,\"imgid\":5,\"vecInfo\":[{\"id\":51,\"title\":\"a\",\"desc\":\"x\"}]}]}",
                 () => TankNetDataHolder.sActiveType != null);
-            mDepot.Server("TSM_NoticeInit", "{\"id\":51}", () => mDepot.Shown("ActivityPanel/mContentOb/active5"));
-            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem1", "tap @ActivityPanel/m_JunXianBaseObject/JunXianItem0/Get",
-                "tap @ActivityPanel/m_TypeBaseObject/TypeItem0", "tap @ActivityPanel/mContentOb/active1/Rechange", "frames 5");
-            Assert.Equal("ARechargeUp", mDepot.Sprite("ActivityPanel/mContentOb/active1/Rechange/Background"));
-            Assert.True(mDepot.Shown("BuyPanelRoot/mBuyPanel"));
+            mDepot.Server("TSM_NoticeInit", "{\"id\":51}", () => mDepot.Shown("ActivityPanel/CenterAnchor/Center/Content/active5"));
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem1", "tap @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem0/Get",
+                "tap @ActivityPanel/m_TypeBaseObject/TypeItem0", "tap @ActivityPanel/CenterAnchor/Center/Content/active1/Rechange", "frames 5");
+            Assert.Equal("ARechargeUp", mDepot.Sprite("ActivityPanel/CenterAnchor/Center/Content/active1/Rechange/Background"));
+            Assert.True(mDepot.Shown("BuyPanel"));
             Assert.False(mDepot.Got("TCM_ACTIVE_DRAW"));
         }
 
@@ -89,12 +88,12 @@ namespace Tests
             mDepot = new ActivityDepot();
             mDepot.AddActivityWindow();
             mDepot.OpenActivitiesOnNotice(51);
-            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem4", "type @ActivityPanel/mContentOb/active6/Content/Input  AB12 ",
-                "tap @ActivityPanel/mContentOb/active6/Content/Exchange");
-            Assert.Equal("礼包兑换", mDepot.Text("ActivityPanel/mContentOb/active6/Content/ExchangeTitle"));
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem4", "type @ActivityPanel/CenterAnchor/Center/Content/active6/Content/Input  AB12 ",
+                "tap @ActivityPanel/CenterAnchor/Center/Content/active6/Content/Exchange");
+            Assert.Equal("礼包兑换", mDepot.Text("ActivityPanel/CenterAnchor/Center/Content/active6/Content/ExchangeTitle"));
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_GIFT_DRAW {\"code\":\"AB12\"}"));
             mDepot.Server("TSM_GIFT_DRAW", "{\"bsuc\":false,\"error\":\"礼包码无效\"}", () => mDepot.Tips.Contains("礼包码无效"));
-            Assert.Equal("", mDepot.Text("ActivityPanel/mContentOb/active6/Content/Input"));
+            Assert.Equal("", mDepot.Text("ActivityPanel/CenterAnchor/Center/Content/active6/Content/Input"));
 
             mDepot.Server("TSM_GIFT_DRAW", "{\"bsuc\":true}", () => mDepot.Tips.Contains("你的礼包已经发放到邮件里，请注意查收"));
         }
@@ -129,7 +128,7 @@ namespace Tests
         {
             mDepot = new ActivityDepot();
             mDepot.AddLottery();
-            mDepot.Run("tap @MainUI/LotteryBtn", "frames 5");
+            mDepot.Run("tap @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject", "frames 5");
             Assert.False(mDepot.Got("TCM_ROULETTE"));
 
             mDepot.OpenLottery();
@@ -157,8 +156,8 @@ namespace Tests
         public void ARefusedTaskClaimShowsTheErrorAndKeepsTheButton()
         {
             mDepot = new ActivityDepot();
-            mDepot.AddTaskPanel();
             mDepot.Server("TSM_Task_INIT", ActivityDepot.Tasks, () => mDepot.Find(ActivityDepot.TaskRows + "TaskItem10001") != null);
+            mDepot.OpenTasks();
             // claimable first, then unfinished, then done; daily tasks are on another tab
             Assert.Equal("神射手", mDepot.Text(ActivityDepot.TaskRows + "TaskItem10001/Title/Name"));
             Assert.Null(mDepot.Find(ActivityDepot.TaskRows + "TaskItem10003"));
@@ -175,7 +174,6 @@ namespace Tests
         public void TheSignInAwardOpensOnceAndClosesForGood()
         {
             mDepot = new ActivityDepot();
-            mDepot.Run("hide @SeqLoginUI", "add @SeqLoginUI TankUnity.SeqLoginUI", "add @SeqLoginUI/Close TankUnity.OnClickSeqLoginClose");
             mDepot.Server("TSM_ROWLOGIN_AWARD", "{\"day\":1,\"awards\":[{\"day\":1,\"itemid\":2001,\"itemcount\":1}]}", () => mDepot.Shown("SeqLoginUI"));
             Assert.False(DepotMessage.isSeqLogin);
             mDepot.Run("tap @SeqLoginUI/Close", "frames 5");
@@ -248,10 +246,8 @@ namespace Tests
         public void TheTrialEndsHiddenAfterARechargeAndForgetsANullState()
         {
             mDepot = new ActivityDepot();
-            mDepot.Run("add @MainUI TankUnity.MainUI", "add @NewGuide/UI1/Grid TankUnity.GuideItem", "add @NewGuide/UI1 TankUnity.NewerGuideUI1",
-                "link @NewGuide/UI1 TankUnity.NewerGuideUI1 sGridItem @NewGuide/UI1/Grid",
-                "add @NewGuide/UI2 TankUnity.NewerGuideUI2", "add @NewGuide/UI3 TankUnity.NewerGuideUI3", "add @NewGuide TankUnity.NewerGuideMainUI",
-                "add Depot TankUnity.DepotVisibleOrNot", "frames 2");
+            mDepot.Screen("trial");
+            mDepot.Run("frames 2");
             // an unknown tank shows no offer
             mDepot.Server("TSM_TESTDRIVE_INFO", "{\"state\":1,\"tankid\":99999,\"count\":3,\"tankitemid\":3002}", () => NewerGuideMainUI.sStateInfo != null);
             Assert.Equal("", mDepot.Text("NewGuide/UI1/sLabelType_1"));
@@ -264,13 +260,10 @@ namespace Tests
         public void CancellingTheRatingSendsNothing()
         {
             mDepot = new ActivityDepot();
-            mDepot.Run("add @Tip/TipPanel TankUnity.UITip", "add @Tip/TipPanel/Sure TankUnity.OnClickTipSure",
-                "add @Tip/TipPanel/Cancel TankUnity.OnClickTipCanel", "link @Tip/TipPanel/Cancel TankUnity.OnClickTipCanel m_Tip @Tip/TipPanel",
-                "add @Tip/TipPanel TankUnity.TipPanel", "add @Tip TankUnity.UITipPanel", "link @Tip TankUnity.UITipPanel mTipPanel @Tip/TipPanel", "frames 2");
-            mDepot.Server("TSM_ASSESS", "{\"code\":7,\"Url\":\"http://127.0.0.1:19103/rate.html\"}", () => mDepot.Shown("Tip/TipPanel"));
-            Assert.Equal(3, mDepot.Find("Tip/TipPanel/Sure").GetComponent<OnClickTipSure>().m_Type);
-            mDepot.Run("tap @Tip/TipPanel/Cancel", "frames 5");
-            Assert.False(mDepot.Shown("Tip/TipPanel"));
+            mDepot.Server("TSM_ASSESS", "{\"code\":7,\"Url\":\"http://127.0.0.1:19103/rate.html\"}", () => mDepot.Shown("TipRoot/Tip"));
+            Assert.Equal(3, mDepot.Find("TipRoot/Tip/Sure").GetComponent<OnClickTipSure>().m_Type);
+            mDepot.Run("tap @TipRoot/Tip/Cancel", "frames 5");
+            Assert.False(mDepot.Shown("TipRoot/Tip"));
             Assert.False(mDepot.Got("TCM_ASSESS"));
         }
     }

@@ -9,10 +9,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A logged-in player in the depot with two tanks, the depot screen's data script and the task
-    /// panel's auto show (the scene's scripts, added as a run adds them); the screens of the
-    /// activities, roulette, tasks and guides are added by each test. The screens' messages
-    /// (1002), the tips among them (1002/211), and the log are recorded.
+    /// A logged-in player with two tanks in the depot's main screen (example/scenes/main.txt: its data script, the task
+    /// window and its auto show, the dialogs); the screens of the activities, roulette, tasks and guides are the files
+    /// under example/scenes README's section names, added by each test. The screens' messages (1002), the tips among them
+    /// (1002/211), and the log are recorded.
     /// </summary>
     internal class ActivityDepot : IDisposable, IUIUpdate
     {
@@ -50,18 +50,19 @@ namespace Tests
             PlatformManager.ANDROID_UC = false;
         }
 
-        public ActivityDepot()
+        /// <summary>SHARE: the login server offered a battle report to share, as in Lobby.Enter.</summary>
+        public ActivityDepot(string share = null)
         {
             Reset();
+            Lobby.Reset();
             Scene = new LoginScene();
-            Scene.EnterDepot("alice", "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000,\"SumDamage\":\"0\"}");
-            Scene.Run("prefab tanks/10003/10003 UnityEngine.MeshFilter tank_CheShen",
-                "server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003},{\"Id\":\"t2\",\"StdID\":12005}]}",
+            GameManager.sDisplayShare = share != null;
+            GameManager.sMessageShare = share;
+            Scene.EnterDepot("alice", "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":5000,\"SumDamage\":\"0\"}", Lobby.Scene().ToArray());
+            Scene.Run("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003},{\"Id\":\"t2\",\"StdID\":12005}]}",
                 "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\",\"Position\":0},{\"Id\":\"t2\",\"Position\":1}]}");
             Scene.WaitFor(() => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 2);
-            Scene.Run(Lobby.TankSummary(Lobby.D + "/TankInfo").ToArray());
-            Run("add @MainUI/DepotData TankUnity.DepotUIDataUpdate",
-                "link @MainUI/DepotData TankUnity.DepotUIDataUpdate m_TankInfoSimple @MainUI/DepotData/TankInfo", "add @MainUI/TaskAuto TankUnity.TaskUIPanel", "frames 2");
+            Run("frames 2");
             GameManager.RegisterUIUpdateObserver(this);
             Debug.LogWritten += Logged;
         }
@@ -88,6 +89,12 @@ namespace Tests
             {
                 Tips.Add((string)Msg.mObj);
             }
+        }
+
+        /// <summary>The screen NAME's lines, example/scenes/NAME.txt.</summary>
+        public void Screen(string name)
+        {
+            Scene.Run(Scenes.Lines(name));
         }
 
         /// <summary>Run lines; a word "@PATH" is the quoted path "UI Root (2D)/Camera/PATH".</summary>
@@ -131,30 +138,16 @@ namespace Tests
             return Scene.Received("depot", text);
         }
 
-        /// <summary>The activity window, hidden until opened (OnActivityUIRefresh), with its buttons and the item prefabs.</summary>
+        /// <summary>The activity window (activity.txt), hidden until opened; its pages under Content.</summary>
         public void AddActivityWindow()
         {
-            Run("add @ActivityPanel/Detail TankUnity.ActivityAwardDetail",
-                "add @ActivityPanel/UCDetail TankUnity.UCAtiveAwardDetail",
-                "hide @ActivityPanel",
-                "add @ActivityPanel TankUnity.OnActivityUIRefresh",
-                "link @ActivityPanel TankUnity.OnActivityUIRefresh s_AcitivityAwardDetail @ActivityPanel/Detail",
-                "link @ActivityPanel TankUnity.OnActivityUIRefresh s_UcAcitvityDetail @ActivityPanel/UCDetail",
-                "link @ActivityPanel TankUnity.OnActivityUIRefresh m_AwardBaseObject @ActivityPanel/mContentOb/active1/Items",
-                "add @ActivityPanel/mContentOb/active1/Rechange TankUnity.OnClickActivityRecharge",
-                "add @ActivityPanel/mContentOb/active3/Content/AddFuleButton TankUnity.OnClickActivityAddFule",
-                "add @ActivityPanel/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange",
-                "link @ActivityPanel/mContentOb/active6/Content/Exchange TankUnity.OnClickActivityExchange mInput @ActivityPanel/mContentOb/active6/Content/Input",
-                "prefab ui/Activity_UI/typeItem TankUnity.ActivityTypeItem",
-                "prefab ui/Activity_UI/awardItem TankUnity.ActivityAwardItem",
-                "prefab ui/Activity_UI/juanxianItem TankUnity.ActivityJunXianItem",
-                "prefab ui/Activity_UI/juanxianItem TankUnity.OnClickActivityGetJunXianAward Get",
-                "prefab ui/Activity_UI/noticeItem TankUnity.ActivityNoticeItem",
-                "prefab ui/Activity_UI/UCItem TankUnity.ActivityUCAwardItem",
-                "prefab ui/Activity_UI/UCItem TankUnity.OnClickActiveUcTips Content",
-                "prefab ui/Activity_UI/UCItem TankUnity.OnClickActiveUcGetAward GetButton",
-                "frames 1");
+            Screen("activity");
+            Run("frames 1");
         }
+
+        public const string Content = "ActivityPanel/CenterAnchor/Center/Content/";
+        /// <summary>The rank awards' rows (OnActivityUIRefresh's m_JunXianBaseObject), where the walk-through's step 7 finds them.</summary>
+        public const string JunXian = Content + "active4/junxianItem/";
 
         /// <summary>First recharge (one claimable), fuel (one claimable, one later), two ranks, two notices and the gift code.</summary>
         public const string Activities = "{\"vecType\":[" +
@@ -168,26 +161,17 @@ namespace Tests
         public void OpenActivitiesOnNotice(uint notice)
         {
             Server("TSM_ACTIVE_INIT", Activities, () => TankNetDataHolder.sActiveType != null);
-            Server("TSM_NoticeInit", "{\"id\":" + notice + "}", () => Shown("ActivityPanel/mContentOb/active5"));
+            Server("TSM_NoticeInit", "{\"id\":" + notice + "}", () => Shown(Content + "active5"));
         }
 
-        /// <summary>The lottery screen (shown in the scene, so it listens) and the depot's lottery button.</summary>
+        /// <summary>The lottery screen (lottery.txt: it listens, hidden) and the main screen's lottery button.</summary>
         public void AddLottery()
         {
-            Run("add @LotteryPanel TankUnity.LotteryUI",
-                "add @LotteryPanel/CenterAnchor/DetailPanel TankUnity.ActivityAwardDetail",
-                "link @LotteryPanel TankUnity.LotteryUI mDetailPanel @LotteryPanel/CenterAnchor/DetailPanel",
-                "add @LotteryPanel/CenterAnchor/Buttons/FireButton TankUnity.LotteryOnClickButtons",
-                "add @LotteryPanel/CenterAnchor/Buttons/BurstsButton TankUnity.LotteryOnClickButtons",
-                "add @LotteryPanel/CenterAnchor/Buttons/UpdateButton TankUnity.LotteryOnClickButtons",
-                "add @LotteryPanel/CenterAnchor/Props/Props3 TankUnity.LotteryOnClickPropsInfo",
-                "add @LotteryPanel/CenterAnchor/Buttons/CloseButton TankUnity.LotteryOnClose",
-                "add @LotteryPanel/CenterAnchor/Cornerpanel/Collider3 TankUnity.OnCollider",
-                "add @LotteryPanel/CenterAnchor/Cornerpanel/Collider9 TankUnity.OnCollider",
-                "tag @LotteryPanel/mTurretTriggerObj box",
-                "add @MainUI/LotteryBtn TankUnity.OnClickLotteryButton",
-                "frames 2");
+            Screen("lottery");
+            Run("frames 1");
         }
+
+        public const string LuckButton = "MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject";
 
         public const string Roulette = "{\"eRouletteType\":0,\"eConsumeType\":0,\"ConsumeItemNum\":1000,\"ConsumeItemNum10\":9000,\"RefreshConsume\":200,\"Items\":[" +
             "{\"stditemid\":1001,\"count\":1},{\"stditemid\":1002,\"count\":2},{\"stditemid\":1003,\"count\":1},{\"stditemid\":2001,\"count\":5,\"brare\":true}," +
@@ -198,22 +182,9 @@ namespace Tests
         public void OpenLottery()
         {
             Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
-            Run("tap @MainUI/LotteryBtn");
+            Run("tap @" + LuckButton);
             Scene.WaitFor(() => Got("TCM_ROULETTE {\"etype\":\"ERT_ALL\"}"));
             Server("TSM_ROULETTE", Roulette, () => LotteryOnClickPropsInfo.roulette != null && Text("LotteryPanel/CenterAnchor/Buttons/UpdateButton/Label") == "200");
-        }
-
-        /// <summary>The task panel as the guide finds it (TaskPanel/CenterAnchor), listening, with the row prefabs.</summary>
-        public void AddTaskPanel()
-        {
-            Run("add @TaskPanel/Detail TankUnity.ActivityAwardDetail",
-                "add @TaskPanel/CenterAnchor TankUnity.OnTaskUIRefresh",
-                "link @TaskPanel/CenterAnchor TankUnity.OnTaskUIRefresh m_TaskBaseObject @TaskPanel/CenterAnchor/Center/Content/TaskItem",
-                "link @TaskPanel/CenterAnchor TankUnity.OnTaskUIRefresh s_AcitivityAwardDetail @TaskPanel/Detail",
-                "prefab ui/Task_UI/taskItem TankUnity.TaskItem",
-                "prefab ui/Task_UI/taskItem TankUnity.OnClickTaskGetAward Title/GetAwardButton",
-                "prefab ui/Task_UI/taskAwardItem TankUnity.TaskAwardItem",
-                "frames 2");
         }
 
         public const string Tasks = "{\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":[" +
@@ -224,6 +195,12 @@ namespace Tests
 
         public const string TaskRows = "TaskPanel/CenterAnchor/Center/Content/TaskItem/";
 
+        /// <summary>The main screen's task button, which opens the task window (main.txt's TaskPanel).</summary>
+        public void OpenTasks()
+        {
+            Run("tap @MainUI/MainUIPanel/LeftBottomAnchor/LeftBottomOffset/TaskObject", "frames 1");
+        }
+
         /// <summary>The league (LeagueUIPanel on TeamWarPanel, listening; LeagueUIPanel_24 opens its content RealPanel, hidden).</summary>
         public void AddLeaguePanel()
         {
@@ -233,34 +210,18 @@ namespace Tests
         public const string Guide = "ConsumerGuide/GuidePanel/";
 
         /// <summary>
-        /// Back in the depot from one of the guide's battles (after step 2 or 5): the main screen, the
-        /// mailbox, the task, activity and lottery panels and the mode panel shut, under the names the guide
-        /// reads, the tank arrow step 5 presses, the roulette module open, the buttons of steps 1 and 3 to 8
-        /// and the guide's overlay, which goes on at the step after FROM.
+        /// Back in the depot from one of the guide's battles (after step 2 or 5): the mailbox, the activity window and the
+        /// lottery beside the main screen, the walk-through (guide.txt), whose overlay goes on at the step after FROM (the
+        /// step is the game's state a battle of the guide left, set here), and the roulette module open.
         /// </summary>
         public void AddGuide(ConsumerGuideType from = ConsumerGuideType.ConsumerGuideStep5_1)
         {
-            Run("tag \"Main Camera\" MainCamera", "add \"Main Camera\" Camera", "add @MainUI TankUnity.MainUI", "link @MainUI TankUnity.MainUI mBase @MainUI/MainUIPanel");
             Scene.Run(SocialScene.Mailbox);
-            AddTaskPanel();
             AddActivityWindow();
             AddLottery();
-            Run("hide @TaskPanel", "hide @LotteryPanel",
-                "link @ActivityPanel TankUnity.OnActivityUIRefresh mContentOb @ActivityPanel/CenterAnchor/Center/Content",
-                "link @ActivityPanel TankUnity.OnActivityUIRefresh m_JunXianBaseObject @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem",
-                "add @MainUI/MainUIPanel/TopRightAnchor/RightOffset/Func/Anchor/4_LuckObject TankUnity.OnClickLotteryButton",
-                "hide @ModelPanelUI", "add @MainUI/MainUIPanel/CenterAnchor/Center/RightB TankUnity.OnClickCurTank", "add @" + Guide + "Step1/PanelPlay TankUnity.GuideStep1_Onclick");
-            IEnumerable<string> steps = Enumerable.Range(1, 10).Select(i => "4/OffsetMember" + i + "/Member MemberStep" + i).Concat(new[] { "5/OffsetChangeTank/ChangeTank1 ChangeTank1",
-                "3/OffsetMail1/Mail1 MailStep1", "3/OffsetMail2/Mail2 MailStep2", "3/OffsetMail3/Mail3 MailStep3", "3/OffsetMail3/Mail4 MailStep4", "6/OffsetTask1/Task1 TaskStep1", "6/OffsetTask2/Task2 TaskStep2", "6/OffsetTask3/Task3 TaskStep3",
-                "7/OffsetActivity1/Activity1 ActivityStep1", "7/OffsetActivity2/Activity2 ActivityStep2", "7/OffsetActivity3/Activity3 ActivityStep3",
-                "8/OffsetShooting1/Shooting1 ShootingStep1" });
-            foreach (string s in steps)
-            {
-                string n = s.Substring(0, 1), path = "@" + Guide + "Step" + s.Split(' ')[0] + "/Btn";
-                Run("add " + path + " TankUnity.GuideStep" + n + "_Onclick", "set " + path + " TankUnity.GuideStep" + n + "_Onclick m_CurStep" + n + "Type " + s.Split(' ')[1]);
-            }
+            Screen("guide");
             ConsumerGuideManager.m_CurConsumerGuideType = from;
-            Run("add @ConsumerGuide TankUnity.ConsumerGuideUI", "frames 2");
+            Run("frames 2");
             Server("TSM_MODULE_OPEN", "{\"moduleid\":1}", () => TankNetDataHolder.mChouJiangOpen != null);
         }
     }
@@ -284,12 +245,12 @@ namespace Tests
             mDepot = new ActivityDepot();
             mDepot.AddActivityWindow();
             mDepot.OpenActivitiesOnNotice(52);
-            Assert.Equal("新坦克上线", mDepot.Text("ActivityPanel/mContentOb/active5/Right/noticePanel/noticeCollide/noticeDes"));
+            Assert.Equal("新坦克上线", mDepot.Text("ActivityPanel/CenterAnchor/Center/Content/active5/Right/noticePanel/noticeCollide/noticeDes"));
 
-            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem2", "tap @ActivityPanel/m_JunXianBaseObject/JunXianItem0/Get");
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem2", "tap @ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem0/Get");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
-            mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":4,\"id\":41,\"drawstatus\":5}", () => mDepot.Text("ActivityPanel/m_JunXianBaseObject/JunXianItem0/junxian/Name") == "中士");
-            Assert.False(mDepot.Shown("ActivityPanel/m_JunXianBaseObject/JunXianItem1"));
+            mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":4,\"id\":41,\"drawstatus\":5}", () => mDepot.Text("ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem0/junxian/Name") == "中士");
+            Assert.False(mDepot.Shown("ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem1"));
         }
 
         [Fact]
@@ -356,8 +317,8 @@ namespace Tests
         public void TaskRewardIsClaimedAndTheRowIsDone()
         {
             mDepot = new ActivityDepot();
-            mDepot.AddTaskPanel();
             mDepot.Server("TSM_Task_INIT", ActivityDepot.Tasks, () => mDepot.Find(ActivityDepot.TaskRows + "TaskItem10001") != null);
+            mDepot.OpenTasks();
             Assert.Equal("首战告捷", mDepot.Text(ActivityDepot.TaskRows + "TaskItem10000/Title/Name"));
             Assert.Equal("初出茅庐", mDepot.Text(ActivityDepot.TaskRows + "TaskItem10002/Title/Name"));
             mDepot.Scene.WaitFor(() => mDepot.Text("MainUI/DepotData/m_TaskCorner/Label") == "3");
@@ -372,10 +333,8 @@ namespace Tests
         [Fact]
         public void ShareReportsTheShareTask()
         {
-            mDepot = new ActivityDepot();
-            GameManager.sDisplayShare = true;
-            GameManager.sMessageShare = "r1";
-            mDepot.Run("add @MainUI/Share TankUnity.OnClickXuanYao", "frames 1", "tap @MainUI/Share");
+            mDepot = new ActivityDepot("r1");
+            mDepot.Run("tap @ZhanBaoPanel/Share");
             mDepot.Scene.WaitFor(() => mDepot.Got("[depot] 60:7"));
             Assert.Contains(mDepot.Logs, l => l.StartsWith("Platform.WeiXinShare r1 "));
         }
@@ -384,9 +343,7 @@ namespace Tests
         public void ConsecutiveLoginAwardShowsTheDaysAndTodaysAwards()
         {
             mDepot = new ActivityDepot();
-            mDepot.Run("hide @SeqLoginUI", "add @SeqLoginUI TankUnity.SeqLoginUI",
-                "link @SeqLoginUI TankUnity.SeqLoginUI mAwardName @SeqLoginUI/mAward/Name",
-                "add @SeqLoginUI/GetButton TankUnity.OnClickGetButton", "add @SeqLoginUI/mAward/Close TankUnity.OnClickAwardeClose");
+            mDepot.Screen("signin");
             mDepot.Server("TSM_ROWLOGIN_AWARD", "{\"day\":2,\"awards\":[{\"day\":1,\"itemid\":2001,\"itemcount\":1},{\"day\":2,\"itemid\":1001,\"itemcount\":3},{\"day\":2,\"itemid\":2002,\"itemcount\":2},{\"day\":3,\"itemid\":3002,\"itemcount\":1}]}",
                 () => mDepot.Shown("SeqLoginUI"));
             Assert.True(mDepot.Shown("SeqLoginUI/Day1/Got") && mDepot.Shown("SeqLoginUI/Day2/Today") && !mDepot.Shown("SeqLoginUI/Day3/Got"));
@@ -402,19 +359,13 @@ namespace Tests
         public void TutorialBattleStartsWithTheIntroAndTheGuideDialog()
         {
             mDepot = new ActivityDepot();
-            mDepot.Run("add @MainUI/ToGuide TankUnity.OnClickToGuideDitu", "frames 1", "tap @MainUI/ToGuide");
+            mDepot.Screen("guide");
+            mDepot.Run("frames 1", "tap @MainUI/MainUIPanel/YinDao", "tap @GuidePanelUI/ToGuide");
             mDepot.Scene.WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
             mDepot.Run("add Loading/ArenaLoadingExt TankUnity.WarEncounterUI", "add Loading TankUnity.AsynLoadScene",
                 "link Loading TankUnity.AsynLoadScene mArenaLoadingExt Loading/ArenaLoadingExt");
             mDepot.Scene.WaitFor(() => Application.loadedLevelName == "scene052");
-            mDepot.Run("add PlayerTank/tank_CheShen UnityEngine.MeshFilter",
-                "add PlayerTank/mUIPanel/TopLeftPanel/GudieTitle UILabel", "add PlayerTank/mUIPanel/TopLeftPanel/Dec UILabel",
-                "add PlayerTank/mUIPanel/TopLeftPanel/Icon UISprite", "add PlayerTank/mUIPanel/TopLeftPanel/figer UISprite",
-                "add PlayerTank/mUIPanel/TopLeftPanel/IconBg UISprite", "add PlayerTank/mUIPanel/rightjiantou UISprite",
-                "add PlayerTank/mUIPanel/leftjiantou UISprite", "add PlayerTank/mNotUseUI/NotUse UISprite",
-                "add PlayerTank/mInfoUI/Wait/Label UILabel",
-                "add PlayerTank TankUnity.ArenaPlayerController", "add PlayerTank TankUnity.GuideController",
-                "add PlayerTank/mGuidePanel/Button1 TankUnity.OnClickGuideNext");
+            mDepot.Screen("tutorial");
             mDepot.Scene.WaitFor(() => EngineHost.FindPath("PlayerTank/mInfoUI/Wait/Label").GetComponent<UILabel>().text == "4");
             Assert.Equal("欢迎来到3D坦克争霸", EngineHost.FindPath("PlayerTank/mUIPanel/TopLeftPanel/GudieTitle").GetComponent<UILabel>().text);
             Assert.Equal("Tom", OnClickToGuideDitu.sPlayerName);
@@ -485,15 +436,8 @@ namespace Tests
         public void TrialTankOfferRunsToTheShop()
         {
             mDepot = new ActivityDepot();
-            mDepot.Run("add @MainUI TankUnity.MainUI",
-                "add @NewGuide/UI1/Button TankUnity.UIPressed", "add @NewGuide/UI1/Grid TankUnity.GuideItem", "add @NewGuide/UI1 TankUnity.NewerGuideUI1",
-                "link @NewGuide/UI1 TankUnity.NewerGuideUI1 sBtnPressed @NewGuide/UI1/Button", "link @NewGuide/UI1 TankUnity.NewerGuideUI1 sGridItem @NewGuide/UI1/Grid",
-                "add @NewGuide/UI2 TankUnity.NewerGuideUI2",
-                "add @NewGuide/UI3/Buy TankUnity.UIPressed", "add @NewGuide/UI3/Item0 TankUnity.GuideItem", "add @NewGuide/UI3 TankUnity.NewerGuideUI3",
-                "link @NewGuide/UI3 TankUnity.NewerGuideUI3 sItemBtn @NewGuide/UI3/Buy", "link @NewGuide/UI3 TankUnity.NewerGuideUI3 sItem_List @NewGuide/UI3/Item0",
-                "add @NewGuide TankUnity.NewerGuideMainUI",
-                "add @BuyPanelRoot TankUnity.BuyPanelTotalController", "hide @BuyPanelRoot/mBuyPanel",
-                "add Depot TankUnity.DepotVisibleOrNot", "frames 2");
+            mDepot.Screen("trial");
+            mDepot.Run("frames 2");
             mDepot.Server("TSM_TESTDRIVE_INFO", "{\"state\":1,\"tankid\":12005,\"count\":3,\"tankitemid\":3002}", () => mDepot.Text("NewGuide/UI1/sLabelDeadLine_3") == "[cacaca]3场战斗");
             Assert.Equal("[cacaca]M4谢尔曼", mDepot.Text("NewGuide/UI1/sLabelType_1"));
             mDepot.Run("tap @NewGuide/UI1/Button");
@@ -505,23 +449,19 @@ namespace Tests
             mDepot.Scene.Run("server depot TSM_TESTDRIVE_ITEM {\"items\":[{\"id\":2001,\"num\":5}]}");
             mDepot.Server("TSM_TESTDRIVE_INFO", "{\"state\":4,\"tankid\":12005,\"count\":0,\"tankitemid\":3002}", () => mDepot.Text("NewGuide/UI3/Item0/sLabel") == "5");
             mDepot.Run("tap @NewGuide/UI3/Buy");
-            Assert.True(mDepot.Shown("BuyPanelRoot/mBuyPanel"));
+            Assert.True(mDepot.Shown("BuyPanel"));
         }
 
         [Fact]
         public void RateUsPromptSendsTheRatingAndOpensThePage()
         {
             mDepot = new ActivityDepot();
-            mDepot.Run("add @Tip/TipPanel TankUnity.UITip", "add @Tip/TipPanel/Sure TankUnity.OnClickTipSure",
-                "link @Tip/TipPanel/Sure TankUnity.OnClickTipSure m_Tip @Tip/TipPanel",
-                "add @Tip/TipPanel TankUnity.TipPanel", "add @Tip TankUnity.UITipPanel",
-                "link @Tip TankUnity.UITipPanel mTipPanel @Tip/TipPanel", "frames 2");
-            mDepot.Server("TSM_ASSESS", "{\"code\":8,\"Url\":\"http://127.0.0.1:19103/rate.html\"}", () => mDepot.Shown("Tip/TipPanel"));
-            Assert.Equal("喜欢这个游戏吗？去给我们评价一下吧！", mDepot.Text("Tip/TipPanel/m_Lable"));
-            mDepot.Run("tap @Tip/TipPanel/Sure");
+            mDepot.Server("TSM_ASSESS", "{\"code\":8,\"Url\":\"http://127.0.0.1:19103/rate.html\"}", () => mDepot.Shown("TipRoot/Tip"));
+            Assert.Equal("喜欢这个游戏吗？去给我们评价一下吧！", mDepot.Text("TipRoot/Tip/m_Lable"));
+            mDepot.Run("tap @TipRoot/Tip/Sure");
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ASSESS {\"code\":8}"));
             Assert.Contains("OpenURL http://127.0.0.1:19103/rate.html", mDepot.Logs);
-            Assert.False(mDepot.Shown("Tip/TipPanel"));
+            Assert.False(mDepot.Shown("TipRoot/Tip"));
         }
     }
 }

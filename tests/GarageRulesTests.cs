@@ -190,10 +190,8 @@ namespace Tests
         {
             mGarage = new GarageScene(GarageScene.TankT1 + "," + GarageScene.TankT2 + ",{\"Id\":\"t3\",\"StdID\":30003}",
                 "{\"Id\":\"t1\",\"Position\":1},{\"Id\":\"t2\",\"Position\":2},{\"Id\":\"t3\",\"Position\":3}", slots: 3);
-            mGarage.AddDepotSummary();
-            string name = GarageScene.Cam + "/MainUI/MainUIPanel/TankInfoSimple/m_name_UILabel";
-            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"", "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"");
+            string name = GarageScene.Simple + "/m_name_UILabel";
+            mGarage.Run("tap " + GarageScene.RightB + "\"", "tap " + GarageScene.RightB + "\"");
             Assert.Equal("T-34", mGarage.Text(name));
             mGarage.Server("TSM_TANK_DEL {\"Id\":\"t3\"}", () => mGarage.Text(name) == "M3斯图亚特");
             mGarage.OpenRepair(true);
@@ -261,9 +259,7 @@ namespace Tests
             {
                 mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":" + stars[i] + ",\"Parts\":[]}", "{\"Id\":\"t4\",\"Position\":0}");
                 mGarage.Server("TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"i1\",\"StdItemId\":3001,\"Count\":" + counts[i] + "}]}", () => DepotMessage.GetPacketCurItem(3001) == uint.Parse(counts[i]));
-                mGarage.AddDepotSummary();
                 mGarage.AddResearch();
-                mGarage.AddEvolutionButton();
                 mGarage.OpenCard(2, 1);
                 // 80 stars are not past four of five; 1 of 2 materials is short
                 Assert.True(mGarage.Active(GarageScene.Info));

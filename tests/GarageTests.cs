@@ -8,9 +8,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// A logged-in player in the depot with the garage's data (tanks, crew, tech levels, slots) and
-    /// the garage screens the run adds: the research screen, the parts, strengthen, paint, handbook,
-    /// repair and tank info panels, as README's garage scripts build them.
+    /// A logged-in player in the depot's main screen (example/scenes/main.txt) with the garage's data (tanks, crew,
+    /// tech levels, slots); the garage screens are the files under example/scenes README's garage section names,
+    /// added as a run adds them: research, strengthen, tank detail, parts, paint, handbook and repair.
     /// </summary>
     internal class GarageScene : IDisposable
     {
@@ -24,6 +24,9 @@ namespace Tests
         public const string Slots = Info + "/CenterAnchor/Bottom/FightTank/CangkuBase/CangkuBasePanel";
         /// <summary>The main screen's part icons, where the walk-through's step 10 presses their button (Image Button).</summary>
         public const string Icons = Cam + "/MainUI/MainUIPanel/BottomRightAnchor/RightObject/Below/Unit_Icons/Tank_Units";
+        /// <summary>The main screen's tank summary (DepotUIDataUpdate's m_TankInfoSimple) and its right tank arrow.</summary>
+        public const string Simple = Cam + "/MainUI/DepotData/TankInfo";
+        public const string RightB = Cam + "/MainUI/MainUIPanel/CenterAnchor/CenterOffset/RightB";
 
         public const string Summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":50000,\"ResExp\":5000,\"SumDamage\":\"0\"}";
         public const string TankT1 = "{\"Id\":\"t1\",\"StdID\":10003,\"Durable\":30,\"DurableExpense\":500,\"PartsSlot\":2,\"Parts\":[{\"ID\":1,\"Level\":1,\"PutOn\":true},{\"ID\":3,\"Level\":0,\"PutOn\":false}]}";
@@ -45,7 +48,7 @@ namespace Tests
             Reset();
             mPad = pad;
             Scene = new LoginScene();
-            Scene.EnterDepot("alice", summoner, pad ? new[] { "add Pad JoyStick.JSHub" } : new string[0]);
+            Scene.EnterDepot("alice", summoner, (pad ? new[] { "add Pad JoyStick.JSHub" } : new string[0]).Concat(Lobby.Scene()).ToArray());
             List<string> parts = new List<string>();
             for (int i = 0; i < 18; i++)
             {
@@ -54,16 +57,15 @@ namespace Tests
             Scene.Run("server depot TSM_TANK_LIST {\"Tanks\":[" + tanks + "]}",
                 "server depot TSM_MEMBER_LIST {\"Members\":[{\"Id\":\"m1\",\"StdID\":101,\"Level\":1,\"Select\":true,\"Skills\":[{\"SkillID\":100,\"SkillLevel\":1}]}],\"MaxCount\":10}",
                 "server depot TSM_ITEM_PACK {\"Items\":[{\"ItemID\":\"i1\",\"StdItemId\":3001,\"Count\":3}]}",
-                "server depot TSM_TANK_SELECT {\"SelTanks\":[" + sel + "]}",
                 "server depot TSM_TANK_SELECT_COUNT {\"Count\":" + slots + "}",
                 "server depot TSM_TANK_INTENSIFY {\"Intensifys\":[" + string.Join(",", parts) + "]}",
                 "server depot TSM_TANK_INTENSIFY_COOLDOWN {\"CoolDowns\":[{\"Slive\":1000},{\"Slive\":1000},{\"Slive\":1000}]}",
-                "server depot TSM_TANK_CARPORT_PRICE {\"Prices\":[{\"Index\":2,\"PriceS\":20000},{\"Index\":3,\"PriceS\":40000}]}");
-            Scene.WaitFor(() => TankNetDataHolder.sCarPostPrice != null);
-            Scene.Run("add " + Cam + "\" UICamera", "add \"Main Camera\" Camera", "tag \"Main Camera\" MainCamera", "object ShowCurTank", "object TankPosition",
-                "prefab tanks/10003/10003 MeshFilter tank_CheShen", "prefab tanks/20001/20001 MeshFilter tank_CheShen",
-                "prefab tanks/32004/32004 MeshFilter tank_CheShen",
-                "add " + Cam + "/MainUI\" TankUnity.MainUI");
+                "server depot TSM_TANK_CARPORT_PRICE {\"Prices\":[{\"Index\":2,\"PriceS\":20000},{\"Index\":3,\"PriceS\":40000}]}",
+                "server depot TSM_TANK_SELECT {\"SelTanks\":[" + sel + "]}");
+            // the selected tanks last: the main screen shows the first of them (its summary) as soon as they come
+            Scene.WaitFor(() => TankNetDataHolder.sCarPostPrice != null && TankNetDataHolder.sSelTanks != null);
+            // the models of the tanks the tests send beside the main screen's two
+            Scene.Run("prefab tanks/20001/20001 MeshFilter tank_CheShen", "prefab tanks/32004/32004 MeshFilter tank_CheShen", "frames 2");
             Pad("add " + Cam + "/MainUI/MainUIPanel\" JoyStick.Depot.DepotUI");
         }
 
@@ -88,12 +90,11 @@ namespace Tests
         /// <summary>What earlier players left in the game's statics.</summary>
         private static void Reset()
         {
-            TankNetDataHolder.sCurTankIndex = 0;
+            Lobby.Reset();
             TankNetDataHolder.sCarPostPrice = null;
             TankNetDataHolder.sParts = null;
             TankNetDataHolder.sTankCoolDown = null;
             TankNetDataHolder.sOrnamentItems = new List<PROTO_TANK.TCltOrnament>();
-            TankNetDataHolder.sCheckSelTanks = false;
             MainUI.s_MainUI = null;
             PanelUIController.OnDestroy();
             PoolManager.Release(true);
@@ -133,6 +134,12 @@ namespace Tests
             }
         }
 
+        /// <summary>The screen NAME's lines, example/scenes/NAME.txt.</summary>
+        public void Screen(string name)
+        {
+            Run(Scenes.Lines(name));
+        }
+
         public string Text(string path)
         {
             return EngineHost.FindPath(path.Trim('"')).GetComponent<UILabel>().text;
@@ -166,166 +173,65 @@ namespace Tests
             Scene.WaitFor(until);
         }
 
-        /// <summary>The field FIELD of the script TYPE at OWNER refers to TARGET (paths start with a quote).</summary>
-        public void Link(string owner, string type, string field, string target)
-        {
-            Run("link " + owner + "\" TankUnity." + type + " " + field + " " + target + "\"");
-        }
-
-        private void AddLinked(string owner, string type, string field, string target, string targetType)
-        {
-            Run("add " + target + "\" TankUnity." + targetType);
-            Link(owner, type, field, target);
-        }
-
         /// <summary>
-        /// The strengthen screen, its content Context (linked as mContext, where the walk-through's step 2 finds it): a
-        /// tab a tank class (Left/Tab/Tab0..2), the grid template, its close, the one-key panel Context/StrengthenUIKey
-        /// (Context/Button_Submit, BtnCancel), the speed-up confirm ErrorPanel (Button, Close), its button on the main
-        /// screen; with the pad, StrengthenPanel on Context and the two panels' pad panels.
+        /// The strengthen screen (strengthen.txt); with the pad, StrengthenPanel on Context and the one-key and speed-up
+        /// panels' pad panels.
         /// </summary>
         public void AddStrength()
         {
-            string ui = Cam + "/StrengthenUI", c = ui + "/Context/CenterAnchor", key = ui + "/Context/StrengthenUIKey";
-            Run("hide " + ui + "\"", "add " + ui + "\" TankUnity.UIStrength", "link " + ui + "\" TankUnity.UIStrength mContext " + ui + "/Context\"",
-                "add " + c + "/Item\" TankUnity.OnSelectGridBtn",
-                "add " + Cam + "/MainUI/MainUIPanel/StrengthBtn\" TankUnity.UIFuncStrength");
-            AddLinked(ui, "UIStrength", "mCloseBtn", c + "/Close", "UIPressed");
-            string[] tabs = { "TANK_LIGHT", "TANK_MIDDLE", "TANK_HEIGHT" };
-            for (int i = 0; i < tabs.Length; i++)
-            {
-                string at = c + "/Left/Tab/Tab" + i + "\"";
-                Run("add " + at + " TankUnity.OnSelectTankBtn", "set " + at + " TankUnity.OnSelectTankBtn mType " + tabs[i],
-                    "set " + at + " UISprite spriteName tab_Up", "add " + at + " TankUnity.TipStrengthShow");
-            }
-            AddLinked(ui, "UIStrength", "mStrengthKeyUI", key, "UIStrengthKey");
-            AddLinked(key, "UIStrengthKey", "mBtnSubmit", key + "/Context/Button_Submit", "UIPressed");
-            Run("add " + c + "/Close\" TankUnity.OnCloseRotateControl", "add " + key + "/BtnCancel\" TankUnity.OnBtnClose",
-                "hide " + c + "/ErrorPanel\"", "add " + c + "/ErrorPanel/Close\" TankUnity.OnBtnClose");
-            Pad("add " + ui + "/Context\" JoyStick.Function.StrengthenPanel", "add " + key + "\" JoyStick.Function.StrengthenKeyPanel",
+            string ui = Cam + "/StrengthenUI", c = ui + "/Context/CenterAnchor";
+            Screen("strengthen");
+            Pad("add " + ui + "/Context\" JoyStick.Function.StrengthenPanel", "add " + ui + "/Context/StrengthenUIKey\" JoyStick.Function.StrengthenKeyPanel",
                 "add " + c + "/ErrorPanel\" JoyStick.Function.StrengthenErrorpanel");
         }
 
-        /// <summary>The tank info page's evolution button (shown when the tank can evolve).</summary>
-        public void AddEvolutionButton()
-        {
-            string button = Info + "/CenterAnchor/Left/LeftBase/EvolutionButton";
-            Run("add " + button + "\" TankUnity.TankEvolutionPanelEnter");
-            Link(Info, "OnTankInfoUIRefresh", "m_EvolutionButton", button);
-        }
-
-        /// <summary>The evolution panel on the tank detail (InfoPanelUI), its button, close and material detail.</summary>
+        /// <summary>The tank detail InfoPanelUI with its evolution panel (tankinfo.txt).</summary>
         public void AddEvolution()
         {
-            AddEvolutionButton();
-            string info = Cam + "/InfoPanelUI", panel = info + "/EvolutionPanel";
-            Run("hide " + info + "\"", "add " + info + "\" TankUnity.UITankInfo",
-                "hide " + panel + "\"", "add " + panel + "\" TankUnity.TankEvolutionEnter",
-                "add " + panel + "/Contents/Bottm/EvolutionButton\" TankUnity.TankEvolution",
-                "add " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton",
-                "link " + info + "/mUpgradeButton\" TankUnity.TankEvolutionButton m_EvolutionPanel " + panel + "\"",
-                "link " + info + "\" TankUnity.UITankInfo mUpgradePanelButton " + panel + "/Contents/Bottm/EvolutionButton\"",
-                "add " + panel + "/Contents/Close\" TankUnity.TankEvolutionClose",
-                "hide " + info + "/EvolutionDetail\"", "add " + info + "/EvolutionDetail\" TankUnity.ActivityAwardDetail",
-                "add " + panel + "/Contents/Bottm/Line4/Icon\" TankUnity.TankEvolutionDetailPanel");
-            Link(panel + "/Contents/Bottm/Line4/Icon", "TankEvolutionDetailPanel", "m_EvolutionDetailPanel", info + "/EvolutionDetail");
+            Screen("tankinfo");
         }
 
-        /// <summary>The repair popup with its confirm button (joined to the popup when LINKED), opened from the main screen.</summary>
+        /// <summary>The repair popup (repair.txt), opened from the main screen; not LINKED: without its button's link to the popup.</summary>
         public void OpenRepair(bool linked)
         {
-            string repair = Cam + "/RepariUI";
-            Run("add " + Cam + "/MainUI/MainUIPanel/RepairBtn\" TankUnity.OnClickMyRepair",
-                "hide " + repair + "\"", "add " + repair + "\" TankUnity.PopCtrol",
-                "add " + repair + "/RepairPanel/Button\" TankUnity.OnClickRepair");
-            if (linked)
-            {
-                Link(repair + "/RepairPanel/Button", "OnClickRepair", "m_PopControl", repair);
-            }
+            Run(Scenes.Lines("repair").Where(l => linked || !l.Contains(" m_PopControl ")).ToArray());
             Run("tap " + Cam + "/MainUI/MainUIPanel/RepairBtn\"");
         }
 
         /// <summary>
-        /// The research screen: its three pages, the country and gold tabs, the cards and slots, the confirm dialog; with the
-        /// pad, the tree's ResearchUIPanel (tabs, B its close), its pages' CommonPanel and GXPanel, the develop page's panel.
+        /// The research screen (research.txt); with the pad, the tree's ResearchUIPanel (tabs, B its close), its pages'
+        /// CommonPanel and GXPanel, the develop page's panel.
         /// </summary>
         public void AddResearch()
         {
-            Run("add " + Cam + "/MainUI/MainUIPanel/ResearchBtn\" TankUnity.OnClickResearch",
-                "hide " + Research + "/ResearchUIPanel\"", "hide " + Dev + "\"", "hide " + Info + "\"",
-                "add " + Research + "\" TankUnity.ResearchUI",
-                "object " + Tree + "\"", "prefab ui/Research_ui/SearchTank TankUnity.OnSearchTankItem",
-                "prefab ui/Research_ui/CangkuTank TankUnity.OnClickCangKuTankItem",
-                "add " + Research + "/ResearchUIPanel\" TankUnity.OnResearchUIRefresh");
-            // the country tabs top down, then the gold tanks' (no country: 5), whose cards go on the page GX
-            string[] tabs = { "M", "D", "S", "GX" };
-            for (int i = 0; i < tabs.Length; i++)
-            {
-                string tab = Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + tabs[i] + "\"";
-                Run("add " + tab + " TankUnity.OnClickTankCoutry", "set " + tab + " TankUnity.OnClickTankCoutry coutry " + i,
-                    "set " + tab + " TankUnity.OnClickTankCoutry isCounty " + (i < 3), "set " + tab + " Transform localPosition 0," + (100 - 100 * i) + ",0");
-            }
-            string tree = Research + "/ResearchUIPanel";
-            Run("add " + Dev + "\" TankUnity.OnTankInfoDevUIRefresh", "add " + Info + "\" TankUnity.OnTankInfoUIRefresh");
-            Link(Dev, "OnTankInfoDevUIRefresh", "m_TankInfoUI", Info);
-            Link(Dev, "OnTankInfoDevUIRefresh", "m_TankDevelopUI", Dev);
-            Link(Dev, "OnTankInfoDevUIRefresh", "m_ResearchUI", tree);
-            Link(Info, "OnTankInfoUIRefresh", "m_TankInfoUI", Info);
-            Link(Info, "OnTankInfoUIRefresh", "m_ResearchUI", tree);
-            Link(Info, "OnTankInfoUIRefresh", "m_PutPosObject", Info + "/CenterAnchor/Center/PutPosPanel");
-            Link(Info, "OnTankInfoUIRefresh", "CangKuBaseObject", Slots);
-            // the develop page's bottom buttons, shown as they apply
-            string bottom = Dev + "/CenterAnchor/Bottom/BottomBase/";
-            Run("add " + bottom + "StrengthButton\" TankUnity.OnClickTankInfoStrength", "add " + bottom + "DecButton\" TankUnity.OnClickDevelop");
-            string[] buttons = { "m_StrengthButton StrengthButton", "m_DevButton DecButton", "m_GoActiveButton ActiveButton",
-                "mOpenBuyUITrans OpenBuyButton", "mOpenVipUITrans OpenVipButton", "mOpenZBUITrans OpenZBButton" };
-            foreach (string b in buttons)
-            {
-                Link(Dev, "OnTankInfoDevUIRefresh", b.Split(' ')[0], bottom + b.Split(' ')[1]);
-            }
-            Run("add " + Dev + "/showTankObject/Camera\" TankUnity.RenderTank", "add " + Dev + "/CenterAnchor/TopRight/Close\" TankUnity.OnClickTankInfoClose",
-                "hide " + Info + "/CenterAnchor/Center/PutPosPanel\"",
-                "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CommitButton\" TankUnity.OnClickCkSelect",
-                "add " + Info + "/CenterAnchor/Center/PutPosPanel/Center/CloseButton\" TankUnity.OnClickPutPosPanel",
-                "add " + Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\" TankUnity.OnClickResearchClose",
-                "add " + Research + "/ResearchUIPanel/CenterAnchor/TopRight/Close\" TankUnity.OnCloseRotateControl",
-                "add " + Info + "/showTankObject/Camera\" TankUnity.RenderTank",
-                "add " + Info + "/m_TankSellBtn\" TankUnity.OnClickResearchSellTank",
-                "add " + Info + "/CenterAnchor/TopRight/Close\" TankUnity.OnClickTankInfoClose",
-                "add " + Cam + "/SecondConfirm/ConfirmButton\" TankUnity.OnClickSecondConfirmConfirm",
-                "hide " + Cam + "/SecondConfirm\"");
-            Pad("add " + tree + "\" JoyStick.Function.ResearchUIPanel", "add " + Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common\" JoyStick.Function.CommonPanel",
+            Screen("research");
+            Pad("add " + Research + "/ResearchUIPanel\" JoyStick.Function.ResearchUIPanel", "add " + Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common\" JoyStick.Function.CommonPanel",
                 "add " + Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/GX\" JoyStick.Function.GXPanel", "add " + Dev + "\" JoyStick.Function.TankInfoDevUIPanel");
             Run("frames 2");
         }
 
-        /// <summary>
-        /// The walk-through's overlay (ConsumerGuideUI beside the garage's screens) with the buttons of
-        /// steps 2, 9 and 10 and the battle button of step 2_1.
-        /// </summary>
+        /// <summary>The walk-through (guide.txt): its overlay ConsumerGuideUI beside the garage's screens and each step's buttons.</summary>
         public void AddGuide()
         {
-            Run("add " + Cam + "/ConsumerGuide/GuidePanel/Step1/PanelPlay\" TankUnity.GuideStep1_Onclick");
-            for (int i = 1; i <= 6; i++)
-            {
-                string at = Cam + "/ConsumerGuide/GuidePanel/Step2/OffsetStep" + i + "/KeJiStep" + i + "/Btn\"";
-                Run("add " + at + " TankUnity.GuideStep2_Onclick", "set " + at + " TankUnity.GuideStep2_Onclick m_CurStep2Type KejiStep" + i);
-            }
-            string[] steps = { "9/OffsetKeji1/Keji1 KejiStep1", "9/OffsetKeji2/Keji2 KejiStep2", "9/OffsetKeji3/Keji3 KejiStep3",
-                "9/OffsetKeji4/Keji4 KejiStep4", "9/OffsetKeji5/Keji5 KejiStep5", "10/OffsetPart1/Part1 PartStep1" };
-            foreach (string step in steps)
-            {
-                string n = step.Split('/')[0], at = Cam + "/ConsumerGuide/GuidePanel/Step" + step.Split(' ')[0] + "/Btn\"";
-                Run("add " + at + " TankUnity.GuideStep" + n + "_Onclick", "set " + at + " TankUnity.GuideStep" + n + "_Onclick m_CurStep" + n + "Type " + step.Split(' ')[1]);
-            }
-            Run("add " + Cam + "/ConsumerGuide\" TankUnity.ConsumerGuideUI", "frames 2");
+            Screen("guide");
+            Run("frames 2");
         }
 
-        /// <summary>Research open on the country tab (0 M, 1 D, 2 S).</summary>
+        /// <summary>
+        /// Research open on the country tab (0 M, 1 D, 2 S): by the main screen's button (research hides the main screen), or
+        /// with research open on a tank's page, back to the tree by the page's close.
+        /// </summary>
         public void OpenTree(int country)
         {
-            Run("tap " + Cam + "/MainUI/MainUIPanel/ResearchBtn\"",
-                "tap " + Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + "MDS"[country] + "\"");
+            if (Active(Dev) || Active(Info))
+            {
+                Run("tap " + (Active(Dev) ? Dev : Info) + "/CenterAnchor/TopRight/Close\"");
+            }
+            else if (!Active(Research + "/ResearchUIPanel"))
+            {
+                Run("tap " + Cam + "/MainUI/MainUIPanel/ResearchBtn\"");
+            }
+            Run("tap " + Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/" + "MDS"[country] + "\"");
         }
 
         /// <summary>Research open on the country tab, the card named Tank N tapped.</summary>
@@ -336,93 +242,27 @@ namespace Tests
         }
 
         /// <summary>
-        /// The parts screen (its script on the shown UnitMainUI, the content mContext hidden) with four bag and four worn
-        /// grids, its side panels and buttons, opened by the function bar's Fun10; with the pad, PeiJianPanel on mContext
-        /// and PanelYesNo on the strengthen confirm (Btn_Yes, Btn_No).
+        /// The parts screen (parts.txt), opened by the function bar's Fun10; with the pad, PeiJianPanel on mContext and
+        /// PanelYesNo on the strengthen confirm (Btn_Yes, Btn_No).
         /// </summary>
         public void AddParts()
         {
-            Run("add " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager", "add " + Icons + "/Image Button\" TankUnity.UnitsIconsUI",
-                "link " + Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + Icons + "/Image Button\"",
-                "add " + Fun + "/Fun10\" TankUnity.UnitUI", "link " + Fun + "/Fun10\" TankUnity.UnitUI mBgUI " + Fun + "/Fun10/Background\"",
-                "hide " + Units + "\"", "add " + Cam + "/UnitMainUI\" TankUnity.UnitsMainUI");
-            string main = Cam + "/UnitMainUI";
-            string bag = "", body = "";
-            for (int i = 0; i < 4; i++)
-            {
-                Run("add " + Units + "/Bag/Grid" + i + "\" TankUnity.UnitGridUI", "add " + Units + "/Body/Wear" + i + "\" TankUnity.UnitGridUI");
-                bag += " " + Units + "/Bag/Grid" + i + "\"";
-                body += " " + Units + "/Body/Wear" + i + "\"";
-            }
-            Run("link " + main + "\" TankUnity.UnitsMainUI mGridsList" + bag, "link " + main + "\" TankUnity.UnitsMainUI mWearGrids" + body);
-            string[][] panels =
-            {
-                new[] { "UnitBuyUI", "mUnitBuyUI", "mSelectUI", "mBtnBuy" },
-                new[] { "UnitWearSellUI", "mUnitWearSellUI", "mSelectUI", "mBtnWear" },
-                new[] { "UnitTakeOffUI", "mUnitTakeOffUI", "mSelectGrid", "onTakOff" },
-            };
-            foreach (string[] p in panels)
-            {
-                string at = Units + "/" + p[0];
-                AddLinked(main, "UnitsMainUI", p[1], at, p[0]);
-                AddLinked(at, p[0], p[2], at + "/" + p[2], "UnitGridUI");
-                AddLinked(at, p[0], p[3], at + "/" + p[3], "UIPressed");
-            }
-            AddLinked(Units + "/UnitTakeOffUI", "UnitTakeOffUI", "onStrength", Units + "/UnitTakeOffUI/onStrength", "UIPressed");
-            AddLinked(main, "UnitsMainUI", "mPanelYesUI", Units + "/PanelYes", "PanelYesUI");
-            AddLinked(main, "UnitsMainUI", "mUnitYesOrNoUI", Units + "/YesOrNo", "UnitYesOrNoUI");
-            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mYesPress", Units + "/YesOrNo/Btn_Yes", "UIPressed");
-            AddLinked(Units + "/YesOrNo", "UnitYesOrNoUI", "mNoPress", Units + "/YesOrNo/Btn_No", "UIPressed");
-            foreach (string b in new[] { "mPrePage", "mNextPage", "mCloseBtn" })
-            {
-                AddLinked(main, "UnitsMainUI", b, Units + "/" + b, "UIPressed");
-            }
-            for (int i = 1; i <= 3; i++)
-            {
-                Run("link " + Units + "/UnitTakeOffUI\" TankUnity.UnitTakeOffUI mNowAttr" + i + " " + Units + "/UnitTakeOffUI/Attr" + i + "/Now\"");
-            }
-            Run("link " + Units + "/UnitBuyUI\" TankUnity.UnitBuyUI mItemNum " + Units + "/UnitBuyUI/ItemCost/Num\"");
+            Screen("parts");
             Pad("add " + Units + "/YesOrNo\" JoyStick.Depot.Activity.PanelYesNo", "add " + Units + "\" JoyStick.Function.PeiJianPanel");
             Run("frames 2");
         }
 
         /// <summary>
-        /// The paint screen with its price and buy panels (OK and its cancel QuXiao; with the pad, PaintBuyPanelUI, B the
-        /// second button), opened from the main screen (with the tank summary); its path.
+        /// The paint screen (paint.txt; with the pad, PaintBuyPanelUI on its buy panel, B the second button), opened from
+        /// the main screen; its path.
         /// </summary>
         public string OpenPaint()
         {
-            AddDepotSummary();
             string paint = Cam + "/PaintUI";
-            string item = "ui/Paint_ui/Item";
-            Run("prefab " + item + " TankUnity.PaintItem", "prefab " + item + " UIImageButton Buy", "prefab " + item + " TankUnity.OnClickPaintButton Buy",
-                "prefab " + item + " UISprite BuyGround", "prefab " + item + " UILabel Des", "prefab " + item + " UILabel PriceDes",
-                "prefab " + item + " TankUnity.PriceItem PriceButton", "prefab " + item + " UILabel PriceButton/Price",
-                "prefab " + item + " UILabel PriceButton/Time", "prefab " + item + " UISprite PriceButton/GoldType",
-                "prefab " + item + " UISprite PriceButton/Button", "prefab " + item + " UISprite PriceButton/Background",
-                "prefab " + item + " Transform PriceButton/PanelShowPoint", "prefab ui/Paint_ui/PricePanelItem UILabel MoneyLabel",
-                "prefab ui/Paint_ui/PricePanelItem UILabel TimeLable", "prefab ui/Paint_ui/PricePanelItem UISprite MoneyType",
-                "prefab ui/Paint_ui/PricePanelItem TankUnity.PaintPriceItem",
-                "add " + Cam + "/PaintPricePanel/Bg\" UISprite", "add " + Cam + "/PaintPricePanel\" TankUnity.PaintPricePanel",
-                "add " + Cam + "/PaintBuyPanel/Des\" UILabel", "add " + Cam + "/PaintBuyPanel\" TankUnity.PaintBuyPanel",
-                "add " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton", "set " + Cam + "/PaintBuyPanel/OK\" TankUnity.OnClickPaintButton mtype 2",
-                "add " + Cam + "/PaintBuyPanel/QuXiao\" TankUnity.OnClickPaintButton", "set " + Cam + "/PaintBuyPanel/QuXiao\" TankUnity.OnClickPaintButton mtype 3");
+            Screen("paint");
             Pad("add " + Cam + "/PaintBuyPanel\" JoyStick.Function.PaintBuyPanelUI");
-            Run("hide " + paint + "\"", "add " + paint + "\" TankUnity.OnPaintUpdateDate", "add " + paint + "/mCenter/Right\" TankUnity.OnClickCurTank",
-                "add " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting",
-                "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting CurUI " + Cam + "/MainUI\"",
-                "link " + Cam + "/MainUI/MainUIPanel/PaintBtn\" TankUnity.OnClickChangeToPainting ChangeToUI " + paint + "\"",
-                "tap " + Cam + "/MainUI/MainUIPanel/PaintBtn\"");
+            Run("tap " + Cam + "/MainUI/MainUIPanel/PaintBtn\"");
             return paint;
-        }
-
-        /// <summary>The depot's main screen data (DepotUIDataUpdate) with the tank summary it refreshes.</summary>
-        public void AddDepotSummary()
-        {
-            string simple = Cam + "/MainUI/MainUIPanel/TankInfoSimple";
-            Run(Lobby.TankSummary(simple.TrimStart('"')).ToArray());
-            Run("add " + Cam + "/MainUI/DepotData\" TankUnity.DepotUIDataUpdate",
-                "link " + Cam + "/MainUI/DepotData\" TankUnity.DepotUIDataUpdate m_TankInfoSimple " + simple + "\"", "frames 2");
         }
     }
 
@@ -446,17 +286,14 @@ namespace Tests
         public void SelectingATankShowsItsSummaryAndFullDetail()
         {
             mGarage = new GarageScene();
-            mGarage.AddDepotSummary();
-            string simple = GarageScene.Cam + "/MainUI/MainUIPanel/TankInfoSimple";
-            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank",
-                "hide " + GarageScene.Cam + "/InfoPanelUI\"", "add " + GarageScene.Cam + "/InfoPanelUI\" TankUnity.UITankInfo",
-                "add " + simple + "/m_InfoButton\" TankUnity.OnOpenNewPanel",
-                "set " + simple + "/m_InfoButton\" TankUnity.OnOpenNewPanel m_Panel InfoPanelUI_33", "frames 2");
+            mGarage.AddEvolution();
+            string simple = GarageScene.Simple;
+            mGarage.Run("frames 2");
             // table 800 + tech (6 parts at level 3: 6 x 60) + the fitted part at level 1 (40)
             Assert.Equal("M3斯图亚特", mGarage.Text(simple + "/m_name_UILabel"));
             Assert.Equal("1200", mGarage.Text(simple + "/m_FightPower_UILabel"));
 
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"", "tap " + simple + "/m_InfoButton\"");
+            mGarage.Run("tap " + GarageScene.RightB + "\"", "tap " + simple + "/m_InfoButton\"");
             Assert.Equal("二号坦克", mGarage.Text(simple + "/m_name_UILabel"));
             Assert.Equal("二号坦克", mGarage.Text(GarageScene.Cam + "/InfoPanelUI/m_MingCheng_UILabel"));
             Assert.Equal("1140", mGarage.Text(GarageScene.Cam + "/InfoPanelUI/m_FightingPower"));
@@ -482,19 +319,20 @@ namespace Tests
         [Fact]
         public void DevelopPanelShortcutsOpenTheBuyPanelAndTheVipActivity()
         {
-            mGarage = new GarageScene(summoner: "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":10000,\"ResExp\":1000,\"SumDamage\":\"0\"}");
+            string poor = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"Silver\":10000,\"ResExp\":1000,\"SumDamage\":\"0\"}";
+            mGarage = new GarageScene(summoner: poor);
             mGarage.AddResearch();
             string bottom = GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/";
-            mGarage.Run("add " + bottom + "OpenBuyButton\" TankUnity.OnClickTankInfoOpenUI", "add " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI",
-                "set " + bottom + "OpenVipButton\" TankUnity.OnClickTankInfoOpenUI mType 1", "hide " + GarageScene.Cam + "/BuyUI\"",
-                "server depot TSM_ROOM_SERVERID {\"version\":\"v1.2.4\"}");
-            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "m_BuyUI", GarageScene.Cam + "/BuyUI");
             mGarage.OpenCard(2, 0);
             mGarage.Run("tap " + bottom + "OpenBuyButton\"");
-            // the research screen closes for the panel
-            Assert.True(mGarage.Active(GarageScene.Cam + "/BuyUI"));
+            // the research screen closes for the main screen's buy panel (whose close goes back to it)
+            Assert.True(mGarage.Active(GarageScene.Cam + "/BuyPanel"));
             Assert.False(mGarage.Active(GarageScene.Research));
 
+            mGarage.Dispose();
+            mGarage = new GarageScene(summoner: poor);
+            mGarage.AddResearch();
+            mGarage.Server("TSM_ROOM_SERVERID {\"version\":\"v1.2.4\"}", () => GlobalNetDataHolder.sRoomCodeVersion == "v1.2.4");
             mGarage.OpenCard(2, 0);
             mGarage.Run("tap " + bottom + "OpenVipButton\"");
             mGarage.Sent("60:2");
@@ -507,8 +345,6 @@ namespace Tests
             mGarage = new GarageScene(GarageScene.TankT1 + ",{\"Id\":\"t5\",\"StdID\":22003}");
             mGarage.AddResearch();
             string bottom = GarageScene.Dev + "/CenterAnchor/Bottom/BottomBase/", gold = GarageScene.Research + "/ResearchUIPanel/CenterAnchor/Left/LeftTabOffset/GX\"";
-            mGarage.Run("add " + bottom + "ActiveButton\" TankUnity.OnClickTankInfoGoActive");
-            mGarage.Link(GarageScene.Dev, "OnTankInfoDevUIRefresh", "m_GoActiveButton", bottom + "ActiveButton");
             // T-34-85 (65), given only by the first recharge, once a level-4 tank is owned
             mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/ResearchBtn\"", "tap " + gold, "tap " + GarageScene.Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/GX/GXPanel/Tank1\"");
             Assert.Equal("获取条件", mGarage.Text(GarageScene.Dev + "/m_DevTitle"));
@@ -584,7 +420,6 @@ namespace Tests
         {
             mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]},{\"Id\":\"t5\",\"StdID\":22003,\"IntensifyStar\":90,\"Parts\":[]},"
                 + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
-            mGarage.AddDepotSummary();
             mGarage.AddResearch();
             string info = GarageScene.Cam + "/InfoPanelUI";
             mGarage.AddEvolution();
@@ -602,7 +437,8 @@ namespace Tests
             Assert.Equal("shengjie_disable", mGarage.Sprite(info + "/EvolutionPanel/Contents/Bottm/EvolutionButton/EvolutionButtonBackground"));
             mGarage.Run("tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
             Assert.False(mGarage.Active(GarageScene.Cam + "/SecondConfirm"));
-            // its page keeps the entry hidden; the second tank (虎式, tier 0) can afford its tier I and evolves
+            // the detail's close; its page keeps the entry hidden; the second tank (虎式, tier 0) can afford its tier I and evolves
+            mGarage.Run("tap " + info + "/Close\"");
             mGarage.OpenCard(2, 1);
             Assert.False(mGarage.Active(GarageScene.Info + "/CenterAnchor/Left/LeftBase/EvolutionButton"));
             mGarage.OpenCard(1, 6);
@@ -615,7 +451,6 @@ namespace Tests
         public void ClosesOfResearchSlotChooserAndEvolutionAndTheMaterialsDetail()
         {
             mGarage = new GarageScene("{\"Id\":\"t4\",\"StdID\":32004,\"IntensifyStar\":90,\"Parts\":[]}," + GarageScene.TankT1, "{\"Id\":\"t4\",\"Position\":0},{\"Id\":\"t1\",\"Position\":1}");
-            mGarage.AddDepotSummary();
             mGarage.AddResearch();
             mGarage.AddEvolution();
             mGarage.OpenTree(2);
@@ -667,9 +502,6 @@ namespace Tests
             mGarage.AddResearch();
             mGarage.AddParts();
             mGarage.AddStrength();
-            // the main screen's data beside its panel (MainUI.mBase), which goes off and on as research opens and closes
-            mGarage.AddDepotSummary();
-            mGarage.Run("link " + GarageScene.Cam + "/MainUI\" TankUnity.MainUI mBase " + GarageScene.Cam + "/MainUI/MainUIPanel\"");
             mGarage.AddGuide();
             string g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/", ui = GarageScene.Cam + "/StrengthenUI";
             // the six light parts at level 1 or more, the player's tanks at level 1: closing the strengthen screen starts step 9
@@ -698,7 +530,6 @@ namespace Tests
             mGarage = new GarageScene(tech: new[] { 0, 1, 1 });
             mGarage.AddStrength();
             string ui = GarageScene.Cam + "/StrengthenUI", g = "tap " + GarageScene.Cam + "/ConsumerGuide/GuidePanel/Step2/OffsetStep";
-            mGarage.Run("add " + ui + "/Context/StrengthenUIKey\" TankUnity.UIStrengthKey", "link " + ui + "\" TankUnity.UIStrength mStrengthKeyUI " + ui + "/Context/StrengthenUIKey\"");
             // back from the walk-through's first battle: step 2
             ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep1;
             mGarage.AddGuide();
@@ -718,13 +549,10 @@ namespace Tests
         {
             mGarage = new GarageScene();
             string icons = GarageScene.Icons;
-            mGarage.Run("add " + icons + "/Image Button\" TankUnity.UnitsIconsUI", "add " + icons + "/Icon0\" TankUnity.UnitIconUI", "add " + icons + "/Icon1\" TankUnity.UnitIconUI",
-                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager",
-                "link " + GarageScene.Cam + "/MainUI/MainUIPanel/Units\" TankUnity.UnitsManager mUnitsIconUI " + icons + "/Image Button\"",
-                "add " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\" TankUnity.OnClickCurTank", "frames 2");
+            mGarage.AddParts();
             Assert.Equal("Lv.1", mGarage.Text(icons + "/Icon0/mLevel"));
             // 二号坦克 wears no part: both of its slots are empty
-            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/RightB\"");
+            mGarage.Run("tap " + GarageScene.RightB + "\"");
             Assert.Equal("2_+", mGarage.Sprite(icons + "/Icon0/mUnitIcon"));
             Assert.Equal(string.Empty, mGarage.Text(icons + "/Icon0/mLevel"));
         }
@@ -772,10 +600,7 @@ namespace Tests
             mGarage = new GarageScene();
             string paint = mGarage.OpenPaint();
             string tabs = paint + "/mCenter/Tab";
-            mGarage.Run("add " + tabs + "/Paint/Background\" UISprite", "add " + tabs + "/Decal/Background\" UISprite",
-                "add " + tabs + "/Paint\" OnClickPaintTag", "add " + tabs + "/Decal\" OnClickPaintTag", "set " + tabs + "/Decal\" OnClickPaintTag mType 1",
-                "link " + tabs + "/Paint\" OnClickPaintTag sOtherTag " + tabs + "/Decal\"", "link " + tabs + "/Decal\" OnClickPaintTag sOtherTag " + tabs + "/Paint\"",
-                "tap " + tabs + "/Decal\"", "frames 1");
+            mGarage.Run("tap " + tabs + "/Decal\"", "frames 1");
             string row = paint + "/mCenter/ItemPanel/10000";
             Assert.Equal("3000", mGarage.Text(row + "/PriceButton/Price"));
             Assert.False(mGarage.Active(paint + "/mCenter/ItemPanel/10001"));
@@ -793,17 +618,8 @@ namespace Tests
             mGarage = new GarageScene();
             string book = GarageScene.Cam + "/HandBookUI";
             string rows = book + "/1_Center/Panel";
-            mGarage.Run("hide " + book + "\"", "add " + rows + "/Part\" TankUnity.CenterPartUI",
-                "add " + rows + "/Part/mBtn\" TankUnity.UIPressed", "link " + rows + "/Part\" TankUnity.CenterPartUI mBtn " + rows + "/Part/mBtn\"",
-                "hide " + rows + "/Part\"", "add " + book + "\" TankUnity.HandBookCenterUI",
-                "link " + book + "\" TankUnity.HandBookCenterUI mPartUI " + rows + "/Part\"");
-            for (int i = 0; i < 3; i++)
-            {
-                mGarage.Run("add " + book + "/0_Left/Tab" + i + "\" TankUnity.UIPressedId", "set " + book + "/0_Left/Tab" + i + "\" TankUnity.UIPressedId mIndex " + i);
-            }
-            mGarage.Run("add " + GarageScene.Cam + "/MainUI/MainUIPanel/HandBookBtn\" TankUnity.OnOpenNewPanel",
-                "set " + GarageScene.Cam + "/MainUI/MainUIPanel/HandBookBtn\" TankUnity.OnOpenNewPanel m_Panel HandBookUI_8",
-                "tap " + GarageScene.Cam + "/MainUI/MainUIPanel/HandBookBtn\"");
+            mGarage.Screen("handbook");
+            mGarage.Run("tap " + GarageScene.Cam + "/MainUI/MainUIPanel/HandBookBtn\"");
             Assert.Equal("战车类型", mGarage.Text(rows + "/Center_0/mTitle"));
             Assert.Equal("M系、D系、S系\n各有所长", mGarage.Text(rows + "/Center_1/mDesc"));
 
