@@ -204,7 +204,7 @@ namespace Tests
         /// <summary>The league (LeagueUIPanel on TeamWarPanel, listening; LeagueUIPanel_24 opens its content RealPanel, hidden).</summary>
         public void AddLeaguePanel()
         {
-            Run("hide @TeamWarPanel/RealPanel", "add @TeamWarPanel TankUnity.LeagueUIPanel", "link @TeamWarPanel TankUnity.LeagueUIPanel m_RealPanel @TeamWarPanel/RealPanel", "frames 2");
+            Scene.Run(Scenes.Lines("league").Concat(new[] { "frames 2" }).ToArray());
         }
 
         public const string Guide = "ConsumerGuide/GuidePanel/";
@@ -362,8 +362,7 @@ namespace Tests
             mDepot.Screen("guide");
             mDepot.Run("frames 1", "tap @MainUI/MainUIPanel/YinDao", "tap @GuidePanelUI/ToGuide");
             mDepot.Scene.WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
-            mDepot.Run("add Loading/ArenaLoadingExt TankUnity.WarEncounterUI", "add Loading TankUnity.AsynLoadScene",
-                "link Loading TankUnity.AsynLoadScene mArenaLoadingExt Loading/ArenaLoadingExt");
+            mDepot.Scene.Run(Scenes.Lines("battle-loading"));
             mDepot.Scene.WaitFor(() => Application.loadedLevelName == "scene052");
             mDepot.Screen("tutorial");
             mDepot.Scene.WaitFor(() => EngineHost.FindPath("PlayerTank/mInfoUI/Wait/Label").GetComponent<UILabel>().text == "4");

@@ -23,8 +23,8 @@ namespace Tests
         /// <summary>The storage (its list, an item's detail with use and sell, the sell dialog, the gift's contents, the closes), opened by the function bar's Fun3: example/scenes/storage.txt.</summary>
         internal static readonly string StorageScene = string.Join("\n", Scenes.Lines("storage"));
 
-        /// <summary>The buy panel's controller and lists, its toggle (the main screen's Gold) and close; the research screen's page record, which the toggle reads; the row prefab: example/scenes/buypanel.txt.</summary>
-        internal static readonly string BuyScene = string.Join("\n", Scenes.Lines("buypanel"));
+        /// <summary>The research screen (example/scenes/research.txt), whose page the buy panel's toggle reads, then the buy panel's controller and lists, its toggle (the main screen's Gold) and close, the row prefab: example/scenes/buypanel.txt.</summary>
+        internal static readonly string BuyScene = string.Join("\n", Scenes.Lines("research").Concat(Scenes.Lines("buypanel")));
 
         /// <summary>The gift-pack shop with its four tabs, opened by the main screen's LiBaoObject; its row prefabs: example/scenes/giftshop.txt.</summary>
         internal static readonly string GiftScene = string.Join("\n", Scenes.Lines("giftshop"));
