@@ -40,7 +40,7 @@ namespace Tests
 
         /// <summary>
         /// The player in the depot; TANKS and SEL (JSON lists) as the room server sends them. PAD: the gamepad
-        /// build, whose depot scene holds a JSHub and the main screen's pad panel; the screens get theirs.
+        /// build, whose depot scene holds the main screen's pad panels (pad-depot.txt, its hub first); the screens get theirs (pad-NAME.txt).
         /// </summary>
         public GarageScene(string tanks = TankT1 + "," + TankT2, string sel = "{\"Id\":\"t1\",\"Position\":1},{\"Id\":\"t2\",\"Position\":2}",
             string summoner = Summoner, int slots = 2, int[] tech = null, bool pad = false)
@@ -48,7 +48,7 @@ namespace Tests
             Reset();
             mPad = pad;
             Scene = new LoginScene();
-            Scene.EnterDepot("alice", summoner, (pad ? new[] { "add Pad JoyStick.JSHub" } : new string[0]).Concat(Lobby.Scene()).ToArray());
+            Scene.EnterDepot("alice", summoner, Lobby.Scene().ToArray());
             List<string> parts = new List<string>();
             for (int i = 0; i < 18; i++)
             {
@@ -66,15 +66,15 @@ namespace Tests
             Scene.WaitFor(() => TankNetDataHolder.sCarPostPrice != null && TankNetDataHolder.sSelTanks != null);
             // the models of the tanks the tests send beside the main screen's two
             Scene.Run("prefab tanks/20001/20001 MeshFilter tank_CheShen", "prefab tanks/32004/32004 MeshFilter tank_CheShen", "frames 2");
-            Pad("add " + Cam + "/MainUI/MainUIPanel\" JoyStick.Depot.DepotUI");
+            Pad("depot");
         }
 
-        /// <summary>The lines of the gamepad build only (its pad panels).</summary>
-        private void Pad(params string[] lines)
+        /// <summary>The gamepad build only: the pad panels of the screen NAME, example/scenes/pad-NAME.txt.</summary>
+        private void Pad(string name)
         {
             if (mPad)
             {
-                Run(lines);
+                Screen("pad-" + name);
             }
         }
 
@@ -174,15 +174,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// The strengthen screen (strengthen.txt); with the pad, StrengthenPanel on Context and the one-key and speed-up
-        /// panels' pad panels.
+        /// The strengthen screen (strengthen.txt); with the pad, its pad panels (pad-strengthen.txt: StrengthenPanel on Context and the
+        /// one-key and speed-up panels' pad panels).
         /// </summary>
         public void AddStrength()
         {
-            string ui = Cam + "/StrengthenUI", c = ui + "/Context/CenterAnchor";
             Screen("strengthen");
-            Pad("add " + ui + "/Context\" JoyStick.Function.StrengthenPanel", "add " + ui + "/Context/StrengthenUIKey\" JoyStick.Function.StrengthenKeyPanel",
-                "add " + c + "/ErrorPanel\" JoyStick.Function.StrengthenErrorpanel");
+            Pad("strengthen");
         }
 
         /// <summary>The tank detail InfoPanelUI with its evolution panel (tankinfo.txt).</summary>
@@ -199,14 +197,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// The research screen (research.txt); with the pad, the tree's ResearchUIPanel (tabs, B its close), its pages'
+        /// The research screen (research.txt); with the pad, pad-research.txt: the tree's ResearchUIPanel (tabs, B its close), its pages'
         /// CommonPanel and GXPanel, the develop page's panel.
         /// </summary>
         public void AddResearch()
         {
             Screen("research");
-            Pad("add " + Research + "/ResearchUIPanel\" JoyStick.Function.ResearchUIPanel", "add " + Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common\" JoyStick.Function.CommonPanel",
-                "add " + Research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/GX\" JoyStick.Function.GXPanel", "add " + Dev + "\" JoyStick.Function.TankInfoDevUIPanel");
+            Pad("research");
             Run("frames 2");
         }
 
@@ -242,25 +239,25 @@ namespace Tests
         }
 
         /// <summary>
-        /// The parts screen (parts.txt), opened by the function bar's Fun10; with the pad, PeiJianPanel on mContext and
+        /// The parts screen (parts.txt), opened by the function bar's Fun10; with the pad, pad-parts.txt: PeiJianPanel on mContext and
         /// PanelYesNo on the strengthen confirm (Btn_Yes, Btn_No).
         /// </summary>
         public void AddParts()
         {
             Screen("parts");
-            Pad("add " + Units + "/YesOrNo\" JoyStick.Depot.Activity.PanelYesNo", "add " + Units + "\" JoyStick.Function.PeiJianPanel");
+            Pad("parts");
             Run("frames 2");
         }
 
         /// <summary>
-        /// The paint screen (paint.txt; with the pad, PaintBuyPanelUI on its buy panel, B the second button), opened from
+        /// The paint screen (paint.txt; with the pad, pad-paint.txt: PaintBuyPanelUI on its buy panel, B the second button), opened from
         /// the main screen; its path.
         /// </summary>
         public string OpenPaint()
         {
             string paint = Cam + "/PaintUI";
             Screen("paint");
-            Pad("add " + Cam + "/PaintBuyPanel\" JoyStick.Function.PaintBuyPanelUI");
+            Pad("paint");
             Run("tap " + Cam + "/MainUI/MainUIPanel/PaintBtn\"");
             return paint;
         }

@@ -97,19 +97,6 @@ namespace Tests
             };
         }
 
-        /// <summary>The tank summary at TANK (a UITankInfoSimple with its bars and stars) that DepotUIDataUpdate's m_TankInfoSimple refreshes.</summary>
-        public static IEnumerable<string> TankSummary(string tank)
-        {
-            yield return "add \"" + tank + "\" TankUnity.UITankInfoSimple";
-            foreach (string bar in new[] { "m_FightPowerBar UIProBar", "m_DefeneBar UIProBar", "m_AttackBar UIProBar", "m_HpBar UIProBar", "m_SpeedBar UIProBar",
-                "m_FightSpeedBar UIProBar", "m_StartBar UIProStart" })
-            {
-                string at = tank + "/" + bar.Split(' ')[0];
-                yield return "add \"" + at + "\" TankUnity." + bar.Split(' ')[1];
-                yield return "link \"" + tank + "\" TankUnity.UITankInfoSimple " + bar.Split(' ')[0] + " \"" + at + "\"";
-            }
-        }
-
         /// <summary>The main screen's lines (example/scenes/main.txt), its scripts then started.</summary>
         public static IEnumerable<string> Scene()
         {

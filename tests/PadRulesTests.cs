@@ -53,14 +53,20 @@ namespace Tests
         [Fact]
         public void WithoutAHubThePadPanelsTakeThemselvesAwayAndTheTouchScreenStays()
         {
-            mPad = new Pad();
-            JSHub.sEnableJs = false;
-            mPad.Run("add UI/Logo/Login-Button TankUnity.OnLoginAction", "add UI/Logo/LoginBtn TankUnity.UILoginBtn",
-                "add UI/Logo JoyStick.Login.LogoUI", "add UI/Oil/Buy TankUnity.OnClickOilBuy", "add UI/Oil JoyStick.Depot.BuyOil", "frames 2");
-            Assert.Null(EngineHost.FindPath("UI/Logo").GetComponent<JoyStick.Login.LogoUI>());
-            Assert.Null(EngineHost.FindPath("UI/Oil").GetComponent<JoyStick.Depot.BuyOil>());
-            Assert.NotNull(EngineHost.FindPath("UI/Oil/Buy").GetComponent<OnClickOilBuy>());
-            Assert.False(Pad.Focused("UI/Logo/Login-Button"));
+            // the gamepad build's login and depot scenes without their hubs
+            System.Func<string[], string[]> noHub = lines => lines.Where(l => !l.EndsWith(" JoyStick.JSHub")).ToArray();
+            mPad = new Pad(null, noHub(PadLogin.Scene()));
+            mPad.Run("frames 2");
+            Assert.Null(EngineHost.FindPath(PadTests.Logo).GetComponent<JoyStick.Login.LogoUI>());
+            Assert.NotNull(EngineHost.FindPath(PadTests.Logo + "/Login-Button").GetComponent<OnLoginAction>());
+            Assert.False(Pad.Focused(PadTests.Logo + "/Login-Button"));
+            mPad.EnterDepot(noHub(PadDepot.Scene()));
+            // the fuel panel opened by a finger: its pad panel has gone, its buy button stays
+            mPad.Run("tap \"" + PadDepot.At(PadDepot.Top) + "/Oil\"", "frames 1");
+            Assert.True(Shown(PadDepot.At(PadDepot.Oil)));
+            Assert.Null(EngineHost.FindPath(PadDepot.At(PadDepot.Oil)).GetComponent<JoyStick.Depot.BuyOil>());
+            Assert.NotNull(EngineHost.FindPath(PadDepot.At(PadDepot.Oil) + "/CenterAnchor/Buy").GetComponent<OnClickOilBuy>());
+            Assert.False(Pad.Focused(PadDepot.At(PadDepot.Oil) + "/CenterAnchor/Buy"));
         }
 
         [Fact]
@@ -96,39 +102,38 @@ namespace Tests
         public void BackToTheMainScreenClosesTheOpenPanelsAndAnotherScreenIsOpened()
         {
             mPad = new Pad();
-            mPad.EnterDepot(PadDepot.Scene().Concat(new[]
-            {
-                "hide \"UI Root (2D)/Camera/RepariUI\"", "add \"UI Root (2D)/Camera/RepariUI/Close\" TankUnity.OnOpenNewPanel",
-                "hide \"UI Root (2D)/Camera/PackagePanel\"", "add \"UI Root (2D)/Camera/RepariUI/Bag\" TankUnity.OnOpenNewPanel",
-                "set \"UI Root (2D)/Camera/RepariUI/Bag\" TankUnity.OnOpenNewPanel m_Panel PackageUI_30",
-            }).ToArray());
-            MainUI.s_MainUI.ShowRepair();
-            mPad.Run("frames 1", "tap \"UI Root (2D)/Camera/RepariUI/Bag\"");
+            mPad.EnterDepot(PadDepot.Scene().Concat(Scenes.Lines("repair")).Concat(Scenes.Lines("pad-repair")).Concat(Scenes.Lines("bag")).ToArray());
+            // the main screen's repair button opens the popup, a finger on the battle-item slots the bag
+            mPad.Run("tap \"" + PadDepot.At(PadDepot.P) + "/RepairBtn\"", "frames 1");
+            Assert.IsType<JoyStick.Depot.RepairPanel>(Pad.Top);
+            mPad.Run("tap \"" + ShopTests.Slots + "Image Button\"", "frames 1");
             Assert.True(Shown("UI Root (2D)/Camera/PackagePanel"));
             Assert.False(Shown(PadDepot.At(PadDepot.P)));
 
-            mPad.Run("tap \"UI Root (2D)/Camera/RepariUI/Close\"");
+            // B is the popup's close: back to the main screen
+            mPad.Keys(Pad.B);
             Assert.False(Shown("UI Root (2D)/Camera/RepariUI"));
             Assert.False(Shown("UI Root (2D)/Camera/PackagePanel"));
             Assert.True(Shown(PadDepot.At(PadDepot.P)));
         }
 
-        /// <summary>The guide panel (GuidePanelUI_32) with its pad panel, opened as the garage's guide button opens it.</summary>
+        /// <summary>The depot with the walk-through's lines (guide.txt) and the guide panel's pad panel (pad-guide.txt).</summary>
+        private void EnterWithTheGuide()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadMatch.Scene()).ToArray());
+        }
+
+        /// <summary>The guide panel (GuidePanelUI_32) opened by the main screen's guide button.</summary>
         private void OpenGuidePanel()
         {
-            mPad.Run("add \"UI Root (2D)/Camera/GuideCtrl\" TankUnity.GuidePanelController", "hide \"UI Root (2D)/Camera/GuidePanelUI\"",
-                "add \"UI Root (2D)/Camera/GuidePanelUI/Teach\" TankUnity.OnClickGuide", "add \"UI Root (2D)/Camera/GuidePanelUI/Back\" TankUnity.OnClickGuideClose",
-                "add \"UI Root (2D)/Camera/GuidePanelUI/Pass\" TankUnity.OnClickCloseGuide",
-                "add \"UI Root (2D)/Camera/GuidePanelUI\" JoyStick.Depot.Guide2", "frames 1");
-            GuidePanelController.sGuidePanel.InitGuidePanel();
-            mPad.Run("frames 1");
+            mPad.Run("tap \"" + PadDepot.At(PadDepot.P) + "/YinDao\"", "frames 1");
         }
 
         [Fact]
         public void TheGuidesBackAndPassButtonsCloseItAndSocialNoLongerReturnsThere()
         {
-            mPad = new Pad();
-            mPad.EnterDepot(PadDepot.Scene());
+            EnterWithTheGuide();
             OpenGuidePanel();
             Assert.True(GuidePanelController.mGuideOpen);
             Assert.IsType<JoyStick.Depot.Guide2>(Pad.Top);
@@ -137,8 +142,8 @@ namespace Tests
             Assert.False(GuidePanelController.mGuideOpen);
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
 
-            GuidePanelController.sGuidePanel.InitGuidePanel();
-            mPad.Run("frames 1", "tap \"UI Root (2D)/Camera/GuidePanelUI/Pass\"");
+            OpenGuidePanel();
+            mPad.Run("tap \"UI Root (2D)/Camera/GuidePanelUI/Pass\"");
             Assert.False(Shown("UI Root (2D)/Camera/GuidePanelUI"));
             Assert.False(GuidePanelController.mGuideOpen);
             Assert.True(Shown(PadDepot.At(PadDepot.P)));
@@ -147,12 +152,7 @@ namespace Tests
         [Fact]
         public void TheGuidesTeachMeButtonStartsTheWalkThroughAtItsFirstStep()
         {
-            mPad = new Pad();
-            mPad.EnterDepot(PadDepot.Scene().Concat(new[]
-            {
-                "add \"UI Root (2D)/Camera/ConsumerGuide/GuidePanel/Center/Offset/QuitButton\" TankUnity.GuideQuitOnclick",
-                "add \"UI Root (2D)/Camera/ConsumerGuide\" TankUnity.ConsumerGuideUI",
-            }).ToArray());
+            EnterWithTheGuide();
             // a walk-through left at a later step
             ConsumerGuideManager.m_CurConsumerGuideType = ConsumerGuideType.ConsumerGuideStep4;
             OpenGuidePanel();
@@ -166,12 +166,7 @@ namespace Tests
         public void ClosingAnAwardsDetailHidesItAndTheTankDetailsCloseGoesBackToTheMainScreen()
         {
             mPad = new Pad();
-            mPad.EnterDepot(PadDepot.Scene().Concat(PadActivity.Scene()).Concat(new[]
-            {
-                "add \"UI Root (2D)/Camera/ActivityPanel/Detail/Close\" TankUnity.OnClickActivityDetailClose",
-                "hide \"UI Root (2D)/Camera/InfoPanelUI\"", "add \"UI Root (2D)/Camera/InfoPanelUI/Close\" CloseAllPanel",
-                "add \"UI Root (2D)/Camera/InfoPanelUI/Share\" TankUnity.OnClickXuanYao", "add \"UI Root (2D)/Camera/InfoPanelUI\" JoyStick.Depot.TankDetail",
-            }).ToArray());
+            mPad.EnterDepot(PadDepot.Scene().Concat(PadActivity.Scene()).Concat(Scenes.Lines("tankinfo")).Concat(Scenes.Lines("pad-tankinfo")).ToArray());
             mPad.Run("server depot TSM_NoticeInit {\"id\":51}");
             mPad.Scene.WaitFor(() => OnActivityUIRefresh.mIns != null && Shown(PadDepot.At(PadActivity.A)));
             OnActivityUIRefresh.mIns.UpdateActivityAwardItem("3001");
@@ -192,18 +187,10 @@ namespace Tests
         public void TheActivityRoulettesStartButtonFiresUnlessTheLotteryIsSpinning()
         {
             mPad = new Pad();
-            string page = "\"UI Root (2D)/Camera/ActivityPanel/Roulette";
-            mPad.EnterDepot(PadDepot.Scene().Concat(new[]
-            {
-                // an activity window holding the roulette's page, opened by a button of the main screen
-                "hide \"UI Root (2D)/Camera/ActivityPanel\"", "add " + page + "/LotteryBtn\" TankUnity.OnClickActivityRoulteet",
-                "add " + page + "/LotteryBtn_Gold\" TankUnity.OnClickActivityRoulteet", "add " + page + "\" JoyStick.Depot.Activity.DaBaPanel",
-                "add \"UI Root (2D)/Camera/ActivityPanel\" JoyStick.Depot.ActivityPanel",
-                "add \"UI Root (2D)/Camera/MainUI/MainUIPanel/Open/Button\" TankUnity.OnBtnClose",
-                "link \"UI Root (2D)/Camera/MainUI/MainUIPanel/Open/Button\" TankUnity.OnBtnClose otherUI \"UI Root (2D)/Camera/ActivityPanel\"",
-            }).ToArray());
-            mPad.Run("tap \"UI Root (2D)/Camera/MainUI/MainUIPanel/Open/Button\"", "frames 2");
-            Assert.IsType<JoyStick.Depot.ActivityPanel>(Pad.Top);
+            // the activity window with its roulette page, opened on a notice before the room server's list (no other page shown)
+            mPad.EnterDepot(PadDepot.Scene().Concat(Scenes.Lines("activity")).Concat(Scenes.Lines("pad-activity")).Concat(Scenes.Lines("pad-roulette")).ToArray());
+            mPad.Run("server depot TSM_NoticeInit {\"id\":52}");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.ActivityPanel);
             // moving onto a roulette's button chooses it; A fires, but not while the lottery spins
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROULETTE {\"etype\":\"ERouletteType_Gold\"}"));
             LotteryUI.mLotteryButControl = false;
@@ -218,21 +205,12 @@ namespace Tests
         public void TheTeamLeaderCancelsTheMatchAndTheQuitTipsCancelLeavesTheTeam()
         {
             mPad = new Pad();
-            string scene = "add Main TankUnity.MainUI\nadd Team/QuitTip TankUnity.TeamTip\nadd Team/FriendTip TankUnity.TeamTip\n"
-                + "add Team/PiPei/Cancel TankUnity.OnClickCancelPP\nadd Team/PiPei TankUnity.PiPeiTip\nlink Team/PiPei TankUnity.PiPeiTip m_Cancecl Team/PiPei/Cancel\n"
-                + "link Team/PiPei TankUnity.PiPeiTip m_Start Team/PiPei/S0 Team/PiPei/S1 Team/PiPei/S2 Team/PiPei/S3 Team/PiPei/S4 Team/PiPei/S5\n"
-                + "add Team/PiPei JoyStick.Function.PiPeiTippanel\nhide Team/PiPei\n"
-                + "add Team/QuitTip/Yes TankUnity.OnClickRealExitOrKick\nadd Team/QuitTip/No TankUnity.OnClickCloseExitPanel\n"
-                + "add Team/QuitTip JoyStick.Function.ExitTipPanel\nhide Team/QuitTip\n"
-                + "add Team TankUnity.TeamUIPanel\nlink Team TankUnity.TeamUIPanel m_QuitTip Team/QuitTip\nlink Team TankUnity.TeamUIPanel m_FriendTip Team/FriendTip\n"
-                + "link Team TankUnity.TeamUIPanel m_PiPeiTip Team/PiPei\nadd Main/TeamButton TankUnity.OnClickCreateTeam\nadd Team/m_Close TankUnity.OnClickExitOrKick";
-            for (int i = 0; i < 7; i++)
+            const string Team = "UI Root (2D)/Camera/TeamUI", Tip = Team + "/RealPanel/PiPeiTip", Leave = "tap \"" + Team + "/RealPanel/Team/ExitGame\"";
+            mPad.EnterDepot(PadDepot.Scene().Concat(Scenes.Lines("teamlobby")).Concat(Scenes.Lines("pad-teamlobby")).Concat(new[]
             {
-                scene += "\nadd Team/Slot" + i + " TankUnity.TeamMember";
-            }
-            scene += "\nlink Team TankUnity.TeamUIPanel m_Members Team/Slot0 Team/Slot1 Team/Slot2 Team/Slot3 Team/Slot4 Team/Slot5 Team/Slot6";
-            mPad.EnterDepot("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005}]}", "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", "frames 3");
-            mPad.Run(scene.Split('\n').Concat(new[] { "frames 2", "tap Main/TeamButton" }).ToArray());
+                "server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005}]}", "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", "frames 3",
+            }).ToArray());
+            mPad.Run("tap \"UI Root (2D)/Camera/MainUI/TeamButton\"");
             mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"42\",\"PlayerName\":\"Tom\",\"Captain\":1,\"Ready\":1,\"Tank\":12005}]}");
             mPad.Scene.WaitFor(() => TeamUIPanel.s_isTeamLeader);
             mPad.Run("server depot PROTO_CUSTOMTEAM.TSM_RETURN_WAIT_TIME {\"waitTime\":30}");
@@ -240,17 +218,17 @@ namespace Tests
             // the tip's one button is the team's match cancel: B sends it, the tip shows it is cancelling
             mPad.Keys(Pad.B);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "64:14"));
-            Assert.Equal("撤销匹配中...", Lobby.Text("Team/PiPei/m_Tip"));
+            Assert.Equal("撤销匹配中...", Lobby.Text(Tip + "/m_Tip"));
             mPad.Run("server depot 64:11");
-            mPad.Scene.WaitFor(() => !Shown("Team/PiPei"));
+            mPad.Scene.WaitFor(() => !Shown(Tip));
 
             // the quit tip: B is its cancel, it closes without leaving
-            mPad.Run("tap Team/m_Close");
+            mPad.Run(Leave);
             Assert.IsType<JoyStick.Function.ExitTipPanel>(Pad.Top);
             mPad.Keys(Pad.B);
-            Assert.False(Shown("Team/QuitTip"));
+            Assert.False(Shown(Team + "/QuitTip"));
             Assert.False(mPad.Scene.Received("depot", "64:5"));
-            mPad.Run("tap Team/m_Close");
+            mPad.Run(Leave);
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "64:5"));
         }

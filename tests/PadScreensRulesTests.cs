@@ -54,8 +54,7 @@ namespace Tests
             mPad = PadScreens.Enter(PadScreens.CrewScreen());
             mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101), CrewScene.M("m2", 102), CrewScene.M("m3", 103), CrewScene.M("m4", 104), CrewScene.M("m5", 101)));
             mPad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
-            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
-            mPad.Keys(Pad.A);
+            mPad.Run("tap \"" + CrewScene.OldBtn + "\"", "frames 1");
             string list = PadScreens.Crew + "/Center/MemberList", detail = PadScreens.Crew + "/Center/MemberDetail";
             mPad.Scene.WaitFor(() => Pad.Focused(list + "/0/BG"));
             mPad.Keys(Pad.Down, Pad.Down);
@@ -183,10 +182,15 @@ namespace Tests
         [Fact]
         public void TheGamerInfoTakesThePadWithSharingOffAndItsRenameButtonOpensTheRenamePanel()
         {
-            mPad = PadScreens.Enter(PadScreens.GamerInfo());
-            mPad.Run("tap \"" + PadDepot.At(PadDepot.P) + "/TopLeftAnchor/Head\"");
-            // the share button hid itself: the row is VIP and rename
+            mPad = PadScreens.Enter();
+            string head = "tap \"" + PadDepot.At(PadDepot.P) + "/TopLeftAnchor/Head\"";
+            mPad.Run(head);
+            // the share button hid itself as the record opened (sharing is off), once the pad's RoleInfo had built its row (the
+            // panel's scripts start before its children's): B closes the record, opened again its row is VIP and rename
             Assert.False(PadScreens.Shown(PadScreens.Gamer + "/Contents/XuanYao"));
+            mPad.Keys(Pad.B);
+            Assert.False(PadScreens.Shown(PadScreens.Gamer));
+            mPad.Run(head);
             Assert.IsType<JoyStick.Depot.RoleInfo>(Pad.Top);
             Assert.True(Pad.Focused(PadScreens.Gamer + "/Contents/VIPSprite"));
             mPad.Keys(Pad.Right, Pad.Right);

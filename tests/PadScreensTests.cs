@@ -9,8 +9,8 @@ namespace Tests
 {
     /// <summary>
     /// The screens of the gamepad build's second half as a run builds them beside the depot's main
-    /// screen (PadDepot): each screen's own scripts, its pad panel where the panel looks for its
-    /// widgets, and the button that opens it.
+    /// screen (PadDepot): each screen's file under example/scenes and its pad panels' file (pad-*.txt),
+    /// where the panels look for their widgets.
     /// </summary>
     internal static class PadScreens
     {
@@ -18,209 +18,53 @@ namespace Tests
         public const string Mail = C + "/MessageUINew/CenterAnchor";
         public const string MailList = Mail + "/Center/Content/ContentBasePanel";
 
-        private static string Q(string path)
-        {
-            return "\"" + path + "\"";
-        }
-
         /// <summary>
-        /// The mailbox (NewMessage on MessageUINew, its content CenterAnchor with the pad panel
-        /// JoyStick.Depot.Message), opened by the main screen's Message button (OnOpenNewPanel).
+        /// The mailbox (mail.txt: NewMessage on MessageUINew, its content CenterAnchor, opened by the main screen's Message button) with its
+        /// pad panel (pad-mail.txt: JoyStick.Depot.Message on the content).
         /// </summary>
         public static string[] Mailbox()
         {
-            return new[]
-            {
-                "add " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel",
-                "set " + Q(PadDepot.At(PadDepot.TopRight) + "/Message") + " TankUnity.OnOpenNewPanel m_Panel MessageUI_23",
-                "add " + Q(Mail + "/Close") + " TankUnity.OnClickNewMessageClose",
-            }.Concat(SocialScene.MailScreen("add " + Q(Mail) + " JoyStick.Depot.Message")).ToArray();
+            return Scenes.Lines("mail").Concat(Scenes.Lines("pad-mail")).ToArray();
         }
 
         public const string Crew = C + "/MemberUI";
 
-        /// <summary>OBJECT's script TYPE: FIELD is the object at TARGET.</summary>
-        private static string Link(string path, string type, string field, string target)
-        {
-            return "link " + Q(path) + " " + type + " " + field + " " + Q(target);
-        }
-
-        /// <summary>A button at PATH that hides HIDE and shows SHOW (OnClickChangeToPainting, the game's plain switch).</summary>
-        private static IEnumerable<string> Switch(string path, string hide, string show)
-        {
-            const string T = "TankUnity.OnClickChangeToPainting";
-            yield return "add " + Q(path) + " " + T;
-            if (hide != null)
-            {
-                yield return Link(path, T, "CurUI", hide);
-            }
-            if (show != null)
-            {
-                yield return Link(path, T, "ChangeToUI", show);
-            }
-        }
-
         /// <summary>
-        /// The older crew screen (OnMemberUpdate with the pad panel MembersUIPanel on MemberUI, opened
-        /// by the main screen's MemberQuick): the list Center/MemberList, the team's seats Cur/Slot0..3,
-        /// the detail Center/MemberDetail (LevelUp, UnWear, wear: OnClickMemberWear), the recruit panel ZhaoMu
-        /// (its pad panel, the buttons under Content with OnClickZhaoMu, Close), the level-up panel LevelUp
-        /// (MemberLevelUpPanel before MemberLevelUp, as the panel takes the rebuilt list) with its
-        /// confirms SelectPanel (Cancel, Select) and ConfirmPanel (Cancel, Sure, opened by
-        /// LevelUpdate), and the close buttons (OnCloseRotateControl, the pads' B).
+        /// The older crew screen (crewold.txt: OnMemberUpdate on MemberUI, opened by the main screen's OldBtn; its level-up's
+        /// MemberLevelUpPanel) with its pad panels (pad-crew.txt: MembersUIPanel on MemberUI over the list Center/MemberList, the detail
+        /// Center/MemberDetail (LevelUp, UnWear, wear: OnClickMemberWear), the recruit panel ZhaoMu (MemberZhaoMuPanel, the buttons under
+        /// Content with OnClickZhaoMu, Close), the level-up panel LevelUp with its confirms SelectPanel (MemberSelectPanel: Cancel, Select)
+        /// and ConfirmPanel (MemberPanel: Cancel, Sure, opened by LevelUpdate), and the close buttons (OnCloseRotateControl, the pads' B).
         /// </summary>
         public static string[] CrewScreen()
         {
-            const string U = Crew + "/LevelUp", D = Crew + "/Center/MemberDetail", Z = Crew + "/ZhaoMu/Content", T = "TankUnity.MemberLevelUp", O = "TankUnity.OnMemberUpdate";
-            List<string> s = new List<string>();
-            s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/MemberQuick", PadDepot.At(PadDepot.P), Crew));
-            s.AddRange(new[] { "prefab ui/Member_UI/MemberItem TankUnity.TankMember", "prefab ui/Member_UI/MemberItem TankUnity.MemberDragableItem",
-                "prefab ui/Member_UI/UpdateMemberItem TankUnity.TankUpdateMember" });
-            s.AddRange(new[] { "UISprite Icon", "UISprite Select", "UILabel Name", "UILabel Level", "UISprite Wear" }.Select(c => "prefab ui/Member_UI/UpdateMemberItem " + c));
-            s.Add("add " + Q(Crew + "/Center/MemberList") + " UITable");
-            s.Add("add " + Q(Crew + "/Center/MemberList") + " TankUnity.MemberContainer");
-            for (int i = 0; i < 4; i++)
-            {
-                s.Add("add " + Q(Crew + "/Cur/Slot" + i) + " TankUnity.TankMember");
-                s.Add("set " + Q(Crew + "/Cur/Slot" + i) + " TankUnity.TankMember m_bIsCurMember true");
-            }
-            s.Add("add " + Q(Crew + "/Cur") + " TankUnity.CurMemberContainer");
-            s.AddRange(new[] { "Icon", "Skill1Icon", "Skill2Icon", "Skill3Icon", "Quality" }.Select(n => "add " + Q(D + "/" + n) + " UISprite"));
-            s.AddRange(new[] { "Att1", "Att2", "Career", "Name", "Level", "Skill1Des", "Skill2Des", "Skill3Des", "Skill1Name", "Skill2Name", "Skill3Name", "ExpValue" }.Select(n => "add " + Q(D + "/" + n) + " UILabel"));
-            s.AddRange(new[] { "LevelName", "Skill", "Skill1BG", "Skill2BG", "Skill3BG" }.Select(n => "object " + Q(D + "/" + n)));
-            s.AddRange(new[] { "wear", "UnWear" }.SelectMany(b => new[] { "add " + Q(D + "/" + b) + " UIImageButton", "add " + Q(D + "/" + b) + " TankUnity.OnClickMemberWear" }));
-            s.AddRange(new[] { "add " + Q(D) + " TankUnity.MemberDetail",
-                Link(D, "TankUnity.MemberDetail", "m_WearButton", D + "/wear"), Link(D, "TankUnity.MemberDetail", "m_UnWearButton", D + "/UnWear") });
-            s.AddRange(Switch(D + "/LevelUp", null, U));
-            s.Add("add " + Q(U + "/UpdateMemberList/Table") + " UITable");
-            foreach (string[] confirm in new[] { new[] { "SelectPanel", "Select", "TankUnity.OnClickSelect" }, new[] { "ConfirmPanel", "Sure", "TankUnity.OnClickSure" } })
-            {
-                string panel = U + "/" + confirm[0];
-                s.AddRange(new[] { "add " + Q(panel + "/Cancel") + " OnClickCancel", Link(panel + "/Cancel", "OnClickCancel", "m_Panel", panel), "add " + Q(panel + "/" + confirm[1]) + " " + confirm[2] });
-            }
-            s.Add(Link(U + "/ConfirmPanel/Sure", "TankUnity.OnClickSure", "m_Panel", U + "/ConfirmPanel"));
-            s.AddRange(Switch(U + "/LevelUpdate", null, U + "/ConfirmPanel"));
-            s.Add("object " + Q(U + "/Back"));
-            string[] boxes = { "CKBai", "CKLv", "CKLan", "CKZi" };
-            for (int i = 0; i < boxes.Length; i++)
-            {
-                s.Add("add " + Q(U + "/" + boxes[i]) + " TankUnity.MemberCheckBox");
-                s.Add("set " + Q(U + "/" + boxes[i]) + " TankUnity.MemberCheckBox m_Quality " + i);
-            }
-            s.AddRange(new[] { "add " + Q(U + "/Member") + " TankUnity.TankMember", "add " + Q(U + "/ExpBar") + " TankUnity.UIExpBar" });
-            s.Add("add " + Q(U + "/Close") + " TankUnity.OnCloseRotateControl");
-            s.AddRange(Switch(U + "/Close", U, null));
-            s.Add("add " + Q(Crew + "/Close") + " TankUnity.OnCloseRotateControl");
-            s.AddRange(Switch(Crew + "/Close", Crew, PadDepot.At(PadDepot.P)));
-            s.AddRange(new[] { "Result MemberResult", "Ten MemberResultTen", "ZhaoMu MemberZhaoMuPanel" }.Select(r => "add " + Q(Crew + "/" + r.Split(' ')[0]) + " TankUnity." + r.Split(' ')[1]));
-            string[] recruits = { "ZhaoMu1/ZhaoMuB1", "ZhaoMu2/ZhaoMuB2", "ZhaoMu3/ZhaoMu3" };
-            for (int i = 0; i < recruits.Length; i++)
-            {
-                s.Add("add " + Q(Z + "/" + recruits[i]) + " TankUnity.OnClickZhaoMu");
-                s.Add("set " + Q(Z + "/" + recruits[i]) + " TankUnity.OnClickZhaoMu m_Type " + (Click_ZhaoMu_Type)i);
-            }
-            s.Add(Link(Crew + "/ZhaoMu", "TankUnity.MemberZhaoMuPanel", "m_Context", Z));
-            s.AddRange(Switch(Z + "/Close", Crew + "/ZhaoMu", null));
-            // the pad panels and the screen's script on the hidden screen, after the parts they use
-            s.AddRange(new[] { Crew, U + "/SelectPanel", U + "/ConfirmPanel", U }.Select(h => "hide " + Q(h)));
-            s.AddRange(new[] { "add " + Q(Crew + "/ZhaoMu") + " JoyStick.Function.MemberZhaoMuPanel",
-                "add " + Q(U + "/SelectPanel") + " JoyStick.Function.MemberSelectPanel", "add " + Q(U + "/ConfirmPanel") + " JoyStick.Function.MemberPanel",
-                "add " + Q(U) + " JoyStick.Function.MemberLevelUpPanel", "add " + Q(U) + " " + T });
-            foreach (string[] f in new[] { new[] { "m_SelectPanel", "SelectPanel" }, new[] { "m_ClickSelect", "SelectPanel/Select" }, new[] { "m_List", "UpdateMemberList/Table" },
-                new[] { "m_Member", "Member" }, new[] { "m_ExpBar", "ExpBar" } })
-            {
-                s.Add(Link(U, T, f[0], U + "/" + f[1]));
-            }
-            s.Add("link " + Q(U) + " " + T + " m_Qualitys " + string.Join(",", boxes.Select(b => U + "/" + b)));
-            s.Add("add " + Q(Crew) + " " + O);
-            foreach (string[] f in new[] { new[] { "m_Members", "Center/MemberList" }, new[] { "m_CurMembers", "Cur" }, new[] { "m_MemberDetail", "Center/MemberDetail" },
-                new[] { "m_MemberLevelUp", "LevelUp" }, new[] { "m_MemberResult", "Result" }, new[] { "m_MemberResultTen", "Ten" }, new[] { "m_MemberZhaoMuPanel", "ZhaoMu" } })
-            {
-                s.Add(Link(Crew, O, f[0], Crew + "/" + f[1]));
-            }
-            s.Add("add " + Q(Crew) + " JoyStick.Function.MembersUIPanel");
-            return s.ToArray();
+            return Scenes.Lines("crewold").Concat(Scenes.Lines("pad-crew")).ToArray();
         }
 
-        public const string Social = C + "/SocialPanel", Team = Social + "/TeamPanel", Friends = Social + "/CenterAnchor/All";
+        public const string Social = C + "/SocialPanel", Team = Social + "/TeamPanel", Sure = Team + "/mSurePanel", Friends = Social + "/CenterAnchor/All";
         public const string Fun = PadDepot.P + "/BottomRightAnchor/RightObject/FunPopPanel/FunPop";
 
         /// <summary>
-        /// The social screen (SocialPanel, the tab host SocialPanel with two OnClickSocialLeft tabs)
-        /// on its squad page TeamPanel (TeamPanelController after its pad panel TeamNoramlPanel: the
-        /// members MemberPanel, the chat Chat (its row template mTemplate), Input and SendButton, the member menu ListMenu with
-        /// TemaMenuPanel and its OnClickTeamButton entries, the squad's menu Menu with TemaMenuPanel2, the
-        /// confirm box SurePanel with its pad panel), the batch invite AddPanel (pad TeamAddPanel), the
-        /// friend page's menu (pad FriendMenuPanel), opened by the function bar's first button (OnClickSocial) and closed by
-        /// CenterAnchor/All/CloseButton (OnClickSocialClose, back to the main screen).
+        /// The social screen (social.txt: SocialPanel, opened by the function bar's first button, OnClickSocial, and closed by
+        /// CenterAnchor/All/CloseButton, back to the main screen; its squad page TeamPanel) with its pad panels (pad-social.txt: the
+        /// tab host SocialPanel with two OnClickSocialLeft tabs; on the squad page TeamNoramlPanel over the members MemberPanel, Input
+        /// and SendButton, the member menu ListMenu with TemaMenuPanel, the squad's menu Menu with TemaMenuPanel2, the confirm box
+        /// mSurePanel with SurePanel; the batch invite AddPanel with TeamAddPanel; the friend page's menu with FriendMenuPanel).
         /// </summary>
         public static string[] SocialScreen()
         {
-            List<string> s = new List<string>
-            {
-                "add " + Q(C + "/SocialUI") + " TankUnity.SocialUIPanel", "add " + Q(PadDepot.At(Fun) + "/Fun1") + " TankUnity.OnClickSocial",
-                "add " + Q(Social + "/CenterAnchor/All/CloseButton") + " TankUnity.OnClickSocialClose",
-                "add " + Q(Social + "/Tabs/Tab0") + " TankUnity.OnClickSocialLeft", "add " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft",
-                "set " + Q(Social + "/Tabs/Tab1") + " TankUnity.OnClickSocialLeft mType 1",
-            };
-            s.AddRange(new[] { "TeamName", "Info/Name", "Info/Number", "Info/Score", "Info/Rank", "Input/Info" }.Select(l => "add " + Q(Team + "/" + l) + " UILabel"));
-            // the chat's row template, hidden, with the parts SocialChat finds by name (README's squad lines)
-            s.AddRange(new[] { "Self UILabel", "Info UILabel", "ChatSprite UISprite", "Other UILabel", "Info1 UILabel", "ChatSprite1 UISprite", "HiddenSprite UISprite" }
-                .Select(p => "add " + Q(Team + "/Chat/mTemplate/" + p.Split(' ')[0]) + " " + p.Split(' ')[1]).Concat(new[] { "hide " + Q(Team + "/Chat/mTemplate") }));
-            s.AddRange(new[] { "add " + Q(Team + "/MemberPanel") + " UITable", "add " + Q(Team + "/Input") + " UIInput", Link(Team + "/Input", "UIInput", "label", Team + "/Input/Info"),
-                "add " + Q(Team + "/SendButton") + " UIImageButton", "add " + Q(Team + "/SendButton") + " TankUnity.OnClickChatButton",
-                Link(Team + "/SendButton", "TankUnity.OnClickChatButton", "mMessage", Team + "/Input/Info"), "add " + Q(Team + "/Chat") + " TankUnity.SocialChatController",
-                "object " + Q(Team + "/ListMenu"), "add " + Q(Team + "/ListMenu") + " TankUnity.MenuController", "set " + Q(Team + "/ListMenu") + " TankUnity.MenuController mType 1" });
-            s.AddRange(new[] { "Chat", "Detailed", "Firend", "Team", "Qingli", "ChangeCamp" }.Select(b => "add " + Q(Team + "/ListMenu/" + b) + " UIImageButton"));
-            // the menu's entries are OnClickTeamButton's private chat, detail, add friend, team invite, kick and hand-over
-            string[] menu = { "Chat 5", "Detailed 7", "Firend 4", "Team 6", "Qingli 13", "ChangeCamp 12" };
-            s.AddRange(menu.Select(m => "add " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton"));
-            s.AddRange(menu.Select(m => "set " + Q(Team + "/ListMenu/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton mType " + m.Split(' ')[1]));
-            // the squad's own menu Menu (MenuController mType 0, pad TemaMenuPanel2) opened by MenuButton (3): leave, quick chat, invite, dissolve
-            string[] own = { "MenuButton 3", "Menu/Exit 14", "Menu/CreateChatr 9", "Menu/AddMember 11", "Menu/Jiesan 8", "SurePanel/Sure 10", "SurePanel/ButtonClose 10" };
-            s.AddRange(own.SelectMany(m => new[] { "add " + Q(Team + "/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton",
-                "set " + Q(Team + "/" + m.Split(' ')[0]) + " TankUnity.OnClickTeamButton mType " + m.Split(' ')[1] }));
-            s.Add("object " + Q(Social + "/AddPanel"));
-            s.AddRange(new[] { Social, Team + "/ListMenu", Team + "/Menu", Team + "/SurePanel", Social + "/AddPanel", Friends + "/0MenuPanle" }.Select(h => "hide " + Q(h)));
-            s.AddRange(new[] { "add " + Q(Team + "/Menu") + " TankUnity.MenuController", "add " + Q(Team + "/SurePanel") + " TankUnity.SurePanelController",
-                Link(Team + "/SurePanel", "TankUnity.SurePanelController", "mSure", Team + "/SurePanel/Sure") });
-            // the batch invite AddPanel: its rows' table, confirm Button (15), CloseButton (16)
-            s.AddRange(new[] { "add " + Q(Social + "/AddPanel/MemberPanel") + " UITable", "add " + Q(Social + "/AddPanel/MemberPanel") + " UIDraggablePanel",
-                "add " + Q(Social + "/AddPanel/Button") + " TankUnity.OnClickTeamButton", "set " + Q(Social + "/AddPanel/Button") + " TankUnity.OnClickTeamButton mType 15",
-                "add " + Q(Social + "/AddPanel/CloseButton") + " TankUnity.OnClickTeamButton", "set " + Q(Social + "/AddPanel/CloseButton") + " TankUnity.OnClickTeamButton mType 16",
-                "prefab ui/Social/friendItem UICheckbox Checkbox", "set ui/Social/friendItem:Checkbox UICheckbox startsChecked false" });
-            // the friend page's menu 0MenuPanle (pad FriendMenuPanel) opened by MenuButton
-            s.AddRange(Enumerable.Range(0, 4).Select(i => "add " + Q(Friends + "/0MenuPanle/menu" + i) + " TankUnity.OnClickSocialMenuItem"));
-            s.AddRange(new[] { "add " + Q(Friends + "/MenuButton") + " TankUnity.OnClickSocialMenu",
-                Link(Friends + "/MenuButton", "TankUnity.OnClickSocialMenu", "mSocialMenuPanel0", Friends + "/0MenuPanle"), "add " + Q(Social) + " TankUnity.OnSocialFriendUpdate",
-                Link(Social, "TankUnity.OnSocialFriendUpdate", "mMenuButton", Friends + "/MenuButton") });
-            s.AddRange(new[] { "prefab ui/Social/friendItem TankUnity.SocialFriendItem",
-                "add " + Q(Team + "/ListMenu") + " JoyStick.Function.TemaMenuPanel", "add " + Q(Team + "/Menu") + " JoyStick.Function.TemaMenuPanel2",
-                "add " + Q(Team + "/SurePanel") + " JoyStick.Function.SurePanel", "add " + Q(Friends + "/0MenuPanle") + " JoyStick.Function.FriendMenuPanel",
-                "add " + Q(Social + "/AddPanel") + " TankUnity.AddPanelController", "add " + Q(Social + "/AddPanel") + " JoyStick.Function.TeamAddPanel",
-                "add " + Q(Team) + " JoyStick.Function.TeamNoramlPanel",
-                "add " + Q(Team) + " TankUnity.TeamPanelController", Link(Team, "TankUnity.TeamPanelController", "mChatPanelController", Team + "/Chat"),
-                Link(Team, "TankUnity.TeamPanelController", "mSurePanel", Team + "/SurePanel"), "add " + Q(Social) + " TankUnity.TeamPanelTotalController",
-                Link(Social, "TankUnity.TeamPanelTotalController", "mTeamPanel", Team), Link(Social, "TankUnity.TeamPanelTotalController", "mSurePanel", Team + "/SurePanel"),
-                Link(Social, "TankUnity.TeamPanelTotalController", "mAddPanel", Social + "/AddPanel"), "add " + Q(Social) + " JoyStick.Function.SocialPanel" });
-            return s.ToArray();
+            return Scenes.Lines("social").Concat(Scenes.Lines("pad-social")).ToArray();
         }
 
         public const string ChatPanel = C + "/ChatPanel", ChatAll = ChatPanel + "/CenterAnchor/all", ChatList = ChatAll + "/Center/Chat/MsgContentPanel/Base";
 
         /// <summary>
-        /// The chat (README's chat lines, opened by the main screen's MsgPopButton) with the pad panels
-        /// GhatPanel on its content CenterAnchor and UpPanle on the popup over a name (whose
-        /// OnClickOtherPos the popup's pad closes it with).
+        /// The chat (chat.txt) with its pad panels (pad-chat.txt: the main screen's MsgPopButton opening it, GhatPanel on its content
+        /// CenterAnchor and UpPanle on the popup over a name, whose OnClickOtherPos the popup's pad closes it with).
         /// </summary>
         public static string[] ChatScreen()
         {
-            const string Pop = ChatAll + "/Center/UpPanle";
-            List<string> s = SocialScene.Chat.Where(l => !l.Contains("MainUI/ChatButton")).ToList();
-            s.AddRange(new[] { "add " + Q(PadDepot.At(PadDepot.P) + "/LeftBottomAnchor/LeftBottomOffset/MsgPopButton") + " TankUnity.OnClickOpenChatUI",
-                "add " + Q(Pop) + " TankUnity.OnClickOtherPos", "add " + Q(Pop) + " JoyStick.Depot.Chat.UpPanle",
-                "add " + Q(ChatPanel + "/CenterAnchor") + " JoyStick.Depot.GhatPanel" });
-            return s.ToArray();
+            return Scenes.Lines("chat").Concat(Scenes.Lines("pad-chat")).ToArray();
         }
 
         /// <summary>What the screens' plain text tips (1002/211) said.</summary>
@@ -266,67 +110,19 @@ namespace Tests
         public const string League = C + "/TeamWarPanel/RealPanel", Mine = League + "/MyLeague";
 
         /// <summary>
-        /// The league (LeagueUIPanel on TeamWarPanel, its RealPanel with the pad panel TeamWarPanel:
-        /// the four tabs under ButtonObject, OnClickLeagueBtn by name, and the close LeagueOnCloseBtn),
-        /// opened by the main screen's TeamLeagueBtn; my league MyLeague (MyLeagueUIPanel) with the
-        /// overview MyLeagueInfoPanel (pad MyLeague; its rank info Infomation opened and closed by
-        /// OnClickInfomation), the ranking MyLeaguePanel (pad MyLeaguePanel; rows from the prefab
-        /// ui/ZhanBao/LeagueRankingItem), its player card RoleInfoPanel (pad MyLeagueRoleInfo) and
-        /// the player popup SeePlayerInfoPanel (pad SeePlayerInfo).
+        /// The league (league.txt: LeagueUIPanel on TeamWarPanel, its RealPanel opened by the main screen's TeamLeagueBtn; my league
+        /// MyLeague with MyLeagueUIPanel; the top players' LeagueRefresh; leagueteam.txt: the team page) with its pad panels (pad-league.txt:
+        /// TeamWarPanel on RealPanel, the four tabs under ButtonObject; the overview's MyLeague and its rank info Infomation, opened and
+        /// closed by OnClickInfomation; the ranking's MyLeaguePanel, its player card's MyLeagueRoleInfo, the player popup's SeePlayerInfo;
+        /// my own ranking's MyRanking, NoMyLeague; the team page's TeamPanel, MyTeamRanking, NoTeam, TeamMemberInfo; SeniorPlayers).
         /// </summary>
         public static string[] LeagueScreen()
         {
-            List<string> s = new List<string> { "add " + Q(PadDepot.At(PadDepot.M) + "/Task") + " TankUnity.TaskUIPanel" };
-            s.AddRange(Switch(PadDepot.At(PadDepot.TopRight) + "/TeamLeagueBtn", PadDepot.At(PadDepot.P), League));
-            s.AddRange(new[] { "MyLeagueInfoPanel", "MyLeague", "LeagueTeam", "SeniorPlayersPanel" }.Select(t => "add " + Q(League + "/ButtonObject/" + t) + " TankUnity.OnClickLeagueBtn"));
-            string info = Mine + "/MyLeagueInfoPanel/Infomation";
-            foreach (string button in new[] { Mine + "/MyLeagueInfoPanel/DengJiJieShao/InfomationBut", info + "/Close" })
-            {
-                s.Add("add " + Q(button) + " TankUnity.OnClickInfomation");
-                s.Add(Link(button, "TankUnity.OnClickInfomation", "m_InfomationPanel", info));
-            }
-            s.AddRange(new[] { "add " + Q(League + "/Close") + " TankUnity.LeagueOnCloseBtn", "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel") + " TankUnity.OnSocialRoleInfoDetail",
-                "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel/Close") + " TankUnity.OnClickCloseSocialRoleInfoDetail", "prefab ui/ZhanBao/LeagueRankingItem TankUnity.OnClickLeagueBtn" });
-            s.AddRange(new[] { League, Mine + "/MyLeaguePanel", info, Mine + "/MyLeaguePanel/RoleInfoPanel", League + "/SeePlayerInfoPanel" }.Select(h => "hide " + Q(h)));
-            s.AddRange(new[] { "add " + Q(League + "/SeePlayerInfoPanel") + " JoyStick.Depot.League.SeePlayerInfo",
-                "add " + Q(Mine + "/MyLeaguePanel/RoleInfoPanel") + " JoyStick.Depot.League.MyLeagueRoleInfo", "add " + Q(info) + " JoyStick.Depot.League.Infomation",
-                "add " + Q(Mine + "/MyLeagueInfoPanel") + " JoyStick.Depot.League.MyLeague", "add " + Q(Mine + "/MyLeaguePanel") + " JoyStick.Depot.League.MyLeaguePanel",
-                "add " + Q(Mine) + " TankUnity.MyLeagueUIPanel", "add " + Q(League) + " JoyStick.Depot.TeamWarPanel",
-                "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueUIPanel", Link(C + "/TeamWarPanel", "TankUnity.LeagueUIPanel", "m_RealPanel", League) });
-            // the team page (its ranking's pad TeamPanel, MyTeamRanking, NoTeam, the detail's TeamMemberInfo), my league's own ranking
-            // (MyRanking, asked by WoDePaiHangBtn) and NoMyLeague, the top players (LeagueRefresh's rows, SeniorPlayers)
-            const string P = CorpsDepot.LEAGUE_TEAM + "/TeamPanel/";
-            s.AddRange(CorpsDepot.LeagueTeamPage());
-            s.AddRange(new[] { "add " + Q(P + "RankingPanel") + " JoyStick.Depot.League.TeamPanel", "add " + Q(P + "MyRankingPanel") + " JoyStick.Depot.League.MyTeamRanking",
-                "add " + Q(P + "NoTeamPanel") + " JoyStick.Depot.League.NoTeam", "add " + Q(CorpsDepot.LEAGUE_TEAM + "/TeamMemberInfoPanel") + " JoyStick.Depot.League.TeamMemberInfo",
-                "add " + Q(Mine + "/MyLeaguePanel/WoDePaiHangBtn") + " TankUnity.OnClickLeagueBtn", "add " + Q(League + "/SeniorPlayersPanel/RoleInfoPanel") + " TankUnity.OnSocialRoleInfoDetail",
-                "add " + Q(C + "/TeamWarPanel") + " TankUnity.LeagueRefresh", Link(C + "/TeamWarPanel", "TankUnity.LeagueRefresh", "m_Gril", League + "/SeniorPlayersPanel/SeniorPlayersInfoPanel/UIGril") });
-            s.AddRange(new[] { CorpsDepot.LEAGUE_TEAM, Mine + "/MyLeaguePanel/MyRankingPanel", Mine + "/MyLeaguePanel/MyLeagueReturnBtn", Mine + "/MyLeaguePanel/NoMyLeaguePanel",
-                League + "/SeniorPlayersPanel" }.Select(h => "hide " + Q(h)));
-            s.AddRange(new[] { "add " + Q(Mine + "/MyLeaguePanel/MyRankingPanel") + " JoyStick.Depot.League.MyRanking",
-                "add " + Q(Mine + "/MyLeaguePanel/NoMyLeaguePanel") + " JoyStick.Depot.League.NoMyLeague", "add " + Q(League + "/SeniorPlayersPanel") + " JoyStick.Depot.League.SeniorPlayers" });
-            return s.ToArray();
+            return new[] { "league", "leagueteam", "pad-league" }.SelectMany(Scenes.Lines).ToArray();
         }
 
+        /// <summary>The player's record GamerInfoPanel (main.txt; its buttons, the rename panel ChangeNamePanel and the pads' RoleInfo and ChangeName: pad-depot.txt).</summary>
         public const string Gamer = C + "/GamerInfoPanel", Rename = C + "/ChangeNamePanel";
-
-        /// <summary>
-        /// The player's record GamerInfoPanel (GameInfoUI, the pad panel JoyStick.Depot.RoleInfo:
-        /// the VIP, rename and share buttons, CloseButton back to the main screen), opened by the
-        /// main screen's head; the rename panel ChangeNamePanel (pad ChangeName) its rename button opens.
-        /// </summary>
-        public static string[] GamerInfo()
-        {
-            List<string> s = new List<string> { "add " + Q(Gamer) + " TankUnity.GameInfoUI", "add " + Q(Gamer + "/Contents/VIPSprite") + " TankUnity.OnClickVipForBaeInfo",
-                "add " + Q(Gamer + "/Contents/ChangeName") + " TankUnity.OnClickChangeButton", Link(Gamer + "/Contents/ChangeName", "TankUnity.OnClickChangeButton", "m_ChangeNamePanel", Rename),
-                "add " + Q(Gamer + "/Contents/XuanYao") + " TankUnity.OnClickXuanYao", "add " + Q(Rename + "/Input") + " UIInput",
-                "add " + Q(Rename + "/Close") + " OnCloseChangeNamePanel", Link(Rename + "/Close", "OnCloseChangeNamePanel", "m_CloseObject", Rename),
-                "add " + Q(Rename + "/QueRen") + " TankUnity.OnClickChangeQueRen", Link(Rename + "/QueRen", "TankUnity.OnClickChangeQueRen", "m_NameInput", Rename + "/Input") };
-            s.AddRange(Switch(Gamer + "/CloseButton", Gamer, PadDepot.At(PadDepot.P)));
-            s.AddRange(Switch(PadDepot.At(PadDepot.P) + "/TopLeftAnchor/Head", PadDepot.At(PadDepot.P), Gamer));
-            s.AddRange(new[] { "hide " + Q(Rename), "hide " + Q(Gamer), "add " + Q(Rename) + " JoyStick.Depot.ChangeName", "add " + Q(Gamer) + " JoyStick.Depot.RoleInfo" });
-            return s.ToArray();
-        }
 
         /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>
         public static Pad Enter(params string[][] screens)
@@ -392,12 +188,11 @@ namespace Tests
             return ann;
         }
 
-        /// <summary>The older crew screen opened with the pad from the main screen, on its list's first row.</summary>
+        /// <summary>The older crew screen opened by the main screen's OldBtn (a finger: no pad panel reaches it), the pad on its list's first row.</summary>
         public static void ToCrew(Pad pad)
         {
             pad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
-            Reach(pad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
-            pad.Keys(Pad.A);
+            pad.Run("tap \"" + CrewScene.OldBtn + "\"", "frames 1");
             pad.Scene.WaitFor(() => Pad.Focused(Crew + "/Center/MemberList/0/BG"));
         }
 
@@ -506,9 +301,8 @@ namespace Tests
             mPad = PadScreens.Enter(PadScreens.CrewScreen());
             mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true), CrewScene.M("m2", 102, false, 2), CrewScene.M("m3", 103)));
             mPad.Scene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
-            // down the main screen's rows to the crew button
-            PadScreens.Reach(mPad, PadDepot.At(PadDepot.TopRight) + "/MemberQuick", Pad.Down);
-            mPad.Keys(Pad.A);
+            // the main screen's OldBtn (a finger: no pad panel reaches it) opens the older crew screen, which takes the pad
+            mPad.Run("tap \"" + CrewScene.OldBtn + "\"", "frames 1");
             Assert.IsType<JoyStick.Function.MembersUIPanel>(Pad.Top);
             string list = PadScreens.Crew + "/Center/MemberList", up = PadScreens.Crew + "/LevelUp";
             mPad.Scene.WaitFor(() => Pad.Focused(list + "/0/BG"));
@@ -541,7 +335,7 @@ namespace Tests
             mPad.Keys(Pad.B, Pad.B);
             Assert.False(PadScreens.Shown(PadScreens.Crew));
             Assert.IsType<JoyStick.Depot.DepotUI>(Pad.Top);
-            Assert.True(Pad.Focused(PadDepot.At(PadDepot.TopRight) + "/MemberQuick"));
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.Top) + "/Function"));
         }
 
         [Fact]
@@ -573,8 +367,8 @@ namespace Tests
         [Fact]
         public void TheRecruitResultGoesBackToTheRecruitScreenWithThePad()
         {
-            mPad = PadScreens.Enter(new[] { "add MainUI/CrewBtn TankUnity.OpenMemberMainUI" }, CrewScene.MainUI(), CrewScene.Recruit());
-            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true)), "frames 3", "tap MainUI/CrewBtn", "tap " + CrewScene.Main + "/Add",
+            mPad = PadScreens.Enter(CrewScene.MainUI(), CrewScene.Recruit());
+            mPad.Run(CrewScene.Roster(CrewScene.M("m1", 101, true)), "frames 3", "tap " + CrewScene.Bar, "tap " + CrewScene.Main + "/Add",
                 "server depot TSM_MEMBER_RECRUIT_FREE {\"RecruitType\":0,\"UsedCount\":1,\"MaxCount\":5}");
             mPad.Scene.Expect(CrewScene.ZhaoMu(1) + "/mFreeCountGroup/Label", "4/5");
             mPad.Run("tap " + CrewScene.ZhaoMu(1) + "/Buy");
@@ -699,7 +493,7 @@ namespace Tests
             Assert.IsType<JoyStick.Function.SurePanel>(Pad.Top);
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => Got("[depot] 67:1"));
-            Assert.False(PadScreens.Shown(PadScreens.Team + "/SurePanel"));
+            Assert.False(PadScreens.Shown(PadScreens.Sure));
 
             // the friend page's menu (its rows have no pad panel: a finger opens it on Max): X does nothing, down, A deletes him
             mPad.Run("tap \"" + PadScreens.Social + "/mFriendGrid/friendItem1\"", "tap \"" + PadScreens.Friends + "/MenuButton\"");
