@@ -146,8 +146,6 @@ namespace Tests
         }
 
         public const string Content = "ActivityPanel/CenterAnchor/Center/Content/";
-        /// <summary>The rank awards' rows (OnActivityUIRefresh's m_JunXianBaseObject), where the walk-through's step 7 finds them.</summary>
-        public const string JunXian = Content + "active4/junxianItem/";
 
         /// <summary>First recharge (one claimable), fuel (one claimable, one later), two ranks, two notices and the gift code.</summary>
         public const string Activities = "{\"vecType\":[" +

@@ -92,17 +92,6 @@ namespace Tests
         public const string Mail = "MessageUINew/CenterAnchor", MailList = Mail + "/Center/Content/ContentBasePanel", DeleteAll = Mail + "/Center/Content/DeleteAllButton",
             MailButton = "MainUI/MainUIPanel/TopRightAnchor/RightOffset/Message";
 
-        /// <summary>
-        /// The mailbox (MessageUI_23, the object MessageUINew) of example/scenes/mail.txt without its opener and close, with LINES
-        /// (a pad panel on its content) added before the content is hidden.
-        /// </summary>
-        public static string[] MailScreen(params string[] lines)
-        {
-            List<string> s = Scenes.Lines("mail").Where(l => !l.Contains(MailButton) && !l.Contains(Mail + "/Close")).ToList();
-            s.InsertRange(s.IndexOf("hide \"" + Cam + Mail + "\""), lines);
-            return s.ToArray();
-        }
-
         /// <summary>The mailbox, opened by the main screen's Message button and closed by its Close (example/scenes/mail.txt).</summary>
         public static readonly string[] Mailbox = Scenes.Lines("mail");
 
