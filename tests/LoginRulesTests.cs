@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using PROTO_LOGIN;
 using PROTO_SHARE;
 using TankUnity;
@@ -55,19 +56,17 @@ namespace Tests
 
         private static string ErrorText()
         {
-            return GameObject.Find("UI Root (2D)/Camera/ErrorPanel/Label").GetComponent<UILabel>().text;
+            return EngineHost.FindPath("UI Root (2D)/Camera/ErrorPanel/Label").GetComponent<UILabel>().text;
         }
 
         [Fact]
         public void VersionRepliesGateTheButtonsAndAskForTheUpdateOnce()
         {
             mScene = new LoginScene();
-            mScene.Run("add UI/LogoUI/LoginBtn TankUnity.UILoginBtn", "add UI/LogoUI/Enter TankUnity.OnLoginAction",
-                "add UI/LogoUI TankUnity.ResCheckUI",
-                "link UI/LogoUI TankUnity.ResCheckUI m_LogoInButton UI/LogoUI/LoginBtn",
-                "link UI/LogoUI TankUnity.ResCheckUI m_LogoInButton2 UI/LogoUI/Enter", "frames 1");
+            mScene.Run(Scenes.Lines("login"));
+            mScene.Run("frames 1");
             UILoginBtn account = EngineHost.FindPath("UI/LogoUI/LoginBtn").GetComponent<UILoginBtn>();
-            OnLoginAction enter = EngineHost.FindPath("UI/LogoUI/Enter").GetComponent<OnLoginAction>();
+            OnLoginAction enter = EngineHost.FindPath("UI/LogoUI/Login-Button").GetComponent<OnLoginAction>();
             Assert.False(account.m_CanClick || enter.m_CanClick);
 
             // an optional update: the player is asked, and may still log in
@@ -91,9 +90,9 @@ namespace Tests
         public void ServerRowsFollowTheStatusAndTheSavedServer()
         {
             mScene = new LoginScene();
-            mScene.Run("object UI/Servers/List/UIGrid",
-                "prefab ui/Scence_ServersSelect_ui/SeverListItem TankUnity.OnClickServerList",
-                "add UI/Servers/List TankUnity.OnReceiveServerList", "frames 1");
+            mScene.Run(Scenes.Lines("login"));
+            mScene.Run("frames 1");
+            string grid = "UI/LogoUI/ServerListUI/ServerList/UIGrid";
             TSM_LOGIN_SVRLIST list = new TSM_LOGIN_SVRLIST();
             list.roomsvrgroups.Add(new TRoomSvrGroup());
             list.roomsvrgroups.Add(new TRoomSvrGroup());
@@ -107,16 +106,16 @@ namespace Tests
                 id++;
             }
             FromLoginServer(LoginManager.SM_LOGIN_SVRLIST, list);
-            Assert.Equal("[ff0000]S7 火爆", mScene.Text("UI/Servers/List/UIGrid/SelectItem_0/Label"));
-            Assert.Equal("[666666]S9 维护", mScene.Text("UI/Servers/List/UIGrid/SelectItem_2/Label"));
-            Assert.Equal("[ff0000]S10 爆满", mScene.Text("UI/Servers/List/UIGrid/SelectItem_3/Label"));
+            Assert.Equal("[ff0000]S7 火爆", mScene.Text(grid + "/SelectItem_0/Label"));
+            Assert.Equal("[666666]S9 维护", mScene.Text(grid + "/SelectItem_2/Label"));
+            Assert.Equal("[ff0000]S10 爆满", mScene.Text(grid + "/SelectItem_3/Label"));
             // on the first start the first good server becomes the default
             Assert.Equal("8", GlobalConfig.GetConfigString(GlobalConfig.Key_Last_Login_Server));
 
             // only good servers can be chosen
-            mScene.Run("tap UI/Servers/List/UIGrid/SelectItem_3");
+            mScene.Run("tap " + grid + "/SelectItem_3");
             Assert.Equal(0, GlobalNetDataHolder.sServerIndex);
-            mScene.Run("tap UI/Servers/List/UIGrid/SelectItem_4");
+            mScene.Run("tap " + grid + "/SelectItem_4");
             Assert.Equal(4, GlobalNetDataHolder.sServerIndex);
             Assert.Equal("11", GlobalConfig.GetConfigString(GlobalConfig.Key_Last_Login_Server));
 
@@ -124,7 +123,7 @@ namespace Tests
             list.roomsvrgroups.RemoveAt(1);
             FromLoginServer(LoginManager.SM_LOGIN_SVRLIST, list);
             EngineHost.Frames(1);
-            Assert.Equal(2, EngineHost.FindPath("UI/Servers/List/UIGrid").transform.childCount);
+            Assert.Equal(2, EngineHost.FindPath(grid).transform.childCount);
             Assert.False(GlobalConfig.HasConfig(GlobalConfig.Key_Last_Login_Server));
         }
 
@@ -161,18 +160,18 @@ namespace Tests
         public void FailedLoginsCloseTheRoomLinkAndSayWhy()
         {
             mScene = new LoginScene();
-            mScene.Run("add UI/Loading TankUnity.Loading_UI", "add UI/LogoUI/Enter TankUnity.OnLoginAction");
+            mScene.Run(Scenes.Lines("login"));
             mScene.PassTheGate("S1:2");
 
             // nobody signed in on the platform
-            mScene.Run("tap UI/LogoUI/Enter");
+            mScene.Run("tap UI/LogoUI/Login-Button");
             mScene.WaitFor(() => mScene.Received("depot", "gateway handshake done"));
             mScene.Run("server depot TSM_ROOM_READY");
             mScene.WaitFor(() => mScene.Received("depot", "closed by the client"));
             Assert.False(EngineHost.FindPath("UI/Loading").activeSelf);
 
             // the room server refuses the account
-            mScene.Run("platform account bob", "tap UI/LogoUI/Enter");
+            mScene.Run("platform account bob", "tap UI/LogoUI/Login-Button");
             mScene.WaitFor(() => mScene.Count("depot", "gateway handshake done") == 2);
             mScene.Run("server depot TSM_ROOM_READY");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_LOGIN2"));
@@ -196,7 +195,8 @@ namespace Tests
                     pages["notice.html"] = page;
                 }
                 mScene = new LoginScene(pages);
-                mScene.Run("add UI/Notice TankUnity.UILoginNotice", "hide UI/Notice/mUINotice", "frames 60");
+                mScene.Run(Scenes.Lines("login"));
+                mScene.Run("frames 60");
                 Assert.False(EngineHost.FindPath("UI/Notice/mUINotice").activeSelf);
                 Assert.Equal("", EngineHost.FindPath("UI/Notice/mUINotice/0_Html/2_Com/0_Text").GetComponent<UILabel>().text);
                 mScene.Dispose();
@@ -208,40 +208,31 @@ namespace Tests
         public void EmptyOrBannedNamesAreNotSentAndTheServersAnswersAreShown()
         {
             mScene = new LoginScene();
-            mScene.LogIn("dave");
-            GameManager.LoadDatasFromDisk();
-            mScene.Run("add UI/MainUI TankUnity.MainUI",
-                "link UI/MainUI TankUnity.MainUI m_CreateRoleCenter UI/CreateRole",
-                "add UI/CreateRole/Panel/Input UIInput", "add UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole",
-                "link UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole m_NameLabel UI/CreateRole/Panel/Input/label",
-                "add UI/ChangeName/Input UIInput", "add UI/ChangeName/Close OnCloseChangeNamePanel",
-                "link UI/ChangeName/Close OnCloseChangeNamePanel m_CloseObject UI/ChangeName",
-                "add UI/ChangeName/QueRen TankUnity.OnClickChangeQueRen",
-                "link UI/ChangeName/QueRen TankUnity.OnClickChangeQueRen m_NameInput UI/ChangeName/Input");
-
-            mScene.Run("type UI/CreateRole/Panel/Input  ", "tap UI/CreateRole/Panel/Create");
+            string create = Lobby.C + "/CreateRole", rename = Lobby.C + "/ChangeNamePanel";
+            mScene.EnterDepot("dave", null, Lobby.Scene().Concat(Scenes.Lines("createrole")).Concat(Scenes.Lines("rename")).ToArray());
+            mScene.WaitFor(() => EngineHost.FindPath(create).activeSelf);
+            mScene.Run("type " + create + "/Panel/Input", "tap " + create + "/Panel/Create");
             Assert.Equal("请输入角色名", ErrorText());
-            mScene.Run("type UI/CreateRole/Panel/Input 傻逼王", "tap UI/CreateRole/Panel/Create");
+            mScene.Run("type " + create + "/Panel/Input 傻逼王", "tap " + create + "/Panel/Create");
             Assert.Equal("角色名包含非法字符!", ErrorText());
-            mScene.Run("type UI/ChangeName/Input", "tap UI/ChangeName/QueRen");
+
+            // the commander is made: the create-role screen closes
+            mScene.Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":{\"Name\":\"dave\",\"Level\":1,\"SummonerID\":\"44\"}}");
+            mScene.WaitFor(() => !EngineHost.FindPath(create).activeSelf);
+            Assert.False(DepotMessage.isCreateRole);
+
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head", "tap " + Lobby.Info + "/Contents/ChangeName");
+            mScene.Run("type " + rename + "/Input", "tap " + rename + "/QueRen");
             Assert.Equal("请输入新的名字", ErrorText());
-            mScene.Run("type UI/ChangeName/Input fuck", "tap UI/ChangeName/QueRen", "frames 5");
+            mScene.Run("type " + rename + "/Input fuck", "tap " + rename + "/QueRen", "frames 5");
             Assert.Equal("名字包含非法字符!", ErrorText());
             Assert.False(mScene.Received("depot", "TCM_ROOM_CREATESUMMONER") || mScene.Received("depot", "TCM_ROOM_SET_NAME"));
 
             // the room server refuses the new name; the close button closes the panel
             mScene.Run("server depot TSM_ROOM_SET_NAME_ERR {\"Error\":3}");
             mScene.WaitFor(() => ErrorText() == "改名失败 : 3");
-            mScene.Run("tap UI/ChangeName/Close");
-            Assert.False(EngineHost.FindPath("UI/ChangeName").activeSelf);
-
-            // the commander is made: the create-role screen closes
-            mScene.Run("server depot TSM_ROOM_MESSAGE");
-            mScene.WaitFor(() => DepotMessage.isCreateRole);
-            MainUI.s_MainUI.ShowCreateRoleUI();
-            mScene.Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":{\"Name\":\"dave\",\"Level\":1,\"SummonerID\":\"44\"}}");
-            mScene.WaitFor(() => !EngineHost.FindPath("UI/CreateRole").activeSelf);
-            Assert.False(DepotMessage.isCreateRole);
+            mScene.Run("tap " + rename + "/Close");
+            Assert.False(EngineHost.FindPath(rename).activeSelf);
         }
 
         [Fact]
@@ -257,7 +248,8 @@ namespace Tests
             // an account switched in the login scene: the next enter uses the new account's answer
             mScene.Run("platform switch erin", "frames 2");
             Assert.True(PlatformManager.s_IsReplaceAccount);
-            mScene.Run("add UI/LogoUI/Login-Button TankUnity.OnLoginAction", "tap UI/LogoUI/Login-Button");
+            mScene.Run(Scenes.Lines("login"));
+            mScene.Run("tap UI/LogoUI/Login-Button");
             mScene.WaitFor(() => mScene.Count("depot", "gateway handshake done") == 2);
             mScene.Run("server depot TSM_ROOM_READY");
             mScene.WaitFor(() => mScene.Received("depot", "\"userPass\",\"value\":\"erin\"}"));

@@ -182,7 +182,7 @@ namespace Tests
         /// <summary>
         /// Logged in as ACCOUNT and through the loading scene into the depot: the run adds what the
         /// depot scene holds (SCENE, lines of the start), the room server sends the player (SUMMONER,
-        /// the fields of TCltRoomSummoner as JSON) and the loader goes away.
+        /// the fields of TCltRoomSummoner as JSON; null: no commander yet, TSM_ROOM_MESSAGE) and the loader goes away.
         /// </summary>
         public void EnterDepot(string account, string summoner = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\"}", params string[] scene)
         {
@@ -191,8 +191,8 @@ namespace Tests
             Run("add Loading TankUnity.AsynLoadScene");
             WaitFor(() => Application.loadedLevelName == LoginManager.DEPOT_SCENE);
             Run(scene);
-            Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + summoner + "}");
-            WaitFor(() => TankNetDataHolder.sPlayer != null && (object)EngineHost.FindPath("Loading") == null);
+            Run(summoner == null ? "server depot TSM_ROOM_MESSAGE" : "server depot TSM_ROOM_SUMMONER {\"Summoner\":" + summoner + "}");
+            WaitFor(() => (summoner == null || TankNetDataHolder.sPlayer != null) && (object)EngineHost.FindPath("Loading") == null);
         }
     }
 
@@ -209,11 +209,8 @@ namespace Tests
         public void VersionGateOpensTheLoginButtons()
         {
             mScene = new LoginScene();
-            mScene.Run("add UI/LogoUI/LoginBtn TankUnity.UILoginBtn",
-                "add UI/LogoUI TankUnity.ResCheckUI",
-                "link UI/LogoUI TankUnity.ResCheckUI m_LogoInButton UI/LogoUI/LoginBtn",
-                "link UI/LogoUI/LoginBtn TankUnity.UILoginBtn mLoginPanel UI/NewUserPanel",
-                "hide UI/NewUserPanel", "frames 2", "tap UI/LogoUI/LoginBtn");
+            mScene.Run(Scenes.Lines("login"));
+            mScene.Run("frames 2", "tap UI/LogoUI/LoginBtn");
             Assert.False(EngineHost.FindPath("UI/NewUserPanel").activeSelf);
 
             mScene.PassTheGate();
@@ -225,29 +222,27 @@ namespace Tests
         public void ServerListShowsTheServersAndKeepsTheChoice()
         {
             mScene = new LoginScene();
-            mScene.Run("object UI/Servers/List/UIGrid",
-                "prefab ui/Scence_ServersSelect_ui/SeverListItem TankUnity.OnClickServerList",
-                "add UI/Servers/List TankUnity.OnReceiveServerList",
-                "link UI/Servers/List TankUnity.OnReceiveServerList m_UIGridObject UI/Servers/List");
+            mScene.Run(Scenes.Lines("login"));
+            string list = "UI/LogoUI/ServerListUI/ServerList";
             mScene.PassTheGate("S1:2", "S2:3", "S3:1");
             // the smooth and good servers are pinged, then shown
-            mScene.WaitFor(() => mScene.Text("UI/Servers/List/UIGrid/SelectItem_0/Label") == "[97ed00]S1 流畅");
-            Assert.Equal("[666666]S3 维护", mScene.Text("UI/Servers/List/UIGrid/SelectItem_2/Label"));
+            mScene.WaitFor(() => mScene.Text(list + "/UIGrid/SelectItem_0/Label") == "[97ed00]S1 流畅");
+            Assert.Equal("[666666]S3 维护", mScene.Text(list + "/UIGrid/SelectItem_2/Label"));
 
-            mScene.Run("tap UI/Servers/List/UIGrid/SelectItem_1");
+            mScene.Run("tap " + list + "/UIGrid/SelectItem_1");
             Assert.Equal(1, GlobalNetDataHolder.sServerIndex);
-            Assert.Equal("[ffc600]S2 良好", mScene.Text("UI/Servers/ServerListBgLabel"));
+            Assert.Equal("[ffc600]S2 良好", mScene.Text("UI/LogoUI/ServerListUI/ServerListBgLabel"));
             Assert.Equal("8", GlobalConfig.GetConfigString(GlobalConfig.Key_Last_Login_Server));
-            Assert.False(EngineHost.FindPath("UI/Servers/List").activeSelf);
+            Assert.False(EngineHost.FindPath(list).activeSelf);
         }
 
         [Fact]
         public void SignInLogsInToTheRoomServer()
         {
             mScene = new LoginScene();
-            mScene.Run("add UI/NewUserPanel/Login TankUnity.Login.UILogin");
+            mScene.Run(Scenes.Lines("login"));
             mScene.PassTheGate("S1:2");
-            mScene.Run("platform account alice",
+            mScene.Run("platform account alice", "tap UI/LogoUI/LoginBtn", "frames 1",
                 "type UI/NewUserPanel/Login/m_UserName alice",
                 "type UI/NewUserPanel/Login/m_Password secret",
                 "tap UI/NewUserPanel/Login");
@@ -265,7 +260,7 @@ namespace Tests
         public void QueueShowsThePositionAndTheWait()
         {
             mScene = new LoginScene();
-            mScene.Run("add UI/Loading/Queue LoadingQueueUI", "add UI/LogoUI/Login-Button TankUnity.OnLoginAction");
+            mScene.Run(Scenes.Lines("login"));
             mScene.PassTheGate("S1:4");
             mScene.Run("platform account carol", "tap UI/LogoUI/Login-Button");
             mScene.WaitFor(() => mScene.Received("depot", "gateway handshake done"));
@@ -277,7 +272,7 @@ namespace Tests
         public void LoginScreenShowsTheNoticePageAndTheVersion()
         {
             mScene = new LoginScene(new Dictionary<string, string> { { "notice.html", "<html><body><p>Update&mdash;<b>Monday</b></p><p>New tanks</p></body></html>" } });
-            mScene.Run("add UI/Version TankUnity.UIVersion", "add UI/Notice TankUnity.UILoginNotice", "hide UI/Notice/mUINotice");
+            mScene.Run(Scenes.Lines("login"));
             mScene.WaitFor(() => EngineHost.FindPath("UI/Notice/mUINotice").activeSelf);
             Assert.Equal("Update-Monday\nNew tanks\n", mScene.Text("UI/Notice/mUINotice/0_Html/2_Com/0_Text"));
             Assert.Equal("版本号:1.6.5", mScene.Text("UI/Version"));
@@ -287,11 +282,9 @@ namespace Tests
         public void CreateRoleSendsTheNameAndShowsTheRefusal()
         {
             mScene = new LoginScene();
-            mScene.LogIn("dave");
-            mScene.Run("add UI/CreateRole/Panel/Input UIInput",
-                "add UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole",
-                "link UI/CreateRole/Panel/Create TankUnity.OnClickCreateRole m_NameLabel UI/CreateRole/Panel/Input/label",
-                "type UI/CreateRole/Panel/Input 坦克王", "tap UI/CreateRole/Panel/Create");
+            mScene.EnterDepot("dave", null, Lobby.Scene().Concat(Scenes.Lines("createrole")).ToArray());
+            mScene.WaitFor(() => EngineHost.FindPath(Lobby.C + "/CreateRole").activeSelf);
+            mScene.Run("type " + Lobby.C + "/CreateRole/Panel/Input 坦克王", "tap " + Lobby.C + "/CreateRole/Panel/Create");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_CREATESUMMONER {\"Name\":\"\\u5766\\u514B\\u738B\"}"));
 
             mScene.Run("server depot TSM_ROOM_CREATESUMMONFAIL {\"errmsg\":\"名字已被使用\"}");
@@ -302,19 +295,17 @@ namespace Tests
         public void RenameAsksThePriceSendsTheNameAndClosesOnSuccess()
         {
             mScene = new LoginScene();
-            mScene.LogIn("dave");
-            mScene.Run("add UI/ChangeName/Input UIInput",
-                "add UI/ChangeName/QueRen TankUnity.OnClickChangeQueRen",
-                "link UI/ChangeName/QueRen TankUnity.OnClickChangeQueRen m_NameInput UI/ChangeName/Input",
-                "link UI/ChangeName/QueRen TankUnity.OnClickChangeQueRen m_ChangeNamePanel UI/ChangeName");
+            string panel = Lobby.C + "/ChangeNamePanel";
+            mScene.EnterDepot("dave", scene: Lobby.Scene().Concat(Scenes.Lines("rename")).ToArray());
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head", "tap " + Lobby.Info + "/Contents/ChangeName");
             mScene.WaitFor(() => mScene.Received("depot", "21:3"));
             mScene.Run("server depot TSM_ROOM_RES_NAME_CHANGE {\"price\":100}");
-            mScene.WaitFor(() => mScene.Text("UI/ChangeName/QueRen/m_PriceLabel") == "100");
+            mScene.WaitFor(() => mScene.Text(panel + "/QueRen/m_PriceLabel") == "100");
 
-            mScene.Run("type UI/ChangeName/Input Tom2", "tap UI/ChangeName/QueRen");
+            mScene.Run("type " + panel + "/Input Tom2", "tap " + panel + "/QueRen");
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_SET_NAME {\"Name\":\"Tom2\"}"));
             mScene.Run("server depot TSM_ROOM_UPDATE_NAME {\"Name\":\"Tom2\"}");
-            mScene.WaitFor(() => !EngineHost.FindPath("UI/ChangeName").activeSelf);
+            mScene.WaitFor(() => !EngineHost.FindPath(panel).activeSelf);
         }
 
         [Fact]
