@@ -516,11 +516,9 @@ namespace Tests
         {
             mBattle = new BattleScene(report: true);
             string research = "UI Root (2D)/Camera/ResearchUINew";
-            // research as the garage holds it, its pages saved hidden and never opened this session
-            mBattle.Run("hide " + research + "/ResearchUIPanel", "hide " + research + "/TankInfoDevUIPanel", "hide " + research + "/TankInfoUIPanel",
-                "add " + research + " TankUnity.ResearchUI", "object " + research + "/ResearchUIPanel/CenterAnchor/TopLeft/Content/Common/DPanel/Common",
-                "prefab ui/Research_ui/SearchTank TankUnity.OnSearchTankItem", "add " + research + "/ResearchUIPanel TankUnity.OnResearchUIRefresh",
-                "link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel " + research,
+            // research as the garage holds it (research.txt, after main.txt), never opened this session
+            mBattle.Run(Scenes.Lines("research"));
+            mBattle.Run("link UI Root (2D)/Camera/ZhanBaoPanel/CloseButton TankUnity.OnClickZhanBaoOpenPanel MoShiPanel " + research,
                 "server depot TSM_BATTLEREPORT {\"Rows\":[{\"Fields\":[{\"ID\":0,\"Value\":\"10003\"},{\"ID\":1,\"Value\":\"42\"}]}]}");
             mBattle.Until(() => mBattle.Active("UI Root (2D)/Camera/ZhanBaoPanel/Simple"));
             mBattle.Run("tap UI Root (2D)/Camera/ZhanBaoPanel/CloseButton");
