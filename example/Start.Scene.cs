@@ -10,6 +10,8 @@ namespace Example
     /// <summary>Scene content the game's scripts expect: the references a scene saves in a script's fields.</summary>
     public partial class Start
     {
+        private readonly List<string[]> mLinksBeforeAdd = new List<string[]>();
+
         private void AddSceneCommands()
         {
             mCommands["link"] = Link;
@@ -21,7 +23,7 @@ namespace Example
         /// first word after it that names a component type with a field or property MEMBER, the next
         /// word); TYPE is word t, the member's name word t + 1.
         /// </summary>
-        private Component Script(string[] a, out int t)
+        private Component Script(string[] a, out int t, bool orNone = false)
         {
             t = 2;
             while (t < a.Length - 2 && !IsScriptWithMember(a[t], a[t + 1]))
@@ -31,7 +33,7 @@ namespace Example
             string path = string.Join(" ", a, 1, t - 1);
             // PATH:[CHILD] is a prefab's object, as hide and prefab name it
             Component script = (path.Contains(":") ? PrefabObject(path) : Existing(path)).GetComponent(EngineHost.FindType(a[t]));
-            if (script == null)
+            if (script == null && !orNone)
             {
                 throw new ArgumentException("no " + a[t] + " at " + path);
             }
@@ -95,7 +97,33 @@ namespace Example
         private void Link(string[] a)
         {
             int t;
-            Component script = Script(a, out t);
+            Component script = Script(a, out t, true);
+            if (script == null)
+            {
+                // placed before the script's add: that add sets it before Awake, as a scene's references are
+                mLinksBeforeAdd.Add(a);
+                mOut.WriteLine("link " + a[t] + "." + a[t + 1] + " waits for its add");
+                return;
+            }
+            Link(script, a, t);
+        }
+
+        /// <summary>The links placed before the add of the script C, set as it is added (before its Awake).</summary>
+        private void LinksBeforeAdd(Component c)
+        {
+            foreach (string[] a in mLinksBeforeAdd.ToArray())
+            {
+                int t;
+                if (Script(a, out t, true) == null && EngineHost.FindType(a[t]) == c.GetType() && Existing(string.Join(" ", a, 1, t - 1)) == c.gameObject)
+                {
+                    mLinksBeforeAdd.Remove(a);
+                    Link(c, a, t);
+                }
+            }
+        }
+
+        private void Link(Component script, string[] a, int t)
+        {
             FieldInfo field = script.GetType().GetField(a[t + 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (field == null)
             {
