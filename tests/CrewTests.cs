@@ -167,6 +167,7 @@ namespace Tests
         public void SeatsTakeAndReleaseTheirMembers()
         {
             mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.Chooser());
+            Assert.False(EngineHost.FindPath(CrewScene.Choose).activeInHierarchy);
             CrewScene.Open(mScene, CrewScene.M("m1", 101, true), CrewScene.M("m4", 104));
             mScene.Expect(CrewScene.Seat(1) + "/Grid/mName", "[c06cfb]巴顿");
 
@@ -181,6 +182,17 @@ namespace Tests
             mScene.Sent("TCM_MEMBER_SELECT {\"Id\":\"m1\",\"Select\":false}");
             Server("TSM_MEMBER_SELECT_UPDATE {\"Id\":\"m1\",\"Select\":false}");
             mScene.Expect(CrewScene.Seat(1) + "/Grid/mName", "");
+        }
+
+        [Fact]
+        public void TheBarShowsTheCrewKnownBeforeItsLines()
+        {
+            // back from a battle the crew is known when the depot's lines run again
+            mScene = CrewScene.Enter();
+            mScene.Run(CrewScene.Roster(CrewScene.M("m1", 101, true)));
+            mScene.WaitFor(() => MembersDataPool.Pool().sMemberItems != null);
+            mScene.Run(CrewScene.MainUI());
+            Assert.Equal("Member101", EngineHost.FindPath(CrewScene.Bar + "/Slot1/mIcon").GetComponent<UISprite>().spriteName);
         }
 
         [Fact]
@@ -211,6 +223,11 @@ namespace Tests
             Server("TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":2,\"Id\":[\"" + string.Join("\",\"", ids) + "\"]}");
             mScene.Expect(CrewScene.ResultAt + "/mCenterBestTen/Grid9/mName", "[c06cfb]古德里安");
             Assert.Equal(12, MembersDataPool.Pool().sMemberItems.Count);
+
+            // the recruit screen's close goes back to the crew screen, whose close to the main screen
+            mScene.Run("tap " + CrewScene.ResultAt + "/mCenterBestTen/Back", "tap " + CrewScene.RecruitAt + "/Close", "tap " + CrewScene.Main + "/Close");
+            Assert.False(EngineHost.FindPath(CrewScene.RecruitAt).activeSelf);
+            Assert.True(EngineHost.FindPath(CrewScene.Bar).activeInHierarchy);
         }
 
         [Fact]
