@@ -266,14 +266,14 @@ namespace Tests
             mDepot.Run("server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}");
             mDepot.Got("68:13 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ID {\"order\":11}");
             string mine = CorpsDepot.LEAGUE + "/RealPanel/MyLeague/", slot = mine + "MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn";
-            mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":11,\"item\":[{\"id\":1001,\"number\":3},{\"id\":2001,\"number\":1}]}",
+            mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":11,\"item\":[{\"id\":1001,\"number\":3},{\"id\":2001,\"number\":1},{\"id\":3001,\"number\":2}]}",
                 () => GameObject.Find(slot + "/Background").GetComponent<UISprite>().spriteName == "Packs");
             // the next league's reward of one item shows on its own button
             mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":10,\"item\":[{\"id\":3001,\"number\":5}]}",
                 () => mDepot.Text(mine + "MyLeaguePanel/XiaYiJiLianSaiPanel/XiaYiJi/DaoJu/Label") == "x5");
-            // the slot opens the reward's items (AwardPanel beside MyLeague); an item's tap shows that item's detail
-            mDepot.Run("tap " + slot + "\ntap " + CorpsDepot.LEAGUE + "/RealPanel/AwardPanel/AwardProps1/PropsBtn");
-            Assert.Equal("经验卡", mDepot.Text(mine + "DetailPanel/DName"));
+            // the slot opens the reward's three items (AwardPanel beside MyLeague); an item's tap shows that item's detail
+            mDepot.Run("tap " + slot + "\ntap " + CorpsDepot.LEAGUE + "/RealPanel/AwardPanel/AwardProps2/PropsBtn");
+            Assert.Equal("合金零件", mDepot.Text(mine + "DetailPanel/DName"));
             // the detail's close hides it
             mDepot.Run("tap " + mine + "DetailPanel/DetailCloseBtn");
             Assert.False(mDepot.Active(mine + "DetailPanel"));
