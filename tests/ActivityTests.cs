@@ -370,6 +370,7 @@ namespace Tests
             mDepot.Scene.WaitFor(() => EngineHost.FindPath("PlayerTank/mGuidePanel").activeSelf);
             mDepot.Run("tap PlayerTank/mGuidePanel/Button1");
             Assert.Equal("首先来试试旋转炮塔.不过只有在炮手模式下才能进行这个操作.", EngineHost.FindPath("PlayerTank/mGuidePanel/Label").GetComponent<UILabel>().text);
+            Assert.DoesNotContain(mDepot.Logs, l => l.Contains("Exception"));
         }
 
         [Fact]
