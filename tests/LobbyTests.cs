@@ -346,6 +346,19 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTaskWindowShowsTheHeldTasksEachTimeItOpens()
+        {
+            mScene = Lobby.Enter();
+            string rows = Lobby.C + "/TaskPanel/CenterAnchor/Center/Content/TaskItem/";
+            // new tasks: the window opens by itself; closed, the task button opens it again on the same rows
+            mScene.Run("server depot TSM_Task_INIT {\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":[{\"id\":102,\"drawstatus\":0,\"title\":\"首战告捷\"}]}]}");
+            mScene.WaitFor(() => Lobby.Shown(rows + "TaskItem10000"));
+            mScene.Run("tap " + Lobby.C + "/TaskPanel/CenterAnchor/Close", "tap " + Lobby.P + "/LeftBottomAnchor/LeftBottomOffset/TaskObject");
+            Assert.True(Lobby.Shown(rows + "TaskItem10000"));
+            Assert.Equal("首战告捷", Lobby.Text(rows + "TaskItem10000/Title/Name"));
+        }
+
+        [Fact]
         public void TipsRiseTheGoldTipResendsItsRequestTheShotIsSharedAndBackQuits()
         {
             mScene = Lobby.Enter(share: "r42");

@@ -130,11 +130,9 @@ namespace TankUnity
             }
         }
 
-        //窗体关闭时 回收条目并停止军衔特效
+        //窗体关闭时 停止军衔特效（条目留在列表里，再打开时照旧显示）
         private void OnDisable()
         {
-            isBCheck = false;
-            m_TaskItemPool.NPut(-1);
             StopJunxianEffect();
         }
 
