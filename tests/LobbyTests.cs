@@ -362,7 +362,8 @@ namespace Tests
         public void TipsRiseTheGoldTipResendsItsRequestTheShotIsSharedAndBackQuits()
         {
             mScene = Lobby.Enter(share: "r42");
-            mScene.Run("tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 10", "tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 20");
+            // two tips close together: the second waits for the first to rise, then shows
+            mScene.Run("tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 2", "tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 30");
             Assert.Equal("不能发送空内容", Lobby.Text(Lobby.C + "/MessageTips/Message0/Back/Label"));
             Assert.Equal("不能发送空内容", Lobby.Text(Lobby.C + "/MessageTips/Message1/Back/Label"));
 
