@@ -346,10 +346,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTaskWindowShowsTheHeldTasksEachTimeItOpens()
+        {
+            mScene = Lobby.Enter();
+            string rows = Lobby.C + "/TaskPanel/CenterAnchor/Center/Content/TaskItem/";
+            // new tasks: the window opens by itself; closed, the task button opens it again on the same rows
+            mScene.Run("server depot TSM_Task_INIT {\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":[{\"id\":102,\"drawstatus\":0,\"title\":\"首战告捷\"}]}]}");
+            mScene.WaitFor(() => Lobby.Shown(rows + "TaskItem10000"));
+            mScene.Run("tap " + Lobby.C + "/TaskPanel/CenterAnchor/Close", "tap " + Lobby.P + "/LeftBottomAnchor/LeftBottomOffset/TaskObject");
+            Assert.True(Lobby.Shown(rows + "TaskItem10000"));
+            Assert.Equal("首战告捷", Lobby.Text(rows + "TaskItem10000/Title/Name"));
+        }
+
+        [Fact]
         public void TipsRiseTheGoldTipResendsItsRequestTheShotIsSharedAndBackQuits()
         {
             mScene = Lobby.Enter(share: "r42");
-            mScene.Run("tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 10", "tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 20");
+            // two tips close together: the second waits for the first to rise, then shows
+            mScene.Run("tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 2", "tap " + Lobby.P + "/LeftBottomAnchor/ChatSend", "frames 30");
             Assert.Equal("不能发送空内容", Lobby.Text(Lobby.C + "/MessageTips/Message0/Back/Label"));
             Assert.Equal("不能发送空内容", Lobby.Text(Lobby.C + "/MessageTips/Message1/Back/Label"));
 
