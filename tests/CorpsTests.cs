@@ -346,6 +346,9 @@ namespace Tests
             mDepot.Server("TSM_UPDATE_MENBER {\"Pos\":1,\"PlayerID\":\"50\",\"Ready\":1,\"Tank\":12005}", () => !mDepot.Active(S + "Slot1/m_Mark"));
             mDepot.Run("tap \"" + T + "StartGame\"");
             mDepot.Got("64:12");
+            // the match tip (hidden again at once: no wait time yet) set its stars up to the leader's tank level (3)
+            Assert.Equal("Start,Start,Start,StartBG,StartBG,StartBG", string.Join(",", EngineHost.FindPath(PadScreens.Room + "/PiPeiTip/m_BattleLevelObj")
+                .GetComponentsInChildren<UISprite>(true).Select(s => s.spriteName)));
 
             // the leader's tap on Eve's slot shows its close button, which asks to kick her
             mDepot.Run("tap \"" + S + "Slot1\"\ntap \"" + S + "Slot1/Normal/Close\"");

@@ -231,6 +231,9 @@ namespace Tests
             mPad.Run(Leave);
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "64:5"));
+            // the room server's answer closes the room: the main screen and its pad panel again
+            mPad.Run("server depot 64:6");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI && Shown(PadDepot.At(PadDepot.P)));
         }
     }
 }

@@ -225,7 +225,7 @@ namespace TankUnity
             // every refresh.
             if (JoyStick.JSHub.sEnableJs && needChange)
             {
-                gameObject.GetComponentInChildren<JoyStick.Depot.DepotUI>().SetTeam();
+                gameObject.GetComponentsInChildren<JoyStick.Depot.DepotUI>(true)[0].SetTeam();
             }
         }
 
