@@ -312,6 +312,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSignInAwardIsClaimedWithAAndTheTipClosedWithB()
+        {
+            mPad = new Pad();
+            mPad.EnterDepot(PadDepot.Scene().Concat(Scenes.Lines("signin")).ToArray());
+            string seq = PadDepot.At(PadDepot.C) + "/SeqLoginUI", tip = PadDepot.At(PadDepot.C) + "/TipRoot/Tip";
+            mPad.Run("server depot TSM_ROWLOGIN_AWARD {\"day\":1,\"awards\":[{\"day\":1,\"itemid\":1001,\"itemcount\":3}]}");
+            mPad.Scene.WaitFor(() => Pad.Focused(seq + "/GetButton"));
+            mPad.Keys(Pad.A);
+            Assert.Equal("修理包*3", Lobby.Text(seq + "/mAward/Name"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(seq).activeSelf);
+            mPad.Run("server depot TSM_COMMON_MESSAGE_GOLD {\"Msg\":\"钻石不足\"}");
+            mPad.Scene.WaitFor(() => Pad.Focused(tip + "/Sure"));
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(tip).activeSelf);
+        }
+
+        [Fact]
         public void TheSoundSettingsSlidersStepWithThePadAndBClosesThem()
         {
             mPad = new Pad();
