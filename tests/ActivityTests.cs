@@ -356,6 +356,8 @@ namespace Tests
         [Fact]
         public void TutorialBattleStartsWithTheIntroAndTheGuideDialog()
         {
+            // a new player: no battle's tanks left over
+            BattleScene.ResetStatics();
             mDepot = new ActivityDepot();
             mDepot.Screen("guide");
             mDepot.Run("frames 1", "tap @MainUI/MainUIPanel/YinDao", "tap @GuidePanelUI/ToGuide");

@@ -60,7 +60,7 @@ namespace Tests
         }
 
         /// <summary>The battle's statics that outlive a scene (a new player starts without them).</summary>
-        private static void ResetStatics()
+        internal static void ResetStatics()
         {
             ArenaManager.sPlayerManager = null;
             ArenaManager.sPlayerIndex = -1;

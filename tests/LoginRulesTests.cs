@@ -209,7 +209,7 @@ namespace Tests
         {
             mScene = new LoginScene();
             string create = Lobby.C + "/CreateRole", rename = Lobby.C + "/ChangeNamePanel";
-            mScene.EnterDepot("dave", null, Lobby.Scene().Concat(Scenes.Lines("createrole")).Concat(Scenes.Lines("rename")).ToArray());
+            mScene.EnterDepot("dave", null, Lobby.Scene().Concat(Scenes.Lines("createrole")).ToArray());
             mScene.WaitFor(() => EngineHost.FindPath(create).activeSelf);
             mScene.Run("type " + create + "/Panel/Input", "tap " + create + "/Panel/Create");
             Assert.Equal("请输入角色名", ErrorText());

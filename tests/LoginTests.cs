@@ -296,7 +296,7 @@ namespace Tests
         {
             mScene = new LoginScene();
             string panel = Lobby.C + "/ChangeNamePanel";
-            mScene.EnterDepot("dave", scene: Lobby.Scene().Concat(Scenes.Lines("rename")).ToArray());
+            mScene.EnterDepot("dave", scene: Lobby.Scene().ToArray());
             mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head", "tap " + Lobby.Info + "/Contents/ChangeName");
             mScene.WaitFor(() => mScene.Received("depot", "21:3"));
             mScene.Run("server depot TSM_ROOM_RES_NAME_CHANGE {\"price\":100}");

@@ -121,7 +121,7 @@ namespace Tests
             return new[] { "league", "leagueteam", "pad-league" }.SelectMany(Scenes.Lines).ToArray();
         }
 
-        /// <summary>The player's record GamerInfoPanel (main.txt; its buttons, the rename panel ChangeNamePanel and the pads' RoleInfo and ChangeName: pad-depot.txt).</summary>
+        /// <summary>The player's record GamerInfoPanel (main.txt, with its rename button and panel ChangeNamePanel; its other buttons and the pads' RoleInfo and ChangeName: pad-depot.txt).</summary>
         public const string Gamer = C + "/GamerInfoPanel", Rename = C + "/ChangeNamePanel";
 
         /// <summary>The depot's main screen with these SCREENS, the pad on; the statics they keep reset.</summary>

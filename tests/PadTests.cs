@@ -217,10 +217,10 @@ namespace Tests
             return Scenes.Lines("pad-login");
         }
 
-        /// <summary>The depot's create-role screen with its pad panel (pad-createrole.txt), after the main screen.</summary>
+        /// <summary>The depot's create-role screen (createrole.txt) with its pad panel (pad-createrole.txt), after the main screen.</summary>
         public static string[] CreateRole()
         {
-            return Scenes.Lines("pad-createrole");
+            return Scenes.Lines("createrole").Concat(Scenes.Lines("pad-createrole")).ToArray();
         }
     }
 
