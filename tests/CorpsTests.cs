@@ -328,7 +328,10 @@ namespace Tests
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005}]}", () => TankNetDataHolder.sTanks.Count == 1);
             mDepot.Server("TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}", () => TankNetDataHolder.sSelTanks != null && TankNetDataHolder.sSelTanks.Count == 1);
             mDepot.Server("TSM_FRIEND_LIST {\"friends\":[{\"szID\":\"50\",\"szName\":\"Eve\",\"uLevel\":2,\"bOnline\":true}]}", () => TankNetDataHolder.sFriendsList.Count == 1);
-            mDepot.Run(string.Join("\n", Lobby.Scene().Concat(PadScreens.TeamLobby())) + "\nframes 2\ntap \"" + Lobby.M + "/TeamButton\"");
+            mDepot.Run(string.Join("\n", Lobby.Scene().Concat(PadScreens.TeamLobby())) + "\nframes 2");
+            // no team yet: no view-team button
+            Assert.False(mDepot.Active(Lobby.P + "/BottomAnchor/ButtomOffset/ViewTeam"));
+            mDepot.Run("tap \"" + Lobby.M + "/TeamButton\"");
             mDepot.Got("64:1 PROTO_CUSTOMTEAM.TCM_CREATE_CUSTOMTEAM {\"maxNum\":7,\"mode\":0,\"Tank\":\"t1\"}");
             mDepot.Server("PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"42\",\"PlayerName\":\"Tom\",\"Captain\":1,\"Ready\":1,\"Tank\":12005}]}",
                 () => TeamUIPanel.s_isTeamLeader);
@@ -349,6 +352,10 @@ namespace Tests
             // the match tip (hidden again at once: no wait time yet) set its stars up to the leader's tank level (3)
             Assert.Equal("Start,Start,Start,StartBG,StartBG,StartBG", string.Join(",", EngineHost.FindPath(PadScreens.Room + "/PiPeiTip/m_BattleLevelObj")
                 .GetComponentsInChildren<UISprite>(true).Select(s => s.spriteName)));
+            // the tip shown with its wait, the leader's cancel cancels the team's match
+            mDepot.Server("PROTO_CUSTOMTEAM.TSM_RETURN_WAIT_TIME {\"waitTime\":30}", () => mDepot.Active(PadScreens.Room + "/PiPeiTip/m_Cancecl"));
+            mDepot.Run("tap \"" + PadScreens.Room + "/PiPeiTip/m_Cancecl\"");
+            mDepot.Got("64:14");
 
             // the leader's tap on Eve's slot shows its close button, which asks to kick her
             mDepot.Run("tap \"" + S + "Slot1\"\ntap \"" + S + "Slot1/Normal/Close\"");

@@ -263,6 +263,11 @@ namespace Tests
             mScene.WaitFor(() => !EngineHost.FindPath(CrewScene.LevelAt + "/mCenter/Grids/1").activeSelf);
             Server("TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m1\",\"Level\":2,\"Exp\":50}");
             mScene.Expect(CrewScene.LevelAt + "/mCenter/Left/mLevel", "[c1c1c1]等级：2");
+
+            // its close goes back to the crew screen
+            mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/Close");
+            Assert.False(EngineHost.FindPath(CrewScene.LevelAt + "/mCenter").activeSelf);
+            Assert.True(EngineHost.FindPath(CrewScene.Main).activeInHierarchy);
         }
 
         [Fact]

@@ -83,6 +83,9 @@ namespace Tests
             mScene.Run("tap " + Lobby.Oil + "/CenterAnchor/Buy");
             Assert.Equal("今日购买次数已用尽", Lobby.Text(Lobby.C + "/ErrorPanel/Label"));
             Assert.False(Lobby.Shown(Lobby.C + "/SecondConfirm"));
+            // the popup's close takes it away
+            mScene.Run("tap " + Lobby.C + "/ErrorPanel/Button");
+            Assert.False(Lobby.Shown(Lobby.C + "/ErrorPanel"));
         }
 
         [Fact]
