@@ -290,10 +290,11 @@ namespace Tests
             // a non-leader may ready only with a tank within one level below the leader's
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":32004}]}", () => TankNetDataHolder.sTanks.Count == 1);
             mDepot.Run(string.Join("\n", Lobby.Scene().Concat(PadScreens.TeamLobby())));
-            // in a team: the room comes while it is hidden, the main screen's view-team button shows it
+            // in a team: the room comes while it is hidden (the task window open), back on the main screen its view-team button shows it
+            mDepot.Run("tap \"" + Lobby.P + "/LeftBottomAnchor/LeftBottomOffset/TaskObject\"");
             mDepot.Server("PROTO_CUSTOMTEAM.TSM_MENBER_INFO {\"MenberList\":[{\"Pos\":0,\"PlayerID\":\"9\",\"Captain\":1,\"Ready\":1,\"Tank\":12005},"
                 + "{\"Pos\":1,\"PlayerID\":\"42\",\"Ready\":0,\"Tank\":32004}]}", () => TeamUIPanel.s_TeamMemberCount == 2);
-            mDepot.Run("tap \"" + Lobby.P + "/BottomAnchor/ButtomOffset/ViewTeam\"");
+            mDepot.Run("tap \"" + Lobby.C + "/TaskPanel/CenterAnchor/Close\"\ntap \"" + Lobby.P + "/BottomAnchor/ButtomOffset/ViewTeam\"");
             mDepot.WaitFor(() => mDepot.Tips.Contains("您当前选择的坦克等级高于队长的坦克，请重新选择。"));
             mDepot.Run("tap \"" + PadScreens.Room + "/Team/StartPre\"\nframes 5");
             Assert.Contains("当前选择的坦克等级高于队长的坦克，请重新选择.", mDepot.Tips);

@@ -378,9 +378,10 @@ namespace Tests
             const string M = Lobby.M, R = PadScreens.Room;
             mDepot.Run(string.Join("\n", Lobby.Scene().Concat(PadScreens.TeamLobby())));
             mDepot.Server("TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":12005},{\"Id\":\"t2\",\"StdID\":10003},{\"Id\":\"t3\",\"StdID\":22003}]}", () => TankNetDataHolder.sTanks.Count == 3);
-            // back in the depot in a team: the team comes while the room is hidden; the main screen's view-team button shows it
-            mDepot.Run("server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}\n" + PadScreens.Members(22003, 12005));
+            // the team comes while the room is hidden and the task window open; back on the main screen its view-team button shows it
+            mDepot.Run("tap \"" + Lobby.P + "/LeftBottomAnchor/LeftBottomOffset/TaskObject\"\nserver depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":1,\"maxNum\":7}\n" + PadScreens.Members(22003, 12005));
             mDepot.WaitFor(() => TeamUIPanel.s_TeamMemberCount == 2);
+            mDepot.Run("tap \"" + Lobby.C + "/TaskPanel/CenterAnchor/Close\"");
             mDepot.Run("tap \"" + M + "/MainUIPanel/BottomAnchor/ButtomOffset/ViewTeam\"");
             Assert.Equal("Max", mDepot.Text(R + "/SubPanel/Slot0/m_PlayerName"));
             // the tank list: the leader's level and one below of the first nation, then of the second; back

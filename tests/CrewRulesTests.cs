@@ -114,12 +114,12 @@ namespace Tests
             Assert.Equal(0, PlayerPrefs.GetInt(GlobalConfig.buji_time_one_num));
             mScene.Run("tap " + CrewScene.ResultAt + "/mCenterNoBestOne/Back", "tap " + CrewScene.ZhaoMu(2) + "/Buy", "frames 3");
             Assert.Equal(1, mScene.Count("depot", "RecruitType\":1"));
-            Assert.Equal("每日最多10次", Text(CrewScene.C + "/ErrorPanel"));
+            Assert.Equal("每日最多10次", Text(CrewScene.C + "/ErrorPanel/Label"));
 
             GlobalConfig.bujiTen = 0;
             mScene.Run("tap " + CrewScene.ZhaoMu(3) + "/Buy", "frames 3");
             Assert.Equal(0, mScene.Count("depot", "RecruitType\":2"));
-            Assert.Equal("每日最多2次", Text(CrewScene.C + "/ErrorPanel"));
+            Assert.Equal("每日最多2次", Text(CrewScene.C + "/ErrorPanel/Label"));
         }
 
         [Fact]
@@ -225,7 +225,7 @@ namespace Tests
             // none left today: refused before the confirm
             GlobalConfig.skillOne = 0;
             mScene.Run("tap " + CrewScene.WashAt + "/mTopBase/SillItem1/XilianButton", "frames 1");
-            Assert.Equal("每日最多10次", Text(CrewScene.C + "/ErrorPanel"));
+            Assert.Equal("每日最多10次", Text(CrewScene.C + "/ErrorPanel/Label"));
             Assert.False(EngineHost.FindPath(CrewScene.WashAt + "/Second").activeSelf);
         }
 

@@ -244,10 +244,10 @@ namespace Tests
             // light tech at the highest level the light tanks allow: shown in red, and one-key refuses
             Assert.Equal("当前科技等级: [9a231b]12/12", mGarage.Text(middle + "/0_Select/2_leve"));
             mGarage.Run("tap " + middle + "/Strength_All\"");
-            Assert.Equal("当前科技等级已满,您需要研发更高轻坦的来解锁此科技等级", mGarage.Text(GarageScene.Cam + "/ErrorPanel"));
+            Assert.Equal("当前科技等级已满,您需要研发更高轻坦的来解锁此科技等级", mGarage.Text(GarageScene.Cam + "/ErrorPanel/Label"));
 
             mGarage.Run("tap " + ui + "/Context/CenterAnchor/Left/Tab/Tab2\"", "tap " + middle + "/Strength_All\"");
-            Assert.Equal("请研发一辆重坦克或者中坦克，才可以解锁此科技等级", mGarage.Text(GarageScene.Cam + "/ErrorPanel"));
+            Assert.Equal("请研发一辆重坦克或者中坦克，才可以解锁此科技等级", mGarage.Text(GarageScene.Cam + "/ErrorPanel/Label"));
         }
 
         [Fact]

@@ -111,7 +111,7 @@ namespace Tests
 
             // the biochemical mode below rank 2 is refused once, with the reason
             mScene.Run("tap " + Lobby.Play, "tap " + Lobby.C + "/ModelPanelUI/Mode3", "frames 3");
-            Assert.Equal("达到1星二等兵(军阶2级)开放此功能", Lobby.Text(Lobby.C + "/ErrorPanel"));
+            Assert.Equal("达到1星二等兵(军阶2级)开放此功能", Lobby.Text(Lobby.C + "/ErrorPanel/Label"));
             Assert.Equal(1, mScene.Count("depot", "25:1"));
         }
 

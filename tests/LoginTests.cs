@@ -47,6 +47,8 @@ namespace Tests
             TankUnity.Net.TankNetSocket.SEND_KEEPALIVE_INTERVAL = 7500;
             Start = new Example.Start(Out);
             Start.Boot();
+            // one device for every machine: this machine's own MAC would stand in each login message the tests search
+            Start.Run("platform s_MacAdress 02:00:00:00:00:00");
             EngineHost.FrameMilliseconds = 5;
             Run("frames 2", "add Logo TankUnity.SpecialLogoControllor", "frames 2");
         }
@@ -288,7 +290,7 @@ namespace Tests
             mScene.WaitFor(() => mScene.Received("depot", "TCM_ROOM_CREATESUMMONER {\"Name\":\"\\u5766\\u514B\\u738B\"}"));
 
             mScene.Run("server depot TSM_ROOM_CREATESUMMONFAIL {\"errmsg\":\"名字已被使用\"}");
-            mScene.WaitFor(() => GameObject.Find("UI Root (2D)/Camera/ErrorPanel/Label").GetComponent<UILabel>().text == "名字已被使用");
+            mScene.WaitFor(() => EngineHost.FindPath("UI Root (2D)/Camera/ErrorPanel/Label").GetComponent<UILabel>().text == "名字已被使用");
         }
 
         [Fact]
