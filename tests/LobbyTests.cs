@@ -359,6 +359,20 @@ namespace Tests
         }
 
         [Fact]
+        public void InANewDepotTheTaskWindowOpensOnTheHeldTasks()
+        {
+            mScene = new LoginScene();
+            Lobby.Reset();
+            string rows = Lobby.C + "/TaskPanel/CenterAnchor/Center/Content/TaskItem/";
+            // the list held from before (as from before a battle): the depot's new window never got it, yet opens on its rows
+            string tasks = "server depot TSM_Task_INIT {\"vecType\":[{\"type\":2,\"imgid\":1,\"vecInfo\":[{\"id\":102,\"drawstatus\":0,\"title\":\"首战告捷\"}]}]}";
+            mScene.EnterDepot("tom", Lobby.Player, tasks);
+            mScene.Run(Lobby.Scene().ToArray());
+            mScene.WaitFor(() => Lobby.Shown(rows + "TaskItem10000"));
+            Assert.Equal("首战告捷", Lobby.Text(rows + "TaskItem10000/Title/Name"));
+        }
+
+        [Fact]
         public void TipsRiseTheGoldTipResendsItsRequestTheShotIsSharedAndBackQuits()
         {
             mScene = Lobby.Enter(share: "r42");

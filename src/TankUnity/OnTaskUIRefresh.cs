@@ -88,6 +88,11 @@ namespace TankUnity
             transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, -50);
 
             s_AcitivityAwardDetail.gameObject.SetActive(false);
+            //窗体第一次打开时 用留着的任务列表建条目（新的车库如战斗回来还没有条目；手柄面板此时才能收条目）
+            if (TankNetDataHolder.sTaskType != null)
+            {
+                UpdateInitUI();
+            }
         }
 
         public void ShowRefreshPanel(string resID)
