@@ -231,9 +231,13 @@ namespace Tests
             mPad.Run(Leave);
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "64:5"));
-            // the room server's answer closes the room: the main screen and its pad panel again
+            // the room server's answer closes the room: the main screen and its pad panel again, its bottom row with its buttons
             mPad.Run("server depot 64:6");
             mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI && Shown(PadDepot.At(PadDepot.P)));
+            mPad.Keys(Pad.Up);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.P) + "/LeftBottomAnchor/LeftBottomOffset/NewChat"));
+            mPad.Keys(Pad.Right);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/MoShiPlay"));
         }
     }
 }

@@ -89,21 +89,25 @@ namespace TankUnity
 
         /// <summary>
         /// Buttons are refreshed even when the base is already visible; only the activation steps
-        /// are skipped.
+        /// are skipped. They are refreshed once the base shows, as the pad's row takes only shown
+        /// buttons.
         /// </summary>
         public void Show()
         {
             _isMainUIVisible = true;
-            RefreshButton();
 
             // mBase is dereferenced here before the null check below, so it must be assigned.
             if (mBase.gameObject.activeSelf)
+            {
+                RefreshButton();
                 return;
+            }
 
             if (mBase)
             {
                 mBase.SetActive(true);
             }
+            RefreshButton();
             RotateAroundController controller = Camera.main.gameObject.GetComponent<RotateAroundController>();
             if (controller != null)
             {
