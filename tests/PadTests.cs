@@ -203,10 +203,10 @@ namespace Tests
         }
     }
 
-    /// <summary>The login scene of the gamepad build (example/scenes/pad-login.txt: its hub, LogoUI with the version check
-    /// ResCheckUI and the server list, whose update dialog m_CheckResDialog is ResPanel, the announcement's page mUINotice (pad
-    /// NoticeUI: its text 0_Html a UIDraggablePanel), the hidden sign-in error popup ErrorPanel); and the depot's create-role
-    /// screen (MainUI.m_CreateRoleCenter, pad CreateRoleUI: Panel/Input, random name, create).</summary>
+    /// <summary>The login scene of the gamepad build (example/scenes/pad-login.txt: its hub, the wait sign Loading with the queue
+    /// Queue, LogoUI with the version check ResCheckUI and the server list, whose update dialog m_CheckResDialog is ResPanel, the
+    /// announcement's page mUINotice (pad NoticeUI: its text 0_Html a UIDraggablePanel), the hidden sign-in error popup ErrorPanel);
+    /// and the depot's create-role screen (MainUI.m_CreateRoleCenter, pad CreateRoleUI: Panel/Input, random name, create).</summary>
     internal static class PadLogin
     {
         public const string L = "\"UI Root (2D)/Camera/Anchor-Center/Panel";
@@ -589,6 +589,9 @@ namespace Tests
             mPad.Scene.WaitFor(() => GlobalNetDataHolder.sServerList != null);
             mPad.Keys(Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "gateway handshake done"));
+            // the room server queues him: the wait sign's queue shows it
+            mPad.Run("server depot TSM_ROOM_WAIT {\"waitnum\":120,\"waittime\":300}");
+            mPad.Scene.WaitFor(() => mPad.Scene.Text(PadDepot.At(PadLogin.L) + "/Loading/Queue") == "当前排队人数 : 120 预计排队时间 : 300");
             mPad.Run("server depot TSM_ROOM_READY");
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_ROOM_LOGIN2"));
             mPad.Run("server depot TSM_ROOM_LOGIN2OK {\"loginuserkey\":\"k1\"}");
