@@ -354,7 +354,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TutorialBattleStartsWithTheIntroAndTheGuideDialog()
+        public void TutorialBattleRunsFromTheIntroThroughEachStepToTheDepot()
         {
             // a new player: no battle's tanks left over
             BattleScene.ResetStatics();
@@ -365,13 +365,39 @@ namespace Tests
             mDepot.Scene.Run(Scenes.Lines("battle-loading"));
             mDepot.Scene.WaitFor(() => Application.loadedLevelName == "scene052");
             mDepot.Screen("tutorial");
-            mDepot.Scene.WaitFor(() => EngineHost.FindPath("PlayerTank/mInfoUI/Wait/Label").GetComponent<UILabel>().text == "4");
-            Assert.Equal("欢迎来到3D坦克争霸", EngineHost.FindPath("PlayerTank/mUIPanel/TopLeftPanel/GudieTitle").GetComponent<UILabel>().text);
+            const string G = "Anchor/Guide/", Dialog = G + "mGuidePanel/Label", Fire = "tap @Anchor/FightUI/FightUI/BottomRightAnchor/NormalFire";
+            mDepot.Scene.WaitFor(() => mDepot.Text(G + "mInfoUI/Wait/Label") == "4");
+            Assert.Equal("欢迎来到3D坦克争霸", mDepot.Text(G + "mUIPanel/TopLeftPanel/GudieTitle"));
             Assert.Equal("Tom", OnClickToGuideDitu.sPlayerName);
 
-            mDepot.Scene.WaitFor(() => EngineHost.FindPath("PlayerTank/mGuidePanel").activeSelf);
-            mDepot.Run("tap PlayerTank/mGuidePanel/Button1");
-            Assert.Equal("首先来试试旋转炮塔.不过只有在炮手模式下才能进行这个操作.", EngineHost.FindPath("PlayerTank/mGuidePanel/Label").GetComponent<UILabel>().text);
+            mDepot.Scene.WaitFor(() => mDepot.Shown(G + "mGuidePanel"));
+            mDepot.Run("tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button", "frames 2");
+            // the turret on each target (no code turns it from a finger: its aim proxy is turned), then the drive to the next
+            foreach (string heading in new[] { "315", "45", "0" })
+            {
+                mDepot.Run("set PlayerTank/tank_CheShen/dump_tank_head Transform eulerAngles 0," + heading + ",0", "frames 30");
+            }
+            Assert.Equal("用手滑动摇杆,坦克会按照滑动的方向移动", mDepot.Text(Dialog));
+            mDepot.Run("tap @" + G + "mGuidePanel/Button", "touch 121 170 30", "frames 10");
+            Assert.Equal("前方发现敌方坦克,瞄准敌方坦克并按下火炮按钮就可以开炮攻击敌人.", mDepot.Text(Dialog));
+            // aimed at the enemy, three shots; then to its side, four more
+            mDepot.Run("tap @" + G + "mGuidePanel/Button", "frames 10", Fire, "frames 95", Fire, "frames 95", Fire, "frames 5");
+            Assert.Equal("敌人的正面装甲很厚,我们来尝试移动到敌人侧面攻击它的弱点.", mDepot.Text(Dialog));
+            mDepot.Run("tap @" + G + "mGuidePanel/Button", "touch 155 155 20", "frames 16", "touch 155 155 20", "frames 16", "touch 155 155 20", "frames 16", "touch 155 155 20");
+            mDepot.Run("tap @" + G + "mGuidePanel/Button", "frames 10", Fire, "frames 95", Fire, "frames 95", Fire, "frames 95", Fire, "frames 5");
+            Assert.Equal("打的漂亮!我们给了敌人致命一击！下面再来尝试一下驾驶模式操作方式！", mDepot.Text(Dialog));
+            // the driving mode, its target, then the three items in their order at the second enemy
+            mDepot.Run("tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button",
+                "tap @" + G + "mUIPanel/TopLeftPanel/Model/_box", "touch 121 170 20");
+            Assert.Equal("体会到两种操作的差异了么？驾驶模式更便捷 炮塔自动瞄准 炮手模式更灵活可自由控制炮塔.", mDepot.Text(Dialog));
+            mDepot.Run("tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button1",
+                "tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button", "frames 30",
+                "tap @Anchor/FightUI/Item2", "frames 65", "tap @Anchor/FightUI/Item1", "frames 65", "tap @Anchor/FightUI/Item0", "frames 5");
+            Assert.True(mDepot.Shown(G + "mOverPanel"));
+            mDepot.Run("tap @" + G + "mOverPanel/Button");
+            mDepot.Scene.WaitFor(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
+            Assert.Equal("DepotScene", SceneManager.sSceneToLoad);
+            Assert.True(DepotMessage.isOpenGuideResultPanel);
             Assert.DoesNotContain(mDepot.Logs, l => l.Contains("Exception"));
         }
 
