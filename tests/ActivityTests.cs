@@ -372,11 +372,8 @@ namespace Tests
 
             mDepot.Scene.WaitFor(() => mDepot.Shown(G + "mGuidePanel"));
             mDepot.Run("tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button1", "tap @" + G + "mGuidePanel/Button", "frames 2");
-            // the turret on each target (no code turns it from a finger: its aim proxy is turned), then the drive to the next
-            foreach (string heading in new[] { "315", "45", "0" })
-            {
-                mDepot.Run("set PlayerTank/tank_CheShen/dump_tank_head Transform eulerAngles 0," + heading + ",0", "frames 30");
-            }
+            // the turret swiped onto each target (left, right, left), then the drive to the next
+            mDepot.Run("drag 900 500 563 500 5", "frames 30", "drag 300 500 975 500 5", "frames 30", "drag 900 500 563 500 5", "frames 30");
             Assert.Equal("用手滑动摇杆,坦克会按照滑动的方向移动", mDepot.Text(Dialog));
             mDepot.Run("tap @" + G + "mGuidePanel/Button", "touch 121 170 30", "frames 10");
             Assert.Equal("前方发现敌方坦克,瞄准敌方坦克并按下火炮按钮就可以开炮攻击敌人.", mDepot.Text(Dialog));
