@@ -47,10 +47,9 @@ namespace Tests
             TankUnity.Net.TankNetSocket.SEND_KEEPALIVE_INTERVAL = 7500;
             Start = new Example.Start(Out);
             Start.Boot();
-            // one device for every machine: this machine's own MAC would stand in each login message the tests search
-            Start.Run("platform s_MacAdress 02:00:00:00:00:00");
             EngineHost.FrameMilliseconds = 5;
-            Run("frames 2", "add Logo TankUnity.SpecialLogoControllor", "frames 2");
+            // one device for every machine: this machine's own MAC would stand in each login message the tests search
+            Run("platform s_MacAdress 02:00:00:00:00:00", "frames 2", "add Logo TankUnity.SpecialLogoControllor", "frames 2");
         }
 
         public void Dispose()
