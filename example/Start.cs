@@ -172,7 +172,7 @@ namespace Example
                 throw new ArgumentException("no component type " + name);
             }
             GameObject go = EngineHost.FindPath(path) ?? EngineHost.MakePlaceholderPath(path);
-            EngineHost.AddSceneComponent(go, type, c => { FillSceneFields(c, path); LinksBeforeAdd(c); });
+            EngineHost.AddSceneComponent(go, type, c => { LinksBeforeAdd(c); FillSceneFields(c, path); });
             mOut.WriteLine("added " + type.Name + " to " + path);
         }
 

@@ -142,7 +142,7 @@ namespace Tests
             Assert.True(EngineHost.FindPath(CrewScene.LevelAt + "/mCenter").activeSelf);
             // levelled up to the top: no next row, the bar keeps the top level's own
             mScene.Run("server depot TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m2\",\"Level\":3,\"Exp\":50}");
-            mScene.Expect(CrewScene.LevelAt + "/mSlider", "50/300");
+            mScene.Expect(CrewScene.LevelAt + "/mCenter/Right/mSlider", "50/300");
             GameManager.UnRegisterUIUpdateObserver(screen);
         }
 
@@ -164,14 +164,14 @@ namespace Tests
             Assert.False(mScene.Received("depot", "TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m4\"}"));
             mScene.Run("server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\",\"Expense\":500,\"Exp\":50}",
                 "server depot TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m6\",\"Expense\":500,\"Exp\":100}");
-            mScene.Expect(CrewScene.LevelAt + "/mSlider", "150/200");
-            Assert.Equal("[c1c1c1]1000", Text(CrewScene.LevelAt + "/mRmbLabel"));
+            mScene.Expect(CrewScene.LevelAt + "/mCenter/Right/mSlider", "150/200");
+            Assert.Equal("[c1c1c1]1000", Text(CrewScene.LevelAt + "/mCenter/Right/mRmbLabel"));
 
             // unticking one takes its copper and experience off
             int m3 = MembersDataPool.Pool().sMemberItems.FindIndex(m => m.Id == "m3");
             mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/Grids/" + m3);
-            Assert.Equal("100/200", Text(CrewScene.LevelAt + "/mSlider"));
-            Assert.Equal("[c1c1c1]500", Text(CrewScene.LevelAt + "/mRmbLabel"));
+            Assert.Equal("100/200", Text(CrewScene.LevelAt + "/mCenter/Right/mSlider"));
+            Assert.Equal("[c1c1c1]500", Text(CrewScene.LevelAt + "/mCenter/Right/mRmbLabel"));
             mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/GradeUp");
             mScene.Sent("TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m6\"]}");
         }

@@ -255,7 +255,7 @@ namespace Tests
             mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/Grids/1");
             mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\"}");
             Server("TSM_MEMBER_DEVOUR_VALUE {\"Id\":\"m3\",\"Expense\":500,\"Exp\":50}");
-            mScene.Expect(CrewScene.LevelAt + "/mRmbLabel", "[c1c1c1]500");
+            mScene.Expect(CrewScene.LevelAt + "/mCenter/Right/mRmbLabel", "[c1c1c1]500");
 
             mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/GradeUp");
             mScene.Sent("TCM_MEMBER_LEVELUP {\"Id0\":\"m1\",\"Id1\":[\"m3\"]}");
@@ -264,9 +264,9 @@ namespace Tests
             Server("TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m1\",\"Level\":2,\"Exp\":50}");
             mScene.Expect(CrewScene.LevelAt + "/mCenter/Left/mLevel", "[c1c1c1]等级：2");
 
-            // its close goes back to the crew screen
+            // its close hides the screen with all its parts and goes back to the crew screen
             mScene.Run("tap " + CrewScene.LevelAt + "/mCenter/Close");
-            Assert.False(EngineHost.FindPath(CrewScene.LevelAt + "/mCenter").activeSelf);
+            Assert.Empty(EngineHost.FindPath(CrewScene.LevelAt).GetComponentsInChildren<UIWidget>());
             Assert.True(EngineHost.FindPath(CrewScene.Main).activeInHierarchy);
         }
 

@@ -202,6 +202,40 @@ namespace Tests
         }
 
         [Fact]
+        public void InAMembersTeamXOpensTheRoomWhoseMatchTipHasNoCancelAndOutOfItXPlays()
+        {
+            mPad = PadScreens.Enter(PadScreens.TeamLobby(), Scenes.Lines("pad-teamlobby"));
+            string bottom = PadDepot.At(PadDepot.P) + "/BottomAnchor/ButtomOffset/";
+            // the team comes while the task window is open (the room's lines held back), its leader starts the match; B closes the window
+            mPad.Run("tap \"" + PadDepot.At(PadDepot.P) + "/LeftBottomAnchor/LeftBottomOffset/TaskObject\"",
+                "server depot PROTO_CUSTOMTEAM.TSM_CUSTOMTEAM_INFO {\"mode\":0,\"maxNum\":7}", PadScreens.Members(12005, 12005),
+                "server depot PROTO_CUSTOMTEAM.TSM_RETURN_WAIT_TIME {\"waitTime\":16}");
+            mPad.Scene.WaitFor(() => EngineHost.FindPath(PadScreens.Room + "/PiPeiTip").activeSelf);
+            mPad.Keys(Pad.B);
+            Assert.True(Shown(bottom + "ViewTeam"));
+            Assert.False(Shown(bottom + "PanelPlay"));
+            // X: the room, under the member's tip, which has no cancel: B sends nothing; the tip's end gives the pad back to the room
+            var thrown = new System.Collections.Generic.List<string>();
+            System.Action<string, LogType> seen = (text, type) => { if (type == LogType.Exception) thrown.Add(text); };
+            Debug.LogWritten += seen;
+            mPad.Keys(Pad.X);
+            Debug.LogWritten -= seen;
+            Assert.IsType<JoyStick.Function.PiPeiTippanel>(Pad.Top);
+            Assert.Empty(thrown);
+            mPad.Keys(Pad.B);
+            mPad.Run("server depot 64:11");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Function.ZuDuiPanel);
+            Assert.False(mPad.Scene.Received("depot", "64:14"));
+            Assert.False(mPad.Scene.Received("depot", "25:1"));
+            // left: X is the quick battle again
+            mPad.Keys(Pad.B, Pad.A);
+            mPad.Run("server depot 64:6");
+            mPad.Scene.WaitFor(() => Pad.Top is JoyStick.Depot.DepotUI);
+            mPad.Keys(Pad.X);
+            mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "25:1 PROTO_MATCH.TCM_ROOM_MATCH_ENTER"));
+        }
+
+        [Fact]
         public void TheTeamLeaderCancelsTheMatchAndTheQuitTipsCancelLeavesTheTeam()
         {
             mPad = new Pad();

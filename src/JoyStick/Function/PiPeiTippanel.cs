@@ -19,7 +19,8 @@ namespace JoyStick.Function
         }
         public override void OnFocus()
         {
-            if (!isInit)
+            // A member's tip has its cancel hidden: nothing to build until a leader's tip shows it.
+            if (!isInit && GetComponentInChildren(typeof(OnClickCancelPP)) != null)
             {
                 isInit = true;
                 JSLayer layer = AddLayer();
