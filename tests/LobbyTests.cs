@@ -130,7 +130,7 @@ namespace Tests
             mScene = Lobby.Enter();
             // the depot said it was ready once its scene was loaded
             Assert.True(mScene.Received("depot", "20:2"));
-            Assert.Equal("Tom", Lobby.Text(Lobby.D + "/m_FunctionTransform/Name"));
+            Assert.Equal("Tom", Lobby.Text(Lobby.P + "/TopLeftAnchor/LeftOffset/Function/Name"));
             Assert.Equal("Private", Lobby.Text(Lobby.D + "/mRankLabel"));
             Assert.Equal("3", Lobby.Text(Lobby.D + "/mRankLevel"));
             Assert.Equal("5000", Lobby.Text(Lobby.D + "/m_SiverValue_UILabel"));
@@ -138,7 +138,7 @@ namespace Tests
             Assert.Equal("4", Lobby.Text(Lobby.D + "/m_OilCount_UILabel"));
             Assert.Equal("vip_up", EngineHost.FindPath(Lobby.D + "/mVipSprite").GetComponent<UISprite>().spriteName);
 
-            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head");
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/LeftOffset/Function");
             Assert.Equal("120/500", Lobby.Text(Lobby.Info + "/Exp"));
             Assert.Equal("60%", Lobby.Text(Lobby.Info + "/WinningRate"));
             Assert.Equal("12345", Lobby.Text(Lobby.Info + "/CountDamage"));
@@ -154,7 +154,7 @@ namespace Tests
             mScene.Run("tap " + Lobby.Info + "/CloseButton");
             Assert.Equal("4200", Lobby.Text(Lobby.D + "/m_SiverValue_UILabel"));
             // reopened, the record keeps the last fight's time the server updated
-            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head");
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/LeftOffset/Function");
             Assert.Equal("05-02 21:30", Lobby.Text(Lobby.Info + "/LastFightTime"));
             Assert.Equal("90", Lobby.Text(Lobby.D + "/m_GoldValue_UILabel"));
             Assert.Equal("200", EngineHost.FindPath(Lobby.D + "/mRankLogo").GetComponent<UISprite>().spriteName);

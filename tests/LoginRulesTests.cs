@@ -221,7 +221,7 @@ namespace Tests
             mScene.WaitFor(() => !EngineHost.FindPath(create).activeSelf);
             Assert.False(DepotMessage.isCreateRole);
 
-            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head", "tap " + Lobby.Info + "/Contents/ChangeName");
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/LeftOffset/Function", "tap " + Lobby.Info + "/Contents/ChangeName");
             mScene.Run("type " + rename + "/Input", "tap " + rename + "/QueRen");
             Assert.Equal("请输入新的名字", ErrorText());
             mScene.Run("type " + rename + "/Input fuck", "tap " + rename + "/QueRen", "frames 5");

@@ -298,7 +298,7 @@ namespace Tests
             mScene = new LoginScene();
             string panel = Lobby.C + "/ChangeNamePanel";
             mScene.EnterDepot("dave", scene: Lobby.Scene().ToArray());
-            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/Head", "tap " + Lobby.Info + "/Contents/ChangeName");
+            mScene.Run("tap " + Lobby.P + "/TopLeftAnchor/LeftOffset/Function", "tap " + Lobby.Info + "/Contents/ChangeName");
             mScene.WaitFor(() => mScene.Received("depot", "21:3"));
             mScene.Run("server depot TSM_ROOM_RES_NAME_CHANGE {\"price\":100}");
             mScene.WaitFor(() => mScene.Text(panel + "/QueRen/m_PriceLabel") == "100");

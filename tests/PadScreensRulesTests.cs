@@ -180,17 +180,19 @@ namespace Tests
         }
 
         [Fact]
-        public void TheGamerInfoTakesThePadWithSharingOffAndItsRenameButtonOpensTheRenamePanel()
+        public void AOnTheTopBarsPlayerBlockOpensTheGamerInfoWhichTakesThePadWithSharingOffAndItsRenameButtonOpensTheRenamePanel()
         {
             mPad = PadScreens.Enter();
-            string head = "tap \"" + PadDepot.At(PadDepot.P) + "/TopLeftAnchor/Head\"";
-            mPad.Run(head);
+            // the top bar's first button is the player's block with the name, which opens the record
+            Assert.Equal("Tom", Lobby.Text(PadDepot.At(PadDepot.Top) + "/Function/Name"));
+            mPad.Keys(Pad.A);
             // the share button hid itself as the record opened (sharing is off), once the pad's RoleInfo had built its row (the
             // panel's scripts start before its children's): B closes the record, opened again its row is VIP and rename
             Assert.False(PadScreens.Shown(PadScreens.Gamer + "/Contents/XuanYao"));
             mPad.Keys(Pad.B);
             Assert.False(PadScreens.Shown(PadScreens.Gamer));
-            mPad.Run(head);
+            Assert.True(Pad.Focused(PadDepot.At(PadDepot.Top) + "/Function"));
+            mPad.Keys(Pad.A);
             Assert.IsType<JoyStick.Depot.RoleInfo>(Pad.Top);
             Assert.True(Pad.Focused(PadScreens.Gamer + "/Contents/VIPSprite"));
             mPad.Keys(Pad.Right, Pad.Right);
