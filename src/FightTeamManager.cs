@@ -503,15 +503,16 @@ public class FightTeamManager
         {
             if (CurrentAuthority == FightTeamAuthority.FT_Authority.FTA_TeamMember)
             {
+                PROTO_CORPS.MemberCorpsInfo oldLeader = GetTeamleader();
                 tempMember = GetTeamMember(TankNetDataHolder.sPlayer.SummonerID);
                 if (tempMember != null)
                 {
                     tempMember.corps_level = 1; // 队长
                     DepotMessage.SendGameMessage(211, FightTeamlanguage.GetResource("zijichengweiduiyuan"));
                 }
-                // This runs after the player was set to level 1, and GetTeamleader returns the
-                // first level-1 entry. Which entry it finds therefore depends on roster order.
-                tempMember = GetTeamleader();
+                // The old leader was looked up before the player was set to level 1, so roster
+                // order does not affect which entry is demoted.
+                tempMember = oldLeader;
                 if (tempMember != null)
                 {
                     tempMember.corps_level = 2; // 队员
