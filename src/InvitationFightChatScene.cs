@@ -359,7 +359,7 @@ public class InvitationFightChatScene : InvitationFightSceneBase
         for (int idx = 0; idx < t_Object.transform.childCount; idx++)
         {
             Transform trans = t_Object.transform.GetChild(idx);
-            if (trans && trans.name == name)
+            if (trans && trans.gameObject.activeSelf && trans.name == name)
             {
                 trans.localPosition = new Vector3(trans.localPosition.x, trans.localPosition.y - mITotalOffHeight, 0f);
                 break;
@@ -369,9 +369,9 @@ public class InvitationFightChatScene : InvitationFightSceneBase
 
         if (curMsgTotalLines > maxShowCount)
         {
-            // When the total is just one line over the visible count, the scroll is one line;
-            // otherwise it is this message's whole line count.
-            int c = curMsgTotalLines - maxShowCount==1?1:count;
+            // The scroll covers only the lines over the visible count, at most this message's
+            // whole line count.
+            int c = Math.Min(count, curMsgTotalLines - maxShowCount);
             GameObject chatPanel =chatParentTransCache.gameObject;
             Vector3 pos = chatPanel.transform.localPosition;
             // Height per scroll is font plus gaps. For c = 2 this is 18*2 + 4*1 + 4 = 44.
