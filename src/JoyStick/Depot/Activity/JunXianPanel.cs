@@ -85,9 +85,14 @@ namespace JoyStick.Depot.Activity
         {
             // Maps the focused row to the scroll bar. 240 is the visible height and the first two
             // rows need no scroll, so with height 480 and 6 rows, row 3 gives (3-1)*60/240 = 0.5.
-            // Fewer than three rows divides by zero or less.
+            // Fewer than three rows keeps the scroll bar at the top.
             float height = dragPanel.GetDraggablePanelSize().y;
             int totalLayer = activedJSLayer.GetAllWidgetCount() / 2;
+            if (totalLayer <= 2)
+            {
+                scrollBar.scrollValue = 0f;
+                return;
+            }
             int curLayer = activedJSLayer.getCurrentWidgetIndex() / 2;
             float deltaheight = height - 240f;
             float ratio = deltaheight / (totalLayer - 2);
