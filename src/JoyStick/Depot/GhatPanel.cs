@@ -102,6 +102,7 @@ namespace JoyStick.Depot
                     // buttons.
                     forIndex = OnClickChatName.Length - 14;
                 }
+                lastIndex = OnClickChatName.Length - forIndex - 1;
                 for (int i = forIndex; i < OnClickChatName.Length; i++)
                 {
                     JSButton itemButton = new JSButton(OnClickChatName[i].gameObject);
@@ -244,10 +245,9 @@ namespace JoyStick.Depot
                         {
                             base.OnAxis(axis, horizontal, vertical);
 
-                            // Coming back from the input layer always lands on the entry at the
-                            // full entry count minus one, not on the remembered position. With
-                            // more than 14 entries this index lies past the 14 that were added.
-                            activedJSLayer.SetActiveWidget(mActiveWidgetIndex - 1);
+                            // Coming back from the input layer lands on the remembered entry
+                            // position, which starts at the last entry added.
+                            activedJSLayer.SetActiveWidget(lastIndex);
                             return;
                         }
                     }
