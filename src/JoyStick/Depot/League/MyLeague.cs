@@ -8,11 +8,12 @@ using UnityEngine;
 namespace JoyStick.Depot.League
 {
     /// <summary>
-    /// League overview: one layer with the shop and rank-info buttons, added on each enable.
+    /// League overview: one layer with the shop and rank-info buttons, added on the first enable.
     /// </summary>
     public class MyLeague : JSPanel
     {
         JSSlider sliderCurrent = null;
+        JSLayer focusLayer = null;
 
         public MyLeague()
         {
@@ -57,9 +58,12 @@ namespace JoyStick.Depot.League
 
         public override void OnFocus()
         {
-            JSLayer layer = AddLayer();
-            AddButton("ButtonObject/ShangDian", layer);
-            AddButton("MyLeague/MyLeagueInfoPanel/DengJiJieShao/InfomationBut", layer);
+            if (focusLayer == null)
+            {
+                focusLayer = AddLayer();
+                AddButton("ButtonObject/ShangDian", focusLayer);
+                AddButton("MyLeague/MyLeagueInfoPanel/DengJiJieShao/InfomationBut", focusLayer);
+            }
             base.OnFocus();
         }
 
@@ -85,7 +89,7 @@ namespace JoyStick.Depot.League
 
         public override void OnLostFocus()
         {
-            // Widgets are not removed on lost focus, so repeated enables keep adding layers.
+            // Widgets are not removed on lost focus; the layer is kept and reused on the next enable.
             base.OnLostFocus();
         }
 
