@@ -255,8 +255,13 @@ namespace JoyStick.Depot.League
             {
                 mScrollBarIndex = 5;
             }
+            if (total <= mScrollBarIndex)
+            {
+                scrollBar.scrollValue = 0;
+                return;
+            }
             // For example, a height of 900 with 15 entries and a limit of 5 gives (900-400)/10 =
-            // 50 per entry. If the total equals the limit, this divides by zero.
+            // 50 per entry. If the total does not exceed the limit, the list stays at the top.
             float perMove = (fHight - 400) / (total - mScrollBarIndex);//这个参数是控制滚动位置的大小  
             float currentMove = (activedJSLayer.getCurrentWidgetIndex() - 4) * perMove;
             // Entry 8 gives (8-4)*50/500 = 0.4; entries below 4 give a negative value.
