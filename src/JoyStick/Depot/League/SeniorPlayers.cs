@@ -226,6 +226,7 @@ namespace JoyStick.Depot.League
 			int allWidgetCount = activedJSLayer.GetAllWidgetCount();
 			int currentWidgetIndex = activedJSLayer.getCurrentWidgetIndex();
 			if(mScrollBarIndex >= 11)   mScrollBarIndex = 11;
+			if(allWidgetCount <= mScrollBarIndex) { scrollBar.scrollValue = 0f; return; }
 			float vertical = draggableHeigth - 400;
 			float perIndex = vertical/(allWidgetCount-mScrollBarIndex);
 			float presentHeight = (activedJSLayer.getCurrentWidgetIndex() - 10) * perIndex;
