@@ -54,6 +54,7 @@ namespace JoyStick.Depot.League
 			//创建GameObject
 			Component[] compoent = base.gameObject.GetComponentsInChildren<TankUnity.LeaguePlayerItem>();
 			if (compoent.Length <= 0) { return; }
+			setValue = true;
 			mScrollBarIndex = compoent.Length;
 			foreach(Component component in compoent ) 
 			{
@@ -84,8 +85,8 @@ namespace JoyStick.Depot.League
 		}
 		
 		/// <summary>
-		/// Calls SetValue straight away, and Update calls it again about 0.2 seconds later because
-		/// setValue has just been reset. Rows that exist at both times get a layer each time.
+		/// Calls SetValue straight away; if no rows exist yet, Update calls it again about 0.2 seconds
+		/// later because setValue has just been reset.
 		/// </summary>
 		public override void OnFocus()
 		{
@@ -231,6 +232,7 @@ namespace JoyStick.Depot.League
 			int currentWidgetIndex = activedJSLayer.getCurrentWidgetIndex();
 			if(mScrollBarIndex >= 9)
 				mScrollBarIndex = 9;
+			if(allWidgetCount <= mScrollBarIndex) { scrollBar.scrollValue = 0f; return; }
 			float vertical = draggableHeigth - 400;
 			float perIndex = vertical/(allWidgetCount-mScrollBarIndex);
 			float presentHeight = (activedJSLayer.getCurrentWidgetIndex() - 8) * perIndex;
