@@ -234,6 +234,11 @@ namespace JoyStick.Depot.League
 			float vertical = draggableHeigth - 400;
 			if(mScrollBarIndex >= 5)
 				mScrollBarIndex = 5;
+			if(allWidgetCount - mScrollBarIndex <= 0 || vertical == 0f)
+			{
+				scrollBar.scrollValue = 0f;
+				return;
+			}
 			float perIndex = vertical/(allWidgetCount-mScrollBarIndex);
 			float presentHeight = (activedJSLayer.getCurrentWidgetIndex() - 4) * perIndex;
 			scrollBar.scrollValue = presentHeight / vertical;
