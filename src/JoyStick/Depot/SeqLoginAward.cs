@@ -32,10 +32,9 @@ namespace JoyStick.Depot
 		}
 		
 		/// <summary>
-		/// This is declared virtual, not override, so it hides the base OnLostFocus; calls made
-		/// through a JSPanel reference do not reach it.
+		/// This overrides the base OnLostFocus, so calls made through a JSPanel reference reach it.
 		/// </summary>
-		public virtual void OnLostFocus()
+		public override void OnLostFocus()
 		{
 			RemoveAllWidget( );
 			
