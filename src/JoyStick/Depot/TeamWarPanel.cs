@@ -140,9 +140,13 @@ namespace JoyStick.Depot
 					currentPanel.OnButton(button);
 				}
 			}
-			else
+			else if(currentPanel != null)
 			{
 				currentPanel.OnButton(button);
+			}
+			else
+			{
+				base.OnButton(button);
 			}
 			// The index wraps with the four tabs: RB at 3 goes to 0, and LB at 0 goes to 3.
 			if(!this.BController)
