@@ -75,6 +75,7 @@ namespace JoyStick.Function
 					}
 				}
 				comps.Add(com);
+				RemoveAllWidget();
 				// Rows are added in reverse, so the last row in sort order becomes layer 0.
 				for(int i=comps.Count-1;i>=0;i--)
 				{
