@@ -150,7 +150,7 @@ namespace JoyStick.Function {
 
         public void SetScrollBar() {
             float y = this.dragPanel.GetDraggablePanelSize().y;
-            int rowCount = this.activedJSLayer.GetAllWidgetCount() / 2;
+            int rowCount = (this.activedJSLayer.GetAllWidgetCount() + 1) / 2;
             int currentRow = this.activedJSLayer.getCurrentWidgetIndex() / 2;
             // With four rows or fewer the list fits and nothing scrolls.
             if (rowCount <= 4) {
