@@ -141,12 +141,17 @@ namespace JoyStick.Function
             if (dragPanel == null || scroll == null)
                 return;
             // For example, 9 widgets (8 items and the button) make 4 rows. Index 5 is row 2, which
-            // gives y = 0. Fewer than 4 rows means a divide by zero or a negative value.
+            // gives y = 0. With fewer than 4 rows, or nothing to scroll, the bar stays at the top.
             int widgetNum = (activedJSLayer.GetAllWidgetCount() - 1) / 2;
             float dragPanleLenth = dragPanel.GetDraggablePanelSize().y;
             int index = activedJSLayer.getCurrentWidgetIndex() / 2;
             // The 420 taken off the content height is the part that is always visible.
             float total = dragPanleLenth - 420;
+            if (widgetNum <= 3 || total <= 0)
+            {
+                scroll.scrollValue = 0;
+                return;
+            }
             float avrLenth = total / (widgetNum - 3);
 
             float y = (index-2) * avrLenth;
