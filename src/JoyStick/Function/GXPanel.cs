@@ -111,6 +111,7 @@ namespace JoyStick.Function
 				scroll=gameObject.transform.FindChild("Scroll Bar").gameObject.GetComponent<UIScrollBar>();
 				setType(1);
 			}
+			RemoveAllWidget();
 			isInit=false;
 			base.OnFocus();
 		}
