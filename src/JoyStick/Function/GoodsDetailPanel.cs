@@ -40,7 +40,8 @@ namespace JoyStick.Function {
         }
 
         public void AddButton(string name, JSLayer layer) {       
-            GameObject button = base.gameObject.transform.FindChild(name).gameObject;
+            Transform child = base.gameObject.transform.FindChild(name);
+            GameObject button = child != null ? child.gameObject : null;
             // Hidden buttons are skipped so that navigation never lands on them.
             if(button != null && button.activeInHierarchy) {
                 JSButton widget = new JSButton(button);
