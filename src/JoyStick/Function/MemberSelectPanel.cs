@@ -20,8 +20,9 @@ namespace JoyStick.Function {
         #endregion
 
         public override void OnFocus() {
-            // isInit never becomes true, so the layer is added again on each focus.
+            // The layer is added only on the first focus.
             if (!this.isInit) {
+                this.isInit = true;
                 this.SetCancelButton(typeof(OnClickCancel));
                 JSLayer layer = this.AddLayer();
                 layer.AddButton(typeof(OnClickCancel)).InitHoverSprite("BTN_Hover1", new Vector3(160f, 70f, 0f), new Vector3(0f, 0f, -5f));
