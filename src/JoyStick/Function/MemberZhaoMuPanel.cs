@@ -21,7 +21,7 @@ namespace JoyStick.Function {
         #endregion
 
         public override void OnFocus() {
-            // isInit is never set, so each focus appends one more row of the three buttons.
+            // The three buttons are built on the first focus only.
             if (!this.isInit) {
                 JSButton button = new JSButton(base.gameObject.transform.FindChild("Content/Close").gameObject);
                 this.SetCancelWidget(button);
@@ -29,6 +29,7 @@ namespace JoyStick.Function {
                 this.AddButton(layer, "ZhaoMu1/ZhaoMuB1").InitHoverSprite("BTN_Hover1", new Vector3(170f, 75f, 0f), new Vector3(0f, 0f, -5f));
                 this.AddButton(layer, "ZhaoMu2/ZhaoMuB2").InitHoverSprite("BTN_Hover1", new Vector3(170f, 75f, 0f), new Vector3(0f, 0f, -5f));
                 this.AddButton(layer, "ZhaoMu3/ZhaoMu3").InitHoverSprite("BTN_Hover1", new Vector3(170f, 75f, 0f), new Vector3(0f, 0f, -5f));
+                this.isInit = true;
             }
             base.OnFocus();
         }
