@@ -363,16 +363,16 @@ namespace JoyStick
 			if (axis == Axis.DPAD) {	
 				if (this.type == 0) {
 					if (horizontal >= 0.6f) {
-						// With exactly one layer this calls the active layer without a null check,
-						// so a panel that has one layer but was never focused will throw here.
+						// With exactly one layer this moves within the active layer, and does
+						// nothing when no layer is active yet.
 						if (this.widgets.Count == 1) {
-							this.activedJSLayer.MoveToNextWidget (1);
+							if (this.activedJSLayer != null) { this.activedJSLayer.MoveToNextWidget (1); }
 						} else {
 							this.MoveToNextLayer (1);
 						}
 					} else if (horizontal <= -0.6f) {
 						if (this.widgets.Count == 1) {
-							this.activedJSLayer.MoveToNextWidget (-1);
+							if (this.activedJSLayer != null) { this.activedJSLayer.MoveToNextWidget (-1); }
 						} else {
 							this.MoveToNextLayer (-1);
 						}
@@ -386,13 +386,13 @@ namespace JoyStick
 				} else if (this.type == 1) {
 					if (vertical >= 0.6f) {
 						if (this.widgets.Count == 1) {
-							this.activedJSLayer.MoveToNextWidget (1);
+							if (this.activedJSLayer != null) { this.activedJSLayer.MoveToNextWidget (1); }
 						} else {
 							this.MoveToNextLayer (1);
 						}
 					} else if (vertical <= -0.6f) {
 						if (this.widgets.Count == 1) {
-							this.activedJSLayer.MoveToNextWidget (-1);
+							if (this.activedJSLayer != null) { this.activedJSLayer.MoveToNextWidget (-1); }
 						} else {
 							this.MoveToNextLayer (-1);
 						}
@@ -573,7 +573,7 @@ namespace JoyStick
             JSLayer nextLayer = null;
 			if (this.widgets.Count > 0) {
                 // When the active layer is null or not in the list, IndexOf gives -1, so +1 lands
-                // on layer 0. currLayer is then null, and the calls on it below throw.
+                // on layer 0. currLayer is then null, and the new layer starts at its first widget.
                 int index = this.widgets.IndexOf (currLayer);
 				int nextIndex = index + offset;
 				if (nextIndex >= this.widgets.Count) {
@@ -589,9 +589,9 @@ namespace JoyStick
                 // The widget position carries over between layers. The first stays first and the
                 // last stays last. Any other index is kept and clamped to the new layer's last
                 // widget: from index 3 into a layer of 3 widgets it goes to index 2.
-                int preWidgetIndex = currLayer.getCurrentWidgetIndex();
-                int panelWidgetCount = currLayer.GetAllWidgetCount();
-                currLayer.OnLostFocus();
+                int preWidgetIndex = currLayer != null ? currLayer.getCurrentWidgetIndex() : 0;
+                int panelWidgetCount = currLayer != null ? currLayer.GetAllWidgetCount() : 0;
+                if (currLayer != null) { currLayer.OnLostFocus(); }
                 activedJSLayer = nextLayer;
 				if (preWidgetIndex == 0) {
 					activedJSLayer.SetActiveWidget (0);
