@@ -86,6 +86,9 @@ namespace TankUnity
             gameObject.SetActive(true);
 
             int tBuyTankCount = sBuyInfos.Count;
+            if (mBtn1) mBtn1.gameObject.SetActive(tBuyTankCount > 0);
+            if (mBtn2) mBtn2.gameObject.SetActive(tBuyTankCount > 1);
+            if (mBtn3) mBtn3.gameObject.SetActive(tBuyTankCount > 2);
             // Only the first three entries are shown; any further entries in the list are ignored.
             if (tBuyTankCount > 0)
             {
@@ -144,6 +147,9 @@ namespace TankUnity
             gameObject.SetActive(true);
 
             int tChangeTankCount = sMutationInfos.Count;
+            if (mBtn1) mBtn1.gameObject.SetActive(tChangeTankCount > 0);
+            if (mBtn2) mBtn2.gameObject.SetActive(tChangeTankCount > 1);
+            if (mBtn3) mBtn3.gameObject.SetActive(tChangeTankCount > 2);
             if (tChangeTankCount > 0)
             {
                 mBtn1.gameObject.SetActive(true);
