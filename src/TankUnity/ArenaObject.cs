@@ -68,14 +68,12 @@ namespace TankUnity
                         "particles/tank_fx_dilei/tank_fx_dilei", Vector3.zero);
                     if (particle_01 != null)
                     {
-                        GameObject particle_02 = ParticleManager.Instance().InstanceParticle(
-                            "particles/tank_fx_dilei/tank_fx_dilei", Vector3.zero);
                         Vector3 pos = sArenaObjectList[i].transform.position;
                         pos.y += 1.5f;
-                        particle_02.transform.position = pos;
-                        Vector3 lpos = particle_02.transform.localEulerAngles;
-                        particle_02.transform.localEulerAngles = lpos;
-                        particle_02.particleSystem.Play();
+                        particle_01.transform.position = pos;
+                        Vector3 lpos = particle_01.transform.localEulerAngles;
+                        particle_01.transform.localEulerAngles = lpos;
+                        particle_01.particleSystem.Play();
                     }
                     break;
                 }
