@@ -58,6 +58,13 @@ namespace TankUnity
             ParticleManager.Instance().Clear();
 
             bClientFinishLoading = false;
+            // A battle's net flag comes from its own tank (ArenaPlayerManager), so one left over
+            // from the depot is stale; a depot load keeps it, as the way back from a battle or the
+            // guide sets it first.
+            if (SceneManager.s_LoadAreaScene)
+            {
+                bNetFinishLoading = false;
+            }
             sAsynLoading = this;
             if (SceneManager.s_LoadAreaScene)
             {
