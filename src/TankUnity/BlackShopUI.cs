@@ -175,7 +175,10 @@ namespace TankUnity
 			this.timeUpdate += GameManager.GetDeltaTime();
 			if (this.timeUpdate >= 1f)
 			{
-				BlackShopUI.sBlackShopList.szTime -= 1U;
+				if (BlackShopUI.sBlackShopList.szTime > 0U)
+				{
+					BlackShopUI.sBlackShopList.szTime -= 1U;
+				}
 				this.timeUpdate -= 1f;
 			}
 		}
