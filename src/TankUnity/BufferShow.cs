@@ -167,9 +167,13 @@ namespace TankUnity
                 PROTO_ARENA_BUFF.TViewBuff mHeroBuff = mViewBuffs[i];
                 int id = Convert.ToInt32(mHeroBuff.id);
                 int stdId = Convert.ToInt32(mHeroBuff.stdid);
-                // Unlike the single-add path, a missing BufferData is not checked here and would
-                // throw.
-                string effectId =  DataManager.GetBufferData(stdId).EffectId;
+                // As in the single-add path, a missing BufferData skips this buff.
+                BufferData mBufferData = DataManager.GetBufferData(stdId);
+                if (mBufferData == null)
+                {
+                    continue;
+                }
+                string effectId =  mBufferData.EffectId;
                 if (String.IsNullOrEmpty(effectId))
                 {
                     continue;
@@ -263,11 +267,22 @@ namespace TankUnity
                 // Durations here are truncated without the 1-second floor used for single adds, so
                 // a sub-second buff gets 0.
                 int dura = Convert.ToInt32(mHeroBuff.dura) / 1000;
-                int sourceId = Convert.ToInt32(mHeroBuff.sourceid);
+                int sourceId = -1;
+                try
+                {
+                    sourceId = Convert.ToInt32(mHeroBuff.sourceid);
+                }
+                catch (Exception)
+                {
+                    sourceId = -1;
+                }
 
                 BufferUpdate(mPlayerManager, "" + id, stdId, dura, sourceId);
             }
-            OnUpdateBufferList();
+            if (mEmptyBufferLists != null)
+            {
+                OnUpdateBufferList();
+            }
         }
 
         /// <summary>
