@@ -10,6 +10,7 @@ namespace TankUnity
         {
             public MeshRenderer[] mCachedRenders = null;
             public Shader mCachedShader = null;
+            public Dictionary<Material, Shader> mCachedShaders = new Dictionary<Material, Shader>();
         }
 
         protected Rigidbody mRigidbody = null;
@@ -84,20 +85,24 @@ namespace TankUnity
 
                 foreach (MeshRenderer R in CachedRender.mCachedRenders)
                 {
-                    // One saved shader is shared by all materials of the object, so after leaving,
-                    // every material gets the shader of the last material seen on entry.
+                    // Each material's shader is saved on entry and restored to that material on leaving.
                     foreach (Material m in R.materials)
                     {
                         if (Alpha)
                         {
-                            // Entering twice without leaving saves the transparent shader itself,
-                            // and leaving then cannot restore the original.
-                            CachedRender.mCachedShader = m.shader;
+                            // Only the first entry saves the shader, so the original is kept.
+                            if (!CachedRender.mCachedShaders.ContainsKey(m))
+                                CachedRender.mCachedShaders[m] = m.shader;
                             m.shader = Shader.Find(sAlphaShader);
                         }
                         else
                         {
-                            m.shader = CachedRender.mCachedShader;
+                            Shader Original;
+                            if (CachedRender.mCachedShaders.TryGetValue(m, out Original))
+                            {
+                                m.shader = Original;
+                                CachedRender.mCachedShaders.Remove(m);
+                            }
                         }
                     }
                 } 
