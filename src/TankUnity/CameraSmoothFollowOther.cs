@@ -24,8 +24,8 @@ namespace TankUnity
 
         public void Open()
         {
-            // Open sets the scale to zero, and nothing here sets it back.
-            transform.localScale = Vector3.zero;
+            // Open sets the scale to one so the camera view stays valid.
+            transform.localScale = Vector3.one;
             isOpen = true;
         }
 
