@@ -81,13 +81,15 @@ namespace TankUnity
                 mIconSprite.gameObject.SetActive(true);
                 mBackground.spriteName = "STBg2";
                 mTip.text = "[84E7FF]" + Str.L("电脑接管");
-                // Every non-empty slot overwrites MainTank, so the last slot initialised wins, not
-                // only slot 0.
-                ChallengeUIPanel.sSelectTank.MainTank = Convert.ToUInt32(tId);
+                // Only slot 0 sets MainTank.
+                if (mPos == 0)
+                {
+                    ChallengeUIPanel.sSelectTank.MainTank = Convert.ToUInt32(tId);
+                }
                 mBackground.gameObject.SetActive(true);
-                // data is dereferenced here without the null check used above.
-                mLevel.text = data.m_TankLevel + string.Empty;
-                switch (data.m_TankType)
+                // data may be null here, as checked above.
+                mLevel.text = data != null ? data.m_TankLevel + string.Empty : string.Empty;
+                switch (data != null ? data.m_TankType : -1)
                 {
                     case 0:
                         mType.spriteName = "light";
