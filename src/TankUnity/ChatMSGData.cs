@@ -239,8 +239,7 @@ namespace TankUnity
                 return 0;
             }
             float mValue = 0;
-            byte[] utf8Bytes = Encoding.UTF8.GetBytes(str);
-            for (int i = 0; i < utf8Bytes.Length; i++)
+            for (int i = 0; i < str.Length; i++)
             {
                 mValue += cFontX+ off;
             }
