@@ -32,12 +32,18 @@ namespace TankUnity
         public void ReceiveMessage(MessageObject Msg)
         {
             /*让观察者们去回应事件*/
-            for (int i = 0; i < mCommandProcessers.Count; i++)
+            IMessageProcesser[] observers = mCommandProcessers.ToArray();
+            for (int i = 0; i < observers.Length; i++)
             {
+                // An observer unregistered while the message is handed out does not get it.
+                if (!mCommandProcessers.Contains(observers[i]))
+                {
+                    continue;
+                }
                 // An exception in one observer is logged and the rest still get the message.
                 try
                 {
-                    mCommandProcessers[i].ReceiveMessage(Msg);
+                    observers[i].ReceiveMessage(Msg);
                 }
                 catch (Exception e)
                 {
