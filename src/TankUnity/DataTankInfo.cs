@@ -648,8 +648,8 @@ namespace TankUnity
                     UpdateDataPro(tPro.m_Pro1ID, tPro.m_Pro1Type, tPro.m_Pro1Value1);
                     UpdateDataPro(tPro.m_Pro2ID, tPro.m_Pro2Type, tPro.m_Pro2Value1);
 
-                    // Adds m_AddFightPower0 twice, both in 1/10000 units.
-                    m_OtherValues[DataTankInfo.ADDFIGHTPOWER][1] += (int)(tPro.m_AddFightPower0 * 10000.0f + tPro.m_AddFightPower0 * 10000.0f);
+                    // Adds the two slots' m_AddFightPower0 and m_AddFightPower1 in 1/10000 units.
+                    m_OtherValues[DataTankInfo.ADDFIGHTPOWER][1] += (int)(tPro.m_AddFightPower0 * 10000.0f + tPro.m_AddFightPower1 * 10000.0f);
                 }
             }
         }
