@@ -69,14 +69,17 @@ namespace TankUnity
                     break;
                 case "JoinButton":
                     // The rank comes from a sibling "FactionRankings" label. A missing sibling
-                    // throws before the null check, and a blank label (rank hidden) makes
-                    // int.Parse throw.
-                    UILabel temp = obj.transform.parent.gameObject.transform.FindChild("FactionRankings").gameObject.GetComponent<UILabel>();
-                    if (null == temp)
+                    // or a blank or non-numeric label (rank hidden, the can-join list) leaves the
+                    // join to the row's SearchItem, which sends it by the team's id.
+                    Transform rankTrans = obj.transform.parent.gameObject.transform.FindChild("FactionRankings");
+                    UILabel temp = (null == rankTrans) ? null : rankTrans.gameObject.GetComponent<UILabel>();
+                    int rank;
+                    if (null == temp || !int.TryParse(temp.text, out rank))
                     {
+                        obj.transform.parent.gameObject.SendMessage("OnClickAddTeam", obj, SendMessageOptions.DontRequireReceiver);
                         return;
                     }
-                    SearchUI.m_Search.rank = int.Parse(temp.text);
+                    SearchUI.m_Search.rank = rank;
                     DepotMessage.SendGameMessage(341);
                     break;
                 case "CreateButton":
