@@ -813,13 +813,13 @@ namespace TankUnity
                     }
                     else
                     {
-                        // Duplicate rows read price and time from columns 5, 6 and 7. The first
-                        // row reads them from 4, 6 and 5. These columns must be numeric or
+                        // Duplicate rows read price and time from columns 4, 6 and 5, like the
+                        // first row. The price columns must be numeric or
                         // int.Parse throws.
                         PaintPriceDataItem tPaintPrice = new PaintPriceDataItem();
-                        tPaintPrice.gamemoney = int.Parse(tarrData[5]);
+                        tPaintPrice.gamemoney = int.Parse(tarrData[4]);
                         tPaintPrice.rmb = int.Parse(tarrData[6]);
-                        tPaintPrice.time = tarrData[7];
+                        tPaintPrice.time = tarrData[5];
                         tList[tEquals].priceItem.Add(tPaintPrice);
                     }
                 }
