@@ -75,11 +75,20 @@ namespace TankUnity
                     }
                 }
                 GameObject item = m_List[m_Count];
+                if (!item)
+                {
+                    // An object destroyed with the screen it was put under is made again.
+                    item = GameObject.Instantiate(ResourceManager.LoadResource<GameObject>(tPath)) as GameObject;
+                    m_List[m_Count] = item;
+                }
                 if (item && !item.activeSelf)
                 {
                     item.SetActive(true);
                 }
-                item.gameObject.hideFlags = HideFlags.None;
+                if (item)
+                {
+                    item.gameObject.hideFlags = HideFlags.None;
+                }
                 m_Count++;
                 return item;
             }
