@@ -245,10 +245,9 @@ namespace TankUnity
                 int oldDay = PlayerPrefs.GetInt(degree);
                 DateTime now = DateTime.Now;
                 int newDay = now.DayOfYear;
-                // Compares DayOfYear only, so across a year end (e.g. old 365, new 1) the
-                // difference is negative and no reset happens until the new day number passes the
-                // old one.
-                if ((newDay - oldDay) >= 1)
+                // Compares DayOfYear only; any change of day number, including across a year end
+                // (e.g. old 365, new 1), resets the counter.
+                if (newDay != oldDay)
                 {
                     switch (type)
                     {
