@@ -52,6 +52,7 @@ namespace TankUnity
             }
             else
             {
+                mColor = mColorStart;
                 mSprite.color = mColorStart;
                 mCurTime = 0;
             }
