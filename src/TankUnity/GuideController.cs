@@ -88,7 +88,7 @@ namespace TankUnity
 
         /// <summary>
         /// Ends the tutorial at once by entering step 4. mForceOver marks the result as not
-        /// completed, and the timer calls this when it runs out.
+        /// completed, and the timer calls this when it runs out before step 4 is reached.
         /// </summary>
         public void ForceToOver()
         {
@@ -488,7 +488,10 @@ namespace TankUnity
             mTimeLabel.text = time;
             if (mTime <= 0)
             {
-                ForceToOver();
+                if (mGuideStep == 4)
+                    ChangeStep(mGuideStep, 0);
+                else
+                    ForceToOver();
             }
         }
 
@@ -997,7 +1000,7 @@ namespace TankUnity
                         mBg.gameObject.SetActive(false);
                         // Setting mGuideStep to 4 without calling ChangeStep only marks the end.
                         // The scene switch happens when case 4 is entered again, either by
-                        // ForceToOver on timeout or by a later Next().
+                        // the timer running out (still a success) or by a later Next().
                         mGuideStep = 4;
                     }
                     break;
@@ -1005,6 +1008,7 @@ namespace TankUnity
                 // The result panel is flagged as a success only when the guide was not ended by
                 // ForceToOver.
                 case 4:
+                    mGuideStart = false;
                     GameManager.bGuide = false;
 
                     MapController.sMapController.ClearMapSprite();
