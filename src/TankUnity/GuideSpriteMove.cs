@@ -39,7 +39,7 @@ namespace TankUnity
             Vector3 positionInCamera = mCamera.WorldToViewportPoint(mWorldTransform.position);
             // Follows a world object by mapping its viewport point through the UI camera; this
             // overwrites localPosition before any move offset each frame.
-            gameObject.transform.localPosition = mCameraUI.ViewportToWorldPoint(positionInCamera);
+            gameObject.transform.position = mCameraUI.ViewportToWorldPoint(positionInCamera);
         }
 
         private void UpdateMove()
