@@ -47,7 +47,10 @@ namespace TankUnity
         {
             mType = type;
             mSpeed = mDistance / mTime;
-            mStartPostion = gameObject.transform.localPosition;
+            if (mStep != 0 || mCurTime <= 0)
+            {
+                mStartPostion = gameObject.transform.localPosition;
+            }
             mCurTime = 0;
             if (mLaterTime == 0)
             {
