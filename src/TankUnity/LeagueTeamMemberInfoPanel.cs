@@ -23,7 +23,7 @@ namespace TankUnity
 		public void Init(TSM_CORPS_INFO_BY_ID obj)
 		{
 			GameObject go = GameObject.Find("UI Root (2D)/Camera/TeamWarPanel/RealPanel/LeagueTeam/TeamMemberInfoPanel");
-			TeamMemberInfo m_TemeInfo = go.GetComponent<TeamMemberInfo>();
+			TeamMemberInfo m_TemeInfo = (null != go) ? go.GetComponent<TeamMemberInfo>() : null;
 			
 			if (null != obj)
 			{
