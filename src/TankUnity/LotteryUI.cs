@@ -702,9 +702,9 @@ namespace TankUnity
 
 			    if (null == mLotteryBtnBG2)
 			    {
-			        // This looks up the same LotteryBtn_Gold path as mLotteryBtnBG1. It only
-			        // matters when mLotteryBtnBG2 is not assigned in the inspector.
-			        mLotteryBtnBG2 = mLotteryUI.gameObject.transform.FindChild("CenterAnchor/Buttons/LotteryBtn_Gold").GetComponent<UIImageButton>();
+			        // This looks up the diamond button. It only matters when mLotteryBtnBG2 is not
+			        // assigned in the inspector.
+			        mLotteryBtnBG2 = mLotteryUI.gameObject.transform.FindChild("CenterAnchor/Buttons/LotteryBtn_Diamond").GetComponent<UIImageButton>();
 			    }
 				
                 // 如果碰撞对象数量不符
@@ -988,14 +988,15 @@ namespace TankUnity
 	            UILabel num = firstshoots.transform.FindChild("NumLabel").GetComponent<UILabel>();
                 if (roulette.eRouletteType == ROULETTE_TYPE.ROULETTE_LT_SILVER)
 	            {
-                    // A value of zero hides the first-shot widget. A non-zero value never shows it
-                    // again here, because nothing in this method calls SetActive(true).
+                    // A value of zero hides the first-shot widget. A non-zero value shows it
+                    // again.
                     if (firstshoot.first_shoot1.value <= 0u)
                     {
                         firstshoots.SetActive(false);
                     }
                     else
                     {
+                        firstshoots.SetActive(true);
                         num.text = string.Empty + firstshoot.first_shoot1.value;
                         SetFirstShootSpriteName(icon, firstshoot.first_shoot1.type);
                     }
@@ -1008,6 +1009,7 @@ namespace TankUnity
                     }
                     else
                     {
+                        firstshoots.SetActive(true);
                         num.text = string.Empty + firstshoot.first_shoot2.value;
                         SetFirstShootSpriteName(icon, firstshoot.first_shoot2.type);
                     }
@@ -1020,6 +1022,7 @@ namespace TankUnity
                     }
                     else
                     {
+                        firstshoots.SetActive(true);
                         num.text = string.Empty + firstshoot.first_shoot3.value;
                         SetFirstShootSpriteName(icon, firstshoot.first_shoot3.type);
                     }
