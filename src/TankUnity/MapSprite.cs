@@ -232,7 +232,7 @@ namespace TankUnity
         {
             if (mSelfScrop != null)
             {
-                mSelfScropSprite.enabled = false;
+                mSelfScropSprite.enabled = mEnable;
             }
         }
 
@@ -532,6 +532,10 @@ namespace TankUnity
             for (int i = 0; i < mCount; i++)
             {
                 PlayerController pc = MapController.sPlayerList[i];
+                if (pc == null)
+                {
+                    return;
+                }
 
                 bool isOtherSeeMe = false;
 
@@ -539,13 +543,13 @@ namespace TankUnity
                 {
                     PlayerController ppc = MapController.sTeamList[j]; 
 
-                    float viewdistance = ppc.GetCachedPlayer().mTankInfo.mViewDistance;
                     // A null entry in either list stops the whole pass for this tick, including
                     // the team head refresh below.
                     if (ppc == null || pc == null)
                     {
                         return;
                     }
+                    float viewdistance = ppc.GetCachedPlayer().mTankInfo.mViewDistance;
                     float distance = Vector3.Distance(ppc.gameObject.transform.position, pc.gameObject.transform.position);
                     if (distance <= viewdistance)
                     {
@@ -601,7 +605,10 @@ namespace TankUnity
                 {
                     PlayerController ppc = MapController.sTeamList[i];
 
-                    ppc.ShowUIHead();
+                    if (ppc != null)
+                    {
+                        ppc.ShowUIHead();
+                    }
                 }
 
             }
