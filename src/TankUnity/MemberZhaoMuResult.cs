@@ -60,6 +60,11 @@ public class MemberZhaoMuResult : MonoBehaviour {
 		void ShowTenMembers(List<string> sMembers){
 			MembersDataPool pool = MembersDataPool.Pool();
 			int size = sMembers.Count;
+			for(int i = size; i < mBestGrids.Length; i++){
+				if(mBestGrids[i]){
+					mBestGrids[i].gameObject.SetActive(false);
+				}
+			}
 			for(int i = 0; i < size;i++){
 				// A member id not found by Find is not checked, so reading StdID would throw.
 				TCltMemberInfo data = pool.Find(sMembers[i]);
