@@ -132,7 +132,8 @@ namespace TankUnity
             }
             if (Msg.mCmd == (int)GLOBAL_COMMAND.TEMP_COMMAND_175)
             {
-                ExpendMoney(mInfo.StdID.ToString());
+                if (mInfo != null)
+                    ExpendMoney(mInfo.StdID.ToString());
             }           
         }
 
@@ -330,7 +331,8 @@ namespace TankUnity
                     {
                         if (!Quality[j].gameObject.activeSelf)
                             Quality[j].gameObject.SetActive(true);
-                        Quality[j].spriteName = QualityStr[sdata.m_Quality];
+                        if (sdata.m_Quality < QualityStr.Length)
+                            Quality[j].spriteName = QualityStr[sdata.m_Quality];
                     }
                     // qq can still be null here if sdata came from an earlier pick.
                     Level[j].text = string.Format("{0}{1}{2}", LevelStr[qq.AdvCount], qq.Level, Str.L("级"));
@@ -447,7 +449,8 @@ namespace TankUnity
                 {
                     if (!mAdvancedMember_Quality.gameObject.activeSelf)
                         mAdvancedMember_Quality.gameObject.SetActive(true);
-                    mAdvancedMember_Quality.spriteName = QualityStr[data.m_Quality];
+                    if (data.m_Quality < QualityStr.Length)
+                        mAdvancedMember_Quality.spriteName = QualityStr[data.m_Quality];
                 }
             }
 
@@ -554,7 +557,8 @@ namespace TankUnity
                     {
                         if (!Quality[j].gameObject.activeSelf)
                             Quality[j].gameObject.SetActive(true);
-                        Quality[j].spriteName = QualityStr[data.m_Quality];
+                        if (data.m_Quality < QualityStr.Length)
+                            Quality[j].spriteName = QualityStr[data.m_Quality];
                     }
                     // Uses the spare member's own rank and level, not the promoted member's.
                     Level[j].text = string.Format("{0}{1}{2}", LevelStr[mMembersSort[j].AdvCount], mMembersSort[j].Level, Str.L("级"));
