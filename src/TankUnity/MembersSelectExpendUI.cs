@@ -255,7 +255,10 @@ namespace TankUnity
                                 mQualityIcon.gameObject.SetActive(true);
                             }
 
-                            mQualityIcon.spriteName = QualityStr[mData.m_Quality];
+                            if (mData.m_Quality < QualityStr.Length)
+                            {
+                                mQualityIcon.spriteName = QualityStr[mData.m_Quality];
+                            }
                         }
                     }
 
