@@ -54,7 +54,7 @@ namespace TankUnity
             {
                 if (info.SkillId3[i] == info.SkillId2)
                 {
-                    tIndex = i;
+                    tIndex = mIconNames.Count;
                 }
 
                 MemberSkillData tData = MembersDataPool.Pool().GetSkillData((int)info.SkillId3[i], avcout);
@@ -63,6 +63,7 @@ namespace TankUnity
                     mIconNames.Add(string.Format("skill{0}", tData.m_Icon));
                 }
             }
+            mCount = mIconNames.Count;
 
             if (null == mMainSprite)
             {
