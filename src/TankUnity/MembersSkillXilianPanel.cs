@@ -279,7 +279,7 @@ namespace TankUnity
                         return b;
                     }
 
-                    if (data.mType == type)
+                    if (data.mType == type && data.mId != (int)mCurrentSelectSkillItemId)
                     {
                         b = false;
                     }
