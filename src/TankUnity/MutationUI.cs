@@ -70,29 +70,35 @@ namespace TankUnity
             // PressLeft and PressRight use for paging.
             mList = new List<MutationItemUI>();
             mList.Add(mItemUI);
-            // The handler is replaced only when the button already has one, so a button with no
-            // listener stays that way.
-            if (mItemUI.mBtn.onPress != null)
+            // The handler is set only when the button has none yet, so an existing listener
+            // stays that way.
+            if (mItemUI.mBtn.onPress == null)
             {
                 mItemUI.mBtn.onPress = OnPressMutationBtn;
             }
 
             GameObject obj;
-            // The clones are created at the origin with no parent, and they take this object's
-            // layer so they render with the UI.
+            // The clones are placed under the template's parent at its origin with the template's
+            // scale (Unity 4 keeps the world placement on reparenting), and take this object's layer.
             obj = Instantiate(mItemUI.gameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            obj.transform.parent = mItemUI.transform.parent;
+            obj.transform.localPosition = Vector3.zero;
+            obj.transform.localScale = mItemUI.transform.localScale;
             obj.layer = gameObject.layer;
             MutationItemUI mUI = obj.GetComponent<MutationItemUI>();
             mList.Add(mUI);
-            if (mUI.mBtn.onPress != null)
+            if (mUI.mBtn.onPress == null)
             {
                 mUI.mBtn.onPress = OnPressMutationBtn;
             }
             obj = Instantiate(mItemUI.gameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            obj.transform.parent = mItemUI.transform.parent;
+            obj.transform.localPosition = Vector3.zero;
+            obj.transform.localScale = mItemUI.transform.localScale;
             obj.layer = gameObject.layer;
             mUI = obj.GetComponent<MutationItemUI>();
             mList.Add(mUI);
-            if (mUI.mBtn.onPress != null)
+            if (mUI.mBtn.onPress == null)
             {
                 mUI.mBtn.onPress = OnPressMutationBtn;
             }
@@ -126,12 +132,12 @@ namespace TankUnity
 
         private void OnSelectUI(int startIndex)
         {
-            int count = mList.Count;
-            // The loop runs over the data count but indexes mList, so the data must not hold more
-            // entries than the three slots.
-            for (int i = 0, max = mDataItemList.Count; i < max; ++i)
+            int count = mDataItemList.Count;
+            // The loop runs over the slots; a slot is shown when the data has an entry at
+            // startIndex plus its position.
+            for (int i = 0, max = mList.Count; i < max; ++i)
             {
-                if (count > i)
+                if (count > startIndex + i)
                     mList[i].gameObject.SetActive(true);
                 else
                     mList[i].gameObject.SetActive(false);
