@@ -66,10 +66,10 @@ namespace TankUnity.Net
             }
             // each reading thread (one a link) reads its head into a buffer of its own
             byte[] head = new byte[HeadLength];
-            head[0] = System.Convert.ToByte(list[0]);
-            head[1] = System.Convert.ToByte(list[1]);
-            head[2] = System.Convert.ToByte(list[2]);
-            head[3] = System.Convert.ToByte(list[3]);
+            head[0] = System.Convert.ToByte(list[b + 0]);
+            head[1] = System.Convert.ToByte(list[b + 1]);
+            head[2] = System.Convert.ToByte(list[b + 2]);
+            head[3] = System.Convert.ToByte(list[b + 3]);
             return (TankNetPackDefine._TPACK_HEAD)TankUnity.Common.ByteUtil.BytesToStuct(head, typeof(TankNetPackDefine._TPACK_HEAD),
                     TankNetPackDefine._TPACK_HEAD_Length);
         }
@@ -95,7 +95,13 @@ namespace TankUnity.Net
                 m_nEnd = 0;
             }
             
-            m_arrSavePack.AddRange(_szBuffer);
+            char[] received = _szBuffer;
+            if ((ulong)_szBuffer.Length > _nBufferLen)
+            {
+                received = new char[_nBufferLen];
+                System.Array.Copy(_szBuffer, received, (long)_nBufferLen);
+            }
+            m_arrSavePack.AddRange(received);
             m_nSaveLen += _nBufferLen;
             m_nEnd += _nBufferLen;
         }
@@ -192,7 +198,7 @@ namespace TankUnity.Net
             // head.
             if (nRestLen == 0)
             {
-                m_nBegin = 0;
+                m_nBegin = (ulong)m_arrSavePack.Count - m_nSaveLen;
                 
                 _stOutPackRecord.pPackData = null;
                 _stOutPackRecord.nPackLen = 0;
@@ -217,8 +223,8 @@ namespace TankUnity.Net
             m_nSaveLen -= nRestLen;
             if (m_nSaveLen == 0)
             {
-                m_nBegin = 0;
-                m_nEnd = 0;
+                m_nBegin = (ulong)m_arrSavePack.Count;
+                m_nEnd = m_nBegin;
             }
             if (debugVerbose)
             {
