@@ -237,7 +237,13 @@ namespace TankUnity.Net
                             queueCallback.Push(onTaskDelay);
                         }
 
-                        x.SocketConnector.EndConnect(_iar);
+                        try
+                        {
+                            x.SocketConnector.EndConnect(_iar);
+                        }
+                        catch (SocketException)
+                        {
+                        }
                     }
                 }
             });
