@@ -184,6 +184,7 @@ namespace TankUnity.Net
                 lock (this)
                 {
 
+                    max = type == DetectBufferType.DBT_Read ? DataBuffer.Length : SendBuffer.Length;
                     expectLen = size + (int)(type == DetectBufferType.DBT_Read ? Position : CurSendBufferPosition);
                     if (expectLen >= max)
                     {
@@ -246,8 +247,8 @@ namespace TankUnity.Net
 
         /// <summary>
         /// Runs when a receive completes. On success it makes room, appends the bytes and re-arms
-        /// the next receive, even when zero bytes arrived. On error it only logs, so no new receive
-        /// is armed.
+        /// the next receive; zero bytes means the peer closed, so the socket is closed. On error it
+        /// logs and closes the socket.
         /// </summary>
         public void OnReceiveData(object s, SocketAsyncEventArgs e)
         {
@@ -258,6 +259,11 @@ namespace TankUnity.Net
             }
             if (e.SocketError == SocketError.Success)
             {
+                if (e.BytesTransferred == 0)
+                {
+                    DoOpError();
+                    return;
+                }
                 DetectBufferValid(e.BytesTransferred, DetectBufferType.DBT_Read);
                 lock (this)
                 {
@@ -274,6 +280,7 @@ namespace TankUnity.Net
             else
             {
                 Debugger.Log(e.SocketError.ToString());
+                DoOpError();
             }
         }
 
@@ -288,7 +295,6 @@ namespace TankUnity.Net
                 DoOpError();
                 return;
             }
-            bSendAsyncing = true;
             if (e.SocketError != SocketError.Success)
             {
                 Debugger.Log(e.SocketError.ToString());
@@ -298,6 +304,7 @@ namespace TankUnity.Net
             {
                 lock (this)
                 {
+                    bSendAsyncing = true;
                     bIsSending = false;
                     CurSendPosition += e.BytesTransferred;
                     if (CurSendPosition > CurSendBufferPosition)
@@ -308,13 +315,13 @@ namespace TankUnity.Net
                             OnOperationError(false);
                         }
                     }
+                    bSendAsyncing = false;
                 }
                 if (IsSendPre())
                 {
                     DoSend();
                 }
             }
-            bSendAsyncing = false;
         }
 
         /// <summary>
@@ -370,12 +377,12 @@ namespace TankUnity.Net
                 throw new Exception();
             }
 
-            DetectBufferValid(buffer.Length, DetectBufferType.DBT_Write);
+            DetectBufferValid(length, DetectBufferType.DBT_Write);
 
             lock (this)
             {
-                Buffer.BlockCopy(buffer, 0, SendBuffer, (int)CurSendBufferPosition, buffer.Length);
-                CurSendBufferPosition += buffer.Length;
+                Buffer.BlockCopy(buffer, offset, SendBuffer, (int)CurSendBufferPosition, length);
+                CurSendBufferPosition += length;
             }
             DoSend();
         }
