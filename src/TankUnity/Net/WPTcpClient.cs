@@ -123,6 +123,8 @@ namespace TankUnity.Net
             this.Client = new Socket(this.ipEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             Client.SendBufferSize = m_sendBufferSize;
             Client.ReceiveBufferSize = m_receiveBufferSize;
+            SocketReceiveBuffer = new byte[2048];
+            SocketSendBuffer = new byte[512];
             m_NetStream = new WPNetWorkStream(this);
         }
 
@@ -203,6 +205,15 @@ namespace TankUnity.Net
                 });
 
                 success = this.Client.ConnectAsync(conAsyncArgs);
+                // Synchronous completion does not raise Completed, so it is handled here inline.
+                if (!success)
+                {
+                    if (conAsyncArgs.SocketError == SocketError.Success)
+                    {
+                        BClosed = false;
+                    }
+                    conCallback(this, conAsyncArgs);
+                }
             }
             catch (Exception e)
             {
