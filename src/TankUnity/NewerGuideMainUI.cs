@@ -118,6 +118,7 @@ namespace TankUnity
                 }
                 if (state == (int)STATE.RECHAGE_END)
                 {
+                    Hide();
                     if (NewerGuideUI3.sGuide3)
                     {
                         NewerGuideUI3.sGuide3.Hide();
