@@ -22,9 +22,11 @@ namespace TankUnity
             {
                 sAnimation.gameObject.SetActive(false);
             }
-            // Calling OnDisable here destroys the particle object as soon as the panel wakes, so
-            // ShowParticle afterwards finds nothing to play.
-            OnDisable();
+            // The particle object starts hidden until ShowParticle is called.
+            if (sParticleSystem)
+            {
+                sParticleSystem.gameObject.SetActive(false);
+            }
         }
         void Start()
         {
