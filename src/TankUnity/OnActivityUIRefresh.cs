@@ -848,7 +848,7 @@ namespace TankUnity
         void InitJunxianItem()
         {
             int mTempJ = 0;
-            // mTempI starts at -1 so that the first even index moves it to row 0.
+            // mTempI starts at -1 so that the first item shown moves it to row 0.
             int mTempI = -1;
             int addtCount = 0;
             for (int m = 0; m < TankNetDataHolder.sActiveType.Count; m++)
@@ -869,11 +869,10 @@ namespace TankUnity
                                     junxObj.transform.parent = m_JunXianBaseObject.transform;
                                     junxObj.name = "JunXianItem" + i;
                                     // Items are placed in two columns 400 units apart and rows 110
-                                    // units apart, decided by the parity of the data index i. For
-                                    // example, i = 2 gives column 0, row 1, at (-180, -33).
-                                    // Skipped finished entries can leave gaps or put two items in
-                                    // the same place.
-                                    if (i % 2 == 0)
+                                    // units apart, decided by the parity of the count of items
+                                    // already shown. For example, the third shown item gives
+                                    // column 0, row 1, at (-180, -33).
+                                    if (addtCount % 2 == 0)
                                     {
                                         mTempJ = 0;
                                         mTempI++;
