@@ -16,8 +16,12 @@ namespace TankUnity
 		}
 		void OnEnable()
 		{
-			// OnEnable runs before Start on the first activation, so that first time m_Object is
-			// still null and nothing is set.
+			// OnEnable runs before Start on the first activation, so m_Object is looked up here
+			// when it is still null.
+			if (m_Object == null && Camera.main != null)
+			{
+				m_Object = Camera.main.GetComponent<RotateAroundController>();
+			}
 			if (m_Object != null)
 			{
 				m_Object.m_AutoRotateOnly = enable;
