@@ -66,11 +66,21 @@ namespace TankUnity
 				m_ZuTuiZhanDou.SetActive(true);
 				m_ZuTuiZhanDou_Black.SetActive(false);
 			}
+			else
+			{
+				m_ZuTuiZhanDou.SetActive(false);
+				m_ZuTuiZhanDou_Black.SetActive(true);
+			}
 
 			if (m_Level >= 9)
 			{
 				m_ZiJianFangJian.SetActive(true);
 				m_ZiJianFangJian_Black.SetActive(false);
+			}
+			else
+			{
+				m_ZiJianFangJian.SetActive(false);
+				m_ZiJianFangJian_Black.SetActive(true);
 			}
 		}
 	}
