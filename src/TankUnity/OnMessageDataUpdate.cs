@@ -331,8 +331,11 @@ namespace TankUnity
               {
                   if (t_Data.msgid == TankNetDataHolder.sOfflineMsg[i].id)
                   {
-                      // Lowers the unread count even if the message was already read.
-                      TankNetDataHolder.sMessageCornertipsCount--;
+                      // Lowers the unread count only if the message was still unread.
+                      if (!TankNetDataHolder.sOfflineMsg[i].isopen)
+                      {
+                          TankNetDataHolder.sMessageCornertipsCount--;
+                      }
                       TankNetDataHolder.sOfflineMsg.Remove(TankNetDataHolder.sOfflineMsg[i]);
                       break;
                   }
