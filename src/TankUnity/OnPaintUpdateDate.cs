@@ -297,6 +297,7 @@ namespace TankUnity
 							sCurItemID              = (int)s.Ornament;
 							PaintItem pPre          = GetPaintItemById(sCurItemID);
 							pPre                    = GetPaintItemById(sCurItemID);
+							if(pPre != null)
 							pPre.SetBuyType(2,false);
 							pDataPre                = GetPaintItemDataById(sCurItemID);
 							if(pDataPre != null)
@@ -322,6 +323,7 @@ namespace TankUnity
 							else
 							{
 							  pPre                     = GetPaintItemById(sCurItemID);
+							  if(pPre != null)
 							  pPre.SetBuyType(2,false);
 							
 							  pDataPre = GetPaintItemDataById(sCurItemID);
@@ -340,10 +342,14 @@ namespace TankUnity
 					if(sPaintOpen)
 					{
 					    PaintItem pSet = GetPaintItemById((int)pData.Ornament.ID);
+					    if(pSet != null)
+					    {
 					    pSet.ChangeButtonType(pData);
 					    pSet.SetItemSelect();
 					    pSet.ChangPaint(true);
+					    }
 						PaintItemData pItemSet = GetPaintItemDataById((int)pData.Ornament.ID);
+						if(pItemSet != null)
 						pItemSet.buytype = 2;
 
 					}
@@ -371,6 +377,7 @@ namespace TankUnity
 							if(sPaintOpen)
 							{
 							   PaintItem pSet = GetPaintItemById((int)pData.ID);
+							   if(pSet != null)
 					           pSet.ChangeButtonTimeOver(pData);
 							}
                             break;
@@ -596,13 +603,14 @@ namespace TankUnity
 					if(sCurItemID != 0)
 					{
 						PaintItem pPre        = GetPaintItemById(sCurItemID);
-						if(int.Parse(pPre.mItemID) != PaintID)
+						if(pPre == null || int.Parse(pPre.mItemID) != PaintID)
 						{
+							if(pPre != null)
 							pPre.SetBuyType(1,true);
 							pPre                  = GetPaintItemById(PaintID);
-							pPre.SetBuyType(2,false);
 							if(pPre != null)
 							{
+								pPre.SetBuyType(2,false);
 								Texture cTexturePaint = ResourceManager.LoadResource<Texture>(GameUtil.GetTankPaintPathByID(int.Parse(pPre.mResID)));
 								sCurTank.GetComponent<DepotPlayerController>().SetCoating(cTexturePaint);
 							}
