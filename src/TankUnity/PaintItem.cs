@@ -303,11 +303,12 @@ namespace TankUnity
         /// </summary>
         public void ChangPaint(bool realChange)
         {
-            // The error is logged but execution goes on, so SetMaterial still dereferences a null
-            // tank.
+            // Without a depot tank there is nothing to paint, so the error is logged and the
+            // method returns.
             if (OnPaintUpdateDate.sCurTank == null)
             {
                 GameUtil.LogError("Tank is not found", true);
+                return;
             }
             AudioCommon.PlayPaint();
             // Item ID 0 is the no-paint entry, and it clears the coating.
