@@ -14,10 +14,13 @@ namespace TankUnity
         public GameObject Get(string ParticleTemplate, Vector3 Position)
         {
             GameObject Particle = null;
+            while (Particles.Count > 0 && Particles.Last.Value == null)
+            {
+                Particles.RemoveLast();
+            }
             if (Particles.Count > 0)
             {
-                // A destroyed pooled object is only null-checked and stays in the list, so this
-                // path keeps returning null for it.
+                // Destroyed pooled objects are dropped from the list above before one is taken.
                 Particle = Particles.Last.Value;
 
                 if (Particle != null)
