@@ -101,13 +101,13 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// Only the x component of the offset is tested, so motion mostly along z or y still counts
-        /// as stopped. mCurData is dropped only when the buffer is also empty.
+        /// Only the x and z components of the offset are tested; the height (y) is not.
+        /// mCurData is dropped only when the buffer is also empty.
         /// </summary>
         protected void ClearMoveData(Vector3 Offset)
         {
             //最后一条数据为null 并且当前的偏移为0  恢复buffer
-            if (Mathf.Abs(Offset.x) < 0.1f && mCachedDatas.Count == 0)
+            if (Mathf.Abs(Offset.x) < 0.1f && Mathf.Abs(Offset.z) < 0.1f && mCachedDatas.Count == 0)
                 mCurData = null;
 
         }
