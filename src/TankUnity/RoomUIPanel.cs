@@ -320,7 +320,7 @@ namespace TankUnity
 
         void OnCloseChangeTank(GameObject g)
         {
-            m_SelectPanel.gameObject.SetActive(true);
+            m_SelectPanel.gameObject.SetActive(false);
         }
         void OnChangeTank(GameObject g)
         {
@@ -645,9 +645,9 @@ namespace TankUnity
             if (s_TeamChatCount > MAX_CHAT_COUNT)
             {
                 s_TeamChatCount = MAX_CHAT_COUNT;
-                // This looks up the bare index, while lines are named 1000000 + index, so the name
-                // looked up must match for the FindChild result to be found.
-                string ss = "" + (s_TeamChatIndex - MAX_CHAT_COUNT);
+                // Lines are named 1000000 + index, so the name looked up uses the same offset for
+                // the FindChild result to be found.
+                string ss = "" + (1000000 + s_TeamChatIndex - MAX_CHAT_COUNT);
                 GameObject t_Dest = m_SubChatPanel.transform.FindChild(ss).gameObject;
                 t_Dest.transform.parent = null;
                 UnityEngine.Object.Destroy(t_Dest);
