@@ -346,7 +346,7 @@ namespace TankUnity
                     ignorelayer |= 1 << (int)UnityLayer.HeightMap;
                 }
                 RaycastHit hitInfo;
-                if (Physics.Raycast(new Ray(Pos, mDirection), out hitInfo, Mathf.Infinity, ~ignorelayer))
+                if (Physics.Raycast(new Ray(Pos, (HitPos - Pos).normalized), out hitInfo, Mathf.Infinity, ~ignorelayer))
                 {
                     if (hitInfo.transform.gameObject.layer == (int)UnityLayer.Ground)
                     {
@@ -557,7 +557,7 @@ namespace TankUnity
             // distance from the turret to the muzzle. This keeps near obstacles from being
             // skipped.
             Vector3 pos = InOwner.GetCachedFirePos().position - InOwner.GetCachedFirePos().up * Vector3.Distance(TanKPos, firePosY) * 0.75f;
-            mDirection = TargerPointPosition - pos;
+            mDirection = InOwner.gameObject.layer == (int)UnityLayer.BattleCamera ? TargerPointPosition - pos : Dir;
             mDirection = mDirection.normalized;
             gameObject.transform.up = mDirection;
             bool bHit = false;
@@ -607,10 +607,14 @@ namespace TankUnity
                     mFollowerObj = new GameObject("Follower");
                     mFollowerObj.transform.parent = controller != null ? controller.transform : hitInfo.transform;
                     mFollowerObj.transform.position = hitInfo.point;
-                    mFollowerTankIndex = controller.mIndex;
+                    mFollowerTankIndex = controller != null ? controller.mIndex : -1;
                     // Direct rounds report the tank hit at once. Shells report on detonation in
                     // CheckFireTypeHit, together with splash.
-                    if (mFireType != FireType.FireType_3_Huopao)
+                    if (mFireType != FireType.FireType_3_Huopao && controller == null)
+                    {
+                        mOwner.OnFireHit(null, TargetPos, id, -1);
+                    }
+                    else if (mFireType != FireType.FireType_3_Huopao)
                     {
                         List<int> hitList = new List<int>();
                         hitList.Add(controller.mIndex);
