@@ -28,8 +28,8 @@ namespace TankUnity
                 Texture T = ResourceManager.LoadResource<Texture>("textures/Logo");
 
                 // On this platform the logo texture is dropped and a full-screen white logo layer
-                // hides the UI. StopLogo hides this object but does not turn UI back on for this
-                // platform; only Update's timeout does that.
+                // hides the UI. StopLogo and Update's timeout both hide this object and turn UI
+                // back on for this platform.
                 if (PlatformManager.ANDROID_DUOWAN)
                 {
                     T = null;
@@ -93,6 +93,8 @@ namespace TankUnity
                         || PlatformManager.ANDROID_4399 || PlatformManager.ANDROID_ZhangYue)
                     {
                         gameObject.SetActive(false);
+                        if (PlatformManager.ANDROID_DUOWAN)
+                            UI.SetActive(true);
                     }
                     first = false;
                 }
