@@ -138,9 +138,13 @@ namespace TankUnity
             USpeeker speeker = USpeeker.Instance();
             if (speeker != null)
             {
+                if (!isPressed && !bSpeeking)
+                {
+                    return;
+                }
+
                 //重新设定标题文本消失时间
                 mLabelTime = 0f;
-                bSpeeking = isPressed;
 
                 if (isPressed)
                 {
@@ -150,6 +154,7 @@ namespace TankUnity
                         return;
                     }
 
+                    bSpeeking = true;
                     bLabelDispear = false;
                     mCurTime = 0f;
                     speeker.StartRecord();
@@ -159,6 +164,7 @@ namespace TankUnity
                 }
                 else
                 {
+                    bSpeeking = false;
                     mLabelTime = LABEL_TIME;
                     bLabelDispear = true;
                     // Clips shorter than 1 second are dropped without EndRecord. The cooldown
