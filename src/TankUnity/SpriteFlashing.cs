@@ -21,6 +21,7 @@ namespace TankUnity
         {
             mSprite = this.gameObject.GetComponent<UISprite>();
             mColor = mSprite.color;
+            mColorStart = mColor;
             // Alpha change per second over half a period. Going from 1 to 0 with mTime 1 gives 2
             // per second.
             mSpeed = (mColor.a - mColorChange.a) / (mTime / 2f);
@@ -42,8 +43,9 @@ namespace TankUnity
             }
             else
             {
-                // Resetting to white removes any drift built up by adding per-frame steps.
-                mSprite.color = mColorStart;
+                // Resetting to the starting color removes any drift built up by adding per-frame steps.
+                mColor = mColorStart;
+                mSprite.color = mColor;
                 mCurTime = 0;
             }
         }
