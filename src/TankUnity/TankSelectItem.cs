@@ -114,9 +114,9 @@ namespace TankUnity
             m_Select.cachedGameObject.SetActive(false);
             m_Icon.spriteName = _Data.m_TankIconId + string.Empty;
             
-            // Preselects the tank the player is currently using in the room or team; the Room
-            // check guards either case.
-            if( RoomUIPanel.s_MyTank != null )
+            // Preselects the tank the player is currently using in the room or team; each case
+            // checks its own current tank.
+            if( m_IsRoom ? RoomUIPanel.s_MyTank != null : TeamUIPanel.s_MyTank != null )
             {
                 if( _Data.m_TankId == (m_IsRoom?RoomUIPanel.s_MyTank.m_TankMode:TeamUIPanel.s_MyTank.m_TankMode))
                 {
