@@ -31,7 +31,7 @@ namespace TankUnity
             {
                 if (JoyStick.JSHub.sEnableJs)
                 {
-                    PackageItem tempItem = gameObject.GetComponent<PackageItem>();
+                    PackageItem tempItem = m_pItem;
                     JoyStick.Function.PackagePanel tempPanel;
                     if (m_pItem.m_type == ItemType.Package)
                     {
