@@ -57,10 +57,10 @@ namespace TankUnity
         public ItemData m_pData;
 
         /// <summary>
-        /// NGUI's OnClick takes no parameters, so this method with a bool parameter may not be
-        /// called by the click event.
+        /// NGUI's OnClick takes no parameters, so this method declares none to match the
+        /// click event.
         /// </summary>
-        void OnClick(bool isPressed)
+        void OnClick()
         {
             if (PackageItemDetailpanel.s_curDetailPanel != null)
             {
