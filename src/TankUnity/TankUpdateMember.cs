@@ -118,6 +118,10 @@ namespace TankUnity
         //成员点击响应(发送TMC_MEMBER_DEVOUR消息给gameserver)
         void OnClick()
         {
+            if (this.m_data == null)
+            {
+                return;
+            }
             // A member already in battle that is not picked opens the confirmation panel instead
             // of toggling, and records this card for it.
             if (this.m_data.m_Select && !this.m_bSelect)
