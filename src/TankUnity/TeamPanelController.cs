@@ -432,7 +432,7 @@ namespace TankUnity
 
         /// <summary>
         /// Outside a squad, only sLeagueState is updated, whatever the type. Inside a squad it is
-        /// updated only when the id is the local player's.
+        /// updated only by a TPMI_League change whose id is the local player's.
         /// </summary>
         public static void UpdateMemberInfo(string id, int type, int value)
         {
@@ -474,7 +474,8 @@ namespace TankUnity
                     }
 
                     if (TankNetDataHolder.sPlayer != null && TankNetDataHolder.sPlayer.SummonerID != null
-                        && TankNetDataHolder.sPlayer.SummonerID.Equals(id))
+                        && TankNetDataHolder.sPlayer.SummonerID.Equals(id)
+                        && (TeamPanelMemberInfo)type == TeamPanelMemberInfo.TPMI_League)
                     {
                         sLeagueState = value;                        
                     }
