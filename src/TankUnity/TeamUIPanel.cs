@@ -302,8 +302,8 @@ namespace TankUnity
                         }
 
                         // Clears the slots above the member count. It assumes members occupy
-                        // positions 0 to Count-1, and the last slot (6) is never cleared here.
-                        for (int i = _Info.MenberList.Count; i < MAX_NUM_COUNT - 1; i++)
+                        // positions 0 to Count-1.
+                        for (int i = _Info.MenberList.Count; i < MAX_NUM_COUNT; i++)
                         {
                             s_TeamUIPanel.m_Members[i].Init(null);
                         }
@@ -1022,7 +1022,8 @@ namespace TankUnity
         {
             if (s_MessageCacher != null && s_MessageCacher.Count > 0)
             {
-                for (int i = 0; i < s_MessageCacher.Count; i++)
+                int _Count = s_MessageCacher.Count;
+                for (int i = 0; i < _Count && i < s_MessageCacher.Count; i++)
                 {
                     TeamMSG msg = s_MessageCacher[i];
 
