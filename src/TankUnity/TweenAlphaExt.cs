@@ -23,6 +23,8 @@ namespace TankUnity
         {
             if(mIsEnd)
                 return;
+            if(mUISprite != null && mUISprite.gameObject != gameObject)
+                return;
             
             mLifeTime -= GameManager.GetDeltaTime();
             if(mLifeTime <=0)
