@@ -117,9 +117,9 @@ namespace TankUnity
                 this.OnReceiveMsg(this.mObjs[k]);
             }
             this.mObjs.Clear();
-            // When JSHub.sEnableJs is set, the voice label and sprite are hidden; this assumes the
+            // When JSHub.sEnableJs is set, the voice label and sprite are hidden, if the
             // "5_Checkbox" child was found.
-            if (JSHub.sEnableJs)
+            if (JSHub.sEnableJs && this.mMyVoiceLabel != null)
             {
                 this.mMyVoiceLabel.gameObject.SetActive(false);
                 this.mMyVoiceSprite.gameObject.SetActive(false);
@@ -163,12 +163,12 @@ namespace TankUnity
             {
                 return;
             }
-            if (PlayerController.IsOpenOtherVoice)
+            if (PlayerController.IsOpenOtherVoice && this.mMyVoiceLabel != null)
             {
                 this.mMyVoiceLabel.text = Str.L("语音已开启");
                 this.mMyVoiceSprite.spriteName = "laba_on";
             }
-            else
+            else if (this.mMyVoiceLabel != null)
             {
                 this.mMyVoiceLabel.text = Str.L("语音已关闭");
                 this.mMyVoiceSprite.spriteName = "laba_off";
