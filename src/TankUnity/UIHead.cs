@@ -369,7 +369,10 @@ namespace TankUnity
 
             // Reaching this point outside guide mode requires data to be non-null, because the
             // return above only happens when data is null.
-            UnitInit(data.parts, data.SlotCount);
+            if (data != null)
+            {
+                UnitInit(data.parts, data.SlotCount);
+            }
 
             
         }
