@@ -590,6 +590,7 @@ namespace TankUnity
             {
                 FreshEvolutionName();
                 SetEvolutionAddValue();
+                m_FightingPower.text = (DataTankInfo.s_Info.GetCurTankFightPower() + mEvolutionFightingForce).ToString();
                 TankInfoHpFresh();
                 TankInfoActtackFresh();
                 TankInfoSpeedFresh();
