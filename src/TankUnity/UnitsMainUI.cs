@@ -301,6 +301,7 @@ namespace TankUnity
                 mNextPage.gameObject.SetActive(true);
             }
             RefreshBagUI();
+            OnPartVisbleOrNot();
             OnSelectGridExt();
         }
 
@@ -322,6 +323,7 @@ namespace TankUnity
                 mPrePage.gameObject.SetActive(true);
             }
             RefreshBagUI();
+            OnPartVisbleOrNot();
             OnSelectGridExt();
         }
 
