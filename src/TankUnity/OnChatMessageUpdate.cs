@@ -760,7 +760,7 @@ public class OnChatMessageUpdate : MonoBehaviour, IUIUpdate
             Transform t_Form = t_Object.transform.GetChild(i);
             if (t_Form)
             {
-                if (t_Form.name == name)
+                if (t_Form.gameObject.activeSelf && t_Form.name == name)
                 {
                     // Moves the new item down below everything already placed.
                     t_Form.localPosition = new Vector3(t_Form.localPosition.x, t_Form.localPosition.y - mITotalOffHeight, 0);
@@ -771,9 +771,9 @@ public class OnChatMessageUpdate : MonoBehaviour, IUIUpdate
         //聊天界面随着新的消息提示上移
         if (curMsgTotalLines > MaxShowCount)
         {
-            // On the first overflow only one line scrolls even if the message has several, since
-            // the rest still fitted.
-            int curMsgLines = curMsgTotalLines - MaxShowCount == 1 ? 1 : count;
+            // The scroll covers only the lines over the visible count, at most this message's
+            // whole line count.
+            int curMsgLines = Math.Min(count, curMsgTotalLines - MaxShowCount);
 
             //FrameBase上移
             GameObject mFrameObject = baseObject.transform.gameObject;
