@@ -302,6 +302,11 @@ namespace JoyStick.Function
             float dragPanleLenth = dragPanel.GetDraggablePanelSize().y;
             int index = activedJSLayer.getCurrentWidgetIndex();
             float total = dragPanleLenth - 500;
+            if (widgetNum <= 3 || total <= 0)
+            {
+                scroll.scrollValue = 0;
+                return;
+            }
             // The 3.9 and 2.9 offsets keep the first few members at y = 0. For example, with 10
             // widgets, index 5 gives (2.1/6.1) of the scroll length, about 0.34.
             float avrLenth = total / (widgetNum - 3.9f);
