@@ -21,8 +21,9 @@ namespace JoyStick.Function {
         #endregion
 
         public override void OnFocus() {
-            // isInit is never set to true, so every focus adds another layer of the same buttons.
+            // The layer is added only on the first focus.
             if (!this.isInit) {
+                this.isInit = true;
                 this.SetCancelButton(typeof(OnClickCancel));
                 JSLayer layer = this.AddLayer();
                 layer.AddButton(typeof(OnClickCancel)).InitHoverSprite("BTN_Hover1", new Vector3(160f, 70f, 0f), new Vector3(0f, 0f, -5f));
