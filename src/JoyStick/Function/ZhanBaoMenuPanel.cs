@@ -42,7 +42,8 @@ namespace JoyStick.Function
         }
         public  void AddButton(string name , JSLayer layer)
         {
-            GameObject go = gameObject.transform.FindChild("" + name).gameObject;
+            Transform child = gameObject.transform.FindChild("" + name);
+            GameObject go = child != null ? child.gameObject : null;
             if(go != null && go.activeInHierarchy)
             {
                 JSButton b = new JSButton(go);
