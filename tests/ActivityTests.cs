@@ -249,6 +249,13 @@ namespace Tests
             mDepot.Scene.WaitFor(() => mDepot.Got("TCM_ACTIVE_DRAW {\"id\":41,\"type\":4}"));
             mDepot.Server("TSM_ACTIVE_DRAW", "{\"type\":4,\"id\":41,\"drawstatus\":5}", () => mDepot.Text("ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem0/junxian/Name") == "中士");
             Assert.False(mDepot.Shown("ActivityPanel/CenterAnchor/Center/Content/active4/junxianItem/JunXianItem1"));
+
+            // a list whose first rank is claimed already puts the next one in the first row's first column
+            mDepot.Server("TSM_ACTIVE_INIT", ActivityDepot.Activities.Replace("\"id\":41,\"drawstatus\":4", "\"id\":41,\"drawstatus\":5"),
+                () => TankNetDataHolder.sActiveType.Any(t => t.vecInfo.Any(v => v.id == 41)));
+            mDepot.Run("tap @ActivityPanel/m_TypeBaseObject/TypeItem2");
+            Vector3 place = mDepot.Find(ActivityDepot.Content + "active4/junxianItem/JunXianItem1").transform.localPosition;
+            Assert.Equal(new[] { -180f, 77f }, new[] { place.x, place.y });
         }
 
         [Fact]

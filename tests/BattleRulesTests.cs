@@ -126,8 +126,9 @@ namespace Tests
             mBattle.Run("server arena TSM_REPORT_INIT {\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1}]}",
                 "server arena TSM_REPORT_UPDATE_PLAYER_CAMP {\"info\":[{\"SummonerID\":\"42\",\"IndexID\":0,\"camp\":1,\"IsBuyedCommodity\":0}]}",
                 "server arena TSM_REPORT_COMMODITYINFOINIT {\"FederalCommodity\":[{\"commodity\":11,\"name\":\"A\",\"price\":50,\"currencytype\":1},"
-                + "{\"commodity\":12,\"name\":\"B\",\"price\":20,\"currencytype\":1}]}");
-            mBattle.Until(() => mBattle.Active(change + "Btn2"));
+                + "{\"commodity\":12,\"name\":\"B\",\"price\":20,\"currencytype\":1},{\"commodity\":13,\"name\":\"C\",\"price\":90,\"currencytype\":1}],"
+                + "\"BiochemicalCommodity\":[{\"commodity\":21,\"name\":\"M\",\"price\":10,\"currencytype\":1}]}");
+            mBattle.Until(() => mBattle.Active(change + "Btn3"));
             Assert.Equal("[9a231b]50", mBattle.Text(change + "Btn1/mLevel"));
             Assert.Equal("[97ed00]20", mBattle.Text(change + "Btn2/mLevel"));
 
@@ -135,6 +136,21 @@ namespace Tests
             Assert.True(mBattle.Active(BattleScene.UI + "/Change"));
             mBattle.Run("server arena TSM_ARENA_BUYCOMMODITYOK {\"Index\":0,\"BufferID\":5,\"Camp\":1}");
             mBattle.Until(() => !mBattle.Active(BattleScene.UI + "/Change"));
+
+            // Tom's mutation shows its one offer alone: the buy list's other buttons are gone
+            mBattle.Run("server arena TSM_ARENA_MUTATION {\"Index\":0,\"Camp\":1,\"Shape_ID\":10003,\"StdTankID\":10003}");
+            mBattle.Until(() => mBattle.Text(change + "Btn1/5_Mark") == "M");
+            Assert.False(mBattle.Active(change + "Btn2") || mBattle.Active(change + "Btn3"));
+        }
+
+        [Fact]
+        public void TheBattlesLoaderWaitsForThePlayersTankAlsoWhenHisRoleWasJustMade()
+        {
+            // the depot's word that the server is ready does not carry over to the battle's loader
+            mBattle = new BattleScene(newRole: true);
+            mBattle.Frames(10);
+            Assert.NotNull((object)EngineHost.FindPath("Loading"));
+            mBattle.Spawn();
         }
 
         [Fact]
@@ -152,6 +168,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AShotStoppedByAnEnemysObjectThatIsNoTankIsSentWithoutATarget()
+        {
+            mBattle = new BattleScene();
+            mBattle.Spawn();
+            // a box on the enemies' layer, without a tank's script, between Tom and Ann
+            GameObject box = new GameObject("Crate");
+            box.layer = (int)UnityLayer.Floor;
+            box.transform.position = new Vector3(12, 0, 45);
+            box.AddComponent<BoxCollider>().size = new Vector3(10, 10, 1);
+            mBattle.Run("tap " + BattleScene.FIRE);
+            Assert.Contains("\"indexs\":[]", mBattle.One("TCM_ARENA_ATTACK "));
+        }
+
+        [Fact]
         public void ABuffAddedAgainCountsItsNewDurationAndShowsHowManyThereAre()
         {
             mBattle = new BattleScene();
@@ -161,6 +191,9 @@ namespace Tests
                 "server arena TSM_HERO_ADDBUFF {\"buff\":{\"id\":1,\"stdid\":3,\"dura\":3000}}");
             mBattle.Until(() => mBattle.Text(row + "_Name") == "着火x2");
             Assert.Equal("3s", mBattle.Text(row + "_Time"));
+            // a list whose first buff has a source id out of range still shows the buff after it
+            mBattle.Run("server arena TSM_HERO_BUFFLIST {\"buffs\":[{\"id\":2,\"stdid\":3,\"dura\":6000,\"sourceid\":4294967295},{\"id\":3,\"stdid\":4,\"dura\":6000}]}");
+            mBattle.Until(() => EngineHost.FindPath(BattleScene.UI + "/Information/1_Center/Way_5").GetComponentsInChildren<UILabel>().Any(l => l.text == "履带损坏"));
         }
 
         [Fact]

@@ -23,13 +23,20 @@ namespace Tests
 
         /// <summary>
         /// Tom in a battle of this map mode and battle type, the battle scene loaded; or (report)
-        /// Tom with a tank in the depot, its battle report panel built (report.txt).
+        /// Tom with a tank in the depot, its battle report panel built (report.txt); (newRole)
+        /// Tom's role made in the depot before the battle: his data comes after the loader went.
         /// </summary>
-        public BattleScene(int mode = 1, int battleType = 1, bool report = false)
+        public BattleScene(int mode = 1, int battleType = 1, bool report = false, bool newRole = false)
         {
             ResetStatics();
             Login = new LoginScene();
-            Login.EnterDepot("alice", "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"SumDamage\":\"0\"}");
+            string tom = "{\"Name\":\"Tom\",\"Level\":3,\"SummonerID\":\"42\",\"SumDamage\":\"0\"}";
+            Login.EnterDepot("alice", newRole ? null : tom);
+            if (newRole)
+            {
+                Run("server depot TSM_ROOM_SUMMONER {\"Summoner\":" + tom + "}");
+                Login.WaitFor(() => TankNetDataHolder.sPlayer != null);
+            }
             if (report)
             {
                 Run("server depot TSM_TANK_LIST {\"Tanks\":[{\"Id\":\"t1\",\"StdID\":10003,\"Coating\":3}]}", "server depot TSM_TANK_SELECT {\"SelTanks\":[{\"Id\":\"t1\"}]}");
@@ -277,6 +284,9 @@ namespace Tests
                 "server arena TSM_ARENA_TURRET {\"Index\":1,\"Angle\":45}");
             mBattle.Until(() => Vector3.Distance(ann.position, new Vector3(20, ann.position.y, 65)) < 1f);
             mBattle.Until(() => Mathf.Abs(ann.Find("tank_CheShen/tank_PaoTa").eulerAngles.y - 45f) < 1f);
+            // straight back along z, x unchanged: she drives all the way
+            mBattle.Run("server arena TSM_ARENA_MOVE {\"Index\":1,\"Destination\":{\"pos_X\":20,\"pos_Y\":55},\"Orientation\":180}");
+            mBattle.Until(() => Vector3.Distance(ann.position, new Vector3(20, ann.position.y, 55)) < 1f);
 
             mBattle.Run("server arena TSM_ARENA_ATTACKDAMAGE {\"SourceIndex\":0,\"TargetIndex\":1,\"Damage\":300}",
                 "server arena TSM_ARENA_VIEW_HP {\"Index\":2,\"hp\":500}");

@@ -16,7 +16,7 @@ namespace Tests
     /// </summary>
     public class CoreRulesTests
     {
-        private class Screen : IUIUpdate
+        private class Screen : IUIUpdate, IMessageProcesser
         {
             public readonly List<int> Cmds = new List<int>();
             public Action<MessageObject> OnUpdate;
@@ -28,6 +28,11 @@ namespace Tests
                 {
                     OnUpdate(Msg);
                 }
+            }
+
+            public void ReceiveMessage(MessageObject Msg)
+            {
+                UpdateUI(Msg);
             }
         }
 
@@ -117,6 +122,20 @@ namespace Tests
             Assert.Equal(new[] { 16, 17 }, first.Cmds);
             Assert.Empty(second.Cmds);
             Assert.Equal(new[] { 16, 17 }, late.Cmds);
+
+            // the processers likewise: one that leaves while handling a message leaves the next
+            // its message, and one it removes is not called
+            CommandDispatcher dispatcher = new CommandDispatcher();
+            Screen leaving = new Screen();
+            Screen next = new Screen();
+            Screen removed = new Screen();
+            leaving.OnUpdate = m => { dispatcher.UnRegisterMessageObserver(leaving); dispatcher.UnRegisterMessageObserver(removed); };
+            dispatcher.RegisterMessageObserver(leaving);
+            dispatcher.RegisterMessageObserver(next);
+            dispatcher.RegisterMessageObserver(removed);
+            dispatcher.ReceiveMessage(new MessageObject(1002, 16, null));
+            Assert.Equal(new[] { 16 }, next.Cmds);
+            Assert.Empty(removed.Cmds);
         }
 
         [Fact]

@@ -178,6 +178,10 @@ namespace Tests
             GlobalConfig.dabaOne = 10;
             GlobalConfig.LoadControlTime();
             Assert.Equal(9, GlobalConfig.dabaOne);
+            // a saved day past today's number (the year has turned since) is another day: the cap starts over
+            PlayerPrefs.SetInt(GlobalConfig.daba_time_one, DateTime.Now.DayOfYear + 1);
+            GlobalConfig.LoadControlTime();
+            Assert.Equal(10, GlobalConfig.dabaOne);
         }
 
         [Fact]

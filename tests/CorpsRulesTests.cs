@@ -68,6 +68,11 @@ namespace Tests
             mDepot.Server("TSM_CORPS_MEMBER_TRANSFER {\"id\":\"43\"}", () => mDepot.Tips.Contains("恭喜Ann已成为新的战队队长"));
             Assert.Equal(FightTeamAuthority.FT_Authority.FTA_TeamMember, FightTeamManager.CurrentAuthority);
             Assert.False(TeamPanelController.CheckIsCamp("42"));
+            // Ann offline (Tom's row first) hands it back: Tom captains again, Ann is a member
+            mDepot.Server("TSM_CORPS_UPDATE_MEMBER_GAME_STATE {\"id\":\"43\",\"game_state\":0}", () => FightTeamManager.GetTeamMember("43").player_state == 0);
+            mDepot.Server("TSM_CORPS_MEMBER_TRANSFER {\"id\":\"42\"}", () => mDepot.Tips.Contains("队长移交完毕，恭喜您已成为新的战队队长"));
+            Assert.Equal(FightTeamAuthority.FT_Authority.FTA_Captain, FightTeamManager.CurrentAuthority);
+            Assert.Equal(2u, FightTeamManager.GetTeamMember("43").corps_level);
             // kicked out himself: no team left on either screen
             mDepot.Server("TSM_CORPS_MEMBER_DEL {\"id\":\"42\"}", () => TeamPanelController.sData == null);
             Assert.Null(FightTeamManager.Corps_Update_All_Obj);
@@ -200,6 +205,9 @@ namespace Tests
                 () => mDepot.Text("TeamSerach/Grid/SearchItem0/FactionName") == "Yaks");
             Assert.Equal("", mDepot.Text("TeamSerach/Grid/SearchItem0/FactionRankings"));
             Assert.False(mDepot.Active("TeamSerach/Grid/SearchItem1"));
+            // the join button of a row with its rank hidden joins by the team's id
+            mDepot.Run("tap TeamSerach/Grid/SearchItem0/JoinButton");
+            mDepot.Got("67:11 PROTO_CORPS.TCM_CORPS_COMMOND_MEMBER_APPLY {\"id\":\"c9\"}");
         }
 
         [Fact]

@@ -222,6 +222,18 @@ namespace Tests
             Assert.Equal(9, GlobalConfig.skillOne);
             Assert.Equal(1, mScene.Count("depot", "WASH"));
 
+            // a candidate without skill data is left out of the spin, which still stops on the new skill without a fault
+            List<string> thrown = new List<string>();
+            System.Action<string, LogType> logged = (text, type) => { if (type == LogType.Exception) thrown.Add(text); };
+            Debug.LogWritten += logged;
+            mScene.Run("tap " + CrewScene.WashAt + "/mTopBase/SillItem1/XilianButton", "frames 1", "tap " + CrewScene.WashAt + "/Second/mConfirm",
+                "server depot TSM_MEMBER_SKILL_WASH {\"Id\":\"m1\",\"SkillId1\":101,\"SkillId2\":102,\"SkillId3\":[999,101,102],\"SkillLV\":1}");
+            mScene.WaitFor(() => EngineHost.FindPath(CrewScene.WashAt + "/Change").activeSelf);
+            Debug.LogWritten -= logged;
+            Assert.Empty(thrown);
+            Assert.Equal("skill102", EngineHost.FindPath(CrewScene.WashAt + "/Random/Content/NewMemberSkillsItem1/Icon").GetComponent<UISprite>().spriteName);
+            mScene.Run("frames 1", "tap " + CrewScene.WashAt + "/Change/mGiveUpButton", "frames 3");
+
             // none left today: refused before the confirm
             GlobalConfig.skillOne = 0;
             mScene.Run("tap " + CrewScene.WashAt + "/mTopBase/SillItem1/XilianButton", "frames 1");

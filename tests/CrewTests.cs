@@ -224,6 +224,13 @@ namespace Tests
             mScene.Expect(CrewScene.ResultAt + "/mCenterBestTen/Grid9/mName", "[c06cfb]古德里安");
             Assert.Equal(12, MembersDataPool.Pool().sMemberItems.Count);
 
+            // a two-member result after the ten shows its two grids alone
+            mScene.Run("tap " + CrewScene.ResultAt + "/mCenterBestTen/Back", "tap " + CrewScene.ZhaoMu(2) + "/Buy");
+            Server("TSM_MEMBER_RECRUIT_RETURN {\"RecruitType\":1,\"Id\":[\"t0\",\"t1\"]}");
+            mScene.WaitFor(() => EngineHost.FindPath(CrewScene.ResultAt + "/mCenterBestTen").activeSelf);
+            Assert.Equal(new[] { true, true, false, false, false, false, false, false, false, false },
+                Enumerable.Range(0, 10).Select(i => EngineHost.FindPath(CrewScene.ResultAt + "/mCenterBestTen/Grid" + i).activeSelf));
+
             // the recruit screen's close goes back to the crew screen, whose close to the main screen
             mScene.Run("tap " + CrewScene.ResultAt + "/mCenterBestTen/Back", "tap " + CrewScene.RecruitAt + "/Close", "tap " + CrewScene.Main + "/Close");
             Assert.False(EngineHost.FindPath(CrewScene.RecruitAt).activeSelf);

@@ -430,6 +430,8 @@ namespace Tests
             Assert.Equal("2阶", mGarage.Text(info + "/EvolutionPanel/Contents/Right/TableLevel"));
             Assert.Equal("IS-2[9a231b]+I[-]", mGarage.Text(info + "/m_MingCheng_UILabel"));
             Assert.Equal(1u, DataManager.GetTankInfo("t4").EvolutionLevel);
+            // the fighting power shows the new tier's total
+            Assert.Equal("2820", mGarage.Text(info + "/m_FightingPower"));
             // the next tier wants alloy the player has not: the evolve button is off and a tap does not reach it
             Assert.Equal("shengjie_disable", mGarage.Sprite(info + "/EvolutionPanel/Contents/Bottm/EvolutionButton/EvolutionButtonBackground"));
             mGarage.Run("tap " + info + "/EvolutionPanel/Contents/Bottm/EvolutionButton\"");
@@ -572,6 +574,16 @@ namespace Tests
             mGarage.Sent("TCM_TANK_SELECT_ORNAMENT {\"id\":\"t1\",\"OrnamentId\":2,\"Type\":0}");
             mGarage.Server("TSM_TANK_ORNAMENT_UPDATE {\"id\":\"t1\",\"Ornament\":2}", () => mGarage.Sprite(row + "/BuyGround") == "xiexia");
             Assert.Equal(2u, DataManager.GetTankInfo("t1").Coating);
+
+            // a decal (not in the paint tab's list) bought and put on meanwhile lands in the data without an error
+            List<string> errors = new List<string>();
+            Action<string, LogType> logged = (text, type) => { if (type == LogType.Error) errors.Add(text); };
+            Debug.LogWritten += logged;
+            mGarage.Server("TSM_TANK_ORNAMENT_ADD {\"Ornament\":{\"ID\":11,\"Type\":1}}", () => TankNetDataHolder.sOrnamentItems.Any(o => o.ID == 11));
+            mGarage.Server("TSM_TANK_ORNAMENT_UPDATE {\"id\":\"t1\",\"Ornament\":11,\"Type\":1}", () => DataManager.GetTankInfo("t1").Durable == 11);
+            mGarage.Run("frames 1");
+            Debug.LogWritten -= logged;
+            Assert.Empty(errors);
         }
 
         [Fact]

@@ -241,6 +241,16 @@ namespace Tests
             Assert.Equal("[B8BAB7]Tom :hello[-]", mScene.Text(InviteScene.Room + "InvitationChat/SubPanel/Msg0/MsgInfo"));
             Assert.Equal("[A8FF00]Bob　　　 :[-][AED95C]ready?[-]", mScene.Text(InviteScene.Room + "InvitationChat/SubPanel/Msg1/MsgInfo"));
             Assert.Equal(2, InvitationFightManager.ChatMessageList.Count);
+
+            // six one-line lines, then one of three lines with seven in view: the lines move up by the two over the view
+            mScene.Run(Enumerable.Range(3, 4).Select(i => "server depot TSM_CHALLENGE_CHAT {\"content\":\"line " + i + "\",\"player_name\":\"Bob\"}").ToArray());
+            mScene.Login.WaitFor(() => mScene.Shown(InviteScene.Room + "InvitationChat/SubPanel/Msg5"));
+            Transform panel = EngineHost.FindPath(InviteScene.Room + "InvitationChat/SubPanel").transform;
+            float y = panel.localPosition.y;
+            mScene.Server("TSM_CHALLENGE_CHAT {\"content\":\"" + string.Concat(Enumerable.Repeat("all set, rolling out now; ", 4)) + "\",\"player_name\":\"Bob\"}",
+                () => mScene.Shown(InviteScene.Room + "InvitationChat/SubPanel/Msg6"));
+            Assert.Equal(3, EngineHost.FindPath(InviteScene.Room + "InvitationChat/SubPanel/Msg6/MsgInfo").GetComponent<UILabel>().GetRow(460, 18));
+            Assert.Equal(y + 44, panel.localPosition.y);
         }
     }
 }

@@ -116,6 +116,17 @@ namespace Tests
         }
 
         [Fact]
+        public void AtRankFourTheModesOfRankSixAndNineShowBlack()
+        {
+            mScene = Lobby.Enter(player: "{\"Name\":\"Ann\",\"Level\":4,\"SummonerID\":\"43\",\"Rank_Name\":\"Corporal\",\"SumDamage\":\"0\"}");
+            mScene.Run("tap " + Lobby.Play);
+            // the rank 3 mode is open, the two above it hidden behind their black images
+            Assert.True(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiDingYiMoShi"));
+            Assert.False(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZuTuiZhanDou") || Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiJianFangJian"));
+            Assert.True(Lobby.Shown(Lobby.C + "/ModelPanelUI/ZuiTuiZhanDou_Black") && Lobby.Shown(Lobby.C + "/ModelPanelUI/ZiJianFangJian_Black"));
+        }
+
+        [Fact]
         public void BlackMarketQuantityStaysWithinTheStockAndAFailedBuyChangesNothing()
         {
             mScene = Lobby.Enter();

@@ -308,6 +308,12 @@ namespace Tests
 
             mScene.Run("tap " + Lobby.Shop + "/Refresh");
             mScene.WaitFor(() => mScene.Received("depot", "72:3"));
+            // a second left on the refreshed list: the time counts down to zero and stays there
+            mScene.Run("server depot TSM_BLACK_MARKET_LIST {\"ItemInfo\":[{\"szGID\":\"g3\",\"szItemID\":\"1003\",\"szItemNum\":1,\"szPriceJinbi\":100}],\"szConsumeType\":1,\"szTime\":1}");
+            mScene.WaitFor(() => Lobby.Text(Lobby.Shop + "/mTime") == "距离黑市商人离开还有00:00:01");
+            mScene.Run("frames 75");
+            Assert.Equal(0u, BlackShopUI.sBlackShopList.szTime);
+            Assert.Equal("距离黑市商人离开还有00:00:00", Lobby.Text(Lobby.Shop + "/mTime"));
             mScene.Run("tap " + Lobby.Shop + "/Close");
             Assert.False(Lobby.Shown(Lobby.Shop));
             Assert.True(Lobby.Shown(Lobby.P));

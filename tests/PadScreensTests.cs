@@ -596,11 +596,15 @@ namespace Tests
             Assert.True(Pad.Focused(PadScreens.League + "/ButtonObject/MyLeague"));
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "[depot] 68:4"));
             mPad.Run("server depot TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":120,\"league_count\":5,\"stage\":14,\"point_floor\":400,\"point_ceil\":600,"
-                + "\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2,\"point\":870}]}",
+                + "\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1,\"point\":990},{\"id\":\"71\",\"name\":\"Bea\",\"rank\":2,\"point\":870},"
+                + "{\"id\":\"72\",\"name\":\"Cid\",\"rank\":3},{\"id\":\"73\",\"name\":\"Dan\",\"rank\":4},{\"id\":\"74\",\"name\":\"Eli\",\"rank\":5}]}",
                 "server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":15}");
             string rows = PadScreens.Mine + "/MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem";
             mPad.Scene.WaitFor(() => Pad.Focused(rows + "0"));
-            mPad.Keys(Pad.Down, Pad.A);
+            // five rows fit the list: up to the last leaves its scroll bar at the top
+            mPad.Keys(Pad.Up);
+            Assert.Equal(0f, EngineHost.FindPath(PadScreens.Mine + "/MyLeaguePanel/Scroll Bar").GetComponent<UIScrollBar>().scrollValue);
+            mPad.Keys(Pad.Down, Pad.Down, Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_FRIEND_DETAIL {\"szID\":\"71\"}"));
             Assert.True(PadScreens.Shown(PadScreens.League + "/SeePlayerInfoPanel"));
 
@@ -635,6 +639,9 @@ namespace Tests
             mPad.Scene.WaitFor(() => Got("TCM_CORPS_GET_INFO_BY_ID {\"id\":\"c9\"}"));
             mPad.Run("server depot TSM_CORPS_INFO_BY_ID {\"id\":\"c9\",\"name\":\"Bears\",\"players\":[{\"name\":\"Max\",\"level\":5},{\"name\":\"Eve\",\"level\":2}]}");
             mPad.Scene.WaitFor(() => Pad.Focused(detail + "/TeamRankingPanel/UIGrid/10000"));
+            // its rows make one layer beside the update button's, also a while later
+            mPad.Run("frames 8");
+            Assert.Equal(2, EngineHost.FindPath(detail).GetComponent<JoyStick.Depot.League.TeamMemberInfo>().GetAllLayerCount());
             mPad.Keys(Pad.Y, Pad.B);
             Assert.False(PadScreens.Shown(detail));
             mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));

@@ -321,12 +321,14 @@ namespace Tests
             mPad.Scene.WaitFor(() => Pad.Focused(seq + "/GetButton"));
             mPad.Keys(Pad.A);
             Assert.Equal("修理包*3", Lobby.Text(seq + "/mAward/Name"));
-            mPad.Keys(Pad.B);
-            Assert.False(EngineHost.FindPath(seq).activeSelf);
+            // a tip over the award popup, B closes it: the popup has the pad again with its one layer
             mPad.Run("server depot TSM_COMMON_MESSAGE_GOLD {\"Msg\":\"钻石不足\"}");
             mPad.Scene.WaitFor(() => Pad.Focused(tip + "/Sure"));
             mPad.Keys(Pad.B);
             Assert.False(EngineHost.FindPath(tip).activeSelf);
+            Assert.Equal(1, Assert.IsType<JoyStick.Depot.SeqLoginAward>(Pad.Top).GetAllLayerCount());
+            mPad.Keys(Pad.B);
+            Assert.False(EngineHost.FindPath(seq).activeSelf);
         }
 
         [Fact]
