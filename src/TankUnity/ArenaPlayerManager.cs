@@ -227,7 +227,7 @@ namespace TankUnity
                 GetArenaPlayerInfo().SetState((int)Player.Index, (Player.LoadReady) ? 1 : 0);
                 GetArenaPlayerInfo().SetProgress((int)Player.Index, Player.Progress);
                 GetArenaPlayerInfo().SetLevel((int)Player.Index, Player.Level);
-                DepotMessage.SendGameMessage(177, (object)Player.Index);  // 玩家人数变化 事件通知
+                DepotMessage.SendGameMessage(177, Player.Index);  // 玩家人数变化 事件通知
                 #endregion
             }
         }
@@ -354,7 +354,7 @@ namespace TankUnity
             GameUtil.Log("----> Remote Tank Ready : " + Index, true);
 
             GetArenaPlayerInfo().SetState(Index, (Ready)?1:0);
-            DepotMessage.SendGameMessage(177, (object)Index);  // 玩家信息发生变化
+            DepotMessage.SendGameMessage(177, Index);  // 玩家信息发生变化
         }
 
         public void PlayerProgress(TSM_ARENA_LOAD_PROGRESS data)
@@ -362,7 +362,7 @@ namespace TankUnity
             mAllPlayers[(int)data.Index].mData.Progress = data.Progress;
 
             GetArenaPlayerInfo().SetProgress((int)data.Index, data.Progress);
-            DepotMessage.SendGameMessage(178, (object)data);  // 玩家信息发生变化
+            DepotMessage.SendGameMessage(178, data);  // 玩家信息发生变化
         }
 
         public void PlayerOnline(int Index,bool OnLine)

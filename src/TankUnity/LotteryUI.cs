@@ -111,40 +111,40 @@ namespace TankUnity
                 PanelUIController.GetUI().GoToPanelUI(PanelUI.LotteryUI_12, true);
 				// roulette is kept for the later limit, first-shot, free-times and shell messages.
 				// Those handlers do nothing while it is null.
-				roulette = (TSM_ROULETTE)Msg.mObj as TSM_ROULETTE;
+				roulette = (TSM_ROULETTE)Msg.mObj;
 				LotteryOnClickPropsInfo.roulette = roulette;
 				OpenLotteryUI(roulette);
 			}
 			if(Msg.mCmd == 244) // 限制消息
 			{
-				TSM_LIMIT limit = (TSM_LIMIT)Msg.mObj as TSM_LIMIT;
+				TSM_LIMIT limit = (TSM_LIMIT)Msg.mObj;
 				SetLimit(limit);
 			}
 			if(Msg.mCmd == 248) // 首炮返还消息
 			{
-				TSM_FIRST_SHOOT firstshoot = (TSM_FIRST_SHOOT)Msg.mObj as TSM_FIRST_SHOOT;
+				TSM_FIRST_SHOOT firstshoot = (TSM_FIRST_SHOOT)Msg.mObj;
 				SetFirstShoot(firstshoot);
 			}
 			if(Msg.mCmd == 245) // 免费次数刷新消息
 			{
-				TSM_FREETIMES freetimes = (TSM_FREETIMES)Msg.mObj as TSM_FREETIMES;
+				TSM_FREETIMES freetimes = (TSM_FREETIMES)Msg.mObj;
                 SetFreeTimes(freetimes);
 			}
             if (Msg.mCmd == 243) // 奖励通知
             {
-				TSM_REWARDS rewards = (TSM_REWARDS)Msg.mObj as TSM_REWARDS;
+				TSM_REWARDS rewards = (TSM_REWARDS)Msg.mObj;
                 SetMoney();
             }
 			if(Msg.mCmd == 242) // 开始抽奖
 			{
-				TSM_STOPPOS stoppos = (TSM_STOPPOS)Msg.mObj as TSM_STOPPOS;
+				TSM_STOPPOS stoppos = (TSM_STOPPOS)Msg.mObj;
                 // The local single-shot counter is decremented before the spin starts.
                 SetLottryTime();
 				BeginLottery(stoppos);
 			}
 			if(Msg.mCmd == 247) // 开始十连抽
 			{
-				TSM_STOPPOS10 stopPos_10 = (TSM_STOPPOS10)Msg.mObj as TSM_STOPPOS10;
+				TSM_STOPPOS10 stopPos_10 = (TSM_STOPPOS10)Msg.mObj;
                 SetLottryTenTime();
 				BeginLottery_10(stopPos_10);
 			}
@@ -154,7 +154,7 @@ namespace TankUnity
                 // list and do not replace it.
                 if (mImglist == null)
                 {
-                    TSM_IMGLIST imglist = (TSM_IMGLIST)Msg.mObj as TSM_IMGLIST;
+                    TSM_IMGLIST imglist = (TSM_IMGLIST)Msg.mObj;
                     mImglist = imglist;
                 }
 

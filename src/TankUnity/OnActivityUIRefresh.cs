@@ -581,7 +581,7 @@ namespace TankUnity
 
             if (sError != String.Empty)
             {
-                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, sError);
             }
         }
 
@@ -835,7 +835,7 @@ namespace TankUnity
 
             if (sError != String.Empty)
             {
-                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, sError);
             }
         }
 
@@ -928,7 +928,7 @@ namespace TankUnity
             }
             if (sError != String.Empty)
             {
-                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)sError);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, sError);
             }
         }
 
@@ -1004,11 +1004,11 @@ namespace TankUnity
             {
                 SetMoney(mActiveUIs[5]);
                
-                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)Str.L("你的礼包已经发放到邮件里，请注意查收"));
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, Str.L("你的礼包已经发放到邮件里，请注意查收"));
             }
             else
             {
-                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, (object)tDraw.error);
+                DepotMessage.SendGameMessage((int)GameMessage.MessageCMD.TANKINFO_RESULT, tDraw.error);
             }
         }
 

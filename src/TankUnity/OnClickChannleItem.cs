@@ -9,7 +9,7 @@ public class OnClickChannleItem : MonoBehaviour
     void OnClick()
     {
         // Sends the channel index this item stands for.
-        DepotMessage.SendGameMessage ((int)GAMEPTC.UI_VALUE.UI_MSGTYPESELECT,(object)itemIndex);
+        DepotMessage.SendGameMessage ((int)GAMEPTC.UI_VALUE.UI_MSGTYPESELECT,itemIndex);
     }
 }
 }

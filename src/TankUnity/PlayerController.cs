@@ -822,7 +822,7 @@ namespace TankUnity
 			{
 				for (int i = 0; i < mBuffers.Count; i++)
 				{
-					BufferInfo Info = mBuffers[i] as BufferInfo;
+					BufferInfo Info = mBuffers[i];
 					if (!string.IsNullOrEmpty(Info.OnlyId))
 					{
 						if (Info.OnlyId.Equals(OnlyId))
@@ -875,7 +875,7 @@ namespace TankUnity
 		{
 			for (int i = 0; i < mBuffers.Count; ++i)
 			{
-				BufferInfo Info = mBuffers[i] as BufferInfo;
+				BufferInfo Info = mBuffers[i];
 				Info.Obj.GetComponent<ParticleSystem>().Stop(true);
 			}
 			mBuffers.Clear();

@@ -25,7 +25,7 @@ namespace TankUnity {
 			// The level is derived from the id string, not the std id.
 			DataManager.CurTankEvolutionLevel=DataManager.GetCurTankEvolutionLevel(m_ID);
 
-			DepotMessage.SendGameMessage(PROTO_TANK.Protocol.TCM_CHECK_TANK_EVOLUTION,(object)m_StdID);
+			DepotMessage.SendGameMessage(PROTO_TANK.Protocol.TCM_CHECK_TANK_EVOLUTION,m_StdID);
 		}
 	}
 }

@@ -135,7 +135,7 @@ namespace TankUnity
             // instead of queueing them again.
             for (int i = 0; i < nCount; i++)
             {
-                MessageObject msg = MsgList[i] as MessageObject;
+                MessageObject msg = MsgList[i];
                 UpdateUI(msg);
             }
             MsgList.Clear();

@@ -74,7 +74,7 @@ namespace TankUnity
             int nCount = MsgList.Count; 
             for (int i = 0; i < nCount; i++)
             {
-                MessageObject msg = MsgList[i] as MessageObject;
+                MessageObject msg = MsgList[i];
                 UpdateUI(msg);
             }
             MsgList.Clear();

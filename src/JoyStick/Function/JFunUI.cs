@@ -50,7 +50,7 @@ namespace JoyStick.Function
         private void removeFun(JSButton jsb)
         {
             GameObject go = GameObject.Find("UI Root (2D)/Camera/MainUI/MainUIPanel");
-            JSPanel p = go.GetComponent<JFunUI>() as JSPanel;
+            JSPanel p = go.GetComponent<JFunUI>();
             if (p != null)
             {
                 // OnDisable is called before Destroy so the panel leaves the focus stack before it
