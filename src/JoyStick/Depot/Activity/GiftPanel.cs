@@ -35,10 +35,11 @@ namespace JoyStick.Depot.Activity
         }
 
         /// <summary>
-        /// Nothing is removed here, so every enable adds another layer.
+        /// Widgets are cleared so the next enable does not stack a second layer.
         /// </summary>
         public override void OnDisable()
         {
+            RemoveAllWidget();
         }
 
     }
