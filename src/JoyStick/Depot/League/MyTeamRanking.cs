@@ -143,6 +143,15 @@ namespace JoyStick.Depot.League
 		}
 		
 		/// <summary>
+		/// Clears every widget so that the next enable rebuilds both layers from scratch.
+		/// </summary>
+		public override void OnDisable()
+		{
+			RemoveAllWidget();
+			base.OnDisable();
+		}
+		
+		/// <summary>
 		/// Registers this screen as the active one on the team war panel and takes focus each time
 		/// it is enabled.
 		/// </summary>
