@@ -90,8 +90,9 @@ namespace JoyStick.Function
             Component[] components = dragPanel.gameObject.GetComponentsInChildren<SocialFriendItem>();
             Array.Sort(components, new GameObjectNameSort());
 
-            // A member list layer is appended on every focus, so OnFocus is expected to run only
-            // once per enable for index 3 to be that list.
+            // The member list layer of an earlier focus is replaced, so index 3 is always the
+            // list as it is now.
+            RemoveLayerByIndex(3);
             JSLayer layer = AddLayer();
 
             foreach (Component t in components)
