@@ -69,16 +69,11 @@ namespace JoyStick
 		{
 		}
         /// <summary>
-        /// base.OnOK is JSListCell's version, which calls onClick again, so onClick runs twice per
-        /// confirm.
+        /// Sends press before base.OnOK, JSListCell's version, calls onClick.
         /// </summary>
         public override void OnOK()
         {
             this.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            if (this.onClick != null)
-            {
-                this.onClick(this);
-            }
             base.OnOK();
         }
 
