@@ -110,6 +110,14 @@ namespace Tests
             Assert.True(Pad.Focused(PadScreens.Team + "/MenuButton"));
             mPad.Keys(Pad.Down);
             Assert.True(Pad.Focused(PadScreens.Team + "/Input"));
+
+            // Cid is kicked while the page is open: the list the pad walks holds the two left, down from the second wraps to the first
+            mPad.Run("server depot TSM_CORPS_MEMBER_DEL {\"id\":\"44\"}");
+            mPad.Scene.WaitFor(() => !PadScreens.Shown(members + "/" + third));
+            string first = EngineHost.FindPath(members).GetComponentsInChildren<SocialFriendItem>().Select(i => i.name).OrderBy(n => n).First();
+            Assert.True(Pad.Focused(members + "/" + first));
+            mPad.Keys(Pad.Down, Pad.Down);
+            Assert.True(Pad.Focused(members + "/" + first));
         }
 
         /// <summary>Tom accepts Max's invitation with the pad; the room opens with Tom on a tank of TANK beside the leader's 12005 (level 3).</summary>

@@ -645,17 +645,21 @@ namespace Tests
             mPad.Keys(Pad.Y, Pad.B);
             Assert.False(PadScreens.Shown(detail));
             mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
-            // left to the buttons: my team's rank, its row, its back button back to the ranking
-            mPad.Keys(Pad.Left);
-            PadScreens.Reach(mPad, team + "RankingBtn", Pad.Down);
-            mPad.Keys(Pad.A);
-            mPad.Scene.WaitFor(() => Got("[depot] 68:3"));
-            mPad.Run("server depot TSM_CORPS_RANKING_INFO:3 {\"corps\":[{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}");
-            mPad.Scene.WaitFor(() => Pad.Focused(team + "MyRankingPanel/MyTeamItem1001"));
-            mPad.Keys(Pad.Left);
-            PadScreens.Reach(mPad, team + "BackBtn", Pad.Down);
-            mPad.Keys(Pad.A);
-            mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+            // left to the buttons: my team's rank, its row, its back button back to the ranking; twice, the page shown again holds its two layers anew
+            for (int i = 0; i < 2; i++)
+            {
+                mPad.Keys(Pad.Left);
+                PadScreens.Reach(mPad, team + "RankingBtn", Pad.Down);
+                mPad.Keys(Pad.A);
+                mPad.Scene.WaitFor(() => Got("[depot] 68:3"));
+                mPad.Run("server depot TSM_CORPS_RANKING_INFO:3 {\"corps\":[{\"id\":\"c1\",\"name\":\"Wolves\",\"rank\":2}]}");
+                mPad.Scene.WaitFor(() => Pad.Focused(team + "MyRankingPanel/MyTeamItem1001"));
+                Assert.Equal(2, EngineHost.FindPath(team + "MyRankingPanel").GetComponent<JoyStick.Depot.League.MyTeamRanking>().GetAllLayerCount());
+                mPad.Keys(Pad.Left);
+                PadScreens.Reach(mPad, team + "BackBtn", Pad.Down);
+                mPad.Keys(Pad.A);
+                mPad.Scene.WaitFor(() => Pad.Focused(team + "RankingPanel/UIGril/0"));
+            }
 
             // RB: the top players, whose list comes after the page has opened; down to Bea, A asks for her
             mPad.Keys(Pad.RB);

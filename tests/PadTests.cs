@@ -437,6 +437,10 @@ namespace Tests
             mPad.Run("type \"" + page + "active6/Content/Input\" AB12");
             mPad.Keys(Pad.Right, Pad.A);
             mPad.Scene.WaitFor(() => mPad.Scene.Received("depot", "TCM_GIFT_DRAW {\"code\":\"AB12\"}"));
+            // RB away and LB back: the gift code's page starts again on its field, not on exchange, with its one layer
+            mPad.Keys(Pad.RB, Pad.LB);
+            Assert.False(Pad.Focused(page + "active6/Content/Exchange"));
+            Assert.Equal(1, EngineHost.FindPath(page + "active6").GetComponent<JoyStick.Depot.Activity.GiftPanel>().GetAllLayerCount());
         }
 
         [Fact]

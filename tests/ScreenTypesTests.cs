@@ -37,6 +37,12 @@ namespace Tests
             layer.OnButton(JoyStick.Button.A);
 
             Assert.Equal(new[] { "focus b0", "lost b0", "focus b2", "lost b2", "focus b0", "ok b0" }, events);
+
+            // a pressed list cell confirmed calls its click once
+            JSListCellPress cell = new JSListCellPress(new GameObject("Cell"));
+            cell.onClick = b => events.Add("click cell");
+            cell.OnOK();
+            Assert.Single(events, e => e == "click cell");
         }
 
         [Fact]
