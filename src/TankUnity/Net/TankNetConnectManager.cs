@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using System.Net.Sockets;
 
@@ -64,16 +65,34 @@ namespace TankUnity.Net
         #region modify tankunity-message struct into tanknet-message struct
         #region modify proxies: receiver / connectto / sendmessage
 
+        /// <summary>
+        /// The wrapper made for each key and receiver, so that UnregisterReceiver removes the one
+        /// RegisterReceiver added.
+        /// </summary>
+        protected Dictionary<KeyValuePair<string, Action<MessageObject>>, Action<TankNetSDK.TankMessage.MessageObject>> mProxyReceivers =
+            new Dictionary<KeyValuePair<string, Action<MessageObject>>, Action<TankNetSDK.TankMessage.MessageObject>>();
+
         public virtual void RegisterReceiver(string key, Action<MessageObject> action)
         {
             DebugLogWindow.Log("Proxy RegisterReceiver " + key);
-            base.RegisterReceiver(key, OnProxyReceive(action));
+            KeyValuePair<string, Action<MessageObject>> pair = new KeyValuePair<string, Action<MessageObject>>(key, action);
+            if (!mProxyReceivers.ContainsKey(pair))
+            {
+                mProxyReceivers[pair] = OnProxyReceive(action);
+            }
+            base.RegisterReceiver(key, mProxyReceivers[pair]);
         }
 
         public virtual void UnregisterReceiver(string key, Action<MessageObject> action)
         {
             DebugLogWindow.Log("Proxy UnregisterReceiver " + key);
-            base.UnregisterReceiver(key, OnProxyReceive(action));
+            KeyValuePair<string, Action<MessageObject>> pair = new KeyValuePair<string, Action<MessageObject>>(key, action);
+            Action<TankNetSDK.TankMessage.MessageObject> proxy;
+            if (mProxyReceivers.TryGetValue(pair, out proxy))
+            {
+                mProxyReceivers.Remove(pair);
+                base.UnregisterReceiver(key, proxy);
+            }
         }
 
         protected Action<TankNetSDK.TankMessage.MessageObject> OnProxyReceive(Action<MessageObject> action)
