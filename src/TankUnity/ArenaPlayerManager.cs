@@ -527,7 +527,7 @@ namespace TankUnity
         {
             //人民发生了变化
             mBackHp = (float)data.Value;
-            if (mPlayerIndex != -1 && mAllPlayers.ContainsKey(mPlayerIndex))
+            if (mPlayerIndex != -1 && mAllPlayers.ContainsKey(mPlayerIndex) && mAllPlayers[mPlayerIndex].mController != null)
             {
                 RemotePlayer lPlayer = mAllPlayers[mPlayerIndex];
                 //左下角的HP发生变化
@@ -891,7 +891,7 @@ namespace TankUnity
             mPlayerFlag = data.flags;
             GameUtil.Log("ArenaPlayerManager TSM_HERO_PROPLIST", true);
             
-            if (mPlayerIndex != -1 && mAllPlayers.ContainsKey(mPlayerIndex))
+            if (mPlayerIndex != -1 && mAllPlayers.ContainsKey(mPlayerIndex) && mAllPlayers[mPlayerIndex].mController != null)
             {
                 RemotePlayer lRemote = mAllPlayers[mPlayerIndex];
                  lRemote.mController.GetCachedPlayer().ParsePlayerInfo(data.props);
