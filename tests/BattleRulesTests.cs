@@ -317,5 +317,20 @@ namespace Tests
             Assert.Empty(mBattle.Login.Seen("depot", "TCM_FRIEND_APPEND"));
             Assert.False(mBattle.Active(panel + "Social/UpPanle"));
         }
+
+        [Fact]
+        public void ThePlayersHpAndPropertiesSentBeforeHisTankIsBuiltWaitForIt()
+        {
+            mBattle = new BattleScene();
+            mBattle.Run("server arena TSM_ARENA_SELF_HERO {\"camp\":1,\"HeroIndex\":0,\"SummonerID\":\"42\",\"Position\":{\"pos_X\":10,\"pos_Y\":20}}");
+            mBattle.Until(() => ArenaManager.sPlayerIndex == 0);
+            // Tom is in the battle's list, his tank not built yet
+            ArenaManager.sPlayerManager.OnPlayerHPChange(new PROTO_ARENA_LOGIC.TSM_ARENA_HERO_HP { Value = 820 });
+            PROTO_ARENA_FIGHTPROP.TSM_HERO_PROPLIST props = new PROTO_ARENA_FIGHTPROP.TSM_HERO_PROPLIST();
+            props.props.Add(new PROTO_ARENA_FIGHTPROP.TFightProp { PropID = 23, Value = 100 });
+            ArenaManager.sPlayerManager.OnPlayerPropList(props);
+            mBattle.Spawn();
+            Assert.Equal("820/1000", mBattle.Text(BattleScene.UI + "/Hero/anchor/Progress/_Hp"));
+        }
     }
 }

@@ -150,5 +150,21 @@ namespace Tests
             EngineHost.Frames(5);
             Assert.Single(mReceived);
         }
+
+        [Fact]
+        public void AnUnregisteredReceiverGetsNoMoreMessages()
+        {
+            SetUpConnection("Send_Arena", "arena");
+            FramesUntil(() => mConnected == 1);
+            ServerGot("arena", r => r.Text == "gateway handshake done");
+
+            // another receiver on the link tells when the message is handed out
+            int other = 0;
+            TankNetConnectManager.INSTANCE.RegisterReceiver("Send_Arena", msg => other++);
+            TankNetConnectManager.INSTANCE.UnregisterReceiver("Send_Arena", OnReceiveRemoteMessage);
+            mServer.Send("arena", "TSM_ITEM_LIST", "{\"items\":[{\"ItemID\":7,\"Count\":2}]}");
+            FramesUntil(() => other == 1);
+            Assert.Empty(mReceived);
+        }
     }
 }
