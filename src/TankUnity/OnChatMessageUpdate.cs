@@ -160,12 +160,12 @@ public class OnChatMessageUpdate : MonoBehaviour, IUIUpdate
                 }
                 else if (mData.serverData.Type == 2 )
                 {
-                    if (m_InputLabel)
+                    if (m_InputLabel && GetStrIndex(m_InputLabel.text) != -1)
                     {
                         string strValue = m_InputLabel.text;
                         // For private chat keeps the "Name:" prefix so the next private message
-                        // goes to the same player; if the label has no colon index is -1 and
-                        // Substring throws.
+                        // goes to the same player; a label without a colon (the hint, a line
+                        // without a name) holds no name and is left as it is.
                         int index = GetStrIndex(strValue);
                         string strName = strValue.Substring(0, index);
                         m_InputLabel.text = strName + ":";
