@@ -111,6 +111,16 @@ namespace Tests
             // the own private line back keeps "Bob:" in the input for the next one
             mScene.Server("""TSM_CHAT {"Id":"7","Name":"Tom","Text":"hi","Type":2}""", () => mScene.Shown(SocialScene.ChatList + "/Content4"));
             Assert.Equal("Bob:", mScene.Text(SocialScene.ChatInput + "/Label"));
+
+            // a private line from another while the input holds the hint (no name in it): shown, the hint stays, no error
+            Say("点击输入聊天内容");
+            var errors = new System.Collections.Generic.List<string>();
+            Action<string, LogType> logged = (text, type) => { if (type == LogType.Error) errors.Add(text); };
+            Debug.LogWritten += logged;
+            mScene.Server("""TSM_CHAT {"Id":"8","Name":"Ann","Text":"psst","Type":2}""", () => mScene.Shown(SocialScene.ChatList + "/Content6"));
+            Debug.LogWritten -= logged;
+            Assert.Equal("点击输入聊天内容", mScene.Text(SocialScene.ChatInput + "/Label"));
+            Assert.Empty(errors);
         }
 
         [Fact]
