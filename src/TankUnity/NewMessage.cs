@@ -362,16 +362,16 @@ namespace TankUnity
     }
 
     /// <summary>
-    /// Called when item tt opens or closes; it moves the bands of every later item by that item's
-    /// height, then advances tt's state (-1 first time, then 1 and 2 in turn).
+    /// Called when item tt opens or closes; it advances tt's state (-1 first time, then 1 and 2 in
+    /// turn), then moves the bands of every later item by that item's height.
     /// </summary>
     public void Set(int tt, bool openOrFalse)
     {
       float num2 = 0f;
       for (int i = 0; i < this.m_MSGItemHighOffsetUp.Length; i++)
       {
-        // The shift is taken from tt's state before it changes: -1 or 1 moves later items down, 2
-        // moves them back up.
+        // The shift is taken from tt's state as advanced at i == tt: 1 (just opened) moves later
+        // items down, 2 (just closed) moves them back up.
         if (i > tt)
         {
           switch (this.m_MsgItemOpenOrFalse[tt])
