@@ -417,9 +417,9 @@ namespace TankUnity
                     PROTO_MEMBER.TSM_MEMBER_LEVEL_UPDATE tsm_member_level_update = (PROTO_MEMBER.TSM_MEMBER_LEVEL_UPDATE) Msg.mObj;
                     this.m_Members.UpdateLevel(tsm_member_level_update.Id, tsm_member_level_update.Level, tsm_member_level_update.Exp);
                     this.m_CurMembers.Refresh(tsm_member_level_update.Id);
-                    // m_MemberDetail.m_Data is read without a null check here, unlike in the equip
-                    // branches.
-                    if (this.m_MemberDetail.gameObject.activeInHierarchy && (this.m_MemberDetail.m_Data.m_ItemID == tsm_member_level_update.Id))
+                    // m_MemberDetail.m_Data is null when the detail was re-shown after its member was
+                    // removed, so it is checked as in the equip branches.
+                    if (this.m_MemberDetail.gameObject.activeInHierarchy && (this.m_MemberDetail.m_Data != null) && (this.m_MemberDetail.m_Data.m_ItemID == tsm_member_level_update.Id))
                     {
                         this.m_MemberDetail.RefreshLevel();
                         Debug.LogError("RLevel:  " + tsm_member_level_update.Level);
@@ -445,7 +445,7 @@ namespace TankUnity
                     this.m_CurMembers.Refresh(tsm_member_skill_update.Id);
                     if (this.m_MemberDetail.gameObject.activeInHierarchy)
                     {
-                        if (this.m_MemberDetail.m_Data.m_ItemID == tsm_member_skill_update.Id)
+                        if ((this.m_MemberDetail.m_Data != null) && (this.m_MemberDetail.m_Data.m_ItemID == tsm_member_skill_update.Id))
                         {
                             this.m_MemberDetail.RefreshOnlySKill();
                         }
