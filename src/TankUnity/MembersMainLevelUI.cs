@@ -512,8 +512,7 @@ namespace TankUnity
                     }
                 }
             }
-            // List.Sort is not stable and CompareByStd is not a consistent ordering, so the final
-            // order of equal entries is not fixed.
+            // List.Sort is not stable, so the final order of equal entries is not fixed.
             sDataList.Sort(new System.Comparison<TCltMemberInfo>(CompareByStd));
             i = 0;
             // Selected (deployed) members keep their grid hidden and cannot be consumed; grids
@@ -572,11 +571,13 @@ namespace TankUnity
             MembersDataPool sPool = MembersDataPool.Pool();
             MemberData sData1 = sPool.GetData("" + sStd1.StdID);
             MemberData sData2 = sPool.GetData("" + sStd2.StdID);
-            // Returns before comparing quality, so a same-sort member of quality 3 or more always
-            // sorts ahead of the other one.
-            if (sData1.m_MembersSort == sMemberSort && sData1.m_Quality >= 3)
+            // A same-sort member of quality 3 or more sorts ahead of one that is not; two of a kind
+            // go on to the quality.
+            bool sSame1 = sData1.m_MembersSort == sMemberSort && sData1.m_Quality >= 3;
+            bool sSame2 = sData2.m_MembersSort == sMemberSort && sData2.m_Quality >= 3;
+            if (sSame1 != sSame2)
             {
-                return -2;//同名武器会员置顶显示
+                return sSame1 ? -1 : 1;//同名武器会员置顶显示
             }
             if (sData1.m_Quality > sData2.m_Quality)
             {
