@@ -221,8 +221,8 @@ namespace TankUnity
                         strContent = "[FF3333]" + Str.L("战斗力") + "-" + (m_lastFightPower - curFightPower) + "[-]";
                         DepotMessage.SendGameMessage(211, strContent);
 					}
-					m_lastFightPower = curFightPower;
 				}
+				m_lastFightPower = curFightPower;
 				m_lastSelectedTankId = index;
 			}
 
