@@ -945,9 +945,9 @@ namespace TankUnity
                     }
                     else
                     {
-                        // The add item takes the position after the highest placed one. This needs
-                        // at least one tank in sSelTanks, or the index is -1.
-                        position = System.Convert.ToInt32(TankNetDataHolder.sSelTanks[TankNetDataHolder.sSelTanks.Count - 1].Position + 1);
+                        // The add item takes the position after the highest placed one; with no tank
+                        // placed, its own slot index.
+                        position = TankNetDataHolder.sSelTanks.Count == 0 ? i : System.Convert.ToInt32(TankNetDataHolder.sSelTanks[TankNetDataHolder.sSelTanks.Count - 1].Position + 1);
                     }
 
                     temp.Init(data, type, id, str, position, price);
