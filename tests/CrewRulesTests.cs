@@ -264,6 +264,39 @@ namespace Tests
             mScene.Run("server depot TSM_MEMBER_ADD {\"Member\":[" + CrewScene.M("n1", 103) + "]}");
             mScene.WaitFor(() => EngineHost.FindPath(CrewScene.OldAt + "/Center/MemberList").GetComponent<MemberContainer>().GetData("n1") != null);
             Assert.Null(EngineHost.FindPath(CrewScene.OldAt + "/Center/MemberList").GetComponent<MemberContainer>().GetData("m2"));
+
+            // left and opened again, the detail comes back without a member: a level or skill update then is handled without a fault
+            List<string> thrown = new List<string>();
+            System.Action<string, LogType> logged = (text, type) => { if (text.Contains("[UI Update]")) thrown.Add(text); };
+            Debug.LogWritten += logged;
+            mScene.Run("hide " + CrewScene.OldAt, "tap " + CrewScene.OldBtn, "frames 2",
+                "server depot TSM_MEMBER_LEVEL_UPDATE {\"Id\":\"m1\",\"Level\":2,\"Exp\":50}",
+                "server depot TSM_MEMBER_SKILL_UPDATE {\"Id\":\"m1\",\"Skill\":{\"Index\":0,\"SkillID\":100,\"SkillLevel\":2}}");
+            mScene.Expect(CrewScene.OldAt + "/Center/MemberList/100000000/m_Level", "2");
+            mScene.Run("frames 2");
+            Debug.LogWritten -= logged;
+            Assert.Empty(thrown);
+        }
+
+        [Fact]
+        public void LevelUpPutsTheSameKindFirstInAFullRoster()
+        {
+            mScene = CrewScene.Enter(CrewScene.MainUI(), CrewScene.LevelUp());
+            // seventeen members: a second Patton (the same kind, purple) first, fifteen blue ones, the seated Patton last
+            List<string> roster = new List<string> { CrewScene.M("m2", 101) };
+            for (int i = 3; i < 18; i++)
+            {
+                roster.Add(CrewScene.M("m" + i, 103 + i % 2));
+            }
+            roster.Add(CrewScene.M("m1", 101, true));
+            CrewScene.Open(mScene, roster.ToArray());
+            mScene.Run("tap " + CrewScene.Seat(1) + "/Bg", "tap " + CrewScene.Right + "/mPressGradeUp");
+            mScene.Sent("TCM_MEMBER_DEVOUR_VALUE {\"Id\":\"m1\"}");
+
+            // the grids are built, the other Patton first and marked as the same kind
+            Assert.Equal("m2", MembersDataPool.Pool().sMemberItems[0].Id);
+            Assert.Equal("[c06cfb]巴顿", Text(CrewScene.LevelAt + "/mCenter/Grids/0/mName"));
+            Assert.True(EngineHost.FindPath(CrewScene.LevelAt + "/mCenter/Grids/0/mSame").activeSelf);
         }
     }
 }

@@ -306,5 +306,41 @@ namespace Tests
             DataTankInfo.s_Info.Init(10003);
             Assert.True(DataTankInfo.s_Info.m_OtherValues[DataTankInfo.HP_INDEX][4] > noCrew);
         }
+
+        [Fact]
+        public void ShowingAnotherTankAgainReportsNoPowerChange()
+        {
+            mGarage = new GarageScene();
+            Spy spy = new Spy();
+            GameManager.RegisterUIUpdateObserver(spy);
+            try
+            {
+                // t2 shown after t1, then t1 sold: the summary shows t2 again, whose power is the same
+                mGarage.Run("tap " + GarageScene.RightB + "\"");
+                mGarage.Server("TSM_TANK_DEL {\"Id\":\"t1\"}", () => spy.Of(46) != null);
+                mGarage.Run("frames 2");
+                Assert.Equal("二号坦克", mGarage.Text(GarageScene.Simple + "/m_name_UILabel"));
+                Assert.DoesNotContain(spy.Got, m => m.mCmd == 211 && ((string)m.mObj).Contains("战斗力"));
+            }
+            finally
+            {
+                GameManager.UnRegisterUIUpdateObserver(spy);
+            }
+        }
+
+        [Fact]
+        public void WithNoTankPlacedTheGarageOffersTheFirstSlot()
+        {
+            mGarage = new GarageScene();
+            mGarage.AddResearch();
+            mGarage.OpenCard(0, 0);
+            // the room server takes both tanks out of the slots; the tank's page opened again builds its garage row
+            mGarage.Run("server depot TSM_TANK_SELECT_REMOVE {\"Id\":\"t1\"}", "server depot TSM_TANK_SELECT_REMOVE {\"Id\":\"t2\"}");
+            mGarage.Scene.WaitFor(() => TankNetDataHolder.sSelTanks.Count == 0);
+            mGarage.OpenCard(0, 0);
+            Assert.Equal("[cecece]将当前坦克放入该车位/n空余车位:2", mGarage.Text(GarageScene.Slots + "/CangKuItem0/TipLabel"));
+            mGarage.Run("tap " + GarageScene.Slots + "/CangKuItem0\"", "tap " + GarageScene.Info + "/CenterAnchor/Center/PutPosPanel/Center/CommitButton\"");
+            mGarage.Sent("TCM_TANK_SELECT {\"id\":\"t1\"");
+        }
     }
 }
