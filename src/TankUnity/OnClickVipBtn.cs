@@ -103,8 +103,6 @@ namespace TankUnity
 
     private void OnBuyBtn()
     {
-      // Reset first so the check below only sees an index that CloseBuyPanel set.
-      ResearchUI.sResearchUI.mUIIndex = -1;
       if (BuyPanelController.sBuyPanelOpen)
       {
         BuyPanelTotalController.sBuyPanelTotalController.CloseBuyPanel();
