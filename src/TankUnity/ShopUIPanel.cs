@@ -612,8 +612,8 @@ namespace TankUnity
         }
 
         /// <summary>
-        /// Sends a buy request for the selected row of the older shop info. The result comes back
-        /// as command 2 in OnReceiveNetMessage.
+        /// Sends a buy request for the selected row, opened in the detail panel while the older shop
+        /// info is there. The result comes back as command 2 in OnReceiveNetMessage.
         /// </summary>
         private void OnClickBuy(GameObject g)
         {
@@ -627,9 +627,10 @@ namespace TankUnity
             obj2.mCmd = 1;
             obj2.mType = 0x45;
             obj2.mObj = tcm_giftpackageshop_buy;
-            // The index is resolved when the click happens. If the list was replaced since the row
+            // The index is resolved when the click happens, in the list the rows are built from (the
+            // new shop info once pages exist, as in Init). If the list was replaced since the row
             // was built, a different package could be sent.
-            tcm_giftpackageshop_buy.giftpackageID = s_ShopInfo.GiftPackageList[s_curShopMember.m_GiftIndex].giftpackageID;
+            tcm_giftpackageshop_buy.giftpackageID = s_Page != null ? s_ShopInfoNew.GiftPackageList[s_curShopMember.m_GiftIndex].giftpackageID : s_ShopInfo.GiftPackageList[s_curShopMember.m_GiftIndex].giftpackageID;
 
             GameManager.SendMessage(SendType.Send_Depot, obj2);
         }
