@@ -8,8 +8,8 @@ namespace TankUnity
     public class TweenAlphaExt : MonoBehaviour
     {
         /// <summary>
-        /// All fields are static, so only one sprite fades at a time, and a new Begin restarts that
-        /// one.
+        /// All fields are static, so only one sprite fades at a time, and a new Begin restarts the
+        /// time on the sprite of the object it is given.
         /// </summary>
         private static  float mLifeTime = 0f;
 
@@ -40,9 +40,9 @@ namespace TankUnity
 
         public static void Begin(GameObject gm, float time)
         {
-            // The first sprite passed in is cached for good. Later calls with another object still
-            // change the alpha of the first sprite.
-            if(mUISprite == null )
+            // The sprite of the object passed in is cached. A later call with another object takes
+            // its sprite instead, and the earlier one stops fading.
+            if(mUISprite == null || mUISprite.gameObject != gm)
             {
                 mUISprite = gm.GetComponent<UISprite>();
             }
