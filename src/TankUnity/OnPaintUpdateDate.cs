@@ -109,11 +109,12 @@ namespace TankUnity
 			SetCameraZoom();
 			CheckButtonShow();
 			// Replays messages queued while the panel was not set up, which may include the item
-			// list.
+			// list, once: a later Show does not build the old list again.
 			for(int i= 0,max = sMsg.Count; i < max; ++i)
 			{
 				UpdateUI(sMsg[i]);
 			}
+			sMsg.Clear();
 			SetTankPosition();
 		}
 		
