@@ -302,5 +302,25 @@ namespace Tests
             Assert.Equal(0f, cards.localPosition.x);
             Assert.Equal(200f, cards.GetComponent<UIPanel>().clipRange.x);
         }
+
+        /// <summary>
+        /// With the older offer list and the new packs with their tabs both sent, a tab's row opens the
+        /// offer detail; its buy sends the pack the row shows, not the older list's pack at that index.
+        /// </summary>
+        [Fact]
+        public void TheDetailBuysTheTabRowsPackWhenBothShopListsCame()
+        {
+            mScene = ShopTests.InTheDepot("both");
+            ShopTests.Script(mScene, ShopTests.GiftScene);
+            mScene.Run("server depot TSM_GIFTPACKAGESHOP_INFO {\"GiftPackageList\":[{\"giftpackageID\":21,\"BuyTime\":1},{\"giftpackageID\":22,\"BuyTime\":1}]}",
+                "server depot TSM_GIFTPACKAGESHOP_INFO_NEW {\"GiftPackageList\":[{\"giftpackageID\":11,\"BuyTime\":2},{\"giftpackageID\":13,\"giftpackageName\":\"银币礼包\",\"BuyTime\":5}]}",
+                "server depot TSM_GIFTPACKAGESHOP_PAGE {\"PageList\":[{\"pageID\":1,\"items\":[11]},{\"pageID\":3,\"items\":[13]}]}");
+            mScene.WaitFor(() => ShopUIPanel.s_ShopInfo != null && ShopUIPanel.s_ShopInfoNew != null && ShopUIPanel.s_Page != null);
+            mScene.Run("tap \"" + ShopTests.LiBao + "\"", "frames 2", "tap \"" + Ui + "ShopUI/JinBiButtonObj\"", "frames 1",
+                "tap \"" + Ui + "ShopUI/m_ShopPanelObject/1000000\"");
+            Assert.Equal("银币礼包", mScene.Text(Ui + "ShopUI/m_DetailName"));
+            mScene.Run("tap \"" + Ui + "ShopUI/m_DetailBuyButton\"");
+            mScene.WaitFor(() => mScene.Received("depot", "TCM_GIFTPACKAGESHOP_BUY {\"giftpackageID\":13}"));
+        }
     }
 }
