@@ -116,7 +116,7 @@ namespace TankUnity
 
                 // A buff ID already tracked is ignored, so a repeated enable neither restarts the
                 // particle nor adds a second entry.
-                if (mBuffers.ContainsKey(BufferID) == false && mAllPlayers.ContainsKey(TankIndex))
+                if (mBuffers.ContainsKey(BufferID) == false && mAllPlayers.ContainsKey(TankIndex) && mAllPlayers[TankIndex].mController != null)
                 {
                     BufferIndexer lPair = new BufferIndexer();
                     lPair.mBufferId = BufferID;
@@ -947,6 +947,10 @@ namespace TankUnity
                 //清除所有缓存资源
                 foreach (RemotePlayer lPlayer in mAllPlayers.Values)
                 {
+                    if (lPlayer.mController == null)
+                    {
+                        continue;
+                    }
                     lPlayer.mController.ResetMaterial();
                     lPlayer.mController.SetReady(false);
                     lPlayer.mController.ClearAllBufferParticles();
