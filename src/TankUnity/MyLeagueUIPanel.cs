@@ -404,6 +404,7 @@ namespace TankUnity
             // while no gift is pending.
             if (!m_Open)
             {
+                NoMyLeaguePanelObject.gameObject.SetActive(m_Open);
                 HengXianObject.gameObject.SetActive(!m_Open);
                 RankingTableObject.gameObject.SetActive(!m_Open);
                 ShuaXinLabelObject.gameObject.SetActive(!m_Open);
