@@ -13,6 +13,7 @@ namespace TankUnity
         public bool IsEnemy;
         public int Kill;
         public int Dead;
+        public int Attack;
         public int Damage;
         public int Mvp;
         public int Evolution;

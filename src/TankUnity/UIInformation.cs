@@ -728,7 +728,10 @@ namespace TankUnity
             }
             else if (parentName.Equals("Way_2"))
             {
-                RemoveLabel(mHash2, emptyLabel, mList2, mEmptyLabel2);
+                // Report fields 5, 6, 9 and 10 keep a Way_2 label in the Way_1 tables, so such a
+                // label leaves those.
+                bool inWay1 = mList1.Contains(emptyLabel.transform.parent);
+                RemoveLabel(inWay1 ? mHash1 : mHash2, emptyLabel, inWay1 ? mList1 : mList2, mEmptyLabel2);
             }
             else if (parentName.Equals("Way_4"))
             {
@@ -2168,7 +2171,7 @@ namespace TankUnity
             {
                 if (reportMsg != null)
                 {
-                    reportMsg.Dead = Convert.ToInt32(Field.Value);
+                    reportMsg.Attack = Convert.ToInt32(Field.Value);
 
                     UILabel mLabel = GetEmptyLabel(MShowUIs[Location_2], mEmptyLabel2);
                     OnShow(new UIInfoMsg(ID,
