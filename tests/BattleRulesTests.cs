@@ -255,6 +255,14 @@ namespace Tests
             mBattle.Until(() => (shown = EngineHost.FindPath(way).GetComponentsInChildren<UILabel>().Where(l => l.text.Contains("据点"))
                 .Select(l => l.transform.parent).ToArray()).Length == 2);
             Assert.NotEqual(shown[0].localPosition, shown[1].localPosition);
+            // the player's gold notice, once it ends, stays hidden when the next task notice comes
+            mBattle.Run("server arena TSM_REPORT_INIT {\"PlayerReport\":[{\"SummonerID\":\"42\",\"SummonerName\":\"Tom\",\"CampID\":1,\"Fields\":[{\"ID\":6,\"Value\":30}]}]}");
+            Func<bool> gold = () => EngineHost.FindPath(BattleScene.UI + "/Information/1_Center/Way_2").GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("30"));
+            mBattle.Until(gold);
+            mBattle.Until(() => !gold());
+            mBattle.Run("server arena TSM_COMMON_MESSAGE {\"MsgType\":1,\"Msg\":\"摧毁敌方基地\"}");
+            mBattle.Until(() => EngineHost.FindPath(way).GetComponentsInChildren<UILabel>().Any(l => l.text == "摧毁敌方基地"));
+            Assert.False(mBattle.Active(BattleScene.UI + "/Information/1_Center/Way_2/Text"));
         }
 
         [Fact]
@@ -284,6 +292,13 @@ namespace Tests
             mBattle.Until(() => mBattle.Text(rank) == "排名：2");
             mBattle.Run("server arena TSM_REPORT_PLAYER_UPDATE {\"SummonerID\":\"42\",\"Fields\":[{\"ID\":3,\"Value\":2},{\"ID\":4,\"Value\":900}]}");
             mBattle.Until(() => mBattle.Text(rank) == "排名：1");
+            // his attacks (field 9) are not his deaths (field 7) on the death board
+            mBattle.Die(1);
+            mBattle.Until(() => mBattle.Active("UI Root (2D)/Camera/DeadUI(Clone)"));
+            mBattle.Run("server arena TSM_REPORT_PLAYER_UPDATE {\"SummonerID\":\"42\",\"Fields\":[{\"ID\":7,\"Value\":1},{\"ID\":9,\"Value\":6}]}");
+            UIDeadItem row = null;
+            mBattle.Until(() => (row = EngineHost.FindPath("UI Root (2D)/Camera/DeadUI(Clone)").GetComponentsInChildren<UIDeadItem>().FirstOrDefault(r => r.mName.text.EndsWith("Tom"))) != null);
+            Assert.Equal("[00ff00]1", row.mDead.text);
         }
 
         [Fact]
@@ -329,8 +344,19 @@ namespace Tests
             PROTO_ARENA_FIGHTPROP.TSM_HERO_PROPLIST props = new PROTO_ARENA_FIGHTPROP.TSM_HERO_PROPLIST();
             props.props.Add(new PROTO_ARENA_FIGHTPROP.TFightProp { PropID = 23, Value = 100 });
             ArenaManager.sPlayerManager.OnPlayerPropList(props);
+            // a buff given before his tank is built still gets its row
+            mBattle.Run("server arena TSM_HERO_ADDBUFF {\"buff\":{\"id\":1,\"stdid\":3,\"dura\":6000}}");
+            mBattle.Until(() => mBattle.Text(BattleScene.UI + "/Information/1_Center/Way_5/_Buffer_1/_Name") == "着火");
             mBattle.Spawn();
             Assert.Equal("820/1000", mBattle.Text(BattleScene.UI + "/Hero/anchor/Progress/_Hp"));
+        }
+
+        [Fact]
+        public void ABattleThatEndsBeforeEveryTankAppearedStillGoesBack()
+        {
+            mBattle = new BattleScene();
+            mBattle.Run("server arena 52:100", "server arena 52:101", "server arena 52:102");
+            mBattle.Until(() => Application.loadedLevelName == SceneManager.LOADING_SCENE);
         }
     }
 }

@@ -274,6 +274,11 @@ namespace Tests
             mDepot.Run("server depot TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}");
             mDepot.Got("68:13 PROTO_CORPS_LEAGUE.TCM_CORPS_GET_RANKING_GIFT_BY_ID {\"order\":11}");
             string mine = CorpsDepot.LEAGUE + "/RealPanel/MyLeague/", slot = mine + "MyLeaguePanel/WoDeJiFenPanel/DangQianJiangLiBtn";
+            // no players yet: the notice; a ranking that comes later takes its place
+            Assert.True(mDepot.Active(mine + "MyLeaguePanel/NoMyLeaguePanel"));
+            mDepot.Server("TSM_CORPS_MEMBER_RANKING_INFO:0 {\"count\":121,\"league_count\":5,\"stage\":11,\"players\":[{\"id\":\"70\",\"name\":\"Ace\",\"rank\":1}]}", () => true);
+            mDepot.Server("TSM_CORPS_RANKING_MEMBER_INFO_LW {\"gift_state\":0,\"rank\":5,\"stage\":12}", () => mDepot.Active(mine + "MyLeaguePanel/RankingPanel/UIGril/LeagueRankingItem0"));
+            Assert.False(mDepot.Active(mine + "MyLeaguePanel/NoMyLeaguePanel"));
             mDepot.Server("TSM_CORPS_RANKING_GIFT_BY_ID {\"order\":11,\"item\":[{\"id\":1001,\"number\":3},{\"id\":2001,\"number\":1},{\"id\":3001,\"number\":2}]}",
                 () => GameObject.Find(slot + "/Background").GetComponent<UISprite>().spriteName == "Packs");
             // the next league's reward of one item shows on its own button
